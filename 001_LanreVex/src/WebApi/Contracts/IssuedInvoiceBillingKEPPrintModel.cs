@@ -1,0 +1,30 @@
+using System;
+
+namespace LanreVex.WebApi.Contracts
+{
+    /// <summary>
+    /// Filter and option set for printing billing of issued invoices. Both dates are nullable, so
+    /// either end of the range may be left open.
+    /// </summary>
+    public class IssuedInvoiceBillingKEPPrintModel
+    {
+        public string PrintType { get; set; }
+        public string DocType { get; set; }
+        public string SetOfItem { get; set; }
+        public string Warehouse { get; set; }
+        public string ObjectPointOfSale { get; set; }
+        public string Status { get; set; }
+        public string DateOption { get; set; }
+        public string PriceType { get; set; }
+        public string SearchPriceType { get; set; }
+        public string DocTypeNegProcurement { get; set; }
+        /// <summary>
+        /// Plain bools default to false when the request omits them.
+        /// </summary>
+        public bool MergeInvoices { get; set; }
+        public bool CollectiveDocumentsOnly { get; set; }
+        public DateTime? DateTo { get; set; }
+        public DateTime? DateFrom { get; set; }
+
+    }
+}

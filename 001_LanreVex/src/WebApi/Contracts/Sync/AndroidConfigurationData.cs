@@ -1,0 +1,14 @@
+namespace LanreVex.WebApi.Contracts.Sync
+{
+    /// <summary>
+    /// One named configuration value for a device, kept in a group.
+    /// </summary>
+    public class AndroidConfigurationData
+    {
+        public string Name { get; set; }
+        public string TextValue { get; set; }
+        public string DeviceUId { get; set; }
+        public string ConfigurationGroup { get; set; }
+        public string Description { get; set; }
+    }
+}

@@ -1,0 +1,13 @@
+using LanreVex.WebApiDomain.Models;
+
+namespace LanreVex.WebApiDomain.Managers.Interfaces
+{
+    public interface IDashData_0000000Manager
+    {
+
+        /// <summary>
+        /// May return null when the underlying view holds no rows.
+        /// </summary>
+        DashData_0000000 GetReoL();
+    }
+}

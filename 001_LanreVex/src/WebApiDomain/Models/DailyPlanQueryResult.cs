@@ -1,0 +1,3 @@
+namespace LanreVex.WebApiDomain.Models
+{
+}

@@ -1,0 +1,39 @@
+#nullable disable
+
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// Link from a move item to an order item. Only the move side has a navigation, and AnQty is
+    /// decimal.
+    /// </summary>
+    public class THeLinkMoveItemOrderItem
+    {
+        public string Ackey { get; set; }
+        [ForeignKey("Ackey")]
+        public THeMove AckeyNavigation { get; set; }
+        public int Anno { get; set; }
+        public string Aclnkkey { get; set; }
+        public int Anlnkno { get; set; }
+        public string Actype { get; set; }
+        public string Actypea { get; set; }
+        public string Actypeb { get; set; }
+        public double Anfieldna { get; set; }
+        public double Anfieldnb { get; set; }
+        public int? Anuserid { get; set; }
+        public DateTime? Addate { get; set; }
+        public string Acvalue { get; set; }
+        public int? Anuserchg { get; set; }
+        public DateTime? Adtimeins { get; set; }
+        public DateTime? Adtimechg { get; set; }
+        public int? Anuserins { get; set; }
+        public int AnQid { get; set; }
+        /// <summary>
+        /// Quantity is decimal here but double in the move-item link. Copying between them can
+        /// change the value.
+        /// </summary>
+        public decimal AnQty { get; set; }
+    }
+}

@@ -1,0 +1,35 @@
+#nullable disable
+
+using System;
+
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// Link from a foreign-currency payment to a move. No navigations are declared, so joins must
+    /// be written explicitly.
+    /// </summary>
+    public class THeLinkPayFgnTransMove
+    {
+        public string Ackey { get; set; }
+        public int Anno { get; set; }
+        public string Aclnkkey { get; set; }
+        public int Anlnkno { get; set; }
+        public string Actype { get; set; }
+        public string Actypea { get; set; }
+        public string Actypeb { get; set; }
+        /// <summary>
+        /// The two numeric fields are double, so amounts stored here may not match decimal amounts
+        /// exactly.
+        /// </summary>
+        public double Anfieldna { get; set; }
+        public double Anfieldnb { get; set; }
+        public int? Anuserid { get; set; }
+        public DateTime? Addate { get; set; }
+        public string Acvalue { get; set; }
+        public int? Anuserchg { get; set; }
+        public DateTime? Adtimeins { get; set; }
+        public DateTime? Adtimechg { get; set; }
+        public int? Anuserins { get; set; }
+        public int AnQid { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+namespace LanreVex.WebApi.Contracts.Enums
+{
+    /// <summary>
+    /// Move type codes; each code is one letter and must stay unique, since a repeated letter would
+    /// map to two meanings.
+    /// </summary>
+    public class DocumentTypeMoveAcType
+    {
+        public const string IssueFromWarehouse = "A";
+        public const string IssueScrap = "B";
+        public const string IssueWaste = "C";
+        public const string ReceiveToWarehouse = "D";
+        public const string ReceiveScrap = "E";
+        public const string ReceiveWaste = "F";
+        public const string ReceiveIssuedScrap = "G";
+        public const string NegativeIssueFromWarehouse = "M";
+        public const string NegativeIssueOfScrapFromWarehouse = "N";
+        public const string NegativeIssueOfWasteFromWarehouse = "O";
+        public const string ReceiveScrapIntoRepair = "R";
+    }
+}

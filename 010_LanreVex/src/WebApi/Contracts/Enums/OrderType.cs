@@ -1,0 +1,8 @@
+namespace LanreVex.WebApi.Contracts.Enums
+{
+    public enum OrderType
+    {
+        Buyer = 0,
+        Supplier = 1
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanreVex.WebApi.Contracts.Enums
+{
+    public static class SetInspectTypes
+    {
+        public const string MedicalExamination = "1";
+    }
+}

@@ -1,0 +1,7 @@
+namespace LanreVex.WebApi.Contracts.Enums
+{
+    public static class UserSettingType
+    {
+        public const string C = "C";
+    }
+}

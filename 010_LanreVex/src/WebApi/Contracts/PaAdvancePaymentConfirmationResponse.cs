@@ -1,0 +1,21 @@
+using System.Collections.Generic;
+
+namespace LanreVex.WebApi.Contracts
+{
+    /// <summary>
+    /// Result of confirming advance payments; MinAcKey and MaxAcKey bound the range of created
+    /// keys.
+    /// </summary>
+    public class PaAdvancePaymentConfirmationResponse
+    {
+        public string MinAcKey { get; set; }
+
+        public string MaxAcKey { get; set; }
+
+        public string FormattedList { get; set; }
+
+        public string Error { get; set; }
+
+        public List<PaConnectionData> AdvancePaymentConnections { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace LanreVex.WebApi.Contracts.v2;
+
+/// <summary>
+/// User entry for pickers. Worker may be null even though it starts as an empty string.
+/// </summary>
+public class UserLookupItem
+{
+    public int UserId { get; set; }
+    public string Fullname { get; set; } = string.Empty;
+    public string? Worker { get; set; } = string.Empty;
+}

@@ -1,0 +1,28 @@
+using LanreVex.WebClient.PantheonApi.Interfaces;
+using LanreVex.WebApi.Contracts;
+using System.Collections.Generic;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace LanreVex.WebClient.PantheonApi
+{
+    /// <summary>
+    /// Fetches the top buyers figures for the dashboard as a list.
+    /// </summary>
+    public class PantheonApiDashTopBuyersClient : PantheonApiBaseClient, IPantheonApiDashTopBuyersClient
+    {
+        public PantheonApiDashTopBuyersClient(IApiUrlProvider apiUrlProvider) : base(apiUrlProvider)
+        {
+        }
+
+        /// <summary>
+        /// SetToken must run before GetAsync so the request is sent with this caller's token.
+        /// </summary>
+        public async Task<IEnumerable<PaDashboardTopBuyers>> GetTopBuyersAsync(string token)
+        {
+            SetToken(token);
+            // The whole body is read into the list in one step.
+            return await (await GetAsync(ApiUrl + "/Dashboard/TopBuyers")).Content.ReadAsAsync<IEnumerable<PaDashboardTopBuyers>>();
+        }
+    }
+}

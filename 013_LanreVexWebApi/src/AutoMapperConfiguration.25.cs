@@ -1,0 +1,76 @@
+using AutoMapper;
+
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Helpers;
+using LanreVex.WebApiDomain.Helpers;
+using LanreVex.WebApiDomain.Models;
+
+namespace LanreVex.WebApi;
+
+public partial class AutoMapperConfiguration : Profile
+{
+    /// <summary>
+    /// Two mappings into PaEmployee, one from each HR view. Only the first is reversible, so a
+    /// PaEmployee can be written back to VHrPrsnAutho but never to VHrPrsnTrvlAutho.
+    /// </summary>
+    public AutoMapperConfiguration()
+    {
+        // Members not listed here map by AutoMapper's name convention. The ReverseMap inverts the
+        // explicit source-to-property pairs, but the computed members (Icon, WorkerAvatar,
+        // Display) have no single source property to write back to. SingleParent needs its own
+        // reverse rule because the view holds a flag, not a bool.
+        CreateMap<VHrPrsnAutho, PaEmployee>()
+        .ForMember(dest => dest.AnId, opt => opt.MapFrom(s => s.AnQId))
+        .ForMember(dest => dest.Holiday_loc, opt => opt.MapFrom(s => s.AcHolidayLoc))
+        .ForMember(dest => dest.Religion_no, opt => opt.MapFrom(s => s.AcReligion))
+        .ForMember(dest => dest.Cost_driver, opt => opt.MapFrom(s => s.AcCostDrv))
+        .ForMember(dest => dest.Zzzs_number, opt => opt.MapFrom(s => s.AcZZZSNumber))
+        .ForMember(dest => dest.SingleParent, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSingleParent)))
+        .ForMember(dest => dest.MaritalStatus_no, opt => opt.MapFrom(s => s.AcMaritalStatus))
+        .ForMember(dest => dest.MaritalStatus_dtm, opt => opt.MapFrom(s => s.AdMaritalDate))
+        .ForMember(dest => dest.Prefix, opt => opt.MapFrom(s => s.AcPrefix))
+        .ForMember(dest => dest.Sufix, opt => opt.MapFrom(s => s.AcSufix))
+        .ForMember(dest => dest.CountryCitizenship_no, opt => opt.MapFrom(s => s.AcCountryCitizenship))
+        .ForMember(dest => dest.Citizenship_no, opt => opt.MapFrom(s => s.AcCitizenship))
+        .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+        .ForMember(dest => dest.WorkerAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+        .ForMember(dest => dest.Localization, opt => opt.MapFrom(s => s.AcLocalization))
+        .ForMember(dest => dest.Display, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
+        .ReverseMap()
+        .ForMember(dest => dest.AcSingleParent, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.SingleParent)));
+
+        // Unlike the first map, this one lists Worker, Name, Surname and other basic fields
+        // explicitly. Display and WorkerAvatar are built the same way here, so a change to either
+        // formula must be made in both maps. Display joins surname first: surname "Novak" and name
+        // "Ana" give "Novak Ana". With a null part, C# string concatenation treats it as empty,
+        // leaving a leading or trailing space.
+        CreateMap<VHrPrsnTrvlAutho, PaEmployee>()
+            .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcWorker))
+            .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.AcName))
+            .ForMember(dest => dest.Surname, opt => opt.MapFrom(s => s.AcSurname))
+            .ForMember(dest => dest.Post, opt => opt.MapFrom(s => s.AcPost))
+            .ForMember(dest => dest.Street, opt => opt.MapFrom(s => s.AcStreet))
+            .ForMember(dest => dest.RegNo, opt => opt.MapFrom(s => s.AcRegNo))
+            .ForMember(dest => dest.TaxId, opt => opt.MapFrom(s => s.AcTaxId))
+            .ForMember(dest => dest.VatcodePrefix, opt => opt.MapFrom(s => s.AcVatcodePrefix))
+            .ForMember(dest => dest.Ucn, opt => opt.MapFrom(s => s.AcUcn))
+            .ForMember(dest => dest.EmploymentType, opt => opt.MapFrom(s => s.AcEmploymentType))
+            .ForMember(dest => dest.Dept, opt => opt.MapFrom(s => s.AcDept))
+            .ForMember(dest => dest.Job, opt => opt.MapFrom(s => s.AcJob))
+            .ForMember(dest => dest.DateBirth, opt => opt.MapFrom(s => s.AdDateBirth))
+            .ForMember(dest => dest.DateEnter, opt => opt.MapFrom(s => s.AdDateEnter))
+            .ForMember(dest => dest.DateExit, opt => opt.MapFrom(s => s.AdDateExit))
+            .ForMember(dest => dest.Active, opt => opt.MapFrom(s => s.AcActive))
+            .ForMember(dest => dest.CountryCitizenship_no, opt => opt.MapFrom(s => s.AcCountryCitizenship))
+            .ForMember(dest => dest.Birth_post, opt => opt.MapFrom(s => s.AcBirthPost))
+            .ForMember(dest => dest.Country_birth, opt => opt.MapFrom(s => s.AcCountryBirth))
+            .ForMember(dest => dest.CarRegNo, opt => opt.MapFrom(s => s.AcCarRegNo))
+            .ForMember(dest => dest.CompanyCar, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCompanyCar)))
+            .ForMember(dest => dest.Sex, opt => opt.MapFrom(s => s.AcSex))
+            .ForMember(dest => dest.Citizenship_no, opt => opt.MapFrom(s => s.AcCitizenship))
+            .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+            .ForMember(dest => dest.WorkerAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+            .ForMember(dest => dest.Localization, opt => opt.MapFrom(s => s.AcLocalization))
+            .ForMember(dest => dest.Display, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName));
+    }
+}

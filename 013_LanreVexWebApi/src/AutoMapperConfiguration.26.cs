@@ -1,0 +1,95 @@
+using System;
+using AutoMapper;
+using DocumentFormat.OpenXml.Wordprocessing;
+using LanreVex.WebApi.Contracts.CommonSeltatix;
+using LanreVex.WebApi.Controllers;
+using LanreVex.WebApiDomain.Helpers;
+using LanreVex.WebApiDomain.Models;
+
+namespace LanreVex.WebApi
+{
+    public partial class AutoMapperConfiguration : AutoMapper.Profile
+    {
+        /// <summary>
+        /// Maps are keyed by source and destination type, so the two OrgUnit maps below can coexist
+        /// only because their destination types differ.
+        /// </summary>
+        public AutoMapperConfiguration()
+        {
+            //Operation
+            CreateMap<OrgUnit, Contracts.CommonSeltatix.OrgUnit>();
+            CreateMap<OrgUnit, Contracts.OrgUnit>();
+            // Members not named here map by matching names; renaming a property on either side
+            // silently leaves it unmapped.
+            CreateMap<VHrPrsnTrvlAutho, Contracts.PaEmployee>()
+                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid)).ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+            CreateMap<VHrPrsnAutho, Contracts.PaEmployeeCalendarData>()
+                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQId))
+                .ForMember(p => p.Worker, opt => opt.MapFrom(s => s.AcWorker))
+                .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(p => p.Surname, opt => opt.MapFrom(s => s.AcSurname))
+                .ForMember(p => p.FullName, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
+                .ForMember(p => p.State, opt => opt.MapFrom(s => s.AcActive))
+                .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+            CreateMap<VHfSetHoldUp, Contracts.HoldUpResponse>()
+                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid))
+                .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+            CreateMap<THfSetScrap, Contracts.ScrapsResponse>()
+                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid))
+                .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+            // The same source view feeds the calendar map above, so a change to its columns
+            // affects both results.
+            CreateMap<VHrPrsnAutho, Contracts.EducationWorker>()
+                .ForMember(p => p.Worker, opt => opt.MapFrom(s => s.AcWorker))
+                .ForMember(p => p.FullName, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
+                .ForMember(p => p.AcDept, opt => opt.MapFrom(s => s.AcDept))
+                .ForMember(p => p.AcJob, opt => opt.MapFrom(s => s.AcJob))
+                .ForMember(p => p.AcAvatar, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+                .ForMember(p => p.LetterAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+                .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+            CreateMap<VHrSetPrsnStatus, Contracts.PaPrsnStatus>()
+                .ForMember(p => p.AcName, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(p => p.AcRegistryBook, opt => opt.MapFrom(s => s.AcRegistryBook))
+                .ForMember(p => p.AcType, opt => opt.MapFrom(s => s.AcType))
+                .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+
+
+            // Every field here resolves to non-null text because each is either coalesced to empty
+            // or set to empty, so the null condition below never skips a member except Worker and
+            // Name, which stay unset on the target when null.
+            CreateMap<Contracts.PaEmployee, THeSetSubj>()
+              .ForMember(p => p.AcReference, opt => opt.MapFrom(s => s.Worker))
+              .ForMember(p => p.AcTaxCode, opt => opt.MapFrom(s => s.TaxId ?? string.Empty))
+              .ForMember(p => p.AcName, opt => opt.MapFrom(s => s.Name))
+              .ForMember(p => p.AcAddress, opt => opt.MapFrom(s => s.Address ?? string.Empty))
+              .ForMember(p => p.AcCity, opt => opt.MapFrom(s => s.Post ?? string.Empty))
+              .ForMember(p => p.AcCountry, opt => opt.MapFrom(s => s.Country ?? string.Empty))
+              .ForMember(p => p.AcLegalName, opt => opt.MapFrom(s => s.TaxIdPrefix ?? string.Empty))
+              .ForMember(p => p.AcActive, opt => opt.MapFrom(s => s.Active ?? string.Empty))
+              .ForMember(p => p.AcFloor, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcParent, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcCurrency, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcEntrance, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcFax, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcForeignName, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcMedicalCenter, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcMobile, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcNumber, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcOffice, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcPayType, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcState, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcTelephone, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcZipCode, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcEmail, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcUrl, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcRegNo, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcDistrict, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcRegion, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcPostBox, opt => opt.MapFrom(s => string.Empty))
+              .ForMember(p => p.AcNote, opt => opt.MapFrom(s => string.Empty))
+              .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+        }
+    }
+}

@@ -1,0 +1,89 @@
+using AutoMapper;
+using LanreVex.WebApiDomain.Helpers;
+using Contracts = LanreVex.WebApi.Contracts;
+using Models = LanreVex.WebApiDomain.Models;
+
+namespace LanreVex.WebApi;
+/// <summary>
+/// AutoMapper profile that converts foreigners' visa and work-permit data between database models
+/// and web contracts.
+/// </summary>
+public class AutoMapperEmployeesConfiguration : Profile
+{
+    /// <summary>
+    /// Two outgoing maps fill Foreigner: one from THrPrsnForeign, one from THrPrsn. Only the
+    /// THrPrsn map sets CountryResidency, ResidVisaIssuer and VisaUnLtd and blanks a whitespace
+    /// WorkPermitType; only the THrPrsnForeign map sets QId. A field added to the contract must be
+    /// added to each map where it applies. ResidVisaIssuer is read through THrSetWorkPermitIssuer,
+    /// so that navigation must be loaded or the name comes back empty.
+    /// </summary>
+    public AutoMapperEmployeesConfiguration()
+    {
+        // Map THrPrsnForeign model to Foreigner contract
+        CreateMap<Models.THrPrsnForeign, Contracts.Foreigner>()
+            .ForMember(dest => dest.QId, opt => opt.MapFrom(s => s.AnQid))
+            .ForMember(dest => dest.ResidVisaFrom, opt => opt.MapFrom(s => s.AdResidVisaFrom))
+            .ForMember(dest => dest.ResidVisaIssuerCode, opt => opt.MapFrom(s => s.AcResidVisaIssuer))
+            .ForMember(dest => dest.WorkPerIssuCode, opt => opt.MapFrom(s => s.AcWorkPerIssu))
+            .ForMember(dest => dest.WorkPerFrom, opt => opt.MapFrom(s => s.AdWorkPerFrom))
+            .ForMember(dest => dest.ForeignsCode, opt => opt.MapFrom(s => s.AcForeignsCode))
+            .ForMember(dest => dest.ForeignTaxDeductCode, opt => opt.MapFrom(s => s.AcForeignTaxDeduct))
+            .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote))
+            .ForMember(dest => dest.ResidVisaNum, opt => opt.MapFrom(s => s.AcResidVisaNum))
+            .ForMember(dest => dest.VisaTo, opt => opt.MapFrom(s => s.AdVisaTo))
+            .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcWorker))
+            .ForMember(dest => dest.WorkPermitName, opt => opt.MapFrom(s => s.AcWorkPermitName))
+            .ForMember(dest => dest.WorkPermitNo, opt => opt.MapFrom(s => s.AcWorkPermitNo))
+            .ForMember(dest => dest.WorkPermitType, opt => opt.MapFrom(s => s.AcWorkPermitType))
+            .ForMember(dest => dest.WorkPerTo, opt => opt.MapFrom(s => s.AdWorkPerTo))
+            .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)));
+
+        // employees model
+        CreateMap<Models.THrPrsn, Contracts.Foreigner>()
+            .ForMember(dest => dest.CountryResidency, opt => opt.MapFrom(s => s.AcCountryResidency))
+            .ForMember(dest => dest.ResidVisaFrom, opt => opt.MapFrom(s => s.AdResidVisaFrom))
+            .ForMember(dest => dest.ResidVisaIssuerCode, opt => opt.MapFrom(s => s.AcResidVisaIssuer))
+            .ForMember(dest => dest.ResidVisaIssuer, opt => opt.MapFrom(s => s.THrSetWorkPermitIssuer.AcName))
+            .ForMember(dest => dest.WorkPerIssuCode, opt => opt.MapFrom(s => s.AcWorkPerIssu))
+            .ForMember(dest => dest.WorkPerFrom, opt => opt.MapFrom(s => s.AdWorkPerFrom))
+            .ForMember(dest => dest.ForeignsCode, opt => opt.MapFrom(s => s.AcForeignsCode))
+            .ForMember(dest => dest.ForeignTaxDeductCode, opt => opt.MapFrom(s => s.AcForeignTaxDeduct))
+            .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote))
+            .ForMember(dest => dest.ResidVisaNum, opt => opt.MapFrom(s => s.AcResidVisaNum))
+            .ForMember(dest => dest.VisaTo, opt => opt.MapFrom(s => s.AdVisaTo))
+            .ForMember(dest => dest.VisaUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcVisaUnLtd)))
+            .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcWorker))
+            .ForMember(dest => dest.WorkPermitName, opt => opt.MapFrom(s => s.AcWorkPermitName))
+            .ForMember(dest => dest.WorkPermitNo, opt => opt.MapFrom(s => s.AcWorkPermitNo))
+            .ForMember(dest => dest.WorkPermitType, opt => opt.MapFrom(s => (string.IsNullOrWhiteSpace(s.AcWorkPermitType) ? string.Empty : s.AcWorkPermitType)))
+            .ForMember(dest => dest.WorkPerTo, opt => opt.MapFrom(s => s.AdWorkPerTo))
+            .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)));
+
+        // Reverse map from the contract back to the employee record. Several text columns get
+        // string.Empty in place of null, so a missing contract value is stored as an empty text
+        // rather than null. ResidVisaIssuer, WorkPermitNo, WorkPermitType, WorkPermitName,
+        // WorkPerIssu and CountryResidency follow this rule; Worker and ResidVisaNum pass through
+        // unchanged. The yes/no columns are written with SqlDataConverter.ToString, the
+        // counterpart of the ToBool used on the way out. AcUsrCode is read from
+        // context.Items["userId"], so callers must pass that item in the Map options, or the
+        // lookup fails. AdUpdateDate takes local server time at mapping, not at save.
+        CreateMap<Contracts.Foreigner, Models.THrPrsn>()
+            .ForMember(dest => dest.AcWorker, opt => opt.MapFrom(s => s.Worker))
+            .ForMember(dest => dest.AdResidVisaFrom, opt => opt.MapFrom(s => s.ResidVisaFrom))
+            .ForMember(dest => dest.AcResidVisaIssuer, opt => opt.MapFrom(s => s.ResidVisaIssuer ?? string.Empty))
+            .ForMember(dest => dest.AcResidVisaNum, opt => opt.MapFrom(s => s.ResidVisaNum))
+            .ForMember(dest => dest.AdVisaTo, opt => opt.MapFrom(s => s.VisaTo))
+            .ForMember(dest => dest.AcWorkPermitNo, opt => opt.MapFrom(s => s.WorkPermitNo ?? string.Empty))
+            .ForMember(dest => dest.AcWorkPermitType, opt => opt.MapFrom(s => s.WorkPermitType ?? string.Empty))
+            .ForMember(dest => dest.AcWorkPermitName, opt => opt.MapFrom(s => s.WorkPermitName ?? string.Empty))
+            .ForMember(dest => dest.AcWorkPerIssu, opt => opt.MapFrom(s => s.WorkPerIssu ?? string.Empty))
+            .ForMember(dest => dest.AdWorkPerFrom, opt => opt.MapFrom(s => s.WorkPerFrom))
+            .ForMember(dest => dest.AdWorkPerTo, opt => opt.MapFrom(s => s.WorkPerTo))
+            .ForMember(dest => dest.AcWorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToString(s.WorkPerToUnLtd)))
+            .ForMember(dest => dest.AcCountryResidency, opt => opt.MapFrom(s => s.CountryResidency ?? string.Empty))
+            .ForMember(dest => dest.AcVisaUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToString(s.VisaUnLtd)))
+            .ForMember(dest => dest.AcUsrCode, opt => opt.MapFrom((s, d, destMember, context) => context.Items["userId"]))
+            .ForMember(dest => dest.AdUpdateDate, opt => opt.MapFrom(s => DateTime.Now));
+
+    }
+}

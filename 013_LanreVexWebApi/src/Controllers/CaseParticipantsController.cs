@@ -1,0 +1,141 @@
+using System;
+using System.Collections.Generic;
+using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Logging;
+using LanreVex.BackOffice.Models;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Services.Interfaces;
+
+namespace LanreVex.WebApi.Controllers
+{
+  [Authorize]
+  [ApiController]
+  [Route("api/[controller]")]
+  public class CaseParticipantsController : ControllerBase
+  {
+    private readonly ICaseParticipantsService _caseParticipantsService;
+    private readonly ILogger<AuthenticationController> _logger;
+
+    public CaseParticipantsController(ICaseParticipantsService caseParticipantsService, ILogger<AuthenticationController> logger)
+    {
+      _caseParticipantsService = caseParticipantsService;
+      _logger = logger;
+
+    }
+
+    [HttpGet]
+    public List<PaCostDrvTmSubject> Get(string caseNumber)
+    {
+      try
+      {
+        return _caseParticipantsService.GetParticipantsByCase(caseNumber);
+      }
+      catch (Exception ex)
+      {
+        LogError("CaseParticipants.Get", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+      }
+      return null;
+    }
+
+    [HttpPost]
+    public PaCostDrvTmSubject Add(PaCostDrvTmSubject participant)
+    {
+      try
+      {
+        return _caseParticipantsService.Add(participant);
+      }
+      catch (Exception ex)
+      {
+        LogError("CaseParticipants.Add", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+      }
+      return null;
+    }
+
+    [HttpPatch]
+    public PaCostDrvTmSubject Edit(PaCostDrvTmSubject participant)
+    {
+      try
+      {
+        return _caseParticipantsService.Edit(participant);
+      }
+      catch (Exception ex)
+      {
+        LogError("CaseParticipants.Edit", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+      }
+      return null;
+    }
+
+    [HttpDelete]
+    public StatusResponse Delete(int qId)
+    {
+      try
+      {
+        _caseParticipantsService.DeleteParticipant(qId);
+        return StatusResponse.Ok();
+      }
+      catch (Exception ex)
+      {
+        LogError("CaseParticipants.Delete", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+      }
+
+      return StatusResponse.NotOk();
+    }
+
+    [HttpPost("UpdateShareOfCosts")]
+    public ActionResult<PaCostDrvTmSubject> UpdateShareOfCosts([FromBody] ShareOfCostsUpdateRequest request)
+    {
+      try
+      {
+        if (request == null || request.QId <= 0)
+        {
+          return BadRequest("Invalid request data");
+        }
+
+        var shareOfCosts = request.ShareOfCosts.GetValueOrDefault();
+        var result = _caseParticipantsService.UpdateShareOfCosts(request.QId, shareOfCosts);
+        
+        if (result == null)
+        {
+          return NotFound($"Participant with ID {request.QId} not found");
+        }
+        
+        return Ok(result);
+      }
+      catch (Exception ex)
+      {
+        LogError("CaseParticipants.UpdateShareOfCosts", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+        return null;
+      }
+    }
+
+    [HttpPost("GetByCases")]
+    public List<PaCostDrvTmSubject> GetByCases([FromBody] List<string> caseNumbers)
+    {
+      try
+      {
+        return _caseParticipantsService.GetParticipantsByCases(caseNumbers);
+      }
+      catch (Exception ex)
+      {
+        LogError("CaseParticipants.GetByCases", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+        return null;
+      }
+    }
+
+    private void LogError(string action, string message)
+    {
+      (_logger as ILogger).LogError(new LogModelOut
+      {
+        Action = action,
+        Area = (int)LogArea.WebApi,
+        Domain = UserClaimsHelper.Domain(HttpContext.User),
+        LogLevel = (int)LogLevel.Error,
+        Message = message,
+        Status = (int)LogStatus.Error,
+        UserName = UserClaimsHelper.Username(HttpContext.User)
+      });
+    }
+  }
+}

@@ -1,0 +1,15 @@
+namespace LanreVex.WebApi.Enums
+{
+    /// <summary>
+    /// Print type codes stored as strings. "39J" is not numeric, so these can't be parsed as
+    /// integers.
+    /// </summary>
+    public static class PrintTypes
+    {
+        public const string Type391 = "391"; 
+        public const string Type394 = "394";
+        public const string Type39J = "39J";
+        public const string Type392 = "392";
+        public const string Type393 = "393";
+    }
+}

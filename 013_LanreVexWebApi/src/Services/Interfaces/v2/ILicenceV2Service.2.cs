@@ -1,0 +1,12 @@
+using System.Threading.Tasks;
+
+namespace LanreVex.WebApi.Services.Interfaces.v2
+{
+    /// <summary>
+    /// Service contract for refreshing licences.
+    /// </summary>
+    public interface ILicenceV2Service
+    {
+        Task Refresh();
+    }
+}

@@ -1,0 +1,11 @@
+using LanreVex.WebApiDomain.Models;
+
+namespace LanreVex.WebApiDomain.Managers.Interfaces;
+
+/// <summary>
+/// Subject types filtered by a search term.
+/// </summary>
+public interface ITHeSetSubjTypeManager
+{
+    IQueryable<THeSetSubjType> Get(string searchTerm);
+}

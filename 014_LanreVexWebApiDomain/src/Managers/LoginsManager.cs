@@ -1,0 +1,48 @@
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Data.SqlClient;
+using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApiDomain.Models;
+using System.Linq;
+using System.Collections.Generic;
+using LanreVex.WebApiDomain.ProcedureModels;
+using LanreVex.WebApiDomain.Helpers;
+
+namespace LanreVex.WebApiDomain.Managers
+{
+	public class LoginsManager : BaseManager<TPaLogins>, ILoginsManager
+	{
+		private readonly PantheonDbContext _context;
+		public LoginsManager(PantheonDbContext context) : base(context)
+		{
+			_context = context;
+		}
+
+        public IEnumerable<PpaLoginsReadResult> GetLogins()
+        {
+            // Rows come from the stored procedure, not from DbEntitySet.
+            return SpCall.WithContext(Context).WithSpName("pPA_LoginsRead").Execute<PpaLoginsReadResult>();
+        }
+
+        public TPaLogins GetById(int AnQid)
+        {
+            return DbEntitySet.SingleOrDefault(x => x.AnQid == AnQid);
+        }
+
+        public TPaLogins Create(TPaLogins login)
+        {
+            // Only tracked; the row is written when the context is saved.
+            return DbEntitySet.Add(login).Entity;
+        }
+
+        public TPaLogins Update(TPaLogins login)
+        {
+            return DbEntitySet.Update(login).Entity;
+        }
+
+        public void Delete(int anQid)
+        {
+            // Throws if more than one row shares the id.
+            DbEntitySet.Remove(DbEntitySet.SingleOrDefault(x => x.AnQid == anQid));
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    public partial class IdentificationNumberValidMessage
+    {
+        /// <summary>
+        /// Validation result code as text.
+        /// </summary>
+        public string ValidMessageCode { get; set; }
+    }
+}

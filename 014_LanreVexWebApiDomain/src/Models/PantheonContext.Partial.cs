@@ -1,0 +1,429 @@
+using Microsoft.EntityFrameworkCore;
+
+namespace LanreVex.WebApiDomain.Models
+{
+    public partial class PantheonDbContext : DbContext
+    {
+        /// <summary>
+        /// All entity mapping for this context happens here. Overriding OnModelCreating in a second
+        /// partial file means the generated half of PantheonDbContext must not define it as well,
+        /// or the class will not compile.
+        /// </summary>
+        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        {
+            // Each entity property maps by hand to a column whose casing differs from the C# name
+            // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to
+            // be changed in both places, or queries will fail at runtime with an invalid column
+            // name.
+            modelBuilder.Entity<VHeMoveItemMove>(entity =>
+            {
+                // The pair (AcKey, AnNo) identifies one line: AcKey is the document key and AnNo
+                // the line's number within it, so neither alone is unique. Change tracking and
+                // Find need both values; a query that fills only one of them can match several
+                // lines. IsClustered(false) only matters when migrations create the key; it must
+                // agree with the index the database already has.
+                entity.HasKey(e => new { e.AcKey, e.AnNo })
+                    .IsClustered(false);
+
+                // The name starts with "v" and the file describes it as a view, yet it is mapped
+                // with ToTable, so EF Core treats it as writable. Saving through this entity only
+                // works if the database object accepts updates on these columns.
+                entity.ToTable("vHE_MoveItemMove");
+
+                // This length must match the document key column; keys longer than 13 characters
+                // are rejected or truncated on write, depending on the database.
+                entity.Property(e => e.AcKey)
+                    .HasColumnName("acKey")
+                    .HasMaxLength(13);
+
+                entity.Property(e => e.AnNo).HasColumnName("anNo");
+
+                entity.Property(e => e.AcAcctCr)
+                    .HasColumnName("acAcctCR")
+                    .HasMaxLength(13);
+
+                entity.Property(e => e.AcCostDrv)
+                    .HasColumnName("acCostDrv")
+                    .HasMaxLength(16);
+
+                entity.Property(e => e.AcDeclarForOriginType)
+                    .HasColumnName("acDeclarForOriginType")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcDept)
+                    .HasColumnName("acDept")
+                    .HasMaxLength(30);
+
+                // IsUnicode(false) makes parameters varchar rather than nvarchar, which keeps
+                // comparisons against this one-character column able to use an index and avoids an
+                // implicit conversion.
+                entity.Property(e => e.AcFieldL)
+                    .HasColumnName("acFieldL")
+                    .HasMaxLength(1)
+                    .IsUnicode(false);
+
+                entity.Property(e => e.AcIdent)
+                    .HasColumnName("acIdent")
+                    .HasMaxLength(16);
+
+                entity.Property(e => e.AcLnkKey)
+                    .HasColumnName("acLnkKey")
+                    .HasMaxLength(13);
+
+                entity.Property(e => e.AcName)
+                    .HasColumnName("acName")
+                    .HasMaxLength(80);
+
+                // This is the longest text column; 4000 is the largest fixed nvarchar length SQL
+                // Server allows before max.
+                entity.Property(e => e.AcNote)
+                    .HasColumnName("acNote")
+                    .HasMaxLength(4000);
+
+                entity.Property(e => e.AcOrigin)
+                    .HasColumnName("acOrigin")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcPackNum)
+                    .HasColumnName("acPackNum")
+                    .HasMaxLength(30);
+
+                entity.Property(e => e.AcRmafault)
+                    .HasColumnName("acRMAFault")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcUm)
+                    .HasColumnName("acUM")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcUm2)
+                    .HasColumnName("acUM2")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcUm3)
+                    .HasColumnName("acUM3")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcUmconverted)
+                    .HasColumnName("acUMConverted")
+                    .HasMaxLength(3);
+
+                entity.Property(e => e.AcVatcode)
+                    .HasColumnName("acVATCode")
+                    .HasMaxLength(2);
+
+                entity.Property(e => e.AcVatcodeTr)
+                    .HasColumnName("acVATCodeTR")
+                    .HasMaxLength(2);
+
+                // smalldatetime keeps only whole minutes and covers a narrower range than
+                // DateTime. Seconds written to AdDate are lost, and dates outside that range fail
+                // on save.
+                entity.Property(e => e.AdDate)
+                    .HasColumnName("adDate")
+                    .HasColumnType("smalldatetime");
+
+                // datetime rounds to about 3 ms steps, so a time read back can differ in the last
+                // digits from the DateTime that was written. Compare times with some tolerance,
+                // not for exact equality.
+                entity.Property(e => e.AdTimeChg)
+                    .HasColumnName("adTimeChg")
+                    .HasColumnType("datetime");
+
+                entity.Property(e => e.AdTimeIns)
+                    .HasColumnName("adTimeIns")
+                    .HasColumnType("datetime");
+
+                // Properties configured with only a column name keep EF Core's default store type
+                // for their CLR type. If the real column is money or a narrower decimal, values
+                // can be rounded on save without any error.
+                entity.Property(e => e.AnBeatShare).HasColumnName("anBeatShare");
+
+                entity.Property(e => e.AnDimVolume).HasColumnName("anDimVolume");
+
+                entity.Property(e => e.AnDimWeight).HasColumnName("anDimWeight");
+
+                entity.Property(e => e.AnDimWeightBrutto).HasColumnName("anDimWeightBrutto");
+
+                entity.Property(e => e.AnDinRtprice).HasColumnName("anDInRTPrice");
+
+                entity.Property(e => e.AnDinWsprice).HasColumnName("anDInWSPrice");
+
+                entity.Property(e => e.AnDinWsprice2).HasColumnName("anDInWSPrice2");
+
+                entity.Property(e => e.AnDirectCost).HasColumnName("anDirectCost");
+
+                entity.Property(e => e.AnDrtprice).HasColumnName("anDRTPrice");
+
+                entity.Property(e => e.AnDuty).HasColumnName("anDuty");
+
+                entity.Property(e => e.AnDwsprice).HasColumnName("anDWSPrice");
+
+                entity.Property(e => e.AnDwsprice2).HasColumnName("anDWSPrice2");
+
+                entity.Property(e => e.AnEinc).HasColumnName("anEInc");
+
+                entity.Property(e => e.AnEnotInc).HasColumnName("anENotInc");
+
+                entity.Property(e => e.AnExcise).HasColumnName("anExcise");
+
+                entity.Property(e => e.AnExciseInc).HasColumnName("anExciseInc");
+
+                entity.Property(e => e.AnExciseIncP).HasColumnName("anExciseIncP");
+
+                entity.Property(e => e.AnExciseNotInc).HasColumnName("anExciseNotInc");
+
+                entity.Property(e => e.AnExciseNotIncP).HasColumnName("anExciseNotIncP");
+
+                entity.Property(e => e.AnExciseP).HasColumnName("anExciseP");
+
+                entity.Property(e => e.AnFixPriceDiff).HasColumnName("anFixPriceDiff");
+
+                entity.Property(e => e.AnInRtprice).HasColumnName("anInRTPrice");
+
+                entity.Property(e => e.AnInRtpriceP).HasColumnName("anInRTPriceP");
+
+                entity.Property(e => e.AnInSalePrice).HasColumnName("anInSalePrice");
+
+                entity.Property(e => e.AnInWsprice).HasColumnName("anInWSPrice");
+
+                entity.Property(e => e.AnInWsprice2).HasColumnName("anInWSPrice2");
+
+                entity.Property(e => e.AnInWsprice2P).HasColumnName("anInWSPrice2P");
+
+                entity.Property(e => e.AnInWspriceP).HasColumnName("anInWSPriceP");
+
+                entity.Property(e => e.AnIncTax).HasColumnName("anIncTax");
+
+                entity.Property(e => e.AnLnkNo).HasColumnName("anLnkNo");
+
+                // Quantity columns use decimal(19, 6): 13 digits before the point and 6 after. A
+                // quantity of 1.2345678 is stored as 1.234568, and more than 13 integer digits
+                // overflows.
+                entity.Property(e => e.AnPackQty)
+                    .HasColumnName("anPackQty")
+                    .HasColumnType("decimal(19, 6)");
+
+                entity.Property(e => e.AnPrice).HasColumnName("anPrice");
+
+                entity.Property(e => e.AnPriceCurrency).HasColumnName("anPriceCurrency");
+
+                // money holds four decimal places. 12.34567 is stored as 12.3457, so sums computed
+                // in .NET can differ slightly from sums computed in SQL.
+                entity.Property(e => e.AnPriceRebate)
+                    .HasColumnName("anPriceRebate")
+                    .HasColumnType("money");
+
+                // The PV and PVOC amount columns below are all money and share the four-decimal
+                // rounding described above.
+                entity.Property(e => e.AnPvdiscount)
+                    .HasColumnName("anPVDiscount")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvexcise)
+                    .HasColumnName("anPVExcise")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvforPay)
+                    .HasColumnName("anPVForPay")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocbeatShare)
+                    .HasColumnName("anPVOCBeatShare")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocbeatShareWoExc)
+                    .HasColumnName("anPVOCBeatShareWoExc")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocdirectCost)
+                    .HasColumnName("anPVOCDirectCost")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocdiscount)
+                    .HasColumnName("anPVOCDiscount")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocduty)
+                    .HasColumnName("anPVOCDuty")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocexcise)
+                    .HasColumnName("anPVOCExcise")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocfixPriceDiff)
+                    .HasColumnName("anPVOCFixPriceDiff")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocforPay)
+                    .HasColumnName("anPVOCForPay")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocforPayWoExc)
+                    .HasColumnName("anPVOCForPayWoExc")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocincVat)
+                    .HasColumnName("anPVOCIncVAT")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocincVatwoExc)
+                    .HasColumnName("anPVOCIncVATWoExc")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocnonBeatShare)
+                    .HasColumnName("anPVOCNonBeatShare")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocnonBeatShareWoExc)
+                    .HasColumnName("anPVOCNonBeatShareWoExc")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocstockValue)
+                    .HasColumnName("anPVOCStockValue")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocsuppExcise)
+                    .HasColumnName("anPVOCSuppExcise")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocsuppExciseIncSv)
+                    .HasColumnName("anPVOCSuppExciseIncSV")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocsuppExciseIncVb)
+                    .HasColumnName("anPVOCSuppExciseIncVB")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocsuppExciseNonIncVb)
+                    .HasColumnName("anPVOCSuppExciseNonIncVB")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvoctransport)
+                    .HasColumnName("anPVOCTransport")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocvalue)
+                    .HasColumnName("anPVOCValue")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocvat)
+                    .HasColumnName("anPVOCVAT")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocvatbase)
+                    .HasColumnName("anPVOCVATBase")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvocvatbaseWoExc)
+                    .HasColumnName("anPVOCVATBaseWoExc")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvvalue)
+                    .HasColumnName("anPVValue")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvvat)
+                    .HasColumnName("anPVVAT")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnPvvatbase)
+                    .HasColumnName("anPVVATBase")
+                    .HasColumnType("money");
+
+                // AnQty, AnQtyConverted and AnQtyTemp share the same precision, so a value copied
+                // between them does not lose digits.
+                entity.Property(e => e.AnQty)
+                    .HasColumnName("anQty")
+                    .HasColumnType("decimal(19, 6)");
+
+                entity.Property(e => e.AnQtyConverted)
+                    .HasColumnName("anQtyConverted")
+                    .HasColumnType("decimal(19, 6)");
+
+                entity.Property(e => e.AnQtyTemp)
+                    .HasColumnName("anQtyTemp")
+                    .HasColumnType("decimal(19, 6)");
+
+                entity.Property(e => e.AnRebate).HasColumnName("anRebate");
+
+                entity.Property(e => e.AnRebate1).HasColumnName("anRebate1");
+
+                entity.Property(e => e.AnRebate2).HasColumnName("anRebate2");
+
+                entity.Property(e => e.AnRebate3).HasColumnName("anRebate3");
+
+                entity.Property(e => e.AnRetailPrice)
+                    .HasColumnName("anRetailPrice")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnRtprice).HasColumnName("anRTPrice");
+
+                entity.Property(e => e.AnRtpriceP).HasColumnName("anRTPriceP");
+
+                entity.Property(e => e.AnSalePrice).HasColumnName("anSalePrice");
+
+                entity.Property(e => e.AnStockPrice).HasColumnName("anStockPrice");
+
+                entity.Property(e => e.AnStockValue).HasColumnName("anStockValue");
+            
+                entity.Property(e => e.AnTransport).HasColumnName("anTransport");
+
+                // Although the name suggests a count of decimal places, the column is typed
+                // decimal(19, 4), so the property must be a decimal. Treating it as an integer
+                // would need a conversion.
+                entity.Property(e => e.AnUmdecPlaces)
+                    .HasColumnName("anUMDecPlaces")
+                    .HasColumnType("decimal(19, 4)");
+
+                // Conversion factor between units, kept at six decimals like the quantities. For
+                // example, a factor of 0.333333 times 3 gives 0.999999, not 1.
+                entity.Property(e => e.AnUmtoUm3)
+                    .HasColumnName("anUMToUM3")
+                    .HasColumnType("decimal(19, 6)");
+
+                // User ids for the last change and for insert; together with AdTimeChg and
+                // AdTimeIns they form the audit pair.
+                entity.Property(e => e.AnUserChg).HasColumnName("anUserChg");
+
+                entity.Property(e => e.AnUserIns).HasColumnName("anUserIns");
+
+                entity.Property(e => e.AnValue).HasColumnName("anValue");
+
+                entity.Property(e => e.AnVat).HasColumnName("anVAT");
+
+                entity.Property(e => e.AnVatin).HasColumnName("anVATIn");
+
+                entity.Property(e => e.AnVdimVolume).HasColumnName("anVDimVolume");
+
+                entity.Property(e => e.AnVdimWeight).HasColumnName("anVDimWeight");
+
+                entity.Property(e => e.AnVdimWeightBrutto).HasColumnName("anVDimWeightBrutto");
+
+                entity.Property(e => e.AnVinSalePrice)
+                    .HasColumnName("anVInSalePrice")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnVsalePrice)
+                    .HasColumnName("anVSalePrice")
+                    .HasColumnType("money");
+
+                entity.Property(e => e.AnVtype).HasColumnName("anVType");
+
+                entity.Property(e => e.AnWarrenty).HasColumnName("anWarrenty");
+
+                entity.Property(e => e.AnWoprice).HasColumnName("anWOPrice");
+
+                entity.Property(e => e.AnWsprice).HasColumnName("anWSPrice");
+
+                entity.Property(e => e.AnWsprice2).HasColumnName("anWSPrice2");
+
+                entity.Property(e => e.AnWsprice2P).HasColumnName("anWSPrice2P");
+
+                entity.Property(e => e.AnWspriceP).HasColumnName("anWSPriceP");
+            });
+        
+        }
+    }
+}

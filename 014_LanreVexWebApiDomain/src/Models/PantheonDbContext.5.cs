@@ -1,0 +1,9 @@
+using Microsoft.EntityFrameworkCore;
+
+
+namespace LanreVex.WebApiDomain.Models
+{
+    public partial class PantheonDbContext : DbContext
+    {
+    }
+}

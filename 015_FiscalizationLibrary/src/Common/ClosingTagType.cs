@@ -1,0 +1,10 @@
+namespace FiscalizationLibrary.Common
+{
+    /// <summary>
+    /// The premise request uses this as nullable, where null means no value given.
+    /// </summary>
+    public enum ClosingTagType
+    {
+        Z
+    }
+}

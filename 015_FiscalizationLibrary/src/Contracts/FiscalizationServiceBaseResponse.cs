@@ -1,0 +1,9 @@
+namespace FiscalizationLibrary.Contracts
+{
+    /// <summary>
+    /// Declares no members; EchoResponseSlo does not derive from it.
+    /// </summary>
+    public class FiscalizationServiceBaseResponse
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace LanreVex.BackOffice.Controllers
+{
+    public partial class CasesController : SeltatixController
+    {
+    }
+}

@@ -1,0 +1,8 @@
+namespace LanreVex.BackOffice.Enums
+{
+	public class VerifyStatus
+	{
+		public const string Confirmed = "P";
+		public const string NotConfirmed = "N";
+	}
+}

@@ -1,0 +1,9 @@
+namespace LanreVex.BackOffice.Models
+{
+    /// <summary>
+    /// Takes its column filters from GridColumnFilterModel and adds nothing.
+    /// </summary>
+    public class ImportBankStatementsViewModel : GridColumnFilterModel
+    {
+    }
+}

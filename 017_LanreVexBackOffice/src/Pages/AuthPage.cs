@@ -1,0 +1,23 @@
+using System.Web.Mvc;
+using LanreVex.BackOffice.Authorization;
+using Unity;
+
+namespace LanreVex.BackOffice.Pages
+{
+    /// <summary>
+    /// Base page for Razor views that need the caller's auth info; Unity fills _authInfo by
+    /// property injection.
+    /// </summary>
+    public class AuthPage<TModel> : WebViewPage<TModel>
+    {
+        [Dependency]
+        public IAuthInfo _authInfo { get; set; }
+
+        /// <summary>
+        /// Execute is left empty here; Razor-compiled views supply their own Execute body.
+        /// </summary>
+        public override void Execute()
+        {
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace LanreVex.Contracts.DataContracts
+{
+    [DataContract()]
+    public class PostalCodeGridItemData
+    {
+        [DataMember()]
+        public int Id { get; set; }
+
+        [DataMember()]
+        public string Post { get; set; }
+
+        [DataMember()]
+        public string Name { get; set; }
+
+
+        [DataMember()]
+        public DateTime LastChange { get; set; }
+        /// <summary>
+        /// Formatted with the current culture, so the text differs between machines.
+        /// </summary>
+        [DataMember()]
+        public string LastChangeTime => LastChange.ToString();
+
+    }
+}
