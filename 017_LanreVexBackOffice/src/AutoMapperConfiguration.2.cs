@@ -10,17 +10,13 @@ using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice
 {
-    public static class AutoMapperConfiguration
+    public static partial class AutoMapperConfiguration
     {
-        public static void Init()
+        public static void Init(IMapperConfigurationExpression cfg)
         {
-            // Clears every map registered before, so calling Init again rebuilds the configuration
-            // from scratch instead of adding to what a previous call left.
-            Mapper.Reset();
-
             // Every date uses Loc.DateFormat, so the text follows the current locale when the map
             // runs. A nullable date with no value maps to an empty string.
-            Mapper.CreateMap<PaTask, Task>()
+            cfg.CreateMap<PaTask, Task>()
                 .ForMember(opt => opt.InsertDateTranslated, m => m.MapFrom(x => x.InsertDate.ToString(Loc.DateFormat)))
                 .ForMember(opt => opt.ChangeDateTranslated, m => m.MapFrom(x => x.ChangeDate.HasValue ? x.ChangeDate.Value.ToString(Loc.DateFormat) : string.Empty))
                 .ForMember(opt => opt.ExpirationDateTranslated, m => m.MapFrom(x => x.ExpirationDate.HasValue ? x.ExpirationDate.Value.ToString(Loc.DateFormat) : string.Empty));
@@ -28,7 +24,7 @@ namespace LanreVex.BackOffice
             // The IsDoc and IsInternal flags are passed to DocTypeHelper as "T" or "F", and a null
             // flag counts as "F". End, owner and document type are added to the same date fields
             // as the map above.
-            Mapper.CreateMap<PaTask, Task>()
+            cfg.CreateMap<PaTask, Task>()
                 .ForMember(opt => opt.InsertDateTranslated, m => m.MapFrom(x => x.InsertDate.ToString(Loc.DateFormat)))
                 .ForMember(opt => opt.ChangeDateTranslated, m => m.MapFrom(x => x.ChangeDate.HasValue ? x.ChangeDate.Value.ToString(Loc.DateFormat) : string.Empty))
                 .ForMember(opt => opt.ExpirationDateTranslated, m => m.MapFrom(x => x.ExpirationDate.HasValue ? x.ExpirationDate.Value.ToString(Loc.DateFormat) : string.Empty))
@@ -39,7 +35,7 @@ namespace LanreVex.BackOffice
             // The document key goes through InvoiceHelper.FormatAcKey so the back-office shows it
             // in normalised form. The classification reads as type, " - ", then the name. A
             // missing due date becomes an empty string rather than a formatted default date.
-            Mapper.CreateMap<PaDocument, DocumentCreateData>()
+            cfg.CreateMap<PaDocument, DocumentCreateData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
                 .ForMember(opt => opt.Subject, m => m.MapFrom(x => x.Subject))
                 .ForMember(opt => opt.ClassificationTranslated, m => m.MapFrom(x => x.ClassificationType + " - " + x.Classification))
@@ -55,7 +51,7 @@ namespace LanreVex.BackOffice
 
             // The web service's attachment id and name become the back-office file's Id and
             // FileName.
-            Mapper.CreateMap<PaFile, FileData>()
+            cfg.CreateMap<PaFile, FileData>()
                 .ForMember(opt => opt.Id, m => m.MapFrom(x => x.AttachmentId))
                 .ForMember(opt => opt.FileName, m => m.MapFrom(x => x.Name))
             ;
@@ -63,53 +59,53 @@ namespace LanreVex.BackOffice
 
             // Invoice keys are normalised by InvoiceHelper.FormatAcKey before they go to the web
             // service.
-            Mapper.CreateMap<InvoiceCreateData, WebInvoiceCreateData>()
+            cfg.CreateMap<InvoiceCreateData, WebInvoiceCreateData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
             //Wholesale Invoices
-            Mapper.CreateMap<WholesaleCreateFormData, WebInvoiceCreateData>()
+            cfg.CreateMap<WholesaleCreateFormData, WebInvoiceCreateData>()
                 .ForMember(opt => opt.CanFiscalize, m => m.MapFrom(x => x.CanFiscalize))
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
             ;
 
-            Mapper.CreateMap<InvoiceCreateData, WebInvoiceCreateData>()
+            cfg.CreateMap<InvoiceCreateData, WebInvoiceCreateData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
             //Advance Payments
-            Mapper.CreateMap<AdvancePaymentCreateData, WebInvoiceCreateData>()
+            cfg.CreateMap<AdvancePaymentCreateData, WebInvoiceCreateData>()
                 .ForMember(opt => opt.CanFiscalize, m => m.MapFrom(x => x.CanFiscalize))
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
             ;
 
             // Notes from the form arrive URL-encoded and are decoded here before they are sent on.
             // The wholesale and advance payment maps decode their notes the same way.
-            Mapper.CreateMap<TransferCreateData, WebMoveData>()
+            cfg.CreateMap<TransferCreateData, WebMoveData>()
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
             ;
 
-            Mapper.CreateMap<InvoiceUpdateData, WebInvoiceUpdateData>()
+            cfg.CreateMap<InvoiceUpdateData, WebInvoiceUpdateData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
             //Wholesale Invoices
-            Mapper.CreateMap<WholesaleCreateFormData, WebInvoiceUpdateData>()
+            cfg.CreateMap<WholesaleCreateFormData, WebInvoiceUpdateData>()
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
                 .ForMember(opt => opt.DateDue, m => m.MapFrom(x => x.DateDueDays))
             ;
 
 
-            Mapper.CreateMap<InvoiceUpdateData, WebInvoiceUpdateData>()
+            cfg.CreateMap<InvoiceUpdateData, WebInvoiceUpdateData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
             //Advance Payments
-            Mapper.CreateMap<AdvancePaymentCreateData, WebInvoiceUpdateData>()
+            cfg.CreateMap<AdvancePaymentCreateData, WebInvoiceUpdateData>()
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
             ;
             //Transfers
-            Mapper.CreateMap<TransferCreateData, WebMoveUpdateData>()
+            cfg.CreateMap<TransferCreateData, WebMoveUpdateData>()
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
             ;
 
@@ -118,30 +114,30 @@ namespace LanreVex.BackOffice
 
 
 
-            Mapper.CreateMap<InvoiceCreateDataResponse, WebInvoiceCreateDataResponse>()
+            cfg.CreateMap<InvoiceCreateDataResponse, WebInvoiceCreateDataResponse>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
 
 
-            Mapper.CreateMap<InvoiceUpdateResponseData, WebInvoiceUpdateResponseData>()
+            cfg.CreateMap<InvoiceUpdateResponseData, WebInvoiceUpdateResponseData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
 
-            Mapper.CreateMap<InvoiceUpdateResponseData, WebInvoiceUpdateResponseData>()
+            cfg.CreateMap<InvoiceUpdateResponseData, WebInvoiceUpdateResponseData>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
 
-            Mapper.CreateMap<PaMove, PaInvoiceDner>()
+            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
             ;
 
             // Joins the receiver's address, zip code and VAT with ", ", putting "/" for each part
             // that is null or empty. For example, an address "Main 1 " with no zip code and VAT
             // "123" gives "Main 1, /, 123". With no receiver the result is an empty string.
-            Mapper.CreateMap<PaMove, PaInvoiceDner>()
+            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.SubjectAddress, m => m.MapFrom(x => x.Receiver != null ? (!string.IsNullOrEmpty(x.Receiver.Address) ? x.Receiver.Address.Trim() : "/") + ", " +
                 (!string.IsNullOrEmpty(x.Receiver.ZipCode) ? x.Receiver.ZipCode.Trim() : "/") + ", " +
                 (!string.IsNullOrEmpty(x.Receiver.VAT) ? x.Receiver.VAT.Trim() : "/") : string.Empty))
@@ -150,17 +146,17 @@ namespace LanreVex.BackOffice
 
             // The receiver id is used as the subject code, even when the receiver record itself is
             // null.
-            Mapper.CreateMap<PaMove, PaInvoiceDner>()
+            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.SubjectCode, m => m.MapFrom(x => x.ReceiverId))
             ;
 
-            Mapper.CreateMap<PaMove, PaInvoiceDner>()
+            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.SubjectName, m => m.MapFrom(x => x.Receiver != null ? x.Receiver.Name : string.Empty))
             ;
 
             // Uses the receiver's Rabate as the discount, or 0 when there is no receiver or its
             // Rabate has no value, so MdDisc is never left unset by a missing receiver.
-            Mapper.CreateMap<PaMove, PaInvoiceDner>()
+            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.MdDisc, m => m.MapFrom(x => x.Receiver != null && x.Receiver.Rabate.HasValue ? x.Receiver.Rabate.Value : 0))
             ;
         }

@@ -11,7 +11,7 @@ using Country = SELTATIX.Contracts.Enums.Country;
 
 namespace LanreVex.BackOffice
 {
-    public static class AutoMapperConfiguration
+    public static partial class AutoMapperConfiguration
     {
         /// <summary>
         /// Registers every view-model and entity mapping on the supplied configuration expression.

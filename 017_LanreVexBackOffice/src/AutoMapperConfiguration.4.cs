@@ -17,7 +17,7 @@ namespace LanreVex.BackOffice
         /// members not listed here by matching names. Each ForMember overrides only the member it
         /// names.
         /// </summary>
-        public static void AConfig(IConfiguration cfg)
+        public static void AConfig(IMapperConfigurationExpression cfg)
         {
             #region  PaSubjectNace
 

@@ -21,6 +21,11 @@ namespace LanreVex.BackOffice
             // re-initializes the global configuration.
             Mapper.Initialize(cfg =>
             {
+                Init(cfg);
+                Configure(cfg);
+                AConfig(cfg);
+                MappingsPerform(cfg);
+
                 // Lookup text is the Id, " - ", then at most the first 20 characters of Name, e.g.
                 // Id 7 with a 25-character name gives "7 - " plus 20 characters; Math.Min keeps
                 // shorter names from overrunning Substring.

@@ -16,11 +16,8 @@ namespace LanreVex.BackOffice
         /// <summary>
         /// Perform mappings.
         /// </summary>
-        public static void MappingsPerform()
+        public static void MappingsPerform(IMapperConfigurationExpression a)
         {
-            // Mapper.Initialize sets the static configuration in one call, so every map must be
-            // declared inside this lambda, and this must run before any mapping.
-            Mapper.Initialize(a =>
             {
                 // AdvancePaymentValue takes the first "B" link from the move's own links, then
                 // from the linked-move links, and is 0 when neither has one. IssuerLocation is
@@ -97,7 +94,7 @@ namespace LanreVex.BackOffice
                     .ForMember(x => x.ReceiverName, opt => opt.MapFrom(x => x.AcReceiver))
                     .ForMember(x => x.IssuerName, opt => opt.MapFrom(x => x.AcIssuer))
                     .ForMember(x => x.ConsigneeName, opt => opt.MapFrom(x => x.AcConsignee));
-            });
+            }
         }
     }
 }

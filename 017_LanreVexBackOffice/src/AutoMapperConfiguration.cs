@@ -1,14 +1,16 @@
 using System;
 using AutoMapper;
-using LanreVex.BackOffice.Mappings.AutoMapperTypeConverters;
-using LanreVex.BackOffice.Mappings.AutoMapperValueFormatters;
 using LanreVex.BackOffice.Models;
-using LanreVex.Data;
 
 namespace LanreVex.BackOffice
 {
     public static partial class AutoMapperConfiguration
     {
+        public static void RegisterMappings()
+        {
+            InitializeMapper();
+        }
+
         /// <summary>
         /// Input must match one format exactly. en-US lets "MMM" read English month names such as
         /// "may", and DateTimeStyles.None rejects leading or trailing spaces.

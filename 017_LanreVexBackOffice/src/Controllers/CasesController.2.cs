@@ -18,19 +18,8 @@ using LanreVex_Data.Localizations;
 namespace LanreVex.BackOffice.Controllers
 {
     /// <inheritdoc />
-    public class CasesController : SeltatixController
+    public partial class CasesController : SeltatixController
     {
-        private readonly ICasesService _casesService;
-        private readonly ICaseEventService _caseEventService;
-        private readonly IPantheonApiCountryClient _pantheonApiCountryClient;
-        private readonly IPantheonApiCurrencyClient _pantheonApiCurrencyClient;
-        private readonly IPantheonApiPaymentMethodClient _pantheonApiPaymentMethodClient;
-        private readonly IPantheonApiDocumentTypeClient _pantheonApiDocumentTypeClient;
-        private readonly IPantheonApiSysParamClient _pantheonApiSysParamClient;
-        private readonly IPantheonApiCasesClient _pantheonApiCasesClient;
-        private readonly IEmployeesService _employeesService;
-        private readonly IPantheonApiUsersClient _pantheonApiUsersClient;
-        private readonly IPerformedTasksService _performedTasksService;
         
         /// <summary>
         /// Generates dropdown values based on search term.

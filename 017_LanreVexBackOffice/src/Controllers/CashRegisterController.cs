@@ -31,7 +31,7 @@ namespace LanreVex.BackOffice.Controllers
 {
     [SiteHelp(HelpId = "1007492", ExampleHelpId = "1000002866")]
     [RedirectAuthorize(Roles = "PROMETIZDPOS")]
-    public class CashRegisterController : SeltatixController
+    public partial class CashRegisterController : SeltatixController
     {
         private readonly IPantheonApiPaymentMethodClient _paymentMethodClient;
         private readonly IPantheonApiUserClient _pantheonApiUserClient;

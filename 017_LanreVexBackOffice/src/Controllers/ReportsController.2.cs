@@ -21,15 +21,8 @@ using LanreVex.BackOffice.Attributes;
 
 namespace LanreVex.BackOffice.Controllers
 {
-    [RedirectAuthorize(Roles = "DENARPOROCILA,PROMETPREGLEDZALOGE,PROMETOBRIZDRAC,DENAROBRACODPPOST,DENAROBRACSTRODPPOST," +
-        "DENAROBRACKONTOK,DENAROBRACBILANCA,PROMETIZDPOS,PROMETPREDOK,PROMETPREINT,PROMETPREZBIR," +
-        "PROMETIZDDOK,PROMETIZDDOK1,PROMETIZDINT,PROMETIZDZBIR", Granules = "GR_B2B")]
-    [SiteHelp(HelpId = "1007499")]
-    public class ReportsController : SeltatixController
+    public partial class ReportsController : SeltatixController
     {
-        private readonly IPantheonApiTheMoveClient _pantheonApiTheMoveClient;
-        private readonly IPantheonApiCompanyDataClient _pantheonApiCompanyDataClient;
-        private readonly IPantheonApiSetParamClient _pantheonApiSetParamClient;
 
         #region izdane spec
         /// <summary>

@@ -27,7 +27,7 @@ namespace LanreVex.BackOffice.Controllers
     /// </summary>
     [SiteHelp(HelpId = "1007499")]
     [RedirectAuthorize(Roles = "DENARPOROCILA,PROMETPREGLEDZALOGE,PROMETOBRIZDRAC,DENAROBRACODPPOST,DENAROBRACSTRODPPOST,DENAROBRACKONTOK,DENAROBRACBILANCA,PROMETIZDPOS,PROMETPREDOK,PROMETPREINT,PROMETPREZBIR,PROMETIZDDOK,PROMETIZDDOK1,PROMETIZDINT,PROMETIZDZBIR", Granules = "GR_B2B")]
-    public class ReportsController : SeltatixController
+    public partial class ReportsController : SeltatixController
     {
         private const int pageSize = 10;
         private readonly IPantheonApiAssPackClient _pantheonApiAssPackClient;
