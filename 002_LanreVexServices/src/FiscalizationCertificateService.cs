@@ -1,5 +1,7 @@
 using LanreVex.Contracts.ServiceContracts;
 using LanreVex.DataModel.BusinessEntities;
+using FiscalizationLibrary.Contracts.SLO;
+using FiscalizationLibrary.Managers;
 using System.Data.Entity;
 using System.Linq;
 using System.Transactions;
@@ -44,6 +46,16 @@ namespace LanreVex.Services
                     return retVal;
                 }
             }
+        }
+
+        /// <summary>
+        /// Sends an echo to the Slovenian fiscal service with the site's own certificate.
+        /// </summary>
+        public bool CheckFiscalServiceConnectivitySlo(string rcConnectionString, int siteId)
+        {
+            var certificate = new DataManager(siteId, rcConnectionString).LoadClientCertificate("si");
+            var echoRequest = new EchoRequestSlo { LocalSiteId = siteId, ConnectionString = rcConnectionString };
+            return new FiscalizationManager().EchoSlo(echoRequest, certificate).IsFiscalizationServiceAvailable;
         }
     }
 }

@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 
 namespace LanreVex.Contracts.DataContracts {
     /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using LanreVex.WebApi.Contracts.Enums.Move;
 
 namespace LanreVex.Contracts.DataContracts {
     /// <summary>

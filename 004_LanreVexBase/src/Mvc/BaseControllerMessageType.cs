@@ -1,12 +1,9 @@
-using LanreVex.Base.eu.telbevia.taldalix;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using LanreVex.Base.Extensions;
 using LanreVex.Base.Mvc.HtmlHelpers;
 using LanreVex_Data;
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Logging;
-using RazorEngine.Text;
 using System.ComponentModel.DataAnnotations;
 using System.Web;
 using System.Web.Helpers;

@@ -1,7 +1,6 @@
 using System.Web.Mvc;
 using System.Web.Mvc.Html;
 using System.Web.Script.Serialization;
-using RazorEngine.Text;
 
 namespace LanreVex.Base.Mvc.HtmlHelpers
 {
