@@ -1,12 +1,11 @@
 using AutoMapper;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
-using LanreVex.BackOffice.WebClient;
 using LanreVex.WebApi.Contracts;
 using SELTATIX.Contracts.Helpers;
 using System;
 using LanreVex_Data.Localizations;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice
 {

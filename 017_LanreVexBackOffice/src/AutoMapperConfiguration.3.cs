@@ -5,7 +5,6 @@ using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
-using SELTATIX.Contracts.Configurator;
 using SELTATIX.Contracts.Enums;
 using Country = SELTATIX.Contracts.Enums.Country;
 

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Security.Authentication;
 using System.Security.Claims;
 using System.Threading;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using SELTATIX.Contracts.Enums;
 
 namespace LanreVex.BackOffice

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using System.Linq;
 using System.Web.Mvc;
 using LanreVex.BackOffice.Authorization;
-using LanreVex.BackOffice.Controllers.SeltatixApiUser;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using LanreVex.WebApi.Contracts;
 using LanreVex.Contracts.DataContracts;

@@ -9,7 +9,6 @@ using System.Web.Mvc;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Services.Interfaces;
-using LanreVex.WebClient.Extensions;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.BackOffice.Enums;

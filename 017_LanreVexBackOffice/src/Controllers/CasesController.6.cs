@@ -9,12 +9,10 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Mvc;
-using SELTATIX.Contracts.Web;
 using SELTATIX.Contracts.Enums;
 using System.Globalization;
 using Cyrillic.Convert;
-using LanreVex.PantheonServices.Interfaces;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Controllers
 {

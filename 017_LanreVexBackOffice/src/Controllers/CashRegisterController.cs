@@ -2,12 +2,9 @@ using AutoMapper;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
-using LanreVex.BackOffice.Models.FilterModels;
 using LanreVex.BackOffice.Models.Reports;
-using LanreVex.BackOffice.Ninject;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using DataformaSoapServer;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -18,13 +15,6 @@ using System.Web;
 using System.Web.Mvc;
 using Cyrillic.Convert;
 using LanreVex.BackOffice.Attributes;
-using LanreVex.BackOffice.Models.BusinessProc;
-using LanreVex.BackOffice.Models.BusinessProc.CashRegisterOperationModels;
-using LanreVex.BackOffice.Models.Implication;
-using LanreVex.BackOffice.Models.JointlyWithPrerequisites;
-using LanreVex.BackOffice.Models.Morning;
-using LanreVex.BackOffice.Models.PopUpModels.VisibilityManagement;
-using LanreVex.BackOffice.Models.PrinterSettingsModels;
 using LanreVex.Base;
 
 namespace LanreVex.BackOffice.Controllers

@@ -1,7 +1,7 @@
 using Microsoft.Ajax.Utilities;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Models;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using System.Collections.Generic;
 using System.Web.Mvc;
 using Action = System.Action;

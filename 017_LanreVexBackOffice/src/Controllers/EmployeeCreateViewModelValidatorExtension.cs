@@ -2,7 +2,7 @@ namespace LanreVex.BackOffice.Controllers
 {
     using SELTATIX.Contracts.Enums;
     using LanreVex_Data.Localizations;
-    using LanreVex.BackOffice.Enums.LicenseTypes;
+    using static LanreVex.BackOffice.Enums.LicenseTypes;
     using LanreVex.BackOffice.Models;
 
     using System.Web.Mvc;

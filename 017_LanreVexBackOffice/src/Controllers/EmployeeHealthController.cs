@@ -9,7 +9,7 @@ using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 
 namespace LanreVex.BackOffice.Controllers

@@ -8,7 +8,6 @@ using Newtonsoft.Json;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Enums;
-using LanreVex.BackOffice.Extensions;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.PdfReports;

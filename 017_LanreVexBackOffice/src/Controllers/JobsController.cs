@@ -1,12 +1,11 @@
 using AutoMapper;
 using Newtonsoft.Json;
 using LanreVex.BackOffice.Authorization;
-using LanreVex.BackOffice.Controllers.Base;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -5,8 +5,6 @@ using LanreVex.BackOffice.Helpers.Security;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Models.Reports;
 using LanreVex.Contracts.DataContracts;
-using LanreVex.Models;
-using LanreVex.Models.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System;
@@ -16,7 +14,6 @@ using System.Threading.Tasks;
 using System.Web.Mvc;
 using LanreVex.WebClient;
 using LanreVex.BackOffice.PdfReports;
-using LanreVex.BackOffice.ExcelReports;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -12,11 +12,9 @@ using LanreVex.BackOffice.Models.Typeahead;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.Contracts.DataContracts;
 using LanreVex_Data.Localizations;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations.Localizer;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebClient.PantheonApi.Exceptions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex.WebClient.PantheonApi.ReportExceptions;
 
 namespace LanreVex.BackOffice.Controllers
 {

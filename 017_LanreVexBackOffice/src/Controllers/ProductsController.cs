@@ -1,13 +1,10 @@
 using AutoMapper;
-using SELTATIX.Contracts.Constants;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Contracts.Filters;
 using SELTATIX.Contracts.Helpers;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.Contracts.DataContracts;
-using LanreVex.DataModel.Models;
 using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 
 using LanreVex.Contracts.DataContracts;
-using LanreVex.Contracts.DataContracts.ReportFilters;
 using LanreVex.Contracts.DataContracts.Reports;
 
 using LanreVex.BackOffice.Attributes;
@@ -21,7 +20,6 @@ using LanreVex.WebApi.Contracts;
 using AutoMapper;
 
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Reports;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -6,7 +6,6 @@ using System.Web;
 using System.Web.Mvc;
 using AutoMapper;
 using LanreVex.BackOffice.Attributes;
-using LanreVex.BackOffice.Extensions;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.PdfReports;

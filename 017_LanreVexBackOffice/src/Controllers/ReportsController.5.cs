@@ -1,21 +1,17 @@
 using SELTATIX.Contracts.Enums;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Helpers;
-using LanreVex.BackOffice.Helpers.Filters;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Constants;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex_Data.Enums;
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Mvc;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -11,7 +11,6 @@ using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.DB;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 
 namespace LanreVex.BackOffice.Controllers

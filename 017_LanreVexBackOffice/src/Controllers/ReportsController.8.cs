@@ -17,7 +17,6 @@ using LanreVex.WebApi.Contracts;
 using AutoMapper;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.BackOffice.Models.Typeahead;
-using LanreVex.WebClient.SharedDto;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -6,11 +6,8 @@ using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
-using LanreVex.Data.Model;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Tables;
-using LanreVex.WebClient.Base;
-using LanreVex.WebClient.Helpers.JsonResult;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System;
 using System.Collections.Generic;
@@ -20,9 +17,7 @@ using System.Net.Mime;
 using System.Threading.Tasks;
 using System.Web;
 using System.Web.Mvc;
-using LanreVex.BackOffice.SeltatixRequest;
 using LanreVex_Data.Localizations;
-using LanreVex.WebApi.Contracts.TimeRecordWidget;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -9,26 +9,19 @@ using System.Web;
 using System.Web.Mvc;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Authorization;
-using LanreVex.BackOffice.DtoS.Validations;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Services.Interfaces;
-using SELTATIX.Common.Resources;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
-using LanreVex.BackOffice.Services.Interfaces.Common;
-using LanreVex.WebApi.Contracts.Enums.TravelOrders;
 using SELTATIX.Contracts.Enums;
 using LanreVex.WebApi.Contracts.Common;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
 using LanreVex.BackOffice.Models.TravelOrders;
-using LanreVex.WebApi.Contracts.ReportViewer;
 
-using LanreVex_Data.Constants;
 using LanreVex_Data.Localizations;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using Newtonsoft.Json;
-using LanreVex.BackOffice.Models.Common;
 using System.Web.Script.Serialization;
 using LanreVex.BackOffice.Models;
 

@@ -9,7 +9,6 @@ using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using SELTATIX.Contracts.Custom.Enums;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -3,7 +3,6 @@ using Newtonsoft.Json;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Helpers;
-using LanreVex.BackOffice.Helpers.PolicyHelper;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;

@@ -3,8 +3,6 @@ using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
-using LanreVex.BackOffice.Resources.ContractResponsesDictionary;
-using LanreVex.BackOffice.Resources.Enums;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;

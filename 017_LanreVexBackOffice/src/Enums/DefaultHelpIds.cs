@@ -1,4 +1,4 @@
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using System.Collections.Generic;
 
 namespace LanreVex.BackOffice.Enums

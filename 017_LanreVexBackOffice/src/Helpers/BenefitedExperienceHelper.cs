@@ -1,13 +1,12 @@
-using LanreVex.BackOffice.Helpers.Extensions;
 using LanreVex.WebApi.Contracts;
 using LanreVex_Data.Localizations;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 
 namespace LanreVex.BackOffice.Helpers
 {
-    using SELTATIX.Contracts.Enums.Localization;
+    using static SELTATIX.Contracts.Enums.Localization;
 
     /// <summary>
     /// Maps a pay increase, stored as a month count, to a per-country code and back. Both

@@ -12,9 +12,7 @@ using System.Web.Optimization;
 using System.Web.Routing;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
-using SELTATIX.Contracts.Clients;
 using SELTATIX.Contracts.Enums;
-using LanreVex.Services.Controller;
 using LanreVex_Data.Localizations;
 
 namespace LanreVex.BackOffice.Helpers

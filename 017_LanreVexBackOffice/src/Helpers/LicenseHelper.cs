@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.WebApi.Contracts;
 
 namespace LanreVex.BackOffice.Helpers

@@ -1,6 +1,5 @@
 using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Models;
-using LanreVex_Data.Configuration.POSConfig;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using LanreVex.BackOffice.Enums;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts.Enums;
 

@@ -1,5 +1,5 @@
 using LanreVex.BackOffice.Enums;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Models;
 using LanreVex_Data.Localizations.Localizer;
 using System.Collections.Generic;

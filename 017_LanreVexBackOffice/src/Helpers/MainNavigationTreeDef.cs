@@ -1,5 +1,5 @@
 using LanreVex.BackOffice.Authorization;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Models;
 using System.Collections.Generic;
 

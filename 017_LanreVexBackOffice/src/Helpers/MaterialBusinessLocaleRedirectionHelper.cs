@@ -2,7 +2,7 @@
 
 using System.Collections.Generic;
 using SELTATIX.Contracts;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 
 #endregion
 

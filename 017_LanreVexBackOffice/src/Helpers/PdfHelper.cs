@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LanreVex.BackOffice.Helpers.Security;
-using LanreVex.Contracts.Enums;
 using LanreVex_Data.Localizations;
 
 namespace LanreVex.BackOffice.Helpers

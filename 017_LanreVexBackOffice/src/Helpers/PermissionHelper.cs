@@ -1,6 +1,4 @@
-using SELTATIX.Contracts.Clients;
-using SELTATIX.Contracts.Enums.Localization;
-using LanreVex.Services.Controller;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex_Data.Localizations;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex_Data.Localizations;
 using System;
 using System.Text.RegularExpressions;

@@ -1,5 +1,4 @@
 using LanreVex.BackOffice.Controllers;
-using LanreVex_Data.Configuration.POSConfig;
 using System.Web.Mvc;
 using System.Web.Routing;
 

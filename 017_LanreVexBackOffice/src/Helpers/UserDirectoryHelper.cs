@@ -1,4 +1,3 @@
-using LanreVex_Data.Configuration.POSConfig;
 using System.IO;
 
 namespace LanreVex.BackOffice.Helpers

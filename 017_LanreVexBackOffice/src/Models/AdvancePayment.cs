@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SELTATIX.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 

@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Resources;
 using LanreVex.BackOffice.Validators;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,6 +1,4 @@
-using LanreVex.BackOffice.Utils;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebClient.Proxy;
 using System.Web;
 using System.Web.Mvc;
 

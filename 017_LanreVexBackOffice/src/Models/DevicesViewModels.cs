@@ -1,7 +1,4 @@
-using LanreVex.Base.Enums;
 using LanreVex.BackOffice.Models;
-using LanreVex.BackOffice.Resources;
-using LanreVex.BackOffice.Utils;
 using LanreVex.BackOffice.Validators;
 using LanreVex.WebClient;
 using LanreVex.WebApi.Contracts;

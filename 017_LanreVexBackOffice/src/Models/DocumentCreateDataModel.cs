@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LanreVex.BackOffice.CustomHtml.Wrappers;
 using LanreVex.Contracts.DataContracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using LanreVex.Contracts.DataContracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 
 namespace LanreVex.BackOffice.Models
 {

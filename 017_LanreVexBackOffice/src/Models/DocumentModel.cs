@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using LanreVex.Contracts.DataContracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 
 namespace LanreVex.BackOffice.Models
 {

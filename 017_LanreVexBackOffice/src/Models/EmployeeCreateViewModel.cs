@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Utils;
 using LanreVex.BackOffice.Validators;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.FilterDropdownData;

@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Utils;
 using System;
 namespace LanreVex.BackOffice.Models
 {

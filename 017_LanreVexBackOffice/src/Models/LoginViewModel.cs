@@ -1,4 +1,3 @@
-using LanreVex.Base.Common;
 using LanreVex.Contracts.DataContracts;
 
 namespace LanreVex.BackOffice.Models

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using LanreVex.Base.Helpers;
 
 namespace LanreVex.BackOffice.Models
 {

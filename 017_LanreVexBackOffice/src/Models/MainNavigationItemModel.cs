@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using LanreVex.BackOffice.Enums;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 
 namespace LanreVex.BackOffice.Models
 {

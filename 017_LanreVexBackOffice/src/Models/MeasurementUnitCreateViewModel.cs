@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Utils;
 using LanreVex.WebApi.Contracts;
 
 namespace LanreVex.BackOffice.Models

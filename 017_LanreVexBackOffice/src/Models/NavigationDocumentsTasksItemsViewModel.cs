@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.ViewModels;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Resources;
 using System.ComponentModel.DataAnnotations;
 
 namespace LanreVex.BackOffice.Models

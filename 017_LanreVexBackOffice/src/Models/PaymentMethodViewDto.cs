@@ -1,4 +1,3 @@
-using LanreVex.Base.Helpers;
 
 namespace LanreVex.BackOffice.Models
 {

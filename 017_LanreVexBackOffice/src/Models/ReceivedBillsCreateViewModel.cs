@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
-using LanreVex.BackOffice.Resources;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Bills.ViewModels;
 
 namespace LanreVex.BackOffice.Models
 {

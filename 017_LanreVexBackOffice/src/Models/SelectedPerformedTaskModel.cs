@@ -1,4 +1,3 @@
-using LanreVex.Base.Attributes.Validation;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Resources;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
-using LanreVex.Base.LocalizedResources;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.DataAnnotations;
 
 using LanreVex.WebApi.Contracts;
-using LanreVex.Base.LocalizedResources;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -2,7 +2,6 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
-using SELTATIX.WebApi.Client;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -14,7 +13,6 @@ using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.BackOffice.Helpers;
 using iTextSharp.text.pdf.draw;
 using LanreVex_Data.Localizations;
-using SELTATIX.UI;
 
 namespace LanreVex.BackOffice.PdfReports
 {

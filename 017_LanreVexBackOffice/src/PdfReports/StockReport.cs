@@ -8,7 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.PdfReports
 {

@@ -7,7 +7,6 @@ using Newtonsoft.Json;
 using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
-using LanreVex.BackOffice.Utilities.POAUser;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
 

@@ -11,8 +11,6 @@ using Newtonsoft.Json;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
-using LanreVex.BackOffice.Utilities.POAUser;
-using LanreVex.Contracts.WebApi.ResponseModels;
 using LanreVex_Data.Localizations;
 
 namespace LanreVex.BackOffice.Controllers.POA

@@ -1,6 +1,6 @@
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Enums;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex_Data.Localizations;
 using System.Collections.Generic;

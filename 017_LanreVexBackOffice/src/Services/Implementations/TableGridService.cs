@@ -1,7 +1,6 @@
 using System.Net.Http;
 using System.Threading.Tasks;
 using LanreVex.BackOffice.Services.Interfaces;
-using LanreVex.BackOffice.Services.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Tables;
 using LanreVex.WebClient.PantheonApi;

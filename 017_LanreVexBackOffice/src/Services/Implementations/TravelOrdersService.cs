@@ -10,7 +10,6 @@ using LanreVex.WebApi.Contracts.Common;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Helpers;
-using LanreVex.WebApi.Contracts.Exceptions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using SELTATIX.Contracts.Enums;
 using LanreVex_Data.Localizations;

@@ -6,7 +6,6 @@ using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Exceptions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using LanreVex_Data.Localizations;
 

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using LanreVex.BackOffice.Models;
-using LanreVex.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
 
 namespace LanreVex.BackOffice.Services.Interfaces
