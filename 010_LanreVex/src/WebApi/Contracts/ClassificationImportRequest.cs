@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Contracts.Analytics;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Contracts

@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Common;
 using System;
 using System.ComponentModel.DataAnnotations;
 

@@ -1,5 +1,5 @@
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using System;
 using System.Collections.Generic;
 

@@ -1,5 +1,3 @@
-using LanreVex.WebApi.Contracts.v1;
-using LanreVex.WebApi.Contracts.v1.ModelSeltaTix;
 
 namespace LanreVex.WebApi.Contracts.v2
 {

@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Contracts.v1.ModelEi;
 using System;
 
 namespace LanreVex.WebApi.Contracts.v2

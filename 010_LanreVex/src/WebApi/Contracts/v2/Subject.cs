@@ -2,7 +2,6 @@ using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
-using Ed = LanreVex.WebApi.Contracts.v1.ModelEd;
 
 namespace LanreVex.WebApi.Contracts.v2
 {

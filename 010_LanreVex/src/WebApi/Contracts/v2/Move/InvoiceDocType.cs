@@ -1,5 +1,3 @@
-using LanreVex.Domain.BusinessObjects;
-using LanreVex.Domain.BusinessObjects.Move;
 
 namespace LanreVex.WebApi.Contracts.v2.Move
 {

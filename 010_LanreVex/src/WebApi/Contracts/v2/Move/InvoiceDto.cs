@@ -1,5 +1,3 @@
-using LanreVex.Domain.BusinessLogics.Base;
-using LanreVex.Domain.BusinessLogics.Move;
 
 using System;
 

@@ -1,4 +1,3 @@
-using LanreVex.Domain.BusinessObjects.Accounting;
 
 namespace LanreVex.WebApi.Contracts.v2.Move
 {

@@ -1,4 +1,3 @@
-using LanreVex.Domain.BusinessLogics.Move;
 using LanreVex.WebApi.Contracts.v2.MoveItem;
 using System.Collections.Generic;
 

@@ -1,6 +1,3 @@
-using LanreVex.Domain.BusinessLogics.Move;
-using LanreVex.Domain.BusinessObjects.Move;
-using LanreVex.Domain.Model.Ra;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Contracts.v2.MoveItem

@@ -1,5 +1,3 @@
-using LanreVex.Domain.BusinessLogics.Move;
-using LanreVex.Domain.BusinessLogics.MoveItem;
 using LanreVex.WebApi.Contracts.v2.Move;
 
 namespace LanreVex.WebApi.Contracts.v2.MoveItem

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace LanreVex.WebApi.Contracts.Enums;
 
 public class WorkOrdersStatus<TStatus> where TStatus : Enum

@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+
 namespace LanreVex.WebApi.Contracts.v2.Email;
 
 /// <summary>
