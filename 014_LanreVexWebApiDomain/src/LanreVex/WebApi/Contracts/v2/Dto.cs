@@ -486,14 +486,14 @@ namespace LanreVex.WebApi.Contracts.v2
 		/// </summary>
 		/// <param name="isValid">Is credentials valid</param>
 		/// <param name="status">User status</param>
-		/// <param name="error">Error message</param>
-		public AuthUserCandidate(bool isValid, AuthUserCandidateStatus status = AuthUserCandidateStatus.NotAuth, string error = null)
+		/// <param name="errorMessage">Error message</param>
+		public AuthUserCandidate(bool isValid, AuthUserCandidateStatus status = AuthUserCandidateStatus.NotAuth, string errorMessage = null)
 		{
 			// Passing only isValid leaves Status at NotAuth even when isValid is true. Pass IsAuth
 			// to mark an authenticated candidate.
 			IsValid = isValid;
 			Status = status;
-			Error = error;
+			Error = errorMessage;
 		}
 	}
 
