@@ -1,5 +1,4 @@
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebClient.Common;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System.Collections.Generic;
 using System.Net.Http;

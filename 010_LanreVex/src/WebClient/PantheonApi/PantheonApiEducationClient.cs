@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebClient.Common;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 
 #endregion

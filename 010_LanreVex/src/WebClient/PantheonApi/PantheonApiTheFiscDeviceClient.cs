@@ -1,5 +1,4 @@
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebClient.Exceptions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System.Net;
 using System.Net.Http;

@@ -1,6 +1,5 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
-using LanreVex.WebClient.Exceptions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System.Collections.Generic;
 using System.Linq;

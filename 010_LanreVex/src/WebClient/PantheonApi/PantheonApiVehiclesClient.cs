@@ -74,6 +74,13 @@ namespace LanreVex.WebClient.PantheonApi
             return await response.Content.ReadAsAsync<PagedResult<Vehicle>>();
         }
 
+        public async Task<IEnumerable<Vehicle>> GetVehicles(string token, string keywords)
+        {
+            var result = await GetVehiclesAsync(token, new PagedRequest { Keywords = keywords, TakeAll = true });
+
+            return result.Items;
+        }
+
         public async Task<IEnumerable<LookupItemResponse>> GetSupportVehicleAsync(string token, string key)
         {
             SetToken(token);

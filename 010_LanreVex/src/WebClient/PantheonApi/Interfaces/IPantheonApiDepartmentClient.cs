@@ -1,5 +1,4 @@
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Timesheets;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

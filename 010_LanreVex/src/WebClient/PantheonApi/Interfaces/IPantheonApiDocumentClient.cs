@@ -1,5 +1,4 @@
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Document;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading.Tasks;
