@@ -10,15 +10,15 @@ namespace LanreVex.BackOffice.Models
     /// </summary>
     public class CalendarApproveGridFilterModel : GridColumnFilterModel
     {
-        [Display(ResourceType = typeof(Localizer), Name = "Status")]
+        [Display(ResourceType = typeof(Localizer.Loc), Name = "Status")]
         public string Status { get; set; }
-        [Display(ResourceType = typeof(Localizer), Name = "Type")]
+        [Display(ResourceType = typeof(Localizer.Loc), Name = "Type")]
         public string RequestType { get; set; }
         /// <summary>
         /// A null list and an empty list both mean that no absence type was chosen; code reading
         /// this list has to handle both.
         /// </summary>
-        [Display(ResourceType = typeof(Localizer), Name = "AbsenceType")]
+        [Display(ResourceType = typeof(Localizer.Loc), Name = "AbsenceType")]
         public List<string> AbsenceTypes { get; set; }
         public string DateFormat { get; set; }
 

@@ -15,17 +15,17 @@ namespace LanreVex.BackOffice.Models
         /// The Display attributes take their labels from the Localizer resources, so a renamed
         /// resource key breaks the label and not the build.
         /// </summary>
-        [Display(ResourceType = typeof(Localizer), Name = "Status")]
+        [Display(ResourceType = typeof(Localizer.Loc), Name = "Status")]
         public string Status { get; set; }
 
         /// <summary>
         /// Holds the fixed asset or storage choice although the property is named Type; the label
         /// comes from the FixedAssetOrStorage resource.
         /// </summary>
-        [Display(ResourceType = typeof(Localizer), Name = "FixedAssetOrStorage")]
+        [Display(ResourceType = typeof(Localizer.Loc), Name = "FixedAssetOrStorage")]
         public string Type { get; set; }
 
-        [Display(Name = "InvEquipmentSsifra", ResourceType = typeof(Localizer))]
+        [Display(Name = "InvEquipmentSsifra", ResourceType = typeof(Localizer.Loc))]
         public string Subtype { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace LanreVex.BackOffice.Models
     /// </summary>
     public class IdentSearchStockFilterModel : GridColumnFilterModel
     {
-        [Display(Name = "Ident", ResourceType = typeof(Localizer))]
+        [Display(Name = "Ident", ResourceType = typeof(Localizer.Loc))]
         public string Ident { get; set; }
     }
 }

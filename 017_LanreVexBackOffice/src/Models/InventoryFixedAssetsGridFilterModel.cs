@@ -10,7 +10,7 @@ namespace LanreVex.BackOffice.Models
     /// </summary>
     public class InventoryFixedAssetsGridFilterModel : GridColumnFilterModel
     {
-        [Display(Name = "DocType", ResourceType = typeof(Localizer))]
+        [Display(Name = "DocType", ResourceType = typeof(Localizer.Loc))]
         public string DocType { get; set; }
         /// <summary>
         /// ItemsDisplayType is an enum, so when the form does not post it, it binds to the enum's

@@ -9,7 +9,7 @@ namespace LanreVex.BackOffice.Models
     /// </summary>
     public class JobsGridFilterModel : GridColumnFilterModel
     {
-        [Display(ResourceType = typeof(Localizer), Name = "Status")]
+        [Display(ResourceType = typeof(Localizer.Loc), Name = "Status")]
         public string Status { get; set; }
     }
 }

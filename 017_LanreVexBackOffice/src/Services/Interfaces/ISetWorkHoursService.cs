@@ -1,3 +1,4 @@
+using LanreVex.BackOffice.Models;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
 using System.Collections.Generic;
