@@ -20,6 +20,7 @@ using LanreVex.BackOffice.Models.TravelOrders;
 
 using LanreVex_Data.Localizations;
 using static LanreVex.WebApi.Contracts.Enums.Permissions;
+using Granules = LanreVex.WebApi.Contracts.Enums.Granules;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
@@ -28,7 +29,7 @@ using LanreVex.BackOffice.Models;
 namespace LanreVex.BackOffice.Controllers
 {
     [Authorize]
-    [RedirectAuthorize(Roles = Roles.POTNAL + "," + Roles.PNSS, Granules = GranuleCodes.TravelOrders)]
+    [RedirectAuthorize(Roles = DENARPOTNAL + "," + DENARPNSS, Granules = Granules.TravelOrderGranule)]
     [SiteHelp(HelpId = "1000000297", ExampleHelpId = "1000003280")]
     public class TravelOrdersController : SeltatixController
     {
@@ -73,12 +74,12 @@ namespace LanreVex.BackOffice.Controllers
 
             var gridFilterModel = new TravelOrdersGridFilterModel();
 
-            if (_authInfo.HasGranule(GranuleCodes.TravelOrders) && !(_authInfo.CanAccess("DENARPOTNALPOTNAL")))
+            if (_authInfo.HasGranule(Granules.TravelOrderGranule) && !(_authInfo.CanAccess("DENARPOTNALPOTNAL")))
             {
                 filterDropdownData.Employees = new List<EmployeeFilterData>() { filterDropdownData.Employees.FirstOrDefault(x => x.WorkerCode == _authInfo.WorkerCode()) };
             }
             // data limitations
-            filterDropdownData.Employees = filterDropdownData.Employees.Where(e => (_authInfo.WorkerCode() == e.WorkerCode && _authInfo.CanSelect(Roles.PNSS)) || (_authInfo.WorkerCode() != e.WorkerCode && _authInfo.CanSelect(Roles.POTNAL))).ToList();
+            filterDropdownData.Employees = filterDropdownData.Employees.Where(e => (_authInfo.WorkerCode() == e.WorkerCode && _authInfo.CanSelect(DENARPNSS)) || (_authInfo.WorkerCode() != e.WorkerCode && _authInfo.CanSelect(DENARPOTNAL))).ToList();
 
             gridFilterModel.TravelOrdersFilterData = filterDropdownData;
             gridFilterModel.DefaultDecimalPlacesPrice = syspar.DefaultDecimalPlacesPrice;
@@ -271,7 +272,7 @@ namespace LanreVex.BackOffice.Controllers
         }
 
         public Boolean IsOnlyOwnDataAccess() {
-            return (!_authInfo.CanAccess(Roles.POTNAL) && _authInfo.CanAccess(Roles.PNSS));
+            return (!_authInfo.CanAccess(DENARPOTNAL) && _authInfo.CanAccess(DENARPNSS));
         }
 
         public async Task<ActionResult> Print(TravelOrdersPrintRequest filterModel)

@@ -6,6 +6,7 @@ using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Enums;
 using LanreVex_Data.Localizations;
 using System;
 using System.Linq;

@@ -127,7 +127,7 @@ namespace LanreVex.BackOffice.Models
     {
         public string DocType { get; set; }
         public ItemsDisplayFilterType ItemDisplayFilter { get; set; }
-        public Enums.OrderType OrderType { get; set; }
+        public LanreVex.WebApi.Contracts.Enums.OrderType OrderType { get; set; }
         public bool HasOrderCalendar { get; set; }
 
         public List<ReportTreeViewModel> ReportTree { get; set; }
@@ -498,7 +498,7 @@ namespace LanreVex.BackOffice.Models
     /// </summary>
     public class DocumentTypeGridFilterModel : GridColumnFilterModel
     {
-        public Enums.DocTypeEnum? TypeOfDocument { get; set; }
+        public LanreVex.WebApi.Contracts.Enums.DocTypeEnum? TypeOfDocument { get; set; }
     }
     public class IdentGridFilterModel : GridColumnFilterModel
     {

@@ -14,9 +14,9 @@ namespace LanreVex.BackOffice.Models
         /// </summary>
         public DateTime? TaxRateLastUpdate { get; set; }
 
-        [Display(Name = "Taxes", ResourceType = typeof(LanreVex_Data.Localizations.Localizer))]
+        [Display(Name = "Taxes", ResourceType = typeof(LanreVex_Data.Localizations.Localizer.Loc))]
         public string Taxes { get; set; }
-        [Display(ResourceType = typeof(LanreVex_Data.Localizations.Localizer), Name = "Status")]
+        [Display(ResourceType = typeof(LanreVex_Data.Localizations.Localizer.Loc), Name = "Status")]
         public string Status { get; set; }
     }
 }

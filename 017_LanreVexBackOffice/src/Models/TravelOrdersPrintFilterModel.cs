@@ -2,7 +2,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
 using System.Collections.Generic;
 using System.Web.Mvc;
-using static LanreVex.WebApi.Contracts.FilterDropdownData;
+using LanreVex.WebApi.Contracts.FilterDropdownData;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -11,6 +11,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using SELTATIX.Contracts.Enums;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -652,7 +653,7 @@ namespace LanreVex.BackOffice.Services.Implementations
             LocalizerLocalization.SetLanguage(_userLanguage, true);
         }
 
-        private async Task Log(LoginViewModel loginModel, string message, bool isLoginModelSerizalization = false, LogStatus logStatus = LogStatus.Success, LogArea logArea = LogArea.AK, Level level = Level.Information, string request = null)
+        private async Task Log(LoginViewModel loginModel, string message, bool isLoginModelSerizalization = false, LogStatus logStatus = LogStatus.Ok, LogArea logArea = LogArea.Security, Level level = Level.Information, string request = null)
         {
             var logModel = new LogModel
             {

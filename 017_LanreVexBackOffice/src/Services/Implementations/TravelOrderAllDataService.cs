@@ -66,6 +66,11 @@ namespace LanreVex.BackOffice.Services.Implementations
             return result;
         }
 
+        public async Task<TravelOrderSaveStatus> DeleteTravelOrder(string acKey)
+        {
+            return await _pantheonApiHelper.DeleteAsync<TravelOrderSaveStatus>(CurrentUser.PantheonWebApiToken, string.Format(TO_API_URL, acKey));
+        }
+
         public async Task<TravelOrderAllData> GetTravelOrderEditData(string acKey)
         {
             var allData = await GetTravelOrder(acKey);
