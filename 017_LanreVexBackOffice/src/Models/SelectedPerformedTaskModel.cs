@@ -1,3 +1,4 @@
+using LanreVex.Base.Attributes.Validation;
 
 namespace LanreVex.BackOffice.Models
 {
