@@ -16,7 +16,7 @@ namespace LanreVex.WebClient
         /// Returns null for null input, and an empty string for an object without properties, so
         /// callers concatenating the result get a bare path.
         /// </summary>
-        public static string GenerateProperties(object data)
+        public static string GenerateProperties(this object data)
         {
             if (data == null)
                 return null;

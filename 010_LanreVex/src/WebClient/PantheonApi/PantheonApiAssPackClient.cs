@@ -1,6 +1,7 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace LanreVex.WebClient.PantheonApi

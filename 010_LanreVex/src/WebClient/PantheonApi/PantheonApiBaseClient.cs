@@ -2,6 +2,7 @@ using LanreVex.WebClient.PantheonApi.Interfaces;
 using System;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Formatting;
 using System.Security.Authentication;
 using System.Threading;
 using System.Threading.Tasks;
@@ -93,6 +94,19 @@ namespace LanreVex.WebClient.PantheonApi
                 throw new UnauthorizedAccessException();
             }
             return response;
+        }
+
+        /// <summary>
+        /// Sends the value as JSON through SendAsync, so it carries the token like every call.
+        /// </summary>
+        public Task<HttpResponseMessage> PostAsJsonAsync<T>(string url, T value)
+        {
+            return SendAsync(new HttpRequestMessage(HttpMethod.Post, url) { Content = new ObjectContent<T>(value, new JsonMediaTypeFormatter()) }, CancellationToken.None);
+        }
+
+        public Task<HttpResponseMessage> PutAsJsonAsync<T>(string url, T value)
+        {
+            return SendAsync(new HttpRequestMessage(HttpMethod.Put, url) { Content = new ObjectContent<T>(value, new JsonMediaTypeFormatter()) }, CancellationToken.None);
         }
 
         protected void SetToken(string token)

@@ -2,6 +2,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System;
 using System.Collections.Generic;
+using System.Net.Http;
 using System.Threading.Tasks;
 
 namespace LanreVex.WebClient.PantheonApi
