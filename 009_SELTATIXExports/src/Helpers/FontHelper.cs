@@ -1,6 +1,6 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.IO;
 using SELTATIX.Contracts.Enums;
 
@@ -35,7 +35,7 @@ namespace SELTATIX.Exports.Helpers
         /// </summary>
         public static Font GetUnicodeFont(string basePath, float size = 9, int style = 0, bool isWhiteColor = false, bool isCyrillic = false)
         {
-            var color = isWhiteColor ? BaseColor.WHITE : BaseColor.BLACK;
+            var color = isWhiteColor ? BaseColor.White : BaseColor.Black;
 
             // && binds tighter than ||, so Russian always gets ARIALUNI, while Czech and Slovak
             // get it only when isCyrillic is false.
@@ -114,7 +114,7 @@ namespace SELTATIX.Exports.Helpers
         /// </summary>
         public static Font GetTahomaUnicodeFont(string basePath, float size = 9, int style = 0, bool isWhiteColor = false)
         {
-            var color = isWhiteColor ? BaseColor.WHITE : BaseColor.BLACK;
+            var color = isWhiteColor ? BaseColor.White : BaseColor.Black;
 
             var filename = Path.Combine(basePath, TAHOMA_URL);
             var fontName = "Tahoma";
@@ -131,7 +131,7 @@ namespace SELTATIX.Exports.Helpers
 
         public static Font GetTimesNewRomanFont(string basePath, float size = 9, int style = 0, bool isWhiteColor = false)
         {
-            var color = isWhiteColor ? BaseColor.WHITE : BaseColor.BLACK;
+            var color = isWhiteColor ? BaseColor.White : BaseColor.Black;
 
             // Looked up as times-Regular.ttf, times-Bold.ttf and so on under "fonts".
             return new Font(GetEmbeddedBaseFont(basePath, TimesNewRoman_URL, TimesNewRoman_NAME, style, "Identity-H"), size, style, color);

@@ -16,7 +16,6 @@ namespace SELTATIX.Exports.Services
     {
         public byte[] GenerateExcel(TimeAttendanceExcelExportRequest request)
         {
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
 
             // A null list yields a sheet with the header row only.
             var data = request.SalaryImportReports?.ToList() ?? new List<ExportSalaryImportReport>();
@@ -37,11 +36,11 @@ namespace SELTATIX.Exports.Services
 
             // These runs must follow SetExcelHeaders, because LoadFromArrays replaces the cell
             // values. They append a parenthesised field name, not bold.
-            worksheet.Cells["A1"].RichText.Add($@" ({"AcWorker"})", false).Bold = false;
-            worksheet.Cells["B1"].RichText.Add($@" ({"AcJob"})", false).Bold = false;
-            worksheet.Cells["C1"].RichText.Add($@" ({"AcDept"})", false).Bold = false;
-            worksheet.Cells["D1"].RichText.Add($@" ({"acCostDrv"})", false).Bold = false;
-            worksheet.Cells["E1"].RichText.Add($@" ({"acET"})", false).Bold = false;
+            worksheet.Cells["A1"].RichText.Add($@" ({"AcWorker"})").Bold = false;
+            worksheet.Cells["B1"].RichText.Add($@" ({"AcJob"})").Bold = false;
+            worksheet.Cells["C1"].RichText.Add($@" ({"AcDept"})").Bold = false;
+            worksheet.Cells["D1"].RichText.Add($@" ({"acCostDrv"})").Bold = false;
+            worksheet.Cells["E1"].RichText.Add($@" ({"acET"})").Bold = false;
 
 
             if (data.Count > 0)

@@ -3,7 +3,7 @@ using iTextSharp.text.pdf;
 using SELTATIX.Exports.Helpers;
 using SELTATIX.Exports.Interfaces;
 using SELTATIX.Exports.Models;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -509,7 +509,7 @@ namespace SELTATIX.Exports.Services
         private void SetModuleName(PdfPTable table, PrintDocumentDescriptor descriptor)
         {
             var cell = new PdfPCell { HorizontalAlignment = 0 };
-            cell.BackgroundColor = BaseColor.BLACK;
+            cell.BackgroundColor = BaseColor.Black;
             cell.Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER;
             cell.Phrase = new Phrase(descriptor?.ModuleName.ToUpperInvariant(), _whiteFont);
             table.AddCell(cell);
@@ -615,7 +615,7 @@ namespace SELTATIX.Exports.Services
             // Uncolored headers, such as the worker info row and the totals row, get a white
             // background and no bottom line.
             cell.BorderWidthBottom = header.IsColored ? 0.2f : 0;
-            cell.BackgroundColor = header.IsColored ? BaseColor.LIGHT_GRAY : BaseColor.WHITE;
+            cell.BackgroundColor = header.IsColored ? BaseColor.LightGray : BaseColor.White;
             cell.HorizontalAlignment = header.IsRightAlligned ? 2 : 0;
             // 5 is Element.ALIGN_MIDDLE; as horizontal alignment, 2 means right and 0 left.
             cell.VerticalAlignment = 5;
@@ -632,7 +632,7 @@ namespace SELTATIX.Exports.Services
             cell.PaddingTop = 1;
             cell.PaddingBottom = 3;
             cell.BorderWidthBottom = borderBottom ? 0.2f : 0;
-            cell.BackgroundColor = isColored ? lightGray : BaseColor.WHITE;
+            cell.BackgroundColor = isColored ? lightGray : BaseColor.White;
             cell.AddElement(new Paragraph(text, font ?? _textFont) { MultipliedLeading = _textLeadingSmall, Alignment = horizontalAlignment });
 
             return cell;
@@ -648,7 +648,7 @@ namespace SELTATIX.Exports.Services
             cell.BorderWidth = 0.1f;
             cell.BorderWidthRight = 0.1f;
             cell.BorderWidthTop = 0f;
-            cell.BackgroundColor = isColored ? BaseColor.LIGHT_GRAY : lightGray;
+            cell.BackgroundColor = isColored ? BaseColor.LightGray : lightGray;
 
             // Only the first two space-separated parts are drawn. The first uses the small font,
             // bold if requested, and the second the small normal font. "AB: -01:30" becomes "AB:"

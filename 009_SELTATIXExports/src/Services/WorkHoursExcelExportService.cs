@@ -26,7 +26,6 @@ namespace SELTATIX.Exports.Services
         public byte[] GenerateExcel(WorkHoursExcelExportRequest request)
         {
             // EPPlus requires the license context to be set before an ExcelPackage is created.
-            ExcelPackage.LicenseContext = LicenseContext.Commercial;
 
             using var excelPackage = new ExcelPackage();
 
@@ -132,23 +131,23 @@ namespace SELTATIX.Exports.Services
             ws.Cells["I1:I4"].Style.Font.Bold = true;
 
             ws.Cells["I1"].Value = Loc.Company + "  ";
-            ws.Cells["I1"].RichText.Add(name, false).Bold = false;
-            ws.Cells["I1"].RichText.Add(spaceCompany + Loc.PrintoutDate + " ", false).Bold = true;
-            ws.Cells["I1"].RichText.Add(DateTime.Now.ToString(Loc.DateTime24Format), false).Bold = false;
+            ws.Cells["I1"].RichText.Add(name).Bold = false;
+            ws.Cells["I1"].RichText.Add(spaceCompany + Loc.PrintoutDate + " ").Bold = true;
+            ws.Cells["I1"].RichText.Add(DateTime.Now.ToString(Loc.DateTime24Format)).Bold = false;
 
-            ws.Cells["I2"].RichText.Add(string.Empty.PadRight(20) + address, false).Bold = false;
-            ws.Cells["I2"].RichText.Add(spaceAddress + Loc.Employees + "  ", false).Bold = true;
+            ws.Cells["I2"].RichText.Add(string.Empty.PadRight(20) + address).Bold = false;
+            ws.Cells["I2"].RichText.Add(spaceAddress + Loc.Employees + "  ").Bold = true;
             // This lists only the filtered workers, so it is empty when tables were derived from
             // the entries.
-            ws.Cells["I2"].RichText.Add(string.Join(", ", request.FilterRequest.Workers ?? new List<string>()), false).Bold = false;
+            ws.Cells["I2"].RichText.Add(string.Join(", ", request.FilterRequest.Workers ?? new List<string>())).Bold = false;
 
             ws.Cells["I3"].Value = Loc.User + "  ";
-            ws.Cells["I3"].RichText.Add(request.UserDisplayName ?? string.Empty, false).Bold = false;
-            ws.Cells["I3"].RichText.Add(spaceUser + Loc.WorkObligation + "  ", false).Bold = true;
-            ws.Cells["I3"].RichText.Add(string.Join(", ", request.FilterRequest.WorkObligations ?? new List<string>()), false).Bold = false;
+            ws.Cells["I3"].RichText.Add(request.UserDisplayName ?? string.Empty).Bold = false;
+            ws.Cells["I3"].RichText.Add(spaceUser + Loc.WorkObligation + "  ").Bold = true;
+            ws.Cells["I3"].RichText.Add(string.Join(", ", request.FilterRequest.WorkObligations ?? new List<string>())).Bold = false;
 
             ws.Cells["I4"].Value = spaceObligation + Loc.DisplayType + "  ";
-            ws.Cells["I4"].RichText.Add($"{Loc.From} {request.FilterRequest.DateStart.ToString(Loc.DateFormat)} {Loc.To} {request.FilterRequest.DateEnd.ToString(Loc.DateFormat)}", false).Bold = false;
+            ws.Cells["I4"].RichText.Add($"{Loc.From} {request.FilterRequest.DateStart.ToString(Loc.DateFormat)} {Loc.To} {request.FilterRequest.DateEnd.ToString(Loc.DateFormat)}").Bold = false;
 
             // A solid white fill hides the gridlines behind the header block.
             for (int i = 1; i <= 5; i++)
@@ -294,15 +293,15 @@ namespace SELTATIX.Exports.Services
             int nextRow = row + 1;
             worksheet.Cells["I" + row].Value = actual;
             // The per-type list stays first in the cell, and the total follows it.
-            worksheet.Cells["I" + row].RichText.Add("                     " + Loc.Actual + "  ", false).Bold = true;
-            worksheet.Cells["I" + row].RichText.Add(DisplayTime(actualTime) + space, false).Bold = false;
+            worksheet.Cells["I" + row].RichText.Add("                     " + Loc.Actual + "  ").Bold = true;
+            worksheet.Cells["I" + row].RichText.Add(DisplayTime(actualTime) + space).Bold = false;
             // The balance label sits on this line and its value directly below it on the next one.
-            worksheet.Cells["I" + row].RichText.Add("     " + Loc.Saldo, false).Bold = true;
+            worksheet.Cells["I" + row].RichText.Add("     " + Loc.Saldo).Bold = true;
 
             worksheet.Cells["I" + nextRow].Value = consider;
-            worksheet.Cells["I" + nextRow].RichText.Add("               " + Loc.Considered + "  ", false).Bold = true;
-            worksheet.Cells["I" + nextRow].RichText.Add(DisplayTime(consideredTime) + space, false).Bold = true;
-            worksheet.Cells["I" + nextRow].RichText.Add(DisplayTime(balanceTime, true), false).Bold = true;
+            worksheet.Cells["I" + nextRow].RichText.Add("               " + Loc.Considered + "  ").Bold = true;
+            worksheet.Cells["I" + nextRow].RichText.Add(DisplayTime(consideredTime) + space).Bold = true;
+            worksheet.Cells["I" + nextRow].RichText.Add(DisplayTime(balanceTime, true)).Bold = true;
 
             // Example: with the footer in rows 21 and 22, rows 21 to 24 are whitened and the next
             // table starts in row 24, leaving row 23 blank.

@@ -46,6 +46,9 @@ namespace SELTATIX.Contracts.Enums
             XK = 8,
             AL = 9,
             BG = 10,
+            Russian = 11,
+            Czech = 12,
+            Slovak = 13,
         }
 
         /// <summary>

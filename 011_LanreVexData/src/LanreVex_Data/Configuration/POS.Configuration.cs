@@ -1,4 +1,3 @@
-using SELTATIX.Common;
 using System.Configuration;
 using System.Web;
 

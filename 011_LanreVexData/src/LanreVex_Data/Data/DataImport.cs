@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Data;
-using LanreVex_Data.Data.Context;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex_Data.Data
 {

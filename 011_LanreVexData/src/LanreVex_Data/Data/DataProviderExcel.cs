@@ -1,4 +1,3 @@
-using SELTATIX.Common;
 using System;
 using System.Data;
 using System.Data.OleDb;

@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -631,4 +631,5 @@ namespace LanreVex_Data.Localizations.Localizer
         /// </summary>
         public static string FiscalizationName { get { return GetTranslation("fiscalizationname"); } }
     }
+}
 }

@@ -1,6 +1,5 @@
-using LanreVex_Data.Localizations.Localizator;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -435,4 +434,5 @@ namespace LanreVex_Data.Localizations.Localizer
 
         public static string PeriodIsRequired { get { return GetTranslation("periodisrequired"); } }
     }
+}
 }

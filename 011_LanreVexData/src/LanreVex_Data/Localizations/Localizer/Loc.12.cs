@@ -1,7 +1,6 @@
 using System.Web;
-using static LanreVex_Data.Localizations.LocalizerMain;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -2472,4 +2471,5 @@ namespace LanreVex_Data.Localizations.Localizer
         }
 
     }
+}
 }

@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -396,4 +396,5 @@ namespace LanreVex_Data.Localizations.Localizer
         public static string ExpirationAlert => GetTranslation("expirationalert");
 
     }
+}
 }

@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
 public static partial class Loc {
     /// <summary>
@@ -360,5 +360,6 @@ public static partial class Loc {
     /// further properties, and property names must stay unique across all parts.
     /// </summary>
     public static string UploadImportStatement => GetTranslation("uploadimportstatement");
+}
 }
 }

@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -406,4 +406,5 @@ namespace LanreVex_Data.Localizations.Localizer
         public static string ProfessionalCompetence5 => GetTranslation("professionalcompetence5");
         public static string ProfessionalCompetence6 => GetTranslation("professionalcompetence6");
     }
+}
 }

@@ -1,6 +1,6 @@
 using System;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -449,4 +449,5 @@ namespace LanreVex_Data.Localizations.Localizer
 
         public static string InternalServerError => GetTranslation("internalservererror");
     }
+}
 }

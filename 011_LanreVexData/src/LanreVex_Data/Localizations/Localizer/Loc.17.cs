@@ -2,7 +2,7 @@ using SELTATIX.Contracts.Enums;
 using System.Collections.Generic;
 using System.Web;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -363,4 +363,5 @@ namespace LanreVex_Data.Localizations.Localizer
         public static string RemoveFilter 
         { get { return GetTranslation("removefilter"); } }
     }
+}
 }

@@ -1,9 +1,6 @@
 using System.Web;
-using System.Web.Mvc;
-using System.Web.Security;
-using System.Web.SessionState;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     /// <summary>
     /// Simple class contains the localized strings for properties
@@ -1549,4 +1546,5 @@ namespace LanreVex_Data.Localizations.Localizer
         /// </summary>
         public static string ErrorSQLDelete_ConstraintTable_bil_payment_type => GetTranslation("errorsqldelete_constrainttable_bil_payment_type");
     }
+}
 }

@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer {
+namespace LanreVex_Data.Localizations { public static partial class Localizer {
     public static partial class Loc {
         /// <summary>
         /// Each property in this class returns the text that GetTranslation finds for one fixed key
@@ -1888,4 +1888,5 @@ namespace LanreVex_Data.Localizations.Localizer {
             }
         }
     }
+}
 }

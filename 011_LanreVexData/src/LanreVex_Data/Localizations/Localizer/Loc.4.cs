@@ -1,6 +1,6 @@
 using System.Web;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     /// <summary>
     ///	Loc = StringLocalizer
@@ -1847,4 +1847,5 @@ namespace LanreVex_Data.Localizations.Localizer
         }
 
     }
+}
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Threading.Tasks;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -455,4 +455,5 @@ namespace LanreVex_Data.Localizations.Localizer
         public static string VATNumberWithPrefix => GetTranslation("vatnumberwithprefix");
         public static string VATPercent => GetTranslation("vatpercent");
     }
+}
 }

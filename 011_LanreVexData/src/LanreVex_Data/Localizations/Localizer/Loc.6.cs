@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -1470,4 +1470,5 @@ namespace LanreVex_Data.Localizations.Localizer
             get { return GetTranslation("amountofdays"); }
         }
     }
+}
 }

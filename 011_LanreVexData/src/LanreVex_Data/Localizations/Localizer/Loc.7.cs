@@ -1,6 +1,6 @@
 using System.Resources;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     public static partial class Loc
     {
@@ -2616,4 +2616,5 @@ namespace LanreVex_Data.Localizations.Localizer
             }
         }
     }
+}
 }

@@ -1,4 +1,4 @@
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     #region Using
 
@@ -709,4 +709,5 @@ namespace LanreVex_Data.Localizations.Localizer
 
 		public static string Rejected => GetTranslation("rejected");
     }
+}
 }

@@ -1,6 +1,6 @@
 using System.Data.Common;
 
-namespace LanreVex_Data.Localizations.Localizer {
+namespace LanreVex_Data.Localizations { public static partial class Localizer {
     public static partial class Loc {
         // Notified
         public static string Notified => GetTranslation("notified");
@@ -870,4 +870,5 @@ namespace LanreVex_Data.Localizations.Localizer {
         public static string OrderIdentChangeNotAllowed => GetTranslation("orderidentchangenotallowed");
 
     }
+}
 }

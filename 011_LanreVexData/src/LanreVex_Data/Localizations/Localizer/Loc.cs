@@ -4,12 +4,14 @@ using System.Linq;
 using System.Web;
 
 using SELTATIX.Contracts.Enums;
-using LanreVex_Data.Configuration.POSConfig;
+using static LanreVex_Data.Configuration.POSConfig;
 using Localization = SELTATIX.Contracts.Enums.Localization;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations
 {
 	using System.Collections.Generic;
+
+	public static partial class Localizer {
 
 	public static partial class Loc
 	{
@@ -22,6 +24,7 @@ namespace LanreVex_Data.Localizations.Localizer
 		{
 			get
 			{
+#if NETFRAMEWORK
 				if (HttpContext.Current != null)
 				{
 					if (HttpContext.Current.Items["CurrentLocalization"] != null)
@@ -33,6 +36,7 @@ namespace LanreVex_Data.Localizations.Localizer
 						return Localization.Parse((string)HttpContext.Current.Session["CurrentLocalization"]);
 					}
 				}
+#endif
 
 				return DefaultLocalization;
 			}
@@ -46,6 +50,7 @@ namespace LanreVex_Data.Localizations.Localizer
 		{
 			get
 			{
+#if NETFRAMEWORK
 				if (HttpContext.Current != null)
 				{
 					if (HttpContext.Current.Items != null && HttpContext.Current.Items["CurrentLanguage"] != null && Lang.TryParse((string)HttpContext.Current.Items["CurrentLanguage"], out Lang.Code lng))
@@ -57,7 +62,9 @@ namespace LanreVex_Data.Localizations.Localizer
 						return lng2;
 					}
 				}
-				else if (SelectedLanguage != null)
+				else
+#endif
+				if (SelectedLanguage != null)
 				{
 					return (Lang.Code)SelectedLanguage;
 				}
@@ -74,6 +81,7 @@ namespace LanreVex_Data.Localizations.Localizer
 		/// </summary>
 		public static void SetLanguage(Lang.Code language, bool session = true)
 		{
+#if NETFRAMEWORK
 			if (HttpContext.Current != null)
 			{
 				if (!session)
@@ -85,6 +93,7 @@ namespace LanreVex_Data.Localizations.Localizer
 					HttpContext.Current.Session["CurrentLanguage"] = Lang.ToPantheonLang(language);
 				}
 			}
+#endif
 			// This runs whether or not a request exists. SelectedLanguage is a single static value
 			// shared by all users and threads, and it is read only outside a request.
 			SelectedLanguage = language;
@@ -96,6 +105,7 @@ namespace LanreVex_Data.Localizations.Localizer
 		/// </summary>
 		public static void SetLocalization(Localization.Code loc, bool session = true)
 		{
+#if NETFRAMEWORK
 			if (HttpContext.Current != null)
 			{
 				if (!session)
@@ -109,6 +119,7 @@ namespace LanreVex_Data.Localizations.Localizer
 					HttpContext.Current.Session["CurrentLocalization"] = loc.ToString();
 				}
 			}
+#endif
 		}
 
 		/// <summary>
@@ -527,4 +538,5 @@ namespace LanreVex_Data.Localizations.Localizer
 		public static string CompanyVAT => GetTranslation("companyvat");
 		public static string CompanyVehicle => GetTranslation("companyvehicle");
 	}
+}
 }

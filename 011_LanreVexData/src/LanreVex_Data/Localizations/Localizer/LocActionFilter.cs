@@ -2,7 +2,7 @@ using SELTATIX.Contracts.Enums;
 using System.Web;
 using System.Web.Mvc;
 
-namespace LanreVex_Data.Localizations.Localizer
+namespace LanreVex_Data.Localizations { public static partial class Localizer
 {
     /// <summary>
     /// Applied to controllers or actions so the request can switch language and regional settings
@@ -36,4 +36,5 @@ namespace LanreVex_Data.Localizations.Localizer
             base.OnActionExecuting(filterContext);
         }
     }
+}
 }

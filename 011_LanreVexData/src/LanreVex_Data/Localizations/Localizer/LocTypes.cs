@@ -1,5 +1,6 @@
-namespace LanreVex_Data.Localizations.Localizer {
+namespace LanreVex_Data.Localizations {
     using System.Resources;
+    public static partial class Localizer {
 
     /// <summary>
     /// LocType determines the culture ID. This is internal and will not
@@ -82,4 +83,5 @@ namespace LanreVex_Data.Localizations.Localizer {
         /// </summary>
         UA,
     }
+}
 }
