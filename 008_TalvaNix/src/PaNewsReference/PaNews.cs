@@ -1,0 +1,28 @@
+using System;
+
+namespace PaNewsReference
+{
+    /// <summary>
+    /// One news entry as the news service lists it and the WebApi hands it on.
+    /// </summary>
+    public class PaNews
+    {
+        public string Id { get; set; }
+
+        public string OnTopId { get; set; }
+
+        public string Description { get; set; }
+
+        public string Title { get; set; }
+
+        public string URL { get; set; }
+
+        public string Message { get; set; }
+
+        public string Category { get; set; }
+
+        public int IsColored { get; set; }
+
+        public DateTime Date { get; set; }
+    }
+}
