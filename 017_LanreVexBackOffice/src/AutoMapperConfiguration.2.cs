@@ -5,7 +5,7 @@ using LanreVex.WebApi.Contracts;
 using SELTATIX.Contracts.Helpers;
 using System;
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice
 {

@@ -6,7 +6,7 @@ using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using SELTATIX.Contracts.Enums;
-using Country = SELTATIX.Contracts.Enums.Country;
+using Country = SELTATIX.Contracts.Enums.Localization.Code;
 
 namespace LanreVex.BackOffice
 {

@@ -1,5 +1,5 @@
 using LanreVex.BackOffice.Models;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.Collections.Generic;
 
 namespace LanreVex.BackOffice

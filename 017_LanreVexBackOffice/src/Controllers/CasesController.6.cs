@@ -12,7 +12,7 @@ using System.Web.Mvc;
 using SELTATIX.Contracts.Enums;
 using System.Globalization;
 using Cyrillic.Convert;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -17,7 +17,6 @@ using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.DataModel;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using Document = LanreVex.WebApi.Contracts.Document;
 using DocumentType = LanreVex.WebApi.Contracts.DocumentType;
 
 namespace LanreVex.BackOffice.Controllers

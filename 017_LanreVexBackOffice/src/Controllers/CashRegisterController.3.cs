@@ -3,7 +3,7 @@ using LanreVex.BackOffice.Attributes;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,8 +13,6 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.UI.WebControls;
 using LanreVex.BackOffice.Enums;
-using CurrencyHelper = LanreVex.BackOffice.Helpers.CurrencyHelper;
-using Header = LanreVex.DataModel.DataTables.Header;
 using Code = SELTATIX.Contracts.Enums.Localization.Code;
 using Encoding = System.Text.Encoding;
 

@@ -9,7 +9,7 @@ using System;
 using System.Threading.Tasks;
 using System.Web.Mvc;
 using AutoMapper;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Controllers
 {

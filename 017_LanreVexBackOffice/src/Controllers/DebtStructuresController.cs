@@ -12,7 +12,7 @@ using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 #endregion
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using System.Web.Mvc;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;

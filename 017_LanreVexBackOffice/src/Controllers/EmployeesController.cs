@@ -12,7 +12,7 @@ using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
 using LanreVex.WebClient.PantheonApi;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;

@@ -5,7 +5,7 @@ using LanreVex.BackOffice.Attributes;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -11,7 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web.Mvc;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Controllers
 {

@@ -1,6 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 

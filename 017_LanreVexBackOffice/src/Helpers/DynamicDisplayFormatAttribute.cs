@@ -1,5 +1,5 @@
 using System.ComponentModel.DataAnnotations;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Helpers
 {

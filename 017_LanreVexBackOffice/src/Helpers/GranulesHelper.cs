@@ -5,7 +5,7 @@ using LanreVex.BackOffice.Authorization;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex_Data.Localizations;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Helpers
 {

@@ -1,7 +1,7 @@
 using LanreVex.BackOffice.Enums;
 using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Models;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.Collections.Generic;
 
 namespace LanreVex.BackOffice.Helpers

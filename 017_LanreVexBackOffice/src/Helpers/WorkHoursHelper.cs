@@ -5,7 +5,7 @@ using System.Web;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.Helpers
 {

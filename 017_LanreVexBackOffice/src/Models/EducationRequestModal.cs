@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using FilterDropdownData = LanreVex.WebApi.Contracts.FilterDropdownData;
 using System.Collections.Generic;
 
 namespace LanreVex.BackOffice.Models

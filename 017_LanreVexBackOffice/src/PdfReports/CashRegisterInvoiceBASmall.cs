@@ -10,7 +10,7 @@ using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;

@@ -8,7 +8,7 @@ using iTextSharp.text;
 using iTextSharp.text.pdf;
 using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using ZXing;
 using ZXing.Common;
 using ZXing.QrCode;

@@ -7,7 +7,7 @@ using LanreVex_Data.Localizations;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.PdfReports
 {

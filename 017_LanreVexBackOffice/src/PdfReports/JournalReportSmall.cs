@@ -1,6 +1,6 @@
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 using System.IO;

@@ -13,7 +13,7 @@ using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using Font = iTextSharp.text.Font;
 using Image = iTextSharp.text.Image;
 using Rectangle = iTextSharp.text.Rectangle;

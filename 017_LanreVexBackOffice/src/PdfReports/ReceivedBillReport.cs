@@ -3,7 +3,7 @@ using iTextSharp.text.pdf;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -11,7 +11,7 @@ using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
 using iTextSharp.text;
 using iTextSharp.text.pdf;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.BackOffice.PdfReports
 {

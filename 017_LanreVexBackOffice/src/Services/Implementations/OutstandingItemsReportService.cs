@@ -3,7 +3,7 @@ using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 using System.Linq;

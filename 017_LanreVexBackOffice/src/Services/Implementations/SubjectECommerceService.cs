@@ -3,7 +3,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.Web;
 using System.Linq;
 using LanreVex.WebApi.Contracts.Common;

@@ -8,7 +8,7 @@ using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using SELTATIX.Contracts.Enums;
 using iTextSharp.text;
 using iTextSharp.text.pdf;

@@ -2,6 +2,7 @@ using LanreVex.Contracts.DataContracts;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
+using LanreVex.WebApi.Contracts.Common;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using LanreVex.WebApi.Contracts.WorkHours;
