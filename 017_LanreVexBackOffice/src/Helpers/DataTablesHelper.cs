@@ -15,7 +15,7 @@ namespace LanreVex.BackOffice.Helpers
         /// Performs no filtering despite the name: it only casts the request to T and returns null
         /// when it is not a T.
         /// </summary>
-        public static T SetFilteringData<T>(this PagedRequest pagedRequest, HttpRequestBase request) where T : class
+        public static T SetFilteringData<T>(this T pagedRequest, HttpRequestBase request) where T : class
         {
             return pagedRequest as T;
         }

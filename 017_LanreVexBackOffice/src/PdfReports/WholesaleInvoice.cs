@@ -5,6 +5,7 @@ using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Helpers.Print;
 using LanreVex.BackOffice.Models;
 using LanreVex_Data.Localizations;
+using static LanreVex_Data.Localizations.Localizer;
 using System;
 using System.Collections.Generic;
 using System.Linq;
