@@ -21,6 +21,21 @@ namespace LanreVex.BackOffice.Helpers
         }
 
         /// <summary>
+        /// Wraps a paged result in the DataTables shape with its rows as they are.
+        /// </summary>
+        public static DataTablesResponse<T> GenerateDataTablesResponse<T>(this PagedResult<T> pagedResponse, BaseGridFilterModel filterModel, object prop = null)
+        {
+            return new DataTablesResponse<T>
+            {
+                data = pagedResponse?.Items,
+                draw = filterModel.Draw,
+                recordsFiltered = pagedResponse?.TotalItems ?? 0,
+                recordsTotal = pagedResponse?.TotalItems ?? 0,
+                prop = prop
+            };
+        }
+
+        /// <summary>
         /// Wraps a paged result in the DataTables shape, echoing Draw so the client can match the
         /// response to its request.
         /// </summary>

@@ -55,7 +55,7 @@ namespace LanreVex.BackOffice.Helpers
         /// For example, in a nine-character ident the last three digits give the limit. Non-numeric
         /// digits give null.
         /// </summary>
-        public static int? GetNamedUsersLimit(string licenceIdent)
+        public static int? GetNamedUsersLimit(this string licenceIdent)
         {
             if (GetType(licenceIdent) == LicenseType.CM)
             {
@@ -87,7 +87,7 @@ namespace LanreVex.BackOffice.Helpers
         // 1. rangiraj po SELTATIX/WT/WG/WS/WM/WF/WR/WP
         // 2. ako ne postoji ni jedna, 
         //    uzmi prvi u listi
-        public static GetLicensesResponse GetPrimaryLicense(List<GetLicensesResponse> licenses)
+        public static GetLicensesResponse GetPrimaryLicense(this List<GetLicensesResponse> licenses)
         {
             var lix = ExtractLicencesByType(licenses, LicenseType.SELTATIX);
             if (lix != null)

@@ -1,5 +1,6 @@
 using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Models;
+using static LanreVex_Data.Configuration.POSConfig;
 using System;
 using System.Collections.Generic;
 using System.Linq;

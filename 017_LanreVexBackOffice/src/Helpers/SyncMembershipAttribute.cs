@@ -1,4 +1,5 @@
 using LanreVex.BackOffice.Controllers;
+using static LanreVex_Data.Configuration.POSConfig;
 using System.Web.Mvc;
 using System.Web.Routing;
 

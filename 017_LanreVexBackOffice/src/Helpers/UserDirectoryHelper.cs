@@ -1,3 +1,4 @@
+using static LanreVex_Data.Configuration.POSConfig;
 using System.IO;
 
 namespace LanreVex.BackOffice.Helpers

@@ -1,3 +1,4 @@
+using LanreVex.BackOffice.Resources;
 using LanreVex.BackOffice.Validators;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

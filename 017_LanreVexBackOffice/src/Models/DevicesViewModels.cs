@@ -1,4 +1,5 @@
 using LanreVex.BackOffice.Models;
+using LanreVex.BackOffice.Resources;
 using LanreVex.BackOffice.Validators;
 using LanreVex.WebClient;
 using LanreVex.WebApi.Contracts;

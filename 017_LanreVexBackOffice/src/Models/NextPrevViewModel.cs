@@ -1,3 +1,4 @@
+using LanreVex.BackOffice.Resources;
 using System.ComponentModel.DataAnnotations;
 
 namespace LanreVex.BackOffice.Models

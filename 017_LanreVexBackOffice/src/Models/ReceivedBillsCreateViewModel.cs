@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using LanreVex.BackOffice.Resources;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.WebApi.Contracts;
 

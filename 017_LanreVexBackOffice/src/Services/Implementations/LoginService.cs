@@ -10,6 +10,7 @@ using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebClient.PantheonApi.Interfaces;
+using static LanreVex_Data.Configuration.POSConfig;
 using SELTATIX.Contracts.Enums;
 using Localization = SELTATIX.Contracts.Enums.Localization;
 using System;
@@ -141,8 +142,8 @@ namespace LanreVex.BackOffice.Services.Implementations
             {
                 await Log(loginModel: loginModel,
                     message: "Localization mismatch",
-                    logStatus: LogStatus.Failure,
-                    logArea: LogArea.None,
+                    logStatus: LogStatus.Error,
+                    logArea: LogArea.Security,
                     level: Level.Error,
                     request: JsonConvert.SerializeObject(new { CurrentDbLocalization = databaseLocalization, LocalizationInSysParam = sysParam.CompanyCountryCode }));
 
@@ -237,7 +238,7 @@ namespace LanreVex.BackOffice.Services.Implementations
             await Log(loginModel, "Post GetUserAsync");
             if (paUser == null)
             {
-                await Log(loginModel: loginModel, message: "User does not exist", isLoginModelSerizalization: true, logStatus: LogStatus.Failure, logArea: LogArea.None, level: Level.Error);
+                await Log(loginModel: loginModel, message: "User does not exist", isLoginModelSerizalization: true, logStatus: LogStatus.Error, logArea: LogArea.Security, level: Level.Error);
             }
             return paUser;
         }
@@ -249,7 +250,7 @@ namespace LanreVex.BackOffice.Services.Implementations
             await Log(loginModel, "Post GetSysParams");
             if (sysParam == null)
             {
-                await Log(loginModel: loginModel, message: "SysParam null. Country code is maybe not set.", isLoginModelSerizalization: true, logStatus: LogStatus.Failure, logArea: LogArea.None, level: Level.Error);
+                await Log(loginModel: loginModel, message: "SysParam null. Country code is maybe not set.", isLoginModelSerizalization: true, logStatus: LogStatus.Error, logArea: LogArea.Security, level: Level.Error);
             }
             return sysParam;
         }
@@ -362,13 +363,13 @@ namespace LanreVex.BackOffice.Services.Implementations
                 if (await _pantheonApiSuperUserClient.CheckIsBlockade(loginModel.Username))
                 {
                     // Blockade
-                    await Log(loginModel, "Blockade", true, LogStatus.Failure, LogArea.None, Level.Error);
+                    await Log(loginModel, "Blockade", true, LogStatus.Error, LogArea.Security, Level.Error);
 
                     return true;
                 }
             }
 
-            await Log(loginModel, "User authentication failed", true, LogStatus.Failure, LogArea.None, Level.Error);
+            await Log(loginModel, "User authentication failed", true, LogStatus.Error, LogArea.Security, Level.Error);
 
             return false;
         }
@@ -391,7 +392,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 
                     domainLic.Licenses.TryRemove(licensingId, out remObj);
 
-                    await Log(loginModel, "User has invalid license", true, LogStatus.Failure, LogArea.None, Level.Error);
+                    await Log(loginModel, "User has invalid license", true, LogStatus.Error, LogArea.Security, Level.Error);
 
                     return new LoginStatusModel { Success = false, Message = LocalizerLocalization.InvalidLogin };
                 }
@@ -424,7 +425,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 
                         domainLic.Licenses.TryRemove(licensingId, out remObj);
 
-                        await Log(loginModel, "User not licensed", true, LogStatus.Failure, LogArea.None, Level.Error);
+                        await Log(loginModel, "User not licensed", true, LogStatus.Error, LogArea.Security, Level.Error);
 
                         return new LoginStatusModel { Success = false, Message = LocalizerLocalization.InvalidLogin };
                     }
