@@ -202,7 +202,7 @@ namespace LanreVex.BackOffice.Controllers
                 OurCompIsName2 = setParams.OurCompIsName2,
                 FillRefFromSubj = sysParams.FillRefFromSubj,
                 FillDeptFromPersonResp = sysParams.FillDeptFromPersonResp,
-                FiscalizeTip = CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.SrbRS ? setParams2.AcFiscaliseTip == "T" : false,
+                FiscalizeTip = CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS ? setParams2.AcFiscaliseTip == "T" : false,
                 SetsItemSrchSubjCode = sysParams.SetsItemSrchSubjCode,
                 MaxCashPayment = setParams2.AnMaxCashPayment,
 

@@ -111,7 +111,7 @@ namespace LanreVex.BackOffice.Controllers
             // The last receipt is preloaded only for a real, non-demo user, on a register not
             // limited to financial-only POS, and outside the BIH localization. In every other case
             // the screen opens on a new, empty receipt.
-            if (invoice == null && docTypeData != null && !CurrentUser.IsDemo && docTypeData.AbPOSFinancialOnly == false && CurrentUser.Localization != Localization.Code.BIH)
+            if (invoice == null && docTypeData != null && !CurrentUser.IsDemo && docTypeData.AbPOSFinancialOnly == false && CurrentUser.Localization != Localization.Code.BA)
                 invoice = await _pantheonApiTheMoveClient.GetLastInvoiceByDocTypeAsync1(CurrentUser.PantheonWebApiToken, docTypeData.AcDocType);
 
             // A receipt that can no longer be fiscalized counts as closed, and only a closed
@@ -142,7 +142,7 @@ namespace LanreVex.BackOffice.Controllers
             }
 
             //uvijek dodaj PDV
-            if (CurrentUser.Localization == Localization.Code.MNE && docType == "3200")
+            if (CurrentUser.Localization == Localization.Code.ME && docType == "3200")
             {
                 printSettingsEntries.Add("PDV");
             }
@@ -164,7 +164,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // For SRB, when either the receipt or the register can be fiscalized, only taxes that
             // have a FiscalCode are offered. Elsewhere every tax is listed.
-            ViewBag.Taxes = (invoice?.CanFiscalize == true || docTypeData?.CanFiscalize == true) && CurrentUser.Localization == Localization.Code.SRB
+            ViewBag.Taxes = (invoice?.CanFiscalize == true || docTypeData?.CanFiscalize == true) && CurrentUser.Localization == Localization.Code.RS
                 ? taxes.Where(x => !IsNullOrEmpty(x.FiscalCode))
                 : taxes;
 
@@ -226,7 +226,7 @@ namespace LanreVex.BackOffice.Controllers
                     Selected = s.Id == CurrentUser.Id
                 }),
                 CashierId = CurrentUser.Id,
-                IsCashRegisterOpened = ((docTypeOnStart != null && docTypeOnStart.CanFiscalize) || CurrentUser.IsDemo || CurrentUser.Localization == Localization.Code.BIH),
+                IsCashRegisterOpened = ((docTypeOnStart != null && docTypeOnStart.CanFiscalize) || CurrentUser.IsDemo || CurrentUser.Localization == Localization.Code.BA),
                 PaymentMethods = invoice != null ? Mapper.Map<List<InvoicePaymentMethodDataViewModel>>(invoice.PaymentMethods) : null,
                 PaymentMethodId = (!IsNullOrEmpty(docTypeOnStart?.PayMethod) ? docTypeOnStart.PayMethod : string.Empty),
                 IsTaxPayer = sysParams.IsVATObligee,

@@ -78,7 +78,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // The PAC field is checked only for the ba localization, where it is required and
             // limited to 15 characters; other localizations pass it on unchecked.
-            if (CurrentUser.Localization == Code.ba)
+            if (CurrentUser.Localization == Code.BA)
             {
                 if (string.IsNullOrEmpty(model.Pac))
                 {
@@ -132,7 +132,7 @@ namespace LanreVex.BackOffice.Controllers
                 {
                     // After a successful upload, ba users return to the certificate list and other
                     // localizations go to the company screen.
-                    if (CurrentUser.Localization == Code.ba)
+                    if (CurrentUser.Localization == Code.BA)
                     {
                         return RedirectToAction("Index", "Certificate");
                     }

@@ -56,7 +56,7 @@ namespace LanreVex.BackOffice.Controllers
             {
                 // Fiscal sales-book rules depend on the current user's localization; any
                 // localization other than GB or Intl applies no fiscal checks.
-                if (CurrentUser.Localization == Code.GB)
+                if (CurrentUser.Localization == Code.EN)
                 {
                     if (string.IsNullOrWhiteSpace(viewModel.FiscSalesBookSetNo) || viewModel.FiscSalesBookSetNo.Length != 2)
                     {
@@ -107,7 +107,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // The cost-center length limit applies only for MNE, independently of the fiscal
             // branch.
-            if (CurrentUser.Localization == Code.MNE)
+            if (CurrentUser.Localization == Code.ME)
             {
                 if (!string.IsNullOrEmpty(viewModel.BuyerCostCenterId) && viewModel.BuyerCostCenterId.Length > 50)
                 {

@@ -57,7 +57,7 @@ namespace LanreVex.BackOffice.Controllers
             {
                 // Under English localization a fixed unit needs a full address and cadastral
                 // numbers. Other localizations require no address here.
-                if (CurrentUser.Localization == Localization.Code.English)
+                if (CurrentUser.Localization == Localization.Code.EN)
                 {
                     // Each cadastral number is required and at most 100 characters.
                     if (string.IsNullOrWhiteSpace(viewModel.CadastralBuildingNumber))

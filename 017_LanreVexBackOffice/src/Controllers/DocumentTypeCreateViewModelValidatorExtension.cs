@@ -36,7 +36,7 @@ namespace LanreVex.BackOffice.Controllers
             // Under English or Cyrillic localization the fiscal device may hold only ASCII letters
             // and digits, so spaces or punctuation fail. A Cyrillic value can therefore get both
             // errors.
-            if (CurrentUser.Localization == Localization.Code.English || CurrentUser.Localization == Localization.Code.Cyrillic)
+            if (CurrentUser.Localization == Localization.Code.EN || CurrentUser.Localization == Localization.Code.Cyrillic)
             {
                 if (!string.IsNullOrEmpty(viewModel.FiscalDevice))
                 {

@@ -332,7 +332,7 @@ namespace LanreVex.BackOffice.Controllers
             {
                 switch (CurrentUser.DatabaseLocalization)
                 {
-                    case Localization.Code.Slovenia:
+                    case Localization.Code.SI:
                         model.LastPrint = "2S7";
                         break;
                     default:
@@ -345,7 +345,7 @@ namespace LanreVex.BackOffice.Controllers
             PaWorkflowDefinition wfMER = null, wfSEF = null;
             switch (CurrentUser.Localization)
             {
-                case Localization.Code.Slovenia:
+                case Localization.Code.SI:
                     wfMER = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "7038E970-30B5-4525-9F8A-58C92B52196A");
                     wfSEF = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "6F644F5E-6FD0-447A-8FD5-A12AA79DDADE");
                     break;
@@ -355,7 +355,7 @@ namespace LanreVex.BackOffice.Controllers
                     wfSEF = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "C510B0A9-E29C-49C4-AAC5-C1566DEED1A2");
                     break;
 
-                case Localization.Code.Serbia:
+                case Localization.Code.RS:
                     wfMER = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "69F83FA7-0D75-48BB-82ED-BC5CA3063768");
                     break;
             }

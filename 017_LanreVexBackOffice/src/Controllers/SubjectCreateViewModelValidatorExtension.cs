@@ -41,7 +41,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // For CG buyers not sold with way "I", the registration number is required and, once
             // trimmed, must be 8 or 13 characters; 10 characters fails.
-            if (CurrentUser.DatabaseLocalization == Code.CG && viewModel.SubjectEditData.WayOfSale != "I" && viewModel.SubjectEditData.IsBuyer)
+            if (CurrentUser.DatabaseLocalization == Code.ME && viewModel.SubjectEditData.WayOfSale != "I" && viewModel.SubjectEditData.IsBuyer)
             {
                 if (string.IsNullOrEmpty(viewModel.SubjectEditData.RegNo))
                 {
@@ -52,7 +52,7 @@ namespace LanreVex.BackOffice.Controllers
                     controller.ModelState.AddModelError($"{nameof(viewModel.SubjectEditData)}_{nameof(viewModel.SubjectEditData.RegNo)}", Localizer.Loc.PIBLengthValidationErrorCG);
                 }
             }
-            else if (CurrentUser.DatabaseLocalization == Code.CG && viewModel.SubjectEditData.WayOfSale == "I" && viewModel.SubjectEditData.IsBuyer && !string.IsNullOrEmpty(viewModel.SubjectEditData.RegNo) && viewModel.SubjectEditData.RegNo.Trim().Length > 15)
+            else if (CurrentUser.DatabaseLocalization == Code.ME && viewModel.SubjectEditData.WayOfSale == "I" && viewModel.SubjectEditData.IsBuyer && !string.IsNullOrEmpty(viewModel.SubjectEditData.RegNo) && viewModel.SubjectEditData.RegNo.Trim().Length > 15)
             {
                 controller.ModelState.AddModelError($"{nameof(viewModel.SubjectEditData)}_{nameof(viewModel.SubjectEditData.RegNo)}", string.Format(Localizer.Loc.MaxLength, 15));
             }
@@ -63,7 +63,7 @@ namespace LanreVex.BackOffice.Controllers
             }
 
             // JBKJS is limited to 5 trimmed characters only for MNE; empty values are accepted.
-            if (CurrentUser.DatabaseLocalization == Code.MNE && !string.IsNullOrEmpty(viewModel.SubjectEditData.JBKJS) && viewModel.SubjectEditData.JBKJS.Trim().Length > 5)
+            if (CurrentUser.DatabaseLocalization == Code.ME && !string.IsNullOrEmpty(viewModel.SubjectEditData.JBKJS) && viewModel.SubjectEditData.JBKJS.Trim().Length > 5)
             {
                 controller.ModelState.AddModelError($"{nameof(viewModel.SubjectEditData)}_{nameof(viewModel.SubjectEditData.JBKJS)}", string.Format(Localizer.Loc.MaxLength, 5));
             }

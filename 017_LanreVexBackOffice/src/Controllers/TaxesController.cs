@@ -46,7 +46,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // The date of the last official rate refresh is read only for the Rs localization and
             // may stay null when those parameters are missing.
-            if (CurrentUser.Localization == Localization.Code.Rs)
+            if (CurrentUser.Localization == Localization.Code.RS)
             {
                 var rs = await _pantheonApiSysParamClient.GetRsParams(CurrentUser.PantheonWebApiToken);
                 model.TaxRateLastUpdate = rs?.TaxRateLastUpdate;
@@ -149,7 +149,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // For the Rs localization the request asks the tax client for all rows while still
             // paging.
-            if (CurrentUser.Localization == Localization.Code.Rs)
+            if (CurrentUser.Localization == Localization.Code.RS)
             {
                 request.TakeAllWithPaginate = true;
             }

@@ -22,7 +22,7 @@ namespace LanreVex.BackOffice.Helpers
             return new MainNavigationItemModel(Enums.MainNavigationItemId.Reports, !TreeDef.HasAnyGranule && (TreeDef.AuthInfo.CanAccess("DENARPOROCILA") ||
                 TreeDef.AuthInfo.CanAccess("PROMETZAL") ||
                 TreeDef.AuthInfo.CanAccess("PROMETOBRIZDRAC") ||
-                TreeDef.AuthInfo.CanAccess("DENAROBRACODPPOST") || TreeDef.AuthInfo.CanAccess("DENAROBRACSTRODPPOST") || TreeDef.AuthInfo.CanAccess("DENAROBRACKONTOK") ||TreeDef.AuthInfo.CanAccess("DENAROBRACBILANCA") || (TreeDef.AuthInfo.CanAccess("PROMETOBRIZDEMBAL") && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.Slovenian))
+                TreeDef.AuthInfo.CanAccess("DENAROBRACODPPOST") || TreeDef.AuthInfo.CanAccess("DENAROBRACSTRODPPOST") || TreeDef.AuthInfo.CanAccess("DENAROBRACKONTOK") ||TreeDef.AuthInfo.CanAccess("DENAROBRACBILANCA") || (TreeDef.AuthInfo.CanAccess("PROMETOBRIZDEMBAL") && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.SI))
                 , null,  Controllers.Reports, Actions.Reports.STOCKS, null, licences,
                 new List<MainNavigationItemModel>
                 {
@@ -31,7 +31,7 @@ namespace LanreVex.BackOffice.Helpers
                     new MainNavigationItemModel(Enums.MainNavigationItemId.ReportsIssuedInvoicesPrint, !TreeDef.HasAnyGranule && (TreeDef.AuthInfo.CanAccess("DENARPOROCILA") || TreeDef.AuthInfo.CanAccess("PROMETZAL") ||
                 TreeDef.AuthInfo.CanAccess("PROMETOBRIZDRAC") || TreeDef.AuthInfo.CanAccess("DENAROBRACODPPOST") || TreeDef.AuthInfo.CanAccess("DENAROBRACSTRODPPOST") || TreeDef.AuthInfo.CanAccess("DENAROBRACKONTOK") || TreeDef.AuthInfo.CanAccess("DENAROBRACBILANCA")), null, Controllers.Reports, Actions.Reports.ISSUED_INVOICE_PRINT, null, licences, null),
 
-                    new MainNavigationItemModel(Enums.MainNavigationItemId.ReportsPackaging, !TreeDef.HasAnyGranule && (TreeDef.AuthInfo.CanAccess("PROMETOBRIZDEMBAL")  && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.Slovenian), null, Controllers.Reports, Actions.Reports.PACKAGING, null, licences, null)
+                    new MainNavigationItemModel(Enums.MainNavigationItemId.ReportsPackaging, !TreeDef.HasAnyGranule && (TreeDef.AuthInfo.CanAccess("PROMETOBRIZDEMBAL")  && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.SI), null, Controllers.Reports, Actions.Reports.PACKAGING, null, licences, null)
 
                 });
 

@@ -15,7 +15,7 @@ namespace LanreVex.BackOffice.Helpers
         public static bool IsLocalizationRedirection()
         {
             // Codes with translated business material pages.
-            var hasTranslateSupport = new List<Code>() { Code.ru_RU, Code.en_US, Code.cs_CZ };
+            var hasTranslateSupport = new List<Code>() { Code.Russian, Code.EN, Code.Czech };
 
             // Any localization outside the three listed codes, including one added later to Code,
             // returns true and triggers redirection.

@@ -38,7 +38,7 @@ namespace LanreVex.BackOffice.Helpers
 
             // Serbian uses numeric codes "0" to "6"; any other value, including null, gives an
             // empty label.
-            if (CurrentUser.Localization == Localization.Code.Serbian)
+            if (CurrentUser.Localization == Localization.Code.RS)
             {
                 switch (fiscalGroup)
                 {

@@ -35,13 +35,13 @@ namespace LanreVex.BackOffice.Helpers
         {
             switch (loc)
             {
-                case Code.SRB:
+                case Code.RS:
                     return Localizer.Loc.BusinessTravelOrders;
-                case Code.CRO:
+                case Code.HR:
                     return Localizer.Loc.PrintoutOfTravelOrder;
                 // This code gets a fixed, non-localized name, and unknown codes give an empty
                 // string.
-                case Code.BHS: return "3CC";
+                case Code.BA: return "3CC";
                 default:
                     return string.Empty;
             }

@@ -119,7 +119,7 @@ namespace LanreVex.BackOffice.PdfReports
                 // The fiscal sales book block is shown only when a sales book document number
                 // exists and the localization is not HRK. Elsewhere the number is still listed in
                 // the invoice header rows.
-                if (!string.IsNullOrEmpty(model.FiscSalesBookDocNo) && CurrentUser.Localization != Localization.Code.HRK)
+                if (!string.IsNullOrEmpty(model.FiscSalesBookDocNo) && CurrentUser.Localization != Localization.Code.HR)
                 {
                     Paragraph salesBookTitle = new Paragraph(new Chunk(Localizer.Loc.FiscalSalesBook.ToUpper(), _textMediumFontBold));
                     salesBookTitle.SpacingBefore = 5;
@@ -212,8 +212,8 @@ namespace LanreVex.BackOffice.PdfReports
             {
                 // For HRK, the buyer block is hidden only when WayOfSale is "K". Every other
                 // localization shows it whenever a receiver exists.
-                if (CurrentUser.Localization != Localization.Code.HRK ||
-                (CurrentUser.Localization == Localization.Code.HRK && model.Receiver.WayOfSale != "K"))
+                if (CurrentUser.Localization != Localization.Code.HR ||
+                (CurrentUser.Localization == Localization.Code.HR && model.Receiver.WayOfSale != "K"))
                 {
                     PdfPCell buyerTitleCell = new PdfPCell
                     {
@@ -248,7 +248,7 @@ namespace LanreVex.BackOffice.PdfReports
             // The fiscal InvoiceNumber is shown only outside EUR, and only for documents authored
             // by "PrometPOS" or already fiscalised (FiscalDate set). Otherwise the AcKeyDisplay
             // key is shown.
-            Chunk invoiceNumber = new Chunk((CurrentUser.Localization != Localization.Code.EUR &&
+            Chunk invoiceNumber = new Chunk((CurrentUser.Localization != Localization.Code.EU &&
                 (model.Author == "PrometPOS" ||
                 model.FiscalDate.HasValue) ? model.InvoiceNumber : model.AcKeyDisplay), _largeFont);
 
@@ -298,12 +298,12 @@ namespace LanreVex.BackOffice.PdfReports
             if (!string.IsNullOrEmpty(model.InvoiceNumber))
             {
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(
-                    (CurrentUser.Localization != Localization.Code.EUR) ? Localizer.Loc.InvoiceInternalNumber : Localizer.Loc.FiscalNumber,
+                    (CurrentUser.Localization != Localization.Code.EU) ? Localizer.Loc.InvoiceInternalNumber : Localizer.Loc.FiscalNumber,
                     0,
                     false,
                     _textFontBold));
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(
-                    (CurrentUser.Localization != Localization.Code.EUR) ? model.AcKeyDisplay : model.InvoiceNumber,
+                    (CurrentUser.Localization != Localization.Code.EU) ? model.AcKeyDisplay : model.InvoiceNumber,
                     0,
                     false,
                     _textFont));
@@ -318,7 +318,7 @@ namespace LanreVex.BackOffice.PdfReports
             // number and a FiscalDate exists. Otherwise the invoice date is shown as a date only,
             // or left blank when it is missing.
             date_resCellTable.AddCell(GenerateInvoiceBodyCell(string.IsNullOrEmpty(model.FiscSalesBookDocNo) && model.FiscalDate != null ? model.FiscalDate.Value.ToString(Localizer.Loc.DateTimeFormatFull) : (model.InvoiceDate.HasValue ? model.InvoiceDate.Value.ToString(Localizer.Loc.DateFormat) : string.Empty), 0, false, _textFont));
-            if (CurrentUser.Localization == Localization.Code.EUR)
+            if (CurrentUser.Localization == Localization.Code.EU)
             {
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(Localizer.Loc.InvoiceLocation, 0, false, _textFontBold));
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(model.Issuer != null ? model.Issuer.PostName : string.Empty, 0, false, _textFont));
@@ -332,7 +332,7 @@ namespace LanreVex.BackOffice.PdfReports
             // EUR always shows the clerk. Other localizations show the clerk only for documents
             // with neither a fiscal date nor an invoice number, and show the company operator
             // otherwise.
-            date_resCellTable.AddCell(GenerateInvoiceBodyCell((CurrentUser.Localization == Localization.Code.EUR || (model.FiscalDate == null && string.IsNullOrEmpty(model.InvoiceNumber)) ? model.ClerkName : model.CompanyOperator), 0, false, _textFont));
+            date_resCellTable.AddCell(GenerateInvoiceBodyCell((CurrentUser.Localization == Localization.Code.EU || (model.FiscalDate == null && string.IsNullOrEmpty(model.InvoiceNumber)) ? model.ClerkName : model.CompanyOperator), 0, false, _textFont));
             if (!string.IsNullOrEmpty(model.FiscSalesBookDocNo))
             {
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(Localizer.Loc.FiscalSalesBook, 0, false, _textFontBold));
@@ -485,7 +485,7 @@ namespace LanreVex.BackOffice.PdfReports
                 totalsTable.AddCell(GenerateTotalsTableCell(
                 string.Format("{0:n2}", model.MoveGetOutSumResponse != null ? model.MoveGetOutSumResponse.Tax : model.Taxes.Sum(x => x.TaxAmount)), Element.ALIGN_RIGHT));
             }
-            if (CurrentUser.Localization == Localization.Code.HRK && model.TotalExcise != 0)
+            if (CurrentUser.Localization == Localization.Code.HR && model.TotalExcise != 0)
             {
                 totalsTable.AddCell(GenerateTotalsTableCell(Localizer.Loc.Excise, Element.ALIGN_LEFT, false, true));
                 totalsTable.AddCell(GenerateTotalsTableCell(
@@ -511,7 +511,7 @@ namespace LanreVex.BackOffice.PdfReports
                     model.MoveGetOutSumResponse.ForPay : model.IsInVAT ? model.TotalAmountWithTax : model.TotalAmount),
                 Element.ALIGN_RIGHT, true, false, false));
 
-            if (model.DoubleSignCurr && CurrentUser.Localization == Localization.Code.HRK)
+            if (model.DoubleSignCurr && CurrentUser.Localization == Localization.Code.HR)
             {
                 totalPayTable.AddCell(GenerateTotalsTableCell(
                     string.Empty, Element.ALIGN_LEFT, false, true));
@@ -779,7 +779,7 @@ namespace LanreVex.BackOffice.PdfReports
                     model.CancelationLinkAcKey), _textMediumFont) { MultipliedLeading = _textLeading })
                 { Border = 0, PaddingTop = 10 });
 
-                if (!string.IsNullOrEmpty(model.CanceledInvoiceFiscalNumber) && CurrentUser.Localization == Localization.Code.EUR)
+                if (!string.IsNullOrEmpty(model.CanceledInvoiceFiscalNumber) && CurrentUser.Localization == Localization.Code.EU)
                 {
                     referenceTable.AddCell(new PdfPCell(new Paragraph(Localizer.Loc.ProtectionCodeShort + ": " + model.CanceledInvoiceFiscalNumber,
                         _textFontSmall) { MultipliedLeading = _textLeading })

@@ -230,7 +230,7 @@ namespace LanreVex.BackOffice.PdfReports
             final.AddElement(GenerateInvoiceDataParagraph(Localizer.Loc.Delivery, model.Delivery));
             // On the sr_Latn_CS locale with a fiscal number, the referent is printed as the clerk.
             // In every other case the clerk is used.
-            if (!string.IsNullOrEmpty(model.FiscalNumber) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS)
+            if (!string.IsNullOrEmpty(model.FiscalNumber) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS)
             {
                 final.AddElement(GenerateInvoiceDataParagraph(Localizer.Loc.Clerk, model.Referent));
             }
@@ -239,7 +239,7 @@ namespace LanreVex.BackOffice.PdfReports
                 final.AddElement(GenerateInvoiceDataParagraph(Localizer.Loc.Clerk, model.Clerk));
 
             }
-            if(!string.IsNullOrEmpty(model.FiscalNumber) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS)
+            if(!string.IsNullOrEmpty(model.FiscalNumber) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS)
             {
                 // If there is no fiscal date, the time of issue falls back to the moment the
                 // report is generated. Two prints of the same order can therefore show different
@@ -278,7 +278,7 @@ namespace LanreVex.BackOffice.PdfReports
             Chunk invoiceNumberChunk =
                 new Chunk(
                     !string.IsNullOrEmpty(model.FiscalNumber) && CurrentUser.Localization ==
-                    SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS
+                    SELTATIX.Contracts.Enums.Localization.Code.RS
                         ? model.FiscalNumber
                         : model.AcKeyDisplay,
                     _largeFont);
@@ -306,7 +306,7 @@ namespace LanreVex.BackOffice.PdfReports
             };
             orderNumberTable.AddCell(middleCell);
 
-            if (CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS &&
+            if (CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS &&
                 !string.IsNullOrEmpty(model.FiscalNumber))
             {
                 var invoiceNumberPhrase = new Paragraph();
@@ -539,7 +539,7 @@ namespace LanreVex.BackOffice.PdfReports
                 payment.Add(new Phrase($"{Localizer.Loc.PaymentMethod}: ", _textFontBold));
                 // On the fiscal locale, a payment method with a fiscal group is printed through
                 // its localized group name instead of the method name.
-                if (CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS && !string.IsNullOrEmpty(model.PaymentMethod.FiscalGroup))
+                if (CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS && !string.IsNullOrEmpty(model.PaymentMethod.FiscalGroup))
                 {
                     payment.Add(new Phrase(PdfHelper.GetFiscalGroupLoc(model.PaymentMethod.FiscalGroup, true), _textFont));
                 }	
@@ -551,7 +551,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             }
 
-            if (!string.IsNullOrEmpty(model.ProtectionCode) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS)
+            if (!string.IsNullOrEmpty(model.ProtectionCode) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS)
             {
                 Paragraph protectionCode = new Paragraph();
                 protectionCode.MultipliedLeading = _textLeading;
@@ -560,7 +560,7 @@ namespace LanreVex.BackOffice.PdfReports
                 paragraph.Add(protectionCode);
             }
 
-            if (!string.IsNullOrEmpty(model.FiscalizationCode) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS)
+            if (!string.IsNullOrEmpty(model.FiscalizationCode) && CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS)
             {
                 Paragraph fiscalCode = new Paragraph();
                 fiscalCode.SpacingAfter = 10;
@@ -613,7 +613,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             // This notice is added on the fiscal locale regardless of whether a fiscal number
             // exists.
-            if (CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.sr_Latn_CS)
+            if (CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.RS)
             {
                 Paragraph paragraphFisc = new Paragraph();
                 paragraphFisc.SpacingAfter = 10;

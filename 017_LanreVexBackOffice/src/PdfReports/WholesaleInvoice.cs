@@ -75,7 +75,7 @@ namespace LanreVex.BackOffice.PdfReports
 
                 // The excise table needs both the Bg localization and a positive TotalExcise. A
                 // zero or negative total leaves it out.
-                if (CurrentUser.Localization == Localization.Code.Bg && model.TotalExcise > 0)
+                if (CurrentUser.Localization == Localization.Code.BG && model.TotalExcise > 0)
                 {
                     document.Add(GenerateExciseTable(model));
                 }
@@ -534,7 +534,7 @@ namespace LanreVex.BackOffice.PdfReports
             // be non-null.
             table.AddCell(GenerateTotalsTableCell($"{(model.MoveGetOutSumResponse != null ? model.MoveGetOutSumResponse.Tax : model.Taxes.Sum(x => x.TaxAmount)):n2}", 2));
 
-            if(CurrentUser.Localization == Localization.Code.Bg && model.TotalExcise != 0)
+            if(CurrentUser.Localization == Localization.Code.BG && model.TotalExcise != 0)
             {
                 table.AddCell(GenerateTotalsTableCell(string.Empty));
                 table.AddCell(GenerateTotalsTableCell(Loc.Excise, 0, false, true));

@@ -31,12 +31,12 @@ namespace LanreVex.BackOffice.Helpers.Print
 
             if ((Localizer.Loc.CurrentLocalization == Localization.Code.Mk || 
                     ((Localizer.Loc.CurrentLocalization == Localization.Code.Sr || 
-                     Localizer.Loc.CurrentLocalization == Localization.Code.Hr)) && !isCyrillic))
+                     Localizer.Loc.CurrentLocalization == Localization.Code.HR)) && !isCyrillic))
             {
                 return new iTextSharp.text.Font(GetEmbeddedBaseFont(HttpRuntime.AppDomainAppPath, ARIALUNI_URL, ARIALUNI_NAME, style, iTextSharp.text.pdf.BaseFont.IDENTITY_H), size, style, color);
             }
             else if (Localizer.Loc.CurrentLocalization == Localization.Code.Sr || 
-                     Localizer.Loc.CurrentLocalization == Localization.Code.Hr)
+                     Localizer.Loc.CurrentLocalization == Localization.Code.HR)
             {
                 if (isCyrillic)
                 {

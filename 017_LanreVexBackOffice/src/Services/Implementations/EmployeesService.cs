@@ -68,9 +68,9 @@ namespace LanreVex.BackOffice.Services.Implementations
         {
             switch (Localizer.Loc.CurrentLocalization)
             {
-                case SELTATIX.Contracts.Enums.Localization.Code.BulgaDz:
+                case SELTATIX.Contracts.Enums.Localization.Code.BG:
                     return 8;
-                case SELTATIX.Contracts.Enums.Localization.Code.EnglUk:
+                case SELTATIX.Contracts.Enums.Localization.Code.EN:
                     return 11;
                 default:
                     return 8;

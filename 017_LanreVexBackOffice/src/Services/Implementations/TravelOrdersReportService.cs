@@ -553,7 +553,7 @@ namespace LanreVex.BackOffice.Services.Implementations
                 string price = string.Format(formatString, expense.Value);
                 // For the bg localization, an expense in a foreign currency is shown as
                 // PriceCurrency × FxRate instead of the stored Value.
-                if (Loc.CurrentLocalization == Localization.Code.bg && _sysParams.Currency != expense.Currency)
+                if (Loc.CurrentLocalization == Localization.Code.BG && _sysParams.Currency != expense.Currency)
                 {
                     price = string.Format(formatString, expense.PriceCurrency * expense.FxRate);
                 }
