@@ -140,7 +140,7 @@ namespace LanreVex_Data.Localizations
 			// .ini files are looked up in a Localizations folder next to the assembly.
 			string workDir = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 
-			foreach (var file in Directory.GetFiles(workDir + "\\" + "Localizations", "*.ini"))
+			foreach (var file in Directory.GetFiles(Path.Combine(workDir, "Localizations"), "*.ini"))
 			{
 				Dictionary<string, string> _translation = new Dictionary<string, string>();
 

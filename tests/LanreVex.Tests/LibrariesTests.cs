@@ -1,0 +1,105 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using LanreVex.WebApiLibs.Validations;
+using LanreVex.WFClient;
+using LanreVex_Data;
+using LanreVex_Data.Localizations;
+using SELTATIX.Contracts.Enums;
+using SELTATIX.Exports.Models;
+using SELTATIX.Exports.Services;
+using Xunit;
+
+namespace LanreVex.Tests
+{
+    /// <summary>
+    /// Loads the translations once from a site config and an .ini file beside LanreVex_Data.dll.
+    /// </summary>
+    public class TranslationsFixture
+    {
+        public TranslationsFixture()
+        {
+            var dir = Path.GetDirectoryName(typeof(Localizer.Loc).Assembly.Location);
+            Directory.CreateDirectory(Path.Combine(dir, "Localizations"));
+            File.WriteAllLines(Path.Combine(dir, "Localizations", "HR.ini"),
+                new[] { "code=Šifra", "department=Odjel", "add=dodaj=više" });
+            var config = Path.Combine(dir, "loc-test.config");
+            File.WriteAllText(config, "<configuration><configSections><sectionGroup name=\"POSConfigurationGroup\">"
+                + "<section name=\"POSConfiguration\" type=\"LanreVex_Data.Configuration.POSConfigurationSection, LanreVex_Data\" />"
+                + "</sectionGroup></configSections><POSConfigurationGroup><POSConfiguration>"
+                + "<SiteConfig type=\"web\" defaultController=\"Home\" defaultAction=\"Index\" defaultLocalization=\"HR\" defaultLanguage=\"HR\" />"
+                + "</POSConfiguration></POSConfigurationGroup></configuration>");
+            AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", config);
+            Localizer.Loc.LoadTranslations();
+        }
+    }
+
+    [CollectionDefinition("Translations")]
+    public class TranslationsCollection : ICollectionFixture<TranslationsFixture> { }
+
+    [Collection("Translations")]
+    public class LibrariesTests
+    {
+        [Fact]
+        public void NewUidIsSitePrefixedBase62()
+        {
+            var uid = DataUtils.GetNewUid(37);
+            Assert.Matches("^37[0-9a-zA-Z]{1,22}$", uid);
+            Assert.NotEqual(uid, DataUtils.GetNewUid(37));
+        }
+
+        [Fact]
+        public void TranslationsComeFromTheIniFileOfTheCurrentLanguage()
+        {
+            Localizer.Loc.SetLanguage(Lang.Code.HR);
+            Assert.Equal("Šifra", Localizer.Loc.Code);
+            Assert.Equal("dodaj=više", Localizer.Loc.GetTranslation("ADD", Lang.Code.HR));
+            Assert.Equal("NoSuchKey", Localizer.Loc.GetTranslation("NoSuchKey"));
+            Assert.Throws<Exception>(() => Localizer.Loc.GetTranslation("code", Lang.Code.EN));
+        }
+
+        [Fact]
+        public void TimeRecordPdfExportWritesAPagePerWorker()
+        {
+            Localizer.Loc.SetLanguage(Lang.Code.HR);
+            var entry = new ExportTimeRecordResponse { Worker = "W1", DateStart = new DateTime(2026, 3, 2, 8, 0, 0), DateEnd = new DateTime(2026, 3, 2, 16, 0, 0), ActualTimeMin = 480, ConsideredTimeMin = 480 };
+            var bytes = new TimeRecordPdfExportService().GeneratePdf(new TimeRecordPdfExportRequest
+            {
+                FilterRequest = new ExportFilterRequest { Workers = new List<string> { "W1" }, DateStart = new DateTime(2026, 3, 1), DateEnd = new DateTime(2026, 3, 31) },
+                TimeAttendances = new[] { entry },
+                PlannedTimeRecords = new ExportTimeRecordResponse[0],
+                BasePath = Path.GetTempPath()
+            });
+
+            Assert.Equal("%PDF", System.Text.Encoding.ASCII.GetString(bytes, 0, 4));
+            Assert.True(new iTextSharp.text.pdf.PdfReader(bytes).NumberOfPages >= 1);
+        }
+
+        [Fact]
+        public void LanguageAndLocalizationCodesParseFromTheirTexts()
+        {
+            Assert.Equal(Lang.Code.SL, Lang.Parse(" si "));
+            Assert.Equal("AL", Lang.ToPantheonLang(Lang.Code.SQ));
+            Assert.Equal(Localization.Code.XK, Localization.Parse("KS"));
+            Assert.False(Lang.TryParse("SL", out _));
+        }
+
+        [Fact]
+        public void QueryStringSkipsNullsAndEncodesStrings()
+        {
+            Assert.Equal("?FormClassName=a+b%26c&ExportExt=pdf",
+                PropertyHelper.GenerateProperties(new LanreVex.WFApi.Contracts.PrintingRequest { FormClassName = "a b&c", ExportExt = "pdf" }));
+            Assert.Null(PropertyHelper.GenerateProperties(null));
+        }
+
+        [Fact]
+        public void ModelValidatorCollectsFailedChecks()
+        {
+            var validator = ModelValidator.ForModel(new { Name = "ab", Count = -1 }).MinLength("Name", 3).Positive("Count");
+            Assert.True(validator.IsInvalid);
+            Assert.Equal(new[] { "Name", "Count" }, validator.ValidationMessages.Select(m => m.PropertyName));
+            Assert.False(ModelValidator.ForModel(new { Name = "abc" }).Required("Name").IsInvalid);
+        }
+    }
+}
