@@ -101,5 +101,12 @@ namespace LanreVex.Tests
             Assert.Equal(new[] { "Name", "Count" }, validator.ValidationMessages.Select(m => m.PropertyName));
             Assert.False(ModelValidator.ForModel(new { Name = "abc" }).Required("Name").IsInvalid);
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task UnreachableOutsideHostsGiveErrorsNotAnswers()
+        {
+            await Assert.ThrowsAnyAsync<System.ServiceModel.CommunicationException>(() => new LanreVex.SelsaVia.TaldalixLicenses().GetLicensesCount("SN", "P", "L", "", "https://127.0.0.1:9/"));
+            await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => new SELTATIX.MFA.TelbeViaMFAClient("http://127.0.0.1:9/").RequestCode(new SELTATIX.MFA.Contracts.MFAApiCodeRequest()));
+        }
     }
 }
