@@ -31,5 +31,7 @@ namespace LanreVex.WebApi.Contracts
         public int Level { get; set; }
         public string GroupId { get; set; }
         public bool IsGroup { get; set; }
+        public bool PermissionSelect { get; set; }
+        public bool PermissionUpdate { get; set; }
     }
 }

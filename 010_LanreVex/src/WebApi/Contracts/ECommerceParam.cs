@@ -20,5 +20,15 @@ namespace LanreVex.WebApi.Contracts
 
         public string Type { get; set; }
         public string TypeText { get; set; }
+
+        public int? ConvertQid { get; set; }
+        public string ConvertId { get; set; }
+        public string Direction { get; set; }
+        public string IdentSearchType { get; set; }
+        public string AddressType { get; set; }
+        public string EDocumentType { get; set; }
+        public string EPosting { get; set; }
+        public string RefDocType { get; set; }
+        public string LinkDocField { get; set; }
     }
 }

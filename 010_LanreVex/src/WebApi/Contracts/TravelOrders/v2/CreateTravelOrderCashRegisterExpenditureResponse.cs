@@ -14,5 +14,6 @@ namespace LanreVex.WebApi.Contracts.TravelOrders.v2
         public decimal Amount { get; set; }
         public string Currency { get; set; }
         public bool HasNothingToPay { get; set; }
+        public bool IsAlreadyPaid { get; set; }
     }
 }
