@@ -12,6 +12,7 @@ namespace LanreVex.WebApi.Contracts
         public int HelpContext { get; set; }
         public string Caption { get; set; }
         public string Description { get; set; }
+        public string Language { get; set; }
         public List<IrisItemModel> Items { get; set; }
     }
 
@@ -24,5 +25,6 @@ namespace LanreVex.WebApi.Contracts
         public int AnNo { get; set; }
         public string Caption { get; set; }
         public string Description { get; set; }
+        public string Language { get; set; }
     }
 }

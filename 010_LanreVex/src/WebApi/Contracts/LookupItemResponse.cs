@@ -43,6 +43,8 @@ namespace LanreVex.WebApi.Contracts
 
         public string Type { get; set; }
 
+        public string Group { get; set; }
+
         public string Name { get; set; }
         /// <summary>
         /// For example, key 5 with name Box gives "5 - Box". After the one-argument constructor,

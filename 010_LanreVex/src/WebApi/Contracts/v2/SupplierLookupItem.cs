@@ -25,4 +25,5 @@ public class SupplierLookupItem
     /// </summary>
     public int DaysForPaymentSupplier { get; set; } = 0;
     public string? Payer { get; set; } = string.Empty;
+    public string? Email { get; set; } = string.Empty;
 }

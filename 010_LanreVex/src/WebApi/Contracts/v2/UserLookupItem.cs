@@ -8,4 +8,7 @@ public class UserLookupItem
     public int UserId { get; set; }
     public string Fullname { get; set; } = string.Empty;
     public string? Worker { get; set; } = string.Empty;
+    public string? SubjectWorker { get; set; } = string.Empty;
+    public string UserName { get; set; } = string.Empty;
+    public string Title { get; set; } = string.Empty;
 }

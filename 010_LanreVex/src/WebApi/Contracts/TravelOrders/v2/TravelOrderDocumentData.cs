@@ -12,5 +12,8 @@ namespace LanreVex.WebApi.Contracts.TravelOrders.v2
         public string AcKeyView { get; set; }
         public DateTime? Date { get; set; }
         public string User { get; set; }
+        public string Status { get; set; }
+        public string StatusName { get; set; }
+        public bool IsDeleted { get; set; }
     }
 }
