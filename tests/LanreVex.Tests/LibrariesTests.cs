@@ -23,7 +23,7 @@ namespace LanreVex.Tests
             var dir = Path.GetDirectoryName(typeof(Localizer.Loc).Assembly.Location);
             Directory.CreateDirectory(Path.Combine(dir, "Localizations"));
             File.WriteAllLines(Path.Combine(dir, "Localizations", "HR.ini"),
-                new[] { "code=Šifra", "department=Odjel", "add=dodaj=više" });
+                new[] { "code=Šifra", "department=Odjel", "add=dodaj=više", "confirm=Potvrdi \"da\"" });
             var config = Path.Combine(dir, "loc-test.config");
             File.WriteAllText(config, "<configuration><configSections><sectionGroup name=\"POSConfigurationGroup\">"
                 + "<section name=\"POSConfiguration\" type=\"LanreVex_Data.Configuration.POSConfigurationSection, LanreVex_Data\" />"
@@ -57,6 +57,7 @@ namespace LanreVex.Tests
             Assert.Equal("dodaj=više", Localizer.Loc.GetTranslation("ADD", Lang.Code.HR));
             Assert.Equal("NoSuchKey", Localizer.Loc.GetTranslation("NoSuchKey"));
             Assert.Throws<Exception>(() => Localizer.Loc.GetTranslation("code", Lang.Code.EN));
+            Assert.StartsWith("var Loc = {\"Confirm\":\"Potvrdi \\\"da\\\"\",\"ConfirmDeleteItemMessage\":", Localizer.Loc.GetClientLocalization());
         }
 
         [Fact]

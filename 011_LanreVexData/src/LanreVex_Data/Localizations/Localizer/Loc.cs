@@ -275,6 +275,15 @@ namespace LanreVex_Data.Localizations
 		}
 
 		/// <summary>
+		/// Script that defines Loc with the texts the page scripts need (_Clienttranslations), in
+		/// the current language.
+		/// </summary>
+		public static string GetClientLocalization()
+		{
+			return "var Loc = {" + string.Join(",", _Clienttranslations.Select(k => HttpUtility.JavaScriptStringEncode(k, true) + ":" + HttpUtility.JavaScriptStringEncode(GetTranslation(k), true))) + "};";
+		}
+
+		/// <summary>
 		/// Each property below looks up its key on every access, using the caller's current
 		/// language. Results are not cached, so a language change takes effect immediately. Keys
 		/// are lower case here, and matching is case-insensitive anyway.
