@@ -1,5 +1,5 @@
 using Microsoft.Data.SqlClient;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using System;

@@ -63,7 +63,7 @@ namespace LanreVex.WebApiDomain.Helpers
             SqlDbType sqlDbType,
             int? size = null,
             object value = null!,
-            ParameterDirection parameterDirection = ParameterDirection.Output)
+            ParameterDirection direction = ParameterDirection.Output)
         {
             SqlParameter sqlParameter;
 
@@ -76,7 +76,7 @@ namespace LanreVex.WebApiDomain.Helpers
                 sqlParameter = new SqlParameter(name, sqlDbType);
             }
 
-            sqlParameter.Direction = parameterDirection;
+            sqlParameter.Direction = direction;
             if (value != null) sqlParameter.Value = value;
 
             return sqlParameter;

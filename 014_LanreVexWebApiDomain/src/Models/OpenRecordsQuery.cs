@@ -1,4 +1,3 @@
-using SELTATIX.Contracts.Models;
 using System;
 
 #nullable disable

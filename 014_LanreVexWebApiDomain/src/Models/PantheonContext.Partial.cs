@@ -11,6 +11,25 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         protected override void OnModelCreating(ModelBuilder modelBuilder)
         {
+            BuildMoneyAccountingEntities(modelBuilder);
+            BuildClassificationEntities(modelBuilder);
+            ConfigureTheSetSubj(modelBuilder);
+            BuildDashboardEntities(modelBuilder);
+            BuildIrisEntities(modelBuilder);
+            BuildMoneyEntities(modelBuilder);
+            BuildCashRegisterEntities(modelBuilder);
+            ConfigureVHeMovePrnItem(modelBuilder);
+            ConfigureTheSetCountry(modelBuilder);
+            BuildStockEntities(modelBuilder);
+            BuildAcctTransItemEntities(modelBuilder);
+            BuildTravelItemEntities(modelBuilder);
+            BuildOrderItemEntities(modelBuilder);
+            BuildPlanItemEntities(modelBuilder);
+            BuildStorageEntities(modelBuilder);
+            ConfigureTemplateEntities(modelBuilder);
+            ConfigureDocumentSystemEntities(modelBuilder);
+            BuildTimeAttendanceEntities(modelBuilder);
+            BuildTravelOrderEntities(modelBuilder);
             // Each entity property maps by hand to a column whose casing differs from the C# name
             // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to
             // be changed in both places, or queries will fail at runtime with an invalid column

@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 namespace LanreVex.WebApiDomain.Models;
 
 public partial class PantheonDbContext : DbContext{
-	protected override void OnModelCreating(ModelBuilder modelBuilder){
+	private void BuildTravelItemEntities(ModelBuilder modelBuilder){
 		modelBuilder.Entity<THrTrvlItem>(entity => {
 			entity.HasKey(e => new{ e.AcKey, e.AnNo }).HasName("kHR_TrvlItems_0");
 			entity.ToTable("tHR_TrvlItem");

@@ -1,20 +1,6 @@
 using Microsoft.EntityFrameworkCore;
-using SELTATIX.Contracts.Authentication;
-using SELTATIX.Contracts.Login;
-using SELTATIX.WebApi;
-using SELTATIX.WebApi.Authentication;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.ExternalServices;
-using LanreVex.WebApiDomain.Contracts.Common;
-using LanreVex.WebApiDomain.Contracts.DocumentSystem.Files;
-using LanreVex.WebApiDomain.Contracts.DocumentSystem.Requests;
-using LanreVex.WebApiDomain.Contracts.Fiscalization;
-using LanreVex.WebApiDomain.Contracts.Insurance;
-using LanreVex.WebApiDomain.Contracts.Notifications;
-using LanreVex.WebApiDomain.Contracts.System;
-using LanreVex.WebApiDomain.Contracts.Vaucher;
-using LanreVex.WebApiDomain.Contracts.Vouchers;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
 using LanreVex.WebApiDomain.ProcedureModels;
 

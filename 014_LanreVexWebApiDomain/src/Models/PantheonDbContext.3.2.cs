@@ -8,12 +8,15 @@ using System.Security;
 using System.Security.Authentication;
 using LanreVex.WebApi.Contracts;
 using Microsoft.Data.SqlClient;
-using LanreVex.WebApi.Contracts.Logistics.Pos;
 
 namespace LanreVex.WebApiDomain.Models
 {
     public partial class PantheonDbContext : DbContext
     {
+        public virtual DbSet<VHeBuyerCostCenterTypeLookup> VHeBuyerCostCenterTypeLookup { get; set; }
+        public virtual DbSet<THeLinkOrderItemOrderItem> THeLinkOrderItemOrderItem { get; set; }
+        public virtual DbSet<VMnMailBox> VMnMailBox { get; set; }
+        public virtual DbSet<TMnLinkMnemoOrder> TMnLinkMnemoOrders { get; set; }
         public virtual DbSet<THeSetParamTax> THeSetParamTax { get; set; }
         public virtual DbSet<THeMoveEinvoice> THeMoveEinvoice { get; set; }
         public virtual DbSet<THeSetItemSnt> THeSetItemSnt { get; set; }
@@ -120,7 +123,6 @@ namespace LanreVex.WebApiDomain.Models
         public virtual DbSet<VHrLookPeriod> VHrLookPeriod { get; set; }
         public virtual DbSet<VHeDeliveryPriority> VHeDeliveryPriority { get; set; }
         public virtual DbSet<TPaLinkCalendarDocuments> TPaLinkCalendarDocuments { get; set; }
-        public virtual DbSet<VMnSetClassificationLook> VMnSetClassificationLook { get; set; }
         public virtual DbSet<SetDocTypeLookupBasic> SetDocTypeLookupBasic { get; set; }
         public virtual DbSet<THrSetWorkPermitIssuer> THrSetWorkPermitIssuers { get; set; }
         public virtual DbSet<TPaLinkCalendarUser> TPaLinkCalendarUser { get; set; }
@@ -184,7 +186,7 @@ namespace LanreVex.WebApiDomain.Models
         /// Each wrapper works only when the method is also mapped as a database function in the
         /// model. The results stay IQueryable, so further filters are composed into the same SQL.
         /// </summary>
-        public IQueryable<FPaSetDoctypeSecurity> fPA_SetDoctypeSecurity(int userId, DateTime? date)
+        public IQueryable<FPaSetDoctypeSecurity> fPA_SetDoctypeSecurity(int userId, DateTime? date = null)
         {
             // userId and date go to the server as parameters. A null date is sent as SQL NULL, and
             // the function decides what that means.

@@ -7,7 +7,7 @@ namespace LanreVex.WebApiDomain.Models
 {
     public partial class PantheonDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void BuildCashRegisterEntities(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<THeMoveCash>(entity =>
             {

@@ -1,22 +1,6 @@
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Metadata.Builders;
-using LanreVex.WebApiDomain.Models.MasterData;
-using LanreVex.WebApiDomain.Models.Union;
-using LanreVex.WebApiDomain.Models.DataTransferBasket;
-using LanreVex.WebApiDomain.Models.Footer;
-using LanreVex.WebApiDomain.Models.MasterSettings;
-using LanreVex.WebApiDomain.Models.SalesTeam;
-using LanreVex.WebApiDomain.Models.Sales;
-using LanreVex.WebApiDomain.Models.Contributions;
-using LanreVex.WebApiDomain.Models.MasterSettingsAddOns;
-using LanreVex.WebApiDomain.Models.MasterLogistics;
-using LanreVex.WebApiDomain.Models.MasterDataOfPerson;
-using LanreVex.WebApiDomain.Models.MasterFinancials;
-using LanreVex.WebApiDomain.Models.MasterRESA;
-using LanreVex.WebApiDomain.Models.SalesReport;
-using LanreVex.WebApiDomain.Models.Sales.States;
-using LanreVex.WebApiDomain.Models.Security;
 
 
 namespace LanreVex.WebApiDomain.Models
@@ -24,7 +8,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class PantheonDbContext : DbContext
     {
 
-        public virtual DbSet<THeSetCountry> THeSetCountry { get; set; }
 
         private void ConfigureTheSetCountry(ModelBuilder modelBuilder)
         {

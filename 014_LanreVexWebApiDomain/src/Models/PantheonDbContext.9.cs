@@ -4,7 +4,7 @@ namespace LanreVex.WebApiDomain.Models
 {
     public partial class PantheonDbContext : DbContext
     {
-        protected override void OnModelCreating(ModelBuilder modelBuilder)
+        private void BuildAcctTransItemEntities(ModelBuilder modelBuilder)
         {
             modelBuilder.Entity<THeAcctTransItem>(entity =>
             {

@@ -5,7 +5,7 @@ namespace LanreVex.WebApiDomain.Models;
 
 public partial class PantheonDbContext : DbContext
 {
-    protected override void OnModelCreating(ModelBuilder modelBuilder)
+    private void BuildPlanItemEntities(ModelBuilder modelBuilder)
     {
         modelBuilder.Entity<VHfPlanItemSi>(entity =>
         {

@@ -8,7 +8,6 @@ public partial class PantheonDbContext : DbContext
     /// <summary>
     /// Because these sets are virtual, mocks or lazy-loading proxies can override them.
     /// </summary>
-    public virtual DbSet<TMnLinkMnemoWoEx> TMnLinkMnemoWoEx { get; set; }
     public virtual DbSet<THfResourcePriority> THfResourcePriorities { get; set; }
     public virtual DbSet<THfSetResurs> THfSetResurs { get; set; }
     public virtual DbSet<THfWoex> THfWoexs { get; set; }

@@ -74,9 +74,6 @@ namespace LanreVex.WebApiDomain.Models
                 entity.Property(e => e.AnUserIns).HasColumnName("anUserIns");
             });
         }
-        public virtual DbSet<THeLinkFiscTemplatePayMet> THeLinkFiscTemplatePayMet { get; set; }
-        public virtual DbSet<THeLinkFiscTemplateTax> THeLinkFiscTemplateTax { get; set; }
-        public virtual DbSet<THeLinkFiscTemplateUm> THeLinkFiscTemplateUm { get; set; }
 
         #region Template entities configuration
 

@@ -3,7 +3,6 @@ namespace LanreVex.WebApiDomain.Models
     using System;
     using System.ComponentModel.DataAnnotations.Schema;
     using Microsoft.EntityFrameworkCore;
-    using LanreVex.WebApiLibs.Kit.Params;
     using static LanreVex.WebApiDomain.Models.THeSetItem;
 
     /// <summary>

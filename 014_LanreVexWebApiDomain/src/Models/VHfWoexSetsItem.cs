@@ -4,7 +4,6 @@ namespace LanreVex.WebApiDomain.Models
     using System.Collections.Generic;
     using System.ComponentModel.DataAnnotations.Schema;
     using Newtonsoft.Json;
-    using LanreVex.WebApiDomain.Models.NotMapped;
     using static LanreVex.WebApiDomain.Models.THeSetItem;
 
     public class VHfWoexSetsItem

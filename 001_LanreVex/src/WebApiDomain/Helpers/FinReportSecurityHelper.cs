@@ -10,7 +10,7 @@ namespace LanreVex.WebApiDomain.Helpers
         {
             const string script = "select F.* from tHE_FinReport F join dbo.fHE_FinReportSecurity() SEC on SEC.anFinReportID = F.anQId and SEC.anPermissionSelect = 1 order by acBalanceOfAcct";
                 
-            return context.Set<THeFinReport>().FromSql(script).AsNoTracking();
+            return context.Set<THeFinReport>().FromSqlRaw(script).AsNoTracking();
         }
     }
 }

@@ -2,7 +2,7 @@ namespace LanreVex.WebApiDomain.Helpers
 {
     using System.Data;
     using System.Data.Common;
-    using System.Data.SqlClient;
+    using Microsoft.Data.SqlClient;
 
     using LanreVex.WebApi.Contracts;
 

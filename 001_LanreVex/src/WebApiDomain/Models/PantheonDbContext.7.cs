@@ -13,7 +13,6 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         public virtual DbSet<TrvlValue> TrvlValue { get; set; }
 
-        public DbSet<TrvlGetPriceKM> TrvlGetPriceKM { get; set; }
 
         /// <summary>
         /// Maps travel-order types to ERP tables, views and functions. EF Core 2.1 needs a key on

@@ -18,7 +18,6 @@ namespace LanreVex.WebApiDomain.Models
 	/// </summary>
 	public virtual DbSet<THfWoex> ThfWoEx { get; set; }
 	public virtual DbSet<THfWoexItem> ThfWoExItem { get; set; }
-	public virtual DbSet<THfWoexItemResource> THfWoexItemResources { get; set; }
 	public virtual DbSet<THfWoexItemWork> THfWoexItemWork { get; set; }
 	public virtual DbSet<THfWoexRegOper> THfWoexRegOper { get; set; }
 	public virtual DbSet<THfWoexRegOperExp> ThfWOExRegOperExp { get; set; }
@@ -26,9 +25,5 @@ namespace LanreVex.WebApiDomain.Models
 	/// Set items, daily plan items and stock reserved for work orders are read-only views.
 	/// </summary>
 	public virtual DbSet<VhfWOExSetsItem> VhfWOExSetsItem { get; set; }
-	public virtual DbSet<VHfDailyPlanItem> VHfDailyPlanItems { get; set; }
-	public virtual DbSet<THfWoexItemTool> THfWoexItemTools { get; set; }
-	public virtual DbSet<THfWoexItemToolsSml> THfWoexItemToolsSmls { get; set; }
-	public virtual DbSet<VHfStockResWo> VHfStockResWos { get; set; }
     }
 }

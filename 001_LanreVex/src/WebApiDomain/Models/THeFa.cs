@@ -11,6 +11,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcInventNum { get; set; }
         public string AcType { get; set; }
         public string AcCompanyCar { get; set; }
+        public string AcIsRented { get; set; }
         public string AcName { get; set; }
         public string AcCarRegNo { get; set; }
         public string AcSuppCarRegNo { get; set; }

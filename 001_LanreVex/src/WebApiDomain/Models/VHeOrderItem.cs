@@ -14,6 +14,7 @@ namespace LanreVex.WebApiDomain.Models
         /// AcKey plus AnNo tells lines apart within an order.
         /// </summary>
         public int AnNo { get; set; }
+        public int AnQid { get; set; }
         public string AcIdent { get; set; }
         
         /// <summary>

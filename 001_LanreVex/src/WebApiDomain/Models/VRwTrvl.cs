@@ -16,6 +16,8 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime AdDate { get; set; }
         public DateTime? AdDateYourney { get; set; }
         public string AcWorker { get; set; }
+        public string AcName { get; set; }
+        public string AcSurname { get; set; }
         public string AcSubject { get; set; }
         public string AcVehicle { get; set; }
         public decimal? AnMileage { get; set; }

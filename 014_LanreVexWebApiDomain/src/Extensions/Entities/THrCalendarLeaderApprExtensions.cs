@@ -1,6 +1,5 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Service;
 using System.Data;
 using System.Collections.Generic;
 using System.Linq;

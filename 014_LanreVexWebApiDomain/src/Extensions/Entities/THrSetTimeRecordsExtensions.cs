@@ -1,7 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiLibs.Extensions;
-using LanreVex.WebApiLibs.Service;
 using System;
 using System.Collections.Generic;
 using System.Data;

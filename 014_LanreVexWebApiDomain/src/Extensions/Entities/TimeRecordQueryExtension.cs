@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Service;
 using LanreVex.WebApiLibs.Extensions;
 using LanreVex.WebApi.Contracts;
 

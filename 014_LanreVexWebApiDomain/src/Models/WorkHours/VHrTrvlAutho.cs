@@ -4,7 +4,7 @@ namespace LanreVex.WebApiDomain.Models.WorkHours;
 /// Travel order view with permission flags; the nullable flags and the plain bool flags are
 /// separate columns and must not be mixed.
 /// </summary>
-public class VHrTrvlAutho
+public partial class VHrTrvlAutho
 {
     public string AcKey { get; set; } = null!;
     public string? AcDocType { get; set; }

@@ -1,0 +1,9 @@
+using System;
+
+namespace LanreVex.WebApiDomain.Models
+{
+    public class SpExecCalendarResult
+    {
+        public int AnQId { get; set; }
+    }
+}

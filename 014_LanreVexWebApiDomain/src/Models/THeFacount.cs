@@ -1,0 +1,11 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the table tHE_Facount, with the columns the context and its callers use.
+    /// </summary>
+    public partial class THeFacount
+    {
+        public DateTime? AdTimeIns { get; set; }
+        public DateTime? AdDate { get; set; }
+    }
+}

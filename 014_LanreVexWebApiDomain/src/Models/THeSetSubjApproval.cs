@@ -1,0 +1,15 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the table tHE_SetSubjApproval, with the columns the context and its callers use.
+    /// </summary>
+    public partial class THeSetSubjApproval
+    {
+        public int AnQid { get; set; }
+        public int? AnQIdSetApproval { get; set; }
+        public string AcSubject { get; set; }
+        public DateTime? AdDateFrom { get; set; }
+        public DateTime? AdDateTo { get; set; }
+        public string AcNote { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the table tHE_SetSubjBank, with the columns the context and its callers use.
+    /// </summary>
+    public partial class THeSetSubjBank
+    {
+        public int AnNo { get; set; }
+        public string AcBank { get; set; }
+        public string AcBnkAcctNo1 { get; set; }
+        public string AcBnkAcctNo2 { get; set; }
+        public string AcBnkAcctNo3 { get; set; }
+    }
+}

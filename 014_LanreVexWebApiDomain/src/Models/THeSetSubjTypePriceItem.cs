@@ -1,0 +1,24 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the table tHE_SetSubjTypePriceItem, with the columns the context and its callers use.
+    /// </summary>
+    public partial class THeSetSubjTypePriceItem
+    {
+        public int AnQId { get; set; }
+        public string ACSUBJTYPE { get; set; }
+        public string ACTYPE { get; set; }
+        public decimal ANPRICE { get; set; }
+        public decimal? AnSalePrice { get; set; }
+        public string ACCURRENCY { get; set; }
+        public double? ANREBATE { get; set; }
+        public double AnRebate2 { get; set; }
+        public double AnRebate3 { get; set; }
+        public string ACFORMULA { get; set; }
+        public DateTime? ADDATESTART { get; set; }
+        public DateTime? ADDATEEND { get; set; }
+        public int ANPAYMENTDEADLINE { get; set; }
+        public int ANDELIVERYDEADLINE { get; set; }
+        public string AcNote { get; set; }
+    }
+}

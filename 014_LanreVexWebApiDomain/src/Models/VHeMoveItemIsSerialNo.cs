@@ -1,0 +1,9 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the view vHE_MoveItemIsSerialNo, with the columns the context and its callers use.
+    /// </summary>
+    public partial class VHeMoveItemIsSerialNo
+    {
+    }
+}

@@ -1,0 +1,10 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the view vHR_SetDocTypeTrvlExpAdd, with the columns the context and its callers use.
+    /// </summary>
+    public partial class VHrSetDocTypeTrvlExpAdd
+    {
+        public string AcName { get; set; }
+    }
+}
