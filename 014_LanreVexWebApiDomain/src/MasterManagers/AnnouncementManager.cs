@@ -8,9 +8,9 @@ namespace LanreVex.WebApiDomain.MasterManagers
 {
     public class AnnouncementManager : IAnnouncementManager
     {
-        private readonly RaMasterDbContext _context;
+        private readonly MasterContext _context;
 
-        public AnnouncementManager(RaMasterDbContext context)
+        public AnnouncementManager(MasterContext context)
         {
             _context = context;
         }

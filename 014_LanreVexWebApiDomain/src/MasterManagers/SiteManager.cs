@@ -6,9 +6,9 @@ namespace LanreVex.WebApiDomain.MasterManagers
 {
     public class SiteManager : ISiteManager
     {
-        private readonly RaMasterDbContext _context;
+        private readonly MasterContext _context;
 
-        public SiteManager(RaMasterDbContext context)
+        public SiteManager(MasterContext context)
         {
             _context = context;
         }

@@ -7,9 +7,9 @@ namespace LanreVex.WebApiDomain.MasterManagers
 {
     public class SiteParamManager : ISiteParamManager
     {
-        private readonly RaMasterDbContext _context;
+        private readonly MasterContext _context;
 
-        public SiteParamManager(RaMasterDbContext context)
+        public SiteParamManager(MasterContext context)
         {
             _context = context;
         }

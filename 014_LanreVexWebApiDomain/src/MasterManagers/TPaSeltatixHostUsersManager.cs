@@ -8,9 +8,9 @@ namespace LanreVex.WebApiDomain.MasterManagers
     public class TPaSeltatixHostUsersManager : ITPaSeltatixHostUsersManager
     {
 
-        private readonly RaMasterDbContext _context;
+        private readonly MasterContext _context;
 
-        public TPaSeltatixHostUsersManager(RaMasterDbContext context)
+        public TPaSeltatixHostUsersManager(MasterContext context)
         {
             _context = context;
         }

@@ -6,9 +6,9 @@ namespace LanreVex.WebApiDomain.MasterModels;
 /// Maps entities onto existing SQL Server tables. Table, column, index and constraint names here
 /// must match the live schema, because EF only fails on a mismatch when a query or save runs.
 /// </summary>
-public class RaMasterDbContext : DbContext
+public class MasterContext : DbContext
 {
-    public RaMasterDbContext()
+    public MasterContext()
     {
     }
 
@@ -16,7 +16,7 @@ public class RaMasterDbContext : DbContext
     /// Options come from dependency injection, and the typed options keep this context's settings
     /// apart from other contexts.
     /// </summary>
-    public RaMasterDbContext(DbContextOptions<RaMasterDbContext> options)
+    public MasterContext(DbContextOptions<MasterContext> options)
         : base(options)
     {
     }

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 namespace LanreVex.WebApiDomain.MasterModels;
 /// <summary>
 /// This is a row of tPA_SELTATIXHostUsers keyed by AcUserId. Lengths and defaults are set in
-/// RaMasterDbContext.
+/// MasterContext.
 /// </summary>
 public class TPaSeltatixHostUsers
 {

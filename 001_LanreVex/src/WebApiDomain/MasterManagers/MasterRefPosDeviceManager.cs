@@ -7,9 +7,9 @@ namespace LanreVex.WebApiDomain.MasterManagers
 {
     public class MasterRefPosDeviceManager : IMasterRefPosDeviceManager
     {
-        private readonly RaMasterDbContext _context;
+        private readonly MasterContext _context;
 
-        public MasterRefPosDeviceManager(RaMasterDbContext context)
+        public MasterRefPosDeviceManager(MasterContext context)
         {
             _context = context;
         }
