@@ -9,6 +9,9 @@ namespace LanreVex.WebApiDomain.Helpers
         private const string prefix = "Data", sufix = "Lab";
         private const string Wprefix = "Seltatix", Wsufix = "Web";
 
+        // Windows-1250, which the password encoding uses, is served by the code-pages provider.
+        static SqlPasswordHelper() => Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
+
         public static string FullPasswordPrefixSufix(string plainTextPassword)
         {
             return prefix + plainTextPassword + sufix;
