@@ -1,5 +1,7 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.ProcedureModels;
@@ -23,6 +25,24 @@ namespace LanreVex.WebApiDomain.Managers
                 new SqlParameter("p_principal_id", principalId),
                 new SqlParameter("p_parent", "SELTATIX"),
                 new SqlParameter("p_licence_code", "MF")).ToListAsync();
+
+        public List<PaUserAuthentication> GetClaims(int userId, string permissionsType = "DefaultPermissions")
+        {
+            // Only functions of the named permission set are returned; a user with none of them
+            // gets an empty list.
+            var functions = Permissions.GetPermissions(permissionsType);
+            return Context.VpaAuthorizationUserAcquiredSecurity
+                  .Where(x => x.AnUserId == userId && functions.Contains(x.AcFunction)
+                  ).Select(s => new PaUserAuthentication
+                  {
+                      Function = s.AcFunction,
+                      IsAcquired = s.AnIsAcquired.HasValue ? s.AnIsAcquired.Value : false,
+                      CanSelect = s.AnPermissionSelect.HasValue ? s.AnPermissionSelect.Value : false,
+                      CanUpdate = s.AnPermissionUpdate.HasValue ? s.AnPermissionUpdate.Value : false,
+                      CanDelete = s.AnPermissionDelete.HasValue ? s.AnPermissionDelete.Value : false,
+                      DaysForChange = s.AnDaysForCha.HasValue ? (int)s.AnDaysForCha.Value : 0,
+                  }).ToList();
+        }
 
         public List<TPaSetAuthoFunc> GetPermissions(List<string> permissions)
         {

@@ -9,7 +9,9 @@ using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
+using System.Data;
 using System.Data.Common;
+using System.Globalization;
 
 namespace LanreVex.WebApiDomain.Managers
 {
@@ -166,6 +168,176 @@ namespace LanreVex.WebApiDomain.Managers
             }
 
             return response;
+        }
+
+        public WorkOrderItemCreateResponse ConfimWorkSE(PaWoExItemWork data, int userId)
+        {
+            var response = new WorkOrderItemCreateResponse();
+            response.Success = true;
+            var conn = Context.Database.GetDbConnection();
+            var query = string.Empty;
+
+            var tableQueries = new List<string>
+                                {
+                                    StockProceduresHelper.GetScript(conn, "ppa_temp_tables_create_text", "lHF_WOExItemSETemp"),
+                                    StockProceduresHelper.GetScript(conn, "ppa_temp_tables_create_text", "lHF_WOExKey"),
+                                    StockProceduresHelper.GetScript(conn, "ppa_temp_tables_create_text", "lHF_WOExError")
+                                };
+            tableQueries.ForEach(x =>
+            {
+                var script = x.Replace(Environment.NewLine, string.Empty).Replace("\t", string.Empty);
+                StockProceduresHelper.ExecuteSqlQueryScript(conn, script);
+            });
+
+            using (var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = "pHF_WOExItemSEPrep";
+
+                cmd.CommandType = CommandType.StoredProcedure;
+                //@cKey='{0}'
+                cmd.Parameters.Add(new SqlParameter("@cKey", data.AcKey));
+                if (cmd.Connection.State != ConnectionState.Open) { cmd.Connection.Open(); }
+                try
+                {
+                    var re = cmd.ExecuteNonQuery();
+                }
+                catch (Exception ex)
+                {
+                    response.Success = false;
+                    response.Error = ex.Message;
+                    return response;
+                }
+
+            }
+
+            // In this path the SE quantity column takes the worked time, not a piece count.
+            query = @"DELETE FROM #lHF_WOExItemSETemp WHERE acKey = @acKey AND anNo <> " + data.AnNo +
+                    " UPDATE #lHF_WOExItemSETemp  SET anQtySE = " + data.Time.ToString(CultureInfo.GetCultureInfo("en-US")) + "," +
+                   "   acNote = @note" +
+                 " WHERE acKey = @acKey AND anNo = " + data.AnNo;
+            try
+            {
+                ExecuteSqlWithParameters(conn, query,
+                    new SqlParameter("@acKey", data.AcKey ?? string.Empty),
+                    new SqlParameter("@note", data.Note ?? string.Empty));
+            }
+            catch (Exception ex)
+            {
+                response.Success = false;
+                response.Error = ex.Message;
+                return response;
+            }
+
+
+
+            // The direct insert into the work history and the semi-finished posting share one
+            // serializable transaction, so a failure or any row in the error table rolls back the
+            // inserted work row too. The earlier temp table steps are outside it.
+            var trans = (DbTransaction)null;
+            trans = conn.BeginTransaction(IsolationLevel.Serializable);
+
+            using (var cmd = conn.CreateCommand())
+            {
+                cmd.Transaction = trans as DbTransaction;
+                // anPlanQty is always written as 0 for work entered here; the date is written as a
+                // fixed-format literal.
+                query = "INSERT INTO tHF_WOExItemWork(acKey, anNo, acWorker, acResursID, acIdent, anQty, anPlanQty, anTime, adDate) VALUES " +
+                  "(@acKey," + data.AnNo + ",@worker,@resursId,@ident," +
+                  data.Qty.ToString(CultureInfo.GetCultureInfo("en-US")) + ",0, " + data.Time.ToString(CultureInfo.GetCultureInfo("en-US")) +
+                  ",'" + data.Date.ToString("yyyy-MM-dd") + "')";
+                cmd.CommandText = query;
+                cmd.CommandType = CommandType.Text;
+                cmd.Parameters.Add(new SqlParameter("@acKey", data.AcKey ?? string.Empty));
+                cmd.Parameters.Add(new SqlParameter("@worker", data.Worker ?? string.Empty));
+                cmd.Parameters.Add(new SqlParameter("@resursId", data.ResursID ?? string.Empty));
+                cmd.Parameters.Add(new SqlParameter("@ident", data.Ident ?? string.Empty));
+                try
+                {
+                    var re = cmd.ExecuteNonQuery();
+
+                }
+                catch (Exception ex)
+                {
+                    trans.Rollback();
+                    response.Success = false;
+                    response.Error = ex.Message;
+                    return response;
+                }
+
+                cmd.CommandText = "pHF_WOPostWriteSEPrep";
+                cmd.CommandType = CommandType.StoredProcedure;
+                cmd.Parameters.Clear();
+                cmd.Parameters.Add(new SqlParameter("@p_cKeyWO", data.AcKey));
+                //@p_cIssue = 1
+                cmd.Parameters.Add(new SqlParameter("@p_cIssue", "1"));
+                //@p_cReceive = confirm receive
+                cmd.Parameters.Add(new SqlParameter("@p_cReceive", data.ConfirmReceive));
+                //@p_dDate = acdate,
+                cmd.Parameters.Add(new SqlParameter("@p_dDate", data.Date));
+                //@p_nWOQty = anQty
+                cmd.Parameters.Add(new SqlParameter("@p_nWOQty", data.Qty));
+                //@p_nWOWasteQty = waste pcs
+                cmd.Parameters.Add(new SqlParameter("@p_nWOWasteQty", data.WastePcs));
+                //@p_nUserID = userId
+                cmd.Parameters.Add(new SqlParameter("@p_nUserID", userId));
+                if (cmd.Connection.State != ConnectionState.Open) { cmd.Connection.Open(); }
+                try
+                {
+                    var re = cmd.ExecuteNonQuery();
+                }
+                catch (Exception ex)
+                {
+                    trans.Rollback();
+                    response.Success = false;
+                    response.Error = ex.Message;
+                    return response;
+                }
+
+                cmd.CommandText = "select * from #lHF_WOExError WHERE acKey = @acKey";
+                cmd.CommandType = CommandType.Text;
+                cmd.Parameters.Clear();
+                cmd.Parameters.Add(new SqlParameter("@acKey", data.AcKey ?? string.Empty));
+                if (cmd.Connection.State != ConnectionState.Open) { cmd.Connection.Open(); }
+                var errors = new List<String>();
+                using (DbDataReader reader = cmd.ExecuteReader())
+                {
+                    if (reader.HasRows)
+                    {
+                        while (reader.Read())
+                        {
+                            errors.Add(reader.GetString(reader.GetOrdinal("acError")));
+                        }
+                    }
+                }
+
+                if (errors.Count > 0)
+                {
+                    response.Success = false;
+                    response.Error = errors[0];
+                    // Rollback happens after the reader is disposed, since the transaction cannot
+                    // end while a reader is open on the connection.
+                    trans.Rollback();
+                }
+                else
+                {
+                    response.Success = true;
+                    trans.Commit();
+                }
+            }
+
+            return response;
+        }
+
+        private static void ExecuteSqlWithParameters(DbConnection conn, string query, params SqlParameter[] parameters)
+        {
+            using (var cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = query;
+                cmd.CommandType = CommandType.Text;
+                cmd.Parameters.AddRange(parameters);
+                if (cmd.Connection.State != ConnectionState.Open) { cmd.Connection.Open(); }
+                cmd.ExecuteNonQuery();
+            }
         }
     }
 }
