@@ -4,7 +4,6 @@ using LanreVex.WebApiDomain.Models;
 using System;
 using System.Data;
 using System.Linq;
-using SELTATIX.Contracts.Enums.Extensions;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
 

@@ -3,7 +3,6 @@ using Microsoft.Data.SqlClient;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Extensions;
-using LanreVex.WebApiDomain.Managers.DocumentSystem;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System;

@@ -1,4 +1,3 @@
-using LanreVex.WebApiDomain.Exceptions;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;

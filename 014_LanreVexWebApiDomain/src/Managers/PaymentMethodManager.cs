@@ -1,6 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;

@@ -1,15 +1,11 @@
 using Microsoft.EntityFrameworkCore;
 using SELTATIX.Contracts.Enums;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiDomain.Contexts;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Managers.Base;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Validators;
 using LanreVex.WebApiLibs.Extensions;
-using LanreVex.WebApiLibs.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;

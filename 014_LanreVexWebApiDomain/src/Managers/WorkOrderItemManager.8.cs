@@ -6,11 +6,8 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Data.SqlClient;
 
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiLibs.Models;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Managers.Interfaces;
-using SELTATIX.Contracts.Exceptions;
-
 namespace LanreVex.WebApiDomain.Managers
 {
     public partial class WorkOrderItemManager : GDPRManager<THfWoexItem>, IWorkOrderItemManager

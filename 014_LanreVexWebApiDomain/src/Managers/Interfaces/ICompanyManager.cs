@@ -1,4 +1,4 @@
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.ProcedureModels;
 
