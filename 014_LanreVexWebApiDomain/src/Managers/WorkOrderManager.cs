@@ -29,6 +29,46 @@ namespace LanreVex.WebApiDomain.Managers
                         .Include(x => x.THfWoexSideProducts).ThenInclude(x => x.AcIdentNavigation);
     }
 
+    IQueryable<VHfWoexSetsItem> IWorkOrderManager.GetWorkOrders(WorkOrderListRequest data)
+    {
+      // Work order keys that have at least one of the requested resources in the date range; the
+      // set is empty for any production type other than MF.
+      var keyByResources = Context.THfWoexItemResources
+                        .Where(x => data.ProductionType == "MF")
+                        .Where(x => !data.DateFrom.HasValue || x.AnWoExItem.AcKeyNavigation.AdDate >= data.DateFrom.Value)
+                        .Where(x => !data.DateTo.HasValue || x.AnWoExItem.AcKeyNavigation.AdDate <= data.DateTo.Value)
+                        .Where(x => !data.Resources.Any() || data.Resources.Contains(x.AcResursId))
+                        .Select(x => x.AnWoExItem.AcKey)
+                        .Distinct();
+
+      // Type "X" rows are kept for every production type; otherwise MF maps to "M" and every
+      // other type to "S". Status filters, sorting and paging are left to the caller.
+      return Context.VHfWoexSetsItems
+                        .Where(x => x.AcProdWotype == "X" || x.AcProdWotype == (data.ProductionType == "MF" ? "M" : "S"))
+                        .Where(x => data.DocTypes.Count == 0 || data.DocTypes.Contains(x.AcDocType))
+                        .Where(x => !data.DateFrom.HasValue || data.DataFromDailyPlan || x.AdDate >= data.DateFrom.Value)
+                        .Where(x => !data.DateTo.HasValue || data.DataFromDailyPlan || x.AdDate <= data.DateTo.Value)
+                        .Where(x => !data.DataFromDailyPlan || Context.VHfDailyPlanItems.Any(p => p.AcWokey == x.AcKey && (p.AcSuperior == data.Worker || p.AcWorker.Contains(data.Worker)) && p.AdDate >= data.DateFrom.Value && p.AdDate <= data.DateTo.Value))
+                        .Where(x => !data.Resources.Any() || keyByResources.Contains(x.AcKey))
+                        .Where(x => string.IsNullOrEmpty(data.Keywords) || x.AcKey.Contains(data.Keywords) || x.AcKeyView.Contains(data.Keywords) || x.AcLnkKey.Contains(data.Keywords) || x.AcLnkKeyView.Contains(data.Keywords) || x.AcParentWo.Contains(data.Keywords) || x.AcParentWoview.Contains(data.Keywords) || x.AcIdent.Contains(data.Keywords) || x.AcName.Contains(data.Keywords) || x.AcReceiver.Contains(data.Keywords));
+    }
+
+    public DefaultWarehouseResponse GetDefaultWarehouse(string docType)
+    {
+      // The work order's document type names the billable and non-billable issue document types;
+      // each one's issuer is its default warehouse.
+      var settings = Context.TPaSetDocTypeHfs.FirstOrDefault(x => x.AcDocType == docType);
+      var billable = settings?.AcServiceBillable;
+      var nonBillable = settings?.AcNonServiceBillable;
+      return new DefaultWarehouseResponse
+      {
+        Billable = billable,
+        BillableWarehouse = Context.TPaSetDocType.Where(x => x.AcDocType == billable).Select(x => x.AcIssuer).FirstOrDefault(),
+        NonBillable = nonBillable,
+        NonBillableWarehouse = Context.TPaSetDocType.Where(x => x.AcDocType == nonBillable).Select(x => x.AcIssuer).FirstOrDefault()
+      };
+    }
+
     THfWoex IWorkOrderManager.GetWorkOrderByAcKey(string acKey)
     {
       return DbEntitySet.Include(x => x.AcIdentNavigation)

@@ -64,7 +64,7 @@ public interface IWorkOrderItemManager
     /// <summary>
     /// moveItemQid is nullable and may be passed as null, but woExItemQid may not.
     /// </summary>
-    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid);
+    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid = null);
 
     IQueryable<PaLinkWoExItemMoveItem> GetLinkWoExItemMoveItem(PaWoExItem data);
 }
