@@ -17,6 +17,34 @@ public class CalendarOrderLinkManager : ICalendarOrderLinkManager
         _context = context;
     }
 
+    public Dictionary<int, OrderLinkInfo> GetLinkedOrdersForCalendars(IEnumerable<int> calendarQIds)
+    {
+        // One entry per linked calendar; the points are the pack quantities of the order's items.
+        if (calendarQIds == null || !calendarQIds.Any())
+        {
+            return new Dictionary<int, OrderLinkInfo>();
+        }
+
+        var qIdList = calendarQIds.ToList();
+        return (from l in _context.TPaLinkCalendarOrder.AsNoTracking()
+                join o in _context.THeOrder.AsNoTracking() on l.AnOrderQId equals o.AnQid
+                where qIdList.Contains(l.AnCalendarQId)
+                select new
+                {
+                    l.AnCalendarQId,
+                    Info = new OrderLinkInfo
+                    {
+                        OrderQId = o.AnQid,
+                        OrderKey = o.AcKey,
+                        AnPackQty = _context.THeOrderItem.Where(i => i.AcKey == o.AcKey).Sum(i => i.AnPackQty),
+                        AcConfrm = o.AcConfrm
+                    }
+                })
+            .AsEnumerable()
+            .GroupBy(x => x.AnCalendarQId)
+            .ToDictionary(g => g.Key, g => g.First().Info);
+    }
+
     /// <summary>
     /// 連結行事曆到訂單
     /// </summary>

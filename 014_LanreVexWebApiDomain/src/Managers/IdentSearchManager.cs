@@ -1,4 +1,5 @@
 using Microsoft.EntityFrameworkCore;
+using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System.Linq;
@@ -25,6 +26,27 @@ namespace LanreVex.WebApiDomain.Managers
 		{
 			return DbEntitySet;
 		}
+
+        public IQueryable<VHeSetItem> Search(IdentSearchPagedRequest request)
+        {
+            // Each filter applies only when given; text filters match a part of the value.
+            var query = request.FromLastDocuments ? GetFromLastDocuments() : DbEntitySet;
+            if (!string.IsNullOrEmpty(request.SearchIdent))
+                query = query.Where(x => x.AcIdent.Contains(request.SearchIdent) || x.Acname.Contains(request.SearchIdent) || x.Accode.Contains(request.SearchIdent));
+            if (!string.IsNullOrEmpty(request.IdentStatus))
+                query = query.Where(x => x.Acactive == request.IdentStatus);
+            if (!string.IsNullOrEmpty(request.Name))
+                query = query.Where(x => x.Acname.Contains(request.Name));
+            if (!string.IsNullOrEmpty(request.Code))
+                query = query.Where(x => x.Accode.Contains(request.Code));
+            if (!string.IsNullOrEmpty(request.IdentType))
+                query = query.Where(x => x.Acsetofitem == request.IdentType);
+            if (!string.IsNullOrEmpty(request.Classification))
+                query = query.Where(x => x.Acclassif == request.Classification);
+            if (!string.IsNullOrEmpty(request.SecondaryClassification))
+                query = query.Where(x => x.Acclassif2 == request.SecondaryClassification);
+            return query.OrderBy(x => x.AcIdent);
+        }
 
         /// <summary>
         /// The three steps must run in order on the same open connection, since #lHE_ItemsLast is a

@@ -220,6 +220,13 @@ namespace  LanreVex.WebApiDomain.Managers
             return result;
         }
 
+        public LocationDto GetLocationByCode(string locationCode)
+        {
+            // Null when no location has this code.
+            var id = Context.VHrSetGeofence.Where(l => l.AcLocation == locationCode).Select(l => (int?)l.AnQid).FirstOrDefault();
+            return id.HasValue ? GetLocationById(id.Value) : null;
+        }
+
         public LocationDto AddLocation(LocationDto location, int userId)
         {
             try

@@ -63,6 +63,12 @@ namespace LanreVex.WebApiDomain.Managers
             return this.DbEntitySet.GetVehicles().ToResponseModels().AsNoTracking().FirstOrDefault(q => q.CarRegNo == carReg);
         }
 
+        public bool CheckIfVehicleExists(string carRegNo, string inventNumber)
+        {
+            // Same rule as the model check: another vehicle already has this registration.
+            return DbEntitySet.GetVehicles().Any(q => q.AcInventNum != inventNumber && q.AcCarRegNo == carRegNo);
+        }
+
         public IQueryable<THeFa> Get(string keywords)
         {
             keywords = keywords?.Trim();

@@ -1,6 +1,8 @@
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
+using LanreVex.WebApiDomain.Resources;
 using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApiDomain.Managers.v2
@@ -11,6 +13,17 @@ namespace LanreVex.WebApiDomain.Managers.v2
         {
         }
         
+        public IQueryable<THeSetSubjContactAddress> GetWorkerContactData(string worker)
+        {
+            // Same resource script as the v1 manager; "worker" binds to its named parameter.
+            var sql = SqlResourceHelper.GetResourceContent("Employees.GetContact");
+
+            return SpCall.WithContext(Context)
+                .WithSql(sql)
+                .WithParameter("worker", worker)
+                .ExecuteScript<THeSetSubjContactAddress>();
+        }
+
         /// <summary>
         /// Only marks the entity for update; saving is left to the caller.
         /// </summary>
