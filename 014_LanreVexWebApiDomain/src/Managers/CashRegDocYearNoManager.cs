@@ -15,8 +15,8 @@ public class CashRegDocYearNoManager(PantheonDbContext context)
 
     IQueryable<CashRegDocYearDto> ICashRegDocYearNoManager.Get(CashRegJournalsListRequest data)
     {
-        data.Keywords.GetNumberValue();
-        data.Keywords.GetDateTimeValue();
+        FilteringExtensions.GetNumberValue(data.Keywords);
+        FilteringExtensions.GetDateTimeValue(data.Keywords);
         var searchFilter = SearchFilterHelper.GetSearchValue(data.Keywords);
         // Percent signs are stripped after the search value has been built, so the plain-keyword
         // match never carries a wildcard character.

@@ -84,7 +84,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// Every other filter runs in memory after ToList, which is why the StringComparison
         /// overloads below work.
         /// </summary>
-        public PagedResult<CashRegisterResponse> GetPagedResults(CashRegisterSearch search, int userId)
+        public LanreVex.WebApi.Contracts.PagedResult<CashRegisterResponse> GetPagedResults(CashRegisterSearch search, int userId)
         {
             // DateFrom is moved to midnight. DateTo is moved to midnight of the following day, so
             // documents from any time on the last selected day are included.
@@ -188,7 +188,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// DDW 2 selects the per-subject report. Any other value selects the per-payment-method
         /// report, and DDW is also passed on to shape the rows.
         /// </summary>
-        public PagedResult<CashReportResponse> GetReportPagedResults(CashRegisterSearch search, int userId)
+        public LanreVex.WebApi.Contracts.PagedResult<CashReportResponse> GetReportPagedResults(CashRegisterSearch search, int userId)
         {
             var keywordsNumber = search.Keywords.ToNumberFormat();
 

@@ -29,7 +29,7 @@ namespace LanreVex.WebApiDomain.Managers
             if (exp != null)
             {
                 parametersValue = exp.Body.ToString();
-                valueString = exp.CreateFromExpression().Visit();
+                valueString = VisitorExtensions.CreateFromExpression(exp).Visit();
             }
 
             _context.TPAsysLogEvent.Add(new TPAsysLogEvent

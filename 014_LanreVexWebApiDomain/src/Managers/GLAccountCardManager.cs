@@ -20,12 +20,12 @@ public class GLAccountCardManager : BaseManager<GLAccountCard>, IGLAccountCardMa
     {
     }
 
-    public PagedResult<AccountCard> GetAccountCardData(AccountCardSearch search)
+    public LanreVex.WebApi.Contracts.PagedResult<AccountCard> GetAccountCardData(AccountCardSearch search)
     {
         return GetAccountCardItems(search, "Accounting.PHeGLAccountCard");
     }
 
-    private PagedResult<AccountCard> GetAccountCardItems(AccountCardSearch search, string sqlResourceName)
+    private LanreVex.WebApi.Contracts.PagedResult<AccountCard> GetAccountCardItems(AccountCardSearch search, string sqlResourceName)
     {
         // The SQL text is loaded from an embedded resource named by the caller, so the same paging
         // and filtering path can serve any script that returns GLAccountCard rows.

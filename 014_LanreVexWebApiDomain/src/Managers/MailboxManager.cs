@@ -32,7 +32,7 @@ namespace LanreVex.WebApiDomain.Managers
             // filter
             var query = Get(out int startRowIndex, out int count,
                 x => !string.IsNullOrEmpty(data.Keywords) ? x.AcName.Contains(data.Keywords) : true,
-                include: new System.Linq.Expressions.Expression<Func<TMnMailbox, object>>[] { x => x.ClassificationNavigation, x => x.LoginNavigation });
+                includeExpressions: new System.Linq.Expressions.Expression<Func<TMnMailbox, object>>[] { x => x.ClassificationNavigation, x => x.LoginNavigation });
             // return filtered, sorted and paged result
             return query.Filter(data);
         }
@@ -47,7 +47,7 @@ namespace LanreVex.WebApiDomain.Managers
                && (string.IsNullOrEmpty(data.SubjectId) || x.AcSubject.Contains(data.SubjectId))
                && (!data.LoginsQid.HasValue || x.AnLoginsQid == data.LoginsQid.Value)
                && (!data.ClassificationQid.HasValue || x.AnClassificationQid == data.ClassificationQid.Value),
-                include: new System.Linq.Expressions.Expression<Func<TMnMailbox, object>>[] { x => x.ClassificationNavigation, x => x.LoginNavigation });
+                includeExpressions: new System.Linq.Expressions.Expression<Func<TMnMailbox, object>>[] { x => x.ClassificationNavigation, x => x.LoginNavigation });
 
             // return filtered, sorted and paged result
             return query.Filter(data);

@@ -156,7 +156,7 @@ public class VHeSetSubjPriceItemExtTodayManager : BaseManager<VHeSetSubjPriceIte
 
                 command.Parameters.Clear();
                 // This passes the literal name "PageCenikIdent", not a value from data.
-                command.Parameters.Add(new SqlParameter("@p_cImportContractPrices", nameof(TemporaryTables.PageCenikIdent)));
+                command.Parameters.Add(new SqlParameter("@p_cImportContractPrices", Enums.ProductContractPriceType.Ident));
                 command.Parameters.Add(new SqlParameter("@p_cType", data.ContractPriceSavingType));
                 command.Parameters.Add(new SqlParameter("@p_nUserId", userId));
                 // Both outputs are read back after execution: the error text, up to 1024 chars,

@@ -63,10 +63,9 @@ namespace LanreVex.WebApiDomain.Managers
 
              // Paging, the generic column search, the date range and sorting are applied after the
              // base query, so the keyword match and these filters all narrow the result together.
-             var filtered = filterAfterDateBase
+             var filtered = InventoryFilterHelper.DateFilter(filterAfterDateBase
                 .Filter((PagedRequest)data)
-                .Filter(new List<string> { "AcKey", "AcReceiver", "AcDocType", "AcKeyV", "AcKeyM", "AcKeyNavigation.AnTotalInventoryValue" }, searchValue)
-                .DateFilter(data)
+                .Filter(new List<string> { "AcKey", "AcReceiver", "AcDocType", "AcKeyV", "AcKeyM", "AcKeyNavigation.AnTotalInventoryValue" }, searchValue), data)
                 .Sort(data, data);
 
             return filtered;

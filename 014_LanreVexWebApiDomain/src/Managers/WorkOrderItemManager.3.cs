@@ -9,6 +9,7 @@ using LanreVex.WebApiDomain.Resources;
 using LanreVex.WebApiLibs.Extensions;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
+using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
 
 namespace LanreVex.WebApiDomain.Managers;
 

@@ -32,5 +32,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// Get returns the unfiltered table query.
         /// </summary>
         IQueryable<TMnSetClassification> Get();
+        Task<bool> DeleteAsync(int id);
     }
 }

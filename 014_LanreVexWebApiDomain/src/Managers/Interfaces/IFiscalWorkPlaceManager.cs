@@ -24,5 +24,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// ignoreRegistered decides whether registered workplaces are left in the result.
         /// </summary>
         IQueryable<THeFiscalWorkPlace> GetAll(bool ignoreRegistered);
+        IQueryable<THeFiscalWorkPlace> GetV2(PagedRequestCompanyUnit data);
     }
 }

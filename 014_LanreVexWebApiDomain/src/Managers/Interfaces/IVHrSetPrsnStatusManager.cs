@@ -11,5 +11,5 @@ public interface IVHrSetPrsnStatusManager
     /// <summary>
     /// Returns a List, so the rows are already loaded when the call returns.
     /// </summary>
-    List<FilterDropdownData.EmploymentStatusFilterData> GetFilterDropdownData();
+    List<WebApi.Contracts.FilterDropdownData.EmploymentStatusFilterData> GetFilterDropdownData();
 }

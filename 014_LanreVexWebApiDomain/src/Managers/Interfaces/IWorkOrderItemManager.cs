@@ -2,6 +2,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using System.Collections.Generic;
 using System.Linq;
+using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
 
 namespace LanreVex.WebApiDomain.Managers.Interfaces;
 

@@ -10,7 +10,7 @@ public interface IvhrPrsnCalendarAuthoManager
     /// <summary>
     /// Both parameters are optional: worker defaults to null and setAvatar to false.
     /// </summary>
-    List<FilterDropdownData.EmployeeFilterData> GetFilteredWorkers(string worker = null, bool setAvatar = false);
+    List<WebApi.Contracts.FilterDropdownData.EmployeeFilterData> GetFilteredWorkers(string worker = null, bool setAvatar = false);
     IEnumerable<VHrPrsnCalendarAutho> GetWorkersForVacation();
     IQueryable<VHrPrsnCalendarAutho> Get();
 }

@@ -25,7 +25,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// All six parameters are optional. Named arguments keep the five boolean flags from being
         /// mixed up by position.
         /// </summary>
-        List<FilterDropdownData.EmployeeFilterData> GetFilterDropdownData(
+        List<WebApi.Contracts.FilterDropdownData.EmployeeFilterData> GetFilterDropdownData(
             string worker = null,
             int? userId = null,
             bool personOnlyLeader = false,
