@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using LanreVex.WebApiDomain.ManagersBase;
 using System;
 using System.Linq.Dynamic.Core;
 using System.Linq;
@@ -9,7 +8,6 @@ using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Filters;
 using Microsoft.Data.SqlClient;
 using LanreVex.WebApiDomain.ProcedureModels;
 

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using LanreVex.WebApiDomain.ManagersBase;
 using System;
 using System.Linq.Dynamic.Core;
 using System.Linq;
@@ -8,7 +7,6 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Filters;
 
 namespace LanreVex.WebApiDomain.Managers
 {

@@ -1,5 +1,4 @@
 using Microsoft.EntityFrameworkCore;
-using LanreVex.WebApiDomain.ManagersBase;
 using System;
 using System.Collections.Generic;
 using System.Linq.Dynamic.Core;
@@ -10,7 +9,6 @@ using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Filters;
 
 namespace LanreVex.WebApiDomain.Managers
 {

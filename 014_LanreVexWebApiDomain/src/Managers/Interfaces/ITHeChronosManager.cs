@@ -34,7 +34,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// <summary>
         /// usedTime is a decimal amount supplied by the caller.
         /// </summary>
-        THeChronos CreateClosedEvent(string costDrv, string acName, int calendarQId, decimal usedTime, string department, int organizerId, int userId);
+        THeChronos CreateClosedEvent(string costDrv, string acName, int calendarQId, decimal usedTime, string department, int organizerId, int userId, DateTime eventDate);
         IQueryable<THeChronos> GetCostSheetItems(string costDrv);
         /// <summary>
         /// The dates and onlySolved are nullable and may be passed as null.

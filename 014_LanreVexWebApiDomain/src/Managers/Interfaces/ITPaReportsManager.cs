@@ -1,6 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApiDomain.Managers.Interfaces
 {

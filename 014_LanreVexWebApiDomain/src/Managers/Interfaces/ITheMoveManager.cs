@@ -1,7 +1,7 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.ProcedureModels;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
