@@ -25,6 +25,7 @@ public interface IWorkOrderItemManager
     /// </summary>
     GenericResponse ConfirmIssueMatMass(string acKey);
     WorkOrderItemCreateResponse ConfimWoExItemSE(PaWoExRegOper data, int userId);
+    WorkOrderItemCreateResponse ConfimWorkSE(PaWoExItemWork data, int userId);
     int GetNewPosition(string acKey);
     /// <summary>
     /// Returns a decimal, so stock quantities can be fractional.
@@ -63,7 +64,7 @@ public interface IWorkOrderItemManager
     /// <summary>
     /// moveItemQid is nullable and may be passed as null, but woExItemQid may not.
     /// </summary>
-    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid);
+    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid = null);
 
     IQueryable<PaLinkWoExItemMoveItem> GetLinkWoExItemMoveItem(PaWoExItem data);
 }
