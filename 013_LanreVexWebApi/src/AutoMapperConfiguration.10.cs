@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Constructs the profile; AutoMapper registers these maps when it loads the profile.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps10()
         {
             // Maps an ERP stock item to the service's item record. Flags stored as "T" become
             // true; any other value, including null, becomes false. When TypeNavigation is null,
@@ -55,7 +55,21 @@ namespace LanreVex.WebApi
                 .ForMember(p => p.HexColor, opt => opt.MapFrom(s => s.AnColorCode.HasValue ? s.AnColorCode.ToHexColorNullable() : string.Empty))
                 .ForMember(p => p.CountsInPack, opt => opt.MapFrom(s => s.THeSetAssPack))
                 .ForMember(p => p.Um, opt => opt.MapFrom(s => s.AcUm))
-                .ForMember(p => p.Crs, opt => opt.MapFrom(s => s.AcCurrency));
+                .ForMember(p => p.Crs, opt => opt.MapFrom(s => s.AcCurrency))
+                .ForMember(x => x.AcPrstUmtime, opt => opt.MapFrom(s => s.AcPrstUmtime))
+                .ForMember(x => x.AnPlucode, opt => opt.MapFrom(s => s.AnPlucode))
+                .ForMember(x => x.AnUmtoUm2, opt => opt.MapFrom(s => s.AnUmtoUm2))
+                .ForMember(x => x.AnUmtoUm3, opt => opt.MapFrom(s => s.AnUmtoUm3))
+                .ForMember(x => x.AcNote, opt => opt.MapFrom(s => s.AcNote))
+                .ForMember(x => x.AnExcise, opt => opt.MapFrom(s => (decimal)s.AnExcise))
+                .ForMember(x => x.AnExciseP, opt => opt.MapFrom(s => (decimal)s.AnExciseP))
+                .ForMember(x => x.AnWasteQty, opt => opt.MapFrom(s => s.AnWasteQty))
+                .ForMember(x => x.AcDocTypeProd, opt => opt.MapFrom(s => s.AcDocTypeProd))
+                .ForMember(x => x.AcOrderTransInMf, opt => opt.MapFrom(s => s.AcOrderTransInMf))
+                .ForMember(x => x.AnPrStOptimalQty, opt => opt.MapFrom(s => s.AnPrStOptimalQty))
+                .ForMember(x => x.AnQtySeries, opt => opt.MapFrom(s => s.AnQtySeries))
+                .ForMember(x => x.AdDiscountBegin, opt => opt.MapFrom(s => s.AdDiscountBegin))
+                .ForMember(x => x.AdDiscountEnd, opt => opt.MapFrom(s => s.AdDiscountEnd));
         }
         #endregion //Ctor
     }

@@ -22,37 +22,10 @@ using LanreVex.WebApiDomain.Models.DTOs;
 
 namespace LanreVex.WebApi
 {
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        /// <summary>
-        /// The parameterless constructor lets assembly scanning create the profile, with the class
-        /// name as the profile name.
-        /// </summary>
-        public AutoMapperConfiguration()
-            : this(nameof(AutoMapperConfiguration))
+        private void Maps11()
         {
-        }
-
-        public AutoMapperConfiguration(string profileName)
-            : base(profileName)
-        {
-            // Members not listed here are filled by AutoMapper's same-name convention, so renaming
-            // a property on either type silently changes what gets copied.
-            CreateMap<THeSetItem, PaSetItemInt>()
-                .ForMember(x => x.AcPrstUmtime, opt => opt.MapFrom(s => s.AcPrstUmtime))
-                .ForMember(x => x.AnPlucode, opt => opt.MapFrom(s => s.AnPlucode))
-                .ForMember(x => x.AnUmtoUm2, opt => opt.MapFrom(s => s.AnUmtoUm2))
-                .ForMember(x => x.AnUmtoUm3, opt => opt.MapFrom(s => s.AnUmtoUm3))
-                .ForMember(x => x.AcNote, opt => opt.MapFrom(s => s.AcNote))
-                .ForMember(x => x.AnExcise, opt => opt.MapFrom(s => (decimal)s.AnExcise))
-                .ForMember(x => x.AnExciseP, opt => opt.MapFrom(s => (decimal)s.AnExciseP))
-                .ForMember(x => x.AnWasteQty, opt => opt.MapFrom(s => s.AnWasteQty))
-                .ForMember(x => x.AcDocTypeProd, opt => opt.MapFrom(s => s.AcDocTypeProd))
-                .ForMember(x => x.AcOrderTransInMf, opt => opt.MapFrom(s => s.AcOrderTransInMf))
-                .ForMember(x => x.AnPrStOptimalQty, opt => opt.MapFrom(s => s.AnPrStOptimalQty))
-                .ForMember(x => x.AnQtySeries, opt => opt.MapFrom(s => s.AnQtySeries))
-                .ForMember(x => x.AdDiscountBegin, opt => opt.MapFrom(s => s.AdDiscountBegin))
-                .ForMember(x => x.AdDiscountEnd, opt => opt.MapFrom(s => s.AdDiscountEnd));
 
             // Count is filled from AnQty; AcPacking is the key that the PaSetItem map matches
             // against the packaging literals.

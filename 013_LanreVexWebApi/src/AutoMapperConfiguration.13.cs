@@ -26,7 +26,7 @@ namespace LanreVex.WebApi
         /// trims AcPost, so a null AcPost on an existing contact would throw. The reverse map
         /// ignores AcAlias, so mapping a contract back never overwrites it.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps13()
         {
             // Write all map from Domain.Model -> Contract below.
             CreateMap<THeMove, PaMoveInvoice>()
@@ -79,6 +79,40 @@ namespace LanreVex.WebApi
 
                 .ForMember(dest => dest.ContactPerson3, s => s.MapFrom(s => s.AcContactPrsn))
                 .ForMember(dest => dest.AcContactPrsn3, s => s.MapFrom(s => s.AcContactPrsn3))
+                .ForMember( dest => dest.AcInvoiceText
+                                                  , opt => opt.MapFrom( ( s, dest, destMember, context ) =>
+                                                                        {
+                                                                            // The null check keeps a move that was never
+                                                                            // fiscalised from failing the mapping.
+                                                                            return s.THeMoveFiscalisation != null
+                                                                                ? s.THeMoveFiscalisation.AcInvoiceText
+                                                                                : string.Empty;
+                                                                        } ) )
+                .ForMember( dest => dest.TaxData
+            , opt => opt.MapFrom( s => ( s.THeMoveItem.FirstOrDefault( ) != null && s.THeMoveItem.FirstOrDefault( ).AcVatCodeNavigation != null
+                                           ? s.THeMoveItem.GroupBy( o => o.AcVatCodeNavigation.AcVatcode )
+                                           : null )
+                                                                 .Select( t => new PaInvoiceTaxData
+                                                                              {
+                                                                                  TaxCode = t.Key
+                                                                                , TaxValue = t.FirstOrDefault() != null
+                                                                                                ? (decimal)t.First()
+                                                                                                            .AnVat
+                                                                                                : 0
+                                                                                , TaxName = t.FirstOrDefault() != null
+                                                                                                ? t.First().AcVatCodeNavigation.AcName
+                                                                                                : string.Empty
+                                                                                , TaxNameFisc = t.FirstOrDefault() != null
+                                                                                                    ? t.First().AcVatCodeNavigation.AcNameFisk
+                                                                                                    : string.Empty
+                                                                                , FiscalCode = t.FirstOrDefault() != null
+                                                                                                    ? t.First().AcVatCodeNavigation.AcFiscalCode
+                                                                                                    : string.Empty
+                                                                                , BaseAmount = t.Sum( item => item.AnPvvatbase )
+                                                                                , TaxAmount = t.Sum( item => item.AnPvocvat )
+                                                                                , PayAmount = t.Sum( item => item.AnPvforPay )
+                                                                              } ) ) )
+                .ForMember(dest => dest.Invoice, opt => opt.MapFrom(s => s.AcProtocol))
                 .ReverseMap().ForMember(m => m.AcAlias, c => c.Ignore());
         }
     }

@@ -10,13 +10,13 @@ namespace LanreVex.WebApi
     /// AutoMapper profile that holds every THeMove mapping the web service returns. It registers
     /// all of them in the constructor.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
         /// The member rules below override AutoMapper's name matching. Destination members not
         /// listed here are still filled by members with matching names.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps14()
         {
             // Builds the full invoice shape from one THeMove. Every navigation read here is
             // null-checked, so a record loaded without its fiscalisation, refund or cash-register
@@ -63,10 +63,6 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.SpecPayment, opt => opt.MapFrom(s => s.AcSpecPayment))
                 ;
 
-            // Slim variant that carries only the protocol as the invoice number. Its other members
-            // depend on name matching alone.
-            CreateMap<THeMove, PaMoveInvoice>()
-                .ForMember(dest => dest.Invoice, opt => opt.MapFrom(s => s.AcProtocol));
 
             // No member rules are given, so this relies entirely on property names matching. A
             // renamed property stays unmapped and is not reported.

@@ -10,9 +10,9 @@ namespace LanreVex.WebApi;
 /// AutoMapper's matching by name, so renaming a property on either type can silently change what
 /// gets copied.
 /// </summary>
-public class AutoMapperConfiguration : Profile
+public partial class AutoMapperConfiguration : Profile
 {
-    public AutoMapperConfiguration()
+    private void Maps15()
     {
         // Entity to contract. AcRegNo, AcPhone, AcHttppath and AcFax are trimmed without a null
         // check, so a null in any of them throws during mapping; AcSwiftcode, AcBankCode, AcNcc

@@ -209,7 +209,29 @@ namespace LanreVex.WebApi
                 .ForMember(
                     s => s.SuppFisproParityPost,
                     opt =>
-                         opt.MapFrom(s => s.AcSuppParityPost));
+                         opt.MapFrom(s => s.AcSuppParityPost))
+                .ForMember(opt => opt.PriceRate, s => s.MapFrom(s => s.AcPriceRate))
+                .ForMember(opt => opt.StockManage, s => s.MapFrom(s => s.AcStockManage == "R"))
+                .ForMember(opt => opt.StockInMinus, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcStockInMinus)))
+                .ForMember(opt => opt.WarehouseStockNotInQty, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcWarehouseStockNotInQty)))
+                .ForMember(opt => opt.StockValue, s => s.MapFrom(s => s.AcStockValue))
+                .ForMember(opt => opt.Currency, s => s.MapFrom(s => s.AcCurrency))
+                .ForMember(opt => opt.Consignee, s => s.MapFrom(s => s.AcConsignee))
+                .ForMember(opt => opt.Payer, s => s.MapFrom(s => s.AcPayer))
+                .ForMember(opt => opt.PayerName, s => s.MapFrom(s => s.AcPayerNavigation != null ? s.AcPayerNavigation.AcName2 : string.Empty))
+                .ForMember(opt => opt.IdentificationNumber, s => s.MapFrom(s => s.AcIdentList))
+                .ForMember(opt => opt.SupCurr, s => s.MapFrom(s => s.AcSuppCurr))
+                .ForMember(opt => opt.PermitLumpCompen, s => s.MapFrom(s => s.AcPermitLumpCompen))
+                .ForMember(opt => opt.DateInvent, s => s.MapFrom(s => s.AdDateInvent))
+                .ForMember(opt => opt.BudgetUser, s => s.MapFrom(s => s.AcBudgetUser.Trim()))
+                .ForMember(opt => opt.RotationNumber, s => s.MapFrom(s => s.AcRotationNumber))
+                .ForMember(opt => opt.Clerk, s => s.MapFrom(s => s.AnClerk))
+                .ForMember(opt => opt.SuppClerk, s => s.MapFrom(s => s.AnSuppClerk))
+                .ForMember(opt => opt.ClerkName, s => s.MapFrom(s => s.AnClerkNavigation != null ? s.AnClerkNavigation.AcWorker : string.Empty))
+                .ForMember(opt => opt.JBKJS, s => s.MapFrom(s => s.AcJBKJS))
+                .ForMember(opt => opt.SwiftCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcSwiftcode) ? s.AcSwiftcode.Trim() : string.Empty))
+                .ForMember(opt => opt.BankCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcBankCode) ? s.AcBankCode.Trim() : string.Empty))
+                .ForMember(opt => opt.SeparateSalesCalc, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSeparSaleCalc)));
         }
         #pragma warning restore CS0162
     }

@@ -9,43 +9,13 @@ namespace LanreVex.WebApi
     /// AutoMapper profile mapping both the partner view and the partner table onto the same Subject
     /// contract. Members not configured in a map fall back to AutoMapper's name matching.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
         /// Registers both maps once, when the profile is loaded.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps17()
         {
-            // StockManage is true only for the exact flag "R"; any other value, including null or
-            // "r", maps to false. The other yes/no flags go through BooleanHelper.FlagToBoolean
-            // instead. PayerName and ClerkName become string.Empty, not null, when their
-            // navigation is not loaded. PayMethodName is ignored, so objects mapped from the view
-            // never carry it. SwiftCode and BankCode are trimmed and turn null into string.Empty.
-            CreateMap<VHeSetSubj, Subject>()
-                .ForMember(opt => opt.Code, s => s.MapFrom(s => s.AcActivityCode))
-                .ForMember(opt => opt.PriceRate, s => s.MapFrom(s => s.AcPriceRate))
-                .ForMember(opt => opt.StockManage, s => s.MapFrom(s => s.AcStockManage == "R"))
-                .ForMember(opt => opt.StockInMinus, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcStockInMinus)))
-                .ForMember(opt => opt.WarehouseStockNotInQty, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcWarehouseStockNotInQty)))
-                .ForMember(opt => opt.StockValue, s => s.MapFrom(s => s.AcStockValue))
-                .ForMember(opt => opt.Currency, s => s.MapFrom(s => s.AcCurrency))
-                .ForMember(opt => opt.Consignee, s => s.MapFrom(s => s.AcConsignee))
-                .ForMember(opt => opt.Payer, s => s.MapFrom(s => s.AcPayer))
-                .ForMember(opt => opt.PayerName, s => s.MapFrom(s => s.AcPayerNavigation != null ? s.AcPayerNavigation.AcName2 : string.Empty))
-                .ForMember(opt => opt.IdentificationNumber, s => s.MapFrom(s => s.AcIdentList))
-                .ForMember(opt => opt.SupCurr, s => s.MapFrom(s => s.AcSuppCurr))
-                .ForMember(opt => opt.PermitLumpCompen, s => s.MapFrom(s => s.AcPermitLumpCompen))
-                .ForMember(opt => opt.DateInvent, s => s.MapFrom(s => s.AdDateInvent))
-                .ForMember(opt => opt.BudgetUser, s => s.MapFrom(s => s.AcBudgetUser.Trim()))
-                .ForMember(opt => opt.RotationNumber, s => s.MapFrom(s => s.AcRotationNumber))
-                .ForMember(opt => opt.Clerk, s => s.MapFrom(s => s.AnClerk))
-                .ForMember(opt => opt.SuppClerk, s => s.MapFrom(s => s.AnSuppClerk))
-                .ForMember(opt => opt.ClerkName, s => s.MapFrom(s => s.AnClerkNavigation != null ? s.AnClerkNavigation.AcWorker : string.Empty))
-                .ForMember(opt => opt.JBKJS, s => s.MapFrom(s => s.AcJBKJS))
-                .ForMember(opt => opt.SwiftCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcSwiftcode) ? s.AcSwiftcode.Trim() : string.Empty))
-                .ForMember(opt => opt.BankCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcBankCode) ? s.AcBankCode.Trim() : string.Empty))
-                .ForMember(opt => opt.PayMethodName, s => s.Ignore())
-                .ForMember(opt => opt.SeparateSalesCalc, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSeparSaleCalc)));
 
             // Code is configured twice here; AutoMapper keeps the last ForMember for a member, so
             // Code comes from AcCode and the AcSubject line has no effect. Moving or removing

@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
     /// AutoMapper profile for converting business-partner records between the ERP form and the
     /// public contract form.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
 
 
@@ -20,7 +20,7 @@ namespace LanreVex.WebApi
         /// Both directions are registered here, so changing a field's rule on one side may need the
         /// matching change on the other.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps18()
         {
             // Database-to-contract map. Stock management is true only when the stored flag is
             // exactly "R"; any other value, including null, gives false. SWIFT, bank code and NCC

@@ -11,9 +11,9 @@ namespace LanreVex.WebApi;
 /// <summary>
 /// The profile name passed to the base is the name AutoMapper registers this profile under.
 /// </summary>
-public class AutoMapperConfiguration : Profile
+public partial class AutoMapperConfiguration : Profile
 {
-    public AutoMapperConfiguration() : base("AutoMapperConfiguration")
+    private void Maps19()
     {
         // Maps the measurement-unit record to the API contract; members not named here map only by
         // AutoMapper's same-name convention.
@@ -30,9 +30,6 @@ public class AutoMapperConfiguration : Profile
             .ForMember(s => s.Type, opt => opt.MapFrom(s => s.AcType))
             ;
 
-        CreateMap<THeSetItemCateg, PaSetItemCategory>()
-            .ForMember(s => s.Code, opt => opt.MapFrom(s => s.AcClassif))
-            ;
 
         // Incoming partner data to a database record: nullable text fields become empty strings,
         // so the record never carries null for them.

@@ -11,56 +11,14 @@ namespace LanreVex.WebApi
     /// configuration is built. A map that is missing here fails at the first Map call for that pair
     /// of types, not at startup.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
         /// Each CreateMap names one direction only. Reading from and writing to the same table
         /// needs two maps, and each must be kept in step with the other when a column is added.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps2()
         {
-            // Receiver terms come through AcReceiverNavigation, so the query must load that
-            // navigation. If it is not loaded, the null check yields empty strings and zero days,
-            // and a receiver that has terms will look as if it has none.
-            CreateMap<VPaSetDocType, DocumentType>()
-                .ForMember(dest => dest.SuppSaleMet, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcSuppSaleMet : string.Empty))
-                .ForMember(dest => dest.Delivery, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcDelivery : string.Empty))
-                .ForMember(dest => dest.ParityPost, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcParityPost : string.Empty))
-                .ForMember(dest => dest.DaysForPayment, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AnDaysForPayment : 0))
-                .ForMember(dest => dest.DaysPayment, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AnSuppPayDays : 0))
-                .ForMember(dest => dest.RoundPrice, opt => opt.MapFrom(s => s.AnRoundPrice))
-                .ForMember(dest => dest.RoundT, opt => opt.MapFrom(s => s.AnRoundT))
-                .ForMember(dest => dest.RoundValue, opt => opt.MapFrom(s => s.AnRoundValue))
-                .ForMember(dest => dest.RoundTfc, opt => opt.MapFrom(s => s.AnRoundTfc))
-                .ForMember(dest => dest.RoundValueOc, opt => opt.MapFrom(s => s.AnRoundValueOc))
-                .ForMember(dest => dest.ReceiverName, opt => opt.MapFrom(s => s.AcReceiverName))
-                .ForMember(dest => dest.PrintName, opt => opt.MapFrom(s => s.AcName3))
-                .ForMember(dest => dest.DocTypeAssmbly, opt => opt.MapFrom(s => s.AcDocTypeAssmbly))
-                .ForMember(dest => dest.AllowPayments, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscalAll)))
-                .ForMember(dest => dest.IsInternalMovmnt, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsInternalMovmnt)))
-                .ForMember(dest => dest.AllowZeroTotal, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcAllowZeroTotal)))
-                .ForMember(dest => dest.AllowWIPostPrice, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkPosPriceQty)))
-                .ForMember(dest => dest.ObligCostDrv, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligCostDrv)))
-                .ForMember(dest => dest.ClassificationId, opt => opt.MapFrom(s => s.AnClassificationId))
-                .ForMember(dest => dest.DMSDocType, opt => opt.MapFrom(s => s.AcDocTypeDms))
-                .ForMember(dest => dest.DocTypeCashReg, opt => opt.MapFrom(s => s.AcDocTypeCashReg))
-                .ForMember(dest => dest.DocTypeStorno, opt => opt.MapFrom(s => s.AcDocTypeStorno))
-                .ForMember(dest => dest.ProdWODocType, opt => opt.MapFrom(s => s.AcProdWotype))
-                .ForMember(dest => dest.WODocType, opt => opt.MapFrom(s => s.AcWotype))
-                .ForMember(dest => dest.FiscTraining, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscTraining)))
-                .ForMember(dest => dest.OrderCalendar, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcOrderCalendar)))
-                .ForMember(dest => dest.IdentDpl, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkIdentDpl)))
-                .ForMember(dest => dest.IsObligReceiver3, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligReceiver3)))
-                .ForMember(dest => dest.IsObligIssuer3, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligIssuer3)))
-                .ForMember(dest => dest.CheckLinkDoc, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCheckLinkDoc)))
-                .ForMember(dest => dest.DMSDocType, opt => opt.MapFrom(s => s.AcDocTypeDms))
-                .ForMember(dest => dest.DefaultReport, opt => opt.MapFrom(s => s.AcDefaultReport))
-                .ForMember(dest => dest.EInvoiceExportType2, opt => opt.MapFrom(s => s.AcEInvoiceExportType2))
-                .ForMember(dest => dest.ESLOGDocType, opt => opt.MapFrom(s => s.AcDocTypeEslog))
-                .ForMember(dest => dest.IsPOSFinancial, opt => opt.MapFrom(s => s.AbPOSFinancialOnly))
-                .ForMember(dest => dest.PaymentHeaderType, opt => opt.MapFrom(s => s.SetDocTypeHeNavigation != null ? s.SetDocTypeHeNavigation.AcCRDTTip.Trim() : string.Empty))
-                .ForMember(dest => dest.CompGds, opt => opt.MapFrom(s => s.AcDocTypeCompGds))
-                .ForMember(dest => dest.ClassificationName, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcTypeDesc.Trim() : string.Empty));
 
             // Builds the table record from the web object. Only the members listed here are
             // renamed; any other member is filled only where AutoMapper finds a matching name on

@@ -7,9 +7,9 @@ using LanreVex.WFApi.Contracts;
 
 namespace LanreVex.WebApi
 {
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration(){
+        private void Maps20(){
             #region DocTypeStatus
             // DocTypeAndStatus is display text only, for example status "A" and name "Open" give
             // "A - Open". The reverse map does not read it back.
@@ -38,7 +38,8 @@ namespace LanreVex.WebApi
             .ForMember(s => s.Name, opt => opt.MapFrom(s => s.AcSetOfItem))
             .ForMember(s => s.VATCode, opt => opt.MapFrom(s => s.AcVatcode))
             .ForMember(s => s.Type, opt => opt.MapFrom(s => s.AcType))
-            .ForMember(s => s.IsActive, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)));
+            .ForMember(s => s.IsActive, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)))
+                .ForMember(s => s.Code, opt => opt.MapFrom(s => s.AcClassif));
 
             #endregion
 
@@ -100,7 +101,10 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.DocTypeDescription, opt => opt.MapFrom(s => s.CashReg.AcdoctypeNavigation != null ? s.CashReg.AcdoctypeNavigation.AcName : string.Empty))
                 .ForMember(s => s.Amount, opt => opt.MapFrom(s => s.CashRegItem.AnAmount))
                 .ForMember(s => s.DocDate, opt => opt.MapFrom(s => s.CashReg.Addate))
-                .ForMember(s => s.Year, opt => opt.MapFrom(s => s.CashReg.AnDocYear));
+                .ForMember(s => s.Year, opt => opt.MapFrom(s => s.CashReg.AnDocYear))
+                .ForMember(opt => opt.AnDocYear, opt => opt.MapFrom(s => s.CashReg.AnDocNo))
+                .ForMember(opt => opt.AcDocType, opt => opt.MapFrom(s => s.CashReg.Ackey))
+                .ForMember(opt => opt.AcSubject, opt => opt.MapFrom(s => s.CashReg.Acsubject));
             #endregion
         }
     }

@@ -15,13 +15,8 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration()
+        private void Maps21()
         {
-            // These three journal fields are read from the parent CashReg, not from the item.
-            CreateMap<CashRegItemDto, PaCashRegJournal>()
-                .ForMember(opt => opt.AnDocYear, opt => opt.MapFrom(s => s.CashReg.AnDocNo))
-                .ForMember(opt => opt.AcDocType, opt => opt.MapFrom(s => s.CashReg.Ackey))
-                .ForMember(opt => opt.AcSubject, opt => opt.MapFrom(s => s.CashReg.Acsubject));
 
             // Maps a cash register header; the explicit members line up source names whose casing
             // differs from the target.

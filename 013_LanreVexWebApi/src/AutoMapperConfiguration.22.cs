@@ -41,7 +41,7 @@ namespace LanreVex.WebApi
         /// when AdRegTime is set and not later than the local server time at mapping, so a future
         /// registration time reads false until it passes.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps22()
         {
             // Error keeps only the non-empty messages, FiscErrors first, so with both present it
             // holds two entries and with neither it is empty; Success is true exactly when both
@@ -98,7 +98,47 @@ namespace LanreVex.WebApi
                .ForMember(dest => dest.RegTime, m => m.MapFrom(s => s.AdRegTime))
                .ForMember(dest => dest.IDClerk, m => m.MapFrom(s => s.AnClerk))
                .ForMember(dest => dest.Clerk, m => m.MapFrom(s => s.ClerkNavigation != null ? s.ClerkNavigation.AcWorker : string.Empty))
-               .ForMember(dest => dest.Taxpayer, m => m.MapFrom(s => s.AdRegTime != null && s.AdRegTime <= DateTime.Now));
+               .ForMember(dest => dest.Taxpayer, m => m.MapFrom(s => s.AdRegTime != null && s.AdRegTime <= DateTime.Now))
+                .ForMember
+				(
+					s => s.ENUCode,
+					opt => opt.MapFrom(s => s.AcENUCode)
+				)
+                .ForMember
+				(
+					s => s.VATCode,
+					opt => opt.MapFrom(s => s.AcVATCode)
+				)
+                .ForMember
+				(
+					s => s.WorkPlaceCode,
+					opt => opt.MapFrom(s => s.AcWorkPlaceCode)
+				)
+                .ForMember
+				(
+					s => s.ERPCode,
+					opt => opt.MapFrom(s => s.AcERPCode)
+				)
+                .ForMember
+				(
+					s => s.ERPDeveloperCode,
+					opt => opt.MapFrom(s => s.AcERPDeveloperCode)
+				)
+                .ForMember
+				(
+					s => s.ENUType,
+					opt => opt.MapFrom(s => s.AcENUType)
+				)
+                .ForMember
+				(
+					s => s.TCRCode,
+					opt => opt.MapFrom(s => s.AcTCRCode)
+				)
+                .ForMember
+				(
+					s => s.CadastralSectionMunicipality,
+					opt => opt.Ignore()
+				);
         }
     }
 }

@@ -16,52 +16,8 @@ namespace LanreVex.WebApi
 		///     For simple way of property mapping, consider to add it at the contracts design phase
 		///     AutoMapper will use simple default rule to map two objects simply
 		/// </summary>
-		public AutoMapperConfiguration()
+		private void Maps23()
         {
-			// Maps the stored record to the API contract. Only the Ac-prefixed codes need explicit
-			// rules, and the rest map by matching names. CadastralSectionMunicipality is ignored
-			// here, so it keeps its default value in the result.
-			CreateMap<THeFiscalWorkPlace, Contracts.PaFiscalWorkPlace>()
-				.ForMember
-				(
-					s => s.ENUCode,
-					opt => opt.MapFrom(s => s.AcENUCode)
-				)
-				.ForMember
-				(
-					s => s.VATCode,
-					opt => opt.MapFrom(s => s.AcVATCode)
-				)
-				.ForMember
-				(
-					s => s.WorkPlaceCode,
-					opt => opt.MapFrom(s => s.AcWorkPlaceCode)
-				)
-				.ForMember
-				(
-					s => s.ERPCode,
-					opt => opt.MapFrom(s => s.AcERPCode)
-				)
-				.ForMember
-				(
-					s => s.ERPDeveloperCode,
-					opt => opt.MapFrom(s => s.AcERPDeveloperCode)
-				)
-				.ForMember
-				(
-					s => s.ENUType,
-					opt => opt.MapFrom(s => s.AcENUType)
-				)
-				.ForMember
-				(
-					s => s.TCRCode,
-					opt => opt.MapFrom(s => s.AcTCRCode)
-				)
-				.ForMember
-				(
-					s => s.CadastralSectionMunicipality,
-					opt => opt.Ignore()
-				);
 
 			// Maps API contract to stored record. Anactive is "F" only when IsActive is exactly
 			// true; false or null both store "Z". MobileType, WorkTime and TCRCode store an empty

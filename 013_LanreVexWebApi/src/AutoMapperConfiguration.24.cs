@@ -12,13 +12,13 @@ namespace LanreVex.WebApi
     /// <summary>
     /// Třída pro mapování modelů
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
 
         /// <summary>
         /// Konstruktor třídy pro mapování modelů
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps24()
         {
             #region osobní údaje
 
@@ -93,7 +93,24 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.CompanyCar, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCompanyCar)))
                 .ForMember(dest => dest.IsRented, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsRented)))
                 .ForMember(dest => dest.PrivatCar, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcPrivatCar)))
-                .ForMember(dest => dest.Sex, opt => opt.MapFrom(s => s.AcSex));
+                .ForMember(dest => dest.Sex, opt => opt.MapFrom(s => s.AcSex))
+                .ForMember(dest => dest.AnId, opt => opt.MapFrom(s => s.AnQId))
+                .ForMember(dest => dest.Holiday_loc, opt => opt.MapFrom(s => s.AcHolidayLoc))
+                .ForMember(dest => dest.Religion_no, opt => opt.MapFrom(s => s.AcReligion))
+                .ForMember(dest => dest.Cost_driver, opt => opt.MapFrom(s => s.AcCostDrv))
+                .ForMember(dest => dest.Zzzs_number, opt => opt.MapFrom(s => s.AcZZZSNumber))
+                .ForMember(dest => dest.SingleParent, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSingleParent)))
+                .ForMember(dest => dest.MaritalStatus_no, opt => opt.MapFrom(s => s.AcMaritalStatus))
+                .ForMember(dest => dest.MaritalStatus_dtm, opt => opt.MapFrom(s => s.AdMaritalDate))
+                .ForMember(dest => dest.Prefix, opt => opt.MapFrom(s => s.AcPrefix))
+                .ForMember(dest => dest.Sufix, opt => opt.MapFrom(s => s.AcSufix))
+                .ForMember(dest => dest.CountryCitizenship_no, opt => opt.MapFrom(s => s.AcCountryCitizenship))
+                .ForMember(dest => dest.Citizenship_no, opt => opt.MapFrom(s => s.AcCitizenship))
+                .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+                .ForMember(dest => dest.WorkerAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+                .ForMember(dest => dest.Localization, opt => opt.MapFrom(s => s.AcLocalization))
+                .ForMember(dest => dest.Display, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
+                .ReverseMap();
         }
     }
 }

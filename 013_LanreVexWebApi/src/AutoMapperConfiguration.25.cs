@@ -13,31 +13,8 @@ public partial class AutoMapperConfiguration : Profile
     /// Two mappings into PaEmployee, one from each HR view. Only the first is reversible, so a
     /// PaEmployee can be written back to VHrPrsnAutho but never to VHrPrsnTrvlAutho.
     /// </summary>
-    public AutoMapperConfiguration()
+    private void Maps25()
     {
-        // Members not listed here map by AutoMapper's name convention. The ReverseMap inverts the
-        // explicit source-to-property pairs, but the computed members (Icon, WorkerAvatar,
-        // Display) have no single source property to write back to. SingleParent needs its own
-        // reverse rule because the view holds a flag, not a bool.
-        CreateMap<VHrPrsnAutho, PaEmployee>()
-        .ForMember(dest => dest.AnId, opt => opt.MapFrom(s => s.AnQId))
-        .ForMember(dest => dest.Holiday_loc, opt => opt.MapFrom(s => s.AcHolidayLoc))
-        .ForMember(dest => dest.Religion_no, opt => opt.MapFrom(s => s.AcReligion))
-        .ForMember(dest => dest.Cost_driver, opt => opt.MapFrom(s => s.AcCostDrv))
-        .ForMember(dest => dest.Zzzs_number, opt => opt.MapFrom(s => s.AcZZZSNumber))
-        .ForMember(dest => dest.SingleParent, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSingleParent)))
-        .ForMember(dest => dest.MaritalStatus_no, opt => opt.MapFrom(s => s.AcMaritalStatus))
-        .ForMember(dest => dest.MaritalStatus_dtm, opt => opt.MapFrom(s => s.AdMaritalDate))
-        .ForMember(dest => dest.Prefix, opt => opt.MapFrom(s => s.AcPrefix))
-        .ForMember(dest => dest.Sufix, opt => opt.MapFrom(s => s.AcSufix))
-        .ForMember(dest => dest.CountryCitizenship_no, opt => opt.MapFrom(s => s.AcCountryCitizenship))
-        .ForMember(dest => dest.Citizenship_no, opt => opt.MapFrom(s => s.AcCitizenship))
-        .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
-        .ForMember(dest => dest.WorkerAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
-        .ForMember(dest => dest.Localization, opt => opt.MapFrom(s => s.AcLocalization))
-        .ForMember(dest => dest.Display, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
-        .ReverseMap()
-        .ForMember(dest => dest.AcSingleParent, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.SingleParent)));
 
         // Unlike the first map, this one lists Worker, Name, Surname and other basic fields
         // explicitly. Display and WorkerAvatar are built the same way here, so a change to either
@@ -71,6 +48,8 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
             .ForMember(dest => dest.WorkerAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
             .ForMember(dest => dest.Localization, opt => opt.MapFrom(s => s.AcLocalization))
-            .ForMember(dest => dest.Display, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName));
+            .ForMember(dest => dest.Display, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
+            .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid))
+            .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
     }
 }

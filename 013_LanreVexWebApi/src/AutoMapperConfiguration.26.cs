@@ -14,15 +14,11 @@ namespace LanreVex.WebApi
         /// Maps are keyed by source and destination type, so the two OrgUnit maps below can coexist
         /// only because their destination types differ.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps26()
         {
             //Operation
             CreateMap<OrgUnit, Contracts.CommonSeltatix.OrgUnit>();
             CreateMap<OrgUnit, Contracts.OrgUnit>();
-            // Members not named here map by matching names; renaming a property on either side
-            // silently leaves it unmapped.
-            CreateMap<VHrPrsnTrvlAutho, Contracts.PaEmployee>()
-                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid)).ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
             CreateMap<VHrPrsnAutho, Contracts.PaEmployeeCalendarData>()
                 .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQId))
                 .ForMember(p => p.Worker, opt => opt.MapFrom(s => s.AcWorker))

@@ -9,14 +9,14 @@ namespace LanreVex.WebApi;
 /// <summary>
 /// AutoMapper mapping configuration for DAL contracts to WebApi Contracts conversion
 /// </summary>
-public class AutoMapperConfiguration : Profile
+public partial class AutoMapperConfiguration : Profile
 {
     #region Constructor
 
     /// <summary>
     /// Configures all of the mappings
     /// </summary>
-    public AutoMapperConfiguration()
+    private void Maps27()
     {
         // Asset view rows map field for field onto the asset contract.
         this.CreateMap<VHeFabase, PaFaBase>()
@@ -44,15 +44,6 @@ public class AutoMapperConfiguration : Profile
             .ForMember(pafase => pafase.AdStartDate, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AdStartDate : null))
             .ForMember(pafase => pafase.AnAlreadyRead, opt => opt.MapFrom(s => s.AdReadDate != null));
 
-        // Source property names are lower-case (Ackey, Aclnkkey), so they are mapped explicitly;
-        // name-based matching would not pair them with AcKey and AcLnkKey. AnLinkAmount is the
-        // linked posting's AnForPay, or 0 when that navigation was not loaded or is null.
-        this.CreateMap<THeLinkMoveMove, PaLinkMoveMove>()
-            .ForMember(c => c.AcKey,     opt => opt.MapFrom(s => s.Ackey))
-            .ForMember(c => c.AcLnkKey,  opt => opt.MapFrom(s => s.Aclnkkey))
-            .ForMember(c => c.AcType,    opt => opt.MapFrom(s => s.Actype))
-            .ForMember(c => c.AdTimeIns, opt => opt.MapFrom(s => s.Adtimeins))
-            .ForMember(c => c.AnLinkAmount, opt => opt.MapFrom(s => s.AcKeyNavigation != null ? s.AcKeyNavigation.AnForPay : 0));
 
         // Subject rows copy their descriptive, classification and creation fields one to one.
         this.CreateMap<THeSetSubj, PaSetSubj>()

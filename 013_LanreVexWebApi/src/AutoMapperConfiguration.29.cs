@@ -8,7 +8,7 @@ public partial class AutoMapperConfiguration : Profile
     /// <summary>
     /// Конструктор
     /// </summary>
-    public AutoMapperConfiguration()
+    private void Maps29()
     {
         // Maps the stored settings view to the contract one field per member, so a new setting
         // must be added here explicitly or it keeps the contract's default. Most fields are copied
@@ -51,7 +51,32 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(s => s.AcFillRefFromSubj, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFillRefFromSubj)))
             .ForMember(s => s.AcFillDeptFromPersonResp, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFillDeptFromPersonResp)))
             .ForMember(s => s.AcSeparSaleCalc, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSeparSaleCalc)))
-            .ForMember(s => s.AcActionRebateOnly, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActionRebateOnly)));
+            .ForMember(s => s.AcActionRebateOnly, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActionRebateOnly)))
+            .ForMember(dest => dest.AcDefaultVatCode, opt => opt.MapFrom(s => s.AcVatcodeDefault))
+            .ForMember(dest => dest.AcDefaultListOfMaterials, opt => opt.MapFrom(s => s.AcSetOfItem))
+            .ForMember(dest => dest.AnDecPlacesValue, opt => opt.MapFrom(s => s.AnDecPlacesValue))
+            .ForMember(dest => dest.AnDecPlacesPrice, opt => opt.MapFrom(s => s.AnDecPlacesPrice))
+            .ForMember(dest => dest.AnDecPlacesQty, opt => opt.MapFrom(s => s.AnDecPlacesQty))
+            .ForMember(dest => dest.AcBase64CompanyLogo, opt => opt.MapFrom(s => s.AcCompanyImage != null ? Convert.ToBase64String(s.AcCompanyImage) : string.Empty))
+            .ForMember(dest => dest.AlVat, opt => opt.MapFrom(s => s.AcOurCompanyNavigation.AcSuppSaleMet.IsVATObligee(s.AcOurCompanyNavigation.AcCountryNavigation != null ? Localization.Parse(s.AcOurCompanyNavigation.AcCountryNavigation.AcIsocode) : default(Localization.Code))))
+            .ForMember(dest => dest.AnMinLenOfPassword, opt => opt.MapFrom(s => s.AnMinLenOfPassword))
+            .ForMember(dest => dest.AcPrimaryCurrency, opt => opt.MapFrom(s => s.AcPrimCurrency))
+            .ForMember(dest => dest.AnDefDaysForOrderValid, opt => opt.MapFrom(s => s.AnDefDaysForOrderValid))
+            .ForMember(dest => dest.AcIsoCountryCode, opt => opt.MapFrom(s => s.AcOurCompanyNavigation != null && s.AcOurCompanyNavigation.AcCountryNavigation != null ? s.AcOurCompanyNavigation.AcCountryNavigation.AcIsocode : (string)null))
+            .ForMember(dest => dest.AcOurCompanyCode, opt => opt.MapFrom(s => s.AcOurCompanyNavigation != null ? s.AcOurCompanyNavigation.AcCode : string.Empty))
+            .ForMember(dest => dest.AcOurCompanyName, opt => opt.MapFrom(s => s.AcOurCompanyNavigation != null ? s.AcOurCompanyNavigation.AcName2 : string.Empty))
+            .ForMember(dest => dest.AcCountry, opt => opt.MapFrom(s => s.AcCountry))
+            .ForMember(dest => dest.AnDocKeyLenYear, opt => opt.MapFrom(s => s.AnDocKeyLenYear))
+            .ForMember(dest => dest.AnDocKeyLenDocType, opt => opt.MapFrom(s => s.AnDocKeyLenDocType))
+            .ForMember(dest => dest.AnDocKeyLenNumber, opt => opt.MapFrom(s => s.AnDocKeyLenNumber))
+            .ForMember(dest => dest.AnRoundingT, opt => opt.MapFrom(s => s.AnRoundT))
+            .ForMember(dest => dest.AnRoundingValue, opt => opt.MapFrom(s => s.AnRoundValue))
+            .ForMember(dest => dest.AnRoundingPrice, opt => opt.MapFrom(s => s.AnRoundPrice))
+            .ForMember(dest => dest.AnRoundingTfc, opt => opt.MapFrom(s => s.AnRoundTfc))
+            .ForMember(dest => dest.AnRoundingValueOc, opt => opt.MapFrom(s => s.AnRoundValueOc))
+            .ForMember(dest => dest.AnRoundingReceiving, opt => opt.MapFrom(s => s.AnRoundReceiving))
+            .ForMember(dest => dest.AnRoundingPos, opt => opt.MapFrom(s => s.AnRoundPos))
+            .ForMember(dest => dest.AnRoundingPosItem, opt => opt.MapFrom(s => s.AnRoundPosItem));
 
         // Maps an invoice line record to the data used to update that line. AnPriceBase is filled
         // from AnPrice, not from a base price field, so both members always carry the same value
@@ -75,6 +100,16 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(s => s.AcNote, opt => opt.MapFrom(s => s.AcNote))
             .ForMember(s => s.AnVat, opt => opt.MapFrom(s => s.AnVat))
             .ForMember(s => s.AcVatcode, opt => opt.MapFrom(s => s.AcVatcode))
-            .ForMember(s => s.AcUm, opt => opt.MapFrom(s => s.AcUm));
+            .ForMember(s => s.AcUm, opt => opt.MapFrom(s => s.AcUm))
+            .ForMember(s => s.AnVATRatio, opt => opt.MapFrom(s => s.AnPvocincVat))
+            .ForMember(s => s.AnAmount, opt => opt.MapFrom(s => s.AnPrice))
+            .ForMember(s => s.AnCost, opt => opt.MapFrom(s => s.AnStockPrice))
+            .ForMember(s => s.AnTaxCode, opt => opt.MapFrom(s => s.AcVatcodeTr))
+            .ForMember(s => s.AnDiscount, opt => opt.MapFrom(s => s.AnRebate))
+            .ForMember(s => s.AnNetPrice, opt => opt.MapFrom(s => s.AnSalePrice))
+            .ForMember(s => s.AnCostDriver, opt => opt.MapFrom(s => s.AcCostDrv))
+            .ForMember(s => s.AnListPrice, opt => opt.MapFrom(s => s.AnRtprice))
+            .ForMember(s => s.AnVATReasonMark, opt => opt.MapFrom(s => s.AcExemptFromVATSType))
+            .ForMember(s => s.AnAdditionalTax, opt => opt.MapFrom(s => s.AnDuty));
     }
 }

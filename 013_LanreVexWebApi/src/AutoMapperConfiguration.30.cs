@@ -16,9 +16,9 @@ namespace LanreVex.WebApi
     /// same-name convention. Renaming a property on either side can silently stop a value from
     /// being copied.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration()
+        private void Maps30()
         {
 
             CreateMap<TPaUser, PaUser>().ForMember(d => d.UserId, s => s.MapFrom(c => c.AnUserId))
@@ -65,20 +65,6 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Surname, s => s.MapFrom(c => c.AcSurname))
                 .ForMember(d => d.DisplayName, s => s.MapFrom(c => c.AcAdditPersonMark));
 
-            // Several targets named An* read from Ac* sources, e.g. AnTaxCode from AcVatcodeTr.
-            // Any conversion between their types is left to AutoMapper, and it fails at mapping
-            // time if none applies.
-            CreateMap<THeMoveItem, InvoiceItemUpdateData>()
-                .ForMember(s => s.AnVATRatio, opt => opt.MapFrom(s => s.AnPvocincVat))
-                .ForMember(s => s.AnAmount, opt => opt.MapFrom(s => s.AnPrice))
-                .ForMember(s => s.AnCost, opt => opt.MapFrom(s => s.AnStockPrice))
-                .ForMember(s => s.AnTaxCode, opt => opt.MapFrom(s => s.AcVatcodeTr))
-                .ForMember(s => s.AnDiscount, opt => opt.MapFrom(s => s.AnRebate))
-                .ForMember(s => s.AnNetPrice, opt => opt.MapFrom(s => s.AnSalePrice))
-                .ForMember(s => s.AnCostDriver, opt => opt.MapFrom(s => s.AcCostDrv))
-                .ForMember(s => s.AnListPrice, opt => opt.MapFrom(s => s.AnRtprice))
-                .ForMember(s => s.AnVATReasonMark, opt => opt.MapFrom(s => s.AcExemptFromVATSType))
-                .ForMember(s => s.AnAdditionalTax, opt => opt.MapFrom(s => s.AnDuty)); 
 
             // AnCashLine and AnBank are ignored. When mapping onto an existing InvoiceUpdateData,
             // they keep their current values; on a new object they stay at the default. Items are

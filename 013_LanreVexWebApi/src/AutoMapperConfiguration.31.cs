@@ -13,9 +13,9 @@ namespace LanreVex.WebApi
     /// contracts. Pairs ending in ReverseMap can also map contracts back to entities; pairs without
     /// it map in one direction only.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration()
+        private void Maps31()
         {
             CreateMap<VCMeasureKindItem, CMeasureKindItem>().ReverseMap();
             // The contract price members take their values from the source members ending in P.
@@ -29,8 +29,6 @@ namespace LanreVex.WebApi
             CreateMap<VItemPurUn, ItemUn>().ReverseMap();
             CreateMap<VCustPurUn, CustPurUn>().ReverseMap();
             CreateMap<THeSetOper, PaOper>()
-              .ReverseMap();
-            CreateMap<THeMove, PaMove>()
               .ReverseMap();
             // AcNumShort is computed from AcNum and AcLogOwn when mapping to the contract.
             CreateMap<TPaSetContract, PaContract>()
@@ -109,7 +107,6 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.AnDirectCost, opt => opt.MapFrom(s => s.AnDirectCost))
             ;
 
-            CreateMap<THeMoveItem, PaMoveItem>().ReverseMap();
             // AcNumShort is composed from the pack, the key and both log owner values.
             CreateMap<THePpppayed, PaPpppayed>()
               .ForMember(s => s.AcNumShort, opt => opt.MapFrom(x => InvoiceHelper.FormatAcPackKeyShort(x.AcPack, x.AcKey, x.AcLogOwnShort, x.AcLogOwn)))
@@ -119,19 +116,6 @@ namespace LanreVex.WebApi
             CreateMap<TPaSetDocType, PaDocType>().ReverseMap();
             CreateMap<THeMoveItemSer, PaItemSer>()
               .ForMember(r => r.AnQid, o => o.MapFrom(s => s.AnQid))
-              .ReverseMap();
-            // ChainMoveName needs both AcDocType and the loaded AcDocTypeNavigation. If either is
-            // null it becomes an empty string instead of throwing. When present, the short name
-            // and name are joined with " - ".
-            CreateMap<VRwInventoryLink, PaInventoryLink>()
-              .ForMember(d => d.ChainMoveNumber, opt => opt.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
-              .ForMember(d => d.ChainMoveNumberV, opt => opt.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKeyV)))
-              .ForMember(d => d.ChainMoveNumberM, opt => opt.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKeyM)))
-              .ForMember(d => d.ChainMoveDate, opt => opt.MapFrom(s => s.AdDate))
-              .ForMember(d => d.ChainMoveType, opt => opt.MapFrom(s => s.AcDocType))
-              .ForMember(d => d.ChainMoveName, opt => opt.MapFrom(s => s.AcDocType != null && s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcShortName + " - " + s.AcDocTypeNavigation.AcName : string.Empty))
-              .ForMember(d => d.ChainMoveFrom, opt => opt.MapFrom(s => s.AcName))
-              .ForMember(d => d.ChainMoveTo, opt => opt.MapFrom(s => s.AcReceiver))
               .ReverseMap();
             CreateMap<THePaSpisPosExcept, PaSpisPosExcept>().ReverseMap();
             CreateMap<TPaSetContAuthority, PaContAuthority>().ReverseMap();

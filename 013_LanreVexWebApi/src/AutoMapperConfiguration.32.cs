@@ -10,9 +10,9 @@ namespace LanreVex.WebApi
     /// document types. Single-character flag columns are turned into booleans through
     /// BooleanHelper.FlagToBoolean.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration() 
+        private void Maps32() 
         {
             // Kind comes from AcTransfer and KindDescription from AcIdentType. OrderIdent takes
             // the numeric AnIdent, and OrderKey takes AcMkey.
@@ -361,22 +361,20 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.ProjectThreadIdent, opt => opt.MapFrom(s => s.AnAcProject))
                 .ForMember(dest => dest.ProjectThreadName, opt => opt.MapFrom(s => s.AcAcProjectNavigation != null ? s.AcAcProjectNavigation.AcName : string.Empty))
                 .ForMember(dest => dest.ProjectThreadIssuer, opt => opt.MapFrom(s => s.AcAcProjectNavigation != null ? s.AcAcProjectNavigation.AcIssuer : string.Empty))
-                .ForMember(dest => dest.CreatedBy, opt => opt.MapFrom(s => s.AcAcCreator));
-            // This call repeats the VRwInventoryLink to PaInventoryLink pair and adds only
-            // OrderAlreadyInvoicedValue. A missing AcKeyNavigation yields 0, so an order with no
-            // loaded key row reads as nothing invoiced yet.
-            CreateMap<VRwInventoryLink, PaInventoryLink>()   
-                .ForMember(dest => dest.OrderAlreadyInvoicedValue, opt => opt.MapFrom(s =>   (s.AcKeyNavigation != null ?  s.AcKeyNavigation.AnTotalInventoryValue : 0)));
-            // VerifyStatus is given the raw AcVerifyStatus code here. A later call for the same
-            // pair maps it again from the navigation name.
-            CreateMap<VRwInventoryLink, PaInventoryLink>().ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatus));
-            // KeyMFormatted and KeyVFormatted pass the raw keys through InvoiceHelper.FormatAcKey.
-            // The stored AcKeyM and AcKeyV are never exposed unformatted.
-            CreateMap<VRwInventoryLink, PaInventoryLink>().ForMember(dest => dest.KeyMFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyM)));
-            CreateMap<VRwInventoryLink, PaInventoryLink>().ForMember(dest => dest.KeyVFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyV)));
-            // This maps VerifyStatus from the status row's AcName and falls back to an empty
-            // string when AcVerifyStatusNavigation is not loaded.
-            CreateMap<VRwInventoryLink, PaInventoryLink>().ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatusNavigation != null ? s.AcVerifyStatusNavigation.AcName : string.Empty));
+                .ForMember(dest => dest.CreatedBy, opt => opt.MapFrom(s => s.AcAcCreator))
+                .ForMember(d => d.ChainMoveNumber, opt => opt.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
+                .ForMember(d => d.ChainMoveNumberV, opt => opt.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKeyV)))
+                .ForMember(d => d.ChainMoveNumberM, opt => opt.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKeyM)))
+                .ForMember(d => d.ChainMoveDate, opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(d => d.ChainMoveType, opt => opt.MapFrom(s => s.AcDocType))
+                .ForMember(d => d.ChainMoveName, opt => opt.MapFrom(s => s.AcDocType != null && s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcShortName + " - " + s.AcDocTypeNavigation.AcName : string.Empty))
+                .ForMember(d => d.ChainMoveFrom, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(d => d.ChainMoveTo, opt => opt.MapFrom(s => s.AcReceiver))
+                .ForMember(dest => dest.OrderAlreadyInvoicedValue, opt => opt.MapFrom(s =>   (s.AcKeyNavigation != null ?  s.AcKeyNavigation.AnTotalInventoryValue : 0)))
+                .ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatus))
+                .ForMember(dest => dest.KeyMFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyM)))
+                .ForMember(dest => dest.KeyVFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyV)))
+                .ReverseMap();
 
             // The stored-procedure result carries the same columns and navigations as
             // VRwInventoryLink, so this map repeats that one member for member. The four-character
@@ -466,27 +464,12 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.ProjectThreadIdent, opt => opt.MapFrom(s => s.AnAcProject))
                 .ForMember(dest => dest.ProjectThreadName, opt => opt.MapFrom(s => s.AcAcProjectNavigation != null ? s.AcAcProjectNavigation.AcName : string.Empty))
                 .ForMember(dest => dest.ProjectThreadIssuer, opt => opt.MapFrom(s => s.AcAcProjectNavigation != null ? s.AcAcProjectNavigation.AcIssuer : string.Empty))
-                .ForMember(dest => dest.CreatedBy, opt => opt.MapFrom(s => s.AcAcCreator));
-            // These follow-up calls match those for VRwInventoryLink one for one, so the
-            // stored-procedure result and the view produce the same PaInventoryLink. Keep both
-            // groups in step when either one changes.
-            CreateMap<TPaAcGetOrderInvoiceRemainderRes, PaInventoryLink>()
-                .ForMember(dest => dest.OrderAlreadyInvoicedValue, opt => opt.MapFrom(s => (s.AcKeyNavigation != null ? s.AcKeyNavigation.AnTotalInventoryValue : 0)));
-            CreateMap<TPaAcGetOrderInvoiceRemainderRes, PaInventoryLink>().ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatus));
-            CreateMap<TPaAcGetOrderInvoiceRemainderRes, PaInventoryLink>().ForMember(dest => dest.KeyMFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyM)));
-            CreateMap<TPaAcGetOrderInvoiceRemainderRes, PaInventoryLink>().ForMember(dest => dest.KeyVFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyV)));
-            CreateMap<TPaAcGetOrderInvoiceRemainderRes, PaInventoryLink>().ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatusNavigation != null ? s.AcVerifyStatusNavigation.AcName : string.Empty));
+                .ForMember(dest => dest.CreatedBy, opt => opt.MapFrom(s => s.AcAcCreator))
+                .ForMember(dest => dest.OrderAlreadyInvoicedValue, opt => opt.MapFrom(s => (s.AcKeyNavigation != null ? s.AcKeyNavigation.AnTotalInventoryValue : 0)))
+                .ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatus))
+                .ForMember(dest => dest.KeyMFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyM)))
+                .ForMember(dest => dest.KeyVFormatted, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyV)));
 
-            // IsEvidence and IsDoc are flag columns turned into booleans. Ident is the document
-            // type code AcDocType, not a numeric key.
-            CreateMap<TPaSetDocType, DocumentType>()                
-                .ForMember(dest => dest.Ident, opt => opt.MapFrom(s => s.AcDocType))
-                .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.AcName))
-                .ForMember(dest => dest.ShortName, opt => opt.MapFrom(s => s.AcShortDocName))
-                .ForMember(dest => dest.IsEvidence, opt => opt.MapFrom(s => LanreVex.WebApi.Helpers.BooleanHelper.FlagToBoolean(s.AcEvidence)))
-                .ForMember(dest => dest.IsDoc, opt => opt.MapFrom(s => LanreVex.WebApi.Helpers.BooleanHelper.FlagToBoolean(s.AcIsDoc)))
-                .ForMember(dest => dest.Issuer, opt => opt.MapFrom(s => s.AcIssuer))
-                ;
         }
     }
 }

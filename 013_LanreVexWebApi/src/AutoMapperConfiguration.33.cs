@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// explicitly, so a renamed source property shows up here rather than being matched by
         /// name.
         /// </summary>
-        public AutoMapperConfiguration() {
+        private void Maps33() {
             // Договор - Условия исполнения договора
              CreateMap<TPaSetDocType, DocumentType>()
                 .ForMember(dest => dest.ContractorName, opt => opt.MapFrom(s => s.AcReceiver))
@@ -76,6 +76,12 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.InstructionsFillingPprice, opt => opt.MapFrom(s => s.AcFillPurPrice))
                 .ForMember(dest => dest.OwnerName, opt => opt.MapFrom(s => s.AcReceiverName))
                 .ForMember(dest => dest.IssuerName, opt => opt.MapFrom(s => s.AcIssuerName))
+                 .ForMember(dest => dest.Ident, opt => opt.MapFrom(s => s.AcDocType))
+                 .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.AcName))
+                 .ForMember(dest => dest.ShortName, opt => opt.MapFrom(s => s.AcShortDocName))
+                 .ForMember(dest => dest.IsEvidence, opt => opt.MapFrom(s => LanreVex.WebApi.Helpers.BooleanHelper.FlagToBoolean(s.AcEvidence)))
+                 .ForMember(dest => dest.IsDoc, opt => opt.MapFrom(s => LanreVex.WebApi.Helpers.BooleanHelper.FlagToBoolean(s.AcIsDoc)))
+                 .ForMember(dest => dest.Issuer, opt => opt.MapFrom(s => s.AcIssuer))
                 ;
         }
     }

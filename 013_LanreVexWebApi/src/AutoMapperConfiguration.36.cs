@@ -32,7 +32,7 @@ namespace LanreVex.WebApi
         /// AutoMapper runs this constructor once, when the profile is registered. Each CreateMap
         /// here defines one direction only; a reverse map needs its own CreateMap.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps36()
         {
             // Several response members read the same source column. AnAmt and AnPvAmt both take
             // AnPvocincVat, and AnBase and AnPvBase both take AnPvocvatbase, so the pairs always
@@ -65,22 +65,6 @@ namespace LanreVex.WebApi
                 .ForMember(s =>  s.IsDue  , opt => opt.MapFrom(s => s.TheSetItemNavigation != null ? s.TheSetItemNavigation.AcDateDue.FlagToBoolean() : false))
                 ;
 
-            // Yes/no columns become booleans through FlagToBoolean. The default note is stored as
-            // rich text and reaches clients only as plain text.
-            CreateMap<VPaSetDocTypeSec, DocumentType>()
-              .ForMember(s => s.DocType, opt => opt.MapFrom(s => s.AcDocType))
-              .ForMember(s => s.DocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
-              .ForMember(s => s.DocName, opt => opt.MapFrom(s => s.AcName))
-              .ForMember(s => s.ShortName, opt => opt.MapFrom(s => s.AcShortDocName))
-              .ForMember(s => s.IsEvidence, opt => opt.MapFrom(s => s.AcEvidence.FlagToBoolean()))
-              .ForMember(s => s.IsDoc, opt => opt.MapFrom(s => s.AcIsDoc.FlagToBoolean()))
-              .ForMember(s => s.Issuer, opt => opt.MapFrom(s => s.AcIssuer))
-              .ForMember(s => s.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
-              .ForMember(s => s.Workplace, opt => opt.MapFrom(s => s.AcWorkPlace))
-              .ForMember(s => s.FiscalDevice, opt => opt.MapFrom(s => s.AcFiscalDevice))
-              .ForMember(s => s.DefNote, opt => opt.MapFrom(s => s.AcDefNote.RtfToPlainText()))
-              .ForMember(s => s.TypeOfDoc, opt => opt.MapFrom(s => s.AcType))
-              ;
             // IsActive is true only when acActive is exactly "T". The comparison is case-sensitive
             // and ordinal, so null, lowercase or padded values give false. TempResid instead goes
             // through FlagToBoolean, so the two flags may not read the same input the same way.

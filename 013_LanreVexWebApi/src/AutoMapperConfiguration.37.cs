@@ -60,7 +60,17 @@ public partial class AutoMapperConfiguration : Profile
 		.ForMember(m => m.PayOrdPlaceDate, opt => opt.MapFrom(s => s.AcPayOrdPlaceDate))
 		.ForMember(m => m.PayMethod, opt => opt.MapFrom(s => s.AcPayMethod))
 		.ForMember(m => m.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
-		.ForMember(m => m.Dept, opt => opt.MapFrom(s => s.AcDept));
+		.ForMember(m => m.Dept, opt => opt.MapFrom(s => s.AcDept))
+		    .ForMember(s => s.DocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
+		    .ForMember(s => s.DocName, opt => opt.MapFrom(s => s.AcName))
+		    .ForMember(s => s.ShortName, opt => opt.MapFrom(s => s.AcShortDocName))
+		    .ForMember(s => s.IsEvidence, opt => opt.MapFrom(s => s.AcEvidence.FlagToBoolean()))
+		    .ForMember(s => s.IsDoc, opt => opt.MapFrom(s => s.AcIsDoc.FlagToBoolean()))
+		    .ForMember(s => s.Issuer, opt => opt.MapFrom(s => s.AcIssuer))
+		    .ForMember(s => s.Workplace, opt => opt.MapFrom(s => s.AcWorkPlace))
+		    .ForMember(s => s.FiscalDevice, opt => opt.MapFrom(s => s.AcFiscalDevice))
+		    .ForMember(s => s.DefNote, opt => opt.MapFrom(s => s.AcDefNote.RtfToPlainText()))
+		    .ForMember(s => s.TypeOfDoc, opt => opt.MapFrom(s => s.AcType));
 
 		//THeSetSubjContactAddress
 
@@ -84,18 +94,6 @@ public partial class AutoMapperConfiguration : Profile
 	/// </summary>
 	private void CreatteTimerecords()
 	{
-		// Source members carry An/Ac prefixes that AutoMapper's default name matching would not
-		// strip, so each destination member is mapped by hand. Renaming a property on either side
-		// without updating its ForMember line leaves that member unmapped, and configuration
-		// validation then reports it.
-		_ = CreateMap<TimeRecordQuery, TimeRecordResponse>()
-		.ForMember(m => m.QId, opt => opt.MapFrom(s => s.AnQId))
-		.ForMember(m => m.Worker, opt => opt.MapFrom(s => s.AcWorker))
-		.ForMember(m => m.FirstName, opt => opt.MapFrom(s => s.AcFirstName))
-		.ForMember(m => m.LastName, opt => opt.MapFrom(s => s.AcLastName))
-		.ForMember(m => m.WorkerDept, opt => opt.MapFrom(s => s.AcWorkerDept))
-		.ForMember(m => m.CalendarId, opt => opt.MapFrom(s => s.AcCalendarId))
-		.ForMember(m => m.CalendarDept, opt => opt.MapFrom(s => s.AcCalendarDept));
 	}
 	#endregion
 	#endregion

@@ -10,9 +10,9 @@ namespace LanreVex.WebApi
     /// AutoMapper profile holding every record-to-response map for this service; each map names its
     /// members explicitly, even where names match.
     /// </summary>
-    public class AutoMapperConfiguration : AutoMapper.Profile
+    public partial class AutoMapperConfiguration : AutoMapper.Profile
     {
-        public AutoMapperConfiguration()
+        private void Maps38()
         {
 
             // BCrewSignature is true only when AcCalendarId is exactly "201"; the comparison is
@@ -34,7 +34,14 @@ namespace LanreVex.WebApi
                 .ForMember(s=>s.AcCurrentStatusCode, c=>c.MapFrom(s=>s.AcCurrentStatusCode))
                 .ForMember(s=>s.AcCurrentStatusName, c=>c.MapFrom(s=>s.AcCurrentStatusName))
                 .ForMember(s=>s.AnColorBack, c=>c.MapFrom(s=>s.anColorBack.ToHexColor()))
-                .ForMember(s=>s.BCrewSignature, c=>c.MapFrom(s=> s.AcCalendarId == "201"));
+                .ForMember(s=>s.BCrewSignature, c=>c.MapFrom(s=> s.AcCalendarId == "201"))
+                .ForMember(m => m.QId, opt => opt.MapFrom(s => s.AnQId))
+                .ForMember(m => m.Worker, opt => opt.MapFrom(s => s.AcWorker))
+                .ForMember(m => m.FirstName, opt => opt.MapFrom(s => s.AcFirstName))
+                .ForMember(m => m.LastName, opt => opt.MapFrom(s => s.AcLastName))
+                .ForMember(m => m.WorkerDept, opt => opt.MapFrom(s => s.AcWorkerDept))
+                .ForMember(m => m.CalendarId, opt => opt.MapFrom(s => s.AcCalendarId))
+                .ForMember(m => m.CalendarDept, opt => opt.MapFrom(s => s.AcCalendarDept));
 
             // Only identity, worker, dates, calendar and set fields are mapped here; every other
             // TimeRecordResponse member is left to AutoMapper's default handling.
@@ -91,14 +98,6 @@ namespace LanreVex.WebApi
                 .ForMember(s=>s.AnAmount, c=>c.MapFrom(s => s.AnForPay.ToString()))
                 .ForMember(s=>s.CoDocType, c=>c.MapFrom(s=>s.AcType));
             
-            CreateMap<THeMove, InvoiceCreateData>()
-                .ForMember(s=> s.AcDocType, c=> c.MapFrom(s=>s.AcDocType))
-                .ForMember(s=> s.AcReceiver, c=> c.MapFrom(s=>s.AcReceiver))
-                .ForMember(s=> s.AcIssuer, c=> c.MapFrom(s=>s.AcIssuer))
-                .ForMember(s=> s.AdDate, c=> c.MapFrom(s=>s.AdDate))
-                .ForMember(s=> s.AcDoc1, c=> c.MapFrom(s=>s.AcDoc1))
-                .ForMember(s=> s.AdDateDoc1, c=> c.MapFrom(s=>s.AdDateDoc1))
-                .ForMember(s=> s.AcDoc2, c=> c.MapFrom(s=>s.AcDoc2));  
         }    
     }
 }

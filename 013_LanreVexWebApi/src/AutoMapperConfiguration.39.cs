@@ -10,9 +10,9 @@ namespace LanreVex.WebApi
     /// This profile holds every record-to-contract mapping. A new mapping belongs in its region, so
     /// it is registered together with the others.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration()
+        private void Maps39()
         {
             #region Basic Data
 
@@ -93,7 +93,14 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.Note, o => o.MapFrom(s => s.AcNote))
                 .ForMember(s => s.ProfitCenter, o => o.MapFrom(s => s.AcDept))
                 .ForMember(s => s.CreatedBy, o => o.MapFrom(s => s.AnClerk))
-                .ForMember(s => s.ShippingAddress, o => o.MapFrom(s => s.AcWayOfSale));
+                .ForMember(s => s.ShippingAddress, o => o.MapFrom(s => s.AcWayOfSale))
+                .ForMember(s=> s.AcDocType, c=> c.MapFrom(s=>s.AcDocType))
+                .ForMember(s=> s.AcReceiver, c=> c.MapFrom(s=>s.AcReceiver))
+                .ForMember(s=> s.AcIssuer, c=> c.MapFrom(s=>s.AcIssuer))
+                .ForMember(s=> s.AdDate, c=> c.MapFrom(s=>s.AdDate))
+                .ForMember(s=> s.AcDoc1, c=> c.MapFrom(s=>s.AcDoc1))
+                .ForMember(s=> s.AdDateDoc1, c=> c.MapFrom(s=>s.AdDateDoc1))
+                .ForMember(s=> s.AcDoc2, c=> c.MapFrom(s=>s.AcDoc2));
 
             #endregion
         }

@@ -12,32 +12,8 @@ namespace LanreVex.WebApi
 		/// contract property; the comments cover only members with null handling, formatting or a
 		/// context requirement.
 		/// </summary>
-		public AutoMapperConfiguration()
+		private void Maps4()
 		{
-			// InvoiceNumber reads context.Items[Localization] and casts it to Localization.Code,
-			// so every Map call for this pair must pass that item in its options; without it the
-			// lookup throws, and a value of another type fails the cast. Jir falls back to an
-			// empty string when the header or its fiscalisation record is missing, so unfiscalised
-			// lines never yield null.
-			CreateMap<THeMoveItem, PaMoveItem>().ForMember(d => d.Qty, s => s.MapFrom(s => s.AnQty))
-				.ForMember(d => d.Name, s => s.MapFrom(s => s.AcName))
-				.ForMember(d => d.Price, s => s.MapFrom(s => s.AnPrice))
-				.ForMember(d => d.ItemNumber, s => s.MapFrom(s => s.AcIdent))
-				.ForMember(d => d.Pvvatbase, s => s.MapFrom(s => s.AnPvvatbase))
-				.ForMember(d => d.Pvforpay, s => s.MapFrom(s => s.AnPvforPay))
-				.ForMember(d => d.Dept, s => s.MapFrom(s => s.AcDept))
-				.ForMember(d => d.Qid, s => s.MapFrom(s => s.AnQid))
-				.ForMember(d => d.Rebate1, s => s.MapFrom(s => s.AnRebate1))
-				.ForMember(d => d.Note, s => s.MapFrom(s => s.AcNote))
-				.ForMember(d => d.Vat, s => s.MapFrom(s => s.AnVat))
-				.ForMember(d => d.Pvvat, s => s.MapFrom(s => s.AnPvvat))
-				.ForMember(d => d.UM, s => s.MapFrom(s => s.AcUm))
-				.ForMember(d => d.Jir, s => s.MapFrom(s => s.AcKeyNavigation != null && s.AcKeyNavigation.THeMoveFiscalisation != null ? s.AcKeyNavigation.THeMoveFiscalisation.AcJir : string.Empty))
-				.ForMember(d => d.InvoiceNumber, opt => opt.MapFrom((s, dest, destMember, context) => Helpers.InvoiceHelper.FormatInvoiceNumber(s.AcKeyNavigation, (SELTATIX.Contracts.Enums.Localization.Code)context.Items[LanreVex.WebApiDomain.Enums.AutomapperOptVariables.Localization])))
-				.ForMember(d => d.RetailPrice, s => s.MapFrom(s => s.AnRtprice))
-				.ForMember(d => d.PvDiscount, s => s.MapFrom(s => s.AnPvdiscount))
-				.ForMember(d => d.Rebate, s => s.MapFrom(s => s.AnRebate))
-				.ForMember(d => d.THeMove, s => s.MapFrom(s => s.AcKeyNavigation));
 			// InvoiceNumber takes the raw AcKey here, with no localized formatting, unlike the
 			// line-item map; InvoiceNumberView carries the display key.
 			CreateMap<VHeMove, PaMove>()

@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
         /// in-memory Map calls. Each MapFrom expression therefore becomes part of the database
         /// query.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps40()
         {
             #region Раздел биллинга
 

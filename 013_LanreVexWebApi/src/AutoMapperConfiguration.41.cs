@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
     /// are still filled by name convention, so renaming a property on either side can silently
     /// change what gets copied.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
         /// All maps are registered once, when the profile is constructed. Each source and
@@ -20,7 +20,7 @@ namespace LanreVex.WebApi
         /// the same contract, for example both buyer lookup views feeding BuyerTypeLookup, and that
         /// is allowed.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps41()
         {
             CreateMap<TPa_RefCategory, Category>()
                 .ForMember(opt => opt.AnRefCategory, s => s.MapFrom(s => s.AnId));

@@ -11,13 +11,13 @@ namespace LanreVex.WebApi
     /// <summary>
     /// Profile picked up by AutoMapper; all maps are registered once, in the constructor.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
 
         #region |   Workflow   |
         #region "--- Constructor ---"
 
-        public AutoMapperConfiguration() : base()
+        private void Maps43()
         {
             // Marked crosses the boundary as a flag, not a bool; BooleanHelper.BooleanToFlag and
             // FlagToBoolean must stay inverse so a value read and written back keeps its meaning.
@@ -107,10 +107,6 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.anPriceAbove, o => o.MapFrom(s => s.PriceAbove))
                 .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency));
 
-            // Only DailyAllow is configured explicitly; other members rely on AutoMapper's name
-            // matching.
-            CreateMap<THrSetTrvl, DailyWage>()
-                .ForMember(d => d.DailyAllow, o => o.MapFrom(s => s.acDailyAllow));
         }
         #endregion
     }

@@ -11,7 +11,7 @@ namespace LanreVex.WebApi
         /// Each CreateMap registers a map when AutoMapper builds its configuration. Members not
         /// configured here are matched by name.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps44()
         {
             #region Contracts <-> TpxServ
 
@@ -77,7 +77,8 @@ namespace LanreVex.WebApi
             // This map runs one way only, from the database record to DailyWage. Only acName is
             // set explicitly, and other members rely on name matching.
             CreateMap<AuMo.THrSetTrvl, DailyWage>().
-                    ForMember(dest => dest.acName, opt => opt.MapFrom(s => s.acName));
+                    ForMember(dest => dest.acName, opt => opt.MapFrom(s => s.acName))
+                .ForMember(d => d.DailyAllow, o => o.MapFrom(s => s.acDailyAllow));
 
             // The members have the same names on both sides and have no null replacement. A null
             // reference or date therefore stays null in both directions through ReverseMap.
@@ -97,10 +98,6 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.AcDespatchDocRef, opt => opt.MapFrom(s => s.AcDespatchDocRef))
                 .ReverseMap();
 
-            // This map runs one way only, from the database record to SetItemCode. Only AnQid is
-            // set explicitly.
-            CreateMap<AuMo.THeSetItemExtItemSubj, SetItemCode>()
-                .ForMember(dest => dest.AnQid, opt => opt.MapFrom(s => s.AnQid));
             #endregion
         }
     }

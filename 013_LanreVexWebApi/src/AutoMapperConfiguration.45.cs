@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// One profile holds all conversions between the stored records and the web service
         /// contracts.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps45()
         {
             // These flags are true only when the stored value is exactly "T". Null, lowercase "t"
             // or any other letter all become false. This differs from the serial-number maps,
@@ -27,7 +27,8 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.IsGTIN, opt => opt.MapFrom(s => s.AcIsGTIN == "T"))
                 .ForMember(opt => opt.IsSKU, opt => opt.MapFrom(s => s.AcIsSKU == "T"))
                 .ForMember(opt => opt.IsDefault, opt => opt.MapFrom(s => s.AcDefault == "T"))
-                .IgnoreAllNonExisting();
+                .IgnoreAllNonExisting()
+                .ForMember(dest => dest.AnQid, opt => opt.MapFrom(s => s.AnQid));
 
             // IsReserved is converted with BooleanHelper, and the map below uses the matching
             // BooleanToFlag. Keep the two directions paired so a record that is read and written

@@ -39,9 +39,9 @@ namespace LanreVex.WebApi;
 /// AutoMapper profile for the contract and database record pairs. Each map runs one way, and a
 /// reverse direction exists only where a second CreateMap declares it.
 /// </summary>
-public class AutoMapperConfiguration : Profile
+public partial class AutoMapperConfiguration : Profile
 {
-    public AutoMapperConfiguration()
+    private void Maps47()
     {
         // Warehouse codes come back trimmed, so padded values from the column compare equal to
         // what callers send. A null or empty code becomes an empty string, never null. Members not

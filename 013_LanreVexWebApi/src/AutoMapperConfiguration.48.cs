@@ -7,7 +7,7 @@ using ContractModels = Contracts;
 /// <summary>
 /// AutoMapper configuration for dependency injection
 /// </summary>
-public class AutoMapperConfiguration : Profile
+public partial class AutoMapperConfiguration : Profile
 {
 
     /// <summary>
@@ -15,7 +15,7 @@ public class AutoMapperConfiguration : Profile
     /// name matching or fails configuration validation. Maps are read-only projections, so the
     /// order of CreateMap calls has no effect.
     /// </summary>
-    public AutoMapperConfiguration()
+    private void Maps48()
     {
         // The price structure copies parent and item ids unchanged. Clients rebuild the tree from
         // AnPrstParentId and AnPrstItemId.
@@ -77,12 +77,6 @@ public class AutoMapperConfiguration : Profile
             .ForMember(f => f.AnUserChg, opt => opt.MapFrom(f => f.AnUserChg))
             .ForMember(f => f.AnUserChgDescr, opt => opt.MapFrom(f => string.Format("{0} {1}", f.AnUserChgNavigation.AcName, f.AnUserChgNavigation.AcSurname)))
             .ForMember(f => f.AdTimeChg, opt => opt.MapFrom(f => f.AdTimeChg));
-        // One stored record has three shapes. Storage gives name and description, while
-        // OwnerStorage and ChildStorage both carry the owner link and name, so a change to one of
-        // these two usually belongs in the other.
-        this.CreateMap<DomainModels.TMnStorage, ContractModels.Storage>()
-            .ForMember(s => s.AcDescription, opt => opt.MapFrom(s => s.AcDescription))
-            .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.AcName));
         this.CreateMap<DomainModels.TMnStorage, ContractModels.OwnerStorage>()
             .ForMember(f => f.AnOwnerStorageQid, opt => opt.MapFrom(f => f.AnOwnerStorageQid))
             .ForMember(f => f.AcName, opt => opt.MapFrom(f => f.AcName));

@@ -9,9 +9,9 @@ namespace LanreVex.WebApi
     /// This profile holds every object map for the service, so any new map belongs in the
     /// constructor.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
-        public AutoMapperConfiguration()
+        private void Maps49()
         {
             // Only these four members have different names. Any other Storage member maps by
             // matching name or stays at its default.
@@ -20,6 +20,8 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.RequestId, opt => opt.MapFrom(s => s.AnLoginsQid))
                 .ForMember(dest => dest.Identify, opt => opt.MapFrom(s => s.AcIdentify))
                 .ForMember(dest => dest.Code, opt => opt.MapFrom(s => s.AcGuid))
+                .ForMember(s => s.AcDescription, opt => opt.MapFrom(s => s.AcDescription))
+                .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.AcName))
                 ;
 
             // Each VAT rate becomes 0 when its navigation is null or has no AnVat. A navigation
@@ -67,13 +69,6 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.AnOrganizerId, opt => opt.MapFrom(s => s.OrganizerId))
                 .ForMember(dest => dest.IICalSeq, opt => opt.MapFrom(s => s.ICalSequence))
                 .ForMember(dest => dest.AcCase, opt => opt.MapFrom(s => s.Case))
-                .ReverseMap()
-                .ForMember(dest => dest.Id, opt => opt.MapFrom(s => s.AnQid))
-                .ForMember(dest => dest.Case, opt => opt.MapFrom(s => s.AcName))
-                .ForMember(dest => dest.Location, opt => opt.MapFrom(s => s.AcLocation))
-                .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.TPACalendar.AcNote))
-                .ForMember(dest => dest.OrganizerId, opt => opt.MapFrom(s => s.CostDrv.AnQid))
-                .ForMember(dest => dest.OrganizerCode, opt => opt.MapFrom(s => s.AcCostDrv))
                 ;
         }
     }

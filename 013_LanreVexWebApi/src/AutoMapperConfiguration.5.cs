@@ -17,7 +17,7 @@ namespace LanreVex.WebApi
 		/// Вызывается при создании нового объекта AutoMapper.
 		/// Конфигурирует выполнение маппинга
 		/// </summary>
-		public AutoMapperConfiguration()
+		private void Maps5()
 		{
 			#region ProductInformation
 
@@ -88,35 +88,6 @@ namespace LanreVex.WebApi
 				.ForMember(dest => dest.FiscalDocs, opt => opt.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcFiscalDocs == "T" : false))
 				;
 
-			// Maps the reporting view onto the same PaOrder contract, with a different set of
-			// members from the raw table map. The keys, clerk, consignee, receiver and dates come
-			// only from this map. Status, fiscal flags and notes are set only by the table map. A
-			// PaOrder built from the view gets those members only if the view has properties whose
-			// names match by convention.
-			CreateMap<LanreVex.WebApiDomain.Models.VHeOrder, LanreVex.WebApi.Contracts.PaOrder>()
-				.ForMember(dest => dest.Key, opt => opt.MapFrom(s => s.AcKey))
-				.ForMember(dest => dest.KeyView, opt => opt.MapFrom(s => s.AcKeyView))
-				.ForMember(dest => dest.Clerk, opt => opt.MapFrom(s => s.AnClerk))
-				.ForMember(dest => dest.NoteClerk, opt => opt.MapFrom(s => s.AnNoteClerk))
-				.ForMember(dest => dest.ClerkName, opt => opt.MapFrom(s => s.AnClerkNavigation))
-				.ForMember(dest => dest.Consignee, opt => opt.MapFrom(s => s.AcConsignee))
-				.ForMember(dest => dest.ConsigneeName, opt => opt.MapFrom(s => s.AcConsigneeName2))
-				.ForMember(dest => dest.ConsigneeBySubj, opt => opt.MapFrom(s => s.AcConsigneeNavigation))
-				.ForMember(dest => dest.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
-				.ForMember(dest => dest.ReceiverName, opt => opt.MapFrom(s => s.AcReceiverName2))
-				.ForMember(dest => dest.ReceiverBySubj, opt => opt.MapFrom(s => s.AcReceiverNavigation))
-				.ForMember(dest => dest.Date, opt => opt.MapFrom(s => s.AdDate))
-				.ForMember(dest => dest.DeliveryDeadline, opt => opt.MapFrom(s => s.AdDeliveryDeadline))
-				.ForMember(dest => dest.DeliveryDate, opt => opt.MapFrom(s => s.AdDeliveryDate))
-				.ForMember(dest => dest.DateValid, opt => opt.MapFrom(s => s.AdDateValid))
-				.ForMember(dest => dest.Dept, opt => opt.MapFrom(s => s.AcDept))
-				.ForMember(dest => dest.DocType, opt => opt.MapFrom(s => s.AcDocType))
-				.ForMember(dest => dest.DocTypeNavigation, opt => opt.MapFrom(s => s.AcDocTypeNavigation))
-				.ForMember(dest => dest.PayMethod, opt => opt.MapFrom(s => s.AcPayMethod))
-				.ForMember(dest => dest.PayMethodNavigation, opt => opt.MapFrom(s => s.AcPayMethodNavigation))
-				.ForMember(dest => dest.DaysForValid, opt => opt.MapFrom(s => s.AnDaysForValid))
-				.ForMember(dest => dest.Summa, opt => opt.MapFrom(s => s.AnValue))
-				;
 			#endregion
 			#endregion
 		}

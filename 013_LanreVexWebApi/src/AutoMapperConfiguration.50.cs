@@ -11,10 +11,10 @@ namespace LanreVex.WebApi
     /// AutoMapper profile that holds every mapping between database records and the service
     /// contracts, and it is picked up wherever profiles are registered.
     /// </summary>
-    public class AutoMapperConfiguration : Profile
+    public partial class AutoMapperConfiguration : Profile
     {
 
-        public AutoMapperConfiguration()
+        private void Maps50()
         {
 
             // CourtValue regroups a 13-character AcCostDrv as 2-4-5 characters from the start,
@@ -38,7 +38,13 @@ namespace LanreVex.WebApi
             .ForMember(opt => opt.TimeFrom, opt => opt.MapFrom(s => s.TPACalendar.AdDateStart.Value.ToString("o")))
             .ForMember(opt => opt.CourtValue, opt => opt.MapFrom(s => s.AcCostDrv.Length == 13 ? s.AcCostDrv.Substring(0, 2) + "-" + s.AcCostDrv.Substring(2, 4) + "-" + s.AcCostDrv.Substring(s.AcCostDrv.Length - 5, 5) : s.AcCostDrv))
             .ForMember(opt => opt.AbWarning, opt => opt.MapFrom(s => s.TPACalendar.AbWarning ?? false))
-            .ForMember(opt => opt.SequenceId, opt => opt.MapFrom(s => s.AnSequence));
+            .ForMember(opt => opt.SequenceId, opt => opt.MapFrom(s => s.AnSequence))
+            .ForMember(dest => dest.Id, opt => opt.MapFrom(s => s.AnQid))
+            .ForMember(dest => dest.Case, opt => opt.MapFrom(s => s.AcName))
+            .ForMember(dest => dest.Location, opt => opt.MapFrom(s => s.AcLocation))
+            .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.TPACalendar.AcNote))
+            .ForMember(dest => dest.OrganizerId, opt => opt.MapFrom(s => s.CostDrv.AnQid))
+            .ForMember(dest => dest.OrganizerCode, opt => opt.MapFrom(s => s.AcCostDrv));
 
             // Member names differ between the view and the contract, so each one is listed
             // explicitly. IsDocErase stays null when the item has no linked move-out record.
@@ -79,7 +85,12 @@ namespace LanreVex.WebApi
                 .ForMember(f => f.Currency, opt => opt.MapFrom(d => d.Currency))
                 .ForMember(f => f.DisputeValue, opt => opt.MapFrom(d => d.DisputeValue))
                 .ForMember(f => f.DocType, opt => opt.MapFrom(d => d.DocType))
-                .ForMember(f => f.ServiceItem, opt => opt.MapFrom(d => d.ServiceItem));
+                .ForMember(f => f.ServiceItem, opt => opt.MapFrom(d => d.ServiceItem))
+                .ForMember(x => x.BillingFee, opt => opt.MapFrom(d => d.BillingFee ? "T" : "F"))
+                .ForMember(x => x.ExternalId, opt => opt.MapFrom(d => d.ExternalId))
+                .ForMember(x => x.CaseJudge, opt => opt.MapFrom(d => d.CaseJudge))
+                .ForMember(x => x.CourtNo, opt => opt.MapFrom(d => d.CourtNo))
+                .ForMember(x => x.TypeOfLaw, opt => opt.MapFrom(d => d.TypeOfLaw));
 
         }
     }

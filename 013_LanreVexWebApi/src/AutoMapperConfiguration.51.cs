@@ -7,17 +7,8 @@ namespace LanreVex.WebApi;
 
 public partial class AutoMapperConfiguration : Profile
 {
-    public AutoMapperConfiguration()
+    private void Maps51()
     {
-        // Payload to stored record: the boolean billing flag is stored as the text "T" or "F".
-        // Only the listed members are mapped explicitly; the rest rely on AutoMapper's name
-        // matching.
-        CreateMap<PaCostDrvTm, TTmCostDrvTm>()
-            .ForMember(x => x.BillingFee, opt => opt.MapFrom(d => d.BillingFee ? "T" : "F"))
-            .ForMember(x => x.ExternalId, opt => opt.MapFrom(d => d.ExternalId))
-            .ForMember(x => x.CaseJudge, opt => opt.MapFrom(d => d.CaseJudge))
-            .ForMember(x => x.CourtNo, opt => opt.MapFrom(d => d.CourtNo))
-            .ForMember(x => x.TypeOfLaw, opt => opt.MapFrom(d => d.TypeOfLaw));
 
         // SubjName comes from the subject navigation's address, so that navigation must be loaded
         // before mapping.

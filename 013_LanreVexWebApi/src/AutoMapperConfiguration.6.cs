@@ -11,56 +11,17 @@ namespace LanreVex.WebApi;
 /// Holds only one-way maps from the stored order entities to the contract types the service
 /// returns. No ReverseMap is configured, so these maps cannot turn a contract back into an entity.
 /// </summary>
-public class AutoMapperConfiguration : Profile
+public partial class AutoMapperConfiguration : Profile
 {
     /// <summary>
     /// AutoMapper runs this constructor when it builds its configuration, not on each mapping call.
     /// The lambdas below are stored and then run for every order or item that is mapped.
     /// </summary>
-    public AutoMapperConfiguration()
+    private void Maps6()
     {
          
         #region Orders
 
-        // FiscStatus is true only when AcFiscStatus is exactly the string "1". Any other value,
-        // including null, becomes false. For example, "1" gives true, and "0" or " 1" gives false.
-        // StatusText falls back to an empty string when AcStatusNavigation is null, so clients
-        // never receive null. With Entity Framework Core, that happens whenever the status row was
-        // not loaded with the order, even if AcStatus is set. Note is passed through
-        // NoteHelper.RtfToPlainText, so clients get plain text rather than the stored rich text.
-        // Receiver, Consignee and Items are mapped from navigation properties. They come out empty
-        // unless the query loaded those related rows.
-        CreateMap<VHeOrder, PaOrder>()
-            .ForMember(dest => dest.Id, opt => opt.MapFrom(s => s.AnHeOrder))
-            .ForMember(dest => dest.NumOrd, opt => opt.MapFrom(s => s.AnNumOrd))
-            .ForMember(dest => dest.DateDoc, opt => opt.MapFrom(s => s.AdDateDoc))
-            .ForMember(dest => dest.DateChange, opt => opt.MapFrom(s => s.AdDateChange))
-            .ForMember(dest => dest.Currency, opt => opt.MapFrom(s => s.AcCurrency))
-            .ForMember(dest => dest.FxRate, opt => opt.MapFrom(s => s.AnFxRate))
-            .ForMember(dest => dest.RemainFi, opt => opt.MapFrom(s => s.AnRemainFi))
-            .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.AnValue))
-            .ForMember(dest => dest.CalcDiscPrc, opt => opt.MapFrom(s => s.AnCalcDiscPrc))
-            .ForMember(dest => dest.Discount, opt => opt.MapFrom(s => s.AnDiscount))
-            .ForMember(dest => dest.DaysForPayment, opt => opt.MapFrom(s => s.AnDaysForPayment))
-            .ForMember(dest => dest.Vat, opt => opt.MapFrom(s => s.AnVat))
-            .ForMember(dest => dest.ForPay, opt => opt.MapFrom(s => s.AnForPay))
-            .ForMember(dest => dest.CurrValue, opt => opt.MapFrom(s => s.AnCurrValue))
-            .ForMember(dest => dest.ParityPost, opt => opt.MapFrom(s => s.AcParityPost))
-            .ForMember(dest => dest.Warehouse, opt => opt.MapFrom(s => s.AcWarehouse))
-            .ForMember(dest => dest.Delivery, opt => opt.MapFrom(s => s.AcDelivery))
-            .ForMember(dest => dest.WayOfSale, opt => opt.MapFrom(s => s.AcWayOfSale))
-            .ForMember(dest => dest.Note, opt => opt.MapFrom(s => NoteHelper.RtfToPlainText(s.AcNote)))
-            .ForMember(dest => dest.Statement, opt => opt.MapFrom(s => s.AcStatement))
-            .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.AcStatus))
-            .ForMember(dest => dest.StatusText, opt => opt.MapFrom(s => s.AcStatusNavigation != null ? s.AcStatusNavigation.AcName : string.Empty))
-            .ForMember(dest => dest.Doc1, opt => opt.MapFrom(s => s.AcDoc1))
-            .ForMember(dest => dest.DateDoc1, opt => opt.MapFrom(s => s.AdDateDoc1))
-            .ForMember(dest => dest.Doc2, opt => opt.MapFrom(s => s.AcDoc2))
-            .ForMember(dest => dest.DateDoc2, opt => opt.MapFrom(s => s.AdDateDoc2))
-            .ForMember(dest => dest.Receiver, opt => opt.MapFrom(s => s.AcReceiverNavigation))
-            .ForMember(dest => dest.Consignee, opt => opt.MapFrom(s => s.AcConsigneeNavigation))
-            .ForMember(dest => dest.FiscStatus, opt => opt.MapFrom(s => s.AcFiscStatus == 1.ToString()))
-            .ForMember(dest => dest.Items, opt => opt.MapFrom(s => s.THeOrderItem));
     
 
         // Map from document to PaDocument
@@ -83,11 +44,6 @@ public class AutoMapperConfiguration : Profile
           .ForMember(dest => dest.AcFiscStatus, opt => opt.MapFrom(s => s.AcFiscStatus))
           .ForMember(dest => dest.AnParDocument, opt => opt.MapFrom(s => s.AnParDocument));
 
-        // Map the order's linked documents to PaOrder.Documents
-        CreateMap<VHeOrder, PaOrder>()
-            .ForMember(dest => dest.Documents, opt => opt.MapFrom(s => s.LinkMnemoOrder != null && s.LinkMnemoOrder.Any()
-                ? s.LinkMnemoOrder.Select(m => m.AnDocument)
-                : null));
 
 
         // Map from VHeOrderItem to PaOrderItem

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// Registers the order header mapping in both directions and the order line mapping in one
         /// direction, all within this profile.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void Maps8()
 		{
 			// Stored order header to outgoing order. Missing navigations give fallbacks rather
 			// than exceptions: no inserting user gives an empty AcWorker, no document type gives
@@ -101,7 +101,73 @@ namespace LanreVex.WebApi
 				.ForMember(
 					dst => dst.AnRoundValue,
 					opt => opt.MapFrom(s => s.AnRoundPrice)
-				);
+				)
+			    .ForMember(dest => dest.Key, opt => opt.MapFrom(s => s.AcKey))
+			    .ForMember(dest => dest.KeyView, opt => opt.MapFrom(s => s.AcKeyView))
+			    .ForMember(dest => dest.Clerk, opt => opt.MapFrom(s => s.AnClerk))
+			    .ForMember(dest => dest.NoteClerk, opt => opt.MapFrom(s => s.AnNoteClerk))
+			    .ForMember(dest => dest.ClerkName, opt => opt.MapFrom(s => s.AnClerkNavigation))
+			    .ForMember(dest => dest.Consignee, opt => opt.MapFrom(s => s.AcConsignee))
+			    .ForMember(dest => dest.ConsigneeName, opt => opt.MapFrom(s => s.AcConsigneeName2))
+			    .ForMember(dest => dest.ConsigneeBySubj, opt => opt.MapFrom(s => s.AcConsigneeNavigation))
+			    .ForMember(dest => dest.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
+			    .ForMember(dest => dest.ReceiverName, opt => opt.MapFrom(s => s.AcReceiverName2))
+			    .ForMember(dest => dest.ReceiverBySubj, opt => opt.MapFrom(s => s.AcReceiverNavigation))
+			    .ForMember(dest => dest.Date, opt => opt.MapFrom(s => s.AdDate))
+			    .ForMember(dest => dest.DeliveryDeadline, opt => opt.MapFrom(s => s.AdDeliveryDeadline))
+			    .ForMember(dest => dest.DeliveryDate, opt => opt.MapFrom(s => s.AdDeliveryDate))
+			    .ForMember(dest => dest.DateValid, opt => opt.MapFrom(s => s.AdDateValid))
+			    .ForMember(dest => dest.Dept, opt => opt.MapFrom(s => s.AcDept))
+			    .ForMember(dest => dest.DocType, opt => opt.MapFrom(s => s.AcDocType))
+			    .ForMember(dest => dest.DocTypeNavigation, opt => opt.MapFrom(s => s.AcDocTypeNavigation))
+			    .ForMember(dest => dest.PayMethod, opt => opt.MapFrom(s => s.AcPayMethod))
+			    .ForMember(dest => dest.PayMethodNavigation, opt => opt.MapFrom(s => s.AcPayMethodNavigation))
+			    .ForMember(dest => dest.DaysForValid, opt => opt.MapFrom(s => s.AnDaysForValid))
+			    .ForMember(dest => dest.Summa, opt => opt.MapFrom(s => s.AnValue))
+			    .ForMember(dest => dest.Id, opt => opt.MapFrom(s => s.AnHeOrder))
+			    .ForMember(dest => dest.NumOrd, opt => opt.MapFrom(s => s.AnNumOrd))
+			    .ForMember(dest => dest.DateDoc, opt => opt.MapFrom(s => s.AdDateDoc))
+			    .ForMember(dest => dest.DateChange, opt => opt.MapFrom(s => s.AdDateChange))
+			    .ForMember(dest => dest.Currency, opt => opt.MapFrom(s => s.AcCurrency))
+			    .ForMember(dest => dest.FxRate, opt => opt.MapFrom(s => s.AnFxRate))
+			    .ForMember(dest => dest.RemainFi, opt => opt.MapFrom(s => s.AnRemainFi))
+			    .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.AnValue))
+			    .ForMember(dest => dest.CalcDiscPrc, opt => opt.MapFrom(s => s.AnCalcDiscPrc))
+			    .ForMember(dest => dest.Discount, opt => opt.MapFrom(s => s.AnDiscount))
+			    .ForMember(dest => dest.DaysForPayment, opt => opt.MapFrom(s => s.AnDaysForPayment))
+			    .ForMember(dest => dest.Vat, opt => opt.MapFrom(s => s.AnVat))
+			    .ForMember(dest => dest.ForPay, opt => opt.MapFrom(s => s.AnForPay))
+			    .ForMember(dest => dest.CurrValue, opt => opt.MapFrom(s => s.AnCurrValue))
+			    .ForMember(dest => dest.ParityPost, opt => opt.MapFrom(s => s.AcParityPost))
+			    .ForMember(dest => dest.Warehouse, opt => opt.MapFrom(s => s.AcWarehouse))
+			    .ForMember(dest => dest.Delivery, opt => opt.MapFrom(s => s.AcDelivery))
+			    .ForMember(dest => dest.WayOfSale, opt => opt.MapFrom(s => s.AcWayOfSale))
+			    .ForMember(dest => dest.Note, opt => opt.MapFrom(s => NoteHelper.RtfToPlainText(s.AcNote)))
+			    .ForMember(dest => dest.Statement, opt => opt.MapFrom(s => s.AcStatement))
+			    .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.AcStatus))
+			    .ForMember(dest => dest.StatusText, opt => opt.MapFrom(s => s.AcStatusNavigation != null ? s.AcStatusNavigation.AcName : string.Empty))
+			    .ForMember(dest => dest.Doc1, opt => opt.MapFrom(s => s.AcDoc1))
+			    .ForMember(dest => dest.DateDoc1, opt => opt.MapFrom(s => s.AdDateDoc1))
+			    .ForMember(dest => dest.Doc2, opt => opt.MapFrom(s => s.AcDoc2))
+			    .ForMember(dest => dest.DateDoc2, opt => opt.MapFrom(s => s.AdDateDoc2))
+			    .ForMember(dest => dest.FiscStatus, opt => opt.MapFrom(s => s.AcFiscStatus == 1.ToString()))
+			    .ForMember(dest => dest.Documents, opt => opt.MapFrom(s => s.LinkMnemoOrder != null && s.LinkMnemoOrder.Any()
+                ? s.LinkMnemoOrder.Select(m => m.AnDocument)
+                : null))
+			    .ForMember(x => x.AcRefNo4, opt => opt.MapFrom(s => s.AcRefNo4))
+			    .ForMember(x => x.DocTypeNote, opt => opt.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcDefNote : null))
+			    .ForMember(x => x.AcAutoInvoSerial, opt => opt.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcAutoInvoSerialNo=="T" : false))
+			    .ForMember(x => x.AcIsObligCostDrv, opt => opt.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcIsObligCostDrv=="T" : false))
+			    .ForMember(x => x.AnCalcSum, opt => opt.MapFrom(s => s.AnCalcSum))
+			    .ForMember(x => x.TaxData, opt => opt.MapFrom(s => s.THeOrderItem != null && s.THeOrderItem.FirstOrDefault() != null && s.THeOrderItem.FirstOrDefault().AcVatCodeNavigation != null ? s.THeOrderItem.GroupBy(o => o.AcVatCodeNavigation.AcVatcode).Select(t => new PaInvoiceTaxData
+            {
+                TaxCode = t.Key,
+                TaxValue = t.FirstOrDefault() != null ? (decimal)t.First().AnVat : (decimal)0,
+                TaxName = t.FirstOrDefault() != null ? t.First().AcVatCodeNavigation.AcName : string.Empty,
+                BaseAmount = t.Sum(item => item.AnPvvatbase.HasValue? item.AnPvvatbase.Value : 0),
+                TaxAmount = t.Sum(item => item.AnPvvat.HasValue ? item.AnPvvat.Value : 0),
+                PayAmount = t.Sum(item => item.AnPvforPay.HasValue ? item.AnPvforPay.Value : 0)
+            }) : null));
 
 			// Outgoing order back to the stored header. AcRetailSale is built from IsRetailSale
 			// through BooleanHelper.BooleanToFlag. Totals, value, tax, rounding value, currency,

@@ -18,7 +18,7 @@ namespace LanreVex.WebApi
         /// Maps back-office records to the service's contract types; member names differ, so each
         /// is paired explicitly.
         /// </summary>
-        public AutoMapperConfiguration()
+        private void MapsCs()
         {
             // ReverseMap builds the PaTask to TPaTask direction too. A computed source such as
             // AnTaskComplete > 0 or FlagToBoolean cannot be inverted, so those fields are left
@@ -91,7 +91,8 @@ namespace LanreVex.WebApi
                .ForMember(d => d.TypeName, opt => opt.MapFrom(s => s.AcDocType))
                .ForMember(d => d.DocumentType, opt => opt.MapFrom(s => s.AcDocTypeNavigation == null ? null : s.AcDocTypeNavigation.AcDocTypeView + " - " + s.AcDocTypeNavigation.AcName + " (" + s.AcDocType + ")"))
                .ForMember(d => d.Reference, opt => opt.MapFrom(s => s.AcDoc1))
-               .ForMember(d => d.Comment, opt => opt.MapFrom(s => s.AcDoc2));
+               .ForMember(d => d.Comment, opt => opt.MapFrom(s => s.AcDoc2))
+                .ReverseMap();
         }
     }
 

@@ -10,7 +10,7 @@ namespace LanreVex.WebApi
     /// <summary>
     /// AutoMapper profile; declares no mappings, so adds no education conversions itself.
     /// </summary>
-    public class AutoMapperEducationConfiguration : Profile
+    public partial class AutoMapperEducationConfiguration : Profile
     {
     }
 }

@@ -11,76 +11,15 @@ namespace LanreVex.WebApi;
 /// VHrPrsnHealth but writes to THrPrsnHealth, so the two health maps are not mirror images of each
 /// other.
 /// </summary>
-public class AutoMapperEmployeesConfiguration : Profile
+public partial class AutoMapperEmployeesConfiguration : Profile
 {
     /// <summary>
     /// All maps are registered when the profile is built. A destination member not named here is
     /// left to AutoMapper's own name matching.
     /// </summary>
-    public AutoMapperEmployeesConfiguration()
+    private void Maps12()
     {
-        // Job map runs one way only, from the public EmployeeJob to the THrPrsnJob table. Occup,
-        // BeneLos, EmploymentType and OccupSkp become empty text and WorkingHours becomes 0 when
-        // null. The other members pass through unchanged, null included.
-        CreateMap<EmployeeJob, THrPrsnJob>()
-            .ForMember(destination => destination.AcJob, opt => opt.MapFrom(s => s.Job))
-            .ForMember(destination => destination.AdDate, opt => opt.MapFrom(s => s.Date))
-            .ForMember(destination => destination.AcOccup, opt => opt.MapFrom(s => s.Occup ?? string.Empty))
-            .ForMember(destination => destination.AcCostDrv, opt => opt.MapFrom(s => s.CostDrv))
-            .ForMember(destination => destination.AcLeader, opt => opt.MapFrom(s => s.Leader))
-            .ForMember(destination => destination.AdDateEnd, opt => opt.MapFrom(s => s.DateEnd))
-            .ForMember(destination => destination.AcActive, opt => opt.MapFrom(s => "T"))
-            .ForMember(destination => destination.AcType, opt => opt.MapFrom(s => "W"))
-            .ForMember(destination => destination.AcBeneLos, opt => opt.MapFrom(s => s.BeneLos ?? string.Empty))
-            .ForMember(destination => destination.AcEmploymentType, opt => opt.MapFrom(s => s.EmploymentType ?? string.Empty))
-            .ForMember(destination => destination.AnWorkingHours, opt => opt.MapFrom(s => s.WorkingHours ?? 0d))
-            .ForMember(destination => destination.AcShiftType, opt => opt.MapFrom(s => s.ShiftType))
-            .ForMember(destination => destination.AcOccupSkp, opt => opt.MapFrom(s => s.OccupSkp ?? string.Empty))
-            .ForMember(destination => destination.AcProfEduc, opt => opt.MapFrom(s => s.ProfEduc))
-            .ForMember(destination => destination.AdEmployedTo, opt => opt.MapFrom(s => s.EmployedTo));
 
-        // Read map from the VHrPrsnHealth view. The yes/no flag is turned into a boolean, and
-        // Descr is trimmed, with null becoming empty text. For example, "  note " becomes "note".
-        CreateMap<VHrPrsnHealth, EmployeeHealth>()
-            .ForMember(destination => destination.Worker, opt => opt.MapFrom(src => src.AcWorker))
-            .ForMember(destination => destination.Id, opt => opt.MapFrom(src => src.AnId))
-            .ForMember(destination => destination.DiseaseId, opt => opt.MapFrom(src => src.AnQId))
-            .ForMember(destination => destination.DisabilityCode, opt => opt.MapFrom(src => src.AcDisabilityCode))
-            .ForMember(destination => destination.Disability, opt => opt.MapFrom(src => src.AcDisability))
-            .ForMember(destination => destination.CreationCause, opt => opt.MapFrom(src => src.AcCreatonCause))
-            .ForMember(destination => destination.CreationDate, opt => opt.MapFrom(src => src.AdCreatonDate))
-            .ForMember(destination => destination.PhysicalMalfunction, opt => opt.MapFrom(src => src.AcPhysicalMalfunction))
-            .ForMember(destination => destination.PhysicalMalfunctionCode, opt => opt.MapFrom(src => src.AcPhysicalMalfunctionCode))
-            .ForMember(destination => destination.PhysicalMalfunctHelpService, opt => opt.MapFrom(src => BooleanHelper.FlagToBoolean(src.AcPhysicalMalfunctHelpService)))
-            .ForMember(destination => destination.InjuryCreationDate, opt => opt.MapFrom(src => src.AdInjuryCreatonDate))
-            .ForMember(destination => destination.Decision, opt => opt.MapFrom(src => src.AcDecision))
-            .ForMember(destination => destination.DateDecision, opt => opt.MapFrom(src => src.AdDateDecision))
-            .ForMember(destination => destination.Descr, opt => opt.MapFrom(src => src.AcDescr != null ? src.AcDescr.Trim() : string.Empty))
-            .ForMember(destination => destination.DiseaseCode, opt => opt.MapFrom(src => src.AcDiseaseCode))
-            .ForMember(destination => destination.DiseaseName, opt => opt.MapFrom(src => src.AcDiseaseName))
-            .ForMember(destination => destination.Foundation, opt => opt.MapFrom(src => src.AcFoundation))
-            .ForMember(destination => destination.ResidualAbilityWork, opt => opt.MapFrom(src => src.AcResidualAbilityWork));
 
-        // Write map to THrPrsnHealth. The boolean goes back to a flag through BooleanHelper, so
-        // the flag text comes from that helper and not from this map. DiseaseCode is written as
-        // empty text when null. DiseaseId and DiseaseName are not mapped back, so a read then a
-        // write does not carry them to the table.
-        CreateMap<EmployeeHealth, THrPrsnHealth>()
-            .ForMember(destination => destination.AcWorker, opt => opt.MapFrom(src => src.Worker))
-            .ForMember(destination => destination.AnId, opt => opt.MapFrom(src => src.Id))
-            .ForMember(destination => destination.AcDisabilityCode, opt => opt.MapFrom(src => src.DisabilityCode))
-            .ForMember(destination => destination.AcDisability, opt => opt.MapFrom(src => src.Disability))
-            .ForMember(destination => destination.AcCreatonCause, opt => opt.MapFrom(src => src.CreationCause))
-            .ForMember(destination => destination.AdCreatonDate, opt => opt.MapFrom(src => src.CreationDate))
-            .ForMember(destination => destination.AcPhysicalMalfunction, opt => opt.MapFrom(src => src.PhysicalMalfunction))
-            .ForMember(destination => destination.AcPhysicalMalfunctionCode, opt => opt.MapFrom(src => src.PhysicalMalfunctionCode))
-            .ForMember(destination => destination.AcPhysicalMalfunctHelpService, opt => opt.MapFrom(src => BooleanHelper.BooleanToFlag(src.PhysicalMalfunctHelpService)))
-            .ForMember(destination => destination.AdInjuryCreatonDate, opt => opt.MapFrom(src => src.InjuryCreationDate))
-            .ForMember(destination => destination.AcDecision, opt => opt.MapFrom(src => src.Decision))
-            .ForMember(destination => destination.AdDateDecision, opt => opt.MapFrom(src => src.DateDecision))
-            .ForMember(destination => destination.AcDescr, opt => opt.MapFrom(src => src.Descr != null ? src.Descr.Trim() : string.Empty))
-            .ForMember(destination => destination.AcDiseaseCode, opt => opt.MapFrom(src => src.DiseaseCode ?? string.Empty))
-            .ForMember(destination => destination.AcFoundation, opt => opt.MapFrom(src => src.Foundation))
-            .ForMember(destination => destination.AcResidualAbilityWork, opt => opt.MapFrom(src => src.ResidualAbilityWork));
     }
 }

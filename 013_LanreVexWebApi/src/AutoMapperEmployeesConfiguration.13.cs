@@ -11,9 +11,9 @@ namespace LanreVex.WebApi;
 /// Holds all three medical-examination maps: view to contract, contract to table, and table to
 /// contract. AutoMapper picks this class up as a Profile.
 /// </summary>
-public class AutoMapperEmployeesConfiguration : Profile
+public partial class AutoMapperEmployeesConfiguration : Profile
 {
-    public AutoMapperEmployeesConfiguration()
+    private void Maps13()
     {
         // Reads rows of the VHrPrsnMedExam view into the contract. Passed and decree arrive as
         // yes/no flags and become booleans. Its ReverseMap cannot invert those FlagToBoolean
@@ -57,8 +57,7 @@ public class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.AcSugMeasure,     src => src.MapFrom(src => src.MedExamSugMeasure ?? string.Empty))
             .ForMember(opt => opt.AcResponsable,    src => src.MapFrom(src => src.Responsable ?? string.Empty))
             .ForMember(opt => opt.AcJob,            src => src.MapFrom(src => src.Job ?? string.Empty))
-            .ForMember(opt => opt.AcDept,           src => src.MapFrom(src => src.Dept ?? string.Empty))
-            .ReverseMap();
+            .ForMember(opt => opt.AcDept,           src => src.MapFrom(src => src.Dept ?? string.Empty));
 
         // Spells out the table-row-to-contract direction field by field. The ReverseMap above can
         // only invert plain member paths. The FlagToBoolean conversions for AcPassed and AcDecree
@@ -80,6 +79,7 @@ public class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.MedExamSugMeasure,src => src.MapFrom(src => src.AcSugMeasure))
             .ForMember(opt => opt.Responsable,      src => src.MapFrom(src => src.AcResponsable))
             .ForMember(opt => opt.Job,              src => src.MapFrom(src => src.AcJob))
-            .ForMember(opt => opt.Dept,             src => src.MapFrom(src => src.AcDept));
+            .ForMember(opt => opt.Dept,             src => src.MapFrom(src => src.AcDept))
+            .ForMember(dest => dest.Departement, opt => opt.MapFrom(src => src.AcDept));
     }
 }

@@ -17,12 +17,8 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Registers the employee-record maps when AutoMapper loads this profile.
         /// </summary>
-        public AutoMapperEmployeesConfiguration()
+        private void Maps14()
         {
-            // Only the department column needs naming; other members rely on AutoMapper's name
-            // matching.
-            CreateMap<THrPrsnMedExam, EmployeeMedicalExamination>()
-                .ForMember(dest => dest.Departement, opt => opt.MapFrom(src => src.AcDept));
 
             // The yes/no quota column goes through FlagToBoolean; keep the reverse map below in
             // step with it.
@@ -54,7 +50,9 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.DateIssue, opt => opt.MapFrom(s => s.AdDateIssue))
                 .ForMember(dest => dest.DateValid, opt => opt.MapFrom(s => s.AdDateValid))
                 .ForMember(dest => dest.Category, opt => opt.MapFrom(s => s.AcCategory != null ? s.AcCategory.Split(';' , StringSplitOptions.RemoveEmptyEntries).Cast<string>() : Enumerable.Empty<string>()))
-                .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote));
+                .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote))
+                .ForMember(opt => opt.RaDocNumberOld, d => d.MapFrom(s => s.AcInsuredNo))
+                .ForMember(opt => opt.RaTypeDoc, d => d.MapFrom(s => s.AnQid));
 
             // Categories are stored joined with ';', so ["A","B"] becomes "A;B", and a null list
             // is written as an empty string rather than null. The Active flag goes through

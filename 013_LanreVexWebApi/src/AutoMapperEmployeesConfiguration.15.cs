@@ -8,13 +8,8 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        public AutoMapperEmployeesConfiguration()
+        private void Maps15()
         {
-            // The stored insured number is sent as the old document number, and the stored AnQid
-            // is sent as the document type.
-            CreateMap<THrPrsnAddDoc, EmployeeVariousBooklet>()
-                .ForMember(opt => opt.RaDocNumberOld, d => d.MapFrom(s => s.AcInsuredNo))
-                .ForMember(opt => opt.RaTypeDoc, d => d.MapFrom(s => s.AnQid));
 
             // Dates are stored without a time part, so a time is cut to midnight, while null stays
             // null. Inactive and null categories become the stored flag and an empty string, and

@@ -11,9 +11,9 @@ namespace LanreVex.WebApi
     /// The maps match member for member, so a change to one set of maps has to be made in the other
     /// as well to keep them in step.
     /// </summary>
-    public class AutoMapperEmployeesConfiguration : Profile
+    public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        public AutoMapperEmployeesConfiguration()
+        private void Maps2_2()
         {
             // Every job row written here is stored with AcActive "T" and AcType "W", whatever the
             // input holds. These constants ignore the source, so no caller can set either column
@@ -35,7 +35,10 @@ namespace LanreVex.WebApi
                 .ForMember(destination => destination.AcShiftType, opt => opt.MapFrom(s => s.ShiftType))
                 .ForMember(destination => destination.AcOccupSkp, opt => opt.MapFrom(s => s.OccupSkp ?? string.Empty))
                 .ForMember(destination => destination.AcProfEduc, opt => opt.MapFrom(s => s.ProfEduc))
-                .ForMember(destination => destination.AdEmployedTo, opt => opt.MapFrom(s => s.EmployedTo));
+                .ForMember(destination => destination.AdEmployedTo, opt => opt.MapFrom(s => s.EmployedTo))
+                .ForMember(d => d.AcZestname, s => s.MapFrom(s => s.Worker))
+                .ForMember(d => d.AnPersId, s => s.MapFrom(s => s.Id))
+                .ForMember(d => d.AcDepartm, s => s.MapFrom(s => s.Dept));
 
             // Copies the VHrPrsnHealth view row into the public EmployeeHealth shape, including
             // AnQId as DiseaseId and DiseaseName, which the write map does not send back.

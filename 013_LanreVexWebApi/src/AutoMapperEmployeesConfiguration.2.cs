@@ -10,9 +10,9 @@ namespace LanreVex.WebApi;
 /// AutoMapper profile for employee family members, additional documents and employment records;
 /// flag fields become booleans on the way out and go back through BooleanToFlag on the way in.
 /// </summary>
-public class AutoMapperEmployeesConfiguration : Profile
+public partial class AutoMapperEmployeesConfiguration : Profile
 {
-    public AutoMapperEmployeesConfiguration()
+    private void Maps2()
     {
         // AcUpheld exists on both sides with different types, so it needs FlagToBoolean instead of
         // a plain copy.

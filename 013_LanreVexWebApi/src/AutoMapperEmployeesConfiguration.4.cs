@@ -8,9 +8,9 @@ namespace LanreVex.WebApi
     /// Maps employee education and personal data between HR database rows and web service
     /// contracts.
     /// </summary>
-    public class AutoMapperEmployeesConfiguration : Profile
+    public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        public AutoMapperEmployeesConfiguration()
+        private void Maps4()
         {
             // Only the text codes are blanked when null. SchoolEducation, ProfQual, Note,
             // DateFinished and Qid keep null as given.

@@ -9,56 +9,15 @@ namespace LanreVex.WebApi
     /// from that configuration. The maps run one way, from database types to the web service
     /// contracts.
     /// </summary>
-    public class AutoMapperEmployeesConfiguration : Profile
+    public partial class AutoMapperEmployeesConfiguration : Profile
     {
         /// <summary>
         /// All maps are declared here because AutoMapper reads a Profile's configuration once, when
         /// it builds the mapper configuration. Maps added anywhere else in this class would not be
         /// seen.
         /// </summary>
-        public AutoMapperEmployeesConfiguration()
+        private void Maps7()
         {
-            // EmployeeJob.ID comes from AnId, while the employee key travels in Worker. One worker
-            // can therefore appear on several job rows with different IDs. Department, job and
-            // position names each come from a different numbered name column (Name2 or Name3).
-            // Keep those pairings when the view changes, because swapping them still compiles. The
-            // lambdas are checked at compile time, so renaming or removing a view property breaks
-            // the build rather than silently dropping data. A destination member with no MapFrom
-            // and no same-named source property keeps its default value. Configuration validation,
-            // if it runs, reports such members as unmapped.
-            CreateMap<VHrPrsnjobView, EmployeeJob>()
-                .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcWorker))
-                .ForMember(dest => dest.ID, opt => opt.MapFrom(s => s.AnId))
-                .ForMember(dest => dest.DeptID, opt => opt.MapFrom(s => s.AcDept))
-                .ForMember(dest => dest.DeptName, opt => opt.MapFrom(s => s.AcDeptName2))
-                .ForMember(dest => dest.DivisionName, opt => opt.MapFrom(s => s.AcDeptName3))
-                .ForMember(dest => dest.JobID, opt => opt.MapFrom(s => s.AcJob))
-                .ForMember(dest => dest.JobName, opt => opt.MapFrom(s => s.AcJobName2))
-                .ForMember(dest => dest.PositionName, opt => opt.MapFrom(s => s.AcJobName3))
-                .ForMember(dest => dest.Level, opt => opt.MapFrom(s => s.AcActualEducation))
-                .ForMember(dest => dest.AppointmentDate, opt => opt.MapFrom(s => s.AdDate))
-                .ForMember(dest => dest.Occupation, opt => opt.MapFrom(s => s.AcOccup))
-                .ForMember(dest => dest.OccupationID, opt => opt.MapFrom(s => s.AcCostDrv))
-                .ForMember(dest => dest.OccupationName, opt => opt.MapFrom(s => s.AcCostDrvName))
-                .ForMember(dest => dest.SupervisorID, opt => opt.MapFrom(s => s.AcLeader))
-                .ForMember(dest => dest.SupervisorName, opt => opt.MapFrom(s => s.AcLeaderName))
-                .ForMember(dest => dest.SupervisorSurName, opt => opt.MapFrom(s => s.AcLeaderSurName))
-                .ForMember(dest => dest.StatusID, opt => opt.MapFrom(s => s.AcActiveOld))
-                .ForMember(dest => dest.Status, opt => opt.MapFrom(s => s.AcActive))
-                .ForMember(dest => dest.DismissalDate, opt => opt.MapFrom(s => s.AdDateEnd))
-                .ForMember(dest => dest.Category, opt => opt.MapFrom(s => s.AcIgroup))
-                .ForMember(dest => dest.Bid, opt => opt.MapFrom(s => s.CalcFaktor))
-                .ForMember(dest => dest.CategoryStartID, opt => opt.MapFrom(s => s.CalcIgroupStart))
-                .ForMember(dest => dest.CategoryStart, opt => opt.MapFrom(s => s.CalcFaktorstart))
-                .ForMember(dest => dest.CategoryEndID, opt => opt.MapFrom(s => s.CalcIgroupEnd))
-                .ForMember(dest => dest.CategoryEnd, opt => opt.MapFrom(s => s.CalcFaktorend))
-                .ForMember(dest => dest.Bank, opt => opt.MapFrom(s => s.AcBank))
-                .ForMember(dest => dest.Account, opt => opt.MapFrom(s => s.AcBnkAcctParty))
-                .ForMember(dest => dest.PaymentType, opt => opt.MapFrom(s => s.AcPaymentType))
-                .ForMember(dest => dest.CreatePayOrder, opt => opt.MapFrom(s => s.AcCreatePayOrd))
-                .ForMember(dest => dest.MealsType, opt => opt.MapFrom(s => s.AcMealsType))
-                .ForMember(dest => dest.Discount, opt => opt.MapFrom(s => s.AnReduction))
-                .ForMember(dest => dest.PayLocation, opt => opt.MapFrom(s => s.AcPayLoc));
             // Only the entity-to-contract direction is configured. There is no ReverseMap, so
             // mapping an Employee back to THeSetSubj would need its own CreateMap. Employee.ID is
             // filled from AcWorker, the same column that EmployeeJob.Worker uses. To match a job

@@ -8,7 +8,7 @@ namespace LanreVex.WebApi;
 /// AutoMapper profile that converts foreigners' visa and work-permit data between database models
 /// and web contracts.
 /// </summary>
-public class AutoMapperEmployeesConfiguration : Profile
+public partial class AutoMapperEmployeesConfiguration : Profile
 {
     /// <summary>
     /// Two outgoing maps fill Foreigner: one from THrPrsnForeign, one from THrPrsn. Only the
@@ -19,6 +19,8 @@ public class AutoMapperEmployeesConfiguration : Profile
     /// </summary>
     public AutoMapperEmployeesConfiguration()
     {
+        Maps10(); Maps11(); Maps12(); Maps13(); Maps14(); Maps15(); Maps2_2(); Maps2(); Maps4(); Maps6(); Maps7(); Maps9();
+
         // Map THrPrsnForeign model to Foreigner contract
         CreateMap<Models.THrPrsnForeign, Contracts.Foreigner>()
             .ForMember(dest => dest.QId, opt => opt.MapFrom(s => s.AnQid))

@@ -14,11 +14,13 @@ namespace LanreVex.WebApi
     /// Holds the manufacturing entity-to-response maps. AutoMapper reads the constructor once, when
     /// the profile is registered.
     /// </summary>
-    public class AutoMapperManufacturingConfiguration : Profile
+    public partial class AutoMapperManufacturingConfiguration : Profile
     {
 
         public AutoMapperManufacturingConfiguration()
         {
+        Maps2();
+
             // Counts only operation registrations whose AcFinished flag is "F". Example: flags F,
             // T, F give 2.
             CreateMap<VHfWoexSetsItem, PaWoEx>()
@@ -28,58 +30,39 @@ namespace LanreVex.WebApi
             // Adds export rows flagged "F" to operation rows flagged "F". Example: 1 export row
             // and 2 operation rows give 3.
             CreateMap<VHfWoexSetsItem, WorkOrderCardItem>()
-                .ForMember(x => x.nAcklyCount, x => x.MapFrom(s => s.AnWOExRegOperExp.Count(x => x.AcExported == "F") + s.AnWOExRegOper.Count(x => x.AcFinished == "F")));
-
-            // Lists one entry per daily plan row, so a worker planned on two rows appears twice.
-            CreateMap<VHfWoexSetsItem, WorkOrderCardItem>()
-                .ForMember(x => x.aryWorkers, x => x.MapFrom(s => s.VHfDailyPlanItem.Select(x => x.AcWorker).ToList()));
-
-            // Removes repeated view keys before joining them with ", ". An item with no plan rows
-            // gets an empty string.
-            CreateMap<VHfWoexSetsItem, WorkOrderCardItem>()
+                .ForMember(x => x.nAcklyCount, x => x.MapFrom(s => s.AnWOExRegOperExp.Count(x => x.AcExported == "F") + s.AnWOExRegOper.Count(x => x.AcFinished == "F")))
+                .ForMember(x => x.aryWorkers, x => x.MapFrom(s => s.VHfDailyPlanItem.Select(x => x.AcWorker).ToList()))
                 .ForMember(x => x.cWorkers, x => x.MapFrom(s => string.Join(", ", s.VHfDailyPlanItem.Select(x => x.AcKeyView).Distinct().ToList())));
+
+
 
 
             // Casts each planned and actual quantity to decimal for the response.
             CreateMap<THfWoexItem, PaWoExItem>()
-                .ForMember(opt => opt.AnPlanQty, x => x.MapFrom(s => ((decimal)s.AnPlanQty)));
-
-            CreateMap<THfWoexItem, PaWoExItem>()
-                .ForMember(opt => opt.AnQty, x => x.MapFrom(s => ((decimal)s.AnQty)));
-
-            CreateMap<THfWoexItem, PaWoExItem>()
-                .ForMember(opt => opt.AnQty1, x => x.MapFrom(s => ((decimal)s.AnQty1)));
-
-            CreateMap<THfWoexItem, PaWoExItem>()
-                .ForMember(opt => opt.AnQty3, x => x.MapFrom(s => ((decimal)s.AnQty3)));
-
-            CreateMap<THfWoexItem, PaWoExItem>()
+                .ForMember(opt => opt.AnPlanQty, x => x.MapFrom(s => ((decimal)s.AnPlanQty)))
+                .ForMember(opt => opt.AnQty, x => x.MapFrom(s => ((decimal)s.AnQty)))
+                .ForMember(opt => opt.AnQty1, x => x.MapFrom(s => ((decimal)s.AnQty1)))
+                .ForMember(opt => opt.AnQty3, x => x.MapFrom(s => ((decimal)s.AnQty3)))
                 .ForMember(opt => opt.AnQtySe, x => x.MapFrom(s => ((decimal)s.AnQtySe)));
 
 
-            // The Any check only handles an order with no side products. The first row of type "W"
-            // supplies the serial number through its ident navigation.
-            CreateMap<THfWoex, PaWoEx>()
-                .ForMember(opt => opt.cSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty));
 
-            // An order with no side products gets 0.
-            CreateMap<THfWoex, PaWoEx>()
-                .ForMember(opt => opt.AptWProdQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AnPlanQty : 0));
 
-            CreateMap<THfWoex, PaWoEx>()
-               .ForMember(opt => opt.cWSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdent : string.Empty));
+
+
+
+
+
+
+
 
             CreateMap<THfWoex, PaWoEx>()
-                .ForMember(opt => opt.cSSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdent : string.Empty));
-
-            CreateMap<THfWoex, PaWoEx>()
+              .ForMember(opt => opt.cSSideProdItemSerialNo, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
+                .ForMember(opt => opt.cSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
+                .ForMember(opt => opt.AptWProdQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AnPlanQty : 0))
+                .ForMember(opt => opt.cWSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdent : string.Empty))
+                .ForMember(opt => opt.cSSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdent : string.Empty))
                 .ForMember(opt => opt.AptSProdQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AnPlanQty : 0));
-
-            CreateMap<THfWoex, PaWoEx>()
-               .ForMember(opt => opt.cSSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AnPlanQty : 0));
-
-            CreateMap<THfWoex, PaWoEx>()
-              .ForMember(opt => opt.cSSideProdItemSerialNo, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty));
 
 
             // Uses the actual quantity only when it is present and positive. Otherwise it falls

@@ -15,13 +15,13 @@ namespace LanreVex.WebApi
     /// type may feed several destination shapes, as THeMove does for the list item, detail and
     /// linked-document shapes.
     /// </summary>
-    public class AutoMapperPOCConfiguration : Profile
+    public partial class AutoMapperPOCConfiguration : Profile
     {
         /// <summary>
         /// All maps are registered in the constructor. Keep one map per source and destination
         /// pair.
         /// </summary>
-        public AutoMapperPOCConfiguration()
+        private void Maps2()
         {
             // The list shape flattens the supplier and warehouse columns that the detail shape
             // nests in sub-objects. Change both maps together so a bill reads the same in both
@@ -43,7 +43,31 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.WithNds, opt => opt.MapFrom((src, dest) => src.TaxSaleIn == 1))
                 .ForMember(dest => dest.TransportDriver, opt => opt.MapFrom((src, dest) => src.CarrierMan))
                 .ForMember(dest => dest.CostDriver, opt => opt.MapFrom((src, dest) => src.SenderSubLocation))
-                .ForMember(dest => dest.Status, opt => opt.MapFrom((src, dest) => src.ChkStatus));
+                .ForMember(dest => dest.Status, opt => opt.MapFrom((src, dest) => src.ChkStatus))
+                .ForMember(m => m.AcKeyDisplay, opt => opt.MapFrom((s =>
+                (s.VoidFlag != true ? "" : "Stornováno '") +
+                (s.Subj == null ? "" : s.Subj +  " - " ) +
+                (s.Doc1Acronym == null ? "" : s.Doc1Acronym) +
+                (s.Doc1Yy == null ? "" : s.Doc1Yy.PadLeft(2 + s.Doc1Yy.Length, '0')) +
+                (s.Doc1Num == null ? "" : s.Doc1Num.PadLeft(6 + s.Doc1Num.Length, '0')) +
+                (s.Doc1NumAdd != null && s.Doc1NumAdd > 0 ? s.Doc1NumAdd.GetValueOrDefault().ToString() : "")
+                +(s.VoidFlag != true ? "" : "'")
+            )))
+                .ForMember(m => m.DueDate, opt => opt.MapFrom(s => s.DateDue))
+                .ForMember(m => m.OrderFormDate, opt => opt.MapFrom(s => s.Doc3Date))
+                .ForMember(m => m.InvoiceDate, opt => opt.MapFrom(s => s.DateVat))
+                .ForMember(m => m.IssueDate, opt => opt.MapFrom(s => s.DateCreate))
+                .ForMember(m => m.ReceiverId, opt => opt.MapFrom(s => s.SubjAcKeyUser))
+                .ForMember(v => v.StatusDisplay, opt => opt.MapFrom(s => s.StatusView))
+                .ForMember(m => m.WayOfSale, opt => opt.MapFrom(s => s.PayMethodName))
+                .ForMember(m => m.Price, opt => opt.MapFrom(s => s.Price))
+                .ForMember(m => m.IssuerId, opt => opt.MapFrom(s => s.SubjAcKey))
+                .ForMember(m => m.IssuerDisplay, opt => opt.MapFrom(s => s.SubjAcKeyView))
+                .ForMember(m => m.Driver, opt => opt.MapFrom(s => s.SubjAcKeyDrv))
+                .ForMember(m => m.CanceledInvoice, opt => opt.MapFrom(m => m.Doc1SetText == "Stornoodpovědní faktura"))
+                .ForMember(m => m.Currency, opt => opt.MapFrom(m => m.CurrencyCode))
+                .ForMember(m => m.PriceWithVAT, opt => opt.MapFrom(m => m.PriceWithVat))
+                .ReverseMap();
 
 
             // Most lookups follow one pattern: Value takes WfId and Label takes Code. THeSetUm,
@@ -52,53 +76,6 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.Value, opt => opt.MapFrom((src, dest) => src.WfId))
                 .ForMember(dest => dest.Label, opt => opt.MapFrom((src, dest) => src.Code));
 
-            // The detail map reads the source differently from the list map. Date falls back to
-            // PosDt when InDate is null. DeliveryDate comes from PosDt and ArrivalDate from InDt,
-            // while the list's DeliveryDate comes from InDt. Year is parsed from InDate's text
-            // form, so it never uses the PosDt fallback.
-            CreateMap<THeMove, ReceivedBillDto>()
-                .ForMember(d => d.Year, opt => opt.MapFrom((src, dest) => DateTime.Parse(src.InDate.ToString()).Year))
-                .ForMember(dest => dest.Number, opt => opt.MapFrom((src, dest) => StringHelper.RecalculateDocCode(src.Code, PaDateFormatConfig.Date)))
-                .ForMember(dest => dest.Date, opt => opt.MapFrom((src, dest) => src.InDate ?? src.PosDt))
-                .ForMember(dest => dest.DeliveryDate, opt => opt.MapFrom((src, dest) => src.PosDt))
-                .ForMember(dest => dest.ArrivalDate, opt => opt.MapFrom((src, dest) => src.InDt))
-                .ForMember(dest => dest.Supplier, opt => opt.MapFrom((src, dest) => src.Consig))
-                .ForMember(dest => dest.Distributor, opt => opt.MapFrom((src, dest) => new ReceivedBillSupplierDto()
-                {
-                    Code = src.ConsigShipAddr,
-                    Inn = src.ConsigShipAddrL98,
-                    Kpp = src.ConsigShipTransG,
-                    Address = src.ConsigShipAddrL17
-                }))
-                .ForMember(dest => dest.Consignee, opt => opt.MapFrom((src, dest) => StringHelper.RecalculateDocCode(src.Consig, PaDateFormatConfig.Date)))
-                .ForMember(dest => dest.Warehouse, opt => opt.MapFrom((src, dest) => new ReceivedBillWarehouseDto()
-                {
-                    Code = src.RecSubShipAddr,
-                    Name = src.RecSub,
-                    Address = src.RecSubShipAddrR98
-                }))
-                .ForMember(dest => dest.WithNds, opt => opt.MapFrom((src, dest) => src.TaxSaleIn == 1))
-                .ForMember(dest => dest.TransportDriver, opt => opt.MapFrom((src, dest) => new ReceivedBillDriverDto
-                {
-                    Code = src.CarrierMan,
-                    Name = src.CarrierManL83,
-                    Transport = src.CarrierManL84
-                }))
-                .ForMember(dest => dest.Delivery, opt => opt.MapFrom((src, dest) => new ReceivedBillDeliveryDto
-                {
-                    InnerId = src.DelMet.ToString(),
-                    Code = src.DelMet.ToString()
-                }))
-                .ForMember(dest => dest.CostDriver, opt => opt.MapFrom((src, dest) => src.SenderSubLocation))
-                .ForMember(dest => dest.OrderForm, opt => opt.MapFrom((src, dest) => new ReceivedBillOrderFormDto
-                {
-                    Code = src.DocMod,
-                    Date = src.DocModDt
-                }))
-                .ForMember(dest => dest.PaymentMethod, opt => opt.MapFrom((src, dest) => new ReceivedBillPaymentMethodDto
-                {
-                    Code = src.PayMet.ToString()
-                }));
 
             // Transport and PassportNumber come from address columns AddressL10 and AddressL81.
             // Only Passport feeds the passport series.
@@ -107,64 +84,28 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.Name, opt => opt.MapFrom((src, dest) => src.Name))
                 .ForMember(dest => dest.Transport, opt => opt.MapFrom((src, dest) => src.AddressL10))
                 .ForMember(dest => dest.PassportSeria, opt => opt.MapFrom((src, dest) => src.Passport))
-                .ForMember(dest => dest.PassportNumber, opt => opt.MapFrom((src, dest) => src.AddressL81));
+                .ForMember(dest => dest.PassportNumber, opt => opt.MapFrom((src, dest) => src.AddressL81))
+                .ForMember(s => s.DriverName, opt => opt.MapFrom(x => x.AcSubject))
+                .ForMember(s => s.DriverFIO, opt => opt.MapFrom(x => string.IsNullOrEmpty(x.AcName2) ? string.Empty : x.AcName2.Trim()))
+                .ForMember(s => s.DriverAddress, opt => opt.MapFrom(x => x.AcAddress))
+                .ForMember(s => s.DrivrrOrderNo, opt => opt.MapFrom(x => "???"))
+                .ForMember(s => s.DriverPost, opt => opt.MapFrom(x => x.AcPost))
+                .ForMember(m => m.DriverId, opt => opt.MapFrom(m => m.SubjAcKey))
+                .ForMember(m => m.Address, opt => opt.MapFrom(m => m.SubjAddress))
+                .ForMember(m => m.PostalCode, opt => opt.MapFrom(m => m.SubjPsc))
+                .ForMember(m => m.TaxNumber, opt => opt.MapFrom(m => m.Euid))
+                .ReverseMap();
 
             // THeSetDocText also maps to StatementDto, which keys on WfId. In this lookup the key
             // is BeDocEvent, so the two shapes carry different identifiers for the same record.
             CreateMap<THeSetDocText, ValueLabelDto<string>>()
                 .ForMember(dest => dest.Label, opt => opt.MapFrom((src, dest) => src.Text))
-                .ForMember(dest => dest.Value, opt => opt.MapFrom((src, dest) => src.BeDocEvent));
+                .ForMember(dest => dest.Value, opt => opt.MapFrom((src, dest) => src.BeDocEvent))
+                .ReverseMap();
 
-            CreateMap<VPaSetDocType, ReceivedBillDocType>()
-                .ForMember(dest => dest.TypeCode, opt => opt.MapFrom((src, dest) => src.WfDoc))
-                .ForMember(dest => dest.TypeInnerId, opt => opt.MapFrom((src, dest) => src.Code))
-                .ForMember(dest => dest.TypeName, opt => opt.MapFrom((src, dest) => src.Name))
-                .ForMember(dest => dest.Export, opt => opt.MapFrom((src, dest) => src.AdviceExp))
-                .ForMember(dest => dest.IsExport, opt => opt.MapFrom((src, dest) => src.WfIsExpCust == 1))
-                .ForMember(dest => dest.ImportWf, opt => opt.MapFrom((src, dest) => src.WfIsImp == 1))
-                .ForMember(dest => dest.ExportWf, opt => opt.MapFrom((src, dest) => src.AdviceExp))
-                .ForMember(dest => dest.IsExport107NA, opt => opt.MapFrom((src, dest) => src.WfIsExpDepClNotAdv == 1))
-                .ForMember(dest => dest.Label107AN, opt => opt.MapFrom((src, dest) => src.UserNum3))
-                .ForMember(dest => dest.IsExport107ANRecount, opt => opt.MapFrom((src, dest) => src.WfIsExpDepClAdvRecount == 1))
-                .ForMember(dest => dest.CustomDocFlowSystemCode, opt => opt.MapFrom((src, dest) => src.WfExpIdDepCl))
-                .ForMember(dest => dest.IsExport107V, opt => opt.MapFrom((src, dest) => src.WfIsExpDepCl == 1))
-                .ForMember(dest => dest.ExportWfDepCl, opt => opt.MapFrom((src, dest) => src.UserNum2))
-                .ForMember(dest => dest.IsExport108N, opt => opt.MapFrom((src, dest) => src.WfIsExpManClNotAdv == 1))
-                .ForMember(dest => dest.Export108AN, opt => opt.MapFrom((src, dest) => src.UserNum0))
-                .ForMember(dest => dest.Export108ANRecount, opt => opt.MapFrom((src, dest) => src.UserNum1))
-                .ForMember(dest => dest.CustomDocFlowSystemCode, opt => opt.MapFrom((src, dest) => src.WfExpIdDepCl))
-                .ForMember(dest => dest.IsExport108V, opt => opt.MapFrom((src, dest) => src.WfIsExpManCl == 1))
-                .ForMember(dest => dest.ExportWfDepCl, opt => opt.MapFrom((src, dest) => src.WfExpManCl));
 
-            CreateMap<VPaSysUsersSelect, ReceivedBillClerkDto>()
-                .ForMember(dest => dest.InnerId, opt => opt.MapFrom((src, dest) => src.UserInnerId))
-                .ForMember(dest => dest.UserName, opt => opt.MapFrom((src, dest) => src.UserName));
 
-            // Prices and sums come from the excise columns, not from plain item prices. Nds is the
-            // item's own MoveItemNds.
-            CreateMap<MoveItemWithExcise, ReceivedBillIdentDto>()
-                .ForMember(dest => dest.Id, opt => opt.MapFrom((src, dest) => src.MoveItemId))
-                .ForMember(dest => dest.MoveId, opt => opt.MapFrom((src, dest) => src.MoveId))
-                .ForMember(dest => dest.InnerItemId, opt => opt.MapFrom((src, dest) => src.MoveItemInnerId))
-                .ForMember(dest => dest.DocNumber, opt => opt.MapFrom((src, dest) => src.ItemDocCode))
-                .ForMember(dest => dest.DocDate, opt => opt.MapFrom((src, dest) => src.MoveItemDocDt))
-                .ForMember(dest => dest.Amount, opt => opt.MapFrom((src, dest) => src.InQnt))
-                .ForMember(dest => dest.Movement, opt => opt.MapFrom((src, dest) => src.MovementCode))
-                .ForMember(dest => dest.PriceWithNds, opt => opt.MapFrom((src, dest) => src.ExcisePriceNds))
-                .ForMember(dest => dest.PriceWithoutNds, opt => opt.MapFrom((src, dest) => src.ExcisePrice))
-                .ForMember(dest => dest.SumWithoutNds, opt => opt.MapFrom((src, dest) => src.ExciseAmount))
-                .ForMember(dest => dest.SumWithNds, opt => opt.MapFrom((src, dest) => src.ExciseAmountNds))
-                .ForMember(dest => dest.Nds, opt => opt.MapFrom((src, dest) => src.MoveItemNds))
-                .ForMember(dest => dest.IdentCode, opt => opt.MapFrom((src, dest) => src.MarkCode))
-                .ForMember(dest => dest.CRand, opt => opt.MapFrom((src, dest) => src.CRand))
-                .ForMember(dest => dest.GTIN, opt => opt.MapFrom((src, dest) => src.GTIN))
-                .ForMember(dest => dest.SerialNumber, opt => opt.MapFrom((src, dest) => src.SerialNumber));
 
-            // This is the only map here using the single-argument expression form of MapFrom. The
-            // other maps use resolver functions of source and destination, which AutoMapper runs
-            // in memory and cannot turn into a query projection.
-            CreateMap<THeSetTax, TaxBasicDto>()
-                .ForMember(d => d.TaxKind, opt => opt.MapFrom(src => src.Level3));
 
             CreateMap<THeSetUm, ValueLabelDto<string>>()
                 .ForMember(dest => dest.Value, opt => opt.MapFrom((src, dest) => src.WfId))
@@ -189,13 +130,22 @@ namespace LanreVex.WebApi
             CreateMap<THeSetItem, ReceivedBilIdentResultDto>()
                 .ForMember(d => d.Coefficient, opt => opt.MapFrom((src, dest) => src.UserNum0))
                 .ForMember(d => d.Movement, opt => opt.MapFrom((src, dest) => src.G1))
-                .ForMember(d => d.Amount, opt => opt.MapFrom((src, dest) => src.B07));
+                .ForMember(d => d.Amount, opt => opt.MapFrom((src, dest) => src.B07))
+                .ForMember(d => d.AcIdent, opt => opt.MapFrom(s => s.AcIdent))
+                .ForMember(d => d.AcName, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(d => d.AnPrice, opt => opt.MapFrom(s => s.AnPrice))
+                .ForMember(v => v.Ident, opt => opt.MapFrom(m => m.MoitIdent))
+                .ForMember(v => v.Name, opt => opt.MapFrom(m => m.MoitName1))
+                .ForMember(v => v.Price, opt => opt.MapFrom(m => m.MoitPrice));
 
             // VersionNumber is the inner version id, and UpdatedAt is the latest version date.
             CreateMap<TMnDocuments, LinkedDocumentDto>()
                 .ForMember(d => d.WfType, opt => opt.MapFrom((src, dest) => src.WfTypeDoc))
                 .ForMember(d => d.VersionNumber, opt => opt.MapFrom((src, dest) => src.InnerDocVerId))
-                .ForMember(d => d.UpdatedAt, opt => opt.MapFrom((src, dest) => src.MaxDateDocVer));
+                .ForMember(d => d.UpdatedAt, opt => opt.MapFrom((src, dest) => src.MaxDateDocVer))
+                .ForMember(v => v.Id, opt => opt.MapFrom(m => m.MnDocQx))
+                .ForMember(v => v.AcKey, opt => opt.MapFrom(m => m.MnDocInQx))
+                .ForMember(v => v.Status, opt => opt.MapFrom(m => m.MnStatus));
 
             // Several sources map into PaConnectionDataPoc so that links of different origins
             // share one shape. Members not listed here are filled by AutoMapper's name matching,
@@ -206,63 +156,23 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocType))
                 .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocCode))
                 .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocDt))
-                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode));
-
-            // Link rows also set DocumentType, which the view-based maps leave unset.
-            CreateMap<THeLinkMoveMove, PaConnectionDataPoc>()
-                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
-                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocNumber))
-                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
                 .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
-                .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.WfId))
-                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.Dt))
-                .ForMember(d => d.DocumentType, opt => opt.MapFrom((src, dest) => src.DocType));
+                .ForMember(d => d.AcKey, opt => opt.MapFrom(s => s.AcKey))
+                .ForMember(d => d.AcKeyView, opt => opt.MapFrom(s => s.AcKeyView))
+                .ForMember(d => d.AcLnkKey, opt => opt.MapFrom(s => s.AcLnkKey))
+                .ForMember(d => d.AcLnkKeyView, opt => opt.MapFrom(s => s.AcLnkKeyView))
+                .ForMember(d => d.AmountDoc, opt => opt.MapFrom(s => s.AmountDoc))
+                .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.Ackey))
+                .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AckeyView))
+                .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.Aclnkkey))
+                .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.AclnkkeyView))
+                .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.Acvalue));
 
-            // Advance and move views take the workflow name from InstRef and the earliest version
-            // date from DocMinDate. The link tables use WfId and Dt instead.
-            CreateMap<VHeViewDocAdvance, PaConnectionDataPoc>()
-                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
-                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocCode))
-                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
-                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
-                .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.InstRef))
-                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.DocMinDate));
 
-            CreateMap<VHeViewDocMove, PaConnectionDataPoc>()
-                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
-                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocCode))
-                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
-                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
-                .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.InstRef))
-                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.DocMinDate));
 
-            CreateMap<THeLinkMoveItemOrderItem, PaConnectionDataPoc>()
-                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
-                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocNumber))
-                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
-                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
-                .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.WfId))
-                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.Dt))
-                .ForMember(d => d.DocumentType, opt => opt.MapFrom((src, dest) => src.DocType));
 
-            // Here the bill itself is listed as a linked document. Its number is the raw Code
-            // without RecalculateDocCode, so it can differ from the Number shown in the bill maps.
-            // Its date is PosDt, not InDate.
-            CreateMap<THeMove, PaConnectionDataPoc>()
-                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
-                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.Code))
-                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.PosDt))
-                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
-                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.CreationDate));
 
-            // Name and Code both take Code. WfId and InnerId are passed through as separate
-            // identifiers.
-            CreateMap<VHeSetPayMet, PaymentMethodDto>()
-                .ForMember(d => d.WfId, opt => opt.MapFrom((src, dest) => src.WfId))
-                .ForMember(d => d.Name, opt => opt.MapFrom((src, dest) => src.Code))
-                .ForMember(d => d.InnerId, opt => opt.MapFrom((src, dest) => src.InnerId))
-                .ForMember(d => d.Code, opt => opt.MapFrom((src, dest) => src.Code))
-                .ForMember(d => d.Name, opt => opt.MapFrom((src, dest) => src.Code));
+
 
             // UniversalId is converted to text because the lookup's value type is string.
             CreateMap<VHeSetCurrency, ValueLabelDto<string>>()
@@ -279,30 +189,8 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.UserInnerId.ToString()))
                 .ForMember(d => d.Label, opt => opt.MapFrom((src, dest) => src.UserName));
 
-            // Code repeats WfId, so both members always hold the same value.
-            CreateMap<THeSetDocText, StatementDto>()
-                .ForMember(d => d.WfId, opt => opt.MapFrom((src, dest) => src.WfId))
-                .ForMember(d => d.StatementText, opt => opt.MapFrom((src, dest) => src.Text))
-                .ForMember(d => d.Code, opt => opt.MapFrom((src, dest) => src.WfId));
 
-            // DocType is filled from UserName, and Date from the latest version date,
-            // MaxDateDocVer.
-            CreateMap<TMnLinkMnemoMove, InvoiceDocument>()
-                .ForMember(d => d.WfId, opt => opt.MapFrom((src, dest) => src.WfId))
-                .ForMember(d => d.DocType, opt => opt.MapFrom((src, dest) => src.UserName))
-                .ForMember(d => d.Date, opt => opt.MapFrom((src, dest) => src.MaxDateDocVer))
-                .ForMember(d => d.InnerDocTypeId, opt => opt.MapFrom((src, dest) => src.InnerDocTypeId))
-                .ForMember(d => d.InnerDocVerId, opt => opt.MapFrom((src, dest) => src.InnerDocVerId))
-                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocCode))
-                .ForMember(d => d.WfId1C, opt => opt.MapFrom((src, dest) => src.WfId1C));
 
-            // InvoiceNumber comes from the Join helper with FacSeria, FacCode and a hyphen
-            // separator. Each storno flag and DtMove is true only for the value 1.
-            CreateMap<PaMoveAdvancePaymentLinksResponse, AdvancePaymentLink>()
-                .ForMember(d => d.InvoiceNumber, opt => opt.MapFrom((src, dest) => src.FacSeria.Join(src.FacCode, "-")))
-                .ForMember(d => d.FacIsStorno, opt => opt.MapFrom((src, dest) => src.FacIsStorno == 1))
-                .ForMember(d => d.CrIsStorno, opt => opt.MapFrom((src, dest) => src.CrIsStorno == 1))
-                .ForMember(d => d.DtMove, opt => opt.MapFrom((src, dest) => src.DtMove == 1));
         }
     }
 }

@@ -33,93 +33,14 @@ namespace LanreVex.WebApi
         /// Registers every map when the profile is built. An unmapped destination member fails
         /// configuration validation only if it is run.
         /// </summary>
-        public AutoMapperPOCConfiguration()
+        private void Maps4()
         {
 
             #region ReceivedBill
 
-            // Received bill from a movement record, with ReverseMap for the way back. Missing
-            // supplier, receiver, payment method or creator navigations give empty strings or
-            // empty nested objects rather than null. A missing driver navigation is left to the
-            // driver map. OrderFormDto and DeliveryDto are always built, even when their source
-            // fields are empty.
-            CreateMap<THeMove, ReceivedBillDto>()
-                
-                .ForMember(s => s.ReceivedAndRealized, opt => opt.MapFrom(x => x.AdDateRec))
-                .ForMember(s => s.ProviderName, opt => opt.MapFrom(x => x.AnSupplyerNavigation != null ? x.AnSupplyerNavigation.AcName : string.Empty))
-                .ForMember(s => s.ProviderINN, opt => opt.MapFrom(x => x.AnSupplyerNavigation != null ? x.AnSupplyerNavigation.AcINN : string.Empty))
 
-                .ForMember(s => s.WarehouseDto, opt => opt.MapFrom(x => x.AcReceiverNavigation != null ?
-                    new ReceivedBillWarehouseDto
-                    {
-                        
-                        WarehouseId = x.AcReceiver,
 
-                        WarehouseName = string.IsNullOrEmpty(x.AcReceiverNavigation.AcName2) ? string.Empty : x.AcReceiverNavigation.AcName2.Trim(),
-                    } :
-                    new ReceivedBillWarehouseDto()))
 
-                .ForMember(s => s.DepartmentId, opt => opt.MapFrom(x => x.AcDept))
-
-                .ForMember(s => s.DriverDto, opt => opt.MapFrom(x => x.AcPrsn3Navigation))
-
-                .ForMember(s => s.OrderFormDto, opt => opt.MapFrom(x => new ReceivedBillOrderFormDto { OrderFormId = x.AcDoc2, OrderFormDate = x.AdDateDoc2 }))
-                .ForMember(s => s.DeliveryDto, opt => opt.MapFrom(x => new ReceivedBillDeliveryDto { DeliveryType = x.AcDelivery, DeliveryPlace = x.AcParityPost}))
-
-                .ForMember(s => s.ShipperId, opt => opt.MapFrom(x => x.AcDoc1))
-                .ForMember(s => s.ShipperDate, opt => opt.MapFrom(x => x.AdDateDoc1))
-
-                .ForMember(s => s.PaymentMethodDto, opt => opt.MapFrom(x => x.AcPayMethodNavigation != null ?
-                    new ReceivedBillPaymentMethodDto
-                    {
-                        PaymentMethodId = x.AcPayMethod,
-                        Name = x.AcPayMethodNavigation.AcName,
-                    }
-                     :
-                    new ReceivedBillPaymentMethodDto()))
-
-                .ForMember(s => s.WayOfSaleId, opt => opt.MapFrom(x => x.AcWayOfSale))
-
-                .ForMember(s => s.ClerkId, opt => opt.MapFrom(x => x.AnClerk))
-
-                .ForMember(s => s.SummaWithNds, opt => opt.MapFrom(s => s.AnForPay))
-
-                .ForMember(s => s.Summa, opt => opt.MapFrom(s => s.AnCurrValue))
-
-                .ForMember(s => s.NdsSumma, opt => opt.MapFrom(s => s.AnVat))
-
-                .ForMember(s => s.Value, opt => opt.MapFrom(s => s.AnValue))
-
-                .ForMember(s => s.Comment, opt => opt.MapFrom(s => s.AcNote))
-
-                .ForMember(s => s.ClerkEdo, opt => opt.MapFrom(x => x.AcStatement))
-
-                .ForMember(s => s.AnUserInsName, opt => opt.MapFrom(x => x.AnUserInsNavigation != null ? x.AnUserInsNavigation.AcWorker : string.Empty))
-
-                .ReverseMap();
-
-            // Driver shape from a subject view. AcName2 is trimmed and becomes an empty string
-            // when null or empty. DrivrrOrderNo is always the fixed text "???", whatever the
-            // source holds.
-            CreateMap<VHeSetSubj, ReceivedBillDriverDto>()
-                .ForMember(s => s.DriverName, opt => opt.MapFrom(x => x.AcSubject))
-                .ForMember(s => s.DriverFIO, opt => opt.MapFrom(x => string.IsNullOrEmpty(x.AcName2) ? string.Empty : x.AcName2.Trim()))
-                .ForMember(s => s.DriverAddress, opt => opt.MapFrom(x => x.AcAddress))
-                .ForMember(s => s.DrivrrOrderNo, opt => opt.MapFrom(x => "???"))
-                .ForMember(s => s.DriverPost, opt => opt.MapFrom(x => x.AcPost))
-                .ReverseMap();
-
-            // Document text as a value/label pair. Acname is trimmed without a null check, so a
-            // null Acname would throw outside a query projection. Acstatement becomes the label.
-            CreateMap<THeSetDocText, ValueLabelDto<string>>()
-                .ForMember(s => s.Label, opt => opt.MapFrom(x => x.Acstatement))
-                .ForMember(s => s.Value, opt => opt.MapFrom(x => x.Acname.Trim()))
-                .ReverseMap();
-
-            // Only Label is mapped explicitly; all other members are matched by name.
-            CreateMap<VPaSetDocType, ReceivedBillDocType>()
-                .ForMember(s => s.Label, opt => opt.MapFrom(s => s.AcDocType))
-                .ReverseMap();
 
             #endregion ReceivedBill
             #region Akt 

@@ -11,9 +11,9 @@ using ValueLabelDto = LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<st
 
 namespace LanreVex.WebApi
 {
-    public class AutoMapperPOCConfiguration : Profile
+    public partial class AutoMapperPOCConfiguration : Profile
     {
-        public AutoMapperPOCConfiguration()
+        private void Maps6()
         {
             // For subjects looked up by department, a missing AcName2 gives an empty label,
             // whereas the map below falls back to the subject code itself.
@@ -39,34 +39,19 @@ namespace LanreVex.WebApi
             CreateMap<THeSetTax, TaxBasicDto>()
                 .ForMember(d => d.AcVatCode, opt => opt.MapFrom(s => s.AcVatcode))
                 .ForMember(d => d.AnVat, opt => opt.MapFrom(s => s.AnVat))
-                .ForMember(d => d.AcName, opt => opt.MapFrom(s => s.AcName));
+                .ForMember(d => d.AcName, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(d => d.TaxKind, opt => opt.MapFrom(src => src.Level3))
+                .ForMember(v => v.VatCode, opt => opt.MapFrom(m => m.TaxId))
+                .ForMember(v => v.Vat, opt => opt.MapFrom(m => m.TaxRate))
+                .ForMember(v => v.Name, opt => opt.MapFrom(m => m.Name));
 
             CreateMap<TMnDocuments, TmnDocumentLinked>()
                 .ForMember(d => d.AnDocId, opt => opt.MapFrom(s => s.AnQid))
                 .ForMember(d => d.AcKey, opt => opt.MapFrom(s => s.AcKey))
                 .ForMember(d => d.AcStatus, opt => opt.MapFrom(s => s.AcStatus));
 
-            CreateMap<THeSetItem, ReceivedBilIdentResultDto>()
-                .ForMember(d => d.AcIdent, opt => opt.MapFrom(s => s.AcIdent))
-                .ForMember(d => d.AcName, opt => opt.MapFrom(s => s.AcName))
-                .ForMember(d => d.AnPrice, opt => opt.MapFrom(s => s.AnPrice));
 
-            // AcSerialNo is read from the flattened item navigation field, not from the move row
-            // itself.
-            CreateMap<MoveItemWithExcise, ReceivedBillIdentDto>()
-                .ForMember(d => d.AcCostDrv, opt => opt.MapFrom(s => s.AcCostDrv))
-                .ForMember(d => d.AcDept, opt => opt.MapFrom(s => s.AcDept))
-                .ForMember(d => d.AcSerialNo, opt => opt.MapFrom(s => s.TheSetItemNavigationAcSerialNo))
-                .ForMember(d=>d.AcNote, opt => opt.MapFrom(s=> s.AcNote));
 
-            // Already formatted keys and view keys are copied as they stand, with no call to
-            // FormatAcKey.
-            CreateMap<Contracts.PaLinkDoc, Contracts.PaConnectionDataPoc>()
-               .ForMember(d => d.AcKey, opt => opt.MapFrom(s => s.AcKey))
-               .ForMember(d => d.AcKeyView, opt => opt.MapFrom(s => s.AcKeyView))
-               .ForMember(d => d.AcLnkKey, opt => opt.MapFrom(s => s.AcLnkKey))
-               .ForMember(d => d.AcLnkKeyView, opt => opt.MapFrom(s => s.AcLnkKeyView))
-               .ForMember(d => d.AmountDoc, opt => opt.MapFrom(s => s.AmountDoc));
 
             // A link row is oriented so that whichever side has a loaded AcKeyNavigation becomes
             // AcKey, and the other key becomes AcLnkKey. When AcKeyNavigation is null, Ackey and
@@ -90,7 +75,21 @@ namespace LanreVex.WebApi
                        s.AclnkkeyNavigation.AcDocTypeNavigation.AcType,
                        s.AclnkkeyNavigation.AcDocTypeNavigation.AcTypeOfDoc,
                        s.AclnkkeyNavigation.AcDocTypeNavigation.AcIsDoc,
-                       s.AclnkkeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt) : null));
+                       s.AclnkkeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt) : null))
+                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
+                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocNumber))
+                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
+                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
+                .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.WfId))
+                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.Dt))
+                .ForMember(d => d.DocumentType, opt => opt.MapFrom((src, dest) => src.DocType))
+                .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKey))
+                .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AcKeyView))
+                .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.AclnkKey))
+                .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.AclnkKeyView))
+                .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AcValue))
+                .ForMember(v => v.Date, opt => opt.MapFrom(m => m.Date))
+                .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument));
 
             CreateMap<VHeViewDocAdvance, Contracts.PaConnectionDataPoc>()
               .ForMember(d => d.AcKey, opt => opt.MapFrom(s => s.AcKey))
@@ -105,13 +104,20 @@ namespace LanreVex.WebApi
                        s.AcKeyNavigation.AcDocTypeNavigation.AcType,
                        s.AcKeyNavigation.AcDocTypeNavigation.AcTypeOfDoc,
                        s.AcKeyNavigation.AcDocTypeNavigation.AcIsDoc,
-                       s.AcKeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt) : null));
-            // Only the keys are mapped; other PaConnectionDataPoc members are left to AutoMapper's
-            // name matching or stay at their defaults.
-            CreateMap<VHeViewDocMove, Contracts.PaConnectionDataPoc>()
-              .ForMember(d => d.AcKey, opt => opt.MapFrom(s => s.AcKey))
-              .ForMember(d => d.AcKeyView, opt => opt.MapFrom(s => s.AcKeyView))
-              .ForMember(d => d.AcWhereKey, opt => opt.MapFrom(s => s.AcWhereKey));
+                       s.AcKeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt) : null))
+                .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
+                .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocCode))
+                .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
+                .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
+                .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.InstRef))
+                .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.DocMinDate))
+                .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKeyValue))
+                .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.ViewAcKeyValue))
+                .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.AclnkKeyValue))
+                .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.ViewAclnkKeyValue))
+                .ForMember(v => v.Date, opt => opt.MapFrom(m => m.Date))
+                .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AcValueValue))
+                .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument));
         }
     }
 }

@@ -17,42 +17,12 @@ namespace LanreVex.WebApi
   /// registers maps. Any destination member not configured explicitly is matched by name, and
   /// unmatched ones stay at their default unless configuration validation is run.
   /// </summary>
-  public class AutoMapperPOCConfiguration : Profile
+  public partial class AutoMapperPOCConfiguration : Profile
   {
     public AutoMapperPOCConfiguration()
     {
-      // The list display key is built from the subject, acronym, year and number. Each null part
-      // becomes an empty string rather than failing. PadLeft(2 + Length) always prepends exactly
-      // two zeros rather than padding to a fixed width, so year "24" becomes "0024". Number "15"
-      // gets six zeros and becomes "00000015". Doc1NumAdd is appended only when it is above zero.
-      // When VoidFlag is true, the whole key is prefixed with "Stornováno '" and closed with "'".
-      // A null VoidFlag counts as not voided.
-      this.CreateMap<THeMove, ReceivedBillListItemDto>()
-        .ForMember(m => m.AcKeyDisplay, opt => opt.MapFrom((s =>
-                (s.VoidFlag != true ? "" : "Stornováno '") +
-                (s.Subj == null ? "" : s.Subj +  " - " ) +
-                (s.Doc1Acronym == null ? "" : s.Doc1Acronym) +
-                (s.Doc1Yy == null ? "" : s.Doc1Yy.PadLeft(2 + s.Doc1Yy.Length, '0')) +
-                (s.Doc1Num == null ? "" : s.Doc1Num.PadLeft(6 + s.Doc1Num.Length, '0')) +
-                (s.Doc1NumAdd != null && s.Doc1NumAdd > 0 ? s.Doc1NumAdd.GetValueOrDefault().ToString() : "")
-                +(s.VoidFlag != true ? "" : "'")
-            )))
-            .ForMember(m => m.DueDate, opt => opt.MapFrom(s => s.DateDue))
-            .ForMember(m => m.OrderFormDate, opt => opt.MapFrom(s => s.Doc3Date))
-            .ForMember(m => m.InvoiceDate, opt => opt.MapFrom(s => s.DateVat))
-            .ForMember(m => m.IssueDate, opt => opt.MapFrom(s => s.DateCreate))
-            .ForMember(m => m.ReceiverId, opt => opt.MapFrom(s => s.SubjAcKeyUser))
-            .ForMember(m => m.Status, opt => opt.MapFrom(s => s.Status))
-            .ForMember(v => v.StatusDisplay, opt => opt.MapFrom(s => s.StatusView))
-            .ForMember(m => m.WayOfSale, opt => opt.MapFrom(s => s.PayMethodName))
-            .ForMember(m => m.Price, opt => opt.MapFrom(s => s.Price))
-            .ForMember(m => m.IssuerId, opt => opt.MapFrom(s => s.SubjAcKey))
-            .ForMember(m => m.IssuerDisplay, opt => opt.MapFrom(s => s.SubjAcKeyView))
-            .ForMember(m => m.Driver, opt => opt.MapFrom(s => s.SubjAcKeyDrv))
-            .ForMember(m => m.CanceledInvoice, opt => opt.MapFrom(m => m.Doc1SetText == "Stornoodpovědní faktura"))
-            .ForMember(m => m.Currency, opt => opt.MapFrom(m => m.CurrencyCode))
-            .ForMember(m => m.PriceWithVAT, opt => opt.MapFrom(m => m.PriceWithVat))
-            .ReverseMap();
+        Maps2(); Maps4(); Maps5(); Maps6(); Maps7();
+
 
       // Value carries the raw type code, FormattedValue its display form, and Label the name.
       this.CreateMap<VPaSetDocType, ValueLabelDto<string>>()
@@ -60,9 +30,6 @@ namespace LanreVex.WebApi
             .ForMember(m => m.FormattedValue, opt => opt.MapFrom(m => m.ViewValue))
             .ForMember(m => m.Label, opt => opt.MapFrom(m => m.Name));
 
-      this.CreateMap<VHeSetPayRefTemplate, ValueLabelDto<string>>()
-          .ForMember(m => m.Value, opt => opt.MapFrom(m => m.RefTemplCode))
-          .ForMember(m => m.Label, opt => opt.MapFrom(m => m.Name));
 
       // VAT is derived, not read: with a positive sum S = Base + Price + TaxDeduction it is (1 -
       // Price / S) * 100, otherwise Vatbrate, or 0 when that is null. For example, Base 100, Price
@@ -136,22 +103,70 @@ namespace LanreVex.WebApi
             .ForMember(v => v.PriceWithVAT, opt => opt.MapFrom(m => m.PriceWithVat))
             .ForMember(v => v.CurrencyValue, opt => opt.MapFrom(m => m.CurrValue))
             .ForMember(v => v.Price, opt => opt.MapFrom(m => m.Price))
-            .ForMember(v => v.Note, opt => opt.MapFrom(m => m.Note));
+            .ForMember(v => v.Note, opt => opt.MapFrom(m => m.Note))
+          .ForMember(d => d.Year, opt => opt.MapFrom((src, dest) => DateTime.Parse(src.InDate.ToString()).Year))
+          .ForMember(dest => dest.Number, opt => opt.MapFrom((src, dest) => StringHelper.RecalculateDocCode(src.Code, PaDateFormatConfig.Date)))
+          .ForMember(dest => dest.Date, opt => opt.MapFrom((src, dest) => src.InDate ?? src.PosDt))
+          .ForMember(dest => dest.DeliveryDate, opt => opt.MapFrom((src, dest) => src.PosDt))
+          .ForMember(dest => dest.ArrivalDate, opt => opt.MapFrom((src, dest) => src.InDt))
+          .ForMember(dest => dest.Distributor, opt => opt.MapFrom((src, dest) => new ReceivedBillSupplierDto()
+                {
+                    Code = src.ConsigShipAddr,
+                    Inn = src.ConsigShipAddrL98,
+                    Kpp = src.ConsigShipTransG,
+                    Address = src.ConsigShipAddrL17
+                }))
+          .ForMember(dest => dest.Consignee, opt => opt.MapFrom((src, dest) => StringHelper.RecalculateDocCode(src.Consig, PaDateFormatConfig.Date)))
+          .ForMember(dest => dest.Warehouse, opt => opt.MapFrom((src, dest) => new ReceivedBillWarehouseDto()
+                {
+                    Code = src.RecSubShipAddr,
+                    Name = src.RecSub,
+                    Address = src.RecSubShipAddrR98
+                }))
+          .ForMember(dest => dest.WithNds, opt => opt.MapFrom((src, dest) => src.TaxSaleIn == 1))
+          .ForMember(dest => dest.TransportDriver, opt => opt.MapFrom((src, dest) => new ReceivedBillDriverDto
+                {
+                    Code = src.CarrierMan,
+                    Name = src.CarrierManL83,
+                    Transport = src.CarrierManL84
+                }))
+          .ForMember(dest => dest.CostDriver, opt => opt.MapFrom((src, dest) => src.SenderSubLocation))
+          .ForMember(s => s.ReceivedAndRealized, opt => opt.MapFrom(x => x.AdDateRec))
+          .ForMember(s => s.ProviderName, opt => opt.MapFrom(x => x.AnSupplyerNavigation != null ? x.AnSupplyerNavigation.AcName : string.Empty))
+          .ForMember(s => s.ProviderINN, opt => opt.MapFrom(x => x.AnSupplyerNavigation != null ? x.AnSupplyerNavigation.AcINN : string.Empty))
+          .ForMember(s => s.WarehouseDto, opt => opt.MapFrom(x => x.AcReceiverNavigation != null ?
+                    new ReceivedBillWarehouseDto
+                    {
+                        
+                        WarehouseId = x.AcReceiver,
 
-      // This maps a subject row onto the driver DTO, the lookup counterpart of the driver block in
-      // the detail map.
-      this.CreateMap<VHeSetSubj, ReceivedBillDriverDto>()
-          .ForMember(m => m.DriverId, opt => opt.MapFrom(m => m.SubjAcKey))
-          .ForMember(m => m.Name, opt => opt.MapFrom(m => m.Name1))
-          .ForMember(m => m.Address, opt => opt.MapFrom(m => m.SubjAddress))
-          .ForMember(m => m.PostalCode, opt => opt.MapFrom(m => m.SubjPsc))
-          .ForMember(m => m.TaxNumber, opt => opt.MapFrom(m => m.Euid));
+                        WarehouseName = string.IsNullOrEmpty(x.AcReceiverNavigation.AcName2) ? string.Empty : x.AcReceiverNavigation.AcName2.Trim(),
+                    } :
+                    new ReceivedBillWarehouseDto()))
+          .ForMember(s => s.DriverDto, opt => opt.MapFrom(x => x.AcPrsn3Navigation))
+          .ForMember(s => s.OrderFormDto, opt => opt.MapFrom(x => new ReceivedBillOrderFormDto { OrderFormId = x.AcDoc2, OrderFormDate = x.AdDateDoc2 }))
+          .ForMember(s => s.DeliveryDto, opt => opt.MapFrom(x => new ReceivedBillDeliveryDto { DeliveryType = x.AcDelivery, DeliveryPlace = x.AcParityPost}))
+          .ForMember(s => s.ShipperId, opt => opt.MapFrom(x => x.AcDoc1))
+          .ForMember(s => s.ShipperDate, opt => opt.MapFrom(x => x.AdDateDoc1))
+          .ForMember(s => s.PaymentMethodDto, opt => opt.MapFrom(x => x.AcPayMethodNavigation != null ?
+                    new ReceivedBillPaymentMethodDto
+                    {
+                        PaymentMethodId = x.AcPayMethod,
+                        Name = x.AcPayMethodNavigation.AcName,
+                    }
+                     :
+                    new ReceivedBillPaymentMethodDto()))
+          .ForMember(s => s.WayOfSaleId, opt => opt.MapFrom(x => x.AcWayOfSale))
+          .ForMember(s => s.SummaWithNds, opt => opt.MapFrom(s => s.AnForPay))
+          .ForMember(s => s.Summa, opt => opt.MapFrom(s => s.AnCurrValue))
+          .ForMember(s => s.NdsSumma, opt => opt.MapFrom(s => s.AnVat))
+          .ForMember(s => s.Value, opt => opt.MapFrom(s => s.AnValue))
+          .ForMember(s => s.Comment, opt => opt.MapFrom(s => s.AcNote))
+          .ForMember(s => s.ClerkEdo, opt => opt.MapFrom(x => x.AcStatement))
+          .ForMember(s => s.AnUserInsName, opt => opt.MapFrom(x => x.AnUserInsNavigation != null ? x.AnUserInsNavigation.AcWorker : string.Empty))
+          .ReverseMap();
 
-      // The same document-text row also maps to StatementDto. Here Label is the long text, while
-      // StatementDto keeps Name and Description apart.
-      this.CreateMap<THeSetDocText, ValueLabelDto<string>>()
-          .ForMember(m => m.Value, opt => opt.MapFrom(m => m.DocText))
-          .ForMember(m => m.Label, opt => opt.MapFrom(m => m.Netext));
+
 
       // One document-type row feeds three destinations: value/label pairs, the full received-bill
       // document-type settings and the document-system type. Renaming a view column affects all
@@ -182,19 +197,55 @@ namespace LanreVex.WebApi
           .ForMember(m => m.RoundPrice, opt => opt.MapFrom(m => m.Round_price))
           .ForMember(m => m.RoundTfc, opt => opt.MapFrom(m => m.Round_tfc))
           .ForMember(m => m.RoundValueOc, opt => opt.MapFrom(m => m.Round_valueOc))
-          .ForMember(m => m.Issuer, opt => opt.MapFrom(m => m.Issuer));
+          .ForMember(m => m.Issuer, opt => opt.MapFrom(m => m.Issuer))
+          .ForMember(dest => dest.TypeCode, opt => opt.MapFrom((src, dest) => src.WfDoc))
+          .ForMember(dest => dest.TypeInnerId, opt => opt.MapFrom((src, dest) => src.Code))
+          .ForMember(dest => dest.TypeName, opt => opt.MapFrom((src, dest) => src.Name))
+          .ForMember(dest => dest.Export, opt => opt.MapFrom((src, dest) => src.AdviceExp))
+          .ForMember(dest => dest.IsExport, opt => opt.MapFrom((src, dest) => src.WfIsExpCust == 1))
+          .ForMember(dest => dest.ImportWf, opt => opt.MapFrom((src, dest) => src.WfIsImp == 1))
+          .ForMember(dest => dest.ExportWf, opt => opt.MapFrom((src, dest) => src.AdviceExp))
+          .ForMember(dest => dest.IsExport107NA, opt => opt.MapFrom((src, dest) => src.WfIsExpDepClNotAdv == 1))
+          .ForMember(dest => dest.Label107AN, opt => opt.MapFrom((src, dest) => src.UserNum3))
+          .ForMember(dest => dest.IsExport107ANRecount, opt => opt.MapFrom((src, dest) => src.WfIsExpDepClAdvRecount == 1))
+          .ForMember(dest => dest.CustomDocFlowSystemCode, opt => opt.MapFrom((src, dest) => src.WfExpIdDepCl))
+          .ForMember(dest => dest.IsExport107V, opt => opt.MapFrom((src, dest) => src.WfIsExpDepCl == 1))
+          .ForMember(dest => dest.ExportWfDepCl, opt => opt.MapFrom((src, dest) => src.UserNum2))
+          .ForMember(dest => dest.IsExport108N, opt => opt.MapFrom((src, dest) => src.WfIsExpManClNotAdv == 1))
+          .ForMember(dest => dest.Export108AN, opt => opt.MapFrom((src, dest) => src.UserNum0))
+          .ForMember(dest => dest.Export108ANRecount, opt => opt.MapFrom((src, dest) => src.UserNum1))
+          .ForMember(dest => dest.IsExport108V, opt => opt.MapFrom((src, dest) => src.WfIsExpManCl == 1))
+          .ForMember(s => s.Label, opt => opt.MapFrom(s => s.AcDocType))
+          .ForMember(dest => dest.AcDocType, opt => opt.MapFrom(s => s.AcDocTypeView))
+          .ForMember(dest => dest.AcName, opt => opt.MapFrom(s => s.AcName))
+          .ForMember(dest => dest.AcReceiver, opt => opt.MapFrom(s => s.AcReceiver))
+          .ForMember(dest => dest.AcPayMethod, opt => opt.MapFrom(s => s.AcPayMethod))
+          .ForMember(dest => dest.AcLinkDocType1, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.AcLinkDocName1) ? string.Empty : s.AcLinkDocName1))
+          .ForMember(dest => dest.AcLinkDocType2, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.AcLinkDocName2) ? string.Empty : s.AcLinkDocName2))
+          .ForMember(dest => dest.AcLinkDocName1, opt => opt.MapFrom(s => s.AcLinkDocName1))
+          .ForMember(dest => dest.AcLinkDocName2, opt => opt.MapFrom(s => s.AcLinkDocName2))
+          .ForMember(dest => dest.AcName3, opt => opt.MapFrom(s => s.AcName3))
+          .ForMember(dest => dest.AcIssuerName, opt => opt.MapFrom(s => s.AcIssuerName))
+          .ForMember(dest => dest.AcDept, opt => opt.MapFrom(s => s.AcDept))
+          .ForMember(dest => dest.AcIsObligDept, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligDept)))
+          .ForMember(dest => dest.IsInternalMovmnt, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsInternalMovmnt)))
+          .ForMember(dest => dest.AcIsObligCostDrv, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligCostDrv)))
+          .ForMember(dest => dest.AcAllowZeroTotal, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcAllowZeroTotal)))
+          .ForMember(dest => dest.AcChkPosPriceQty, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkPosPriceQty)))
+          .ForMember(dest => dest.AcDocTypeDms, opt => opt.MapFrom(s => s.AcDocTypeDms))
 
-      this.CreateMap<VPaSetDocType, DocumentsDocType>()
-          .ForMember(m => m.Id, opt => opt.MapFrom(m => m.DocType))
-          .ForMember(m => m.DocTypeView, opt => opt.MapFrom(m => m.ViewValue))
-          .ForMember(m => m.Name, opt => opt.MapFrom(m => m.Name))
-          .ForMember(m => m.Classification, opt => opt.MapFrom(m => m.SetAsCl))
-          .ForMember(m => m.ClassificationName, opt => opt.MapFrom(m => m.SetAsClView))
-          .ForMember(m => m.ClassificationType, opt => opt.MapFrom(m => m.SetAsClType));
+                // Доп округление.
+          .ForMember(dest => dest.AnClassificationId, opt => opt.MapFrom(s => s.AnClassificationId))
+          .ForMember(dest => dest.AcChkIdentDpl, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkIdentDpl)))
+          .ForMember(dest => dest.AnRoundT, opt => opt.MapFrom(s => s.AnRoundT))
+          .ForMember(dest => dest.AnRoundValue, opt => opt.MapFrom(s => s.AnRoundValue))
+          .ForMember(dest => dest.AnRoundPrice, opt => opt.MapFrom(s => s.AnRoundPrice))
+          .ForMember(dest => dest.AnRoundTfc, opt => opt.MapFrom(s => s.AnRoundTfc))
+          .ForMember(dest => dest.AnRoundValueOc, opt => opt.MapFrom(s => s.AnRoundValueOc))
+          .ForMember(dest => dest.AcIssuer, opt => opt.MapFrom(s => s.AcIssuer))
+          .ReverseMap();
 
-      this.CreateMap<VPaSysUsersSelect, ReceivedBillClerkDto>()
-          .ForMember(m => m.ClerkId, opt => opt.MapFrom(m => m.SysuAcKey))
-          .ForMember(m => m.Name, opt => opt.MapFrom(m => m.Name));
+
 
       // Item lines map the tax code, not a rate. The rate comes from the THeSetTax to TaxBasicDto
       // map, keyed by the same code.
@@ -215,72 +266,49 @@ namespace LanreVex.WebApi
           .ForMember(v => v.CostDrv, opt => opt.MapFrom(m => m.CostDrvId))
           .ForMember(v => v.Department, opt => opt.MapFrom(m => m.DepartmentId))
           .ForMember(v => v.SerialNo, opt => opt.MapFrom(m => m.MoitSerno))
-          .ForMember(v => v.Note, opt => opt.MapFrom(m => m.Note));
+          .ForMember(v => v.Note, opt => opt.MapFrom(m => m.Note))
+          .ForMember(dest => dest.Id, opt => opt.MapFrom((src, dest) => src.MoveItemId))
+          .ForMember(dest => dest.MoveId, opt => opt.MapFrom((src, dest) => src.MoveId))
+          .ForMember(dest => dest.InnerItemId, opt => opt.MapFrom((src, dest) => src.MoveItemInnerId))
+          .ForMember(dest => dest.DocNumber, opt => opt.MapFrom((src, dest) => src.ItemDocCode))
+          .ForMember(dest => dest.DocDate, opt => opt.MapFrom((src, dest) => src.MoveItemDocDt))
+          .ForMember(dest => dest.Amount, opt => opt.MapFrom((src, dest) => src.InQnt))
+          .ForMember(dest => dest.Movement, opt => opt.MapFrom((src, dest) => src.MovementCode))
+          .ForMember(dest => dest.PriceWithNds, opt => opt.MapFrom((src, dest) => src.ExcisePriceNds))
+          .ForMember(dest => dest.PriceWithoutNds, opt => opt.MapFrom((src, dest) => src.ExcisePrice))
+          .ForMember(dest => dest.SumWithoutNds, opt => opt.MapFrom((src, dest) => src.ExciseAmount))
+          .ForMember(dest => dest.SumWithNds, opt => opt.MapFrom((src, dest) => src.ExciseAmountNds))
+          .ForMember(dest => dest.Nds, opt => opt.MapFrom((src, dest) => src.MoveItemNds))
+          .ForMember(dest => dest.IdentCode, opt => opt.MapFrom((src, dest) => src.MarkCode))
+          .ForMember(dest => dest.CRand, opt => opt.MapFrom((src, dest) => src.CRand))
+          .ForMember(dest => dest.GTIN, opt => opt.MapFrom((src, dest) => src.GTIN))
+          .ForMember(dest => dest.SerialNumber, opt => opt.MapFrom((src, dest) => src.SerialNumber))
+          .ForMember(dest => dest.AnQid, opt => opt.MapFrom(s => s.AnQid))
+          .ForMember(dest => dest.AcIdent, opt => opt.MapFrom(s => s.AcIdent))
+          .ForMember(dest => dest.AcName, opt => opt.MapFrom(s => s.AcName))
+          .ForMember(dest => dest.AnQty, opt => opt.MapFrom(s => s.AnQty))
+          .ForMember(dest => dest.AcUm, opt => opt.MapFrom(s => s.AcUm))
+          .ForMember(dest => dest.AnPrice, opt => opt.MapFrom(s => s.AnPrice))
+          .ForMember(dest => dest.AnRebate1, opt => opt.MapFrom(s => s.AnRebate1))
+          .ForMember(dest => dest.AcVatcode, opt => opt.MapFrom(s => s.AcVatcode))
+          .ForMember(dest => dest.AnStockPrice, opt => opt.MapFrom(s => s.AnStockPrice))
+          .ForMember(dest => dest.AnPvocvatbase, opt => opt.MapFrom(s => s.AnPvocvatbase))
+          .ForMember(dest => dest.AnPvocincVat, opt => opt.MapFrom(s => s.AnPvocincVat))
+          .ForMember(dest => dest.AnPvvatbase, opt => opt.MapFrom(s => s.AnPvvatbase))
+          .ForMember(d => d.AcCostDrv, opt => opt.MapFrom(s => s.AcCostDrv))
+          .ForMember(d => d.AcDept, opt => opt.MapFrom(s => s.AcDept))
+          .ForMember(d => d.AcSerialNo, opt => opt.MapFrom(s => s.TheSetItemNavigationAcSerialNo))
+          .ForMember(d=>d.AcNote, opt => opt.MapFrom(s=> s.AcNote));
 
-      // TaxId becomes the VAT code that item lines refer to, and TaxRate becomes the numeric rate.
-      this.CreateMap<THeSetTax, TaxBasicDto>()
-          .ForMember(v => v.VatCode, opt => opt.MapFrom(m => m.TaxId))
-          .ForMember(v => v.Vat, opt => opt.MapFrom(m => m.TaxRate))
-          .ForMember(v => v.Name, opt => opt.MapFrom(m => m.Name));
 
-      // Units are offered by their id, with the abbreviation as the visible label. Item lines
-      // elsewhere carry the abbreviation itself (UnitAbbr), not the id.
-      this.CreateMap<THeSetUm, ValueLabelDto<string>>()
-          .ForMember(v => v.Value, opt => opt.MapFrom(m => m.UnitId))
-          .ForMember(v => v.Label, opt => opt.MapFrom(m => m.UnitAbbr));
 
-      this.CreateMap<VHeSubjDeptLook, ValueLabelDto<string>>()
-          .ForMember(v => v.Value, opt => opt.MapFrom(m => m.Qx))
-          .ForMember(v => v.Label, opt => opt.MapFrom(m => m.Name));
 
-      this.CreateMap<THeCostDrv, ValueLabelDto<string>>()
-          .ForMember(v => v.Value, opt => opt.MapFrom(m => m.CostDrv))
-          .ForMember(v => v.Label, opt => opt.MapFrom(m => m.Name));
 
-      this.CreateMap<VHeSetSubj, ValueLabelDto<string>>()
-          .ForMember(v => v.Value, opt => opt.MapFrom(m => m.SubjAcKey))
-          .ForMember(v => v.Label, opt => opt.MapFrom(m => m.Name1));
 
-      this.CreateMap<THeSetItem, ReceivedBilIdentResultDto>()
-          .ForMember(v => v.Ident, opt => opt.MapFrom(m => m.MoitIdent))
-          .ForMember(v => v.Name, opt => opt.MapFrom(m => m.MoitName1))
-          .ForMember(v => v.Price, opt => opt.MapFrom(m => m.MoitPrice));
 
-      // Id is the document's own key, while AcKey holds the key of the record it is filed under.
-      this.CreateMap<TMnDocuments, LinkedDocumentDto>()
-          .ForMember(v => v.Id, opt => opt.MapFrom(m => m.MnDocQx))
-          .ForMember(v => v.AcKey, opt => opt.MapFrom(m => m.MnDocInQx))
-          .ForMember(v => v.Status, opt => opt.MapFrom(m => m.MnStatus));
 
-      // Several link and view sources map onto the same PaConnectionDataPoc shape so callers can
-      // merge them into one list. This source fills no Date or TypeOfDocument, so those stay at
-      // their defaults.
-      this.CreateMap<PaLinkDoc, PaConnectionDataPoc>()
-          .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.Ackey))
-          .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AckeyView))
-          .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.Aclnkkey))
-          .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.AclnkkeyView))
-          .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.Acvalue));
 
-      this.CreateMap<THeLinkMoveMove, PaConnectionDataPoc > ()
-          .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKey))
-          .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AcKeyView))
-          .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.AclnkKey))
-          .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.AclnkKeyView))
-          .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AcValue))
-          .ForMember(v => v.Date, opt => opt.MapFrom(m => m.Date))
-          .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument));
 
-      // The advance and move document views share identical column names. Their maps must stay
-      // identical for merged link lists to be consistent.
-      this.CreateMap<VHeViewDocAdvance, PaConnectionDataPoc>()
-          .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKeyValue))
-          .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.ViewAcKeyValue))
-          .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.AclnkKeyValue))
-          .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.ViewAclnkKeyValue))
-          .ForMember(v => v.Date, opt => opt.MapFrom(m => m.Date))
-          .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AcValueValue))
-          .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument));
 
       this.CreateMap<VHeViewDocMove, PaConnectionDataPoc>()
           .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKeyValue))
@@ -289,72 +317,36 @@ namespace LanreVex.WebApi
           .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.ViewAclnkKeyValue))
           .ForMember(v => v.Date, opt => opt.MapFrom(m => m.Date))
           .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AcValueValue))
-          .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument));
+          .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument))
+          .ForMember(d => d.DocumentTypeName, opt => opt.MapFrom((src, dest) => src.DocTypeName))
+          .ForMember(d => d.DocumentNumber, opt => opt.MapFrom((src, dest) => src.DocCode))
+          .ForMember(d => d.DocumentDate, opt => opt.MapFrom((src, dest) => src.DocCustDt))
+          .ForMember(d => d.DocumentTypeCode, opt => opt.MapFrom((src, dest) => src.DocTypeCode))
+          .ForMember(d => d.DocumentTypeWfDocName, opt => opt.MapFrom((src, dest) => src.InstRef))
+          .ForMember(d => d.MinDateDocVer, opt => opt.MapFrom((src, dest) => src.DocMinDate))
+          .ForMember(d => d.AcKey, opt => opt.MapFrom(s => s.AcKey))
+          .ForMember(d => d.AcKeyView, opt => opt.MapFrom(s => s.AcKeyView))
+          .ForMember(d => d.AcWhereKey, opt => opt.MapFrom(s => s.AcWhereKey))
+          .ForMember(opt => opt.Arayit, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcWhereKey)))
+          .ForMember(opt => opt.AdTaarikh, opt => opt.MapFrom(s => s.AdDate))
+          .ForMember(opt => opt.AnSchoma, opt => opt.MapFrom(s => s.AnForPay))
+          .ForMember(opt => opt.CodeSugHeshbonit, opt => opt.MapFrom(s =>
+                    s.AcKeyNavigation != null ?
+                        TypeOfDocumentHelper.GetTypeOfDocument(
+                            s.AcKeyNavigation.AcDocTypeNavigation.AcSetOf.Trim(),
+                            s.AcKeyNavigation.AcDocTypeNavigation.AcType.Trim(),
+                            s.AcKeyNavigation.AcDocTypeNavigation.AcTypeOfDoc.Trim(),
+                            s.AcKeyNavigation.AcDocTypeNavigation.AcIsDoc.Trim(),
+                            s.AcKeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt.Trim()) : null));
 
-      this.CreateMap<THeLinkMoveItemOrderItem, PaConnectionDataPoc>()
-          .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKey))
-          .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AcKeyView))
-          .ForMember(v => v.Aclnkkey, opt => opt.MapFrom(m => m.AclnkKey))
-          .ForMember(v => v.AclnkkeyView, opt => opt.MapFrom(m => m.AclnkKeyView))
-          .ForMember(v => v.Date, opt => opt.MapFrom(m => m.Date))
-          .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AcValue))
-          .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDocument));
 
-      // A move used as a link row has no counterpart key, so Aclnkkey and AclnkkeyView are left
-      // unset. Date comes from the preparation date, not the VAT date.
-      this.CreateMap<THeMove, PaConnectionDataPoc>()
-          .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.Qx))
-          .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AcKeyView))
-          .ForMember(v => v.Date, opt => opt.MapFrom(m => m.DocPrepDate))
-          .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.Doc1YyNumAdd))
-          .ForMember(v => v.TypeOfDocument, opt => opt.MapFrom(m => m.TypeOfDoc));
 
-      this.CreateMap<VHeSetPayMet, PaymentMethodDto>()
-          .ForMember(v => v.PaymentMethod, opt => opt.MapFrom(m => m.SetPayMet))
-          .ForMember(v => v.Name, opt => opt.MapFrom(m => m.Name))
-          .ForMember(v => v.SetOf, opt => opt.MapFrom(m => m.SetOf))
-          .ForMember(v => v.FiscalGroupMn, opt => opt.MapFrom(m => m.FaSgName))
-          .ForMember(v => v.FiscalGroup, opt => opt.MapFrom(m => m.FaSg));
 
-      // Currencies are keyed by their value-type code, which is what the Currency fields of the
-      // bill maps carry.
-      this.CreateMap<VHeSetCurrency, ValueLabelDto<string>>()
-          .ForMember(m => m.Value, opt => opt.MapFrom(m => m.SetValueType))
-          .ForMember(m => m.Label, opt => opt.MapFrom(m => m.Name));
 
-      this.CreateMap<THeSetDelMet, ValueLabelDto<string>>()
-          .ForMember(m => m.Value, opt => opt.MapFrom(m => m.SetDelMet))
-          .ForMember(m => m.Label, opt => opt.MapFrom(m => m.Name));
 
-      // The same user view also maps to ReceivedBillClerkDto. Both use SysuAcKey as the
-      // identifier.
-      this.CreateMap<VPaSysUsersSelect, ValueLabelDto<string>>()
-          .ForMember(m => m.Value, opt => opt.MapFrom(m => m.SysuAcKey))
-          .ForMember(m => m.Label, opt => opt.MapFrom(m => m.Name));
 
-      this.CreateMap<THeSetDocText, StatementDto>()
-          .ForMember(m => m.Statement, opt => opt.MapFrom(m => m.DocText))
-          .ForMember(m => m.Name, opt => opt.MapFrom(m => m.Name))
-          .ForMember(m => m.Description, opt => opt.MapFrom(m => m.Netext));
 
-      // MoveQid and DocumentQid tie a filed document to its move. User carries the filing user as
-      // stored.
-      this.CreateMap<TMnLinkMnemoMove, InvoiceDocument>()
-          .ForMember(m => m.AcKey, opt => opt.MapFrom(m => m.AcKey))
-          .ForMember(m => m.AcKeyView, opt => opt.MapFrom(m => m.AcKeyView))
-          .ForMember(m => m.Date, opt => opt.MapFrom(m => m.DateIssue))
-          .ForMember(m => m.MoveQid, opt => opt.MapFrom(m => m.MnQx))
-          .ForMember(m => m.DocumentQid, opt => opt.MapFrom(m => m.DocumentQx))
-          .ForMember(m => m.DocumentAcKey, opt => opt.MapFrom(m => m.AcKeyDoc))
-          .ForMember(m => m.User, opt => opt.MapFrom(m => m.SpisUser));
 
-      // The names match on both sides. The explicit members make the copied set visible; others
-      // still map by convention.
-      this.CreateMap<PaMoveAdvancePaymentLinksResponse, AdvancePaymentLink>()
-          .ForMember(d => d.AcKeyView, opt => opt.MapFrom(d => d.AcKeyView))
-          .ForMember(d => d.Marked, opt => opt.MapFrom(d => d.Marked))
-          .ForMember(d => d.UseDoc1Doc2, opt => opt.MapFrom(d => d.UseDoc1Doc2))
-          .ForMember(d => d.UseDateVatFromInvoice, opt => opt.MapFrom(d => d.UseDateVatFromInvoice));
     }
 
 

@@ -118,6 +118,21 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.Classif, opt => opt.MapFrom(s => s.TheSetItemNavigation != null ? s.TheSetItemNavigation.AcClassif : string.Empty))
                 .ForMember(v => v.Barcode, opt => opt.MapFrom(s => s.TheSetItemNavigation != null ? s.TheSetItemNavigation.AcCode : string.Empty))
                 .ForMember(v => v.SerialNo, opt => opt.MapFrom(s => s.TheSetItemNavigation != null ? s.TheSetItemNavigation.AcSerialNo : string.Empty))
+                .ForMember(d => d.Qty, s => s.MapFrom(s => s.AnQty))
+                .ForMember(d => d.ItemNumber, s => s.MapFrom(s => s.AcIdent))
+                .ForMember(d => d.Pvvatbase, s => s.MapFrom(s => s.AnPvvatbase))
+                .ForMember(d => d.Pvforpay, s => s.MapFrom(s => s.AnPvforPay))
+                .ForMember(d => d.Dept, s => s.MapFrom(s => s.AcDept))
+                .ForMember(d => d.Rebate1, s => s.MapFrom(s => s.AnRebate1))
+                .ForMember(d => d.Vat, s => s.MapFrom(s => s.AnVat))
+                .ForMember(d => d.Pvvat, s => s.MapFrom(s => s.AnPvvat))
+                .ForMember(d => d.UM, s => s.MapFrom(s => s.AcUm))
+                .ForMember(d => d.Jir, s => s.MapFrom(s => s.AcKeyNavigation != null && s.AcKeyNavigation.THeMoveFiscalisation != null ? s.AcKeyNavigation.THeMoveFiscalisation.AcJir : string.Empty))
+                .ForMember(d => d.InvoiceNumber, opt => opt.MapFrom((s, dest, destMember, context) => Helpers.InvoiceHelper.FormatInvoiceNumber(s.AcKeyNavigation, (SELTATIX.Contracts.Enums.Localization.Code)context.Items[LanreVex.WebApiDomain.Enums.AutomapperOptVariables.Localization])))
+                .ForMember(d => d.RetailPrice, s => s.MapFrom(s => s.AnRtprice))
+                .ForMember(d => d.PvDiscount, s => s.MapFrom(s => s.AnPvdiscount))
+                .ForMember(d => d.Rebate, s => s.MapFrom(s => s.AnRebate))
+                .ForMember(d => d.THeMove, s => s.MapFrom(s => s.AcKeyNavigation))
                 .ReverseMap();
         }
     }
