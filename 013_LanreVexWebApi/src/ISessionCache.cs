@@ -1,6 +1,6 @@
 namespace LanreVex.WebApi
 {
-    public interface ISessionCache
+    public partial interface ISessionCache
     {
         SessionInfo Get(string domain, string user);
         /// <summary>

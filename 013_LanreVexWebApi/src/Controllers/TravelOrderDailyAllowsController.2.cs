@@ -12,7 +12,7 @@ namespace LanreVex.WebApi.Controllers
     /// single update uses PUT "update-daily-allow", so the two never collide.
     /// </summary>
     [Route("api/v1/travel-orders/daily-allows")]
-    public class TravelOrderDailyAllowsController : PantheonController
+    public partial class TravelOrderDailyAllowsController : PantheonController
     {
         private readonly ICountryManager _countryManager;
         private readonly ITravelOrderDailyAllowTypeManager _dailyAllowTypeManager;

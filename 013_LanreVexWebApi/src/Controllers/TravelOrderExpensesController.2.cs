@@ -11,7 +11,7 @@ using LanreVex.WebApiDomain.Models.TravelOrders;
 namespace LanreVex.WebApi.Controllers
 {
     [Route("api/v1/travel-orders/expenses")]
-    public class TravelOrderExpensesController : PantheonController
+    public partial class TravelOrderExpensesController : PantheonController
     {
         private readonly ITravelOrderExpenseTypeManager _expenseTypeManager;
         private readonly ICurrencyManager _currencyManager;

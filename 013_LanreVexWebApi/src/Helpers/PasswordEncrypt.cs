@@ -4,9 +4,8 @@ using System.Text;
 
 namespace LanreVex.WebApi.Helpers
 {
-    public class PasswordEncrypt
+    public partial class PasswordEncrypt
     {
-        private const string EncryptSecret = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
 
         public static String Encrypt(String plaintext, string password = EncryptSecret)
         {

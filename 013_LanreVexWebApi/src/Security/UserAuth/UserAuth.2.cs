@@ -6,7 +6,7 @@ namespace LanreVex.WebApi.Security.UserAuth
     /// <summary>
     /// Cached authorization data for one user, stored under a domain and user id key.
     /// </summary>
-    public class UserAuth
+    public partial class UserAuth
     {
         public int UserId { get; set; }
         public int UserQid { get; set; }

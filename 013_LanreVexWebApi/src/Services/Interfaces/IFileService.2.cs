@@ -7,7 +7,7 @@ namespace LanreVex.WebApi.Services.Interfaces
     /// <summary>
     /// Service contract for listing and updating files.
     /// </summary>
-    public interface IFileService
+    public partial interface IFileService
     {
         PagedResult<PoaFile> GetFiles(FileFilterRequest request);
         /// <summary>

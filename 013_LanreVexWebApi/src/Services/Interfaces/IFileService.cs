@@ -5,9 +5,8 @@ using System.Threading.Tasks;
 
 namespace LanreVex.WebApi.Services.Interfaces
 {
-    public interface IFileService
+    public partial interface IFileService
     {
-        PagedResult<PoaFile> GetFiles(FileFilterRequest request);
         /// <summary>
         /// Both searches take the user's id and a length; the second narrows results to the given
         /// document ids.
@@ -15,6 +14,5 @@ namespace LanreVex.WebApi.Services.Interfaces
         List<PoaFileSearchResult> SearchFiles(int userId, string searchTerm, int length);
         List<PoaFileSearchResult> SearchFilesByDocumentIds(int userId, ICollection<int> documentIds, int length);
         PoaFile GetFileById(int id);
-        Task<PoaFile> UpdateFile(WFApiData auth, UpdateFileRequest request);
     }
 }

@@ -8,7 +8,7 @@ namespace LanreVex.WebApi.Services.Interfaces
     /// <summary>
     /// Service contract for multi-factor login.
     /// </summary>
-    public interface IMFAService
+    public partial interface IMFAService
     {
         MfaContracts.MFAUserData GetMfaUserData(int userId);
         /// <summary>

@@ -7,18 +7,13 @@ using System.Threading.Tasks;
 
 namespace LanreVex.WebApi.Services.Interfaces
 {
-    public interface IMFAService
+    public partial interface IMFAService
     {
-        MFAUserData GetMfaUserData(int userId);
-        MFACheckResult CheckMfaRequired(string username);
         /// <summary>
         /// Sending and validating tokens take username and domain separately from the request body.
         /// </summary>
         Task<MFARequestTokenResult> SendAuthToken(MfaV2SendToken dto, string username, string domain);
         Task<MFAValidateTokenResult> ValidateAuthToken(MfaV2ValidateToken dto, string username, string domain);
-        UserContacts GetUserContacts(string username);
-        MfaUser GetMfaUserByUsername(string username);
-        MfaUser GetMfaUserById(int userId);
         /// <summary>
         /// AuthAction pairs a delegate with a token validation request and returns the same result
         /// type as ValidateAuthToken.

@@ -5,7 +5,7 @@ namespace LanreVex.WebApi.Services.Interfaces.v2
     /// <summary>
     /// Service contract for refreshing licences.
     /// </summary>
-    public interface ILicenceV2Service
+    public partial interface ILicenceV2Service
     {
         Task Refresh();
     }

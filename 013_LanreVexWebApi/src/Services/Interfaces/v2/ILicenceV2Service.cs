@@ -6,13 +6,8 @@ using System.Threading.Tasks;
 
 namespace LanreVex.WebApi.Services.Interfaces.v2
 {
-    public interface ILicenceV2Service
+    public partial interface ILicenceV2Service
     {
-        /// <summary>
-        /// Refresh has a parameterless overload and one taking auth data and domain, with
-        /// paasApiURL optional.
-        /// </summary>
-        Task Refresh();
         Task Refresh(WFApiData wfApiData, string domain, string paasApiURL = null);
         Task<string> GetHostStatus(string username);
         List<UserLicence> GetUserLicences(List<GetLicensesResponse> availableLicences);

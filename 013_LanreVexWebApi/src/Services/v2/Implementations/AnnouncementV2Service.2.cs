@@ -17,20 +17,8 @@ namespace LanreVex.WebApi.Services.v2.Implementations
     /// <summary>
     /// Merges unread website announcements with the user's open tasks into one list.
     /// </summary>
-    public class AnnouncementV2Service : IAnnouncementV2Service
+    public partial class AnnouncementV2Service : IAnnouncementV2Service
     {
-        private readonly IMapper _mapper;
-        private readonly IUnitOfWork _unitOfWork;
-        private readonly IAnnouncementManager _announcementManager;
-        private readonly ITaskManager _taskManager;
-
-        public AnnouncementV2Service(IMapper mapper, IUnitOfWork unitOfWork, IAnnouncementManager announcementManager, ITaskManager taskManager)
-        {
-            _mapper = mapper;
-            _unitOfWork = unitOfWork;
-            _announcementManager = announcementManager;
-            _taskManager = taskManager;
-        }
 
         /// <summary>
         /// Get new announcements Tpaw vesti and tasks from task table
@@ -55,35 +43,6 @@ namespace LanreVex.WebApi.Services.v2.Implementations
                 AnnouncementList = announcements.Concat(anAnnouncements).OrderByDescending(x => x.Date).ToList(),
                 TotalCount = announcements.Count + taskAnnouncements.TotalCount
             };
-        }
-
-        /// <summary>
-        /// Get Pantheon webSite announcements (TRaAnnouncementWebSite)
-        /// </summary>
-        /// <param name="domain">current domain</param>
-        /// <param name="userId">currently logged in user's id</param>
-        /// <returns>Returns list of announcements</returns>
-        public IQueryable<TRaAnnouncementWebSite> GetUnseen(string domain, int userId)
-        {
-
-            // This is a side effect: every unread announcement returned is stamped as read by this
-            // user.
-            var lastAnnouncements = _announcementManager.GetLastAnnouncements(domain);
-
-            foreach (var item in lastAnnouncements)
-            {
-                if (!item.AdReadDate.HasValue)
-                {
-                    // Uses local server time, not UTC.
-                    item.AdReadDate = DateTime.Now;
-                    item.AnReadByUserId = userId;
-                }
-            }
-
-            // Saves even when nothing changed. The query is returned after the save, so whether
-            // the rows are fetched again depends on the manager.
-            _unitOfWork.Save();
-            return lastAnnouncements;
         }
 
         /// <summary>

@@ -19,7 +19,7 @@ using System.Security.Claims;
 
 namespace LanreVex.WebApi.Services.v2.Implementations
 {
-    public class AnnouncementV2Service : IAnnouncementV2Service
+    public partial class AnnouncementV2Service : IAnnouncementV2Service
     {
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;

@@ -8,13 +8,9 @@ namespace LanreVex.WebApi.Services.v2.Interfaces
     /// <summary>
     /// Service contract for announcements.
     /// </summary>
-    public interface IAnnouncementV2Service
+    public partial interface IAnnouncementV2Service
     {
         Announcements GetAnnouncements(string domain, int userId);
-        /// <summary>
-        /// Returns a query of unseen announcements for one domain and user.
-        /// </summary>
-        IQueryable<TRaAnnouncementWebSite> GetUnseen(string domain, int userId);
         TPaTaskList GetTaskAnnouncements(int userId);
     }
 }

@@ -5,7 +5,7 @@ using System.Linq;
 
 namespace LanreVex.WebApi.Services.v2.Interfaces
 {
-    public interface IAnnouncementV2Service
+    public partial interface IAnnouncementV2Service
     {
         /// <summary>
         /// take is nullable here but required for task announcements.
