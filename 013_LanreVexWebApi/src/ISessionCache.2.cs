@@ -5,7 +5,7 @@ namespace LanreVex.WebApi
     /// <summary>
     /// Holds sessions keyed by both domain and user.
     /// </summary>
-    public partial interface ISessionCache
+    public interface ISessionCache
     {
         public SessionInfo Get(String domain, String user);
 

@@ -1,6 +1,6 @@
 namespace LanreVex.WebApi
 {
-    public partial interface ISessionCache
+    public interface ISessionCache
     {
         SessionInfo Get(string domain, string user);
         /// <summary>

@@ -541,7 +541,7 @@ namespace LanreVex.WebApi
         }
 
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.
-        public void Configure(IApplicationBuilder app, IHostingEnvironment env)
+        public void Configure(IApplicationBuilder app, IWebHostEnvironment env)
         {
 
             app.UseExceptionHandler(errorApp => errorApp.Run(async context =>

@@ -7,7 +7,7 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Managers.Interfaces;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -3,7 +3,7 @@ using System.Text;
 
 namespace LanreVex.WebApi.Helpers
 {
-    public partial class PasswordEncrypt
+    public class PasswordEncrypt
     {
         private const string EncryptSecret = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
 

@@ -4,8 +4,9 @@ using System.Text;
 
 namespace LanreVex.WebApi.Helpers
 {
-    public partial class PasswordEncrypt
+    public class PasswordEncrypt
     {
+        private const string EncryptSecret = "REPLACE_WITH_32_CHAR_SECRET_KEY!";
 
         public static String Encrypt(String plaintext, string password = EncryptSecret)
         {

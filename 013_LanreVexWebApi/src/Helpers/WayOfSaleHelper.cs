@@ -1,4 +1,4 @@
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Helpers

@@ -2,7 +2,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApi.Contracts.Validations;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WFApi.Contracts;
 
 namespace LanreVex.WebApi.Controllers.Poc

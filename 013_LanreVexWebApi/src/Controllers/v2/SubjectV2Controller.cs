@@ -23,6 +23,7 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
 using LoggerExtensions = LanreVex.WebApi.Helpers.LoggerExtensions;
+using DataValidation = LanreVex.WebApi.Contracts.DataValidation;
 
 namespace LanreVex.WebApi.Controllers.v2
 {

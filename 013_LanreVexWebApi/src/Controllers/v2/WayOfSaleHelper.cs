@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 namespace LanreVex.WebApi.Controllers.v2;
 
 public class WayOfSaleHelper

@@ -1,4 +1,4 @@
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 

@@ -18,7 +18,7 @@ using LanreVex.WebApi.Contracts;
 using Newtonsoft.Json;
 using LanreVex.WebApiDomain.Managers.BO;
 using LanreVex.WebApi.Helpers;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApiDomain.Extensions.Queryable;
 
 namespace LanreVex.WebApi.Controllers.Poc.Move

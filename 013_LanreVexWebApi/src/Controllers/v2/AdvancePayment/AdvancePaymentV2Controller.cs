@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;

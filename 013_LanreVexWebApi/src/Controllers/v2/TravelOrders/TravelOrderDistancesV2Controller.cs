@@ -2,7 +2,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Interfaces;

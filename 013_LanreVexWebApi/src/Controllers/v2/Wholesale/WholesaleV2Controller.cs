@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using SELTATIX.Contracts.Enums.Security;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;

@@ -3,7 +3,7 @@ using System.Linq;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Http;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Security.UserAuth;
 using LanreVex.WebApi.Services.Interfaces.v2;

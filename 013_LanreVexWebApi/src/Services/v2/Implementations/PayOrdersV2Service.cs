@@ -1,6 +1,6 @@
 using System.Globalization;
 using Newtonsoft.Json;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain;

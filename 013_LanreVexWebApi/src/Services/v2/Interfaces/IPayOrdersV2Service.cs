@@ -1,5 +1,5 @@
 using LanreVex.WebApi.Contracts;
-using SELTATIX.Contracts.Enums.Localization;
+using static SELTATIX.Contracts.Enums.Localization;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Services.v2.Interfaces
