@@ -4,30 +4,28 @@ using System.ComponentModel.DataAnnotations;
 namespace LanreVex.Base.Attributes.Validation
 {
     /// <summary>
-    /// Makes the field required while another property of the model holds the given value (an
-    /// empty value counts as "").
+    /// The value is required while another property of the same model holds the given value, e.g.
+    /// a case number while no item is selected (the selected item id is "").
     /// </summary>
     [AttributeUsage(AttributeTargets.Property)]
-    public class RequiredOnExternalPropertyAttribute : ValidationAttribute
+    public class RequiredOnExternalPropertyAttribute : RequiredAttribute
     {
-        private readonly string _externalProperty;
-        private readonly object _externalValue;
-
         public RequiredOnExternalPropertyAttribute(string externalProperty, object externalValue)
         {
-            _externalProperty = externalProperty;
-            _externalValue = externalValue;
+            ExternalProperty = externalProperty;
+            ExternalValue = externalValue;
         }
+
+        public string ExternalProperty { get; private set; }
+        public object ExternalValue { get; private set; }
 
         protected override ValidationResult IsValid(object value, ValidationContext validationContext)
         {
-            var external = validationContext.ObjectType.GetProperty(_externalProperty).GetValue(validationContext.ObjectInstance);
-            if (Convert.ToString(external) == Convert.ToString(_externalValue) && string.IsNullOrWhiteSpace(Convert.ToString(value)))
-            {
-                return new ValidationResult(FormatErrorMessage(validationContext.DisplayName));
-            }
-
-            return ValidationResult.Success;
+            var property = validationContext.ObjectType.GetProperty(ExternalProperty);
+            object external = property?.GetValue(validationContext.ObjectInstance);
+            if (Convert.ToString(external) != Convert.ToString(ExternalValue))
+                return ValidationResult.Success;
+            return base.IsValid(value, validationContext);
         }
     }
 }
