@@ -3,15 +3,15 @@ using Microsoft.Owin.Security;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using LanreVex.BackOffice.Authorization;
-using LanreVex.BackOffice.Enums.LicenseTypes;
+using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Helpers.Security;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex_Data.Configuration.POSConfig;
 using SELTATIX.Contracts.Enums;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -653,7 +653,7 @@ namespace LanreVex.BackOffice.Services.Implementations
             LocalizerLocalization.SetLanguage(_userLanguage, true);
         }
 
-        private async Task Log(LoginViewModel loginModel, string message, bool isLoginModelSerizalization = false, LogStatus logStatus = LogStatus.Success, LogArea logArea = LogArea.AK, Level level = Level.Information, string request = null)
+        private async Task Log(LoginViewModel loginModel, string message, bool isLoginModelSerizalization = false, LogStatus logStatus = LogStatus.Ok, LogArea logArea = LogArea.Security, Level level = Level.Information, string request = null)
         {
             var logModel = new LogModel
             {
