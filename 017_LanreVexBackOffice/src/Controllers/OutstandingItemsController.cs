@@ -14,9 +14,7 @@ using LanreVex.Contracts.DataContracts;
 using LanreVex_Data.Localizations;
 using static LanreVex_Data.Localizations.Localizer;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebClient.PantheonApi.Exceptions;
 using LanreVex.WebClient.PantheonApi.Interfaces;
-using LanreVex.WebClient.PantheonApi.ReportExceptions;
 
 namespace LanreVex.BackOffice.Controllers
 {

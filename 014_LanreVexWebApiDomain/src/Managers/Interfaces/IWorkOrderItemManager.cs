@@ -2,6 +2,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using System.Collections.Generic;
 using System.Linq;
+using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
 
 namespace LanreVex.WebApiDomain.Managers.Interfaces;
 
@@ -25,6 +26,7 @@ public interface IWorkOrderItemManager
     /// </summary>
     GenericResponse ConfirmIssueMatMass(string acKey);
     WorkOrderItemCreateResponse ConfimWoExItemSE(PaWoExRegOper data, int userId);
+    WorkOrderItemCreateResponse ConfimWorkSE(PaWoExItemWork data, int userId);
     int GetNewPosition(string acKey);
     /// <summary>
     /// Returns a decimal, so stock quantities can be fractional.
@@ -63,7 +65,7 @@ public interface IWorkOrderItemManager
     /// <summary>
     /// moveItemQid is nullable and may be passed as null, but woExItemQid may not.
     /// </summary>
-    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid);
+    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid = null);
 
     IQueryable<PaLinkWoExItemMoveItem> GetLinkWoExItemMoveItem(PaWoExItem data);
 }
