@@ -1,4 +1,5 @@
 using System.ComponentModel.DataAnnotations;
+using LanreVex.Base.Helpers;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 
+using LanreVex.Base.LocalizedResources;
 
 namespace LanreVex.BackOffice.Models
 {

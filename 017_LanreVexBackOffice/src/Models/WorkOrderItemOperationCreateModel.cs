@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
+using LanreVex.Base.LocalizedResources;
 
 using LanreVex.WebApi.Contracts;
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.DataAnnotations;
 
 using LanreVex.WebApi.Contracts;
+using LanreVex.Base.LocalizedResources;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 
 using LanreVex.WebApi.Contracts;
+using LanreVex.Base.LocalizedResources;
 
 namespace LanreVex.BackOffice.Models
 {
