@@ -1,4 +1,6 @@
 using System;
+using LanreVex.WebApi.Contracts;
+using LanreVex.Contracts.DataContracts;
 
 namespace LanreVex.BackOffice.Models
 {
@@ -61,6 +63,15 @@ namespace LanreVex.BackOffice.Models
         public string OutServerInBox { get; set; }
         public string OutServerSender { get; set; }
         public string OutServerSenderName { get; set; }
+        public bool IsFiscaliseTip { get; set; }
+        public FiscalCertificateInfo CertificateInfo { get; set; }
+        public int? FiscalGtin { get; set; }
+        public PasswordSysParamFields PasswordFields { get; set; }
+        public MFASysParamSysFields MFAFields { get; set; }
+        public decimal MaxCashPayment { get; set; }
+        public DateTime? FiscStartCounter { get; set; }
+        public string FiscalMark1 { get; set; }
+        public string FiscalMark2 { get; set; }
         public int OutServerPort { get; set; }
         public int OutServerTimeout { get; set; }
         public bool OutServerUseSASL { get; set; }

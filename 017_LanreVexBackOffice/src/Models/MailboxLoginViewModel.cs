@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using LanreVex.Base.Helpers;
+using LanreVex.Base.Helpers;
 
 namespace LanreVex.BackOffice.Models
 {

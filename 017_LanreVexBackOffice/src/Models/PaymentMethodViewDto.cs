@@ -1,3 +1,4 @@
+using LanreVex.Base.Helpers;
 
 namespace LanreVex.BackOffice.Models
 {

@@ -3,7 +3,7 @@ using static LanreVex_Data.Localizations.Localizer;
 namespace LanreVex.BackOffice.Resources
 {
     /// <summary>
-    /// Validation messages for the task selection form, read in the current language; each key is
+    /// Validation messages of the forms, read in the current language; each key is
     /// the property name in lower case.
     /// </summary>
     public static class ErrorMessages
@@ -17,5 +17,9 @@ namespace LanreVex.BackOffice.Resources
         public static string ReceiverNoItem { get { return Loc.GetTranslation("receivernoitem"); } }
 
         public static string ShareOfCostsNoItem { get { return Loc.GetTranslation("shareofcostsnoitem"); } }
+
+        public static string LoginRequired { get { return Loc.GetTranslation("loginrequired"); } }
+
+        public static string PasswordRequired { get { return Loc.GetTranslation("passwordrequired"); } }
     }
 }
