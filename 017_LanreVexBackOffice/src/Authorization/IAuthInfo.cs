@@ -442,7 +442,7 @@ namespace LanreVex.BackOffice.Authorization
         /// <param name="permissions">the permissions we want lost</param>
         /// <param name="level">the permission level needed</param>
         /// <returns></returns>
-        List<string> GetMissingPermissions(List<string> permissions, PermissionLevel level);
+        List<string> GetMissingPermissions(List<string> permissions, PermissionLevel level = PermissionLevel.Write);
 
         /// <summary>
         /// Check if the granule EducationOwnDataOnly exists and is listed in the given credentials.

@@ -3,6 +3,7 @@ namespace LanreVex.BackOffice.Controllers
     using SELTATIX.Contracts.Enums;
     using LanreVex_Data.Localizations;
     using LanreVex.BackOffice.Enums;
+    using Localization = SELTATIX.Contracts.Enums.Localization;
     using LanreVex.Contracts.DataContracts;
     using System.Linq;
     using System.Text.RegularExpressions;

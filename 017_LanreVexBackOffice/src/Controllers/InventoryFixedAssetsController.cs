@@ -52,7 +52,7 @@ namespace LanreVex.BackOffice.Controllers
 
             vm.GridFilterData = new InventoryFixedAssetsGridFilterModel
             {
-                ItemsDisplayType = InvoiceFilterType.Custom
+                ItemsDisplayType = InvoiceFilterType.CustomDate
             };
 
             var docTypes = await _pantheonApiDocumentTypeClient.GetInventoryFixedAssetsDocTypes(CurrentUser.PantheonWebApiToken);
@@ -63,7 +63,7 @@ namespace LanreVex.BackOffice.Controllers
                 new KeyValuePair<InvoiceFilterType, string>(InvoiceFilterType.LastTen, Loc.LastTen),
                 new KeyValuePair<InvoiceFilterType, string>(InvoiceFilterType.LastMonth, Loc.LastMonth),
                 new KeyValuePair<InvoiceFilterType, string>(InvoiceFilterType.LastQuarter, Loc.LastQuarter),
-                new KeyValuePair<InvoiceFilterType, string>(InvoiceFilterType.Custom, Loc.CustomDate),
+                new KeyValuePair<InvoiceFilterType, string>(InvoiceFilterType.CustomDate, Loc.CustomDate),
             };
 
             return View(vm);

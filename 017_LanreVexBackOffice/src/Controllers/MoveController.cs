@@ -350,7 +350,7 @@ namespace LanreVex.BackOffice.Controllers
                     wfSEF = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "6F644F5E-6FD0-447A-8FD5-A12AA79DDADE");
                     break;
 
-                case Localization.Code.Croatia:
+                case Localization.Code.HR:
                     wfMER = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "B0560959-8356-4A17-9ADD-83556B804C63");
                     wfSEF = await _pantheonApiWorkflowDefinitionClient.GetByIdentifier(CurrentUser.PantheonWebApiToken, "C510B0A9-E29C-49C4-AAC5-C1566DEED1A2");
                     break;

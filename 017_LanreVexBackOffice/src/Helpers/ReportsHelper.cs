@@ -49,7 +49,7 @@ namespace LanreVex.BackOffice.Helpers
         /// otherwise it is a report directly under the category. Returns null for a null or empty
         /// list.
         /// </summary>
-        public static List<ReportTreeViewModel> FormatReportTree(List<ReportTree> reportTree, IAuthInfo authInfo)
+        public static List<ReportTreeViewModel> FormatReportTree(this List<ReportTree> reportTree, IAuthInfo authInfo)
         {
             if (reportTree == null || reportTree.Count == 0)
             {

@@ -71,7 +71,7 @@ namespace LanreVex.BackOffice.PdfReports
 
         doc.Add(GenerateContributionsTables(model));
 
-        LineSeparator line = new LineSeparator(1, 100, BaseColor.BLACK, Element.ALIGN_LEFT, 1);
+        LineSeparator line = new LineSeparator(1, 100, BaseColor.Black, Element.ALIGN_LEFT, 1);
         doc.Add(line);
 
         doc.Add(GenerateSummaryTable(model));
@@ -710,7 +710,7 @@ namespace LanreVex.BackOffice.PdfReports
         Border = 0,
         BorderWidthTop = .2f,
         BorderWidthBottom = .2f,
-        BackgroundColor = BaseColor.LIGHT_GRAY,
+        BackgroundColor = BaseColor.LightGray,
         HorizontalAlignment = horizontalAlignment,
         VerticalAlignment = Element.ALIGN_MIDDLE,
         MinimumHeight = 16

@@ -55,7 +55,7 @@ namespace LanreVex.BackOffice.PdfReports
                 // задаем текст как графический
                 pdfContentByte.BeginText();
                 // задаем цвет графического текста
-                pdfContentByte.SetColorFill(BaseColor.LIGHT_GRAY);
+                pdfContentByte.SetColorFill(BaseColor.LightGray);
                 // задаем шрифт и размер шрифта
                 pdfContentByte.SetFontAndSize(baseFont, _isWatermarkLarge ? 80 : 25);
 

@@ -541,7 +541,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 MinimumHeight = 16

@@ -12,7 +12,7 @@ namespace LanreVex.BackOffice.PdfReports
     public class PriceChangeReport
     {
         /// <summary>
-        /// Not used by any shown code. The header background is BaseColor.LIGHT_GRAY instead.
+        /// Not used by any shown code. The header background is BaseColor.LightGray instead.
         /// </summary>
         private static BaseColor LIGHT_SHADE = new BaseColor(240, 240, 240);
 
@@ -230,7 +230,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 MinimumHeight = 16f,

@@ -733,7 +733,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Rectangle.ALIGN_MIDDLE,
                 MinimumHeight = 16
@@ -763,7 +763,7 @@ namespace LanreVex.BackOffice.PdfReports
                 BorderWidthTop = 0.2f,
                 BorderWidthRight = borderRight ? 0.2f : 0f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Rectangle.ALIGN_MIDDLE,
                 MinimumHeight = 16

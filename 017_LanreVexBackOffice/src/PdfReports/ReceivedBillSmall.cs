@@ -293,7 +293,7 @@ namespace LanreVex.BackOffice.PdfReports
 
         private static PdfPCell GenerateHeaderCell(string text, int horizontalAlignment = PdfPCell.ALIGN_LEFT)
         {
-            var cell = new PdfPCell(new Paragraph(text, _textFontBold)) { Border = PdfPCell.NO_BORDER, BorderWidthTop = .2f, BorderWidthBottom = .2f, BackgroundColor = BaseColor.LIGHT_GRAY, HorizontalAlignment = horizontalAlignment, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, MinimumHeight = 16 };
+            var cell = new PdfPCell(new Paragraph(text, _textFontBold)) { Border = PdfPCell.NO_BORDER, BorderWidthTop = .2f, BorderWidthBottom = .2f, BackgroundColor = BaseColor.LightGray, HorizontalAlignment = horizontalAlignment, VerticalAlignment = PdfPCell.ALIGN_MIDDLE, MinimumHeight = 16 };
             return cell;
         }
 

@@ -107,7 +107,7 @@ namespace LanreVex.BackOffice.PdfReports
 
 			PdfPCell moduleNameCell = new PdfPCell {
 				HorizontalAlignment = PdfPCell.ALIGN_LEFT,
-				BackgroundColor = BaseColor.BLACK,
+				BackgroundColor = BaseColor.Black,
 				Border = 3,
 				Phrase = new Phrase((Localizer.Loc.Goods + " | " + Localizer.Loc.Stock).ToUpper(), _textFontWhite)
 			};
@@ -327,7 +327,7 @@ namespace LanreVex.BackOffice.PdfReports
 				Border = 0,
 				BorderWidthTop = 0.2f,
 				BorderWidthBottom = 0.2f,
-				BackgroundColor = BaseColor.LIGHT_GRAY,
+				BackgroundColor = BaseColor.LightGray,
 				HorizontalAlignment = horizontalAlignment,
 				VerticalAlignment = PdfPCell.ALIGN_BOTTOM,
 				MinimumHeight = 16

@@ -92,7 +92,7 @@ namespace LanreVex.BackOffice.PdfReports
             PdfPCell cell = new PdfPCell()
             {
                 HorizontalAlignment = Element.ALIGN_LEFT,
-                BackgroundColor = BaseColor.BLACK,
+                BackgroundColor = BaseColor.Black,
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER,
                 Phrase = new Phrase((Loc.Goods + " | " + Loc.Stock).ToUpper(), _textFontWhite)
             };
@@ -323,7 +323,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = Rectangle.NO_BORDER,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 MinimumHeight = 16

@@ -463,7 +463,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = PdfPCell.ALIGN_MIDDLE,
                 MinimumHeight = 16

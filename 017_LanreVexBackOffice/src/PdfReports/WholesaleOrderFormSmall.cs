@@ -422,7 +422,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = Rectangle.NO_BORDER,
                 BorderWidthTop = .2F,
                 BorderWidthBottom = .2F,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 MinimumHeight = 16

@@ -27,7 +27,7 @@ namespace LanreVex.BackOffice.Helpers.Print
         /// </summary>
         public static iTextSharp.text.Font GetUnicodeFont(float size = 9, int style = 0, bool isWhiteColor = false, bool isCyrillic = false)
         {
-            var color = isWhiteColor ? iTextSharp.text.BaseColor.WHITE : iTextSharp.text.BaseColor.BLACK;
+            var color = isWhiteColor ? iTextSharp.text.BaseColor.White : iTextSharp.text.BaseColor.Black;
 
             if ((Localizer.Loc.CurrentLocalization == Localization.Code.Mk || 
                     ((Localizer.Loc.CurrentLocalization == Localization.Code.Sr || 
@@ -101,7 +101,7 @@ namespace LanreVex.BackOffice.Helpers.Print
 
         public static iTextSharp.text.Font GetTahomaUnicodeFont(float size = 9, int style = 0, bool isWhiteColor = false)
         {
-            var color = isWhiteColor ? iTextSharp.text.BaseColor.WHITE : iTextSharp.text.BaseColor.BLACK;
+            var color = isWhiteColor ? iTextSharp.text.BaseColor.White : iTextSharp.text.BaseColor.Black;
             var fontPath = Path.Combine(HttpRuntime.AppDomainAppPath, TAHOMA_URL);
             string fontName = "Tahoma";
             // FontFactory keeps its registrations across calls, so the file is registered only on
@@ -115,7 +115,7 @@ namespace LanreVex.BackOffice.Helpers.Print
 
         public static iTextSharp.text.Font GetTimesNewRomanFont(float size = 9, int style = 0, bool isWhiteColor = false)
         {
-            var color = isWhiteColor ? iTextSharp.text.BaseColor.WHITE : iTextSharp.text.BaseColor.BLACK;
+            var color = isWhiteColor ? iTextSharp.text.BaseColor.White : iTextSharp.text.BaseColor.Black;
             return new iTextSharp.text.Font(GetEmbeddedBaseFont(HttpRuntime.AppDomainAppPath, TimesNewRoman_URL, TimesNewRoman_NAME, style, iTextSharp.text.pdf.BaseFont.IDENTITY_H), size, style, color);
         }
 

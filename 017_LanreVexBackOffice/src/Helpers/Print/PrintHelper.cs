@@ -164,7 +164,7 @@ namespace LanreVex.BackOffice.Helpers.Print
             var moduleNameCell = new PdfPCell
             {
                 HorizontalAlignment = 0,
-                BackgroundColor = BaseColor.BLACK,
+                BackgroundColor = BaseColor.Black,
                 Border = Rectangle.TOP_BORDER | Rectangle.BOTTOM_BORDER,
                 Phrase = new Phrase(_data.Descriptor?.ModuleName.ToUpperInvariant(), _whiteFont)
             };
@@ -548,7 +548,7 @@ namespace LanreVex.BackOffice.Helpers.Print
                 Border = 0,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = header.IsColored ? 0.2f : 0f,
-                BackgroundColor = header.IsColored ? BaseColor.LIGHT_GRAY : BaseColor.WHITE,
+                BackgroundColor = header.IsColored ? BaseColor.LightGray : BaseColor.White,
                 HorizontalAlignment = header.IsRightAlligned ? Element.ALIGN_RIGHT : Element.ALIGN_LEFT,
                 VerticalAlignment = 5,
                 MinimumHeight = 16

@@ -184,7 +184,7 @@ namespace LanreVex.BackOffice.Helpers.Print
         /// </summary>
         public Chunk SetLineOrUnderline2(string text)
         {
-            var chunk = new Chunk(new LineSeparator(0f, 100f, BaseColor.BLACK, Element.ALIGN_LEFT, 1));
+            var chunk = new Chunk(new LineSeparator(0f, 100f, BaseColor.Black, Element.ALIGN_LEFT, 1));
             if (!string.IsNullOrEmpty(text))
             {
                 chunk = new Chunk(text, _textFontBold);
@@ -243,7 +243,7 @@ namespace LanreVex.BackOffice.Helpers.Print
                 BorderWidthBottom = 0.2f,
                 BorderWidthRight = 0.2f,
                 BorderWidthLeft = 0.2f,
-                BackgroundColor = isColored ? BaseColor.LIGHT_GRAY : BaseColor.WHITE,
+                BackgroundColor = isColored ? BaseColor.LightGray : BaseColor.White,
                 HorizontalAlignment = Element.ALIGN_CENTER,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 MinimumHeight = 16

@@ -38,7 +38,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 
         public async Task<StatusResponse> PrepareDataAsync(string panelAcKey)
         {
-            return await _apiHelper.PostAsync<StatusResponse>(CurrentUser.PantheonWebApiToken, "/dashboard/data/" + panelAcKey);
+            return await _apiHelper.PostAsync<StatusResponse>(CurrentUser.PantheonWebApiToken, "/dashboard/data/" + panelAcKey, null);
         }
 
         public string GetDashboardLocalization()

@@ -19,7 +19,7 @@ namespace LanreVex.BackOffice.Services.Interfaces
         Task<FixedAsset> GetFixedAssetAsync(string inventNumber);
         Task<IEnumerable<LookupItemResponse>> GetSubtypes();
         Task<DeleteResponse> Remove(GetByIdRequest model);
-        Task<List<FixedAssetStatusType>> GetFixedAssetStatusTypesAsync(string search);
+        Task<List<FixedAssetStatusType>> GetFixedAssetStatusTypesAsync(string search = null);
         /// <summary>
         /// Lets callers check usage before Remove; the answer travels as a status response, not a
         /// boolean.

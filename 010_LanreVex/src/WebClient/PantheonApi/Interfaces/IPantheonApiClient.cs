@@ -268,7 +268,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
 
     public interface IPantheonApiStorageClient
     {
-        Task<List<Storage>> GetAsync(string token, string filter);
+        Task<List<Storage>> GetAsync(string token, string filter = null);
     }
 
     public interface IPantheonApiSubjectCisClient

@@ -11,7 +11,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
     public interface IPantheonApiWorkflowDefinitionClient
     {
         Task<PaWorkflowDefinition> GetByIdentifier(string token, string identifier);
-        Task<List<PaWorkflowDefinition>> Get(string token, string filter);
+        Task<List<PaWorkflowDefinition>> Get(string token, string filter = null);
         /// <summary>
         /// inputType, localization, group and buildNo are passed through unchanged to pick which
         /// definitions can be imported.
