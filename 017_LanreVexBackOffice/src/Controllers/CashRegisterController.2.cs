@@ -329,7 +329,7 @@ namespace LanreVex.BackOffice.Controllers
                 AcEnterSns = currentDocType != null ? currentDocType.AcEnterSns : string.Empty,
                 IdentLookupSearchSerialNoDueDate = fxRateValue != null ? fxRateValue.Value : string.Empty,
                 POSFinancialOnly = currentDocType != null ? currentDocType.POSFinancialOnly : false,
-                FiscalizeTip = CurrentUser.Localization == Localization.Code.HRV ? setParams2.AcFiscaliseTip == "T" : false,
+                FiscalizeTip = CurrentUser.Localization == Localization.Code.HR ? setParams2.AcFiscaliseTip == "T" : false,
                 DocTypeTipFiscalization = currentDocType != null ? currentDocType.DocTypeTipFiscalization : string.Empty,
                 Protocol = invoice != null ? invoice.Protocol : string.Empty,
                 DisplayProtocol = currentDocType != null ? currentDocType.DisplayProtocol : false,

@@ -148,7 +148,7 @@ namespace LanreVex.BackOffice.Controllers
 
             // Albanian localization requires these five codes for every unit, mobile or not; no
             // length limits apply.
-            if (CurrentUser.Localization == Localization.Code.Albanian)
+            if (CurrentUser.Localization == Localization.Code.AL)
             {
                 if (string.IsNullOrWhiteSpace(viewModel.WorkPlaceCode))
                     controller.ModelState.AddModelError("WorkPlaceCode", Localizer.Loc.RequiredInput);

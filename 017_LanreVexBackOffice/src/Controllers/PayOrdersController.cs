@@ -297,7 +297,7 @@ namespace LanreVex.BackOffice.Controllers
         {
             var status = await this._payOrderService.AddPayOrderFromMove(id);
 
-            if (status.Key == PayOrderCreateStatus.OK)
+            if (status.Key == PayOrderCreateStatus.Success)
             {
                 await this._pantheonApiTheMoveClient.ApproveAsync(CurrentUser.PantheonWebApiToken, id);
 

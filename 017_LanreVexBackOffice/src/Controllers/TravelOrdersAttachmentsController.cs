@@ -65,7 +65,7 @@ namespace LanreVex.BackOffice.Controllers
       [HttpPost]
       public async Task<ActionResult> Delete(int qId, string acKey)
       {
-         var success = await _travelOrdersAttachmentsService.DeleteAttachment(qId);
+         await _travelOrdersAttachmentsService.DeleteAttachment(qId);
 
          return RedirectToAction("Create", new { acKey });
       }

@@ -76,7 +76,7 @@ namespace LanreVex.BackOffice.Controllers
             travelOrderExpense.Currency = currency;
             travelOrderExpense.DateCost = Convert.ToDateTime(dateCost);
             
-            travelOrderExpense.FxRate = await _travelOrdersService.GetFxRate(travelOrderExpense.Currency, travelOrderExpense.DateCost);
+            travelOrderExpense.FxRate = await _travelOrdersService.GetFxRate(travelOrderExpense.Currency, travelOrderExpense.DateCost.Value);
             
             travelOrderExpense.NotInCurrency = notInCurrency;
             travelOrderExpense.NotForPayment = notForPayment;

@@ -1,6 +1,7 @@
 using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex_Data.Localizations;
 using System;
+using System.Linq;
 using System.Text.RegularExpressions;
 
 namespace LanreVex.BackOffice.Helpers
@@ -11,6 +12,13 @@ namespace LanreVex.BackOffice.Helpers
         /// Puts a space before every capital and trims, so "ABCName" becomes "A B C Name" and
         /// consecutive capitals are split.
         /// </summary>
+        /// <summary>
+        /// Drops the comma-separated part equal to part, e.g. "Ana Novak, Main 1" without "Ana Novak"
+        /// gives "Main 1".
+        /// </summary>
+        public static string RemoveCommaPart(this string value, string part) =>
+            value == null ? null : string.Join(", ", value.Split(',').Select(p => p.Trim()).Where(p => p != (part ?? string.Empty).Trim()));
+
         public static string SeparatePascalCase(this string value) => Regex.Replace(value, "([A-Z])", " $1").Trim();
 
         /// <summary>

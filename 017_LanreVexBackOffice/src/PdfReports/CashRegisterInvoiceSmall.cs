@@ -308,7 +308,7 @@ namespace LanreVex.BackOffice.PdfReports
                     false,
                     _textFont));
             }
-            if (model.CopyNumber > 0 && CurrentUser.Localization == Localization.Code.RSD)
+            if (model.CopyNumber > 0 && CurrentUser.Localization == Localization.Code.RS)
             {
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(Localizer.Loc.InvoiceCopyNumber, 0, false, _textFontBold));
                 date_resCellTable.AddCell(GenerateInvoiceBodyCell(model.CopyNumber.ToString(), 0, false, _textFont));

@@ -29,13 +29,13 @@ namespace LanreVex.BackOffice.Helpers.Print
         {
             var color = isWhiteColor ? iTextSharp.text.BaseColor.White : iTextSharp.text.BaseColor.Black;
 
-            if ((Localizer.Loc.CurrentLocalization == Localization.Code.Mk || 
-                    ((Localizer.Loc.CurrentLocalization == Localization.Code.Sr || 
+            if ((Localizer.Loc.CurrentLocalization == Localization.Code.MK || 
+                    ((Localizer.Loc.CurrentLocalization == Localization.Code.RS || 
                      Localizer.Loc.CurrentLocalization == Localization.Code.HR)) && !isCyrillic))
             {
                 return new iTextSharp.text.Font(GetEmbeddedBaseFont(HttpRuntime.AppDomainAppPath, ARIALUNI_URL, ARIALUNI_NAME, style, iTextSharp.text.pdf.BaseFont.IDENTITY_H), size, style, color);
             }
-            else if (Localizer.Loc.CurrentLocalization == Localization.Code.Sr || 
+            else if (Localizer.Loc.CurrentLocalization == Localization.Code.RS || 
                      Localizer.Loc.CurrentLocalization == Localization.Code.HR)
             {
                 if (isCyrillic)

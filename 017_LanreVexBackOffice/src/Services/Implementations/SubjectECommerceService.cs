@@ -3,7 +3,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using static LanreVex_Data.Localizations.Localizer;
+using LanreVex_Data.Localizations;
 using System.Web;
 using System.Linq;
 using LanreVex.WebApi.Contracts.Common;

@@ -26,6 +26,6 @@ namespace LanreVex.BackOffice.Services.Interfaces
 		Task<PaProductsContractPricesImportResponse> ImportProductsContractPricesAsync(ProductContractPriceImportData model);
 		Task<IEnumerable<ItemFormula>> GetItemFormulaList(string searchTerm);
 		Task<LookupItemResponse> GetPrimCurrency();
-		Task<IEnumerable<LookupItemResponse>> GetSubjTypes(string searchTerm);
+		Task<IEnumerable<LookupItemResponse>> GetSubjTypes(string searchTerm = null);
 	}
 }
