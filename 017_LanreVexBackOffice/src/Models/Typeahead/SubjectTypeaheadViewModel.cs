@@ -104,5 +104,29 @@ namespace LanreVex.BackOffice.Models.Typeahead
         public string ClerkWorker { get; set; }
 
         public string Payer { get; set; }
+
+        /// <summary>
+        /// Fields of the subject picker: the labelled texts shown in the list and the ids behind
+        /// them.
+        /// </summary>
+        public string LocalizedName { get; set; }
+
+        public string Eic { get; set; }
+
+        public string DefaultPaymentMethod { get; set; }
+
+        public string PostId { get; set; }
+
+        public string Post { get; set; }
+
+        public string PostName { get; set; }
+
+        public string TitleId { get; set; }
+
+        public string Title { get; set; }
+
+        public string TitleName { get; set; }
+
+        public string Mobilephone { get; set; }
     }
 }
