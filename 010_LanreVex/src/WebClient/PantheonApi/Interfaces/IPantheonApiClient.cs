@@ -44,7 +44,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
         /// interface at compile time, so callers using this interface get false even if an
         /// implementation declares another default.
         /// </summary>
-        Task<List<PaPaymentMethod>> GetPaymentMethodsAsync(string token, string search, bool checkFiscalization = false);
+        Task<List<PaPaymentMethod>> GetPaymentMethodsAsync(string token, string search = null, bool checkFiscalization = false);
 
         /// <summary>
         /// Same default-binding rule as GetPaymentMethodsAsync. Omitting checkFiscalization passes

@@ -17,7 +17,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
         /// The paged variant wraps the response type in a PagedResult.
         /// </summary>
         Task<PagedResult<TResponse>> GetPagedResponseAsync<TResponse>(string token, string path, object filterModel) where TResponse : class;
-        Task<TResponse> PostAsync<TResponse>(string token, string path, object data) where TResponse : class;
+        Task<TResponse> PostAsync<TResponse>(string token, string path, object data = null) where TResponse : class;
         Task<TResponse> PutAsync<TResponse>(string token, string path, object data) where TResponse : class;
         /// <summary>
         /// DELETE takes no body; the path alone names the target.

@@ -14,7 +14,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
         /// </summary>
         Task<AuthenticationResult> AuthenticateAsync(AuthenticationRequest data);
         Task<PaUser> GetUserAsync(string token);
-        Task<List<PaSysUser>> GetSysUsers(string token, string search);
+        Task<List<PaSysUser>> GetSysUsers(string token, string search = null);
         Task<List<PaSysUser>> GetAllSysUsers(string token, string search);
         Task<PaSysUser> GetSysUserById(string token, int id);
         Task<AuthenticationResult> AuthenticateCashierByPassword(AuthenticationRequest data);
