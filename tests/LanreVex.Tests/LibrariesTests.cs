@@ -18,7 +18,9 @@ namespace LanreVex.Tests
     /// </summary>
     public class TranslationsFixture
     {
-        public TranslationsFixture()
+        // Before any test: ConfigurationManager reads APP_CONFIG_FILE once, when first used.
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void WriteSiteConfig()
         {
             var dir = Path.GetDirectoryName(typeof(Localizer.Loc).Assembly.Location);
             Directory.CreateDirectory(Path.Combine(dir, "Localizations"));
@@ -31,8 +33,9 @@ namespace LanreVex.Tests
                 + "<SiteConfig type=\"web\" defaultController=\"Home\" defaultAction=\"Index\" defaultLocalization=\"HR\" defaultLanguage=\"HR\" />"
                 + "</POSConfiguration></POSConfigurationGroup></configuration>");
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", config);
-            Localizer.Loc.LoadTranslations();
         }
+
+        public TranslationsFixture() => Localizer.Loc.LoadTranslations();
     }
 
     [CollectionDefinition("Translations")]
