@@ -1,9 +1,11 @@
 using Microsoft.AspNetCore.Http;
 using LanreVex.WFApi.Contracts;
+using Newtonsoft.Json;
 using System;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text;
+using System.Threading.Tasks;
 
 namespace LanreVex.WFClient.PantheonApi
 {
@@ -22,6 +24,15 @@ namespace LanreVex.WFClient.PantheonApi
         public WFApiBaseClientPaas(IHttpContextAccessor httpContextAccessor)
         {
             _httpContextAccessor = httpContextAccessor;
+        }
+
+        /// <summary>
+        /// Starts from the API address of the settings; a signed-in user's claim still wins.
+        /// </summary>
+        public WFApiBaseClientPaas(IHttpContextAccessor httpContextAccessor, string apiUrl)
+            : this(httpContextAccessor)
+        {
+            _apiUrl = apiUrl;
         }
 
         public void SetApiURL(string apiUrl)
@@ -43,5 +54,26 @@ namespace LanreVex.WFClient.PantheonApi
             _client.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Basic",
                 Convert.ToBase64String(Encoding.UTF8.GetBytes(auth.Username + ":" + auth.Password)));
         }
+
+        /// <summary>
+        /// Sends to {api url}/{domain}/{path} as the signed-in user (POST unless method says else);
+        /// a byte[] body goes raw, any other body as JSON.
+        /// </summary>
+        protected async Task<HttpResponseMessage> Send(WFApiData auth, string path, object body = null, HttpMethod method = null)
+        {
+            SetAuthentication(auth, true);
+            var request = new HttpRequestMessage(method ?? HttpMethod.Post, $"{_apiUrl}/{auth.Domain}/{path}");
+            if (body != null)
+            {
+                request.Content = body is byte[] bytes ? new ByteArrayContent(bytes) : new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+            }
+            return await _client.SendAsync(request);
+        }
+
+        /// <summary>
+        /// As Send; the reply is read as JSON of T whatever its status.
+        /// </summary>
+        protected async Task<T> Send<T>(WFApiData auth, string path, object body = null, HttpMethod method = null)
+            => JsonConvert.DeserializeObject<T>(await (await Send(auth, path, body, method)).Content.ReadAsStringAsync());
     }
 }
