@@ -4,7 +4,6 @@ using AutoMapper;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.v2.CashRegister;
 using LanreVex.WebApi.Contracts.v2.Move;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApi.Contracts.Enums;

@@ -1,24 +1,8 @@
 using System.Linq;
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiParameters.Base;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiParameters.Parameters;
-using LanreVex.WebApiDomain.Models.Usr;
-using LanreVex.WebApiParameters.Usr;
-using LanreVex.WebApiDomain.Models.Tmk;
-using LanreVex.WebApiParameters.Tmk;
-using LanreVex.WebApiDomain.Models.Adm;
-using LanreVex.WebApiParameters.Adm;
-using LanreVex.WebApiDomain.Models.Sec;
-using LanreVex.WebApiDomain.Models.Pl;
-using LanreVex.WebApiDomain.Models.Ws;
-using LanreVex.WebApiDomain.Models.Ps;
 using System;
-using LanreVex.WebApiParameters.Ws;
-using LanreVex.WebApiDomain.Models.Jobs;
-using LanreVex.WebApiParameters.Jobs;
-using LanreVex.WebApiDomain.Models.DTOs;
 
 namespace LanreVex.WebApi
 {

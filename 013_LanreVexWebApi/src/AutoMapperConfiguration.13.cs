@@ -7,7 +7,6 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
-using LanreVex.WebApiLibs.Transforms;
 
 namespace LanreVex.WebApi
 {

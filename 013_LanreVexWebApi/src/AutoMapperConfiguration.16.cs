@@ -1,8 +1,6 @@
 using AutoMapper;
 
-using LanreVex.WebApi.Contracts.v1;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Globalization;
 
 namespace LanreVex.WebApi
 {

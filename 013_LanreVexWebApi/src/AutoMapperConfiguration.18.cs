@@ -2,7 +2,6 @@ using AutoMapper;
 using DocumentFormat.OpenXml.Office2013.Word;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.ModelsData;
 using LanreVex.WebApiDomain.Models;
 using SubjectMapper = LanreVex.WebApiDomain.Models.THeSetSubj;
 

@@ -1,6 +1,5 @@
 using System.Linq;
 using AutoMapper;
-using LanreVex.WebApi.ContractToDomainBinder;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
 using LanreVex.WebApi.Helpers;

@@ -1,8 +1,5 @@
 using AutoMapper;
-using LanreVex.WebApi.Company;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Personal;
-using LanreVex.WebApi.Filing;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;

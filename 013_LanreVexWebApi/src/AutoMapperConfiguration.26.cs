@@ -1,7 +1,6 @@
 using System;
 using AutoMapper;
 using DocumentFormat.OpenXml.Wordprocessing;
-using LanreVex.WebApi.Contracts.CommonSeltatix;
 using LanreVex.WebApi.Controllers;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;

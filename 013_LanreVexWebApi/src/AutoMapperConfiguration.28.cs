@@ -1,10 +1,7 @@
 using AutoMapper;
 using Newtonsoft.Json.Linq;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Exports.HIR;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Infrastructure;
-using LanreVex.WebApiDomain.Filters;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;
 

@@ -1,10 +1,7 @@
 using AutoMapper;
 using Microsoft.Extensions.Configuration;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.InvoiceOut;
-using LanreVex.WebApi.Contracts.PA_Iban;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Repositories;
 using LanreVex.WebApi.Services;
 using LanreVex.WebApiDomain.Models;
 

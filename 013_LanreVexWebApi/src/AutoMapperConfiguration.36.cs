@@ -1,27 +1,8 @@
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Bics;
-using LanreVex.WebApi.Contracts.Estate;
-using LanreVex.WebApi.Contracts.Fam;
-using LanreVex.WebApi.Contracts.Hr;
-using LanreVex.WebApi.Contracts.Inv;
-using LanreVex.WebApi.Contracts.Ips;
-using LanreVex.WebApi.Contracts.Isp;
-using LanreVex.WebApi.Contracts.Ps;
-using LanreVex.WebApi.Contracts.Tc;
-using LanreVex.WebApi.Contracts.Zf;
-using LanreVex.WebApi.Contracts.Bf;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Models.Hr;
-using LanreVex.WebApiDomain.Models.Tc;
-using LanreVex.WebApiDomain.Models.Bf;
-using LanreVex.WebApiDomain.Models.Custom;
-using LanreVex.WebApiDomain.Models.Dic;
-using LanreVex.WebApiDomain.Models.Estate;
-using LanreVex.WebApiDomain.Models.Ips;
-using LanreVex.WebApiDomain.Models.Zf;
 
 namespace LanreVex.WebApi
 {

@@ -4,7 +4,6 @@ using AutoMapper;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiLibs.Extensions;
-using LanreVex.WebApiDomain.Models.ThrMvc.Enums;
 
 namespace LanreVex.WebApi
 {

@@ -1,5 +1,4 @@
 using AutoMapper;
-using LanreVex.WebApi.Biz;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Models;

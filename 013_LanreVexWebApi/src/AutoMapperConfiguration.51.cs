@@ -1,6 +1,5 @@
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiDomain.Commons;
 using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApi;

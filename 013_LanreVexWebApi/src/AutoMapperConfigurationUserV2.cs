@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApi.Contracts.v2.UserV2;
 
 namespace LanreVex.WebApi
 {

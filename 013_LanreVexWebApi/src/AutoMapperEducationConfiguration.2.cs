@@ -2,7 +2,6 @@ using AutoMapper;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Enums;
-using LanreVex.WebApiDomain.Functions;
 using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApi

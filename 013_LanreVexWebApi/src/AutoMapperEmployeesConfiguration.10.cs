@@ -1,10 +1,8 @@
 using System;
 using AutoMapper;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Constants;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApi.Extensions;
 
 namespace LanreVex.WebApi
 {

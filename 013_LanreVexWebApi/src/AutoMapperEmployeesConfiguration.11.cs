@@ -1,5 +1,4 @@
 using AutoMapper;
-using LanreVex.WebApi.Contracts.v1;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Models;

@@ -1,8 +1,4 @@
 using AutoMapper;
-using LanreVex.WebApi.Code;
-using LanreVex.WebApi.Code.Builders;
-using LanreVex.WebApi.Code.Builders.Contracts;
-using LanreVex.WebApi.Code.Contracts;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using System;

@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Configs;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
 using AutoMapper;

@@ -1,28 +1,8 @@
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
-using LanreVex.WebApi.Contracts.v2.Akt;
-using LanreVex.WebApi.Contracts.Dicts;
-using LanreVex.WebApi.Contracts.v2.Akt.FixAkts;
-using LanreVex.WebApi.Contracts.v2.Akt.Stock;
-using LanreVex.WebApi.Contracts.v2.CorrectionBill;
-using LanreVex.WebApi.Contracts.Векселя;
-using LanreVex.WebApi.Contracts.СлужебныеЗаписки;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApi.Contracts.v2.ExpeditionList;
-using LanreVex.WebApi.AppH;
-using LanreVex.WebApi.AppH.РозничныеЦены;
-using LanreVex.WebApiDomain.Attribute;
-using LanreVex.WebApi.Contracts.v2.ReceivedBillAll;
-using LanreVex.WebApi.Contracts.v2.CustomOrder;
-using LanreVex.WebApi.Contracts.v2.BalanceAllocate;
-using LanreVex.WebApiDomain.Models.Расчеты;
-using LanreVex.WebApi.Contracts.v2.ReceivedBill.FromStockToStockLeftOvers;
-using LanreVex.WebApiDomain.Models.Списания;
 
-using LanreVex.WebApi.Contracts.v2.ISwiping;
-using LanreVex.WebApiDomain.Models.DispatchRequest;
-using LanreVex.WebApi.Contracts.v2.CorrectionBill.ValueAndVatCorrection;
 
 
 namespace LanreVex.WebApi

@@ -1,6 +1,4 @@
 using AutoMapper;
-using LanreVex.Infrastructure;
-using LanreVex.Repository.Repositories;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 using LanreVex.WebApi.Helpers;

@@ -2,8 +2,6 @@ using AutoMapper;
 using SELTATIX.Exports.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApi.Contracts.ExportModels;
-using LanreVex.WebApi.Contracts.v2.BookKeeping;
 using LanreVex.WebApi.Helpers;
 using System;
 using System.ComponentModel;

@@ -5,7 +5,6 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
-using LanreVex.WebApiDomain.Models.PrivateContexts;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 using LanreVex.WebApi.Contracts.v2.Tax;

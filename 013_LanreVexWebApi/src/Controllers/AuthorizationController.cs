@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using LanreVex.WebApi.Filters;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;

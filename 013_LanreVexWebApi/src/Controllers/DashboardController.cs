@@ -4,7 +4,6 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Managers.Interfaces;
-using LanreVex.WebApiDomain.Models.Views;
 
 namespace LanreVex.WebApi.Controllers;
 

@@ -12,7 +12,6 @@ using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApi.Exports;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApiDomain;

@@ -10,8 +10,6 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApi.Contracts.FIV3;
-using LanreVex.WebApi.Managers.Interfaces;
 
 namespace LanreVex.WebApi.Controllers
 {

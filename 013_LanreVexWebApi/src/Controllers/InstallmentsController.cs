@@ -8,7 +8,6 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
-using LanreVex.WFClient.Models;
 
 namespace LanreVex.WebApi.Controllers;
 

@@ -14,7 +14,6 @@ using System.Threading.Tasks;
 using AutoMapper;
 using LanreVex.WFClient.Interfaces;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApi.Roles;
 using Microsoft.AspNetCore.Authorization;
 using System.Linq;
 

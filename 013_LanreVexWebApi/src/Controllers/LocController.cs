@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Contracts.Translations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using SELTATIX.Exports;

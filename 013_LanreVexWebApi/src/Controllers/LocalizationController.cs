@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Roles;
 using LanreVex.WebApi.Services.Interfaces;
 using System;
 using System.Collections.Generic;

@@ -12,12 +12,10 @@ using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WFClient;
-using LanreVex.WebApiDomain.Contracts;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
-using LanreVex.WebApiDomain.Mappings;
 using LanreVex.WebApiDomain.Models;
 using DocumentFormat.OpenXml.Math;
 

@@ -12,7 +12,6 @@ using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
-using LanreVex.WFApi.Contracts.Enums;
 using LanreVex.WFClient.Interfaces;
 using System.Collections.Generic;
 using System.Linq;

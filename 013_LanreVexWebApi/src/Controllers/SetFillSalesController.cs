@@ -5,15 +5,12 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Primitives;
 using NLog.Targets.Wrappers;
-using LanreVex.Taldalix;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Services;
-using LanreVex.WebApiDomain.Services.Interfaces;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -5,7 +5,6 @@ using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using LanreVex.WebApi.Contracts.Translations;
 using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiLibs.Extensions;
 

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
-using ModelLibrary;
 using Newtonsoft.Json;
 using SELTATIX.Contracts.Enums;
 using LanreVex.WebApi.Contracts;

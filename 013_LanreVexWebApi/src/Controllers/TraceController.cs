@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
-using ModelLibrary;
 using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;

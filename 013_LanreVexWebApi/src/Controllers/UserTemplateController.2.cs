@@ -3,7 +3,6 @@ using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
-using LanreVex.WebApi.Common;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;

@@ -1,6 +1,3 @@
-using ReasonableRTF;
-using ReasonableRTF.Models;
-using RtfPipe;
 using System;
 using System.IO;
 using System.Net;

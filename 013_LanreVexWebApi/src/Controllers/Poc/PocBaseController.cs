@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Mvc;
-using LanreVex.WebApi.Filters;
 using LanreVex.WebApi.Helpers;
 using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Authorization;

@@ -1,7 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApi.Contracts.Validations;
 using static SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WFApi.Contracts;
 

@@ -4,7 +4,6 @@ using LanreVex.WebApi.Security;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using Microsoft.AspNetCore.Mvc;
 using NodaTime.Calendars;
-using SELTATIX.Contracts.Models.Announcement;
 
 namespace LanreVex.WebApi.Controllers.v2;
 

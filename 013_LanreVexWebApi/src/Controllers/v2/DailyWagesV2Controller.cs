@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
-using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Interfaces;

@@ -1,16 +1,10 @@
 using Microsoft.AspNetCore.Authorization; 
 using Microsoft.AspNetCore.Mvc; 
-using SELTATIX.ObvoVo.Helpers; 
-using LanreVex.Common.Helpers.ExtensionMethods; 
-using LanreVex.WebApi.Attributes; 
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Helpers; 
-using LanreVex.WebApi.Helpers.ExportHelpers; 
-using LanreVex.WebApi.Helpers.ExportHelpers.ReportHelpers; 
 using LanreVex.WebApi.Security; 
 using LanreVex.WebApiDomain.Managers.Interfaces; 
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Tools; 
 using System.Collections.Generic; 
 using System.Linq; 
 using System.Security.Claims; 

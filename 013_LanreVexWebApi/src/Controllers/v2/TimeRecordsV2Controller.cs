@@ -6,7 +6,6 @@ using LanreVex.WebApi.Security;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Extensions;
-using LanreVex.UT.Services.Interfaces;
 using LanreVex.WebApiDomain.Models.WorkHours.v2;
 
 namespace LanreVex.WebApi.Controllers.v2;

@@ -10,8 +10,6 @@ using System.Collections.Generic;
 using Microsoft.Extensions.Logging;
 using System.Linq;
 using LanreVex.WebApi.Services.v2;
-using LanreVex.WebApiDomain.Exceptions;
-using LanreVex.WebApiDomain.Helpers.Employee;
 
 namespace LanreVex.WebApi.Controllers.v2;
 

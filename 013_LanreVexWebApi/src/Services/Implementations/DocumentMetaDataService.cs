@@ -1,4 +1,3 @@
-using SELTATIX.Contracts.WS.Client;
 using LanreVex.WebApi.Cache.DocMetaData;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Services.Interfaces;

@@ -1,7 +1,6 @@
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
-using LanreVex.WebApi.Attributes.Localization;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 
 namespace LanreVex.WebApi.Controllers.Poc.Currency

@@ -5,21 +5,14 @@ using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Resources;
 using LanreVex.WebApiDomain.Managers;
-using LanreVex.WebApiDomain.Exceptions;
 using LanreVex.WebApiDomain.Enums;
-using LanreVex.WebApiDomain.Localization;
 using LanreVex.WebApiDomain.Extensions;
 using Microsoft.Extensions.Caching.Memory;
-using SELTATIX.Contracts.Enums.Moving;
-using SELTATIX.Contracts.Enums.ScmtProtocol;
-using SELTATIX.FTS;
 using Microsoft.Extensions.Logging;
 using LanreVex.WebApi.Contracts;
 using Newtonsoft.Json;
-using LanreVex.WebApiDomain.Managers.BO;
 using LanreVex.WebApi.Helpers;
 using static SELTATIX.Contracts.Enums.Localization;
-using LanreVex.WebApiDomain.Extensions.Queryable;
 
 namespace LanreVex.WebApi.Controllers.Poc.Move
 {

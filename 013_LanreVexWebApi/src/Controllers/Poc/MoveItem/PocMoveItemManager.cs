@@ -1,12 +1,10 @@
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Localization;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Resources;
 using System.Linq;
-using LanreVex.WebApiDomain.Extensions.Queryable;
 
 namespace LanreVex.WebApi.Controllers.Poc.MoveItem
 {

@@ -11,7 +11,6 @@ namespace LanreVex.WebApi.Controllers.v2.CashRegister
     using LanreVex.WebApi.Contracts.Enums;
     using LanreVex.WebApiDomain.Managers.v2;
     using LanreVex.WebApiDomain.Extensions;
-    using LanreVex.WebApi.Contracts.v2.CashRegister;
     using AutoMapper;
 
     /// <summary>

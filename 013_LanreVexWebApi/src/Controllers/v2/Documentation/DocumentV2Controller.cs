@@ -5,7 +5,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Constants;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApi.Contracts.Helpers;
 using LanreVex.WebApi.Contracts.v2;

@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Logic;
 using LanreVex.WebApi.Security;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain.Managers.Interfaces;

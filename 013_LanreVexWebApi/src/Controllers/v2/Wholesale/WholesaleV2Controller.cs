@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using SELTATIX.Contracts.Enums;
 using static SELTATIX.Contracts.Enums.Localization;
-using SELTATIX.Contracts.Enums.Security;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;

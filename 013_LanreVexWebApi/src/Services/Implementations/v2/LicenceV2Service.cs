@@ -10,7 +10,6 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Models.Queries;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
 using System;

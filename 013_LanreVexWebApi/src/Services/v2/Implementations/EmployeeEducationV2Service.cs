@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using System.Linq;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiDomain.Managers.Filters;
 using LanreVex.WebApi.Enums;
 
 namespace LanreVex.WebApi.Services.v2.Implementations;

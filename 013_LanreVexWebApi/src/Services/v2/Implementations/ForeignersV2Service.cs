@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain;

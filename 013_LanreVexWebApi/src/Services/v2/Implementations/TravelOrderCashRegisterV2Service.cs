@@ -1,6 +1,5 @@
 using Microsoft.Extensions.Logging;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Contracts.Responses;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.TravelOrders.v2;
 using LanreVex.WebApi.Services.v2.Interfaces;

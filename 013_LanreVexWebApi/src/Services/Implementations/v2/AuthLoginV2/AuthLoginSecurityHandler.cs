@@ -19,7 +19,6 @@ using System.Threading.Tasks;
 using SELTATIX.Contracts;
 using LanreVex.WFClient.PantheonApi;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Services.Implementations.v2.Heartbeat;
 using SELTATIX.ObvoVo.Contracts;
 
 namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
