@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Constructs the profile; AutoMapper registers these maps when it loads the profile.
         /// </summary>
-        private void Maps10()
+        partial void Maps10()
         {
             // Maps an ERP stock item to the service's item record. Flags stored as "T" become
             // true; any other value, including null, becomes false. When TypeNavigation is null,

@@ -8,7 +8,7 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperConfiguration : Profile
     {
-        private void Maps11()
+        partial void Maps11()
         {
 
             // Count is filled from AnQty; AcPacking is the key that the PaSetItem map matches

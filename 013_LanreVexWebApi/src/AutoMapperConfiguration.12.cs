@@ -8,7 +8,7 @@ public partial class AutoMapperConfiguration : Profile
 {
     protected int pNumDecimals = 2;
 
-    private void Maps12()
+    partial void Maps12()
     {
 
     }

@@ -25,7 +25,7 @@ namespace LanreVex.WebApi
         /// trims AcPost, so a null AcPost on an existing contact would throw. The reverse map
         /// ignores AcAlias, so mapping a contract back never overwrites it.
         /// </summary>
-        private void Maps13()
+        partial void Maps13()
         {
             // Write all map from Domain.Model -> Contract below.
             CreateMap<THeMove, PaMoveInvoice>()

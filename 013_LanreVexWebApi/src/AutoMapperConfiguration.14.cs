@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
         /// The member rules below override AutoMapper's name matching. Destination members not
         /// listed here are still filled by members with matching names.
         /// </summary>
-        private void Maps14()
+        partial void Maps14()
         {
             // Builds the full invoice shape from one THeMove. Every navigation read here is
             // null-checked, so a record loaded without its fiscalisation, refund or cash-register

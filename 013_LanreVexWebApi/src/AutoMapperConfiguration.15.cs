@@ -12,7 +12,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps15()
+    partial void Maps15()
     {
         // Entity to contract. AcRegNo, AcPhone, AcHttppath and AcFax are trimmed without a null
         // check, so a null in any of them throws during mapping; AcSwiftcode, AcBankCode, AcNcc

@@ -9,7 +9,7 @@ namespace LanreVex.WebApi
 
 #pragma warning disable CS0162
 
-        private void ConfigMappingSubjects()
+        partial void ConfigMappingSubjects()
         {
             // Mapping for Subject to SubjectDTO
             CreateMap<VHeSetSubj, Contracts.v2.Subject>()

@@ -14,7 +14,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Registers both maps once, when the profile is loaded.
         /// </summary>
-        private void Maps17()
+        partial void Maps17()
         {
 
             // Code is configured twice here; AutoMapper keeps the last ForMember for a member, so

@@ -19,7 +19,7 @@ namespace LanreVex.WebApi
         /// Both directions are registered here, so changing a field's rule on one side may need the
         /// matching change on the other.
         /// </summary>
-        private void Maps18()
+        partial void Maps18()
         {
             // Database-to-contract map. Stock management is true only when the stored flag is
             // exactly "R"; any other value, including null, gives false. SWIFT, bank code and NCC

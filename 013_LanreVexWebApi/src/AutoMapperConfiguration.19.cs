@@ -13,7 +13,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps19()
+    partial void Maps19()
     {
         // Maps the measurement-unit record to the API contract; members not named here map only by
         // AutoMapper's same-name convention.

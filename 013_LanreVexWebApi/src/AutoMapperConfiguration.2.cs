@@ -17,7 +17,7 @@ namespace LanreVex.WebApi
         /// Each CreateMap names one direction only. Reading from and writing to the same table
         /// needs two maps, and each must be kept in step with the other when a column is added.
         /// </summary>
-        private void Maps2()
+        partial void Maps2()
         {
 
             // Builds the table record from the web object. Only the members listed here are

@@ -9,7 +9,7 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperConfiguration : Profile
     {
-        private void Maps20(){
+        partial void Maps20(){
             #region DocTypeStatus
             // DocTypeAndStatus is display text only, for example status "A" and name "Open" give
             // "A - Open". The reverse map does not read it back.

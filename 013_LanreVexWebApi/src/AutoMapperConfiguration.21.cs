@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        private void Maps21()
+        partial void Maps21()
         {
 
             // Maps a cash register header; the explicit members line up source names whose casing

@@ -21,7 +21,7 @@ namespace LanreVex.WebApi
         /// when AdRegTime is set and not later than the local server time at mapping, so a future
         /// registration time reads false until it passes.
         /// </summary>
-        private void Maps22()
+        partial void Maps22()
         {
             // Error keeps only the non-empty messages, FiscErrors first, so with both present it
             // holds two entries and with neither it is empty; Success is true exactly when both

@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
 		///     For simple way of property mapping, consider to add it at the contracts design phase
 		///     AutoMapper will use simple default rule to map two objects simply
 		/// </summary>
-		private void Maps23()
+		partial void Maps23()
         {
 
 			// Maps API contract to stored record. Anactive is "F" only when IsActive is exactly

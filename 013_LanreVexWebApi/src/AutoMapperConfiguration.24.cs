@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Konstruktor třídy pro mapování modelů
         /// </summary>
-        private void Maps24()
+        partial void Maps24()
         {
             #region osobní údaje
 

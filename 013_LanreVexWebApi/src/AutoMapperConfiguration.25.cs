@@ -13,7 +13,7 @@ public partial class AutoMapperConfiguration : Profile
     /// Two mappings into PaEmployee, one from each HR view. Only the first is reversible, so a
     /// PaEmployee can be written back to VHrPrsnAutho but never to VHrPrsnTrvlAutho.
     /// </summary>
-    private void Maps25()
+    partial void Maps25()
     {
 
         // Unlike the first map, this one lists Worker, Name, Surname and other basic fields

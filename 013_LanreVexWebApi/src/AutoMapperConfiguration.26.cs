@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// Maps are keyed by source and destination type, so the two OrgUnit maps below can coexist
         /// only because their destination types differ.
         /// </summary>
-        private void Maps26()
+        partial void Maps26()
         {
             //Operation
             CreateMap<OrgUnit, Contracts.CommonSeltatix.OrgUnit>();

@@ -16,7 +16,7 @@ public partial class AutoMapperConfiguration : Profile
     /// <summary>
     /// Configures all of the mappings
     /// </summary>
-    private void Maps27()
+    partial void Maps27()
     {
         // Asset view rows map field for field onto the asset contract.
         this.CreateMap<VHeFabase, PaFaBase>()

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// AutoMapper runs this constructor once when the profile is registered; every map declared
         /// here becomes part of the shared mapper configuration.
         /// </summary>
-        private void Maps28()
+        partial void Maps28()
         {            
             // A missing linked document gives 0 amounts, while missing fiscalisation gives an
             // empty identifier and a null time, so callers cannot tell a zero amount from an

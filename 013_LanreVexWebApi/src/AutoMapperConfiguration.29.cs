@@ -8,7 +8,7 @@ public partial class AutoMapperConfiguration : Profile
     /// <summary>
     /// Конструктор
     /// </summary>
-    private void Maps29()
+    partial void Maps29()
     {
         // Maps the stored settings view to the contract one field per member, so a new setting
         // must be added here explicitly or it keeps the contract's default. Most fields are copied

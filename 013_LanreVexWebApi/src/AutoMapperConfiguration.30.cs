@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        private void Maps30()
+        partial void Maps30()
         {
 
             CreateMap<TPaUser, PaUser>().ForMember(d => d.UserId, s => s.MapFrom(c => c.AnUserId))

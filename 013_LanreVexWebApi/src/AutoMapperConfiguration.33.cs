@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// explicitly, so a renamed source property shows up here rather than being matched by
         /// name.
         /// </summary>
-        private void Maps33() {
+        partial void Maps33() {
             // Договор - Условия исполнения договора
              CreateMap<TPaSetDocType, DocumentType>()
                 .ForMember(dest => dest.ContractorName, opt => opt.MapFrom(s => s.AcReceiver))

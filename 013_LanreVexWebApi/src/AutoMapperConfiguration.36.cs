@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// AutoMapper runs this constructor once, when the profile is registered. Each CreateMap
         /// here defines one direction only; a reverse map needs its own CreateMap.
         /// </summary>
-        private void Maps36()
+        partial void Maps36()
         {
             // Several response members read the same source column. AnAmt and AnPvAmt both take
             // AnPvocincVat, and AnBase and AnPvBase both take AnPvocvatbase, so the pairs always

@@ -18,7 +18,7 @@ public partial class AutoMapperConfiguration : Profile
 	/// through BooleanHelper.FlagToBoolean so the response exposes booleans rather than the stored
 	/// flag values, while the remaining members copy the prefixed source columns one to one.
 	/// </summary>
-	private void CreateDocsAndSubjects()
+	partial void CreateDocsAndSubjects()
 	{
 		//VPaSetDocTypeSec
 
@@ -92,7 +92,7 @@ public partial class AutoMapperConfiguration : Profile
 	/// configured explicitly, so any other TimeRecordResponse member relies on AutoMapper's name
 	/// matching.
 	/// </summary>
-	private void CreatteTimerecords()
+	partial void CreatteTimerecords()
 	{
 	}
 	#endregion

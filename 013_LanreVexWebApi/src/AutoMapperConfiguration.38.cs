@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : AutoMapper.Profile
     {
-        private void Maps38()
+        partial void Maps38()
         {
 
             // BCrewSignature is true only when AcCalendarId is exactly "201"; the comparison is

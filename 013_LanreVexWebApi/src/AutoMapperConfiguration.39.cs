@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        private void Maps39()
+        partial void Maps39()
         {
             #region Basic Data
 

@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
 		/// contract property; the comments cover only members with null handling, formatting or a
 		/// context requirement.
 		/// </summary>
-		private void Maps4()
+		partial void Maps4()
 		{
 			// InvoiceNumber takes the raw AcKey here, with no localized formatting, unlike the
 			// line-item map; InvoiceNumberView carries the display key.

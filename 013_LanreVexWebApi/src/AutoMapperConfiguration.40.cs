@@ -14,7 +14,7 @@ namespace LanreVex.WebApi
         /// in-memory Map calls. Each MapFrom expression therefore becomes part of the database
         /// query.
         /// </summary>
-        private void Maps40()
+        partial void Maps40()
         {
             #region Раздел биллинга
 

@@ -17,7 +17,7 @@ namespace LanreVex.WebApi
         #region |   Workflow   |
         #region "--- Constructor ---"
 
-        private void Maps43()
+        partial void Maps43()
         {
             // Marked crosses the boundary as a flag, not a bool; BooleanHelper.BooleanToFlag and
             // FlagToBoolean must stay inverse so a value read and written back keeps its meaning.

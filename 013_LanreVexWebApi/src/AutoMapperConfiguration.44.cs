@@ -11,7 +11,7 @@ namespace LanreVex.WebApi
         /// Each CreateMap registers a map when AutoMapper builds its configuration. Members not
         /// configured here are matched by name.
         /// </summary>
-        private void Maps44()
+        partial void Maps44()
         {
             #region Contracts <-> TpxServ
 

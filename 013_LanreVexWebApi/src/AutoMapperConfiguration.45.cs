@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// One profile holds all conversions between the stored records and the web service
         /// contracts.
         /// </summary>
-        private void Maps45()
+        partial void Maps45()
         {
             // These flags are true only when the stored value is exactly "T". Null, lowercase "t"
             // or any other letter all become false. This differs from the serial-number maps,

@@ -21,7 +21,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps47()
+    partial void Maps47()
     {
         // Warehouse codes come back trimmed, so padded values from the column compare equal to
         // what callers send. A null or empty code becomes an empty string, never null. Members not

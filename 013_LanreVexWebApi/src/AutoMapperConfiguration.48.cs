@@ -15,7 +15,7 @@ public partial class AutoMapperConfiguration : Profile
     /// name matching or fails configuration validation. Maps are read-only projections, so the
     /// order of CreateMap calls has no effect.
     /// </summary>
-    private void Maps48()
+    partial void Maps48()
     {
         // The price structure copies parent and item ids unchanged. Clients rebuild the tree from
         // AnPrstParentId and AnPrstItemId.

@@ -11,7 +11,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        private void Maps49()
+        partial void Maps49()
         {
             // Only these four members have different names. Any other Storage member maps by
             // matching name or stays at its default.

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
 		/// Вызывается при создании нового объекта AutoMapper.
 		/// Конфигурирует выполнение маппинга
 		/// </summary>
-		private void Maps5()
+		partial void Maps5()
 		{
 			#region ProductInformation
 

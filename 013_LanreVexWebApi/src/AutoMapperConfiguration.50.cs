@@ -14,7 +14,7 @@ namespace LanreVex.WebApi
     public partial class AutoMapperConfiguration : Profile
     {
 
-        private void Maps50()
+        partial void Maps50()
         {
 
             // CourtValue regroups a 13-character AcCostDrv as 2-4-5 characters from the start,

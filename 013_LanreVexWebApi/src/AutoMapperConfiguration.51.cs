@@ -6,7 +6,7 @@ namespace LanreVex.WebApi;
 
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps51()
+    partial void Maps51()
     {
 
         // SubjName comes from the subject navigation's address, so that navigation must be loaded

@@ -17,7 +17,7 @@ public partial class AutoMapperConfiguration : Profile
     /// AutoMapper runs this constructor when it builds its configuration, not on each mapping call.
     /// The lambdas below are stored and then run for every order or item that is mapped.
     /// </summary>
-    private void Maps6()
+    partial void Maps6()
     {
          
         #region Orders

@@ -11,7 +11,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps7()
+    partial void Maps7()
     {
     }
 }

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// Registers the order header mapping in both directions and the order line mapping in one
         /// direction, all within this profile.
         /// </summary>
-        private void Maps8()
+        partial void Maps8()
 		{
 			// Stored order header to outgoing order. Missing navigations give fallbacks rather
 			// than exceptions: no inserting user gives an empty AcWorker, no document type gives

@@ -17,7 +17,7 @@ namespace LanreVex.WebApi
         /// Maps back-office records to the service's contract types; member names differ, so each
         /// is paired explicitly.
         /// </summary>
-        private void MapsCs()
+        partial void MapsCs()
         {
             // ReverseMap builds the PaTask to TPaTask direction too. A computed source such as
             // AnTaskComplete > 0 or FlagToBoolean cannot be inverted, so those fields are left

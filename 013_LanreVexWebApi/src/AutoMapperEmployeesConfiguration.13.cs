@@ -12,7 +12,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperEmployeesConfiguration : Profile
 {
-    private void Maps13()
+    partial void Maps13()
     {
         // Reads rows of the VHrPrsnMedExam view into the contract. Passed and decree arrive as
         // yes/no flags and become booleans. Its ReverseMap cannot invert those FlagToBoolean

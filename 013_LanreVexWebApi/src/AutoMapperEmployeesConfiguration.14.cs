@@ -17,7 +17,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Registers the employee-record maps when AutoMapper loads this profile.
         /// </summary>
-        private void Maps14()
+        partial void Maps14()
         {
 
             // The yes/no quota column goes through FlagToBoolean; keep the reverse map below in

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        private void Maps2_2()
+        partial void Maps2_2()
         {
             // Every job row written here is stored with AcActive "T" and AcType "W", whatever the
             // input holds. These constants ignore the source, so no caller can set either column

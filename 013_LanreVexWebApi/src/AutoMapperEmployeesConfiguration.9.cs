@@ -19,7 +19,7 @@ namespace LanreVex.WebApi
 		/// are registered.
 		/// </summary>
 		[Obsolete("Obsolete")]
-        private void Maps9()
+        partial void Maps9()
         {
 
             #region Данные отобразить из VHrPrsnjob в EmployeeJob

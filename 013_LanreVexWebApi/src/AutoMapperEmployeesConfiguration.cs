@@ -10,6 +10,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperEmployeesConfiguration : Profile
 {
+    partial void Maps10(); partial void Maps11(); partial void Maps12(); partial void Maps13(); partial void Maps14(); partial void Maps15(); partial void Maps2_2(); partial void Maps2(); partial void Maps4(); partial void Maps6(); partial void Maps7(); partial void Maps9();
     /// <summary>
     /// Two outgoing maps fill Foreigner: one from THrPrsnForeign, one from THrPrsn. Only the
     /// THrPrsn map sets CountryResidency, ResidVisaIssuer and VisaUnLtd and blanks a whitespace

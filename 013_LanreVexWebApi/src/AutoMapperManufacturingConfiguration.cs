@@ -13,6 +13,7 @@ namespace LanreVex.WebApi
     public partial class AutoMapperManufacturingConfiguration : Profile
     {
 
+        partial void Maps2();
         public AutoMapperManufacturingConfiguration()
         {
         Maps2();

@@ -20,7 +20,7 @@ namespace LanreVex.WebApi
         /// All maps are registered in the constructor. Keep one map per source and destination
         /// pair.
         /// </summary>
-        private void Maps2()
+        partial void Maps2()
         {
             // The list shape flattens the supplier and warehouse columns that the detail shape
             // nests in sub-objects. Change both maps together so a bill reads the same in both

@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// AutoMapperConfiguration
         /// </summary>
-        private void Maps5()
+        partial void Maps5()
         {
             #region Documents
 

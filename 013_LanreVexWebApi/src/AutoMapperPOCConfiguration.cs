@@ -18,6 +18,7 @@ namespace LanreVex.WebApi
   /// </summary>
   public partial class AutoMapperPOCConfiguration : Profile
   {
+      partial void Maps2(); partial void Maps4(); partial void Maps5(); partial void Maps6(); partial void Maps7();
     public AutoMapperPOCConfiguration()
     {
         Maps2(); Maps4(); Maps5(); Maps6(); Maps7();
