@@ -173,7 +173,7 @@ namespace LanreVex.WebApiDomain.Managers
             // or no rows at all, gives "".
             var currency = currencies.Count == 1 ? currencies.FirstOrDefault() : string.Empty;
 
-            return new PagedResult<CashRegisterResponse>
+            return new LanreVex.WebApi.Contracts.PagedResult<CashRegisterResponse>
             {
                 TotalItems = query.Count(),
                 Sum = sum - sumWithVat,
@@ -233,7 +233,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .Paginate(search)
                 .ToList();
 
-            return new PagedResult<CashReportResponse>
+            return new LanreVex.WebApi.Contracts.PagedResult<CashReportResponse>
             {
                 TotalItems = totalItems,
                 OtherDataJson = JsonConvert.SerializeObject(otherData),

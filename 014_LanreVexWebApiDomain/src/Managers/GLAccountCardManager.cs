@@ -43,7 +43,7 @@ public class GLAccountCardManager : BaseManager<GLAccountCard>, IGLAccountCardMa
         {
             var emptyResult = new List<AccountCard>();
 
-            return new PagedResult<AccountCard>
+            return new LanreVex.WebApi.Contracts.PagedResult<AccountCard>
             {
                 TotalItems = 0,
                 OtherDataJson = JsonConvert.SerializeObject(GetTotals(emptyResult.AsQueryable())),
@@ -88,7 +88,7 @@ public class GLAccountCardManager : BaseManager<GLAccountCard>, IGLAccountCardMa
 
         // TotalItems and the totals cover every filtered row, and only Items is sorted and paged,
         // so a grid shows sums for the full set no matter which page is open.
-        return new PagedResult<AccountCard>
+        return new LanreVex.WebApi.Contracts.PagedResult<AccountCard>
         {
             TotalItems = query.Count(),
             OtherDataJson = JsonConvert.SerializeObject(GetTotals(query)),
