@@ -2,9 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Linq;
 using System.Linq.Expressions;
+using System.Threading.Tasks;
 
 using Microsoft.EntityFrameworkCore;
 using System.Data.SqlTypes;
@@ -15,6 +16,7 @@ using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Resources;
+using static SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApiDomain.Managers
 {
@@ -30,9 +32,59 @@ namespace LanreVex.WebApiDomain.Managers
             _documentTypeManager = documentTypeManager;
         }
 
-        CostDrvSecurity ISetItemManager.GetSetItemDostDrvSecurity(string costDrv)
+        CostDrvSecurity GetSetItemDostDrvSecurity(string costDrv)
         {
             return CostDrvSecurityHelper.GetCostDrvSecurity(Context, costDrv);
+        }
+
+        IQueryable<CostDrvSecurity> ISetItemManager.GetSetItemCostDrvSecurity()
+        {
+            // The security of every cost driver, one row each.
+            return Context.THeSetCostDrv.Select(x => x.AcCostDrv).AsEnumerable()
+                .Select(GetSetItemDostDrvSecurity).AsQueryable();
+        }
+
+        public IQueryable<THeSetItem> GetBySetOfItem(string setOfItem)
+        {
+            return DbEntitySet.Where(x => x.AcSetOfItem == setOfItem);
+        }
+
+        public IQueryable<THeSetItem> GetServiceItems()
+        {
+            // Active items of the service set ("U").
+            return DbEntitySet.Where(x => x.AcSetOfItem == "U" && x.AcActive == "T").OrderBy(x => x.AcName);
+        }
+
+        public Task<THeSetItem> GetSetItemByIdentAsync(string ident)
+        {
+            return DbEntitySet.AsNoTracking().FirstOrDefaultAsync(x => x.AcIdent == ident);
+        }
+
+        public int GetItemQIdByIdent(string ident)
+        {
+            // 0 when no item has the ident.
+            return DbEntitySet.Where(x => x.AcIdent == ident).Select(x => x.AnQid).FirstOrDefault();
+        }
+
+        public THeSetItem GetByIdentOrCode(string searchTerm, string warehouse)
+        {
+            // The ident wins over the code; the stock is that of the warehouse when one is given.
+            var item = DbEntitySet.Include(i => i.TypeNavigation).Include(i => i.VHeSetItemStock)
+                .Where(x => x.AcIdent == searchTerm || x.AcCode == searchTerm)
+                .OrderByDescending(x => x.AcIdent == searchTerm).FirstOrDefault();
+            if (item != null && !string.IsNullOrEmpty(warehouse))
+            {
+                item.VHeSetItemStock = item.VHeSetItemStock.Where(w => w.AcWarehouse == warehouse).ToList();
+            }
+            return item;
+        }
+
+        public IEnumerable<IdentStock> GetIdentStock(string ident)
+        {
+            // One row per warehouse that holds the item.
+            return Context.VHeSetItemStock.AsNoTracking().Where(x => x.AcIdent == ident)
+                .Select(x => new IdentStock { AcWarehouse = x.AcWarehouse, AcIdent = x.AcIdent, AnStock = x.AnStock, AnReserved = x.AnReserved, AcFree = x.AnStock - x.AnReserved, AnValue = x.AnValue })
+                .ToList();
         }
 
         public IQueryable<THeSetItem> GetByVatCode(string vatCode)
@@ -40,7 +92,7 @@ namespace LanreVex.WebApiDomain.Managers
             return DbEntitySet.Where(x => x.AcVatcode == vatCode || x.AcVatcodeReceive == vatCode);
         }
 
-        PagedResult<THeSetItem> ISetItemManager.Get(PaSetItemListRequest data)
+        IQueryable<THeSetItem> ISetItemManager.Get(PaSetItemListRequest data)
         {
             // The raw keywords, % included, are kept for the generic Filter, which treats % as a
             // wildcard. The plain Contains search only applies when no % was given.
@@ -85,12 +137,8 @@ namespace LanreVex.WebApiDomain.Managers
                 query = query.Where(x => data.Status == 2 ? (x.AcActive == "T") : (x.AcActive == "F"));
             }
 
-            // The count is taken before paging, so TotalItems covers all matches.
-            return new PagedResult<THeSetItem>
-            {
-                TotalItems = query.Count(),
-                Items = query.Paginate(data).Sort(data)
-            };
+            // Paging is left to the caller, which counts all matches first.
+            return query.Sort(data);
         }
 
         /// <summary>
@@ -98,7 +146,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// TypeaheadHelper.MaxFilterTake. Matches on AcIdent rank first: identical idents, then
         /// those that start with the search text.
         /// </summary>
-        IQueryable<THeSetItem> ISetItemManager.GetFiltered(string search, string warehouse, bool isAdvPayFisc, string limitToSubjectId, string specPayment)
+        IQueryable<THeSetItem> ISetItemManager.GetFiltered(string search, string warehouse, Code localization, bool isAdvPayFisc, string limitToSubjectId, string specPayment, string getByCode)
         {
             // searchValue has % removed for Contains. Null search is not guarded, so the ToLower
             // calls below expect a non-null search.
@@ -192,7 +240,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// SingleOrDefault throws if more than one item has the ident; with no match it returns
         /// null.
         /// </summary>
-        THeSetItem ISetItemManager.GetById(string id)
+        THeSetItem GetById(string id)
         {
             return DbEntitySet
                         .Include(i => i.TypeNavigation)
@@ -526,7 +574,7 @@ ORDER BY M.acWarehouse, M.acIdent");
         /// The whole serial-number stock is loaded and filtered in memory. Warehouse, set and
         /// entry-type filters take comma-separated lists.
         /// </summary>
-        public PagedResult<SetItemSerialNumberStock> StockSerialNumbers(StockRequest data)
+        public IQueryable<SetItemSerialNumberStock> StockSerialNumbers(StockRequest data)
         {
             var sqlResource = SqlResourceHelper.GetResourceContent("SetItem.SetItemSerialNumbersStock");
 
@@ -561,28 +609,21 @@ ORDER BY M.acWarehouse, M.acIdent");
                     AcSerialNo = String.Join(", ", s.Select(a => a.AcSerialNo.Trim())),
                 }).Filter(data).Sort(data);
 
-            return new PagedResult<SetItemSerialNumberStock>
-            {
-                TotalItems = serialNumberResult.Count(),
-                Items = serialNumberResult.Paginate(data, data.TakeAll.HasValue ? (data.TakeAll.HasValue ? data.TakeAll.Value : false) : false)
-            };
+            return serialNumberResult;
         }
 
         /// <summary>
-        /// Current stock is served from the chosen-day procedure and filtered and paged in memory.
+        /// Current stock is served from the chosen-day procedure and filtered in memory; the caller
+        /// pages it.
         /// </summary>
-        public PagedResult<MovePrtActStockPrt> Stock(StockRequest data, int userId)
+        public IQueryable<MovePrtActStockPrt> Stock(StockRequest data, int userId)
         {
             var query = GetStockOnChoosenDayItems(data, userId)
                 .AsQueryable()
                 .Filter(data)
                 .Sort(data);
 
-            return new PagedResult<MovePrtActStockPrt>
-            {
-                TotalItems = query.Count(),
-                Items = query.Paginate(data, data.TakeAll.HasValue ? (data.TakeAll.HasValue ? data.TakeAll.Value : false) : false)
-            };
+            return query;
         }
 
         public IEnumerable<MoveStorJournalPrt> GetStockCardItems(StockRequest data)
@@ -717,7 +758,7 @@ ORDER BY T.acWarehouse, M.acIdent, T.adDate, T.acStatus, T.adTimeIns, T.acKey, T
             return result;
         }
 
-        public PagedResult<MoveStorJournalPrt> StockCard(StockRequest data)
+        public IQueryable<MoveStorJournalPrt> StockCard(StockRequest data)
         {
 
             var query = GetStockCardItems(data)
@@ -725,11 +766,7 @@ ORDER BY T.acWarehouse, M.acIdent, T.adDate, T.acStatus, T.adTimeIns, T.acKey, T
                 .Filter(data)
                 .Sort(data);
 
-            return new PagedResult<MoveStorJournalPrt>
-            {
-                TotalItems = query.Count(),
-                Items = query.Paginate(data, data.TakeAll.HasValue ? (data.TakeAll.Value) : false)
-            };
+            return query;
         }
 
         /// <summary>
@@ -845,6 +882,55 @@ ORDER BY T.acWarehouse, M.acIdent, T.adDate, T.acStatus, T.adTimeIns, T.acKey, T
                     .OrderByDescending(t => t.AcIdent.ToLower().StartsWith(search.ToLower()))
                         .Take(50);
             }
+        }
+
+        public SetItemPriceEx SetItemGetPriceEx(SetItemPriceEx model)
+        {
+            // The procedure fills excise, sale price and retail price from the item's tariff.
+            using (var command = Context.Database.GetDbConnection().CreateCommand())
+            {
+                command.CommandText = "pHE_SetItemGetPriceEx";
+                command.CommandType = CommandType.StoredProcedure;
+                command.Parameters.Add(new SqlParameter("@cIdent", model.Ident ?? string.Empty));
+                command.Parameters.Add(new SqlParameter("@cCustTariff", model.CustTariff ?? string.Empty));
+                command.Parameters.Add(new SqlParameter("@cType", model.Type));
+                command.Parameters.Add(new SqlParameter("@nVAT", model.VAT));
+                var nExcise = new SqlParameter("@nExcise", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = model.Excise };
+                var nExciseP = new SqlParameter("@nExciseP", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = model.ExciseP };
+                var nSalePrice = new SqlParameter("@nSalePrice", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = model.SalePrice };
+                var nRTPrice = new SqlParameter("@nRTPrice", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = model.RtPrice };
+                command.Parameters.AddRange(new[] { nExcise, nExciseP, nSalePrice, nRTPrice });
+
+                if (command.Connection.State != ConnectionState.Open)
+                {
+                    command.Connection.Open();
+                }
+
+                command.ExecuteNonQuery();
+                model.Excise = Convert.ToDecimal(nExcise.Value);
+                model.ExciseP = Convert.ToDecimal(nExciseP.Value);
+                model.SalePrice = Convert.ToDecimal(nSalePrice.Value);
+                model.RtPrice = Convert.ToDecimal(nRTPrice.Value);
+            }
+
+            return model;
+        }
+
+        public SetItemPriceEx GetContrPriceEx(SetItemPriceEx model)
+        {
+            // The contract price of the item for the tariff's subject today: price and retail
+            // price come from the contract price search.
+            var price = GetItemContractPrice(new GetItemContractPriceRequest
+            {
+                Type = model.Type,
+                Ident = model.Ident,
+                Subject = model.CustTariff,
+                Date = DateTime.Today,
+                Warehouse = string.Empty
+            });
+            model.SalePrice = price.Price;
+            model.RtPrice = price.MpPrice;
+            return model;
         }
 
         public GetItemContractPriceResponse GetItemContractPrice(GetItemContractPriceRequest data)
