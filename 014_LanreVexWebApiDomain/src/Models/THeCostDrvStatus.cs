@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeCostDrvStatus
     {
+        public string AcStatus { get; set; }
+        public string AcName { get; set; }
     }
 }

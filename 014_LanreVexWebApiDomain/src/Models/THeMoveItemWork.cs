@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeMoveItemWork
     {
+        public int? AnMoveItemQid { get; set; }
+        public string AcKey { get; set; }
     }
 }

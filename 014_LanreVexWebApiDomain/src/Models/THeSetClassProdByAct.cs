@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetClassProdByAct
     {
+        public string AcCategory { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFxrate
     {
+        public decimal AnFxrate { get; set; }
+        public DateTime? AdDate { get; set; }
     }
 }

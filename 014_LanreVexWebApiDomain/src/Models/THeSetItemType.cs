@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetItemType
     {
+        public string AcName { get; set; }
+        public string AcType { get; set; }
+        public string AcSetOfItem { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
+        public int AnQid { get; set; }
     }
 }

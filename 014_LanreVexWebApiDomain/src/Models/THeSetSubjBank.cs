@@ -10,5 +10,20 @@ namespace LanreVex.WebApiDomain.Models
         public string AcBnkAcctNo1 { get; set; }
         public string AcBnkAcctNo2 { get; set; }
         public string AcBnkAcctNo3 { get; set; }
+        public string AcSubject { get; set; }
+        public string AcBlocked { get; set; }
+        public string AcType { get; set; }
+        public string AcDefault { get; set; }
+        public string AcNote { get; set; }
+        public string AcActive { get; set; }
+        public string AcInclIbanprfx { get; set; }
+        public string AcBnkAcctNo23 { get; set; }
+        public string AcUpnreference { get; set; }
+        public string AcUpnRfcode { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
+        public int AnQid { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserIns { get; set; }
     }
 }

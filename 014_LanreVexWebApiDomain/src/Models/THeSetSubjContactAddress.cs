@@ -5,5 +5,17 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetSubjContactAddress
     {
+        public string AcType { get; set; }
+        public string AcSubject { get; set; }
+        public string AcPhone { get; set; }
+        public int AnSubNo { get; set; }
+        public int AnNo { get; set; }
+        public int AnQid { get; set; }
+        public string AcNote { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserIns { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
+        public decimal? AnContactQid { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetSubjType
     {
         public int AnQid { get; set; }
+        public string AcSubjType { get; set; }
+        public string AcName { get; set; }
+        public string AcType { get; set; }
     }
 }

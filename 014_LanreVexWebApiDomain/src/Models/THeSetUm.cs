@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetUm
     {
+        public string AcName { get; set; }
+        public string AcInterUm { get; set; }
+        public string AcUm { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfLinkMoveItemWoexItem
     {
+        public int AnWoexItemQid { get; set; }
+        public int? AnMoveItemQid { get; set; }
+        public string AcKey { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfSetPrStVariant
     {
+        public string AcIdent { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfSetResurs
     {
+        public string AcKey { get; set; }
+        public string AcName { get; set; }
+        public int AnQid { get; set; }
+        public string AcStatus { get; set; }
+        public string AcParent { get; set; }
     }
 }

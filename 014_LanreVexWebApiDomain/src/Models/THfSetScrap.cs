@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfSetScrap
     {
+        public string AcKey { get; set; }
+        public int AnQid { get; set; }
+        public string AcName { get; set; }
     }
 }

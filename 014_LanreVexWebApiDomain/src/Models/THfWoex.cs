@@ -5,5 +5,20 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoex
     {
+        public int AnQid { get; set; }
+        public ICollection<THfWoexSideProduct> THfWoexSideProducts { get; set; }
+        public decimal? AnQty { get; set; }
+        public decimal? AnPlanQty { get; set; }
+        public string AcKey { get; set; }
+        public string AcNote { get; set; }
+        public TPaSetDocType AcDocTypeNavigation { get; set; }
+        public string AcDocType { get; set; }
+        public string AcKeyView { get; set; }
+        public string AcIdent { get; set; }
+        public THeSetItem AcIdentNavigation { get; set; }
+        public string AcConsignee { get; set; }
+        public string AcStatusMf { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
     }
 }

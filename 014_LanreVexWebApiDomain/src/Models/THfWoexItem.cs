@@ -5,5 +5,26 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoexItem
     {
+        public THeMove AcKeyNavigation { get; set; }
+        public ICollection<THfWoexItemWork> THfWoexItemWorks { get; set; }
+        public string AcKey { get; set; }
+        public int AnQid { get; set; }
+        public int AnNo { get; set; }
+        public string AcIdent { get; set; }
+        public string AcDescr { get; set; }
+        public string AcUm { get; set; }
+        public string AcOperationType { get; set; }
+        public int AnQtyBase { get; set; }
+        public double AnPlanQty { get; set; }
+        public double AnQty1 { get; set; }
+        public int AnIssuePerc { get; set; }
+        public string AcScrapIdent { get; set; }
+        public string AcDelayType { get; set; }
+        public decimal AnQty { get; set; }
+        public decimal? AnQty3 { get; set; }
+        public decimal? AnQtySe { get; set; }
+        public string AcUmtime { get; set; }
+        public THeSetItem AcIdentNavigation { get; set; }
+        public int AnUserChg { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrEntranceCause
     {
+        public string AcKey { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,15 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnSurplusHour
     {
+        public string AcWorker { get; set; }
+        public string AcPeriod { get; set; }
+        public int AnPlanedTime { get; set; }
+        public int AnActualTime { get; set; }
+        public int AnValidTime { get; set; }
+        public string AcPeriodTo { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserIns { get; set; }
+        public int AnUserChg { get; set; }
     }
 }

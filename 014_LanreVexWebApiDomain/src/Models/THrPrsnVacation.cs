@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacation
     {
+        public string AcWorker { get; set; }
+        public decimal AnVacationLastYr { get; set; }
+        public int AnYear { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationItem
     {
+        public THrPrsnVacation THrPrsnVacation { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetBenLOS
     {
+        public string AcBeneLos { get; set; }
+        public string AcName { get; set; }
+        public int AnIncrease { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetEval
     {
+        public string acSetEval { get; set; }
+        public string acType { get; set; }
+        public string acStatus { get; set; }
     }
 }

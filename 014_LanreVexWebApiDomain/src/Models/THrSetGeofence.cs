@@ -5,5 +5,15 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetGeofence
     {
+        public string AcLocation { get; set; }
+        public string AcName { get; set; }
+        public string AcAddress { get; set; }
+        public DateTime? AdDateFrom { get; set; }
+        public DateTime? AdDateTo { get; set; }
+        public string AcNote { get; set; }
+        public string AcWorkFromHome { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserIns { get; set; }
+        public int AnQid { get; set; }
     }
 }

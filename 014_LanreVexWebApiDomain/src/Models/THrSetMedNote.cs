@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetMedNote
     {
+        public string AcName { get; set; }
+        public decimal? AnInspectNoteId { get; set; }
     }
 }

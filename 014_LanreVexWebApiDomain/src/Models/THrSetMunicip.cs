@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetMunicip
     {
+        public string AcMunicipCode { get; set; }
+        public string AcName { get; set; }
     }
 }

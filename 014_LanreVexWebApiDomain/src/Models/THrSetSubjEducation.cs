@@ -5,5 +5,15 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetSubjEducation
     {
+        public string AcType { get; set; }
+        public string AcPerformer { get; set; }
+        public string AcDept { get; set; }
+        public string AcOccup { get; set; }
+        public string AcNote { get; set; }
+        public int? AnPeriodical { get; set; }
+        public string AcDuration { get; set; }
+        public string AcName { get; set; }
+        public string AcCode { get; set; }
+        public int AnQid { get; set; }
     }
 }

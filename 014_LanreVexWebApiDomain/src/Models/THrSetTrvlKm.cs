@@ -5,5 +5,16 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetTrvlKm
     {
+        public int anQId { get; set; }
+        public string acDailyAllow { get; set; }
+        public DateTime adTimeChg { get; set; }
+        public DateTime adTimeIns { get; set; }
+        public int anUserChg { get; set; }
+        public int anUserIns { get; set; }
+        public string acCurrency { get; set; }
+        public decimal anPriceTo { get; set; }
+        public decimal anPriceAbove { get; set; }
+        public int anKm { get; set; }
+        public DateTime? adDate { get; set; }
     }
 }

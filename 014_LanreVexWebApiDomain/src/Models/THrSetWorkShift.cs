@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetWorkShift
     {
+        public int AnQid { get; set; }
+        public string AcWorkShift { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoOrder
     {
+        public int AnOrderQid { get; set; }
+        public int AnDocumentQid { get; set; }
+        public decimal? AnDocument { get; set; }
     }
 }

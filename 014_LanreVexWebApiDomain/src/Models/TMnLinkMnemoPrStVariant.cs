@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoPrStVariant
     {
+        public int AnPrStVariantQid { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoResource
     {
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserIns { get; set; }
+        public int AnDocumentQid { get; set; }
+        public decimal? AnResourceOid { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoWoEx
     {
+        public int AnWoExQid { get; set; }
+        public int AnDocumentQid { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserIns { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaGranules
     {
+        public int AnUserId { get; set; }
+        public string AcValue { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public string AcName { get; set; }
     }
 }

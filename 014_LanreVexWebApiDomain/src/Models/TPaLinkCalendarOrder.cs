@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLinkCalendarOrder
     {
+        public int AnCalendarQId { get; set; }
+        public int AnOrderQId { get; set; }
+        public int AnUserIns { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserChg { get; set; }
+        public DateTime AdTimeChg { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLinkCalendarUser
     {
+        public int AnCalendarQid { get; set; }
+        public int AnUserId { get; set; }
+        public string AcType { get; set; }
     }
 }

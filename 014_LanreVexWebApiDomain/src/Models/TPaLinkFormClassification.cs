@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLinkFormClassification
     {
+        public string AcClassName { get; set; }
     }
 }

@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLogins
     {
+        public int AnQid { get; set; }
+        public string AcName { get; set; }
+        public string AcUserName { get; set; }
+        public int? AnUserId { get; set; }
+        public string AcPassword { get; set; }
+        public string AcFormName { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaSerialDocNoBgnew
     {
+        public string AcDocType { get; set; }
     }
 }

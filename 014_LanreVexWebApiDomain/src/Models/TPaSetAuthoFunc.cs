@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaSetAuthoFunc
     {
+        public string AcFunction { get; set; }
+        public string AcFuncAbove { get; set; }
+        public string AcName { get; set; }
     }
 }

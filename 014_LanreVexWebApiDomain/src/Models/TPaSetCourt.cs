@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaSetCourt
     {
+        public int AnId { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,20 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCostDrvTm
     {
+        public string AcCostDrv { get; set; }
+        public string AcCurrency { get; set; }
+        public decimal? AnCourtId { get; set; }
+        public string AcRefNum { get; set; }
+        public decimal? AnDisputeValue { get; set; }
+        public string AcDocType { get; set; }
+        public string AcItem { get; set; }
+        public string AcBillingFee { get; set; }
+        public string AcExternalId { get; set; }
+        public string AcCaseJudge { get; set; }
+        public decimal? AnCourtNo { get; set; }
+        public string AcTypeOfLaw { get; set; }
+        public int AnQId { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserIns { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCostDrvTmUsers
     {
+        public string AcCostDrv { get; set; }
+        public int AnUserId { get; set; }
+        public int AnQId { get; set; }
     }
 }

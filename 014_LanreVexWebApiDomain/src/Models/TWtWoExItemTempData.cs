@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TWtWoExItemTempData
     {
+        public int AnLnkQid { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TWtWoExItemsCustomData
     {
+        public int? AnMoveItemQid { get; set; }
+        public int AnWoExItemQid { get; set; }
     }
 }

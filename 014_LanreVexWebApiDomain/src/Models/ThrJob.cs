@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class ThrJob
     {
+        public string acDeptId { get; set; }
+        public string acName { get; set; }
+        public string acName2 { get; set; }
+        public string acNameSuperior { get; set; }
+        public string acActive { get; set; }
     }
 }

@@ -5,5 +5,13 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TravelOrderCashRegisterDistributionResult
     {
+        public int? anID { get; set; }
+        public string acKey { get; set; }
+        public string acSelected { get; set; }
+        public string acTrvlType { get; set; }
+        public int? anTypeExp { get; set; }
+        public decimal? anValue { get; set; }
+        public string anPayedCRAll { get; set; }
+        public string anValueForPay { get; set; }
     }
 }

@@ -5,5 +5,13 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TravelOrderCashRegisterResult
     {
+        public string acKey { get; set; }
+        public DateTime? adDate { get; set; }
+        public string acKeyView { get; set; }
+        public int? anClerk { get; set; }
+        public string anPaid { get; set; }
+        public string acCurrency { get; set; }
+        public string acNote { get; set; }
+        public string acDocType { get; set; }
     }
 }

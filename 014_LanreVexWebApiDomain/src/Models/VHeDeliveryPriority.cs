@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeDeliveryPriority
     {
+        public byte AnPriority { get; set; }
+        public string AcPriority { get; set; }
     }
 }

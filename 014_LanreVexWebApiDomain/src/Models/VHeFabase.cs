@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeFabase
     {
+        public string AcCarRegNo { get; set; }
+        public string AcTypeSpec { get; set; }
+        public string AcName { get; set; }
+        public string AcType { get; set; }
+        public string AcTaxDeductible { get; set; }
+        public string AcActive { get; set; }
     }
 }

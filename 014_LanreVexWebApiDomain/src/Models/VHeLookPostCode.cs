@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeLookPostCode
     {
+        public string AcName { get; set; }
+        public string AcPost { get; set; }
+        public THeSetPostCode AcPostNavigation { get; set; }
+        public string AcMunicipCode { get; set; }
+        public THrSetMunicip? AcMunicipCodeNavigation { get; set; }
     }
 }

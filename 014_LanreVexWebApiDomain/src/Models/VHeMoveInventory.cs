@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeMoveInventory
     {
+        public decimal? AnTotalInventoryValue { get; set; }
     }
 }

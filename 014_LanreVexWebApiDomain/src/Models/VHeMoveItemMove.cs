@@ -124,5 +124,6 @@ namespace LanreVex.WebApiDomain.Models
         public decimal? AnWsprice2 { get; set; }
         public decimal? AnWsprice2P { get; set; }
         public decimal? AnWspriceP { get; set; }
+        public THeSetItem TheSetItemNavigation { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeMoveOut
     {
+        public string AcFiscalNumber { get; set; }
+        public string AcKey { get; set; }
     }
 }

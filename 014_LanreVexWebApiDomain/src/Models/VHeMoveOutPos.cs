@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeMoveOutPos
     {
+        public string AcHrfiskalNumber { get; set; }
+        public string AcKey { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeSubjDeptLook
     {
+        public string AcSubject { get; set; }
+        public string AcName2 { get; set; }
+        public string AcActive { get; set; }
+        public int AnQid { get; set; }
     }
 }

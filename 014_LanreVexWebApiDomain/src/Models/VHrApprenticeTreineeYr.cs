@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrApprenticeTreineeYr
     {
+        public string AcName { get; set; }
+        public int AnTreineeYr { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrLookPeriod
     {
+        public string AcPeriod { get; set; }
     }
 }

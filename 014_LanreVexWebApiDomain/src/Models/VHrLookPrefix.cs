@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrLookPrefix
     {
+        public string AcPrefix { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrLookSufix
     {
+        public string AcSufix { get; set; }
     }
 }

@@ -5,5 +5,12 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnCalendarAutho
     {
+        public string AcWorker { get; set; }
+        public string AcName { get; set; }
+        public string AcSurname { get; set; }
+        public string AcJob { get; set; }
+        public string AcDept { get; set; }
+        public string AcActive { get; set; }
+        public byte[] AcPicture { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnEduc
     {
+        public int AnQid { get; set; }
+        public string AcProfEduc { get; set; }
+        public string AcWorker { get; set; }
     }
 }

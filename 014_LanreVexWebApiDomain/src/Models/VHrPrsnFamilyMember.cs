@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnFamilyMember
     {
+        public int AnId { get; set; }
+        public bool AcUpheld { get; set; }
+        public string AcWorker { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnFamilyZSVarPre
     {
+        public string AnZSVarPreID { get; set; }
+        public decimal AnCalcValue { get; set; }
+        public string AcWorker { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetBenLos
     {
+        public string AcName { get; set; }
     }
 }

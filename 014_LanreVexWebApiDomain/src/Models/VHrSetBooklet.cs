@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetBooklet
     {
+        public string AcType { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetEmployType
     {
+        public string AcName { get; set; }
+        public string AcCode { get; set; }
+        public string AcWorkingHours { get; set; }
     }
 }

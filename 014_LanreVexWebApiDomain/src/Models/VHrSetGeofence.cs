@@ -5,5 +5,13 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetGeofence
     {
+        public string AcLocation { get; set; }
+        public string AcName { get; set; }
+        public string AcAddress { get; set; }
+        public string AcNote { get; set; }
+        public DateTime? AdDateFrom { get; set; }
+        public DateTime? AdDateTo { get; set; }
+        public int AnQid { get; set; }
+        public string AcWorkFromHome { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetLInsurType
     {
+        public string AcActive { get; set; }
+        public string AcInsureType { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetOccupSkp
     {
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetPrsnStatus
     {
+        public string AcName { get; set; }
+        public string AcRegistryBook { get; set; }
+        public string AcType { get; set; }
     }
 }

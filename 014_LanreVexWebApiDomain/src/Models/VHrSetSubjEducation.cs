@@ -5,5 +5,16 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetSubjEducation
     {
+        public string AcName { get; set; }
+        public string AcPerformer { get; set; }
+        public string AcType { get; set; }
+        public int AnQId { get; set; }
+        public string AcDuration { get; set; }
+        public string AcDept { get; set; }
+        public string AcNote { get; set; }
+        public string AcOccup { get; set; }
+        public int AnPeriodical { get; set; }
+        public string AcCode { get; set; }
+        public string AcPerformerName { get; set; }
     }
 }

@@ -5,5 +5,13 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetWorkEntryTypeForException
     {
+        public string AcSetOf { get; set; }
+        public bool? AbHoliday { get; set; }
+        public bool? AbNightWork { get; set; }
+        public bool? AbSaturday { get; set; }
+        public bool? AbSunday { get; set; }
+        public int AnQid { get; set; }
+        public decimal? AnSetCalendarEntryTypeQid { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetWorkPermitIssuer
     {
+        public string AcIssuer { get; set; }
+        public string AcName { get; set; }
     }
 }

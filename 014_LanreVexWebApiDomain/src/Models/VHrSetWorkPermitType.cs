@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetWorkPermitType
     {
+        public string AcType { get; set; }
+        public string AcName { get; set; }
+        public string AcShortName { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VMnLinkMnemoOrder
     {
+        public string AcLnkKey { get; set; }
+        public VHeOrder VHeOrder { get; set; }
+        public decimal? AnDocument { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VMnMailBox
     {
+        public string AcName { get; set; }
+        public int AnQid { get; set; }
     }
 }

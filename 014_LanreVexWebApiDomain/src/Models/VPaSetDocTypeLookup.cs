@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VPaSetDocTypeLookup
     {
+        public string AcIsInternalMovmnt { get; set; }
+        public string AcDocType { get; set; }
+        public string AcDocTypeView { get; set; }
+        public string AcSetOf { get; set; }
+        public string AcType { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VhrPrsn
     {
+        public string acWorker { get; set; }
+        public string acName { get; set; }
+        public string acSurname { get; set; }
+        public byte[] acPicture { get; set; }
+        public string acDept { get; set; }
     }
 }
