@@ -5,13 +5,12 @@ using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
-using SELTATIX.Contracts.Configurator;
 using SELTATIX.Contracts.Enums;
-using Country = SELTATIX.Contracts.Enums.Country;
+using Country = SELTATIX.Contracts.Enums.Localization.Code;
 
 namespace LanreVex.BackOffice
 {
-    public static class AutoMapperConfiguration
+    public static partial class AutoMapperConfiguration
     {
         /// <summary>
         /// Registers every view-model and entity mapping on the supplied configuration expression.
