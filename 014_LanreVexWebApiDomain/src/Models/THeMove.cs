@@ -275,5 +275,8 @@ namespace LanreVex.WebApiDomain.Models
         public List<THeRefund> THeRefund { get; set; }
         [System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute("AcKey")]
         public VRwInventoryLink VRwInventoryLink { get; set; }
+        public string AcType { get; set; }
+        public string AcLocked { get; set; }
+        public decimal? AnTotalInvoice { get; set; }
     }
 }

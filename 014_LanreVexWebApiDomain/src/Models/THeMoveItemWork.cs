@@ -7,5 +7,7 @@ namespace LanreVex.WebApiDomain.Models
     {
         public int? AnMoveItemQid { get; set; }
         public string AcKey { get; set; }
+        public string AcIdent { get; set; }
+        public string AcWorker { get; set; }
     }
 }

@@ -7,5 +7,9 @@ namespace LanreVex.WebApiDomain.Models
     {
         public decimal AnFxrate { get; set; }
         public DateTime? AdDate { get; set; }
+        public string AcBank { get; set; }
+        public string AcCurrency { get; set; }
+        public decimal? Anfxratebuy { get; set; }
+        public decimal? Anfxratesale { get; set; }
     }
 }

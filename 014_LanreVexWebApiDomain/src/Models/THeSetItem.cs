@@ -71,5 +71,9 @@ namespace LanreVex.WebApiDomain.Models
         public int AnQid { get; set; }
         public double AnRebate { get; set; }
         public decimal? AnAllowedInvShort { get; set; }
+        public string AcColumn { get; set; }
+        public string AcSerialnoDueType { get; set; }
+        public string AcDateDue { get; set; }
+        public int? AnMonthDue { get; set; }
     }
 }

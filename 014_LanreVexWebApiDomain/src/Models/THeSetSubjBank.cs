@@ -25,5 +25,6 @@ namespace LanreVex.WebApiDomain.Models
         public int AnQid { get; set; }
         public DateTime AdTimeIns { get; set; }
         public int AnUserIns { get; set; }
+        public string AcCreatePayOrdHr { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnWoexItemQid { get; set; }
         public int? AnMoveItemQid { get; set; }
         public string AcKey { get; set; }
+        public string AcType { get; set; }
+        public string AcResursId { get; set; }
     }
 }

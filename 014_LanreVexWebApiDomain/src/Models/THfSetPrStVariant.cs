@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THfSetPrStVariant
     {
         public string AcIdent { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcKey { get; set; }
         public int AnQid { get; set; }
         public string AcName { get; set; }
+        public bool AbActive { get; set; }
     }
 }

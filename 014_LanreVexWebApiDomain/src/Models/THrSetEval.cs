@@ -8,5 +8,7 @@ namespace LanreVex.WebApiDomain.Models
         public string acSetEval { get; set; }
         public string acType { get; set; }
         public string acStatus { get; set; }
+        public decimal? anValue { get; set; }
+        public int anQId { get; set; }
     }
 }

@@ -15,5 +15,7 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime AdTimeIns { get; set; }
         public int AnUserIns { get; set; }
         public int AnQid { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TMnLinkMnemoPrStVariant
     {
         public int AnPrStVariantQid { get; set; }
+        public decimal? AnDocumentQ { get; set; }
+        public int AnQid { get; set; }
+        public int AnDocumentQid { get; set; }
     }
 }

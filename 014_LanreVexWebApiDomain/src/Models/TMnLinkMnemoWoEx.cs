@@ -10,5 +10,7 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime AdTimeIns { get; set; }
         public int AnUserIns { get; set; }
         public int AnQid { get; set; }
+        public decimal? AnWoExQ { get; set; }
+        public decimal? AnDocumentQ { get; set; }
     }
 }

@@ -9,5 +9,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcValue { get; set; }
         public DateTime? AdTimeChg { get; set; }
         public string AcName { get; set; }
+        public decimal? AnGranuleQid { get; set; }
     }
 }

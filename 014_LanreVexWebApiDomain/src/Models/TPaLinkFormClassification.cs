@@ -6,5 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TPaLinkFormClassification
     {
         public string AcClassName { get; set; }
+        public string AcDocType { get; set; }
+        public int AnClassificationId { get; set; }
     }
 }

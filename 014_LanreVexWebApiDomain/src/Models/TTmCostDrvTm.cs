@@ -20,5 +20,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnQId { get; set; }
         public DateTime AdTimeIns { get; set; }
         public int AnUserIns { get; set; }
+        public int AnUserChg { get; set; }
+        public DateTime AdTimeChg { get; set; }
     }
 }

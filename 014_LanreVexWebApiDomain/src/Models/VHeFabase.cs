@@ -11,5 +11,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcType { get; set; }
         public string AcTaxDeductible { get; set; }
         public string AcActive { get; set; }
+        public string AcInventNum { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace LanreVex.WebApiDomain.Models
         public THeSetPostCode AcPostNavigation { get; set; }
         public string AcMunicipCode { get; set; }
         public THrSetMunicip? AcMunicipCodeNavigation { get; set; }
+        public string AcOrder { get; set; }
     }
 }

@@ -36,5 +36,6 @@ namespace LanreVex.WebApiDomain.Models
         public THeSetItem AcIdentNavigation { get; set; }
         public decimal? AnLinkID { get; set; }
         public int AnIdent { get; set; }
+        public int AnNo { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcFiscalNumber { get; set; }
         public string AcKey { get; set; }
+        public string AcStatus { get; set; }
     }
 }

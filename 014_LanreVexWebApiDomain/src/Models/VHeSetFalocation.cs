@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeSetFalocation
     {
+        public string Acactive { get; set; }
     }
 }

@@ -8,5 +8,6 @@ namespace LanreVex.WebApiDomain.Models
         public int AnQid { get; set; }
         public string AcProfEduc { get; set; }
         public string AcWorker { get; set; }
+        public int AnId { get; set; }
     }
 }

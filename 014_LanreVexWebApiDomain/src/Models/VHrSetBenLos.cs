@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHrSetBenLos
     {
         public string AcName { get; set; }
+        public string AcBeneLos { get; set; }
     }
 }

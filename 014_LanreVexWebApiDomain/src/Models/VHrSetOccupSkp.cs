@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHrSetOccupSkp
     {
         public string AcName { get; set; }
+        public string AcOccup { get; set; }
     }
 }

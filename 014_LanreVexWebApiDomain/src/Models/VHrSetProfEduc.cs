@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHrSetProfEduc
     {
         public string AcName { get; set; }
+        public string AcCode { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetSlryIncomeGroup
     {
+        public string Acigroup { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcDocTypeView { get; set; }
         public string AcSetOf { get; set; }
         public string AcType { get; set; }
+        public string AcName { get; set; }
     }
 }

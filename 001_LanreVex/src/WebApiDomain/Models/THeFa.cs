@@ -44,5 +44,6 @@ namespace LanreVex.WebApiDomain.Models
         /// Raw icon bytes; may be null when no icon is stored.
         /// </summary>
         public byte[] AbIcon { get; set; }
+        public string AcInventNumID { get; set; }
     }
 }

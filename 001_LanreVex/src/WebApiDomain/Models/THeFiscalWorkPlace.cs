@@ -66,5 +66,6 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         [ForeignKey("AnClerk")]
         public VPaSysUsersSelect ClerkNavigation { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -102,5 +102,6 @@ namespace LanreVex.WebApiDomain.Models
         /// No ForeignKey here; EF pairs it with THeOrder.THeOrderItem, whose attribute names AcKey.
         /// </summary>
         public THeOrder AcKeyNavigation { get; set; }
+        public decimal? AnSerialNo { get; set; }
     }
 }

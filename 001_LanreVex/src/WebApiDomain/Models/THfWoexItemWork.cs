@@ -61,5 +61,7 @@ namespace LanreVex.WebApiDomain.Models
         public virtual THfWoexItem WoExitemNavigation { get; set; }
         public THeSetItem AcIdentNavigation { get; set; }
         public THfSetResurs AcResurs { get; set; }
+        public THfWoexItem AcWoExItemNavigation { get; set; }
+        public int? AnWoexItemQid { get; set; }
     }
 }

@@ -59,5 +59,6 @@ namespace LanreVex.WebApiDomain.Models
         /// relation to map.
         /// </summary>
         public virtual THfResourcePriority AnPriorityNavigation { get; set; }
+        public string AcKeyView { get; set; }
     }
 }

@@ -206,6 +206,7 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         public List<THeRefund> THeRefund { get; set; }
         public ICollection<VMnLinkMnemoOrder> LinkMnemoOrder { get; set; }
+        public int? AnQid { get; set; }
     }
 
 }

@@ -117,5 +117,6 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         [NotMapped]
         public string Error { get; set; }
+        public string AcDocType { get; set; }
     }
 }

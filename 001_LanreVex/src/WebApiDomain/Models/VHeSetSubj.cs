@@ -248,5 +248,6 @@ namespace LanreVex.WebApiDomain.Models
         /// VHeSetSubjBank. It is only filled when loaded explicitly, for example with Include.
         /// </summary>
         public ICollection<THeSetSubjBank> THeSetSubjBank { get; set; }
+        public string AcLocation { get; set; }
     }
 }

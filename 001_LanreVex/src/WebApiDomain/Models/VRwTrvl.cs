@@ -51,5 +51,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcVerifyStatusName { get; set; }
         public string AcVerified { get; set; }
         public string AcCurrency { get; set; }
+        public string AcSumHours { get; set; }
     }
 }
