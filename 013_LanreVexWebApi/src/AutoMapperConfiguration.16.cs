@@ -1,8 +1,6 @@
 using AutoMapper;
 
-using LanreVex.WebApi.Contracts.v1;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Globalization;
 
 namespace LanreVex.WebApi
 {
@@ -11,7 +9,7 @@ namespace LanreVex.WebApi
 
 #pragma warning disable CS0162
 
-        private void ConfigMappingSubjects()
+        partial void ConfigMappingSubjects()
         {
             // Mapping for Subject to SubjectDTO
             CreateMap<VHeSetSubj, Contracts.v2.Subject>()

@@ -4,7 +4,6 @@ using AutoMapper;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiLibs.Extensions;
-using LanreVex.WebApiDomain.Models.ThrMvc.Enums;
 
 namespace LanreVex.WebApi
 {
@@ -15,7 +14,7 @@ namespace LanreVex.WebApi
         /// in-memory Map calls. Each MapFrom expression therefore becomes part of the database
         /// query.
         /// </summary>
-        private void Maps40()
+        partial void Maps40()
         {
             #region Раздел биллинга
 

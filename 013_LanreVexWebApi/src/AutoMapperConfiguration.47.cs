@@ -2,35 +2,15 @@ using AutoMapper;
 using DocumentFormat.OpenXml.Drawing.Diagrams;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Models.Partners;
-using LanreVex.WebApiDomain.Models.Product;
 using LanreVex.WebApiDomain.Models.WorkHours;
 using System;
 using LanreVex.WebApiLibs;
 using AutoMapper.EquivalencyExpression;
-using LanreVex.WebApi.Contracts.Partners;
-using LanreVex.WebApi.Contracts.Sales;
-using LanreVex.WebApiDomain.Models.Sales;
-using LanreVex.WebApiDomain.Models.System;
-using LanreVex.WebApiDomain.Models.Product.Documents;
-using LanreVex.WebApiDomain.Models.Product.Manufacturing;
 using static LanreVex.WebApi.ApplicationObjects.PrcPrice;
 using DocumentFormat.OpenXml.Bibliography;
-using LanreVex.WebApi.Contracts.Product;
-using LanreVex.WebApiDomain.Models.Product.Price;
-using LanreVex.WebApi.Controllers.OperativeJournal.Contracts;
-using LanreVex.WebApiDomain.Models.Product.OperativeJournal;
 using NodaTime.Extensions;
-using LanreVex.WebApi.Contracts.Product.OperativeJournal;
-using LanreVex.WebApi.ApplicationObjects.Philatelic;
-using LanreVex.WebApiDomain.Models.Product.Assembly;
-using LanreVex.WebApiDomain.Models.Product.FinancialEconomic;
-using LanreVex.WebApi.Contracts.СashFlow;
-using LanreVex.WebApiDomain.Models.Product.CашFlow;
 using DocumentFormat.OpenXml.Office2019.Word.Cid;
-using LanreVex.WebApi.Controllers.Product.CашFlow.Contracts;
 using static LanreVex.WebApi.ApplicationObjects.ElectronicProcurementSystemRelations;
-using LanreVex.WebApi.Contracts.Product.SetItemPricesForWarehouses;
 
 
 namespace LanreVex.WebApi;
@@ -41,7 +21,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps47()
+    partial void Maps47()
     {
         // Warehouse codes come back trimmed, so padded values from the column compare equal to
         // what callers send. A null or empty code becomes an empty string, never null. Members not

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetOccupSkp
     {
+        public string AcName { get; set; }
+        public string AcOccup { get; set; }
     }
 }
