@@ -1,6 +1,6 @@
 using System;
 
-namespace PaNewsReference
+namespace LanreVex.SelsaVia
 {
     /// <summary>
     /// One news entry as the news service lists it and the WebApi hands it on.
