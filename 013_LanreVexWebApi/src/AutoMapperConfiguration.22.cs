@@ -2,31 +2,11 @@ using System.Linq;
 using Microsoft.Extensions.DependencyInjection;
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Users;
 using LanreVex.WFApi.Contracts;
-using LanreVex.Main;
 using LanreVex.WebApi.Helpers;
 using System;
 using System.Collections.Generic;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApi.Domain.Models;
-using LanreVex.WebApi.Domain.Models.Pages;
-using LanreVex.WebApi.Contracts.EInvoiceProfiles;
-using LanreVex.WebApi.Contracts.EFactureMailCommands;
-using LanreVex.WebApi.Contracts.EFactureMailAttachments;
-using LanreVex.WebApi.Contracts.IndustryEnforcedUsers;
-using LanreVex.WebApi.Contracts.CompanyParams;
-using LanreVex.WebApi.Contracts.Orders;
-using LanreVex.WebApi.Contracts.OrderParams;
-using LanreVex.WebApi.Contracts.DocuAuthorPositions;
-using LanreVex.WebApi.Contracts.ReconciliationRequestsData;
-using LanreVex.WebApi.Contracts.InventList;
-using LanreVex.WebApi.Contracts.SourceSystemAssignments;
-using LanreVex.WebApi.Contracts.Facilities;
-using LanreVex.WebApi.Contracts.Workers;
-using LanreVex.WebApiDomain.Models.Documents;
-using LanreVex.WebApiDomain.Models.BOMS;
-using LanreVex.WebApi.Contracts.IndustryDoc;
 using DocumentFormat.OpenXml.VariantTypes;
 using SELTATIX.Contracts;
 
@@ -41,7 +21,7 @@ namespace LanreVex.WebApi
         /// when AdRegTime is set and not later than the local server time at mapping, so a future
         /// registration time reads false until it passes.
         /// </summary>
-        private void Maps22()
+        partial void Maps22()
         {
             // Error keeps only the non-empty messages, FiscErrors first, so with both present it
             // holds two entries and with neither it is empty; Success is true exactly when both

@@ -1,5 +1,4 @@
 using AutoMapper;
-using LanreVex.WebApi.Biz;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Models;
@@ -17,7 +16,7 @@ namespace LanreVex.WebApi
 		/// Вызывается при создании нового объекта AutoMapper.
 		/// Конфигурирует выполнение маппинга
 		/// </summary>
-		private void Maps5()
+		partial void Maps5()
 		{
 			#region ProductInformation
 
