@@ -1,10 +1,7 @@
 using AutoMapper;
 using Newtonsoft.Json.Linq;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Exports.HIR;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Infrastructure;
-using LanreVex.WebApiDomain.Filters;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;
 
@@ -16,7 +13,7 @@ namespace LanreVex.WebApi
         /// AutoMapper runs this constructor once when the profile is registered; every map declared
         /// here becomes part of the shared mapper configuration.
         /// </summary>
-        private void Maps28()
+        partial void Maps28()
         {            
             // A missing linked document gives 0 amounts, while missing fiscalisation gives an
             // empty identifier and a null time, so callers cannot tell a zero amount from an

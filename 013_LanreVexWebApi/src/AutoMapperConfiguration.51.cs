@@ -1,13 +1,12 @@
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiDomain.Commons;
 using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApi;
 
 public partial class AutoMapperConfiguration : Profile
 {
-    private void Maps51()
+    partial void Maps51()
     {
 
         // SubjName comes from the subject navigation's address, so that navigation must be loaded

@@ -5,7 +5,6 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
-using LanreVex.WebApiDomain.Models.PrivateContexts;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 using LanreVex.WebApi.Contracts.v2.Tax;
@@ -19,6 +18,7 @@ namespace LanreVex.WebApi
   /// </summary>
   public partial class AutoMapperPOCConfiguration : Profile
   {
+      partial void Maps2(); partial void Maps4(); partial void Maps5(); partial void Maps6(); partial void Maps7();
     public AutoMapperPOCConfiguration()
     {
         Maps2(); Maps4(); Maps5(); Maps6(); Maps7();

@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFxrate
     {
+        public decimal AnFxrate { get; set; }
+        public DateTime? AdDate { get; set; }
+        public string AcBank { get; set; }
+        public string AcCurrency { get; set; }
+        public decimal? Anfxratebuy { get; set; }
+        public decimal? Anfxratesale { get; set; }
     }
 }
