@@ -75,5 +75,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSerialnoDueType { get; set; }
         public string AcDateDue { get; set; }
         public int? AnMonthDue { get; set; }
+        public string AcDescr { get; set; }
     }
 }

@@ -10,5 +10,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcKey { get; set; }
         public string AcType { get; set; }
         public string AcResursId { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THfLinkMoveWoex
     {
         public string AcKey { get; set; }
+        public string AcLnkKey { get; set; }
     }
 }

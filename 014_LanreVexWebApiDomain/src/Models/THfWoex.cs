@@ -20,5 +20,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcStatusMf { get; set; }
         public DateTime AdTimeChg { get; set; }
         public int AnUserChg { get; set; }
+        public string AcReceiverNavigation { get; set; }
+        public string AcScrapIdentNavigation { get; set; }
     }
 }

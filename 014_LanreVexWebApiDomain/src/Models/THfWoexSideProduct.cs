@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoexSideProduct
     {
+        public string AcType { get; set; }
     }
 }

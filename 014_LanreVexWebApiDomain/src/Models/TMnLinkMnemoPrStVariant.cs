@@ -9,5 +9,6 @@ namespace LanreVex.WebApiDomain.Models
         public decimal? AnDocumentQ { get; set; }
         public int AnQid { get; set; }
         public int AnDocumentQid { get; set; }
+        public decimal? AnPrStVariantQ { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string Acreport { get; set; }
         public string Acactive { get; set; }
+        public string AcStoredProcedure { get; set; }
     }
 }

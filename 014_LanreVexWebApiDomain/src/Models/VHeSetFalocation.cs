@@ -6,5 +6,10 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHeSetFalocation
     {
         public string Acactive { get; set; }
+        public string AcName { get; set; }
+        public string AcLocId { get; set; }
+        public string AcDept { get; set; }
+        public string AcCostDrv { get; set; }
+        public string Accompany { get; set; }
     }
 }

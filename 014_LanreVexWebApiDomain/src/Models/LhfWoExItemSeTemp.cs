@@ -1,0 +1,9 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the LhfWoExItemSeTemp result set, with the fields the context and its callers use.
+    /// </summary>
+    public partial class LhfWoExItemSeTemp
+    {
+    }
+}

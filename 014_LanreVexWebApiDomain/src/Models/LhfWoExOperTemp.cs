@@ -1,0 +1,9 @@
+namespace LanreVex.WebApiDomain.Models
+{
+    /// <summary>
+    /// A row of the LhfWoExOperTemp result set, with the fields the context and its callers use.
+    /// </summary>
+    public partial class LhfWoExOperTemp
+    {
+    }
+}
