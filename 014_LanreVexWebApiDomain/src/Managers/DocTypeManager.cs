@@ -300,7 +300,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// <returns>True if doc type can be fiscalized.</returns>
         bool IDocTypeManager.CanFiscalize(string doctype, Code loc)
         {
-            if (loc == Code.BIH_Sarajevo)
+            if (loc == Code.BA)
             {
                 // Sarajevo rules: F/M, F/I with type of document M or Z that is a document or an
                 // internal movement, F/I with type of document A, and N/P. No RMA, evidence or

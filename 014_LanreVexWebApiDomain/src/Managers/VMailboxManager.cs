@@ -1,4 +1,6 @@
 using Microsoft.EntityFrameworkCore;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System.Linq;
@@ -21,6 +23,36 @@ namespace LanreVex.WebApiDomain.Managers
             var query = DbEntitySet.Where(x => !string.IsNullOrEmpty(search) ? x.AcName.StartsWith(search) : true).OrderBy(o => o.AcName);
 
             return query;
+        }
+
+        public IQueryable<PaMailbox> GetMailboxesV2(MailboxPagedRequest data)
+        {
+            // Same filters as the table's v2 list; the caller pages the result.
+            return DbEntitySet
+                .Where(x => (string.IsNullOrEmpty(data.Keywords) || x.AcName.Contains(data.Keywords))
+                    && (string.IsNullOrEmpty(data.SubjectId) || x.AcSubject.Contains(data.SubjectId))
+                    && (!data.LoginsQid.HasValue || x.AnLoginsQid == data.LoginsQid.Value)
+                    && (!data.ClassificationQid.HasValue || x.AnClassificationQid == data.ClassificationQid.Value))
+                .Select(x => new PaMailbox
+                {
+                    AnQid = x.AnQid,
+                    Name = x.AcName,
+                    Subject = x.AcSubject,
+                    Type = x.AcType,
+                    Direction = x.AnDirection,
+                    TimeIns = x.AdTimeIns,
+                    UserIns = x.AnUserIns,
+                    TimeChg = x.AdTimeChg,
+                    UserChg = x.AnUserChg,
+                    Guid = x.AcGuid,
+                    Icon = x.AcIcon,
+                    ClassificationQid = x.AnClassificationQid,
+                    ClassificationName = x.AcClassificationName,
+                    LoginsQid = x.AnLoginsQid,
+                    LoginName = x.AcLoginName,
+                    Identify = x.AcIdentify
+                })
+                .Sort(data);
         }
 
         /// <summary>

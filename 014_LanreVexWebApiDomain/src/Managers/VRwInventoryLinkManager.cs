@@ -66,7 +66,7 @@ namespace LanreVex.WebApiDomain.Managers
              var filtered = InventoryFilterHelper.DateFilter(filterAfterDateBase
                 .Filter((PagedRequest)data)
                 .Filter(new List<string> { "AcKey", "AcReceiver", "AcDocType", "AcKeyV", "AcKeyM", "AcKeyNavigation.AnTotalInventoryValue" }, searchValue), data)
-                .Sort(data, data);
+                .Sort(data);
 
             return filtered;
         }
