@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;

@@ -40,7 +40,7 @@ namespace LanreVex.WebApiDomain.Managers
         IQueryable<CostDrvSecurity> ISetItemManager.GetSetItemCostDrvSecurity()
         {
             // The security of every cost driver, one row each.
-            return Context.THeSetCostDrv.Select(x => x.AcCostDrv).AsEnumerable()
+            return Context.THeCostDrv.Select(x => x.AcCostDrv).AsEnumerable()
                 .Select(GetSetItemDostDrvSecurity).AsQueryable();
         }
 
