@@ -3,6 +3,7 @@ namespace LanreVex.BackOffice.Controllers
     using SELTATIX.Contracts.Enums;
     using LanreVex_Data.Localizations;
     using LanreVex.BackOffice.Enums;
+    using Localization = SELTATIX.Contracts.Enums.Localization;
     using LanreVex.Contracts.DataContracts;
     using System.Linq;
     using System.Text.RegularExpressions;
@@ -57,7 +58,7 @@ namespace LanreVex.BackOffice.Controllers
             {
                 // Under English localization a fixed unit needs a full address and cadastral
                 // numbers. Other localizations require no address here.
-                if (CurrentUser.Localization == Localization.Code.English)
+                if (CurrentUser.Localization == Localization.Code.EN)
                 {
                     // Each cadastral number is required and at most 100 characters.
                     if (string.IsNullOrWhiteSpace(viewModel.CadastralBuildingNumber))

@@ -75,7 +75,7 @@ namespace LanreVex.BackOffice.PdfReports
 
                 // The excise table needs both the Bg localization and a positive TotalExcise. A
                 // zero or negative total leaves it out.
-                if (CurrentUser.Localization == Localization.Code.Bg && model.TotalExcise > 0)
+                if (CurrentUser.Localization == Localization.Code.BG && model.TotalExcise > 0)
                 {
                     document.Add(GenerateExciseTable(model));
                 }
@@ -534,7 +534,7 @@ namespace LanreVex.BackOffice.PdfReports
             // be non-null.
             table.AddCell(GenerateTotalsTableCell($"{(model.MoveGetOutSumResponse != null ? model.MoveGetOutSumResponse.Tax : model.Taxes.Sum(x => x.TaxAmount)):n2}", 2));
 
-            if(CurrentUser.Localization == Localization.Code.Bg && model.TotalExcise != 0)
+            if(CurrentUser.Localization == Localization.Code.BG && model.TotalExcise != 0)
             {
                 table.AddCell(GenerateTotalsTableCell(string.Empty));
                 table.AddCell(GenerateTotalsTableCell(Loc.Excise, 0, false, true));
@@ -804,7 +804,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0,
                 BorderWidthTop = 0.2f,
                 BorderWidthBottom = 0.2f,
-                BackgroundColor = BaseColor.LIGHT_GRAY,
+                BackgroundColor = BaseColor.LightGray,
                 HorizontalAlignment = horizontalAlignment,
                 VerticalAlignment = Element.ALIGN_MIDDLE,
                 MinimumHeight = 16,
