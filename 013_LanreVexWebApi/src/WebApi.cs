@@ -95,8 +95,8 @@ namespace LanreVex.WebApi
                     {
                         _logger.Log(new LogModelOut
                         {
-                            Action = nameof(LoginController.Login),
-                            Area = (int)LoginController.AreaType.Login,
+                            Action = nameof(Controllers.AuthenticationController.Login),
+                            Area = (int)AreaType.Login,
                             Domain = domainName,
                             LogLevel = (int)LogLevelType.Warning,
                             Message = "Site does not exist",
@@ -131,8 +131,8 @@ namespace LanreVex.WebApi
                     {
                         _logger.Log(new LogModelOut
                         {
-                            Action = nameof(LoginController.Login),
-                            Area = (int)LoginController.AreaType.Login,
+                            Action = nameof(Controllers.AuthenticationController.Login),
+                            Area = (int)AreaType.Login,
                             Domain = domainName,
                             LogLevel = (int)LogLevelType.Warning,
                             Message = "Site does not exist",
@@ -611,8 +611,8 @@ namespace LanreVex.WebApi
 
                 _logger.Log(new LogModelOut
                 {
-                    Action = nameof(LoginController.Login),
-                    Area = (int)LoginController.AreaType.Login,
+                    Action = nameof(Controllers.AuthenticationController.Login),
+                    Area = (int)AreaType.Login,
                     Domain = nameof(GlobalExceptionFilters),
                     LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,

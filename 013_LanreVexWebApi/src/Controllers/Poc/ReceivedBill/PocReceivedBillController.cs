@@ -23,6 +23,7 @@ using LanreVex.WebApiDomain.Models.DocumentSystem;
 using LanreVex.WebApiLibs.Extensions;
 using LanreVex.WFClient.Interfaces;
 using LanreVex.WFApi.Contracts;
+using PocReceivedBillListItemDto = LanreVex.WebApi.Controllers.Poc.ReceivedBill.ReceivedBillListItemDto;
 
 namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
 {
