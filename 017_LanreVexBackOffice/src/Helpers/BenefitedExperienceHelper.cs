@@ -1,4 +1,3 @@
-using LanreVex.BackOffice.Helpers.Extensions;
 using LanreVex.WebApi.Contracts;
 using LanreVex_Data.Localizations;
 using static LanreVex_Data.Localizations.Localizer;
@@ -7,7 +6,7 @@ using System.Collections.Generic;
 
 namespace LanreVex.BackOffice.Helpers
 {
-    using SELTATIX.Contracts.Enums.Localization;
+    using static SELTATIX.Contracts.Enums.Localization;
 
     /// <summary>
     /// Maps a pay increase, stored as a month count, to a per-country code and back. Both
