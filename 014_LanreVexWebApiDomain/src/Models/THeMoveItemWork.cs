@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeMoveItemWork
     {
+        public int? AnMoveItemQid { get; set; }
+        public string AcKey { get; set; }
+        public string AcIdent { get; set; }
+        public string AcWorker { get; set; }
     }
 }

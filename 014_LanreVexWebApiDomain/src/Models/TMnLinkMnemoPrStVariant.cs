@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoPrStVariant
     {
+        public int AnPrStVariantQid { get; set; }
+        public decimal? AnDocumentQ { get; set; }
+        public int AnQid { get; set; }
+        public int AnDocumentQid { get; set; }
     }
 }
