@@ -1,7 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Managers.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System.Linq.Expressions;

@@ -6,11 +6,9 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Helpers;
-using LanreVex.WebApiDomain.Managers.Exceptions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Resources;
-using LanreVex.WebApiDomain.Services;
 using Microsoft.EntityFrameworkCore;
 using System.Data;
 

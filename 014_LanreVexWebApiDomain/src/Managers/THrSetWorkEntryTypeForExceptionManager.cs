@@ -6,7 +6,6 @@ using LanreVex.WebApi.Contracts;
 using System.Linq;
 using System.Collections.Generic;
 using LanreVex.WebApiDomain.Extensions.Entities;
-using LanreVex.WebApiDomain.Authorization;
 
 namespace LanreVex.WebApiDomain.Managers
 {

@@ -5,7 +5,6 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper;
-using LanreVex.WebApiDomain.Helpers.ObjectFieldRights;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;

@@ -1,7 +1,5 @@
-using Common;
 using Newtonsoft.Json.Linq;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Settings;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.TravelOrders;

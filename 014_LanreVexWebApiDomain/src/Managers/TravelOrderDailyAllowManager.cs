@@ -8,8 +8,6 @@ using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Resources;
 using LanreVex.WebApiDomain.Models.TravelOrders;
 using LanreVex.WebApiDomain.ProcedureModels;
-using LanreVex.WebApiDomain.Managers.Interfaces.Sdk;
-using Common;
 using LanreVex.WebApiDomain.Enums;
 
 namespace LanreVex.WebApiDomain.Managers

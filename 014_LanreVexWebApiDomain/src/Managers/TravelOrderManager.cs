@@ -2,7 +2,6 @@ using Microsoft.EntityFrameworkCore;
 using SELTATIX.Contracts.Enums;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApiDomain.Contracts;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Extensions.Entities;

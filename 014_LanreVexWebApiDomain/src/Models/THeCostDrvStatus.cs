@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeCostDrvStatus
     {
+        public string AcStatus { get; set; }
     }
 }

@@ -7,5 +7,10 @@ namespace LanreVex.WebApiDomain.Models
     {
         public DateTime? AdTimeIns { get; set; }
         public DateTime? AdDate { get; set; }
+        public string AcDocType { get; set; }
+        public string AcKey { get; set; }
+        public string AcType { get; set; }
+        public int AnQid { get; set; }
+        public int? AnUserIns { get; set; }
     }
 }

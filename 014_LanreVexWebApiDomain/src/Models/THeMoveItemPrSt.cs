@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeMoveItemPrSt
     {
+        public string AcIdent { get; set; }
+        public string AcKey { get; set; }
+        public int AnNo { get; set; }
+        public int AnQid { get; set; }
+        public int AnSubNo { get; set; }
     }
 }

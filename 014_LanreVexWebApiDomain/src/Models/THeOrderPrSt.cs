@@ -5,5 +5,12 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeOrderPrSt
     {
+        public string AcIdent { get; set; }
+        public string AcKey { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int AnNo { get; set; }
+        public int AnQid { get; set; }
+        public int AnSubNo { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetDuty
     {
+        public string AcName { get; set; }
+        public string AcSetOfTax { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int AnQid { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

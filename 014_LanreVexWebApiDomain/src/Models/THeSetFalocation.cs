@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFalocation
     {
+        public string AcLocId { get; set; }
     }
 }

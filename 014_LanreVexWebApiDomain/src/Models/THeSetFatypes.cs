@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFatypes
     {
+        public string AcSetOf { get; set; }
     }
 }

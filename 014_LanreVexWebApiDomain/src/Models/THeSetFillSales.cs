@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFillSales
     {
+        public string AcPriceCalcForItem { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFxrate
     {
+        public DateTime? AdDate { get; set; }
     }
 }

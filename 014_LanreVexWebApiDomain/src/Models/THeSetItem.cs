@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetItem
     {
+        public int AnQid { get; set; }
     }
 }

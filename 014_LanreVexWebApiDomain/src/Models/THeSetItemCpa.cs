@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetItemCpa
     {
+        public string AcClassProdByAct { get; set; }
+        public string AcDocType { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public int AnItemQid { get; set; }
+        public int AnQid { get; set; }
+        public int? AnUserIns { get; set; }
     }
 }

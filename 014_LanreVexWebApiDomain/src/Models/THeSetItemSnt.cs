@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetItemSnt
     {
+        public string AcColumn { get; set; }
     }
 }

@@ -11,5 +11,11 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdDateFrom { get; set; }
         public DateTime? AdDateTo { get; set; }
         public string AcNote { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public int? AnUserChg { get; set; }
+        public int? AnUserIns { get; set; }
+        public bool AbBlocked { get; set; }
+        public bool AbTypeGDPR { get; set; }
     }
 }

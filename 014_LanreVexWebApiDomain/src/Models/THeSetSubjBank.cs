@@ -10,5 +10,10 @@ namespace LanreVex.WebApiDomain.Models
         public string AcBnkAcctNo1 { get; set; }
         public string AcBnkAcctNo2 { get; set; }
         public string AcBnkAcctNo3 { get; set; }
+        public string AcSubject { get; set; }
+        public string AcType { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int AnQid { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

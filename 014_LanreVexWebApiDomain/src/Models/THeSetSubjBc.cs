@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetSubjBc
     {
+        public string AcSubjectP { get; set; }
+        public string AcType { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int AnNo { get; set; }
+        public int AnQid { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

@@ -6,5 +6,14 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetSubjRemark
     {
         public int AnQid { get; set; }
+        public string AcNote { get; set; }
+        public string AcPersonal { get; set; }
+        public string AcStatus { get; set; }
+        public string AcSubject { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public int AnNo { get; set; }
+        public int? AnUserChg { get; set; }
+        public int? AnUserIns { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetSubjType
     {
         public int AnQid { get; set; }
+        public string AcActive { get; set; }
     }
 }

@@ -20,5 +20,11 @@ namespace LanreVex.WebApiDomain.Models
         public int ANPAYMENTDEADLINE { get; set; }
         public int ANDELIVERYDEADLINE { get; set; }
         public string AcNote { get; set; }
+        public string ACIDENT { get; set; }
+        public string ACINVOINOUT { get; set; }
+        public DateTime? ADTIMECHG { get; set; }
+        public DateTime? ADTIMEINS { get; set; }
+        public int? ANUSERCHG { get; set; }
+        public int? ANUSERINS { get; set; }
     }
 }

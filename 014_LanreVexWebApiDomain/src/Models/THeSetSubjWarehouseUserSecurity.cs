@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetSubjWarehouseUserSecurity
     {
+        public int AnSubjectId { get; set; }
     }
 }

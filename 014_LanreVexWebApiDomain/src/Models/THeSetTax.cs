@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetTax
     {
+        public string AcActive { get; set; }
+        public string AcName { get; set; }
+        public string AcVatcode { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int AnQid { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoexItem
     {
+        public string AcKey { get; set; }
     }
 }

@@ -5,5 +5,15 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnSurplusHour
     {
+        public string AcPeriod { get; set; }
+        public string? AcPeriodTo { get; set; }
+        public string AcWorker { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public decimal AnActualTime { get; set; }
+        public decimal AnPlanedTime { get; set; }
+        public int? AnUserChg { get; set; }
+        public int? AnUserIns { get; set; }
+        public decimal AnValidTime { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnSurplusHoursDet
     {
+        public int AnRequestQId { get; set; }
     }
 }

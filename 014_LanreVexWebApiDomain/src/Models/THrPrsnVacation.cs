@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacation
     {
+        public string AcWorker { get; set; }
+        public short AnYear { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationItemPart
     {
+        public string AcWorker { get; set; }
+        public int AnId { get; set; }
+        public short AnYear { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationPart
     {
+        public string AcWorker { get; set; }
+        public int AnId { get; set; }
+        public short AnYear { get; set; }
     }
 }

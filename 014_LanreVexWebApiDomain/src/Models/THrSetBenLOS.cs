@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetBenLOS
     {
+        public string? AcBeneLos { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetEval
     {
+        public string acStatus { get; set; }
+        public string acType { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetInspect
     {
+        public string AcName { get; set; }
+        public string? AcPerformer { get; set; }
+        public int AnQid { get; set; }
     }
 }

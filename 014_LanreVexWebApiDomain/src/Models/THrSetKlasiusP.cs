@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetKlasiusP
     {
+        public string? AcCodeP { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetKlasiusSRV
     {
+        public string? AcCodeSrv { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetOccup
     {
+        public string? AcEducation { get; set; }
+        public string AcName { get; set; }
+        public string? AcOccup { get; set; }
     }
 }

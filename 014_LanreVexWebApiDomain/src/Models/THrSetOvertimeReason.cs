@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetOvertimeReason
     {
+        public string AcCode { get; set; }
     }
 }

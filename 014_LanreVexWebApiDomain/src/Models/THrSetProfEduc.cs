@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetProfEduc
     {
+        public string AcCode { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetSchoolClass
     {
+        public string AcClassification { get; set; }
+        public string AcName { get; set; }
     }
 }

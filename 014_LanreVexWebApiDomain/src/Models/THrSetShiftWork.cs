@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetShiftWork
     {
+        public string AcCode { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetSubjEducation
     {
+        public string AcName { get; set; }
+        public string? AcPerformer { get; set; }
+        public string AcType { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -5,5 +5,14 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetTrvl
     {
+        public string acCountry { get; set; }
+        public string acDailyAllow { get; set; }
+        public string acName { get; set; }
+        public string acPostCodes { get; set; }
+        public string acType { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public int? anUserChg { get; set; }
+        public int? anUserIns { get; set; }
     }
 }

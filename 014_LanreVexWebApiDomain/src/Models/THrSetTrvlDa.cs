@@ -5,5 +5,15 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetTrvlDa
     {
+        public string acCurrency { get; set; }
+        public string acDailyAllow { get; set; }
+        public DateTime? adDate { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public decimal anPriceAbove { get; set; }
+        public decimal anPriceTo { get; set; }
+        public int anQId { get; set; }
+        public int? anUserChg { get; set; }
+        public int? anUserIns { get; set; }
     }
 }

@@ -5,5 +5,15 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetTrvlKm
     {
+        public string acCurrency { get; set; }
+        public string acDailyAllow { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public int? anKm { get; set; }
+        public decimal anPriceAbove { get; set; }
+        public decimal anPriceTo { get; set; }
+        public int anQId { get; set; }
+        public int? anUserChg { get; set; }
+        public int? anUserIns { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetVacationFormulaM
     {
+        public string acName { get; set; }
     }
 }

@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetWorkEntryTypeForException
     {
+        public int AnQid { get; set; }
+        public int AnSetCalendarEntryTypeQid { get; set; }
+        public bool AbHoliday { get; set; }
+        public bool AbNightWork { get; set; }
+        public bool AbSaturday { get; set; }
+        public bool AbSunday { get; set; }
     }
 }

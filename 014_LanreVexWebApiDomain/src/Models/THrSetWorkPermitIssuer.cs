@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetWorkPermitIssuer
     {
+        public string AcIssuer { get; set; }
     }
 }

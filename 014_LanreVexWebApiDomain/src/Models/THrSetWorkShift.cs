@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetWorkShift
     {
+        public string AcWorkShift { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoResource
     {
+        public int AnDocumentQid { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TMnLinkMnemoWoEx
     {
+        public int AnDocumentQid { get; set; }
     }
 }

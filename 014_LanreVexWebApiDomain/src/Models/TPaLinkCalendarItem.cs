@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLinkCalendarItem
     {
+        public int AnItemQid { get; set; }
     }
 }

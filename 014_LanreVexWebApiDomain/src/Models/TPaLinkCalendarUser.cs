@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLinkCalendarUser
     {
+        public string AcType { get; set; }
+        public int? AnCalendarQid { get; set; }
+        public int? AnUserId { get; set; }
     }
 }

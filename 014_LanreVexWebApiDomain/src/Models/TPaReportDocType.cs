@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaReportDocType
     {
+        public string AcDocType { get; set; }
+        public string AcReport { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaReports
     {
+        public string Acactive { get; set; }
+        public string Acreport { get; set; }
     }
 }

@@ -5,5 +5,14 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCalendar
     {
+        public string AcCostDrv { get; set; }
+        public string AcLocation { get; set; }
+        public string AcName { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnCalendarQid { get; set; }
+        public int? AnSequence { get; set; }
+        public int? AnUserChg { get; set; }
+        public int? AnUserId { get; set; }
+        public int? AnUserIns { get; set; }
     }
 }

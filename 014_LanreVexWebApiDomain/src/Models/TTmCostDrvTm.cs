@@ -5,5 +5,18 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCostDrvTm
     {
+        public string AcBillingFee { get; set; }
+        public string AcCaseJudge { get; set; }
+        public string AcCostDrv { get; set; }
+        public string AcCurrency { get; set; }
+        public string AcDocType { get; set; }
+        public string AcExternalId { get; set; }
+        public string AcItem { get; set; }
+        public string AcRefNum { get; set; }
+        public string AcTypeOfLaw { get; set; }
+        public int AnCourtId { get; set; }
+        public int AnCourtNo { get; set; }
+        public decimal AnDisputeValue { get; set; }
+        public int AnQId { get; set; }
     }
 }

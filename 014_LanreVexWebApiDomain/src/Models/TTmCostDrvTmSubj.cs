@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCostDrvTmSubj
     {
+        public string AcCostDrv { get; set; }
+        public string AcSubjType { get; set; }
+        public string AcSubject { get; set; }
+        public int AnQId { get; set; }
+        public decimal AnShareOfCosts { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCostDrvTmUsers
     {
+        public string AcCostDrv { get; set; }
+        public int? AnUserId { get; set; }
     }
 }

@@ -5,5 +5,14 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class ThrParam2
     {
+        public string AcCalendarRefPeriodStart { get; set; }
+        public string AcNightShift { get; set; }
+        public string AcNightShiftExcept { get; set; }
+        public string AcStatusS { get; set; }
+        public DateTime? AdNightWorkFrom { get; set; }
+        public DateTime? AdNightWorkTo { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public decimal AnCalendarRefPeriod { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

@@ -5,5 +5,11 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class ThrPrsnStatus
     {
+        public string acStatus { get; set; }
+        public string acWorker { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public int? anUserChg { get; set; }
+        public int? anUserIns { get; set; }
     }
 }

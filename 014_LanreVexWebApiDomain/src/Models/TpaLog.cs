@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TpaLog
     {
+        public string AcName { get; set; }
+        public string AcType { get; set; }
+        public string AcUserIp { get; set; }
+        public string AcValue { get; set; }
     }
 }

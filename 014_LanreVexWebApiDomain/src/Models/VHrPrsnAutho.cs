@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnAutho
     {
+        public string AcWorker { get; set; }
     }
 }

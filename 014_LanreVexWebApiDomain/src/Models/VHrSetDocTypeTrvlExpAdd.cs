@@ -6,5 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHrSetDocTypeTrvlExpAdd
     {
         public string AcName { get; set; }
+        public string AcActive { get; set; }
+        public string AcDocType { get; set; }
+        public int AnType { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetGeofence
     {
+        public string AcLocation { get; set; }
     }
 }

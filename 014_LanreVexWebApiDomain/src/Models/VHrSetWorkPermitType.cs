@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetWorkPermitType
     {
+        public string AcName { get; set; }
+        public string AcType { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LanreVex.WebApi.Contracts;
+using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -69,7 +70,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .Paginate(pagedRequest);
         }
 
-        public IQueryable<ThrJob> GetSuperirorJobs(string searchTerm, string filterBy = "")
+        public IQueryable<ThrJob> GetSuperiorJobs(string searchTerm, string filterBy = "")
         {
             // Active jobs only, excluding the job named by filterBy, so a job cannot be offered as
             // its own superior.

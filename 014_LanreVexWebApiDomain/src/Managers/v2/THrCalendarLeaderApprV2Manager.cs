@@ -1,6 +1,5 @@
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
-using SELTATIX.Contracts.WhObjects;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;

@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Business;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApi.Contracts.v2;

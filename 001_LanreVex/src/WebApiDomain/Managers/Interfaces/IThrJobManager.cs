@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -18,7 +19,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// <summary>
         /// The filterBy argument narrows the search for superior jobs.
         /// </summary>
-        IQueryable<ThrJob> GetSuperirorJobs(string searchTerm, string filterBy);
+        IQueryable<ThrJob> GetSuperiorJobs(string searchTerm, string filterBy);
 
         ThrJob AddJob(Job job);
         ThrJob UpdateJob(Job job);
