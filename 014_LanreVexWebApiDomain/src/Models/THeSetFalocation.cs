@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetFalocation
     {
         public string AcLocId { get; set; }
+        public string AcName { get; set; }
     }
 }

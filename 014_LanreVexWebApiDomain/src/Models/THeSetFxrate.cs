@@ -6,5 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetFxrate
     {
         public DateTime? AdDate { get; set; }
+        public string AcBank { get; set; }
+        public string AcCurrency { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetItem
     {
         public int AnQid { get; set; }
+        public string AcIdent { get; set; }
     }
 }

@@ -11,5 +11,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnItemQid { get; set; }
         public int AnQid { get; set; }
         public int? AnUserIns { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

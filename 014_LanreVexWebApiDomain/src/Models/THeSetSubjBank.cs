@@ -15,5 +15,6 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdTimeChg { get; set; }
         public int AnQid { get; set; }
         public int? AnUserChg { get; set; }
+        public string AcDefault { get; set; }
     }
 }

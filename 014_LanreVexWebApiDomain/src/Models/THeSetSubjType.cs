@@ -7,5 +7,7 @@ namespace LanreVex.WebApiDomain.Models
     {
         public int AnQid { get; set; }
         public string AcActive { get; set; }
+        public string AcName { get; set; }
+        public string AcType { get; set; }
     }
 }

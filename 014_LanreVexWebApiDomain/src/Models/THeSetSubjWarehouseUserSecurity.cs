@@ -6,5 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeSetSubjWarehouseUserSecurity
     {
         public int AnSubjectId { get; set; }
+        public bool AnPermissionSelect { get; set; }
+        public int? AnUserId { get; set; }
     }
 }

@@ -11,5 +11,6 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdTimeChg { get; set; }
         public int AnQid { get; set; }
         public int? AnUserChg { get; set; }
+        public string AcFiscalCode { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THfWoexItem
     {
         public string AcKey { get; set; }
+        public int AnNo { get; set; }
     }
 }

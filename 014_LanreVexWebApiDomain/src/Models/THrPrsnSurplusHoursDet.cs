@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnSurplusHoursDet
     {
         public int AnRequestQId { get; set; }
+        public string AcOvertimeReason { get; set; }
     }
 }

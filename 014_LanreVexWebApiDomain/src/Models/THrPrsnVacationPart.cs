@@ -8,5 +8,9 @@ namespace LanreVex.WebApiDomain.Models
         public string AcWorker { get; set; }
         public int AnId { get; set; }
         public short AnYear { get; set; }
+        public DateTime? AdDateFrom { get; set; }
+        public DateTime? AdDateTo { get; set; }
+        public int AnQid { get; set; }
+        public decimal AnVacationFormula { get; set; }
     }
 }

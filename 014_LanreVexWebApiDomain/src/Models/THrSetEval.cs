@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string acStatus { get; set; }
         public string acType { get; set; }
+        public int anQId { get; set; }
     }
 }

@@ -15,5 +15,6 @@ namespace LanreVex.WebApiDomain.Models
         public int anQId { get; set; }
         public int? anUserChg { get; set; }
         public int? anUserIns { get; set; }
+        public DateTime? adDate { get; set; }
     }
 }

@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrSetVacationFormula
     {
         public string AcName { get; set; }
+        public string AcText { get; set; }
     }
 }

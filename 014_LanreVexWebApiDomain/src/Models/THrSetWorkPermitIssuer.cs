@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrSetWorkPermitIssuer
     {
         public string AcIssuer { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -18,5 +18,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnCourtNo { get; set; }
         public decimal AnDisputeValue { get; set; }
         public int AnQId { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHrSetGeofence
     {
         public string AcLocation { get; set; }
+        public string AcAddress { get; set; }
+        public string AcName { get; set; }
+        public string AcWorkFromHome { get; set; }
     }
 }

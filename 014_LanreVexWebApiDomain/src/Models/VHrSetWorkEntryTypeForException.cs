@@ -12,5 +12,6 @@ namespace LanreVex.WebApiDomain.Models
         public bool AbNightWork { get; set; }
         public bool AbSaturday { get; set; }
         public bool AbSunday { get; set; }
+        public string AcName { get; set; }
     }
 }

@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcName { get; set; }
         public string AcType { get; set; }
+        public string AcShortName { get; set; }
     }
 }
