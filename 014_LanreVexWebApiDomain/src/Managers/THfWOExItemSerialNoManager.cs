@@ -27,7 +27,7 @@ namespace LanreVex.WebApiDomain.Managers
             try
             {
                 // A null or empty serial number is rejected before any database access.
-                if (data.AcSerialNo.IsNullOrEmpty())
+                if (string.IsNullOrEmpty(data.AcSerialNo))
                 {
                     return false;
                 }

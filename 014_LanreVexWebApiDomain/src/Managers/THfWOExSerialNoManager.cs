@@ -28,7 +28,7 @@ namespace LanreVex.WebApiDomain.Managers
             try
             {
                 // Rows without a serial number are rejected before any query runs.
-                if (data.AcSerialNo.IsNullOrEmpty())
+                if (string.IsNullOrEmpty(data.AcSerialNo))
                 {
                     return false;
                 }

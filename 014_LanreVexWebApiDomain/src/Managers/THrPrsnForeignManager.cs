@@ -44,7 +44,7 @@ namespace LanreVex.WebApiDomain.Managers
                         Worker = x.foreigner.AcWorker,
                         WorkPermitNo = x.foreigner.AcWorkPermitNo,
                         WorkPerIssu = x.foreigner.AcWorkPerIssu,
-                        WorkPerToUnLtd = x.foreigner.AcWorkPerToUnLtd.ToBool(),
+                        WorkPerToUnLtd = SqlDataConverter.ToBool(x.foreigner.AcWorkPerToUnLtd),
                         ForeignTaxDeduct = x.foreigner.AcForeignTaxDeduct,
                         WorkPerFrom = x.foreigner.AdWorkPerFrom,
                         WorkPerTo = x.foreigner.AdWorkPerTo,

@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System;
@@ -32,7 +33,7 @@ public class ThrPrsnResidManager(PantheonDbContext context) : BaseManager<ThrPrs
             string acActive = item.DateTo == null ? "T" : "F";
             if (residence != null)
             {
-                if (item.ResidenceType == ResidenceTypes.PERMANENT)
+                if (item.ResidenceType == ResidenceType.Permanent)
                     if (permanentResidencesList.Any(s => s == true))
                         acActive = "F";
                 residence.acActive = acActive;
@@ -58,7 +59,7 @@ public class ThrPrsnResidManager(PantheonDbContext context) : BaseManager<ThrPrs
 
             if (item.AnQid == 0)
             {
-                if (item.ResidenceType == ResidenceTypes.PERMANENT)
+                if (item.ResidenceType == ResidenceType.Permanent)
                     if (permanentResidencesList.Any(s => s == true))
                         acActive = "F";
                 residence = new ThrPrsnResid()

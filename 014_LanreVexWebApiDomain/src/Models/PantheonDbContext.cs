@@ -51,6 +51,7 @@ public partial class PantheonDbContext : DbContext
     public virtual DbSet<TWtWoExItemsCustomDataTemplate> TWtWoExItemsCustomDataTemplate { get; set; }
     public virtual DbSet<TWtWoExItemsCustomData> TWtWoExItemsCustomData { get; set; }
     public virtual DbSet<TWtWoExItemTempData> TWtWoExItemTempData { get; set; }
+    public virtual DbSet<THrTrvl> THrTrvls { get; set; }
 
     /// <summary>
     /// The lambda never runs in .NET, so the self-call does not recurse. EF Core turns it into a

@@ -11,9 +11,9 @@ namespace LanreVex.WebApiDomain.Models
         public decimal ANPRICE { get; set; }
         public decimal? AnSalePrice { get; set; }
         public string ACCURRENCY { get; set; }
-        public double? ANREBATE { get; set; }
-        public double AnRebate2 { get; set; }
-        public double AnRebate3 { get; set; }
+        public decimal? ANREBATE { get; set; }
+        public decimal AnRebate2 { get; set; }
+        public decimal AnRebate3 { get; set; }
         public string ACFORMULA { get; set; }
         public DateTime? ADDATESTART { get; set; }
         public DateTime? ADDATEEND { get; set; }

@@ -10,7 +10,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSubject { get; set; }
         public string AcName { get; set; }
         public string AcDescription { get; set; }
-        public Guid AcGuid { get; set; }
+        public string AcGuid { get; set; }
         public DateTime? AdTimeChg { get; set; }
         public DateTime? AdTimeIns { get; set; }
         public int? AnUserChg { get; set; }

@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationItem
     {
+        public virtual THrPrsnVacation THrPrsnVacation { get; set; }
     }
 }

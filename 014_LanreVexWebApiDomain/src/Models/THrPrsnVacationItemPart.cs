@@ -8,5 +8,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcWorker { get; set; }
         public int AnId { get; set; }
         public short AnYear { get; set; }
+        public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
     }
 }

@@ -28,5 +28,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcEtType { get; set; }
         public string AcDept { get; set; }
         public int AnQid { get; set; }
+        public string AcWorkShift { get; set; }
+        public decimal? AnUsagePrc { get; set; }
     }
 }

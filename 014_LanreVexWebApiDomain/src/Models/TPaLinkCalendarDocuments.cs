@@ -7,7 +7,7 @@ namespace LanreVex.WebApiDomain.Models
     {
         public DateTime? AdTimeChg { get; set; }
         public DateTime? AdTimeIns { get; set; }
-        public int? AnCalendarQid { get; set; }
+        public int AnCalendarQid { get; set; }
         public int AnDocumentsQid { get; set; }
         public int? AnUserChg { get; set; }
         public int? AnUserIns { get; set; }

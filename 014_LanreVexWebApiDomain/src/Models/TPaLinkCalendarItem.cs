@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TPaLinkCalendarItem
     {
         public int AnItemQid { get; set; }
+        public int? AnCalendarQid { get; set; }
     }
 }

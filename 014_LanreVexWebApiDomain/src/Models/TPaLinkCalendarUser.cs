@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TPaLinkCalendarUser
     {
         public string AcType { get; set; }
-        public int? AnCalendarQid { get; set; }
-        public int? AnUserId { get; set; }
+        public int AnCalendarQid { get; set; }
+        public int AnUserId { get; set; }
     }
 }

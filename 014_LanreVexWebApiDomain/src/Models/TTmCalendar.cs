@@ -14,5 +14,6 @@ namespace LanreVex.WebApiDomain.Models
         public int? AnUserChg { get; set; }
         public int? AnUserId { get; set; }
         public int? AnUserIns { get; set; }
+        public virtual TPACalendar TPACalendar { get; set; }
     }
 }

@@ -9,6 +9,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSubjType { get; set; }
         public string AcSubject { get; set; }
         public int AnQId { get; set; }
-        public decimal AnShareOfCosts { get; set; }
+        public decimal? AnShareOfCosts { get; set; }
     }
 }

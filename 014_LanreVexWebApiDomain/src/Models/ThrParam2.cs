@@ -12,7 +12,7 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdNightWorkFrom { get; set; }
         public DateTime? AdNightWorkTo { get; set; }
         public DateTime? AdTimeChg { get; set; }
-        public decimal AnCalendarRefPeriod { get; set; }
+        public byte? AnCalendarRefPeriod { get; set; }
         public int? AnUserChg { get; set; }
     }
 }

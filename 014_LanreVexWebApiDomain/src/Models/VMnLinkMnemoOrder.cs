@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VMnLinkMnemoOrder
     {
+        public virtual VHeOrder VHeOrder { get; set; }
     }
 }

@@ -23,7 +23,7 @@ namespace LanreVex.WebApiDomain.Managers
         public List<TravelOrderStatusFilterData> GetFilterDropdownData() => DbEntitySet
                                                                             .Select(q => new TravelOrderStatusFilterData()
                                                                             {
-                                                                                Name = q.AcName
+                                                                                VerifyStatusName = q.AcName
                                                                             })
                                                                             .ToList();
     }

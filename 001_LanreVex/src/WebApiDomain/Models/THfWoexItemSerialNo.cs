@@ -29,6 +29,7 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         public DateTime AdDateDue { get; set; }
         public int AnQid { get; set; }
+        public int AnWoexItemQid { get; set; }
         public int AnMultiIssueId { get; set; }
  
         /// <summary>

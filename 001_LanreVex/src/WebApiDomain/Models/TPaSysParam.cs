@@ -453,6 +453,8 @@ namespace LanreVex.WebApiDomain.Models
         /// DateTime.MinValue when unset.
         /// </summary>
         public DateTime AdUndoMandatoryCreated { get; set; }
+        public byte? AnMfatokenLen { get; set; }
+        public decimal? AnMfavalidHours { get; set; }
     }
     /// <summary>
     /// This is the user record. AnUserId is numeric and AcUserId is a string, and both are kept.

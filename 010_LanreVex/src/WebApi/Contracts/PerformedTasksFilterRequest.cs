@@ -12,6 +12,7 @@ namespace LanreVex.WebApi.Contracts
         public string CaseNumber { get; set; }
 
         public string Subject { get; set; }
+        public List<string> Subjects { get; set; }
 
         /// <summary>
         /// Organizer is a numeric id here, unlike the string codes in Cases.

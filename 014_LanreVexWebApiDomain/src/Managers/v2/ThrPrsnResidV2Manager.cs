@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models; 
 using System;
@@ -36,7 +37,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
         {
             var active = item.Active;
 
-            if (item.ResidenceType == PersonResidenceType.Main)
+            if (item.ResidenceType == ResidenceType.Permanent)
             {
                 if (DbEntitySet.Where(x => x.acWorker == item.Worker && x.anId != item.AnNo && x.anType == 0 && x.acActive == "T").Any())
                 {
@@ -106,7 +107,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
                     // give 4 to each.
                     var anNo = model.Residences.Where(s => s.AnQid != 0).Select(x => x.AnNo).DefaultIfEmpty(0).Max() + 1;
 
-                            if (item.ResidenceType == PersonResidenceType.Main)
+                            if (item.ResidenceType == ResidenceType.Permanent)
                             {
                                 if (isMainResidenceActive.Any(s => s == true))
                                 {
@@ -152,12 +153,12 @@ namespace LanreVex.WebApiDomain.Managers.v2
        /// </summary>
        public ThrPrsnResid CreateResidence(PersonResidence residence, string workerCodeId, int userId)
         {
-            var anNo = DbEntitySet.Where(s => s.acWorker == workerCodeId).Max(x => x.anId) ?? 0;
+            var anNo = DbEntitySet.Where(s => s.acWorker == workerCodeId).Max(x => (int?)x.anId) ?? 0;
             anNo++;
 
             var active = residence.Active;
 
-            if (residence.ResidenceType == PersonResidenceType.Main)
+            if (residence.ResidenceType == ResidenceType.Permanent)
             {                
                 // Checks residence.Worker while the row is saved under workerCodeId, so the two
                 // must match for the one-active-main rule to apply.
