@@ -339,6 +339,15 @@ namespace LanreVex.WebApi.Services.Implementations
 
             return isValidTokenResult;
         }
+
+        public Task<MFARequestTokenResult> SendAuthToken(LanreVex.WebApi.Contracts.v2.MfaV2SendToken dto, string username, string domain)
+            => SendAuthToken(new MFAAuthenticationTokenRequest { SendTokenTo = dto.Recipient }, username, domain);
+
+        public Task<MFAValidateTokenResult> ValidateAuthToken(LanreVex.WebApi.Contracts.v2.MfaV2ValidateToken dto, string username, string domain)
+            => ValidateAuthToken(new MFAAuthenticationTokenRequest { SendTokenTo = dto.Recipient, Token = dto.Token }, username, domain);
+
+        public Task<MFAValidateTokenResult> AuthAction(Action action, LanreVex.WebApi.Contracts.v2.MfaV2ValidateToken req, string username, string domain)
+            => AuthAction(action, req == null ? null : new MFAAuthenticationTokenRequest { SendTokenTo = req.Recipient, Token = req.Token }, username, domain);
         #endregion
     }
 }

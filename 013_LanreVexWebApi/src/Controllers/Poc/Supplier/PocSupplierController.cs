@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Controllers.Poc.ReceivedBill;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApi.Contracts.v2;
 
 namespace LanreVex.WebApi.Controllers.Poc.Supplier
 {
@@ -24,12 +25,12 @@ namespace LanreVex.WebApi.Controllers.Poc.Supplier
         /// </summary>
         [HttpGet]
         [Route("find-supplier")]
-        public List<ReceivedBillSupplierSearchDto> FindSupplier(string search)
+        public List<SupplierLookupItem> FindSupplier(string search)
         {
             var result = _subjectManager.GetFilteredSuppliers(search);
             // A null or empty AcName2 becomes an empty string, so Name is never null. Address and
             // postal code are passed through untrimmed.
-            return result.Select(x => new ReceivedBillSupplierSearchDto
+            return result.Select(x => new SupplierLookupItem
             {
                 SupplierId = x.AcSubject,
                 Name = string.IsNullOrEmpty(x.AcName2) ? string.Empty : x.AcName2.Trim(),

@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Controllers.Poc.ReceivedBill;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 
 namespace LanreVex.WebApi.Controllers.Poc.Warehouse
 {

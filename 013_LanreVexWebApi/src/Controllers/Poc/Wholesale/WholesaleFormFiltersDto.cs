@@ -9,13 +9,13 @@ namespace LanreVex.WebApi.Controllers.Poc.Wholesale
     public class WholesaleFormFiltersDto
     {
         public List<LanreVex.WebApi.Contracts.v2.PaymentMethodDto> PaymentMethods { get; set; }
-        public List<Poc.ReceivedBill.ValueLabelDto<string>> Warehouses { get; set; }
+        public List<LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<string>> Warehouses { get; set; }
         public List<DocumentType> DocType { get; set; }
-        public List<Poc.ReceivedBill.ValueLabelDto<string>> Departments { get; set; }
-        public List<Poc.ReceivedBill.ValueLabelDto<string>> RefCodes { get; set; }
-        public List<Poc.ReceivedBill.ValueLabelDto<string>> Currencies { get; set; }
-        public List<Poc.ReceivedBill.ValueLabelDto<string>> DeliveryTypes { get; set; }
-        public List<Poc.ReceivedBill.ValueLabelDto<string>> Users { get; set; }
+        public List<LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<string>> Departments { get; set; }
+        public List<LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<string>> RefCodes { get; set; }
+        public List<LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<string>> Currencies { get; set; }
+        public List<LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<string>> DeliveryTypes { get; set; }
+        public List<LanreVex.WebApi.Contracts.v2.ReceivedBill.ValueLabelDto<string>> Users { get; set; }
         public List<StatementDto> Statements { get; set; }
     }
 

@@ -4,6 +4,7 @@ using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.WorkHours.v2;
 using System.Collections.Generic;
 using System.Threading.Tasks;
+using FilterDropdownData = LanreVex.WebApi.Contracts.FilterDropdownData;
 
 namespace LanreVex.WebApi.Services.Interfaces.v2
 {

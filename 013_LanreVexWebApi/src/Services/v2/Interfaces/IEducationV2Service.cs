@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
+using FilterDropdownData = LanreVex.WebApi.Contracts.FilterDropdownData;
 
 namespace LanreVex.WebApi.Services.v2.Interfaces
 {
