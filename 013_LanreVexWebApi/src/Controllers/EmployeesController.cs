@@ -11,6 +11,7 @@ using System.Linq;
 using Microsoft.AspNetCore.Authorization;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
+using ThrJob = LanreVex.WebApi.Contracts.ThrJob;
 
 namespace LanreVex.WebApi.Controllers
 {

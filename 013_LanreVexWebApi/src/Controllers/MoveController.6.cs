@@ -27,7 +27,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using DocMasterResources = LanreVex.WebApi.Resources.Document.DocumentResources;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -2,6 +2,7 @@ using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.SelsaVia;
 using LanreVex.SelsaVia.Interfaces;
+using PaNewsReference;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using System;
 using System.Collections.Generic;

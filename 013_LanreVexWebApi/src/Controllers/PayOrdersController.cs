@@ -8,6 +8,7 @@ using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using static SELTATIX.Contracts.Enums.Localization;
+using SELTATIX.Contracts.Enums;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -36,7 +36,7 @@ namespace LanreVex.WebApi.Controllers.v2
         private readonly IvhrPrsnManager _vhrPrsnManager;
         private readonly IMapper _mapper;
         private readonly IUnitOfWork _unitOfWork;
-        private readonly ILogger<MoveV2Controller> _logger;
+        private readonly ILogger<MoveItemV2Controller> _logger;
 
         public MoveItemV2Controller(
             IOptions<AppSettings> appSettings,
@@ -50,7 +50,7 @@ namespace LanreVex.WebApi.Controllers.v2
             IvhrPrsnManager vhrPrsnManager,
             IMapper mapper,
             IUnitOfWork unitOfWork,
-            ILogger<MoveV2Controller> logger)
+            ILogger<MoveItemV2Controller> logger)
         {
             _appSettings = appSettings.Value;
             _theMoveItemManager = theMoveItemManager;

@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using LanreVex.SelsaVia;
 using LanreVex.SelsaVia.Interfaces;
+using PaNewsReference;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 
 namespace LanreVex.WebApi.Controllers.v2

@@ -9,6 +9,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;
 using System.Collections.Generic;
 using System.Linq;
+using ThrJob = LanreVex.WebApi.Contracts.ThrJob;
 
 namespace LanreVex.WebApi.Services.Implementations
 {

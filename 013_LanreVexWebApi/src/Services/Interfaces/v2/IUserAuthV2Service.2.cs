@@ -1,5 +1,5 @@
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Enums.Permissions;
+using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebApi.Security.UserAuth;
 using System.Collections.Generic;
 

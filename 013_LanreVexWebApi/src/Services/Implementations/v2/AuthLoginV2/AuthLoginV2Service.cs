@@ -19,6 +19,7 @@ using LanreVex.WebApiDomain.Models;
 using LanreVex.WFClient.Interfaces;
 using System.Linq;
 using System.Security.Claims;
+using Microsoft.Extensions.Options;
 
 namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
 {
