@@ -9,5 +9,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSubjType { get; set; }
         public string AcName { get; set; }
         public string AcType { get; set; }
+        public string AcActive { get; set; }
     }
 }

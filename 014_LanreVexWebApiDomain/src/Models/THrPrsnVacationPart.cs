@@ -11,6 +11,6 @@ namespace LanreVex.WebApiDomain.Models
         public int AnQid { get; set; }
         public DateTime? AdDateFrom { get; set; }
         public DateTime? AdDateTo { get; set; }
-        public decimal? AnVacationFormula { get; set; }
+        public int? AnVacationFormula { get; set; }
     }
 }

@@ -43,6 +43,5 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         [ForeignKey("AcIdent")]
         public virtual THeSetItem AcIdentNavigation { get; set; }
-        public int AnWoexItemQid { get; set; }
     }
 }
