@@ -7,7 +7,6 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
-using LanreVex.WebApiLibs.Transforms;
 
 namespace LanreVex.WebApi
 {
@@ -26,7 +25,7 @@ namespace LanreVex.WebApi
         /// trims AcPost, so a null AcPost on an existing contact would throw. The reverse map
         /// ignores AcAlias, so mapping a contract back never overwrites it.
         /// </summary>
-        private void Maps13()
+        partial void Maps13()
         {
             // Write all map from Domain.Model -> Contract below.
             CreateMap<THeMove, PaMoveInvoice>()

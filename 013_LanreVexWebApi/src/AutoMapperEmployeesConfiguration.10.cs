@@ -1,10 +1,8 @@
 using System;
 using AutoMapper;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Constants;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApi.Extensions;
 
 namespace LanreVex.WebApi
 {
@@ -18,7 +16,7 @@ namespace LanreVex.WebApi
         /// Maps are registered in the constructor, which AutoMapper runs once when the profile is
         /// added to its configuration.
         /// </summary>
-        private void Maps10()
+        partial void Maps10()
         {
         }
     }

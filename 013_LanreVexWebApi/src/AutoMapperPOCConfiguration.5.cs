@@ -1,6 +1,4 @@
 using AutoMapper;
-using LanreVex.Infrastructure;
-using LanreVex.Repository.Repositories;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 using LanreVex.WebApi.Helpers;
@@ -17,7 +15,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// AutoMapperConfiguration
         /// </summary>
-        private void Maps5()
+        partial void Maps5()
         {
             #region Documents
 

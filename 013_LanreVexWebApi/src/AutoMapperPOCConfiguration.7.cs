@@ -2,8 +2,6 @@ using AutoMapper;
 using SELTATIX.Exports.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApi.Contracts.ExportModels;
-using LanreVex.WebApi.Contracts.v2.BookKeeping;
 using LanreVex.WebApi.Helpers;
 using System;
 using System.ComponentModel;
@@ -18,7 +16,7 @@ namespace LanreVex.WebApi
         /// All maps are registered in the constructor, the usual place for a Profile to set them
         /// up.
         /// </summary>
-        private void Maps7()
+        partial void Maps7()
         {
 
             // Arayit and Acharait are each configured twice; AutoMapper keeps the later ForMember

@@ -4,11 +4,9 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using LanreVex.WebApi.BackgroundServices;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Utility;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers;
@@ -17,6 +15,7 @@ using LanreVex.WebApiDomain.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetFalocation
     {
+        public string AcLocId { get; set; }
+        public string AcName { get; set; }
     }
 }

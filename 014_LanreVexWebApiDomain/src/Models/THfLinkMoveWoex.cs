@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfLinkMoveWoex
     {
+        public string AcKey { get; set; }
+        public string AcLnkKey { get; set; }
     }
 }

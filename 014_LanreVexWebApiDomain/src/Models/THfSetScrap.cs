@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfSetScrap
     {
+        public string AcKey { get; set; }
+        public int AnQid { get; set; }
+        public string AcName { get; set; }
+        public bool AbActive { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnSurplusHoursDet
     {
+        public decimal? AnRequestQId { get; set; }
+        public string AcOvertimeReason { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetVacationFormula
     {
+        public string AcName { get; set; }
+        public string AcText { get; set; }
     }
 }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaLinkFormClassification
     {
+        public string AcClassName { get; set; }
+        public string AcDocType { get; set; }
+        public int AnClassificationId { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnEduc
     {
+        public int AnQid { get; set; }
+        public string AcProfEduc { get; set; }
+        public string AcWorker { get; set; }
+        public int AnId { get; set; }
     }
 }

@@ -4,13 +4,10 @@ using LanreVex.SelsaVia.Interfaces;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Enums;
-using LanreVex.WebApi.General;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Models.QueryFilters;
 using LanreVex.WebApi.Security.AuthSession;
 using LanreVex.WebApi.Security.UserAuth;
 using LanreVex.WebApi.Services.Implementations;
-using LanreVex.WebApi.Services.Implementations.v2.Licences.V2;
 using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Interfaces;
@@ -22,6 +19,7 @@ using LanreVex.WebApiDomain.Models;
 using LanreVex.WFClient.Interfaces;
 using System.Linq;
 using System.Security.Claims;
+using Microsoft.Extensions.Options;
 
 namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
 {
