@@ -213,7 +213,7 @@ namespace LanreVex.BackOffice.Helpers.Print
             // note.Name below still needs a non-null note.
             var columLineWidth = note?.Width ?? 3f;
             
-            var table = new PdfPTable(new [] { columLineWidth, 10 - columLineWidth }) { WidthPercentage = 100, SpacingBefore = 0f, SpacingAfter = 0f, PaddingTop = 0f };
+            var table = new PdfPTable(new [] { columLineWidth, 10 - columLineWidth }) { WidthPercentage = 100, SpacingBefore = 0f, SpacingAfter = 0f };
 
             var leftCell = new PdfPCell { HorizontalAlignment = 0, Border = 0, BorderWidth = 0, Padding = 0 };
             var rightCell = new PdfPCell { HorizontalAlignment = 0, Border = 0, BorderWidth = 0, Padding = 0 };
@@ -292,7 +292,6 @@ namespace LanreVex.BackOffice.Helpers.Print
             }
 
             var returnValue = Image.GetInstance(Convert.FromBase64String(base64));
-            returnValue.ScaleToFitLineWhenOverflow = true;
             returnValue.SetDpi(300, 300);
 
             const int maxWidth = 200;
