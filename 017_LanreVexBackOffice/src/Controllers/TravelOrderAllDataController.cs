@@ -73,7 +73,7 @@ namespace LanreVex.BackOffice.Controllers
             TravelOrderAllData travelOrder = await _travelOrderAllDataService.GetTravelOrderDefaults(selectedDocType);
             await SetModalPrerequisites();
             ViewBag.UserHasTravelOrdersPermission = _authInfo.TravelOrdersPermission
-                (Permissions.PermissionLevel.Create, travelOrder.Header.DocumentType, travelOrder.Header.Worker);
+                (Permissions.PermissionLevel.Write, travelOrder.Header.DocumentType, travelOrder.Header.Worker);
 
             return View("Edit", travelOrder);
         }
@@ -88,7 +88,7 @@ namespace LanreVex.BackOffice.Controllers
             if (!ValidateTravelOrder(travelOrderAllData))
             {
                 await SetModalPrerequisites();
-                ViewBag.UserHasTravelOrdersPermission = _authInfo.TravelOrdersPermission(Permissions.PermissionLevel.Create, travelOrderAllData.Header.DocumentType, travelOrderAllData.Header.Worker);
+                ViewBag.UserHasTravelOrdersPermission = _authInfo.TravelOrdersPermission(Permissions.PermissionLevel.Write, travelOrderAllData.Header.DocumentType, travelOrderAllData.Header.Worker);
                 return View("Edit", travelOrderAllData);
             }
 
@@ -146,7 +146,7 @@ namespace LanreVex.BackOffice.Controllers
             ViewBag.FromCreate = fromCreate;
             ViewBag.Legislation = travelOrder.Header.WorkerLegislation;
 
-            ViewBag.UserHasTravelOrdersPermission = _authInfo.TravelOrdersPermission(Permissions.PermissionLevel.Create
+            ViewBag.UserHasTravelOrdersPermission = _authInfo.TravelOrdersPermission(Permissions.PermissionLevel.Write
                 , travelOrder.Header.DocumentType, travelOrder.Header.Worker);
 
             // AcKeyInUse is kept only when Edit is reached with fromCreate set. Every other entry

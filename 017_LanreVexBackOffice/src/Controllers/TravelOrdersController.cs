@@ -393,7 +393,7 @@ namespace LanreVex.BackOffice.Controllers
             var acKeyDisplay = InvoiceHelper.FormatAcKey(acKey);
 
             // data limitations
-            if (!_authInfo.TravelOrdersPermission(PermissionLevel.Create, travelOrder.DocumentType, travelOrder.Worker)) {
+            if (!_authInfo.TravelOrdersPermission(PermissionLevel.Write, travelOrder.DocumentType, travelOrder.Worker)) {
                 data.Message = string.Format(Localizer.Loc.YouAreNotAllowedToCopyTravelOrder, acKeyDisplay);
                 data.DisplayMessage = true;
                 data.CanBeCopied = false;
