@@ -813,7 +813,6 @@ namespace LanreVex.BackOffice.PdfReports
       }
 
       Image logoImage = Image.GetInstance(Convert.FromBase64String(base64));
-      logoImage.ScaleToFitLineWhenOverflow = true;
       // 300 dpi is only recorded in the image metadata. The size on the page comes from the
       // scaling calls.
       logoImage.SetDpi(300, 300);

@@ -196,11 +196,11 @@ namespace LanreVex.BackOffice.PdfReports
                 descriptionParagraph.Add(new Paragraph(item.Name, _textFont) { MultipliedLeading = _textLeadingSmall });
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    descriptionParagraph.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0f });
+                    descriptionParagraph.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall });
                 }
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    descriptionParagraph.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0f });
+                    descriptionParagraph.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall });
                 }
                 // Empty text here; the cell's content is the stacked paragraph added below.
                 var titlePdfPCell = GeneratePriceChangeBodyCell("", _borderWidths[1], colNo == model.Items.Count);

@@ -16,7 +16,7 @@ namespace LanreVex.BackOffice.PdfReports
         /// isWatermarkLarge picks one of two fixed layouts: 80 pt text anchored at x=300, or 25 pt
         /// text at x=90. In both layouts y stays at 400 and the angle at 45 degrees.
         /// </summary>
-        public InvoiceWiterEvents(string watermarkText, bool isWatermarkLarge = true)
+        public InvoiceWiterEvents(string watermarkText = null, bool isWatermarkLarge = true)
         {
             _watermarkText = watermarkText;
             _isWatermarkLarge = isWatermarkLarge;

@@ -44,7 +44,7 @@ namespace LanreVex.BackOffice.PdfReports
 				var writer = PdfWriter.GetInstance(document, mStream);
 
 				_textFont = FontHelper.GetUnicodeFont(7.7f);
-				_textFontWhite = FontHelper.GetUnicodeFont(7.7f, color: true);
+				_textFontWhite = FontHelper.GetUnicodeFont(7.7f, isWhiteColor: true);
 				_textFontSmall = FontHelper.GetUnicodeFont(6.5f);
 				_textFontBold = FontHelper.GetUnicodeFont(7.7f, Font.BOLD);
 				_largeFont = FontHelper.GetUnicodeFont(16f);
