@@ -13,6 +13,18 @@ namespace LanreVex.BackOffice.Helpers
     {
 
         /// <summary>
+        /// The image encoded in the given format, as the served iTextSharp reads images from bytes.
+        /// </summary>
+        public static byte[] ToBytes(System.Drawing.Image image, ImageFormat format)
+        {
+            using (var stream = new MemoryStream())
+            {
+                image.Save(stream, format);
+                return stream.ToArray();
+            }
+        }
+
+        /// <summary>
         /// Scales the image to fit a square of imageSize pixels while keeping the aspect ratio, and
         /// saves it as PNG. Images smaller than the box are not enlarged.
         /// </summary>

@@ -515,7 +515,7 @@ namespace LanreVex.BackOffice.PdfReports
                     nameParagraph.Add(new Paragraph(item.Note, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -524,7 +524,7 @@ namespace LanreVex.BackOffice.PdfReports
                     nameParagraph.Add(new Paragraph(item.Description, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -537,7 +537,7 @@ namespace LanreVex.BackOffice.PdfReports
                     nameParagraph.Add(new Paragraph(Localizer.Loc.SerialNumber + ": " + sn, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -1285,7 +1285,6 @@ namespace LanreVex.BackOffice.PdfReports
 
             // Invalid base64 throws FormatException here.
             Image image = Image.GetInstance(Convert.FromBase64String(base64));
-            image.ScaleToFitLineWhenOverflow = true;
             image.SetDpi(300, 300);
 
             // The logo is shrunk by 15 points only when both sides are under 300x120. For example,
@@ -1325,8 +1324,8 @@ namespace LanreVex.BackOffice.PdfReports
                 Format = BarcodeFormat.QR_CODE
             };
             
-            Image qrCodeImage = Image.GetInstance(
-                new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png);
+            Image qrCodeImage = Image.GetInstance(ImageHelper.ToBytes(
+                new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png));
 
             qrCodeImage.ScaleToFit(85, 85);
 

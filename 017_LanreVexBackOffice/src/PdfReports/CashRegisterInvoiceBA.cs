@@ -681,7 +681,7 @@ namespace LanreVex.BackOffice.PdfReports
             // disposed.
             var bmp = new Bitmap(barcodeWriter.Write(qrCode));
 
-            var pdfImageBarcode = iTextSharp.text.Image.GetInstance(bmp, ImageFormat.Png);
+            var pdfImageBarcode = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(bmp, ImageFormat.Png));
             pdfImageBarcode.SpacingBefore = 5f;
             pdfImageBarcode.ScaleToFit(Utilities.MillimetersToPoints(40), Utilities.MillimetersToPoints(40));
             pdfImageBarcode.Alignment = Element.ALIGN_CENTER;

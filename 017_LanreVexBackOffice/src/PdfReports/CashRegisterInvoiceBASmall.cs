@@ -819,7 +819,6 @@ namespace LanreVex.BackOffice.PdfReports
             else
             {
                 iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(Convert.FromBase64String(base64));
-                image.ScaleToFitLineWhenOverflow = true;
                 image.SetDpi(300, 300);
 
                 if (image.Width < maxWidth && image.Height < maxHeight)
@@ -849,7 +848,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Format = BarcodeFormat.QR_CODE
             };
 
-            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png);
+            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
 
             image.SpacingBefore = 5;
             image.SpacingAfter = 0;

@@ -479,7 +479,7 @@ namespace LanreVex.BackOffice.PdfReports
                     textParagraph.Add(new Paragraph(item.Note, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -488,7 +488,7 @@ namespace LanreVex.BackOffice.PdfReports
                     textParagraph.Add(new Paragraph(item.Description, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -910,7 +910,6 @@ namespace LanreVex.BackOffice.PdfReports
             // A value that is not valid Base64 makes FromBase64String throw, and the whole report
             // fails.
             var img = Image.GetInstance(Convert.FromBase64String(base64));
-            img.ScaleToFitLineWhenOverflow = true;
             img.SetDpi(300, 300);
 
             int maxWidth = 300;
@@ -951,7 +950,7 @@ namespace LanreVex.BackOffice.PdfReports
             qrcodeWriter.Format = BarcodeFormat.QR_CODE;
 
             Bitmap bitmap = new Bitmap(qrcodeWriter.Write(qrCode));
-            Image img = Image.GetInstance(bitmap, ImageFormat.Png);
+            Image img = Image.GetInstance(ImageHelper.ToBytes(bitmap, ImageFormat.Png));
             img.ScaleToFit(85, 85);
             img.Alignment = Element.ALIGN_RIGHT;
 

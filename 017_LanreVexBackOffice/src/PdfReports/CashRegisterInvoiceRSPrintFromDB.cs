@@ -235,7 +235,6 @@ namespace LanreVex.BackOffice.PdfReports
                 return Image.GetInstance((byte[])new ImageConverter().ConvertTo(new Bitmap(16, 16), typeof(byte[])));
             }
             var qr = Image.GetInstance(qrByte);
-            qr.ScaleToFitLineWhenOverflow = true;
             qr.Alignment = Image.ALIGN_CENTER;
             qr.SpacingBefore = 4f;
             // The QR is fitted into a 50 mm square on 80 mm paper and a 42 mm square otherwise,

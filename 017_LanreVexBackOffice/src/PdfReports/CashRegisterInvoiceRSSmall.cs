@@ -805,7 +805,6 @@ namespace LanreVex.BackOffice.PdfReports
             }
 
             Image image = Image.GetInstance(Convert.FromBase64String(base64));
-            image.ScaleToFitLineWhenOverflow = true;
             // Setting 300 DPI here records the resolution in the image. Size on the page still
             // comes from the ScaleToFit calls below.
             image.SetDpi(300, 300);
@@ -851,7 +850,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             var bitmap = barcodeWriter.Write(qrCode);
             // The ZXing bitmap is copied and then encoded as PNG for iTextSharp.
-            var img = Image.GetInstance(new Bitmap(bitmap), ImageFormat.Png);
+            var img = Image.GetInstance(ImageHelper.ToBytes(new Bitmap(bitmap), ImageFormat.Png));
             img.ScaleToFit(Utilities.MillimetersToPoints(30), Utilities.MillimetersToPoints(30));
             img.Alignment = Element.ALIGN_CENTER;
 

@@ -729,7 +729,6 @@ namespace LanreVex.BackOffice.PdfReports
             }
 
             Image logoImage = Image.GetInstance(Convert.FromBase64String(base64));
-            logoImage.ScaleToFitLineWhenOverflow = true;
             logoImage.SetDpi(300, 300);
 
             if (logoImage.Width < maxWidth && logoImage.Height < maxHeight)
@@ -768,9 +767,9 @@ namespace LanreVex.BackOffice.PdfReports
                 },
             };
 
-            Image qrImage = Image.GetInstance(
+            Image qrImage = Image.GetInstance(ImageHelper.ToBytes(
                 new System.Drawing.Bitmap(qrWriter.Write(qrCode)),
-                ImageFormat.Png);
+                ImageFormat.Png));
 
             qrImage.SpacingBefore = 5;
             qrImage.SpacingAfter = 0;

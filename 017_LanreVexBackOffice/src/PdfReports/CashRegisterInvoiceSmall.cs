@@ -442,7 +442,7 @@ namespace LanreVex.BackOffice.PdfReports
                 {
                     // Each serial is shown with its quantity, for example "A1 (2.00), B7 (1.00)".
                     string serialNumbers = string.Join(", ", item.SerialNumbers.Select(o => o.SerialNo + " (" + o.Qty.ToString("n2") + ")"));
-                    snParagraph.Add(new Paragraph(Localizer.Loc.SerialNumber + ": " + serialNumbers, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    snParagraph.Add(new Paragraph(Localizer.Loc.SerialNumber + ": " + serialNumbers, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                     PdfPCell sNumbersCell = GenerateInvoiceBodyCell(Localizer.Loc.SerialNumber + ": " + serialNumbers,
                     Element.ALIGN_LEFT, index == model.Items.Count, _textFont);
                     sNumbersCell.Colspan = 4;
@@ -957,7 +957,6 @@ namespace LanreVex.BackOffice.PdfReports
             }
 
             Image logoImage = Image.GetInstance(Convert.FromBase64String(base64));
-            logoImage.ScaleToFitLineWhenOverflow = true;
             logoImage.SetDpi(300, 300);
 
             if (logoImage.Width < maxWidth && logoImage.Height < maxHeight)
@@ -987,7 +986,7 @@ namespace LanreVex.BackOffice.PdfReports
             // mm. Any quiet zone therefore has to come from the cell padding.
             barcodeWriter.Options = new QrCodeEncodingOptions { Width = 100, Height = 100, Margin = 0, PureBarcode = true };
             barcodeWriter.Format = BarcodeFormat.QR_CODE;
-            Image qrImage = iTextSharp.text.Image.GetInstance(new Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png);
+            Image qrImage = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png));
             qrImage.ScaleToFit(Utilities.MillimetersToPoints(30), Utilities.MillimetersToPoints(30));
             qrImage.Alignment = Element.ALIGN_CENTER;
 

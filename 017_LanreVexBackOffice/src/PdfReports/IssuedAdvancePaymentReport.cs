@@ -396,12 +396,12 @@ namespace LanreVex.BackOffice.PdfReports
 
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    nameAndDescription.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    nameAndDescription.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    nameAndDescription.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    nameAndDescription.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 // The name cell starts with empty text. The name, note and description are added
@@ -623,7 +623,6 @@ namespace LanreVex.BackOffice.PdfReports
             // The logo must be valid Base64. Otherwise Convert.FromBase64String throws and no PDF
             // is produced.
             var logoImage = Image.GetInstance(Convert.FromBase64String(base64));
-            logoImage.ScaleToFitLineWhenOverflow = true;
             logoImage.SetDpi(300, 300);
             var maxWidth = 300;
             var maxHeight = 120;
@@ -655,7 +654,7 @@ namespace LanreVex.BackOffice.PdfReports
             };
             // The QR code is rendered at 100 pixels without a quiet zone and then scaled down to
             // 85 so it fits beside other content.
-            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png);
+            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
             image.ScaleToFit(85, 85);
             image.Alignment = Element.ALIGN_RIGHT;
 

@@ -405,11 +405,11 @@ namespace LanreVex.BackOffice.PdfReports
                 names.Add(new Paragraph(item.Name, _textFont) { MultipliedLeading = _textLeadingSmall });
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    names.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    names.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    names.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    names.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 var nameCell = GenerateInvoiceBodyCell("", columnAlignments[1], index == model.Items.Count);
                 nameCell.AddElement(names);
@@ -755,7 +755,6 @@ namespace LanreVex.BackOffice.PdfReports
             byte[] bytes = Convert.FromBase64String(base64);
             iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(bytes);
 
-            image.ScaleToFitLineWhenOverflow = true;
             image.SetDpi(300, 300);
 
             var logoWidth = 300;
@@ -794,9 +793,9 @@ namespace LanreVex.BackOffice.PdfReports
                 }
             };
 
-            var image = iTextSharp.text.Image.GetInstance(
+            var image = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(
                 new Bitmap(barcode.Write(qrCode)),
-                ImageFormat.Png);
+                ImageFormat.Png));
             image.ScaleToFit(85, 85);
             image.Alignment = Element.ALIGN_RIGHT;
             return image;

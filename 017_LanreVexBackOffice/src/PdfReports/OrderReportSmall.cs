@@ -259,12 +259,12 @@ namespace LanreVex.BackOffice.PdfReports
 
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    itemPar.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemPar.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    itemPar.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemPar.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 // The first column gets an empty paragraph. The content is added afterwards
                 // because a cell with added elements ignores the paragraph given at construction;
@@ -625,7 +625,6 @@ namespace LanreVex.BackOffice.PdfReports
             if (string.IsNullOrEmpty(base64)) return Image.GetInstance((byte[])new ImageConverter().ConvertTo(new Bitmap(16, 16), typeof(byte[])));
 
             var img = Image.GetInstance(Convert.FromBase64String(base64));
-            img.ScaleToFitLineWhenOverflow = true;
             img.SetDpi(300, 300);
 
             // A logo smaller than the box in both dimensions keeps its own size, shrunk by 15

@@ -468,7 +468,7 @@ namespace LanreVex.BackOffice.PdfReports
                         _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
                 if (!string.IsNullOrEmpty(item.Description))
@@ -477,7 +477,7 @@ namespace LanreVex.BackOffice.PdfReports
                         _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -817,7 +817,6 @@ namespace LanreVex.BackOffice.PdfReports
 
             // The string must be valid Base64 image data.
             Image chartImage = Image.GetInstance(Convert.FromBase64String(base64));
-            chartImage.ScaleToFitLineWhenOverflow = true;
             chartImage.SetDpi(300, 300);
             var availableWidth = 300;
             var availableHeight = 120;
@@ -849,7 +848,7 @@ namespace LanreVex.BackOffice.PdfReports
             barcodeWriter.Format = BarcodeFormat.QR_CODE;
             // The 100-pixel QR bitmap, drawn with zero margin, is embedded as PNG and then scaled
             // to fit 85 points.
-            Image qrCodeImage = Image.GetInstance(new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png);
+            Image qrCodeImage = Image.GetInstance(ImageHelper.ToBytes(new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png));
             qrCodeImage.ScaleToFit(85, 85);
             // Right alignment places the code at the outer edge of the narrower right column.
             qrCodeImage.Alignment = Image.ALIGN_RIGHT;

@@ -343,10 +343,10 @@ namespace LanreVex.BackOffice.PdfReports
                 para.Add(new Paragraph(item.Name, _textFont) { MultipliedLeading = _textLeadingSmall });
 
                 if (!string.IsNullOrEmpty(item.Note))
-                    para.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    para.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
 
                 if (!string.IsNullOrEmpty(item.Description))
-                    para.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    para.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
 
                 var cell = GenerateInvoiceBodyCell("", columnAlign[1], columnCounter == model.Items.Count);
                 cell.AddElement(para);
@@ -484,7 +484,6 @@ namespace LanreVex.BackOffice.PdfReports
 
             }
             iTextSharp.text.Image logo = iTextSharp.text.Image.GetInstance(Convert.FromBase64String(base64));
-            logo.ScaleToFitLineWhenOverflow = true;
 
             // Tags the image as 300 dpi. The point-based scaling below is done separately.
             logo.SetDpi(300, 300);
@@ -524,7 +523,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             writer.Format = ZXing.BarcodeFormat.QR_CODE;
 
-            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(new Bitmap(writer.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png);
+            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(new Bitmap(writer.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png));
             image.ScaleToFit(85f, 85f);
 
             image.Alignment = iTextSharp.text.Image.ALIGN_RIGHT;

@@ -224,11 +224,11 @@ namespace LanreVex.BackOffice.PdfReports
 
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    itemPara.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemPara.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    itemPara.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemPara.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 // The text is empty and the content is added afterwards as a paragraph, so the
@@ -368,7 +368,6 @@ namespace LanreVex.BackOffice.PdfReports
 
             var img = Image.GetInstance(Convert.FromBase64String(base64));
 
-            img.ScaleToFitLineWhenOverflow = true;
 
             img.SetDpi(300, 300);
 

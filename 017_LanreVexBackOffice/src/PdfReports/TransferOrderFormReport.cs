@@ -344,13 +344,13 @@ namespace LanreVex.BackOffice.PdfReports
                 // Note
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    titleParagraph.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    titleParagraph.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 // Description
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    titleParagraph.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    titleParagraph.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 // The cell text is empty and the content goes in through AddElement, so the name,
@@ -564,7 +564,6 @@ namespace LanreVex.BackOffice.PdfReports
             else
             {
                 var img = Image.GetInstance(Convert.FromBase64String(base64));
-                img.ScaleToFitLineWhenOverflow = true;
                 img.SetDpi(300, 300);
 
                 int maxWidth = 300;

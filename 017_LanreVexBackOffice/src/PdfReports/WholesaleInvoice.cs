@@ -459,7 +459,7 @@ namespace LanreVex.BackOffice.PdfReports
                     textParagraph.Add(new Paragraph(item.Note, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -468,7 +468,7 @@ namespace LanreVex.BackOffice.PdfReports
                     textParagraph.Add(new Paragraph(item.Description, _textFontSmall)
                     {
                         MultipliedLeading = _textLeadingSmall,
-                        PaddingTop = 0
+                        SpacingBefore = 0
                     });
                 }
 
@@ -898,7 +898,6 @@ namespace LanreVex.BackOffice.PdfReports
             }
 
             var image = Image.GetInstance(Convert.FromBase64String(base64));
-            image.ScaleToFitLineWhenOverflow = true;
             image.SetDpi(300, 300);
             var maxWidth = 300;
             var maxHeight = 120;
@@ -925,7 +924,7 @@ namespace LanreVex.BackOffice.PdfReports
             barcodeWriter.Options = new QrCodeEncodingOptions { Width = 100, Height = 100, Margin = 0, PureBarcode = true };            
             barcodeWriter.Format = BarcodeFormat.QR_CODE;
 
-            var qrCodeImage = iTextSharp.text.Image.GetInstance(new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png);
+            var qrCodeImage = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(new System.Drawing.Bitmap(barcodeWriter.Write(qrCode)), System.Drawing.Imaging.ImageFormat.Png));
             qrCodeImage.ScaleToFit(iTextSharp.text.Utilities.MillimetersToPoints(30), iTextSharp.text.Utilities.MillimetersToPoints(30));
             qrCodeImage.Alignment = Element.ALIGN_RIGHT;
             return qrCodeImage;

@@ -337,11 +337,11 @@ namespace LanreVex.BackOffice.PdfReports
                 paragraph.Add(new Paragraph(item.Name, _textFont) { MultipliedLeading = _textLeadingSmall });
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    paragraph.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    paragraph.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    paragraph.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    paragraph.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 // The name cell is built with empty text and the stacked name, note and
                 // description paragraphs are added after, so one cell holds all three lines.
@@ -560,7 +560,6 @@ namespace LanreVex.BackOffice.PdfReports
 
             // Throws FormatException if CompanyLogo is not valid Base64.
             Image image = Image.GetInstance(Convert.FromBase64String(base64));
-            image.ScaleToFitLineWhenOverflow = true;
             image.SetDpi(300, 300);
             int maxWidthPixels = 300;
             int maxHeightPixels = 120;
@@ -593,7 +592,7 @@ namespace LanreVex.BackOffice.PdfReports
                 PureBarcode = true
             };
 
-            Image image = Image.GetInstance(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png);
+            Image image = Image.GetInstance(ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
             image.ScaleToFit(85, 85);
             image.Alignment = Image.ALIGN_RIGHT;
             return image;

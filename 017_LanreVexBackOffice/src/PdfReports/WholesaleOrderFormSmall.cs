@@ -283,11 +283,11 @@ namespace LanreVex.BackOffice.PdfReports
                 itemCellText.Add(new Paragraph(item.Ident, _textFont) { MultipliedLeading = _textLeadingSmall });
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    itemCellText.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemCellText.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    itemCellText.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemCellText.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 // The text is passed as empty because the content is added as elements. With
@@ -527,7 +527,6 @@ namespace LanreVex.BackOffice.PdfReports
             }
 
             var image = Image.GetInstance(Convert.FromBase64String(base64));
-            image.ScaleToFitLineWhenOverflow = true;
             // Setting 300 DPI records the resolution in the image metadata. It does not change the
             // Width and Height used below.
             image.SetDpi(300, 300);
