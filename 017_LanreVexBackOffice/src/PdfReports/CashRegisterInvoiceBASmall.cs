@@ -848,7 +848,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Format = BarcodeFormat.QR_CODE
             };
 
-            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
+            iTextSharp.text.Image image = iTextSharp.text.Image.GetInstance(Helpers.ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
 
             image.SpacingBefore = 5;
             image.SpacingAfter = 0;

@@ -565,7 +565,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             // The QR code is drawn at 100 px with no quiet zone, then scaled to fit a 40 mm
             // square.
-            Image img = Image.GetInstance(ImageHelper.ToBytes(new System.Drawing.Bitmap(_barcodeWriter.Write(qrCode)), ImageFormat.Png));
+            Image img = Image.GetInstance(Helpers.ImageHelper.ToBytes(new System.Drawing.Bitmap(_barcodeWriter.Write(qrCode)), ImageFormat.Png));
             img.SpacingBefore = 5;
             img.ScaleToFit(Utilities.MillimetersToPoints(40), Utilities.MillimetersToPoints(40));
             img.Alignment = Element.ALIGN_CENTER;

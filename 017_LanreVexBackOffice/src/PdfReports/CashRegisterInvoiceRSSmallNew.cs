@@ -767,7 +767,7 @@ namespace LanreVex.BackOffice.PdfReports
                 },
             };
 
-            Image qrImage = Image.GetInstance(ImageHelper.ToBytes(
+            Image qrImage = Image.GetInstance(Helpers.ImageHelper.ToBytes(
                 new System.Drawing.Bitmap(qrWriter.Write(qrCode)),
                 ImageFormat.Png));
 

@@ -66,7 +66,7 @@ namespace LanreVex.BackOffice.PdfReports
                 document.Add(GenerateTotalsTable(model));
                 // The tax-rate breakdown is printed only for COGS orders. Sale orders show just
                 // the totals.
-                if (model.OrderType == OrderType.COGS)
+                if (model.OrderType == OrderType.Buyer)
                     document.Add(GenerateTaxRatesTable(model));
 
                 document.Add(GenerateReferenceData(model));
@@ -140,7 +140,7 @@ namespace LanreVex.BackOffice.PdfReports
             // When a party is missing, its caption is a single space, so the caption row still has
             // two cells and the underline still spans the full width.
             leftCaption.AddElement(new Paragraph(model.Consignee != null
-                    ? (model.OrderType == OrderType.COGS ? Localizer.Loc.Orderer : Localizer.Loc.Supplier)
+                    ? (model.OrderType == OrderType.Buyer ? Localizer.Loc.Orderer : Localizer.Loc.Supplier)
                     : " ", _textFontSmall));
             table.AddCell(leftCaption);
 
@@ -200,7 +200,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0
             };
             leftSide.AddElement(GenerateInvoiceDataParagraph(Localizer.Loc.Date, model.Date?.ToString(Localizer.Loc.DateFormat)));
-            if (model.OrderType == OrderType.Sale)
+            if (model.OrderType == OrderType.Buyer)
             {
                 leftSide.AddElement(GenerateInvoiceDataParagraph(Localizer.Loc.DeliveryDeadline, model.DeliveryDeadline?.ToString(Localizer.Loc.DateFormat)));
             }
@@ -216,7 +216,7 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0
             };
 
-            if (model.OrderType == OrderType.COGS)
+            if (model.OrderType == OrderType.Buyer)
             {
                 rightSide.AddElement(GenerateInvoiceDataParagraph(Localizer.Loc.DeliveryDeadline, model.DeliveryDeadline?.ToString(Localizer.Loc.DateFormat)));
             }
@@ -272,7 +272,7 @@ namespace LanreVex.BackOffice.PdfReports
         private static IElement GenerateInvoiceNumber(OrderReportViewModel model)
         {
 
-            Chunk orderInChunk = new Chunk($"{(model.OrderType == OrderType.COGS ? Localizer.Loc.OrderBuyer : Localizer.Loc.Order)} ", _largeFontBold);
+            Chunk orderInChunk = new Chunk($"{(model.OrderType == OrderType.Buyer ? Localizer.Loc.OrderBuyer : Localizer.Loc.Order)} ", _largeFontBold);
             // On the fiscal locale with a fiscal number, the fiscal number becomes the main
             // number. The internal key then moves to the third cell.
             Chunk invoiceNumberChunk =
@@ -622,7 +622,7 @@ namespace LanreVex.BackOffice.PdfReports
                 paragraph.Add(paragraphFisc);
             }
 
-            if (model.OrderType == OrderType.COGS)
+            if (model.OrderType == OrderType.Buyer)
             {
                 Paragraph paragraphOrder = new Paragraph();
                 // The 40pt gap pushes the wholesale reference well below the preceding text.

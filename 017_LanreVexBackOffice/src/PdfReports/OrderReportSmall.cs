@@ -15,6 +15,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using static LanreVex_Data.Localizations.Localizer;
 using Font = iTextSharp.text.Font;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using Image = iTextSharp.text.Image;
 using Rectangle = iTextSharp.text.Rectangle;
 
@@ -167,7 +168,7 @@ namespace LanreVex.BackOffice.PdfReports
                 // reached. The label depends only on the order type.
                 consigneeTitleCell.AddElement(
                     new Paragraph(model.Consignee != null
-                            ? (model.OrderType == OrderType.Sale ? Loc.Orderer : Loc.Supplier)
+                            ? (model.OrderType == OrderType.Buyer ? Loc.Orderer : Loc.Supplier)
                             : " ", _textFontBold));
                 topInfo.AddCell(consigneeTitleCell);
 
@@ -181,7 +182,7 @@ namespace LanreVex.BackOffice.PdfReports
 
         static IElement GenerateInvoiceNumber(OrderReportViewModel model)
         {
-            var title = new Chunk((model.OrderType == OrderType.Sale ? Loc.OrderBuyer : Loc.Order) + " ", _largeFontBold);
+            var title = new Chunk((model.OrderType == OrderType.Buyer ? Loc.OrderBuyer : Loc.Order) + " ", _largeFontBold);
             // The fiscal number replaces the internal key only for BG localization and only when
             // it is present. In that case the internal key is printed below it as a separate row,
             // so neither number is lost.
@@ -501,7 +502,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             // The wholesale reference line appears only on sales orders. It is printed even when
             // Reference is empty.
-            if (model.OrderType == OrderType.Sale)
+            if (model.OrderType == OrderType.Buyer)
             {
                 var wPRef = new Paragraph
                 {

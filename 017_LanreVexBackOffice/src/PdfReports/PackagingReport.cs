@@ -112,9 +112,9 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0
             });
             paragraph = new Paragraph("T: 01 478 40 00\n", textFont);
-            paragraph.Add("F: 01 478 40 52\n");
-            paragraph.Add("E: gp.arso @gov.si\n");
-            paragraph.Add("www.arso.gov.si\n");
+            paragraph.Add(new Chunk("F: 01 478 40 52\n", textFont));
+            paragraph.Add(new Chunk("E: gp.arso @gov.si\n", textFont));
+            paragraph.Add(new Chunk("www.arso.gov.si\n", textFont));
 
             tableHeader.AddCell(new PdfPCell
             {

@@ -592,7 +592,7 @@ namespace LanreVex.BackOffice.PdfReports
                 PureBarcode = true
             };
 
-            Image image = Image.GetInstance(ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
+            Image image = Image.GetInstance(Helpers.ImageHelper.ToBytes(new Bitmap(barcodeWriter.Write(qrCode)), ImageFormat.Png));
             image.ScaleToFit(85, 85);
             image.Alignment = Image.ALIGN_RIGHT;
             return image;
