@@ -26,7 +26,6 @@ public interface IWorkOrderItemManager
     /// </summary>
     GenericResponse ConfirmIssueMatMass(string acKey);
     WorkOrderItemCreateResponse ConfimWoExItemSE(PaWoExRegOper data, int userId);
-    WorkOrderItemCreateResponse ConfimWorkSE(PaWoExItemWork data, int userId);
     int GetNewPosition(string acKey);
     /// <summary>
     /// Returns a decimal, so stock quantities can be fractional.
