@@ -44,5 +44,14 @@ namespace LanreVex.WebApiDomain.Managers
             // Throws if more than one row shares the id.
             DbEntitySet.Remove(DbEntitySet.SingleOrDefault(x => x.AnQid == anQid));
         }
+
+        public Task<TPaLogins> GetNeighbourAsync(int anQid, bool isPrevious)
+        {
+            // The row with the nearest lower or higher AnQid, or null past either end.
+            var query = DbEntitySet.AsNoTracking();
+            return isPrevious
+                ? query.Where(x => x.AnQid < anQid).OrderByDescending(x => x.AnQid).FirstOrDefaultAsync()
+                : query.Where(x => x.AnQid > anQid).OrderBy(x => x.AnQid).FirstOrDefaultAsync();
+        }
     }
 }

@@ -99,6 +99,16 @@ namespace LanreVex.WebApiDomain.Managers
             return result.Entity;
         }
 
+        public void EnsureExists(string post, string name)
+        {
+            // A postal code the table lacks is added with the given name; saving is left to the
+            // caller. An empty code adds nothing.
+            if (!string.IsNullOrEmpty(post) && !DbEntitySet.Any(s => s.AcPost == post))
+            {
+                DbEntitySet.Add(new THeSetPostCode { AcPost = post, AcName = name ?? string.Empty });
+            }
+        }
+
         public bool Delete(string id)
         {
             // Returns true even when no postal code matched.

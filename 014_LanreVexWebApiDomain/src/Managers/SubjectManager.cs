@@ -216,6 +216,13 @@ public class SubjectManager : GDPRManager<VHeSetSubj>, ISubjectManager
         return Get(out _, out _, s => s.AcSubject == id, null, o => o.OrderBy(s => s.AcSubject), new Expression<Func<VHeSetSubj, object>>[] { i => i.AcPostNavigation, i => i.THeSetSubjBank, i => i.AcPayerNavigation, i => i.AcPayMethodNavigation }, null, 1).FirstOrDefault();
     }
 
+    public VHeSetSubj GetForAddress(string node)
+    {
+        // The subject whose code or name is the node, with its post; null when none is.
+        return string.IsNullOrWhiteSpace(node) ? null : DbEntitySet.Include(i => i.AcPostNavigation)
+            .FirstOrDefault(s => s.AcSubject == node.Trim() || s.AcName2 == node.Trim());
+    }
+
     public IEnumerable<VHeSetSubj> GetByIds(IEnumerable<string> ids)
     {
         // Empty or null input returns an empty list without touching the database.

@@ -25,5 +25,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// </summary>
         IQueryable<THeFiscalWorkPlace> GetAll(bool ignoreRegistered);
         IQueryable<THeFiscalWorkPlace> GetV2(PagedRequestCompanyUnit data);
+        Task<THeFiscalWorkPlace> GetNeighbourAsync(int anQid, bool isPrevious);
     }
 }

@@ -15,5 +15,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         TPaLogins Create(TPaLogins login);
         TPaLogins Update(TPaLogins login);
         void Delete(int anQid);
+        Task<TPaLogins> GetNeighbourAsync(int anQid, bool isPrevious);
     }
 }

@@ -23,5 +23,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         THeSetPostCode Create(THeSetPostCode model);
         THeSetPostCode Update(THeSetPostCode model, int userId);
         bool Delete(string id);
+        void EnsureExists(string post, string name);
     }
 }

@@ -52,5 +52,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         bool IsRetailSale(string subj);
         IQueryable<VHeSetSubj> FindPrimarySuppliers(string search);
         IQueryable<VHeSetSubj> FindSuppliers(string search);
+        VHeSetSubj GetForAddress(string node);
     }
 }
