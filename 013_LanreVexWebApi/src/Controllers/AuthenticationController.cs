@@ -528,5 +528,12 @@ namespace LanreVex.WebApi.Controllers
                 _httpContext.HttpContext.Request.Body.Position = originalPosition;
             }
         }
+        // Codes this controller writes into LogModelOut's int fields; levels carry Microsoft's LogLevel values.
+        private static class LogModel
+        {
+            public static class LogArea { public const int WebApi = (int)AreaType.WebApi, Login = (int)AreaType.Login, User = 3; }
+            public static class LogStatus { public const int InProgress = 1, Finish = 3, Success = 4; }
+            public static class LogLevel { public const int Trace = 0, Debug = 1, Error = 4, Fatal = 5; }
+        }
     }
 }

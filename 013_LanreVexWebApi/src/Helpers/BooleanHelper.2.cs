@@ -5,7 +5,7 @@ namespace LanreVex.WebApi.Helpers
         /// <summary>
         /// Only "T", "D" and "Y" are true; anything else, null included, is false.
         /// </summary>
-        public static bool FlagToBoolean(string value)
+        public static bool FlagToBoolean(this string value)
         {
             if (value == "T" || value == "D" || value == "Y")
             {
