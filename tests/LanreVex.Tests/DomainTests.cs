@@ -51,6 +51,18 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void InventoryDateFilter()
+        {
+            var links = Enumerable.Range(1, 12).Select(d => new LanreVex.WebApiDomain.Models.VRwInventoryLink { AdDate = new DateTime(2024, 1, d), AdTimeIns = new DateTime(2024, 2, d) }).AsQueryable();
+            var lastTen = InventoryFilterHelper.DateFilter(links, new PaMoveListRequest { WholesaleFilterType = "LastTen" }).ToList();
+            Assert.Equal(10, lastTen.Count);
+            Assert.Equal(12, lastTen[0].AdTimeIns.Value.Day);
+            var range = new PaMoveListRequest { WholesaleFilterType = "CustomDate", DateFrom = new DateTime(2024, 1, 3), DateTo = new DateTime(2024, 1, 5) };
+            Assert.Equal(3, InventoryFilterHelper.DateFilter(links, range).Count());
+            Assert.Equal(12, InventoryFilterHelper.DateFilter(links, new PaMoveListRequest { WholesaleFilterType = "customdate" }).Count());
+        }
+
+        [Fact]
         public void AcKeyFormat()
         {
             Assert.Equal("24AB000000042", AcKeyHelper.Format("2024-AB-42"));
