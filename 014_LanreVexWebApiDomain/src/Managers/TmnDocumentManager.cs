@@ -828,7 +828,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .AnQId;
         }
 
-        public DocumentMetaDataLookupResultModel MetaDataLookup(GetMetaData metaData, List<MetaDataCriteriaHelper.CriteriaParam> parameters)
+        public DocumentMetaDataLookupResultModel MetaDataLookup(GetMetaData metaData, List<Helpers.MetaDataCriteriaHelper.CriteriaParam> parameters)
         {
             using (var dbconnection = Context.Database.GetDbConnection())
             {

@@ -51,6 +51,7 @@ public partial class PantheonDbContext : DbContext
     public virtual DbSet<TWtWoExItemsCustomDataTemplate> TWtWoExItemsCustomDataTemplate { get; set; }
     public virtual DbSet<TWtWoExItemsCustomData> TWtWoExItemsCustomData { get; set; }
     public virtual DbSet<TWtWoExItemTempData> TWtWoExItemTempData { get; set; }
+    public virtual DbSet<TPaConvert> TPaConvert { get; set; }
     public virtual DbSet<THrTrvl> THrTrvls { get; set; }
 
     /// <summary>

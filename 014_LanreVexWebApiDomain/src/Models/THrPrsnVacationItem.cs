@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnVacationItem
     {
         public virtual THrPrsnVacation THrPrsnVacation { get; set; }
+        public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
     }
 }

@@ -9,5 +9,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnId { get; set; }
         public short AnYear { get; set; }
         public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
+        public decimal AnDays { get; set; }
+        public int AnDaysPerYear { get; set; }
     }
 }

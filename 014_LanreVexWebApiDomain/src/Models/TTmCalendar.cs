@@ -15,5 +15,6 @@ namespace LanreVex.WebApiDomain.Models
         public int? AnUserId { get; set; }
         public int? AnUserIns { get; set; }
         public virtual TPACalendar TPACalendar { get; set; }
+        public int AnQid { get; set; }
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using LanreVex.WebApi.Contracts;
-using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;

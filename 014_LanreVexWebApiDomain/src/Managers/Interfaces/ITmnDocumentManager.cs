@@ -86,7 +86,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// <summary>
         /// The criteria parameters come from the metadata criteria helper.
         /// </summary>
-        DocumentMetaDataLookupResultModel MetaDataLookup(GetMetaData metaData, List<MetaDataCriteriaHelper.CriteriaParam> parameters);
+        DocumentMetaDataLookupResultModel MetaDataLookup(GetMetaData metaData, List<Helpers.MetaDataCriteriaHelper.CriteriaParam> parameters);
         int GetNeighbourDocumentId(System.String acKey, System.String docType, System.Boolean isPrevious);
 
         IQueryable<TMnDocuments> GetTravelOrderDocuments(string acKey);

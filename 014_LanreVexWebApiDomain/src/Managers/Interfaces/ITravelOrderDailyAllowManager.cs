@@ -17,7 +17,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// <summary>
         /// Returns an int rather than the SpExecResult the other writes return.
         /// </summary>
-        int Add(TravelOrderDailyAllow dailyAllow, int userId, string country = "");
+        int Add(TravelOrderDailyAllow dailyAllow, int userId, string country = "", string sumHours = null);
 
         SpExecResult Update(TravelOrderDailyAllow dailyAllow, int userId);
 
@@ -38,6 +38,8 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         IEnumerable<TravelOrderCostDailyAllow> GetCostDailyAllow(string acKey);
 
         IQueryable<VRwTrvlItemDailyAllow> GetByDistance(string acKey, int anNo);
+        TravelOrderDailyAllowDayLimit GetDayLimit(string acKey, int anNo);
+        TravelOrderDailyAllowMax GetMaxDailyAllow(string acKey, int anNo);
 
         /// <summary>
         /// Removes every allowance of the order in one call.

@@ -72,5 +72,22 @@ namespace LanreVex.WebApiDomain.Managers.TravelOrders
                 }
             }
         }
+
+        /// <summary>
+        /// Removes the expense type row with this AnQId and saves at once, since the caller does
+        /// not save. Returns false when no row has the id.
+        /// </summary>
+        public bool Delete(int id)
+        {
+            var expense = DbEntitySet.FirstOrDefault(q => q.AnQId == id);
+            if (expense == null)
+            {
+                return false;
+            }
+
+            DbEntitySet.Remove(expense);
+            Context.SaveChanges();
+            return true;
+        }
     }
 }

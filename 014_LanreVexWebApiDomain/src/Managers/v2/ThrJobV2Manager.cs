@@ -4,7 +4,6 @@ using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;
-using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 
 namespace LanreVex.WebApiDomain.Managers.v2;
 public class ThrJobV2Manager : BaseManager<ThrJob>, IThrJobV2Manager

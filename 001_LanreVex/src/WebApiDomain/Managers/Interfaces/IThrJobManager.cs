@@ -1,5 +1,5 @@
 using LanreVex.WebApi.Contracts;
-using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
+using LanreVex.WebApi.Contracts.FilterDropdownData;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -13,7 +13,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         IEnumerable<ThrJob> GetJobs(string searchTerm);
         ThrJob GetJobByName(string searchTerm);
         string GetJobDepartment(string jobId);
-        List<FilterDropdownData.WorkingPlaceFilterData> GetFilterDropdownData();
+        List<WorkingPlaceFilterData> GetFilterDropdownData();
         IQueryable<ThrJob> GetAllJobs(PagedRequest pagedRequest);
 
         /// <summary>

@@ -1,9 +1,0 @@
-namespace LanreVex.WebApiDomain.Models
-{
-    /// <summary>
-    /// A row of the ThrJob result set, with the fields the context and its callers use.
-    /// </summary>
-    public partial class ThrJob
-    {
-    }
-}
