@@ -140,7 +140,7 @@ namespace LanreVex_Data.Localizations
 			// .ini files are looked up in a Localizations folder next to the assembly.
 			string workDir = Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetExecutingAssembly().CodeBase).LocalPath);
 
-			foreach (var file in Directory.GetFiles(workDir + "\\" + "Localizations", "*.ini"))
+			foreach (var file in Directory.GetFiles(Path.Combine(workDir, "Localizations"), "*.ini"))
 			{
 				Dictionary<string, string> _translation = new Dictionary<string, string>();
 
@@ -272,6 +272,15 @@ namespace LanreVex_Data.Localizations
 		public static List<Lang.Code> Languages()
 		{
 			return _translations.Keys.Select(k => k).ToList();
+		}
+
+		/// <summary>
+		/// Script that defines Loc with the texts the page scripts need (_Clienttranslations), in
+		/// the current language.
+		/// </summary>
+		public static string GetClientLocalization()
+		{
+			return "var Loc = {" + string.Join(",", _Clienttranslations.Select(k => HttpUtility.JavaScriptStringEncode(k, true) + ":" + HttpUtility.JavaScriptStringEncode(GetTranslation(k), true))) + "};";
 		}
 
 		/// <summary>
