@@ -6,11 +6,11 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnVacationPart
     {
         public string AcWorker { get; set; }
-        public int AnYear { get; set; }
+        public short AnYear { get; set; }
         public int AnId { get; set; }
         public int AnQid { get; set; }
         public DateTime? AdDateFrom { get; set; }
         public DateTime? AdDateTo { get; set; }
-        public decimal? AnVacationFormula { get; set; }
+        public int? AnVacationFormula { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSetOf { get; set; }
         public string AcType { get; set; }
         public int? AnPeriodical { get; set; }
-        public string AcPerformer { get; set; }
+        public string? AcPerformer { get; set; }
         public string AcNote { get; set; }
         public int AnQid { get; set; }
         public string AcDept { get; set; }

@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrSetSubjEducation
     {
         public string AcType { get; set; }
-        public string AcPerformer { get; set; }
+        public string? AcPerformer { get; set; }
         public string AcDept { get; set; }
         public string AcOccup { get; set; }
         public string AcNote { get; set; }

@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.FilterDropdownData;
 using System.Collections.Generic;
 using System.Linq;
 
@@ -12,13 +13,13 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         IEnumerable<ThrJob> GetJobs(string searchTerm);
         ThrJob GetJobByName(string searchTerm);
         string GetJobDepartment(string jobId);
-        List<FilterDropdownData.WorkingPlaceFilterData> GetFilterDropdownData();
+        List<WorkingPlaceFilterData> GetFilterDropdownData();
         IQueryable<ThrJob> GetAllJobs(PagedRequest pagedRequest);
 
         /// <summary>
         /// The filterBy argument narrows the search for superior jobs.
         /// </summary>
-        IQueryable<ThrJob> GetSuperirorJobs(string searchTerm, string filterBy);
+        IQueryable<ThrJob> GetSuperiorJobs(string searchTerm, string filterBy);
 
         ThrJob AddJob(Job job);
         ThrJob UpdateJob(Job job);
