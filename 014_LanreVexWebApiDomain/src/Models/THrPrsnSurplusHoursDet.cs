@@ -5,7 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnSurplusHoursDet
     {
-        public decimal? AnRequestQId { get; set; }
+        public int AnRequestQId { get; set; }
         public string AcOvertimeReason { get; set; }
     }
 }

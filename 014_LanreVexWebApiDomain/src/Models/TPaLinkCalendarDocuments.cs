@@ -7,9 +7,9 @@ namespace LanreVex.WebApiDomain.Models
     {
         public int AnDocumentsQid { get; set; }
         public int AnCalendarQid { get; set; }
-        public int AnUserIns { get; set; }
-        public DateTime AdTimeIns { get; set; }
-        public int AnUserChg { get; set; }
-        public DateTime AdTimeChg { get; set; }
+        public int? AnUserIns { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public int? AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
     }
 }

@@ -7,9 +7,9 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string acWorker { get; set; }
         public string acStatus { get; set; }
-        public DateTime adTimeChg { get; set; }
-        public DateTime adTimeIns { get; set; }
-        public int anUserChg { get; set; }
-        public int anUserIns { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public int? anUserChg { get; set; }
+        public int? anUserIns { get; set; }
     }
 }
