@@ -1,5 +1,6 @@
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
+using LanreVex.WebApiDomain.Models.Manufacturing;
 
 namespace LanreVex.WebApiDomain.Models;
 
@@ -51,6 +52,8 @@ public partial class PantheonDbContext : DbContext
     public virtual DbSet<TWtWoExItemsCustomDataTemplate> TWtWoExItemsCustomDataTemplate { get; set; }
     public virtual DbSet<TWtWoExItemsCustomData> TWtWoExItemsCustomData { get; set; }
     public virtual DbSet<TWtWoExItemTempData> TWtWoExItemTempData { get; set; }
+    public virtual DbSet<TPaConvert> TPaConvert { get; set; }
+    public virtual DbSet<THrTrvl> THrTrvls { get; set; }
 
     /// <summary>
     /// The lambda never runs in .NET, so the self-call does not recurse. EF Core turns it into a

@@ -20,8 +20,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcBnkAcctNo23 { get; set; }
         public string AcUpnreference { get; set; }
         public string AcUpnRfcode { get; set; }
-        public DateTime AdTimeChg { get; set; }
-        public int AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
         public int AnQid { get; set; }
         public DateTime AdTimeIns { get; set; }
         public int AnUserIns { get; set; }

@@ -5,5 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetSubjWarehouseUserSecurity
     {
+        public int AnSubjectId { get; set; }
+        public bool AnPermissionSelect { get; set; }
+        public int? AnUserId { get; set; }
     }
 }

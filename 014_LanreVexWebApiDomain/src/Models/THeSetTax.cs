@@ -13,8 +13,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcFiscalCode { get; set; }
         public string AcNameFisk { get; set; }
         public string AcEDocument { get; set; }
-        public DateTime AdTimeChg { get; set; }
-        public int AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
         public int AnQid { get; set; }
         public string AcVatcalcReceiver { get; set; }
         public string AcIsVatcalc { get; set; }

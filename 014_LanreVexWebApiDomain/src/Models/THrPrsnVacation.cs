@@ -7,6 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcWorker { get; set; }
         public decimal AnVacationLastYr { get; set; }
-        public int AnYear { get; set; }
+        public short AnYear { get; set; }
     }
 }

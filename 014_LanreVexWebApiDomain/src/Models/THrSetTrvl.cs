@@ -10,9 +10,9 @@ namespace LanreVex.WebApiDomain.Models
         public string acType { get; set; }
         public string acCountry { get; set; }
         public string acPostCodes { get; set; }
-        public DateTime adTimeChg { get; set; }
-        public DateTime adTimeIns { get; set; }
-        public int anUserIns { get; set; }
-        public int anUserChg { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public int? anUserIns { get; set; }
+        public int? anUserChg { get; set; }
     }
 }

@@ -10,8 +10,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcHourWorkPlan { get; set; }
         public DateTime AdDateBeginHourWork { get; set; }
         public string AcStatusS { get; set; }
-        public int AnUserChg { get; set; }
-        public DateTime AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
         public string AcNightShift { get; set; }
         public DateTime? AdNightWorkFrom { get; set; }
         public DateTime? AdNightWorkTo { get; set; }
