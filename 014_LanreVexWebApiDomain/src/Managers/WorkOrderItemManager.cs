@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.Manufacturing;
 using System;
 using System.Linq.Dynamic.Core;
 using System.Linq;

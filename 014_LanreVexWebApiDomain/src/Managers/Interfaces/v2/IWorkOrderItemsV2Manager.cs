@@ -3,6 +3,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Managers.v2;
 using System.Collections.Generic;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.Manufacturing;
 
 namespace LanreVex.WebApiDomain.Managers.Interfaces.v2;
 
