@@ -7,8 +7,8 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcSetOfTax { get; set; }
         public int AnQid { get; set; }
-        public DateTime AdTimeChg { get; set; }
-        public int AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
         public string AcName { get; set; }
         public string AcIncBase { get; set; }
         public string AcIncStockValue { get; set; }

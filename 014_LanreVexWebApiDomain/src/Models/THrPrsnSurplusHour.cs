@@ -7,13 +7,13 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcWorker { get; set; }
         public string AcPeriod { get; set; }
-        public int AnPlanedTime { get; set; }
-        public int AnActualTime { get; set; }
-        public int AnValidTime { get; set; }
-        public string AcPeriodTo { get; set; }
-        public DateTime AdTimeIns { get; set; }
-        public DateTime AdTimeChg { get; set; }
-        public int AnUserIns { get; set; }
-        public int AnUserChg { get; set; }
+        public decimal AnPlanedTime { get; set; }
+        public decimal AnActualTime { get; set; }
+        public decimal AnValidTime { get; set; }
+        public string? AcPeriodTo { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserIns { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

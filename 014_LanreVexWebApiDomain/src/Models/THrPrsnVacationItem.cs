@@ -5,6 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationItem
     {
-        public THrPrsnVacation THrPrsnVacation { get; set; }
+        public virtual THrPrsnVacation THrPrsnVacation { get; set; }
+        public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
     }
 }

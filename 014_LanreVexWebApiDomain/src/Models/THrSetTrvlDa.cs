@@ -11,9 +11,9 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? adDate { get; set; }
         public string acDailyAllow { get; set; }
         public int anQId { get; set; }
-        public DateTime adTimeIns { get; set; }
-        public DateTime adTimeChg { get; set; }
-        public int anUserChg { get; set; }
-        public int anUserIns { get; set; }
+        public DateTime? adTimeIns { get; set; }
+        public DateTime? adTimeChg { get; set; }
+        public int? anUserChg { get; set; }
+        public int? anUserIns { get; set; }
     }
 }

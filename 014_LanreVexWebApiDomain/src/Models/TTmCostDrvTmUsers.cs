@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TTmCostDrvTmUsers
     {
         public string AcCostDrv { get; set; }
-        public int AnUserId { get; set; }
+        public int? AnUserId { get; set; }
         public int AnQId { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.Manufacturing;
 using System.Collections.Generic;
 using System.Linq;
 using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
@@ -26,7 +27,6 @@ public interface IWorkOrderItemManager
     /// </summary>
     GenericResponse ConfirmIssueMatMass(string acKey);
     WorkOrderItemCreateResponse ConfimWoExItemSE(PaWoExRegOper data, int userId);
-    WorkOrderItemCreateResponse ConfimWorkSE(PaWoExItemWork data, int userId);
     int GetNewPosition(string acKey);
     /// <summary>
     /// Returns a decimal, so stock quantities can be fractional.
