@@ -7,6 +7,7 @@ using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebApi.Contracts;
+using Permissions = LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebApi.Contracts.Tables;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System;
@@ -109,7 +110,7 @@ namespace LanreVex.BackOffice.Controllers
             // Rewrites timerecord.Workers in place before saving, so AddNewRecord only sees
             // permitted workers. The two rights are the own-data and others-data update rights for
             // working time.
-            bool canInsertOthers = await NewRecordSelectAllOption(timerecord, _authInfo.CanUpdate(RightHelper.HRKEDLVCDELCASDEJ), _authInfo.CanUpdate(RightHelper.HRKEDELAVCIDELCASDEJ));
+            bool canInsertOthers = await NewRecordSelectAllOption(timerecord, _authInfo.CanUpdate(Permissions.HRKEDLVCDELCASDEJ), _authInfo.CanUpdate(Permissions.HRKEDELAVCIDELCASDEJ));
             if (!canInsertOthers)
             {
                 // Returning null gives an empty response, not a StatusResponse, when no permitted
@@ -174,7 +175,7 @@ namespace LanreVex.BackOffice.Controllers
                    
             // Same worker filtering as for time records, but driven by the absence update rights
             // instead of the working-time rights.
-            bool canInsertOthers = await NewRecordSelectAllOption(timerecord, _authInfo.CanUpdate(RightHelper.HRKEDLVCDOPUSTPREGLED), _authInfo.CanUpdate(RightHelper.HRKEDELAVCIDOPUSTPREGLED));
+            bool canInsertOthers = await NewRecordSelectAllOption(timerecord, _authInfo.CanUpdate(Permissions.HRKEDLVCDOPUSTPREGLED), _authInfo.CanUpdate(Permissions.HRKEDELAVCIDOPUSTPREGLED));
             if (!canInsertOthers)
             {
                 return null;
@@ -346,7 +347,7 @@ namespace LanreVex.BackOffice.Controllers
             // Shows the caller's own entry only with the own select right and other employees only
             // with the others select right. Null or empty name parts become blanks, so the text
             // always has five fields joined by " | ".
-            return JsonConvert.SerializeObject(workers.Where(e => _authInfo.WorkerCode() == e.AcWorker && _authInfo.CanSelect(RightHelper.HRKEDLVCDELCASDEJ) || _authInfo.WorkerCode() != e.AcWorker && _authInfo.CanSelect(RightHelper.HRKEDELAVCIDELCASDEJ)).Select(x => new
+            return JsonConvert.SerializeObject(workers.Where(e => _authInfo.WorkerCode() == e.AcWorker && _authInfo.CanSelect(Permissions.HRKEDLVCDELCASDEJ) || _authInfo.WorkerCode() != e.AcWorker && _authInfo.CanSelect(Permissions.HRKEDELAVCIDELCASDEJ)).Select(x => new
             {
                 id = x.AcWorker,
                 text = $"{x.AcWorker} | {(string.IsNullOrEmpty(x.AcSurname) ? "" : x.AcSurname)} | {(string.IsNullOrEmpty(x.AcName) ? "" : x.AcName)} | {(string.IsNullOrEmpty(x.AcJob) ? "" : x.AcJob)} | {(string.IsNullOrEmpty(x.AcDept) ? "" : x.AcDept)}"
@@ -429,7 +430,7 @@ namespace LanreVex.BackOffice.Controllers
             // at once with the own-data right named, instead of being filtered to an empty list.
             if (filterModel.Workers.Count == 1 && filterModel.Workers[0] == currentWorkerCode && !canAccessOwnData)
             {
-                ViewBag.Permissions = RightHelper.HRKEDLVCDELCASDEJ;
+                ViewBag.Permissions = Permissions.HRKEDLVCDELCASDEJ;
                 return View("~/Views/Account/NoPermissions.cshtml");
             }
 
@@ -439,7 +440,7 @@ namespace LanreVex.BackOffice.Controllers
             // right, so the report service gets an empty worker list in that case.
             if (filterModel.Workers.Count == 0 && !canAccessOtherData)
             {
-                ViewBag.Permissions = RightHelper.HRKEDELAVCIDELCASDEJ;
+                ViewBag.Permissions = Permissions.HRKEDELAVCIDELCASDEJ;
                 return View("~/Views/Account/NoPermissions.cshtml");
             }
 
