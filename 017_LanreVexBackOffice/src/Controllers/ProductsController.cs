@@ -6,6 +6,7 @@ using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.BackOffice.Enums;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
@@ -90,7 +91,7 @@ namespace LanreVex.BackOffice.Controllers
             {
                 Keywords = !string.IsNullOrEmpty(search) ? search : string.Empty
             };
-            var activeStatuses = ProductStatusHelper.Values;
+            var activeStatuses = ActiveStatusHelper.Values;
             var categories = await _pantheonApiTheSetCategoryTypeClient.GetAsync(CurrentUser.PantheonWebApiToken);
             var measurementsUnitsRaw = await _pantheonApiMeasurementUnitClient.GetUnitsForDropdownAsync(CurrentUser.PantheonWebApiToken);
             var measurementUnits = Mapper.Map<List<DropdownModel>>(measurementsUnitsRaw);
@@ -470,7 +471,7 @@ namespace LanreVex.BackOffice.Controllers
             }
 
             if (Localization.IsInFiscalPrinterLocalization(CurrentUser.DatabaseLocalization, CurrentUser.IsInServerFiscalization) &&
-                CurrentUser.Localization != Localization.Code.UKRAINIAN)
+                CurrentUser.Localization != Localization.Code.EU)
             {
                 if (editProductModel.ProductEditData.PluCode != null && editProductModel.ProductEditData.PluCode > 0)
                 {
@@ -1268,7 +1269,7 @@ namespace LanreVex.BackOffice.Controllers
                 new SideMenuModel
                 {
                     Title = Localizer.Loc.ProductMenuPackagingTitle,
-                    IsHidden = CurrentUser.DatabaseLocalization != Localization.Code.ENGLISH,
+                    IsHidden = CurrentUser.DatabaseLocalization != Localization.Code.EN,
                     Description = Localizer.Loc.ProductMenuPackagingDescription,
                     Controller = controller,
                     Action = action,
