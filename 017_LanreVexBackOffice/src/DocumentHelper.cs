@@ -11,6 +11,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using LanreVex.BackOffice.Helpers;
+using TaskMetadata = LanreVex.BackOffice.Models.TaskMetadata;
 
 namespace LanreVex.BackOffice
 {
@@ -20,7 +21,7 @@ namespace LanreVex.BackOffice
         /// Returns null for a null document; everything else is mapped even when the optional
         /// arguments are null.
         /// </summary>
-        public static DocumentCreateDataModel GetDocumentCreateData(PaDocument document, IAuthInfo authInfo, List<PaTaskMetadata> metadata = null, bool isTaskCompleted = true, PaSysParams sysParam = null, string refUrl = null, List<FormButton> workFlows = null)
+        public static DocumentCreateDataModel GetDocumentCreateData(this PaDocument document, IAuthInfo authInfo, List<PaTaskMetadata> metadata = null, bool isTaskCompleted = true, PaSysParams sysParam = null, string refUrl = null, List<FormButton> workFlows = null)
         {
             if (document == null)
             {

@@ -9,5 +9,6 @@ namespace LanreVex.Contracts.DataContracts {
         public string FileType { get; set; }
         public string FileLocalPath { get; set; }
         public int RadnaPaperId { get; set; }
+        public byte[] ByteArray { get; set; }
     }
 }
