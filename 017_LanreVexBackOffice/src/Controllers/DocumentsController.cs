@@ -5,6 +5,8 @@ using System.Web;
 using System.Web.Mvc;
 using LanreVex.BackOffice.Helpers;
 using LanreVex.BackOffice.Models;
+using DocumentGridItemData = LanreVex.BackOffice.Models.DocumentGridItemData;
+using TaskGridItemData = LanreVex.BackOffice.Models.TaskGridItemData;
 using LanreVex.BackOffice.Authorization;
 using System.Threading.Tasks;
 using LanreVex.BackOffice.Attributes;
@@ -163,7 +165,7 @@ namespace LanreVex.BackOffice.Controllers
                 Price2Text = sysParam.Price2,
                 Price3Text = sysParam.Price3,
                 Price4Text = sysParam.Price4,
-                Permission = Permissions.DocumentPermission.Modify,
+                Permission = Permissions.DocumentPermission.Write,
                 IsReadonly = false,
                 IsDeleted = false,
                 PartnerId = sysParam.AcOurCompany,

@@ -101,7 +101,7 @@ namespace LanreVex.BackOffice.Helpers
             }
         }
 
-        public static List<PaFile> StreamToByteArrayFiles(List<HttpPostedFileBase> files)
+        public static List<PaFile> StreamToByteArrayFiles(this List<HttpPostedFileBase> files)
         {
             // A null list gives null, while an empty list gives an empty list. Null entries are
             // skipped.

@@ -88,7 +88,7 @@ namespace LanreVex.BackOffice.Helpers
         /// <summary>
         /// Returns the bytes unchanged unless preview is set; fileName is not used.
         /// </summary>
-        public static byte[] GetByteFromStream(byte[] pdf, string fileName, bool preview)
+        public static byte[] GetByteFromStream(this byte[] pdf, string fileName, bool preview)
         {
             if (pdf == null)
                 return null;
