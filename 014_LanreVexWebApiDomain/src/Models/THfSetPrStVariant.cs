@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfSetPrStVariant
     {
+        public string AcIdent { get; set; }
+        public int AnQid { get; set; }
     }
 }

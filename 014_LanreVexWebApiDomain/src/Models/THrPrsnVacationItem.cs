@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationItem
     {
+        public virtual THrPrsnVacation THrPrsnVacation { get; set; }
+        public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
     }
 }

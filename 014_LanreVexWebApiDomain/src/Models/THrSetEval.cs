@@ -5,5 +5,10 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrSetEval
     {
+        public string acSetEval { get; set; }
+        public string acType { get; set; }
+        public string acStatus { get; set; }
+        public decimal? anValue { get; set; }
+        public int anQId { get; set; }
     }
 }

@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetProfEduc
     {
+        public string AcName { get; set; }
+        public string AcCode { get; set; }
     }
 }

@@ -69,7 +69,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .Paginate(pagedRequest);
         }
 
-        public IQueryable<ThrJob> GetSuperirorJobs(string searchTerm, string filterBy = "")
+        public IQueryable<ThrJob> GetSuperiorJobs(string searchTerm, string filterBy = "")
         {
             // Active jobs only, excluding the job named by filterBy, so a job cannot be offered as
             // its own superior.
