@@ -56,6 +56,8 @@ namespace LanreVex.WebApi
         public string MFAApiUrl { get; set; }
 
         public string ObvoVoApiUrl { get; set; }
+
+        public string CompRegUrl { get; set; }
         public string ImportDataDir { get; set; }
 
 

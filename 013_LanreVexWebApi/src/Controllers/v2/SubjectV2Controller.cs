@@ -543,7 +543,7 @@ namespace LanreVex.WebApi.Controllers.v2
                     defaultCountryID = countriesLookup.Select(c => c.AcCountry).FirstOrDefault();
                 }
 
-                ServiceSoapClient client = new ServiceSoapClient(ServiceSoapClient.EndpointConfiguration.ServiceSoap);
+                ServiceSoapClient client = new ServiceSoapClient(ServiceSoapClient.EndpointConfiguration.ServiceSoap, _appSettings.CompRegUrl);
                 // At most MaxItems rows, 30 when not given, from the first page.
                 var xmlResult = client.getCompRegUnit2(
                     request.RegNo ?? "",
@@ -716,7 +716,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 // code always has a prefix.
                 var zipCodePrefix = thisCountry?.AcIsocode ?? forCountry;
 
-                ServiceSoapClient client = new ServiceSoapClient(ServiceSoapClient.EndpointConfiguration.ServiceSoap);
+                ServiceSoapClient client = new ServiceSoapClient(ServiceSoapClient.EndpointConfiguration.ServiceSoap, _appSettings.CompRegUrl);
 
                 // Main search call - get basic company data
                 var xmlResult = client.getCompRegUnit2(

@@ -6,7 +6,7 @@ namespace LanreVex.WebApi.Security.AuthSession
 
         bool Invalidate();
 
-        (string accessToken, bool byPassAuthorization, AuthSession authSession) Validate();
+        (string accessToken, bool isValid, AuthSession record) Validate();
         string GetRefreshToken();
         string GetAccessToken();
         AuthSession GetAuthSessionForRefreshToken();

@@ -1,5 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.Manufacturing;
 using System.Collections.Generic;
 using System.Linq;
 using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
