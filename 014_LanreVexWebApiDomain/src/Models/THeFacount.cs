@@ -17,7 +17,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnClerk3 { get; set; }
         public string AcLocked { get; set; }
         public DateTime AdTimeChg { get; set; }
-        public int AnUserIns { get; set; }
+        public int? AnUserIns { get; set; }
         public int AnUserChg { get; set; }
     }
 }

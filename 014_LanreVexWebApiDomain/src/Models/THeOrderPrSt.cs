@@ -10,8 +10,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcIdent { get; set; }
         public int AnQid { get; set; }
         public int AnSubNo { get; set; }
-        public DateTime AdTimeChg { get; set; }
-        public int AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
         public double AnPrice { get; set; }
         public decimal? AnSalePrice { get; set; }
         public string AcOrder { get; set; }
