@@ -136,8 +136,8 @@ public class AccountCardController : PantheonController
             _tPaLogManager.InsertLog(guid, "Request sent (Printing TGLAccountCard " + data.ReportType + ")", "SeltatixRQ", "", UserClaimsHelper.Id(User), _appSettings.LogPaas);
             // The request and response log entries bracket this remote call under the same GUID.
             var printingResult = await _wFApiPrintingClient.GetPrint(
-                wfApiData: UserClaimsHelper.WFApiData(User, _sessionCache),
-                args: new PrintingRequest
+                auth: UserClaimsHelper.WFApiData(User, _sessionCache),
+                data: new PrintingRequest
                 {
                     FormClassName = "TGLAccountCard",
                     ReportKey = data.ReportType,
@@ -159,8 +159,8 @@ public class AccountCardController : PantheonController
             _logger.LogError(new LogModelOut
             {
                 Action = "AccountCardPAASReport",
-                Area = LoggerArea.System,
-                LogLevel = LogLevel.Error,
+                Area = (int)LogAreaType.API,
+                LogLevel = (int)LogLevel.Error,
                 Domain = UserClaimsHelper.Domain(User),
                 Message = ex.Message,
                 Request = JsonConvert.SerializeObject(data),

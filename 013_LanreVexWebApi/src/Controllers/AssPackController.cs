@@ -96,12 +96,12 @@ public class AssPackController : ControllerBase
             _logger.LogError(new LogModelOut
             {
                 Action = "AssPack.GetReportARSO",
-                Area = (int)AreaApi.Api,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = e.Message,
                 Request = JsonConvert.SerializeObject(data),
-                Status = (int)UserLogStatus.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
             return NotFound();
@@ -123,12 +123,12 @@ public class AssPackController : ControllerBase
             _logger.LogError(new LogModelOut
             {
                 Action = "AssPack.GetARSO",
-                Area = (int)AreaApi.Api,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = e.Message,
                 Request = JsonConvert.SerializeObject(data),
-                Status = (int)UserLogStatus.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
             return NotFound();

@@ -154,12 +154,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = nameof(BalancePrint),
-                    Area = (int)LogModelArea.Api,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModelLogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModelStatus.Unhandled,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
