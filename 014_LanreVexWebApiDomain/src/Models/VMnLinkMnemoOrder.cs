@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VMnLinkMnemoOrder
     {
         public string AcLnkKey { get; set; }
-        public VHeOrder VHeOrder { get; set; }
+        public virtual VHeOrder VHeOrder { get; set; }
         public decimal? AnDocument { get; set; }
     }
 }
