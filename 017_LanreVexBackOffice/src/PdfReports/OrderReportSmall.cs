@@ -15,6 +15,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using static LanreVex_Data.Localizations.Localizer;
 using Font = iTextSharp.text.Font;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using Image = iTextSharp.text.Image;
 using Rectangle = iTextSharp.text.Rectangle;
 
@@ -167,7 +168,7 @@ namespace LanreVex.BackOffice.PdfReports
                 // reached. The label depends only on the order type.
                 consigneeTitleCell.AddElement(
                     new Paragraph(model.Consignee != null
-                            ? (model.OrderType == OrderType.Sale ? Loc.Orderer : Loc.Supplier)
+                            ? (model.OrderType == OrderType.Buyer ? Loc.Orderer : Loc.Supplier)
                             : " ", _textFontBold));
                 topInfo.AddCell(consigneeTitleCell);
 
@@ -181,7 +182,7 @@ namespace LanreVex.BackOffice.PdfReports
 
         static IElement GenerateInvoiceNumber(OrderReportViewModel model)
         {
-            var title = new Chunk((model.OrderType == OrderType.Sale ? Loc.OrderBuyer : Loc.Order) + " ", _largeFontBold);
+            var title = new Chunk((model.OrderType == OrderType.Buyer ? Loc.OrderBuyer : Loc.Order) + " ", _largeFontBold);
             // The fiscal number replaces the internal key only for BG localization and only when
             // it is present. In that case the internal key is printed below it as a separate row,
             // so neither number is lost.
@@ -259,12 +260,12 @@ namespace LanreVex.BackOffice.PdfReports
 
                 if (!string.IsNullOrEmpty(item.Note))
                 {
-                    itemPar.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemPar.Add(new Paragraph(item.Note, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
 
                 if (!string.IsNullOrEmpty(item.Description))
                 {
-                    itemPar.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, PaddingTop = 0 });
+                    itemPar.Add(new Paragraph(item.Description, _textFontSmall) { MultipliedLeading = _textLeadingSmall, SpacingBefore = 0 });
                 }
                 // The first column gets an empty paragraph. The content is added afterwards
                 // because a cell with added elements ignores the paragraph given at construction;
@@ -501,7 +502,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             // The wholesale reference line appears only on sales orders. It is printed even when
             // Reference is empty.
-            if (model.OrderType == OrderType.Sale)
+            if (model.OrderType == OrderType.Buyer)
             {
                 var wPRef = new Paragraph
                 {
@@ -625,7 +626,6 @@ namespace LanreVex.BackOffice.PdfReports
             if (string.IsNullOrEmpty(base64)) return Image.GetInstance((byte[])new ImageConverter().ConvertTo(new Bitmap(16, 16), typeof(byte[])));
 
             var img = Image.GetInstance(Convert.FromBase64String(base64));
-            img.ScaleToFitLineWhenOverflow = true;
             img.SetDpi(300, 300);
 
             // A logo smaller than the box in both dimensions keeps its own size, shrunk by 15
