@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THeCostDrvStatus
     {
         public string AcStatus { get; set; }
+        public string AcName { get; set; }
     }
 }

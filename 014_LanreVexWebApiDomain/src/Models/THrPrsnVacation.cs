@@ -6,6 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnVacation
     {
         public string AcWorker { get; set; }
-        public short AnYear { get; set; }
+        public decimal AnVacationLastYr { get; set; }
+        public int AnYear { get; set; }
     }
 }

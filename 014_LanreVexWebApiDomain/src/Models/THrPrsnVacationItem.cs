@@ -5,7 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THrPrsnVacationItem
     {
-        public virtual THrPrsnVacation THrPrsnVacation { get; set; }
-        public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
+        public THrPrsnVacation THrPrsnVacation { get; set; }
     }
 }

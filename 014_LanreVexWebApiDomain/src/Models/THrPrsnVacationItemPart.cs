@@ -6,8 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnVacationItemPart
     {
         public string AcWorker { get; set; }
+        public int AnYear { get; set; }
         public int AnId { get; set; }
-        public short AnYear { get; set; }
         public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
         public decimal AnDays { get; set; }
         public int AnDaysPerYear { get; set; }

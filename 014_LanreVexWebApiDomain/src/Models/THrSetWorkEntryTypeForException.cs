@@ -6,10 +6,10 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrSetWorkEntryTypeForException
     {
         public int AnQid { get; set; }
-        public int AnSetCalendarEntryTypeQid { get; set; }
-        public bool AbHoliday { get; set; }
-        public bool AbNightWork { get; set; }
-        public bool AbSaturday { get; set; }
-        public bool AbSunday { get; set; }
+        public decimal? AnSetCalendarEntryTypeQid { get; set; }
+        public bool? AbHoliday { get; set; }
+        public bool? AbNightWork { get; set; }
+        public bool? AbSaturday { get; set; }
+        public bool? AbSunday { get; set; }
     }
 }

@@ -6,6 +6,10 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TPaLinkCalendarItem
     {
         public int AnItemQid { get; set; }
-        public int? AnCalendarQid { get; set; }
+        public int AnCalendarQid { get; set; }
+        public int AnUserIns { get; set; }
+        public DateTime AdTimeIns { get; set; }
+        public int AnUserChg { get; set; }
+        public DateTime AdTimeChg { get; set; }
     }
 }

@@ -5,7 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TPaReports
     {
-        public string Acactive { get; set; }
         public string Acreport { get; set; }
+        public string Acactive { get; set; }
+        public string AcStoredProcedure { get; set; }
     }
 }

@@ -6,9 +6,9 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TTmCostDrvTmSubj
     {
         public string AcCostDrv { get; set; }
-        public string AcSubjType { get; set; }
         public string AcSubject { get; set; }
-        public int AnQId { get; set; }
+        public string AcSubjType { get; set; }
         public decimal? AnShareOfCosts { get; set; }
+        public int AnQId { get; set; }
     }
 }

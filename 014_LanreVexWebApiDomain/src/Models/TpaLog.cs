@@ -6,8 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TpaLog
     {
         public string AcName { get; set; }
+        public string AcValue { get; set; }
         public string AcType { get; set; }
         public string AcUserIp { get; set; }
-        public string AcValue { get; set; }
     }
 }

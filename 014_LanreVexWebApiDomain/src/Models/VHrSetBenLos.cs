@@ -5,5 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrSetBenLos
     {
+        public string AcName { get; set; }
+        public string AcBeneLos { get; set; }
     }
 }

@@ -5,6 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VMnLinkMnemoOrder
     {
-        public virtual VHeOrder VHeOrder { get; set; }
+        public string AcLnkKey { get; set; }
+        public VHeOrder VHeOrder { get; set; }
+        public decimal? AnDocument { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
 using System.Collections.Generic;
 using System.Linq;
