@@ -118,4 +118,12 @@ public class TPaSysParamSysManager : BaseManager<TPaSysParamSys>,
 			.Execute<EncDataResult>()
 			.FirstOrDefault();
 	}
+
+	/// <summary>
+	/// The localization code of the first settings row, or null when the table is empty.
+	/// </summary>
+	public string GetLocalization()
+	{
+		return DbEntitySet.Select(p => p.AcLocalization).FirstOrDefault();
+	}
 }

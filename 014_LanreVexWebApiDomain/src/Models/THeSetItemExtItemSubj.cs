@@ -16,5 +16,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcIsGTIN { get; set; }
         public string AcIsSKU { get; set; }
         public string AcDefault { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
     }
 }

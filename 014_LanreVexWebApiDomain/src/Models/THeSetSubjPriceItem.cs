@@ -12,5 +12,19 @@ namespace LanreVex.WebApiDomain.Models
         public string AcAcctCost { get; set; }
         public DateTime ADTIMEINS { get; set; }
         public int ANUSERINS { get; set; }
+        public string ACCURRENCY { get; set; }
+        public string ACFORMULA { get; set; }
+        public string ACINVOINOUT { get; set; }
+        public DateTime? ADDATESTART { get; set; }
+        public DateTime? ADTIMECHG { get; set; }
+        public int ANDELIVERYDEADLINE { get; set; }
+        public int ANPAYMENTDEADLINE { get; set; }
+        public decimal ANPRICE { get; set; }
+        public decimal ANREBATE { get; set; }
+        public int? ANUSERCHG { get; set; }
+        public string AcNote { get; set; }
+        public decimal AnRebate2 { get; set; }
+        public decimal AnRebate3 { get; set; }
+        public decimal? AnSalePrice { get; set; }
     }
 }

@@ -6,5 +6,8 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnVacationItem
     {
         public THrPrsnVacation THrPrsnVacation { get; set; }
+        public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
+        public string AcWorker { get; set; }
+        public int AnYear { get; set; }
     }
 }

@@ -47,7 +47,7 @@ namespace LanreVex.WebApiDomain.Managers
         {
             // Despite the parameter name, the lookup is by job name, returning the department or
             // null.
-            return Context.ThrJob.Where(x => x.acName == jobId).Select(x => x.AcDeptId).FirstOrDefault();
+            return Context.ThrJob.Where(x => x.acName == jobId).Select(x => x.acDeptId).FirstOrDefault();
         }
 
         public IQueryable<ThrJob> GetAllJobs(PagedRequest pagedRequest)
@@ -57,7 +57,7 @@ namespace LanreVex.WebApiDomain.Managers
             return Context.ThrJob
                 .Where(q =>
                     ((string.IsNullOrEmpty(pagedRequest.Keywords)
-                      || q.AcDeptId.ToLower().Contains(pagedRequest.Keywords.ToLower())
+                      || q.acDeptId.ToLower().Contains(pagedRequest.Keywords.ToLower())
                       || q.acName.ToLower().Contains(pagedRequest.Keywords.ToLower())
                       || q.acName2.ToLower().Contains(pagedRequest.Keywords.ToLower())
                       || q.acNameSuperior.ToLower().Contains(pagedRequest.Keywords.ToLower())
@@ -88,7 +88,7 @@ namespace LanreVex.WebApiDomain.Managers
             var jobToSave = new ThrJob
             {
                 acActive = job.IsActive ? "T" : "F",
-                AcDeptId = job.Department ?? string.Empty,
+                acDeptId = job.Department ?? string.Empty,
                 acName = job.Name,
                 acName2 = job.Name2,
                 acNameSuperior = job.NameSuperior ?? string.Empty,
@@ -105,7 +105,7 @@ namespace LanreVex.WebApiDomain.Managers
             var _job = DbEntitySet.FirstOrDefault(q => q.anQId == job.Id);
 
             _job.acActive = job.IsActive ? "T" : "F";
-            _job.AcDeptId = job.Department ?? string.Empty;
+            _job.acDeptId = job.Department ?? string.Empty;
             _job.acName = job.Name;
             _job.acName2 = job.Name2;
             _job.acNameSuperior = job.NameSuperior ?? string.Empty;

@@ -22,5 +22,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// The bool result reports whether the MFA parameters were stored.
         /// </summary>
         bool SetMFAParams(MFASysParamSysFields fields);
+
+        string GetLocalization();
     }
 }
