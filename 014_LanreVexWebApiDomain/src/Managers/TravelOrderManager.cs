@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using SELTATIX.Contracts.Enums;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Enums;
@@ -146,6 +147,67 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("nUserId", currentUserId)
                 .WithParameter("WholeDocument", SqlParamBool.True)
             .Execute<SpExecResult>().FirstOrDefault();
+        }
+
+        /// <summary>
+        /// Filters run in this order: keyword and list filters on the view, then the generic
+        /// Filter, then Sort; the total is counted before paging, so it covers every match, not
+        /// just one page.
+        /// </summary>
+        public PagedResult<TravelOrdersList> Get(TravelOrderPagedRequest pagedRequest, string? worker = null, bool travelOrderOnlyLeader = false)
+        {
+            // A leader limited to his team sees the orders of the workers he leads and his own.
+            var leaderWorkers = travelOrderOnlyLeader && !string.IsNullOrEmpty(worker) ? _vrhPrsnManager.GetLeaderWorkersCodes(worker) ?? new List<string>() : null;
+
+            // AcKeyDisplay has no column of its own in the query, so sorting on it is mapped to
+            // AcKey.
+            if (pagedRequest.SortColumn == "AcKeyDisplay")
+            {
+                pagedRequest.SortColumn = "AcKey";
+            }
+
+            // With no sort column given, the newest keys come first.
+            if (string.IsNullOrEmpty(pagedRequest.SortColumn))
+            {
+                pagedRequest.SortColumn = "AcKey";
+                pagedRequest.SortOrder = PagingExtensions.SortOrderDesc;
+            }
+
+            // A null filter list means no restriction, but an empty list matches no rows. Keyword
+            // search ignores case on text columns, while value and date match only by prefix of
+            // their string form.
+            var filtered = DbEntitySet
+                .Where(q =>
+
+                (string.IsNullOrEmpty(pagedRequest.UserWorker) || q.AcWorker == pagedRequest.UserWorker) &&
+
+                (leaderWorkers == null || leaderWorkers.Contains(q.AcWorker) || q.AcWorker == worker) &&
+
+                (string.IsNullOrEmpty(pagedRequest.Keywords) || (q.AcKey.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AcKeyView.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AcWorker.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AcVerifyStatusName.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AcDept.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AnValue.ToString().StartsWith(pagedRequest.Keywords) ||
+                q.AcVehicle.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AcDocType.ToLower().Contains(pagedRequest.Keywords.ToLower()) ||
+                q.AdDate.ToString().StartsWith(pagedRequest.Keywords))) &&
+                (pagedRequest.Workers == null || pagedRequest.Workers.Contains(q.AcWorker)) &&
+                (pagedRequest.Departments == null || pagedRequest.Departments.Contains(q.AcDept)) &&
+                (pagedRequest.Statuses == null || pagedRequest.Statuses.Contains(q.AcVerifyStatusName)) &&
+                (pagedRequest.Vehicles == null || pagedRequest.Vehicles.Contains(q.AcCarRegNo)) &&
+                (pagedRequest.DocTypes == null || pagedRequest.DocTypes.Contains(q.AcDocType)) &&
+                (pagedRequest.TravelDateFrom == null || q.AdDate >= pagedRequest.TravelDateFrom) &&
+                (pagedRequest.TravelDateTo == null || q.AdDate <= pagedRequest.TravelDateTo)
+                ).ToResponseModels()
+                .Filter(pagedRequest)
+                .Sort(pagedRequest);
+
+            return new PagedResult<TravelOrdersList>
+            {
+                TotalItems = filtered.Count(),
+                Items = filtered.Paginate(pagedRequest)
+            };
         }
 
         public VRwTrvl Get(string acKey)

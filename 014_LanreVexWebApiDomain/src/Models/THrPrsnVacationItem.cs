@@ -9,5 +9,7 @@ namespace LanreVex.WebApiDomain.Models
         public virtual THrSetVacationFormula THrSetVacationFormula { get; set; }
         public string AcWorker { get; set; }
         public int AnYear { get; set; }
+        public decimal AnDays { get; set; }
+        public int AnDaysPerYear { get; set; }
     }
 }

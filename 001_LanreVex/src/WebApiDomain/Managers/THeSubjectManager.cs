@@ -68,5 +68,29 @@ namespace LanreVex.WebApiDomain.Managers
             // missing id returns false.
             return DbEntitySet.Any(s => s.AcSubject == id);
         }
+
+        IQueryable<THeSetSubj> ITheSubjectManager.Get()
+        {
+            return DbEntitySet;
+        }
+
+        /// <summary>
+        /// Subjects marked as warehouses whose code or name contains the search text; an empty
+        /// search returns them all.
+        /// </summary>
+        IQueryable<THeSetSubj> ITheSubjectManager.GetWarehousesSubjects(string searchTerm)
+        {
+            return DbEntitySet.Where(x => x.AcWarehouse == "T" &&
+                (string.IsNullOrEmpty(searchTerm) || x.AcSubject.Contains(searchTerm) || x.AcName2.Contains(searchTerm)));
+        }
+
+        /// <summary>
+        /// Subjects that can perform an education, by code or name containing the search text; an
+        /// empty search returns them all.
+        /// </summary>
+        IQueryable<THeSetSubj> ITheSubjectManager.GetEducationPerformers(string searchTerm)
+        {
+            return DbEntitySet.Where(x => string.IsNullOrEmpty(searchTerm) || x.AcSubject.Contains(searchTerm) || x.AcName2.Contains(searchTerm));
+        }
     }
 }
