@@ -1,5 +1,6 @@
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
