@@ -443,6 +443,7 @@ namespace LanreVex.WebApi
 
             var appSettingsSection = Configuration.GetSection("AppSettings");
             services.Configure<AppSettings>(appSettingsSection);
+            services.Configure<PantheonBuildSettings>(Configuration.GetSection("PantheonBuildSettings"));
 
             // Master connection string
             var masterDbContextFactory = services.BuildServiceProvider().GetService<IMasterContextFactory>();

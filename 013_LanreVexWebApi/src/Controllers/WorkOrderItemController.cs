@@ -15,6 +15,7 @@ using LanreVex.WebApiDomain.Models;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using WoExOperWorkResult = LanreVex.WebApi.Contracts.WoExOperWorkResult;
 
 namespace LanreVex.WebApi.Controllers
 {

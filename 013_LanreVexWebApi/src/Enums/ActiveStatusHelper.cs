@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.WebApi.Enums
 {

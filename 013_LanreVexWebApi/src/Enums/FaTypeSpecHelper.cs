@@ -1,4 +1,4 @@
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Enums

@@ -1,5 +1,5 @@
 using LanreVex.WebApi.Contracts.v2;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Helpers.WebappManifestHelperV2

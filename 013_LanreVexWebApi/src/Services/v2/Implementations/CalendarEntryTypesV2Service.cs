@@ -13,7 +13,7 @@ using LanreVex.WebApiDomain.Models.WorkHours;
 using LanreVex.WebApiDomain.Extensions.Entities.WorkHours;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
-using LanreVex_Data.Localizations.Localizer;
+using static LanreVex_Data.Localizations.Localizer;
 
 namespace LanreVex.WebApi.Services.v2.Implementations
 {
