@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Biz;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Models;

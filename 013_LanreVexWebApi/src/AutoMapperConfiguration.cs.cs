@@ -1,5 +1,6 @@
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Report;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;

@@ -1,5 +1,6 @@
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
+using LanreVex.WebApi.Extensions;
 using LanreVex.WebApiDomain.Models;
 using OurEmployeesTypes = LanreVex.WebApi.Contracts;
 using TheirEmployeesTypes = LanreVex.WFClient.Server;

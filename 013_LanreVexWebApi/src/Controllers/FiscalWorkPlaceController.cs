@@ -12,6 +12,7 @@ using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using SELTATIX.Contracts;
 using SELTATIX.Contracts.Enums;
+using SELTATIX.Contracts.Extensions;
 using SELTATIX.Exports;
 using SELTATIX.ObvoVo;
 using LanreVex.WebApi.Contracts;
@@ -21,6 +22,7 @@ using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiLibs.Models;
 
 namespace LanreVex.WebApi.Controllers
 {

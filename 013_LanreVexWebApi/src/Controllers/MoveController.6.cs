@@ -10,10 +10,15 @@ using Newtonsoft.Json;
 
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
+using LanreVex.WebApi.Contracts.v2.Document;
 using LanreVex.WebApi.Contracts.v2.Move;
+using LanreVex.WebApi.Contracts.v2.Order;
 using LanreVex.WebApi.Contracts.v2.Tax;
 using LanreVex.WebApi.Controllers.v2;
+using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Models;
+using LanreVex.WebApi.Validators.Factories;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -21,6 +26,11 @@ using LanreVex.WebApiDomain.Models;
 
 using SELTATIX.Contracts.Enums;
 using SELTATIX.Exports;
+using SELTATIX.Exports.Mappings;
+using SELTATIX.Exports.Records;
+using SELTATIX.Exports.Records.Move;
+using SELTATIX.FTS;
+using SELTATIX.ObvoVo.Clients;
 using SELTATIX.ObvoVo.Contracts;
 
 using System;

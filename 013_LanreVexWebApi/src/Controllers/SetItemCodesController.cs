@@ -7,6 +7,7 @@ using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Primitives;
 using Newtonsoft.Json;
 using NLog.Targets.Wrappers;
+using LanreVex.Taldalix;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;

@@ -8,7 +8,10 @@ using Newtonsoft.Json;
 using SELTATIX.Contracts;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
+using LanreVex.WebApi.Contracts.ReceivedBill;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
+using LanreVex.WebApi.Delegates;
+using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -19,13 +22,17 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using static Azure.Core.HttpHeader;
+using LanreVex.WebApi.Helpers.SelectListHelper;
 using Task = System.Threading.Tasks.Task;
 using System.Xml.Linq;
 using LanreVex.WFApi.Contracts;
 using Microsoft.Extensions.Configuration;
 using Microsoft.IdentityModel.Tokens;
 using System.Text.Json;
+using SELTATIX.Imports.Models;
+using LanreVex.WebApi.Helpers.ComparableObject;
 using Microsoft.Identity.Client;
+using SELTATIX.Imports;
 
 namespace LanreVex.WebApi.Controllers
 {

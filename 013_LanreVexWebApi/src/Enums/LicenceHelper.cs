@@ -1,6 +1,7 @@
 using LanreVex.WebApi.Contracts;
 using System.Collections.Generic;
 using System.Linq;
+using LanreVex.WebApiDomain.Enums.LicenceTypes;
 
 namespace LanreVex.WebApi.Enums
 {

@@ -14,6 +14,8 @@ using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Services.Interfaces;
+using LanreVex.WFAdapter;
 using LanreVex.WFClient.Interfaces;
 using System;
 using System.Collections.Generic;

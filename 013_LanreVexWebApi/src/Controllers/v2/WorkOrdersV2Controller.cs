@@ -14,6 +14,8 @@ using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;
+using SixLabors.ImageSharp;
+using SixLabors.ImageSharp.Processing;
 
 namespace LanreVex.WebApi.Controllers.v2
 {

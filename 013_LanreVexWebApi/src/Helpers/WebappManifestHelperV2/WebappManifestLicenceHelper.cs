@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using LanreVex.WebApi.Contracts.v2;
+using LanreVex.WebApiDomain.Enums.LicenceTypes;
 
 namespace LanreVex.WebApi.Helpers.WebappManifestHelperV2
 {

@@ -11,6 +11,7 @@ namespace LanreVex.WebApi.Controllers.v2.CashRegister
     using LanreVex.WebApi.Contracts.Enums;
     using LanreVex.WebApiDomain.Managers.v2;
     using LanreVex.WebApiDomain.Extensions;
+    using LanreVex.WebApi.Contracts.v2.CashRegister;
     using AutoMapper;
 
     /// <summary>

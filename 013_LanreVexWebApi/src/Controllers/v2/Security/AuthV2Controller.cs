@@ -2,6 +2,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApi.Controllers;
 using LanreVex.WebApi.Security;
 using LanreVex.WebApi.Security.AuthSession;

@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Security;
 using LanreVex.WebApi.Services.Interfaces.v2;

@@ -1,7 +1,10 @@
 using AutoMapper;
 using Microsoft.AspNetCore.Http;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Converters;
 using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Models.Pagination;
+using LanreVex.WebApi.Parsers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WFClient.Interfaces;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -9,8 +12,12 @@ using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
 using LanreVex.WFApi.Contracts;
 using Task = System.Threading.Tasks.Task;
+using LanreVex.WebApiDomain.LegacyModels;
+using LanreVex.WebApiDomain.LegacyModels.Views;
 using LanreVex.WebApiDomain.ProcedureModels;
+using LanreVex.WebApiDomain.StorageModels.Params;
 using System.Security.Claims;
+using LanreVex.WebApiDomain.Models.PartnerPortal;
 using Microsoft.Extensions.Logging;
 
 

@@ -4,23 +4,36 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.FilterDropdownData;
+using LanreVex.WebApi.Contracts.HBZ;
+using LanreVex.WebApi.Contracts.Notifications;
 using LanreVex.WebApi.Contracts.Tables;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Contracts.WorkHours;
+using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Resources;
 using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.Interfaces.v2;
+using LanreVex.WebApi.Services.Messages;
 using LanreVex.WebApiDomain;
+using LanreVex.WebApiDomain.Constants;
+using LanreVex.WebApiDomain.CoreEngine;
+using LanreVex.WebApiDomain.Exceptions;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Extensions.Entities;
+using LanreVex.WebApiDomain.Extensions.Entities.HBZ;
 using LanreVex.WebApiDomain.Extensions.Entities.TimeAttendance;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Managers.WorkHours.Interfaces;
+using LanreVex.WebApiDomain.Migrations;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.Legacy;
 using LanreVex.WebApiDomain.Models.WorkHours;
 using LanreVex.WebApiDomain.Models.WorkHours.v2;
+using LanreVex.WebApiDomain.Models.v2;
+using LanreVex.WebApiDomain.Shared;
 
 namespace LanreVex.WebApi.Services.Implementations.v2
 {

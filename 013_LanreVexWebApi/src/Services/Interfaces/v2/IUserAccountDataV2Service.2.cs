@@ -1,4 +1,5 @@
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 
 namespace LanreVex.WebApi.Services.Interfaces.v2
 {

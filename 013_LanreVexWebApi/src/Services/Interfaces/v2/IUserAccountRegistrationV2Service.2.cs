@@ -1,3 +1,4 @@
+using LanreVex.WebApi.Contracts.v2.UserV2;
 
 namespace LanreVex.WebApi.Services.Interfaces.v2
 {

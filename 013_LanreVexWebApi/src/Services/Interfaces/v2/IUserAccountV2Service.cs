@@ -1,3 +1,4 @@
+using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApi.Services.Interfaces.v2

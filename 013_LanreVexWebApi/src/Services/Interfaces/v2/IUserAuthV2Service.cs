@@ -1,6 +1,7 @@
 using LanreVex.WebApi.Contracts;
 using static LanreVex.WebApi.Contracts.Enums.Permissions;
 using LanreVex.WebApi.Security.UserAuth;
+using LanreVex.WebApiDomain.Enums.LicenceTypes;
 using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Services.Interfaces.v2

@@ -3,7 +3,9 @@ using System.Linq;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Services.Interfaces.v2.UserAccountV2;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 

@@ -3,6 +3,8 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.v2.UserV2;
+using LanreVex.WebApi.Exceptions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApiDomain;

@@ -8,6 +8,7 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApiDomain.Managers.Interfaces;

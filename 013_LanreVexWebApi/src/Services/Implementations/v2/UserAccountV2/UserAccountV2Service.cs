@@ -8,6 +8,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System.Linq;
 using System.Security.Claims;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 
 namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
 {
