@@ -55,7 +55,7 @@ namespace LanreVex.WebApiDomain.Managers
                 // Only the En and Np localizations send a version tag to the insert procedure;
                 // every other localization sends an empty string.
                 var loc = Localization.Parse(_tPaSysParamSysManager.Get().Select(p => p.AcLocalization).FirstOrDefault());
-                if (loc == Localization.Code.En || loc == Localization.Code.Np)
+                if (loc == Localization.Code.EN || loc == Localization.Code.Np)
                 {
                     cVersion = "202011";
                 }

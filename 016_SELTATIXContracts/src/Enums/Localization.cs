@@ -49,6 +49,7 @@ namespace SELTATIX.Contracts.Enums
             Russian = 11,
             Czech = 12,
             Slovak = 13,
+            Np = 14,
         }
 
         /// <summary>
