@@ -1,5 +1,6 @@
 using System.Linq;
 using Microsoft.EntityFrameworkCore;
+using LanreVex.WebApiDomain.Models.Manufacturing;
 
 namespace LanreVex.WebApiDomain.Models;
 

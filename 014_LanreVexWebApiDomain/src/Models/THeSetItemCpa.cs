@@ -9,9 +9,9 @@ namespace LanreVex.WebApiDomain.Models
         public string AcClassProdByAct { get; set; }
         public string AcDocType { get; set; }
         public int AnQid { get; set; }
-        public int AnUserIns { get; set; }
-        public DateTime AdTimeIns { get; set; }
-        public int AnUserChg { get; set; }
-        public DateTime AdTimeChg { get; set; }
+        public int? AnUserIns { get; set; }
+        public DateTime? AdTimeIns { get; set; }
+        public int? AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
     }
 }

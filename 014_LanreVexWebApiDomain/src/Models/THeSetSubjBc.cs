@@ -12,8 +12,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSubject { get; set; }
         public string AcType { get; set; }
         public string AcSubjectP { get; set; }
-        public DateTime AdTimeChg { get; set; }
-        public int AnUserChg { get; set; }
+        public DateTime? AdTimeChg { get; set; }
+        public int? AnUserChg { get; set; }
         public int AnQid { get; set; }
     }
 }

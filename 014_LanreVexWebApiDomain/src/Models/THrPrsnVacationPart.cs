@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrPrsnVacationPart
     {
         public string AcWorker { get; set; }
-        public int AnYear { get; set; }
+        public short AnYear { get; set; }
         public int AnId { get; set; }
         public int AnQid { get; set; }
         public DateTime? AdDateFrom { get; set; }

@@ -29,6 +29,7 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         public DateTime AdDateDue { get; set; }
         public int AnQid { get; set; }
+        public int AnWoexItemQid { get; set; }
         public int AnMultiIssueId { get; set; }
  
         /// <summary>
@@ -42,6 +43,5 @@ namespace LanreVex.WebApiDomain.Models
         /// </summary>
         [ForeignKey("AcIdent")]
         public virtual THeSetItem AcIdentNavigation { get; set; }
-        public int AnWoexItemQid { get; set; }
     }
 }
