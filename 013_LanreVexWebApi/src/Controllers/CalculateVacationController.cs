@@ -115,7 +115,7 @@ namespace LanreVex.WebApi.Controllers
 
             IEnumerable<VHrPrsnVacation> vHrPrsnVacations = _vHrPrsnVacationManager.Get(request);
 
-            return Mapper.Map<List<PrsnVacation>>(vHrPrsnVacations);
+            return _mapper.Map<List<PrsnVacation>>(vHrPrsnVacations);
         }
 
         [HttpGet("get-grid-settings")]
@@ -129,7 +129,7 @@ namespace LanreVex.WebApi.Controllers
             WorkingPlaces = _thrJobManager.GetFilterDropdownData(),
             CalculationYear = GetCalculationYear(),
             CalculationCriteria = _tHrSetVacationFormulaMManager.GetFilterDropdownData(),
-            CalendarAbsenceTypes = Mapper.Map<List<SetCalendarAbsence>>(_vHrSetCalendarAbsenceManager.GetAbsenceTypes()),
+            CalendarAbsenceTypes = _mapper.Map<List<SetCalendarAbsence>>(_vHrSetCalendarAbsenceManager.GetAbsenceTypes()),
             EmploymentStatuses = _vHrSetPrsnStatusManager.GetFilterDropdownData(),
             ManualCriteria = GetManualCriteria()
         };
@@ -139,7 +139,7 @@ namespace LanreVex.WebApi.Controllers
         {
             try
             {
-                PrsnVacation vacation = Mapper.Map<PrsnVacation>(_vHrPrsnVacationManager.GetById(request.Worker, request.Year));
+                PrsnVacation vacation = _mapper.Map<PrsnVacation>(_vHrPrsnVacationManager.GetById(request.Worker, request.Year));
 
                 if (vacation == null)
                 {
@@ -190,7 +190,7 @@ namespace LanreVex.WebApi.Controllers
         public IEnumerable<EmployTypes> GetEmployTypes()
         {
             var employTypes = _vHrSetEmployTypeManager.Get();
-            return Mapper.Map<List<EmployTypes>>(employTypes);
+            return _mapper.Map<List<EmployTypes>>(employTypes);
         }
 
         [HttpGet("GetAutomaticCriteria")]
@@ -227,7 +227,7 @@ namespace LanreVex.WebApi.Controllers
             var calculationWorkers = GetWorkersForCalculation(request.VacationInfo);
             var workersKeys = calculationWorkers?.Select(x => x.AcWorker);
             var proportionalVacations = _tHrPrsnVacationManager.PrepareProportionalCalculation(workersKeys, request.VacationInfo);
-            return Mapper.Map<IEnumerable<VacationProportional>>(proportionalVacations);
+            return _mapper.Map<IEnumerable<VacationProportional>>(proportionalVacations);
         }
 
         [HttpPost]

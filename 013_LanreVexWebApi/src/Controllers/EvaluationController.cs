@@ -5,6 +5,7 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using System.Web;
+using System.Xml.Linq;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -39,11 +40,11 @@ namespace LanreVex.WebApi.Controllers
 
             var evalSumPoints = GetSumPointsSetting();
 
-            var prsnEvaluationData = Mapper.Map<List<PrsnEvaluation>>(_thrPrsnjobEvalManager.GetJobEvalsByWorker(worker, dateFrom, dateTo));
+            var prsnEvaluationData = _mapper.Map<List<PrsnEvaluation>>(_thrPrsnjobEvalManager.GetJobEvalsByWorker(worker, dateFrom, dateTo));
 
-            var evaluationData = Mapper.Map<List<Evaluation>>(_thrPrsnjobEvalPosManager.GetEvaluationByWorker(worker, dateFrom, dateTo));
+            var evaluationData = _mapper.Map<List<Evaluation>>(_thrPrsnjobEvalPosManager.GetEvaluationByWorker(worker, dateFrom, dateTo));
 
-            var categoryData = Mapper.Map<IEnumerable<EvaluationCategory>>(_thrSetEvalManager.GetEvaluationCategories());
+            var categoryData = _mapper.Map<IEnumerable<EvaluationCategory>>(_thrSetEvalManager.GetEvaluationCategories());
 
             foreach (var item in prsnEvaluationData)
             {
@@ -64,7 +65,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("workers-evaluation")]
         public ActionResult<PagedResult<PaEmployee>> GetWorkersForEvaluation([FromQuery] EmployeePagedRequest data)
         {
-            var workers = Mapper.Map<IEnumerable<PaEmployee>>(_vhrPrsnManager.GetWorkersForEvaluation().ToList());
+            var workers = _mapper.Map<IEnumerable<PaEmployee>>(_vhrPrsnManager.GetWorkersForEvaluation().ToList());
 
             var evaluationData = _thrPrsnjobEvalManager.GetJobEvals();
 

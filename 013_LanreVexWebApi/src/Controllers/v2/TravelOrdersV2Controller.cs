@@ -1468,7 +1468,7 @@ namespace LanreVex.WebApi.Controllers.v2
 
         private bool CanUpdate(string docType, string worker)
         {
-            return HasDocTypeAuth(docType, worker, Contracts.Enums.Permissions.PermissionLevel.Update);
+            return HasDocTypeAuth(docType, worker, Contracts.Enums.Permissions.PermissionLevel.Write);
         }
 
         private bool CanDelete(string docType, string worker)

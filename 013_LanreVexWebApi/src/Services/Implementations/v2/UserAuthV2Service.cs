@@ -265,15 +265,15 @@ public class UserAuthV2Service : IUserAuthV2Service
 
         switch (level)
         {
-            case PermissionLevel.Select:
+            case PermissionLevel.Read:
                 return permissions.CanSelect;
-            case PermissionLevel.Update:
+            case PermissionLevel.Write:
                 return permissions.CanUpdate;
             case PermissionLevel.Delete:
                 return permissions.CanDelete;
-            case PermissionLevel.OwnerSelect:
+            case PermissionLevel.OwnerRead:
                 return permissions.CanOwnerSelect;
-            case PermissionLevel.OwnerUpdate:
+            case PermissionLevel.OwnerWrite:
                 return permissions.CanOwnerUpdate;
             case PermissionLevel.OwnerDelete:
                 return permissions.CanOwnerDelete;
@@ -290,10 +290,10 @@ public class UserAuthV2Service : IUserAuthV2Service
     {
         switch (level)
         {
-            case PermissionLevel.OwnerSelect:
-                return PermissionLevel.Select;
-            case PermissionLevel.OwnerUpdate:
-                return PermissionLevel.Update;
+            case PermissionLevel.OwnerRead:
+                return PermissionLevel.Read;
+            case PermissionLevel.OwnerWrite:
+                return PermissionLevel.Write;
             case PermissionLevel.OwnerDelete:
                 return PermissionLevel.Delete;
             default:
@@ -305,10 +305,10 @@ public class UserAuthV2Service : IUserAuthV2Service
     {
         switch (level)
         {
-            case PermissionLevel.Select:
-                return PermissionLevel.OwnerSelect;
-            case PermissionLevel.Update:
-                return PermissionLevel.OwnerUpdate;
+            case PermissionLevel.Read:
+                return PermissionLevel.OwnerRead;
+            case PermissionLevel.Write:
+                return PermissionLevel.OwnerWrite;
             case PermissionLevel.Delete:
                 return PermissionLevel.OwnerDelete;
             default:
