@@ -11,6 +11,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
 using SELTATIX.Contracts.Enums;
+using Exception = LanreVex.WebApi.Contracts.Exception;
 
 namespace LanreVex.WebApi.Controllers
 {

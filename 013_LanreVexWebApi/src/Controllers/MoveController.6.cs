@@ -27,6 +27,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
+using DocMasterResources = LanreVex.WebApi.Resources.Document.DocumentResources;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -18,12 +18,14 @@ using LanreVex.WFClient.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using static Azure.Core.HttpHeader;
 using Task = System.Threading.Tasks.Task;
 using System.Xml.Linq;
 using LanreVex.WFApi.Contracts;
 using Microsoft.Extensions.Configuration;
 using Microsoft.IdentityModel.Tokens;
 using System.Text.Json;
+using Microsoft.Identity.Client;
 
 namespace LanreVex.WebApi.Controllers
 {

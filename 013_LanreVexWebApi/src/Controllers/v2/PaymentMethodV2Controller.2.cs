@@ -6,6 +6,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain;
 using Interf = LanreVex.WebApiDomain.Managers.Interfaces;
+using Impl = LanreVex.WebApiDomain.Managers.Implementations;
 
 namespace LanreVex.WebApi.Controllers.v2;
 
