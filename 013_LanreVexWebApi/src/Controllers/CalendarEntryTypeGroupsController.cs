@@ -134,7 +134,7 @@ namespace LanreVex.WebApi.Controllers
             return new CalendarEntryTypeGroupParam
             {
                 WorkPlan = record.AcHourWorkPlan,
-                DateBegin = record.AdDateBeginHourWork ?? System.DateTime.Now.AddYears(-1)
+                DateBegin = record.AdDateBeginHourWork
             };
         }        
 

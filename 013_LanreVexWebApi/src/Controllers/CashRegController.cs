@@ -76,11 +76,11 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "CashReg.GetCasgRegPayments",
-                    Area = (int)LogArea.WebApi,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(HttpContext.User),
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = (int)LogStatus.Error,
+                    Status = (int)LogStatusType.Error,
                     LogLevel = (int)LogLevel.Error,
                     UserName = UserClaimsHelper.Username(HttpContext.User)
                 });
@@ -118,11 +118,11 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "CashReg.DeleteCashRegByAcKeyAndType",
-                    Area = (int)LogArea.WebApi,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(HttpContext.User),
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = (int)LogStatus.Error,
+                    Status = (int)LogStatusType.Error,
                     LogLevel = (int)LogLevel.Error,
                     UserName = UserClaimsHelper.Username(HttpContext.User)
                 });

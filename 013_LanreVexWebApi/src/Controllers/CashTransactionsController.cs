@@ -135,7 +135,7 @@ namespace LanreVex.WebApi.Controllers
 
                 // Only travel orders whose document type is in the "S" group are kept as linked
                 // travel orders.
-                var orderDocTypeList = _documentTypeManager.GetDocumentTypes("S").Select(x => x.AcDocType).ToList();
+                var orderDocTypeList = _documentTypeManager.GetDocumentTypes("S", "").Select(x => x.AcDocType).ToList();
                 var travelOrderList = new List<VRwTrvl>();
                 var travelOrderLinks = _travelOrderManager.GetByListAcKeys(result.Items.Select(x => x.LinkKey).ToList());
                 foreach (var order in travelOrderLinks)

@@ -97,9 +97,9 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Currency.GetFxRate",
                     Domain = UserClaimsHelper.Domain(User),
                     UserName = UserClaimsHelper.Username(User),
-                    Area = (int)EnumSetLogArea.Currency,
+                    Area = (int)LogAreaType.API,
                     Status = 0,
-                    LogLevel = (int)EnumSetLogLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data)
                 });
@@ -136,9 +136,9 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Currency.GetIdentFxRate",
                     Domain = UserClaimsHelper.Domain(User),
                     UserName = UserClaimsHelper.Username(User),
-                    Area = (int)EnumSetLogArea.Currency,
+                    Area = (int)LogAreaType.API,
                     Status = 0,
-                    LogLevel = (int)EnumSetLogLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data)
                 });
@@ -162,9 +162,9 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Currency.GetCurrencyChangePrintCalc",
                     Domain = UserClaimsHelper.Domain(User),
                     UserName = UserClaimsHelper.Username(User),
-                    Area = (int)EnumSetLogArea.Currency,
+                    Area = (int)LogAreaType.API,
                     Status = 0,
-                    LogLevel = (int)EnumSetLogLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data)
                 });

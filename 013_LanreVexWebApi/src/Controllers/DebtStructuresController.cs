@@ -169,12 +169,12 @@ public class DebtStructuresController : PantheonController
             _logger.LogError(new LogModelOut
             {
                 Action = "DebtStructuresPrint",
-                Area = LogArea.FE,
+                Area = (int)AreaType.WEBSITE,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = e.Message,
                 Request = JsonConvert.SerializeObject(data),
-                Status = LogStatus.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
             // Any failure, including in template building or saving, gives a null body instead of

@@ -186,12 +186,12 @@ public class DocTextController : ControllerBase
             _logger.LogError(new LogModelOut()
             {
                 Action = "Remove",
-                Area = LogAreaEnum.RemoveDocText,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = LogLevelEnum.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = ex.Message,
                 Request = model.Id,
-                Status = LogStatusEnum.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
             // The inner exception message is preferred because it usually carries the database

@@ -439,11 +439,11 @@ namespace LanreVex.WebApi.Controllers.v2
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogArea.salesOrder,
+                Area = (int)LogAreaType.API,
                 Domain = domain,
                 LogLevel = (int)LogLevel.Error,
                 Message = message,
-                Status = (int)ActionStatus.None,
+                Status = (int)LogStatusType.Error,
                 UserName = username
             });
         }
