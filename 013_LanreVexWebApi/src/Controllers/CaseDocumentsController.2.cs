@@ -47,9 +47,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.Get",
                     Request = JsonConvert.SerializeObject(data),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return null;
@@ -74,9 +74,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.Create",
                     Request = JsonConvert.SerializeObject(paDocument),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return null;
@@ -107,9 +107,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.Update",
                     Request = JsonConvert.SerializeObject(paDocument),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return BadRequest(ex);
@@ -135,9 +135,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.GetByQId",
                     Request = string.Empty,
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return null;
@@ -162,9 +162,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.Delete",
                     Request = docId.ToString(),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return new DeleteResponse
@@ -197,9 +197,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.DeleteParams",
                     Request = JsonConvert.SerializeObject(model),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return BadRequest();
@@ -223,9 +223,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.AddDocumentConnection",
                     Request = JsonConvert.SerializeObject(doc),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return false;
@@ -249,9 +249,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.GetDocumentTemplates",
                     Request = string.Empty,
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return null;
@@ -276,9 +276,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.CreateDocumentFromTemplate",
                     Request = JsonConvert.SerializeObject(request),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return null;
@@ -301,9 +301,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Action = "CaseDocuments.GetMetadataByClassificationId",
                     Request = JsonConvert.SerializeObject(classificationQId),
-                    LogLevel = (int)LogLevelCodes.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
-                    Area = (int)LogAreaCodes.Seltatix,
+                    Area = (int)LogAreaType.API,
                     Status = 0
                 });
                 return new List<PaTaskMetadata>();

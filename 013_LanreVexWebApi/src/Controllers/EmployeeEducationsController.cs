@@ -139,10 +139,10 @@ namespace LanreVex.WebApi.Controllers
             {
                 Action = action,
                 Domain = UserClaimsHelper.Domain(User),
-                Area = (int)Enums.LogArea.WebApi,
-                LogLevel = (int)Enums.LogLevel.Error,
+                Area = (int)AreaType.WebApi,
+                LogLevel = (int)LogLevelType.Error,
                 Message = message.Length > 1000 ? message[..1000] : message,
-                Status = (int)Enums.LogStatus.New,
+                Status = (int)LogStatusType.New,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

@@ -72,11 +72,11 @@ namespace LanreVex.WebApi.Controllers
             _logger.LogError(new LogModelOut()
             {
                 Action = action,
-                Area = (int)WFCacheSource.FFFileManagement,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = (int)ApplicationLogLevelEnum.Error,
+                LogLevel = (int)LogLevelType.Error,
                 Message = message,
-                Status = (int)ActionStatusEnum.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

@@ -115,12 +115,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "Remove",
-                    Area = (int)LogModelArea.WebApi,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = model.Id,
-                    Status = (int)LogModelStatus.Default,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 // The inner exception's message is preferred, since it usually carries the

@@ -150,11 +150,11 @@ namespace LanreVex.WebApi.Controllers
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogModelArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                Status = (int)LogModelStatus.Default,
+                Status = (int)LogStatusType.New,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

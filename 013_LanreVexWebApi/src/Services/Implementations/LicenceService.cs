@@ -67,8 +67,8 @@ namespace LanreVex.WebApi.Services.Implementations
                 {
                     Action = "Refresh licences via PAAS",
                     Message = $"PAAS response: {JsonConvert.SerializeObject(response)}",
-                    Status = LogStatus.Successful,
-                    LogLevel = LogLevel.Info,
+                    Status = (int)Contracts.Enums.LogStatus.Ok,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject((new { Start = DateTime.Now - start, End = DateTime.Now })),
                 });
                 
@@ -82,8 +82,8 @@ namespace LanreVex.WebApi.Services.Implementations
                 {
                     Action = "Refresh licences via PAAS",
                     Message = $"Error while refreshing licences: {e.Message}", 
-                    Status = LogStatus.Successful,
-                    LogLevel = LogLevel.Info,
+                    Status = (int)Contracts.Enums.LogStatus.Ok,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject((new { Start = DateTime.Now - start, End = DateTime.Now })),
                 });
             }

@@ -129,9 +129,9 @@ namespace LanreVex.WebApi.Services.v2.Implementations
                 UserName = UserClaimsHelper.Username(User),
                 Domain = UserClaimsHelper.Domain(User),
                 Action = $"{nameof(AnnouncementV2Service)}.{action}",
-                Area = (int)SelectLogEnum.Announcements,
+                Area = (int)LogAreaType.API,
                 Message = message,
-                Status = (int)ELogStatus.Error,
+                Status = (int)LogStatusType.Error,
                 LogLevel = (int)LogLevel.Error,
                 Request = payload != null ? JsonConvert.SerializeObject(payload) : null
             });
