@@ -4,6 +4,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
+using NLog.Fluent;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
@@ -97,9 +98,9 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Currency.GetFxRate",
                     Domain = UserClaimsHelper.Domain(User),
                     UserName = UserClaimsHelper.Username(User),
-                    Area = (int)EnumSetLogArea.Currency,
+                    Area = (int)LogAreaType.API,
                     Status = 0,
-                    LogLevel = (int)EnumSetLogLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data)
                 });
@@ -136,9 +137,9 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Currency.GetIdentFxRate",
                     Domain = UserClaimsHelper.Domain(User),
                     UserName = UserClaimsHelper.Username(User),
-                    Area = (int)EnumSetLogArea.Currency,
+                    Area = (int)LogAreaType.API,
                     Status = 0,
-                    LogLevel = (int)EnumSetLogLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data)
                 });
@@ -162,9 +163,9 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Currency.GetCurrencyChangePrintCalc",
                     Domain = UserClaimsHelper.Domain(User),
                     UserName = UserClaimsHelper.Username(User),
-                    Area = (int)EnumSetLogArea.Currency,
+                    Area = (int)LogAreaType.API,
                     Status = 0,
-                    LogLevel = (int)EnumSetLogLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data)
                 });
