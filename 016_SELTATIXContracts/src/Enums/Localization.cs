@@ -50,6 +50,8 @@ namespace SELTATIX.Contracts.Enums
             Czech = 12,
             Slovak = 13,
             Np = 14,
+            LV = 15,
+            UA = 16,
         }
 
         /// <summary>

@@ -471,7 +471,7 @@ namespace LanreVex.BackOffice.Controllers
             }
 
             if (Localization.IsInFiscalPrinterLocalization(CurrentUser.DatabaseLocalization, CurrentUser.IsInServerFiscalization) &&
-                CurrentUser.Localization != Localization.Code.EU)
+                CurrentUser.Localization != Localization.Code.UA)
             {
                 if (editProductModel.ProductEditData.PluCode != null && editProductModel.ProductEditData.PluCode > 0)
                 {

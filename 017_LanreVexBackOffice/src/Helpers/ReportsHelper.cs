@@ -23,8 +23,8 @@ namespace LanreVex.BackOffice.Helpers
             "PrometIzdDobIzpisDob",
             "PrometLastPorIzpisRac",
             "PrometIzdDobIzpisRac",
-            CurrentUser.Localization == Localization.Code.EU ?  "NarocIzpis" : "",
-            CurrentUser.Localization == Localization.Code.EU ? "PrometAvansIzpisRac" : "",
+            CurrentUser.Localization == Localization.Code.LV ?  "NarocIzpis" : "",
+            CurrentUser.Localization == Localization.Code.LV ? "PrometAvansIzpisRac" : "",
         };
         #endregion
 

@@ -131,7 +131,7 @@ namespace LanreVex.BackOffice.PdfReports
                 doc.Add(GenerateFiscalData(model, true));
 
                 // Signature
-                if (CurrentUser.Localization.Equals(Localization.Code.EU))
+                if (CurrentUser.Localization.Equals(Localization.Code.LV))
                 {
                     doc.Add(GenerateSignature());
                 }
@@ -288,7 +288,7 @@ namespace LanreVex.BackOffice.PdfReports
 
             // LV always prints a location line, taken from the issuer post name or empty. The
             // other localizations print it only when InvoiceLocation is set.
-            if (CurrentUser.Localization.Equals(Localization.Code.EU))
+            if (CurrentUser.Localization.Equals(Localization.Code.LV))
             {
                 // Invoicing location (LV)
                 var paragraphLoc = new Paragraph()
@@ -321,7 +321,7 @@ namespace LanreVex.BackOffice.PdfReports
             };
             paragraphIssuer.Add(new Chunk(Localizer.Loc.InvoiceIssuer + " ", _textFontBold));
             // The issuer shown is the clerk for LV and the company operator for the others.
-            paragraphIssuer.Add(new Chunk(CurrentUser.Localization.Equals(Localization.Code.EU) ? model.ClerkName :
+            paragraphIssuer.Add(new Chunk(CurrentUser.Localization.Equals(Localization.Code.LV) ? model.ClerkName :
                                                                                                   model.CompanyOperator, _textFont));
 
             invoiceDataCell.AddElement(paragraphIssuer);
@@ -342,7 +342,7 @@ namespace LanreVex.BackOffice.PdfReports
             Chunk invoiceText = new Chunk(Localizer.Loc.Invoice + " ", _largeFontBold);
             // LV swaps the two numbers. The fiscal invoice number becomes the secondary value and
             // AcKeyDisplay becomes the large heading.
-            Chunk invoiceNo = new Chunk(!CurrentUser.Localization.Equals(Localization.Code.EU) ? model.InvoiceNumber :
+            Chunk invoiceNo = new Chunk(!CurrentUser.Localization.Equals(Localization.Code.LV) ? model.InvoiceNumber :
                 model.AcKeyDisplay, _largeFont);
 
             // The widths 10/5/5 split the page 50/25/25. The number takes the first half and the
@@ -379,9 +379,9 @@ namespace LanreVex.BackOffice.PdfReports
             var paragraphInternalNo = new Paragraph();
             // The LV label gets a trailing space and the other label does not, so the gap after
             // the label depends on the localized text.
-            paragraphInternalNo.Add(new Chunk((!CurrentUser.Localization.Equals(Localization.Code.EU)) ? Localizer.Loc.InvoiceInternalNumber :
+            paragraphInternalNo.Add(new Chunk((!CurrentUser.Localization.Equals(Localization.Code.LV)) ? Localizer.Loc.InvoiceInternalNumber :
                                                                                                       Localizer.Loc.FiscalNumber + " ", _textFontBold));
-            paragraphInternalNo.Add(new Chunk((!CurrentUser.Localization.Equals(Localization.Code.EU)) ? model.AcKeyDisplay :
+            paragraphInternalNo.Add(new Chunk((!CurrentUser.Localization.Equals(Localization.Code.LV)) ? model.AcKeyDisplay :
                                                                                                     model.InvoiceNumber, _textFont));
 
             PdfPCell internalNoCell = new PdfPCell(paragraphInternalNo)
@@ -1094,7 +1094,7 @@ namespace LanreVex.BackOffice.PdfReports
                 // The cancelled invoice's fiscal number is added only for LV, and only when a
                 // cancellation link exists.
                 if (!string.IsNullOrEmpty(model.CanceledInvoiceFiscalNumber)
-                    && CurrentUser.Localization.Equals(Localization.Code.EU))
+                    && CurrentUser.Localization.Equals(Localization.Code.LV))
                 {
                     statementPargraph = new Paragraph()
                     {

@@ -87,7 +87,7 @@ namespace LanreVex.BackOffice.PdfReports
 
                 document.Add(GenerateReferenceData(model, true));
 
-                if (CurrentUser.Localization == Localization.Code.EU)
+                if (CurrentUser.Localization == Localization.Code.UA)
                 {
                     document.Add(GenerateSignature());
                 }
@@ -299,7 +299,7 @@ namespace LanreVex.BackOffice.PdfReports
         {
             var invoiceNumberTextChunk = new Chunk(Loc.Invoice + " ", _largeFontBold);
             var invoiceNumberValueChunk = new Chunk();
-            if (CurrentUser.Localization != Localization.Code.EU)
+            if (CurrentUser.Localization != Localization.Code.UA)
             {
                 invoiceNumberValueChunk = new Chunk((model.FiscalDate != null || !string.IsNullOrEmpty(model.InvoiceNumber)) ? model.InvoiceNumber : model.AcKeyDisplay, _largeFont);
             }
@@ -341,10 +341,10 @@ namespace LanreVex.BackOffice.PdfReports
                 Paragraph p1 = new Paragraph();
                 // The trailing space is part of the else branch of the conditional only, so it is
                 // appended to FiscalNumberShort alone.
-                p1.Add(new Chunk(CurrentUser.Localization != Localization.Code.EU ? Loc.InvoiceInternalNumber : Loc.FiscalNumberShort + " ", _textFontBold));
+                p1.Add(new Chunk(CurrentUser.Localization != Localization.Code.UA ? Loc.InvoiceInternalNumber : Loc.FiscalNumberShort + " ", _textFontBold));
                 // This swaps the roles of the numbers in the main title. Non-Ua shows the internal
                 // key here, and Ua shows the fiscal number.
-                p1.Add(new Chunk(CurrentUser.Localization != Localization.Code.EU ? model.AcKeyDisplay : model.InvoiceNumber, _textFont));
+                p1.Add(new Chunk(CurrentUser.Localization != Localization.Code.UA ? model.AcKeyDisplay : model.InvoiceNumber, _textFont));
                 PdfPCell textCell = new PdfPCell(p1)
                 {
                     HorizontalAlignment = Element.ALIGN_LEFT,
@@ -650,7 +650,7 @@ namespace LanreVex.BackOffice.PdfReports
                 centralBankId.SpacingAfter = 10;
                 centralBankId.MultipliedLeading = _textLeading;
                 centralBankId.Add(new Phrase(Loc.PaymentMethod + ": ", _textFontBold));
-                centralBankId.Add(new Phrase(CurrentUser.Localization != Localization.Code.EU ? model.PaymentMethodDisplay : model.PaymentMethod, _textFont));
+                centralBankId.Add(new Phrase(CurrentUser.Localization != Localization.Code.UA ? model.PaymentMethodDisplay : model.PaymentMethod, _textFont));
                 p.Add(centralBankId);
             }
 
@@ -729,7 +729,7 @@ namespace LanreVex.BackOffice.PdfReports
 
                 // For Ua, the cancelled invoice's fiscal number is printed under the protection
                 // code label.
-                if (!string.IsNullOrEmpty(model.CanceledInvoiceFiscalNumber) && CurrentUser.Localization == Localization.Code.EU)
+                if (!string.IsNullOrEmpty(model.CanceledInvoiceFiscalNumber) && CurrentUser.Localization == Localization.Code.UA)
                 {
                     p1 = new Paragraph();
                     p1.MultipliedLeading = _textLeading;
@@ -741,7 +741,7 @@ namespace LanreVex.BackOffice.PdfReports
             }
 
             // The reference line is printed for every localization except Ua.
-            if (CurrentUser.Localization != Localization.Code.EU)
+            if (CurrentUser.Localization != Localization.Code.UA)
             {
                 Paragraph p2 = new Paragraph();
                 p2.SpacingBefore = 10;
