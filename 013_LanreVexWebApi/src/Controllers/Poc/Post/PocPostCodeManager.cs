@@ -39,7 +39,7 @@ namespace LanreVex.WebApi.Controllers.Poc.Post
             var query = DbEntitySet.Where(x => !string.IsNullOrEmpty(x.AcPost) &&
                 (search != null && !search.Contains("%")
                     ? string.IsNullOrEmpty(postISO) ?
-                        (search is null || (x.AcPost.Contains(searchValue!) || x.AcName.Contains(searchValue!)))
+                        (search == null || (x.AcPost.Contains(searchValue!) || x.AcName.Contains(searchValue!)))
                         :
                          (x.AcPost.StartsWith($"{postISO}-{searchValue}") || x.AcName.StartsWith($"{postISO}-{searchValue}")
                           || (x.AcPost.StartsWith(searchValue!) || x.AcName.StartsWith(searchValue!)))
