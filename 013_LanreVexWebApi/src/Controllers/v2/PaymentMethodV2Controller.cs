@@ -135,7 +135,7 @@ namespace LanreVex.WebApi.Controllers.v2
             string defaultPaymentMethod = null;
             if (!string.IsNullOrEmpty(docType))
             {
-                defaultPaymentMethod = _documentTypeManager.GetAll().Select(s => new { s.AcPayMethod, s.AcDocType }).FirstOrDefault(x => x.AcDocType == docType)?.AcPayMethod;
+                defaultPaymentMethod = _documentTypeManager.GetAll(null).Select(s => new { s.AcPayMethod, s.AcDocType }).FirstOrDefault(x => x.AcDocType == docType)?.AcPayMethod;
             }
 
             var query = _paymentMethodManager.Get().Where(x => x.AcActive == "T");
