@@ -1,6 +1,8 @@
 namespace LanreVex.WebApi
 {
-    // The "PantheonBuildSettings" section of Pantheon.json: the build the web API runs.
+    /// <summary>
+    /// Build of the Pantheon database the program serves, read from Pantheon.json.
+    /// </summary>
     public class PantheonBuildSettings
     {
         public string PantheonRevision { get; set; }
