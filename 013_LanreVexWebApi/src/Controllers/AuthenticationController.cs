@@ -8,7 +8,6 @@ using Microsoft.IdentityModel.Tokens;
 using Newtonsoft.Json;
 using SELTATIX.Contracts;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Contracts.Enums.Mfa;
 using SELTATIX.ObvoVo.Contracts;
 using LanreVex.WebApi.Contracts.MFA;
 using LanreVex.WebApi.Helpers;
