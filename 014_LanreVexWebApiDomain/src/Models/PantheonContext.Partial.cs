@@ -30,6 +30,72 @@ namespace LanreVex.WebApiDomain.Models
             ConfigureDocumentSystemEntities(modelBuilder);
             BuildTimeAttendanceEntities(modelBuilder);
             BuildTravelOrderEntities(modelBuilder);
+            modelBuilder.Entity<THrPrsn>().HasKey(e => e.AcWorker);
+            // A document's header is keyed by acKey, which its lines, links and prints name.
+            modelBuilder.Entity<THeMove>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THeOrder>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHeOrder>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THeCashReg>().HasKey(e => e.Ackey);
+            modelBuilder.Entity<TPaSetDocType>().HasKey(e => e.AcDocType);
+            modelBuilder.Entity<THrSlryPrep>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<TPaUser>().HasKey(e => e.AnUserId);
+            modelBuilder.Entity<FPaSetDoctypeSecurity>().HasKey(e => e.AnDocumentTypeId);
+            // Code lists are keyed by their code, which the [ForeignKey] columns that point at them hold.
+            modelBuilder.Entity<THeSetItem>().HasKey(e => e.AcIdent);
+            modelBuilder.Entity<THeSetTax>().HasKey(e => e.AcVatcode);
+            modelBuilder.Entity<VHeSetSubj>().HasKey(e => e.AcSubject);
+            modelBuilder.Entity<THeSetPostCode>().HasKey(e => e.AcPost);
+            modelBuilder.Entity<THeSetDelMet>().HasKey(e => e.AcDelivery);
+            modelBuilder.Entity<THeSetDocText>().HasKey(e => e.Acstatement);
+            modelBuilder.Entity<THeSetDuty>().HasKey(e => e.AcSetOfTax);
+            modelBuilder.Entity<THeSetUm>().HasKey(e => e.AcUm);
+            modelBuilder.Entity<TPaSetDocTypeStat>().HasKey(e => new { e.AcDocType, e.AcStatus });
+            modelBuilder.Entity<VPaSetDocType>().HasKey(e => e.AcDocType);
+            modelBuilder.Entity<THfSetResurs>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THfResourcePriority>().HasKey(e => e.AnPriority);
+            modelBuilder.Entity<THeFiscalWorkPlace>().HasKey(e => e.AcWorkPlace);
+            modelBuilder.Entity<THrTrvl>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THrPrsnVacation>().HasKey(e => new { e.AcWorker, e.AnYear });
+            modelBuilder.Entity<THrSetKlasiusP>().HasKey(e => e.AcCodeP);
+            modelBuilder.Entity<THrSetKlasiusSRV>().HasKey(e => e.AcCodeSrv);
+            modelBuilder.Entity<THrSetMunicip>().HasKey(e => e.AcMunicipCode);
+            modelBuilder.Entity<THrSetOccup>().HasKey(e => e.AcOccup);
+            modelBuilder.Entity<THrSetProfEduc>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetProfQualiLvl>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetSchoolClass>().HasKey(e => e.AcClassification);
+            modelBuilder.Entity<THrSetVacationFormula>().HasKey(e => e.AcName);
+            modelBuilder.Entity<THrSetWorkPermitIssuer>().HasKey(e => e.AcIssuer);
+            modelBuilder.Entity<TPaGranules>().HasKey(e => new { e.AnUserId, e.AcName });
+            modelBuilder.Entity<TPaWorkflowDefinition>().HasKey(e => e.anId);
+            modelBuilder.Entity<TPaWorkflowTaskInstance>().HasKey(e => e.AnId);
+            modelBuilder.Entity<TRwRefPosDevice>().HasKey(e => e.DeviceId);
+            modelBuilder.Entity<TRwRefPosDeviceType>().HasKey(e => e.DeviceTypeId);
+            modelBuilder.Entity<VHeDeliveryPriority>().HasKey(e => e.AnPriority);
+            modelBuilder.Entity<VHeMoveOut>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHeMoveOutPos>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VRwInventoryLink>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHeSetDocText>().HasKey(e => e.Acstatement);
+            modelBuilder.Entity<VHeSetItemStock>().HasKey(e => new { e.AcIdent, e.AcWarehouse });
+            modelBuilder.Entity<VHeSetPayMet>().HasKey(e => e.AcPayMethod);
+            modelBuilder.Entity<VMnLinkMnemoOrder>().HasKey(e => new { e.AcLnkKey, e.AnDocument });
+            modelBuilder.Entity<THeLinkMoveMove>().HasOne(e => e.AcKeyNavigation).WithMany(m => m.THeLinkMoveMove).HasForeignKey(e => e.Ackey);
+            modelBuilder.Entity<THeLinkMoveMove>().HasOne(e => e.AclnkkeyNavigation).WithMany(m => m.THeLinkMoveMoveLnk).HasForeignKey(e => e.Aclnkkey);
+            modelBuilder.Entity<THeMoveFiscalisation>().HasOne(e => e.AcKeyNavigation).WithOne(m => m.THeMoveFiscalisation).HasForeignKey<THeMoveFiscalisation>(e => e.AcKey);
+            modelBuilder.Entity<THfWoexItemWork>().HasOne(e => e.WoExitemNavigation).WithMany(i => i.THfWoexItemWorks).HasForeignKey(e => new { e.AcKey, e.AnNo }).HasPrincipalKey(i => new { i.AcKey, i.AnNo });
+            modelBuilder.Entity<THfWoexItemWork>().HasOne(e => e.AcWoExItemNavigation).WithMany().HasForeignKey(e => e.AnWoexItemQid);
+            modelBuilder.Entity<THfWoexRegOper>().HasOne(e => e.THfWoexItem).WithMany().HasForeignKey(e => new { e.AcKey, e.AnNo }).HasPrincipalKey(i => new { i.AcKey, i.AnNo });
+            modelBuilder.Entity<THfWoexRegOper>().HasOne(e => e.VHfWoexSetsItem).WithMany(s => s.AnWOExRegOper).HasForeignKey(e => e.AcKey).HasPrincipalKey(s => s.AcKey);
+            modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.VHfWoexSetsItem).WithMany(s => s.VHfDailyPlanItem).HasForeignKey(e => e.AcWokey).HasPrincipalKey(s => s.AcKey);
+            modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.THfWoexItemResource).WithMany(r => r.VHfDailyPlanItems).HasForeignKey(e => e.AnWoexItemResourceQid);
+            modelBuilder.Entity<THrPrsn>().HasOne(e => e.AcCarRegNoNavigation).WithMany().HasForeignKey(e => e.AcCarRegNo).HasPrincipalKey(f => f.AcCarRegNo);
+            foreach (var docType in new[] { "AcDefDocTypeLt", "AcDocTypeCashReg", "AcDocTypeCashRegPay", "AcDocTypeCashRegPreePay", "AcDocTypeDms", "AcDocTypeRate", "AcDocTypeRef", "AcDocTypeWaste", "AcPayOrdDocTypeFgn", "AcPayOrdDocType", "AcProdBuyOrd2WodocType", "AcProdDisAssDocTypeIn", "AcProdDisAssDocTypeOut", "AcRemDtforIntrRate", "AcSetOffDocType" })
+                modelBuilder.Entity<TPaSetDocType>().HasOne(typeof(TPaSetDocType), docType + "Navigation").WithMany("Inverse" + docType + "Navigation").HasForeignKey(docType);
+            // These classes hold no key column, and nothing reads them through these navigations.
+            modelBuilder.Entity<VHfSetHoldUp>().Ignore(e => e.THfWoexRegOperExpHoldUps);
+            modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
+            modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation);
+            modelBuilder.Entity<THrSetTrvlDa>().HasKey(e => new { e.acDailyAllow, e.adDate });
+            modelBuilder.Entity<THrSetTrvlKm>().HasKey(e => new { e.acDailyAllow, e.adDate });
             // Each entity property maps by hand to a column whose casing differs from the C# name
             // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to
             // be changed in both places, or queries will fail at runtime with an invalid column
@@ -442,7 +508,14 @@ namespace LanreVex.WebApiDomain.Models
 
                 entity.Property(e => e.AnWspriceP).HasColumnName("anWSPriceP");
             });
-        
+
+            // Pantheon's tables carry their row id in anQId; what has none (views, procedure
+            // results) is only read.
+            foreach (var entity in modelBuilder.Model.GetEntityTypes().Where(e => e.FindPrimaryKey() == null && !e.IsKeyless && !e.IsOwned()).ToList())
+            {
+                var qid = entity.GetProperties().FirstOrDefault(p => p.Name.Equals("AnQid", StringComparison.OrdinalIgnoreCase));
+                if (qid != null) modelBuilder.Entity(entity.ClrType).HasKey(qid.Name); else if (!entity.GetKeys().Any() && !entity.GetReferencingForeignKeys().Any() && !entity.GetForeignKeys().Any(f => f.PrincipalToDependent != null)) entity.IsKeyless = true;
+            }
         }
     }
 }

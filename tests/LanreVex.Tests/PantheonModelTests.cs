@@ -1,0 +1,25 @@
+using LanreVex.WebApiDomain.Managers;
+using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApiDomain.Models;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+
+namespace LanreVex.Tests
+{
+    public class PantheonModelTests
+    {
+        [Fact]
+        public void AQueryBuildsTheModelAndFailsAtTheConnectionToTheLocalServer()
+        {
+            var options = new DbContextOptionsBuilder<PantheonDbContext>()
+                .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
+                .Options;
+            using var context = new PantheonDbContext(options);
+            IVMnLinkMnemoOrderManager manager = new VMnLinkMnemoOrderManager(context);
+
+            Assert.NotNull(context.Model.FindEntityType(typeof(THeMove)));
+            Assert.Throws<SqlException>(() => manager.GetByAcLnkKey("2600000000001"));
+        }
+    }
+}
