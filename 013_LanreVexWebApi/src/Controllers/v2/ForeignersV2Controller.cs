@@ -157,11 +157,11 @@ namespace LanreVex.WebApi.Controllers.v2
                          new Contracts.LogModelOut
                          {
                              Action = action,
-                             Area = Enums.Area.ManagementSystem,
+                             Area = (int)LogAreaType.API,
                              Domain = UserClaimsHelper.Domain(User),
-                             LogLevel = Enums.LogLevel.Error,
+                             LogLevel = (int)LogLevelType.Error,
                              Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                             Status = Enums.ActionStatus.Failed,
+                             Status = (int)LogStatusType.Failed,
                              UserName = UserClaimsHelper.Username(User)
                          }
                      );

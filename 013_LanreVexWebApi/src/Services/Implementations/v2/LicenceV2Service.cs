@@ -103,10 +103,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 _logger.Log(new LogModelOut
                 {
                     Action = "Refresh licences via PAAS",
-                    Area = Area.Web,
+                    Area = (int)AreaType.WEBSITE,
                     Message = "PAAS response: " + JsonConvert.SerializeObject(result),
-                    Status = Status.System,
-                    LogLevel = LogLevel.Info,
+                    Status = (int)Contracts.Enums.LogStatus.Info,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject(new
                     {
                         Took = DateTime.Now - stopwatch,
@@ -122,10 +122,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 _logger.Log(new LogModelOut
                 {
                     Action = "Refresh licences via PAAS",
-                    Area = Area.Web,
+                    Area = (int)AreaType.WEBSITE,
                     Message = "Error while refreshing licences: " + ex.Message,
-                    Status = Status.System,
-                    LogLevel = LogLevel.Info,
+                    Status = (int)Contracts.Enums.LogStatus.Info,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject(new
                     {
                         Took = DateTime.Now - stopwatch,
@@ -151,10 +151,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 _logger.Log(new LogModelOut
                 {
                     Action = "GetHostStatus",
-                    Area = Area.WorkAssigner,
+                    Area = (int)LogAreaType.API,
                     Message = "Error while getting host status: " + ex.Message,
-                    Status = Status.System,
-                    LogLevel = LogLevel.Info,
+                    Status = (int)Contracts.Enums.LogStatus.Info,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject(new
                     {
                         when = DateTime.Now
@@ -221,10 +221,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 _logger.Log(new LogModelOut
                 {
                     Action = "GetAvailableLicences",
-                    Area = Area.WorkAssigner,
+                    Area = (int)LogAreaType.API,
                     Message = "Error while getting available licences: " + ex.Message,
-                    Status = Status.System,
-                    LogLevel = LogLevel.Info,
+                    Status = (int)Contracts.Enums.LogStatus.Info,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject(new
                     {
                         Took = DateTime.Now - date,

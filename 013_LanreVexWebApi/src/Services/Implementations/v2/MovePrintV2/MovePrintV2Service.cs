@@ -201,12 +201,12 @@ namespace LanreVex.WebApi.Services.Implementations.v2.MovePrintV2
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "MovePrintV2Service.GenerateInvoicePdf",
-                    Area = CommonLib.Enums.Areas.Core,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = model.AcKey,
-                    Status = LibWeb.Enums.LogStatus.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -378,10 +378,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.MovePrintV2
                 UserName = UserClaimsHelper.Username(User),
                 Domain = UserClaimsHelper.Domain(User),
                 Action = nameof(MovePrintV2Service) + "." + action,
-                Area = CommonLib.Enums.Areas.Printing,
+                Area = (int)LogAreaType.API,
                 Message = message,
-                Status = LibWeb.Enums.LogStatus.Success,
-                LogLevel = LogLevel.Information,
+                Status = (int)Contracts.Enums.LogStatus.Ok,
+                LogLevel = (int)LogLevel.Information,
                 Request = payload != null ? Newtonsoft.Json.JsonConvert.SerializeObject(payload) : null
             });
         }
