@@ -340,6 +340,20 @@ namespace LanreVex.WebApi.Services.Implementations
             return isValidTokenResult;
         }
         #endregion
+
+        // The v2 endpoints send the recipient and token in their own DTOs; they run the same
+        // token flow (AuthAction keeps a null request null, so it still answers "REQUIRED").
+        private static MFAAuthenticationTokenRequest ToTokenRequest(string recipient, string token) =>
+            new MFAAuthenticationTokenRequest { SendTokenTo = recipient, Token = token };
+
+        public Task<MFARequestTokenResult> SendAuthToken(Contracts.v2.MfaV2SendToken dto, string username, string domain) =>
+            SendAuthToken(ToTokenRequest(dto.Recipient, null), username, domain);
+
+        public Task<MFAValidateTokenResult> ValidateAuthToken(Contracts.v2.MfaV2ValidateToken dto, string username, string domain) =>
+            ValidateAuthToken(ToTokenRequest(dto.Recipient, dto.Token), username, domain);
+
+        public Task<MFAValidateTokenResult> AuthAction(Action action, Contracts.v2.MfaV2ValidateToken req, string username, string domain) =>
+            AuthAction(action, req == null ? null : ToTokenRequest(req.Recipient, req.Token), username, domain);
     }
 }
 #nullable disable
