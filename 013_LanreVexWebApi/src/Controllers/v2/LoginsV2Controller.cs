@@ -2,7 +2,6 @@ using AutoMapper;
 using Ical.Net;
 using Microsoft.AspNetCore.Mvc;
 using SELTATIX.Contracts;
-using LanreVex.SelsaVia.Enums;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Security;
