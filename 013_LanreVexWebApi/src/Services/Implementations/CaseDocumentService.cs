@@ -210,7 +210,7 @@ namespace LanreVex.WebApi.Services.Implementations
             var item = _documentManager.GetByQIdAuth(paDocument.Id);
 
             // сurrent document is finalized and cannot be modified
-            if ((Int32.Parse(item.AcPermission)) < (int)EDocumentPermissions.Edit)
+            if ((Int32.Parse(item.AcPermission)) < (int)Contracts.Enums.Permissions.DocumentPermission.Write)
                 return false;
 
             var model = _mapper.Map(paDocument, _documentManager.GetById(paDocument.AcKey));
