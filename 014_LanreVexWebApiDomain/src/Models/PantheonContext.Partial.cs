@@ -30,7 +30,10 @@ namespace LanreVex.WebApiDomain.Models
             ConfigureDocumentSystemEntities(modelBuilder);
             BuildTimeAttendanceEntities(modelBuilder);
             BuildTravelOrderEntities(modelBuilder);
+            // The keys the managers' Find calls give.
             modelBuilder.Entity<THrPrsn>().HasKey(e => e.AcWorker);
+            modelBuilder.Entity<THrSetTrvlDa>().HasKey(e => new { e.acDailyAllow, e.adDate });
+            modelBuilder.Entity<THrSetTrvlKm>().HasKey(e => new { e.acDailyAllow, e.adDate });
             // A document's header is keyed by acKey, which its lines, links and prints name.
             modelBuilder.Entity<THeMove>().HasKey(e => e.AcKey);
             modelBuilder.Entity<THeOrder>().HasKey(e => e.AcKey);
@@ -73,11 +76,35 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHeDeliveryPriority>().HasKey(e => e.AnPriority);
             modelBuilder.Entity<VHeMoveOut>().HasKey(e => e.AcKey);
             modelBuilder.Entity<VHeMoveOutPos>().HasKey(e => e.AcKey);
-            modelBuilder.Entity<VRwInventoryLink>().HasKey(e => e.AcKey);
             modelBuilder.Entity<VHeSetDocText>().HasKey(e => e.Acstatement);
             modelBuilder.Entity<VHeSetItemStock>().HasKey(e => new { e.AcIdent, e.AcWarehouse });
             modelBuilder.Entity<VHeSetPayMet>().HasKey(e => e.AcPayMethod);
             modelBuilder.Entity<VMnLinkMnemoOrder>().HasKey(e => new { e.AcLnkKey, e.AnDocument });
+            // Tables the managers write that have no anQId: their code, or the columns they are looked up by.
+            modelBuilder.Entity<THeCostDrvStatus>().HasKey(e => e.AcStatus);
+            modelBuilder.Entity<THeSetClassProdByAct>().HasKey(e => e.AcCategory);
+            modelBuilder.Entity<THeSetFalocation>().HasKey(e => e.AcLocId);
+            modelBuilder.Entity<THeSetSubjWarehouseUserSecurity>().HasKey(e => new { e.AnSubjectId, e.AnUserId });
+            modelBuilder.Entity<THrPrsnMedExam>().HasKey(e => new { e.AcWorker, e.AnId });
+            modelBuilder.Entity<THrPrsnSurplusHour>().HasKey(e => new { e.AcWorker, e.AcPeriod });
+            modelBuilder.Entity<THrPrsnVacationItemPart>().HasKey(e => new { e.AcWorker, e.AnYear, e.AnId });
+            modelBuilder.Entity<THrSetOvertimeReason>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetShiftWork>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetTrvl>().HasKey(e => e.acDailyAllow);
+            modelBuilder.Entity<ThrPrsnStatus>().HasKey(e => new { e.acWorker, e.acStatus });
+            modelBuilder.Entity<TMnLinkMnemoOrder>().HasKey(e => new { e.AnDocumentQid, e.AnOrderQid });
+            modelBuilder.Entity<TPaLinkCalendarDocuments>().HasKey(e => new { e.AnCalendarQid, e.AnDocumentsQid });
+            modelBuilder.Entity<TPaLinkCalendarItem>().HasKey(e => new { e.AnCalendarQid, e.AnItemQid });
+            modelBuilder.Entity<TPaLinkCalendarOrder>().HasKey(e => new { e.AnCalendarQId, e.AnOrderQId });
+            modelBuilder.Entity<TPaLinkCalendarResource>().HasKey(e => new { e.AnCalendarQid, e.AnResourceQid });
+            modelBuilder.Entity<TPaLinkCalendarUser>().HasKey(e => new { e.AnCalendarQid, e.AnUserId });
+            modelBuilder.Entity<TPaReportDocType>().HasKey(e => new { e.AcReport, e.AcDocType });
+            modelBuilder.Entity<TPaReports>().HasKey(e => e.Acreport);
+            modelBuilder.Entity<TRwComConfiguration>().HasKey(e => e.anConfiguration_id);
+            // Log rows are only inserted; the table's own anQId tells them apart.
+            modelBuilder.Entity<TpaLog>().Property<int>("AnQid");
+            modelBuilder.Entity<TpaLog>().HasKey("AnQid");
+            // Relationships EF cannot pair alone: two references to one type, or a key other than the principal's.
             modelBuilder.Entity<THeLinkMoveMove>().HasOne(e => e.AcKeyNavigation).WithMany(m => m.THeLinkMoveMove).HasForeignKey(e => e.Ackey);
             modelBuilder.Entity<THeLinkMoveMove>().HasOne(e => e.AclnkkeyNavigation).WithMany(m => m.THeLinkMoveMoveLnk).HasForeignKey(e => e.Aclnkkey);
             modelBuilder.Entity<THeMoveFiscalisation>().HasOne(e => e.AcKeyNavigation).WithOne(m => m.THeMoveFiscalisation).HasForeignKey<THeMoveFiscalisation>(e => e.AcKey);
@@ -93,9 +120,7 @@ namespace LanreVex.WebApiDomain.Models
             // These classes hold no key column, and nothing reads them through these navigations.
             modelBuilder.Entity<VHfSetHoldUp>().Ignore(e => e.THfWoexRegOperExpHoldUps);
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
-            modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation);
-            modelBuilder.Entity<THrSetTrvlDa>().HasKey(e => new { e.acDailyAllow, e.adDate });
-            modelBuilder.Entity<THrSetTrvlKm>().HasKey(e => new { e.acDailyAllow, e.adDate });
+            modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
             // Each entity property maps by hand to a column whose casing differs from the C# name
             // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to
             // be changed in both places, or queries will fail at runtime with an invalid column
@@ -514,7 +539,7 @@ namespace LanreVex.WebApiDomain.Models
             foreach (var entity in modelBuilder.Model.GetEntityTypes().Where(e => e.FindPrimaryKey() == null && !e.IsKeyless && !e.IsOwned()).ToList())
             {
                 var qid = entity.GetProperties().FirstOrDefault(p => p.Name.Equals("AnQid", StringComparison.OrdinalIgnoreCase));
-                if (qid != null) modelBuilder.Entity(entity.ClrType).HasKey(qid.Name); else if (!entity.GetKeys().Any() && !entity.GetReferencingForeignKeys().Any() && !entity.GetForeignKeys().Any(f => f.PrincipalToDependent != null)) entity.IsKeyless = true;
+                if (qid != null) modelBuilder.Entity(entity.ClrType).HasKey(qid.Name); else entity.IsKeyless = true;
             }
         }
     }
