@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
     /// InvoiceSumDto and THeMoveCash maps declared in this same profile for its InvoiceSum and
     /// PaymentMethods members.
     /// </summary>
-    public class AutoMapperCashRegisterConfiguration : Profile
+    public partial class AutoMapperCashRegisterConfiguration : Profile
     {
         /// <summary>
         /// Inside the invoice projection, InvoiceSum maps the whole record through the

@@ -9,7 +9,7 @@ namespace LanreVex.WebApi
 	/// <summary>
 	/// API v2 specific AutoMapper profile for user / people mappings.
 	/// </summary>
-	public class AutoMapperConfigurationUserV2 : Profile
+	public partial class AutoMapperConfigurationUserV2 : Profile
 	{
 		/// <summary>
 		/// AutoMapper finds this profile through its parameterless constructor, so every map must

@@ -9,7 +9,7 @@ namespace LanreVex.WebApi
     /// <summary>
     /// Konfiguracija za automapper 
     /// </summary>
-    public class AutoMapperPOSConfiguration : Profile
+    public partial class AutoMapperPOSConfiguration : Profile
     {
         /// <summary>
         /// Kreiranje automapper konfiguracije 

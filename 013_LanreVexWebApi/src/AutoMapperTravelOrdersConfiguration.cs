@@ -11,7 +11,7 @@ namespace LanreVex.WebApi
     /// and the service contracts. It is picked up together with the other profiles when AutoMapper
     /// is configured.
     /// </summary>
-    public class AutoMapperTravelOrdersConfiguration : Profile
+    public partial class AutoMapperTravelOrdersConfiguration : Profile
     {
         public AutoMapperTravelOrdersConfiguration() {
             // This map converts the travel order header between the view and the API model.

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi;
 /// AutoMapper profile for the v2 contracts; its maps are registered once from the constructor, so a
 /// map added elsewhere in this class is active only when called from there.
 /// </summary>
-public class AutoMapperV2Configuration : Profile
+public partial class AutoMapperV2Configuration : Profile
 {
     public AutoMapperV2Configuration()
     {

@@ -446,6 +446,7 @@ namespace LanreVex.WebApi
             services.Configure<PantheonBuildSettings>(Configuration.GetSection("PantheonBuildSettings"));
 
             // Master connection string
+            services.AddScoped<IMasterContextFactory, MasterContextFactory>();
             var masterDbContextFactory = services.BuildServiceProvider().GetService<IMasterContextFactory>();
             var masterDbContext = masterDbContextFactory.Create();
             var masterConnectionString = masterDbContext.Database.GetDbConnection().ConnectionString;
@@ -539,6 +540,11 @@ namespace LanreVex.WebApi
             services.AddSingleton<IUserAuthCache>(s => new UserAuthCache());
 
             #endregion
+
+            // Managers, services and clients of the domain and this assembly under their interface I<ClassName>; caches live with the app
+            foreach (var type in new[] { typeof(MasterContextFactory).Assembly, typeof(Startup).Assembly }.SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition))
+                if (type.GetInterface("I" + type.Name) is Type iface && !services.Any(d => d.ServiceType == iface))
+                    services.Add(new ServiceDescriptor(iface, type, type.Name.EndsWith("Cache") ? ServiceLifetime.Singleton : ServiceLifetime.Scoped));
         }
 
         // This method gets called by the runtime. Use this method to configure the HTTP request pipeline.
