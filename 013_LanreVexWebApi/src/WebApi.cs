@@ -452,6 +452,8 @@ namespace LanreVex.WebApi
             var masterConnectionString = masterDbContext.Database.GetDbConnection().ConnectionString;
 
             services.AddDbContext<NinjaPantheonDbContext>(options => options.UseSqlServer(masterConnectionString));
+            services.AddScoped<PantheonDbContext>(s => s.GetRequiredService<NinjaPantheonDbContext>());
+            services.AddDbContext<SuperUserDbContext>();
 
             var appSettings = appSettingsSection.Get<AppSettings>();
             var key = System.Text.Encoding.ASCII.GetBytes(appSettings.Secret);
