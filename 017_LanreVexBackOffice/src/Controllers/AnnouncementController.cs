@@ -8,6 +8,7 @@ using LanreVex.WebClient.PantheonApi.Interfaces;
 using LanreVex.WebApi.Contracts;
 using LanreVex.Contracts.DataContracts;
 using LanreVex.BackOffice.Services.Interfaces;
+using LanreVex.BackOffice.Models;
 using LanreVex_Data.Localizations;
 
 namespace LanreVex.BackOffice.Controllers

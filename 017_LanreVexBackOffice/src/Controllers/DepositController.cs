@@ -35,7 +35,7 @@ namespace LanreVex.BackOffice.Controllers
             var pagedRequest = Mapper.Map<PagedRequest>(filterModel);
             var filteredRequest = DataTablesHelper.SetFilteringData<PagedRequest>(pagedRequest, Request);
             var result = await _fiscalWorkPlaceClient.GetCashAsync(CurrentUser.PantheonWebApiToken, filteredRequest, filterModel.WorkPlaceId);
-            var response = DataTablesHelper.GenerateDataTablesResponse<PaFiscalWorkPlaceCash, FiscalWorkPlaceCashtemData>(result, filterModel);
+            var response = DataTablesHelper.GenerateDataTablesResponse<PaFiscalWorkPlaceCash, PaFiscalWorkPlaceCashModel>(result, filterModel);
             return Json(response);
         }
 
