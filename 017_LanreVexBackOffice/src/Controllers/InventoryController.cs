@@ -135,7 +135,7 @@ namespace LanreVex.BackOffice.Controllers
             PaMoveListRequest request = Mapper.Map<PaMoveListRequest>(filterModel);
             request = DataTablesHelper.SetFilteringData(request, Request);
             
-            PaInventoryListRecordGet response =
+            PagedResult<PaInventoryLink> response =
                 await _pantheonApiInventoryClient.GetAsync(CurrentUser.PantheonWebApiToken, request);
             // The API's inventory link records are converted into grid rows shaped for the
             // DataTables client.
