@@ -484,6 +484,14 @@ namespace LanreVex.WebApi
             //DI Wrap FiscalizationAndProformaInvoiceClient
             services.AddSingleton<IWFApiDocumentClient>(s => new WFApiDocumentClient(appSettings.WFApiUrl));
             services.AddSingleton<IWFApiFiscalizationClient>(s => new WFApiFiscalizationClient(appSettings.WFApiUrl));
+            // PaaS clients: per request, their URL is set from the site (SetApiURL) or WFApiUrl2
+            services.AddScoped<IWFApiPrintingClient, WFApiPrintingClient>();
+            services.AddScoped<IWFApiTaskClient>(s => new WFApiTaskClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
+            services.AddScoped<IWFApiCodebookClient>(s => new WFApiCodebookClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
+            services.AddScoped<IWFApiMailboxClient>(s => new WFApiMailboxClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
+            services.AddScoped<IWFApiCompanyClient>(s => new WFApiCompanyClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
+            services.AddScoped<IWFApiTimerecordClient>(s => new WFApiTimerecordClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
+            services.AddScoped<IWFApiTravelOrdersClient>(s => new WFApiTravelOrdersClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
 
             // Add functionality to inject IOptions<T>
             services.AddOptions();
