@@ -115,6 +115,12 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.VHfWoexSetsItem).WithMany(s => s.VHfDailyPlanItem).HasForeignKey(e => e.AcWokey).HasPrincipalKey(s => s.AcKey);
             modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.THfWoexItemResource).WithMany(r => r.VHfDailyPlanItems).HasForeignKey(e => e.AnWoexItemResourceQid);
             modelBuilder.Entity<THrPrsn>().HasOne(e => e.AcCarRegNoNavigation).WithMany().HasForeignKey(e => e.AcCarRegNo).HasPrincipalKey(f => f.AcCarRegNo);
+            modelBuilder.Entity<THeCostDrv>().HasOne(e => e.AcSuprCostDrvNavigation).WithMany(c => c.InverseAcSuprCostDrvNavigation).HasForeignKey(e => e.AcSuprCostDrv).HasPrincipalKey(c => c.AcCostDrv);
+            modelBuilder.Entity<THfWoexRegOperExp>().HasOne(e => e.AcKeyNavigation).WithMany().HasForeignKey(e => e.AcKey).HasPrincipalKey(w => w.AcKey);
+            modelBuilder.Entity<THfWoexSerialNo>().HasOne(e => e.AcKeyNavigation).WithMany().HasForeignKey(e => e.AcKey).HasPrincipalKey(w => w.AcKey);
+            modelBuilder.Entity<VHeCostDrvMoveIssueItem>().HasOne(e => e.VHeMoveOutNavigation).WithMany().HasForeignKey(e => e.AcKey);
+            modelBuilder.Entity<THeMoveItem>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
+            modelBuilder.Entity<VHeMoveItemMove>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
             foreach (var docType in new[] { "AcDefDocTypeLt", "AcDocTypeCashReg", "AcDocTypeCashRegPay", "AcDocTypeCashRegPreePay", "AcDocTypeDms", "AcDocTypeRate", "AcDocTypeRef", "AcDocTypeWaste", "AcPayOrdDocTypeFgn", "AcPayOrdDocType", "AcProdBuyOrd2WodocType", "AcProdDisAssDocTypeIn", "AcProdDisAssDocTypeOut", "AcRemDtforIntrRate", "AcSetOffDocType" })
                 modelBuilder.Entity<TPaSetDocType>().HasOne(typeof(TPaSetDocType), docType + "Navigation").WithMany("Inverse" + docType + "Navigation").HasForeignKey(docType);
             // These classes hold no key column, and nothing reads them through these navigations.
@@ -540,6 +546,15 @@ namespace LanreVex.WebApiDomain.Models
             {
                 var qid = entity.GetProperties().FirstOrDefault(p => p.Name.Equals("AnQid", StringComparison.OrdinalIgnoreCase));
                 if (qid != null) modelBuilder.Entity(entity.ClrType).HasKey(qid.Name); else entity.IsKeyless = true;
+            }
+            // A navigation named AcIdentNavigation holds the row its own AcIdent column names.
+            foreach (var fk in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetForeignKeys()).Where(f => f.Properties.All(p => p.IsShadowProperty()) && f.DependentToPrincipal?.Name.EndsWith("Navigation") == true).ToList())
+            {
+                var column = fk.DeclaringEntityType.GetProperties().FirstOrDefault(p => !p.IsShadowProperty() && p.Name.Equals(fk.DependentToPrincipal!.Name[..^10], StringComparison.OrdinalIgnoreCase));
+                if (column == null || fk.PrincipalKey.Properties.Count != 1 || (Nullable.GetUnderlyingType(column.ClrType) ?? column.ClrType) != (Nullable.GetUnderlyingType(fk.PrincipalKey.Properties[0].ClrType) ?? fk.PrincipalKey.Properties[0].ClrType)) continue;
+                var relation = modelBuilder.Entity(fk.DeclaringEntityType.ClrType).HasOne(fk.PrincipalEntityType.ClrType, fk.DependentToPrincipal!.Name);
+                if (fk.IsUnique) relation.WithOne(fk.PrincipalToDependent?.Name).HasForeignKey(fk.DeclaringEntityType.ClrType, column.Name);
+                else relation.WithMany(fk.PrincipalToDependent?.Name).HasForeignKey(column.Name);
             }
         }
     }
