@@ -121,6 +121,12 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHeCostDrvMoveIssueItem>().HasOne(e => e.VHeMoveOutNavigation).WithMany().HasForeignKey(e => e.AcKey);
             modelBuilder.Entity<THeMoveItem>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
             modelBuilder.Entity<VHeMoveItemMove>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
+            modelBuilder.Entity<VMnLinkMnemoOrder>().HasOne(e => e.VHeOrder).WithMany(o => o.LinkMnemoOrder).HasForeignKey(e => e.AcLnkKey);
+            // The documents seen with their rights hold the same lines as TMnDocuments.
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkDocumentsWF).WithOne().HasForeignKey(l => l.AnDocumentQid);
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.DocumentMetaData).WithOne().HasForeignKey(m => m.AnDocumentQid);
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkMnemoMove).WithOne().HasForeignKey(l => l.AnDocumentQid);
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkMnemoAny).WithOne().HasForeignKey(l => l.AnDocumentQid);
             foreach (var docType in new[] { "AcDefDocTypeLt", "AcDocTypeCashReg", "AcDocTypeCashRegPay", "AcDocTypeCashRegPreePay", "AcDocTypeDms", "AcDocTypeRate", "AcDocTypeRef", "AcDocTypeWaste", "AcPayOrdDocTypeFgn", "AcPayOrdDocType", "AcProdBuyOrd2WodocType", "AcProdDisAssDocTypeIn", "AcProdDisAssDocTypeOut", "AcRemDtforIntrRate", "AcSetOffDocType" })
                 modelBuilder.Entity<TPaSetDocType>().HasOne(typeof(TPaSetDocType), docType + "Navigation").WithMany("Inverse" + docType + "Navigation").HasForeignKey(docType);
             // These classes hold no key column, and nothing reads them through these navigations.
