@@ -92,7 +92,6 @@ namespace LanreVex.BackOffice.Services.Implementations
             var mainTable = new PdfPTable(1);
             var leftTextMessage = new Paragraph();
             var chunk = new Chunk(Localizer.Loc.Report.ToUpper(), _mediumFontBold);
-            chunk.SetCharacterSpacing(5f);
             leftTextMessage.Add(chunk);
             leftTextMessage.Add(Environment.NewLine);
             leftTextMessage.Add(new Chunk(Localizer.Loc.AboutTheAccomplished, _mediumFontBold));

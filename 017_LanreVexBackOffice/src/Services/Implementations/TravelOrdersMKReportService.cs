@@ -750,7 +750,6 @@ namespace LanreVex.BackOffice.Services.Implementations
                 WidthPercentage = 100,
                 SpacingBefore = spacingBefore,
                 SpacingAfter = spacingAfter,
-                PaddingTop = 0
             };
 
             var cell = new PdfPCell()

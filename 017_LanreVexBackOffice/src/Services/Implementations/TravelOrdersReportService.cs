@@ -67,14 +67,14 @@ namespace LanreVex.BackOffice.Services.Implementations
                 _printHelper.AddNotes(leftDescription, rightDescription);
                 _printHelper.AddLine(Loc.TravelExpenses, true);
                 _printHelper.AddTable(GetTravelExpenseCalculation(travelOrder));
-                _printHelper.AddLine(Loc.DirectCostsPaid, isMainHeader: false, isBold: true);
+                _printHelper.AddLine(Loc.DirectCostsPaid, useSmallFont: true);
                 _printHelper.AddTable(GetExpenses(travelOrder, Loc.DirectCostsPaid, true));
                 // The unpaid section is built first and printed only if it has rows, so an order
                 // with no unpaid expenses gets no empty heading or table.
                 var expenseNotForPayout = GetExpenses(travelOrder, Loc.ExpensesThatAreNotForPayout, false);
                 if (expenseNotForPayout.Part.Data.Any())
                 {
-                    _printHelper.AddLine(Loc.ExpensesThatAreNotForPayout, isMainHeader: false, isBold: true);
+                    _printHelper.AddLine(Loc.ExpensesThatAreNotForPayout, useSmallFont: true);
                     _printHelper.AddTable(expenseNotForPayout);
                 }
                 _printHelper.AddTable(GetFooterTotals(travelOrder));
@@ -111,7 +111,8 @@ namespace LanreVex.BackOffice.Services.Implementations
                             // one source PDF is held open at a time.
                             using (PdfReader reader = new PdfReader(p))
                             {
-                                copy.AddDocument(reader);
+                                for (int i = 1; i <= reader.NumberOfPages; i++)
+                                    copy.AddPage(copy.GetImportedPage(reader, i));
                             }
                         }
 
