@@ -30,6 +30,109 @@ namespace LanreVex.WebApiDomain.Models
             ConfigureDocumentSystemEntities(modelBuilder);
             BuildTimeAttendanceEntities(modelBuilder);
             BuildTravelOrderEntities(modelBuilder);
+            // The keys the managers' Find calls give.
+            modelBuilder.Entity<THrPrsn>().HasKey(e => e.AcWorker);
+            modelBuilder.Entity<THrSetTrvlDa>().HasKey(e => new { e.acDailyAllow, e.adDate });
+            modelBuilder.Entity<THrSetTrvlKm>().HasKey(e => new { e.acDailyAllow, e.adDate });
+            // A document's header is keyed by acKey, which its lines, links and prints name.
+            modelBuilder.Entity<THeMove>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THeOrder>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHeOrder>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THeCashReg>().HasKey(e => e.Ackey);
+            modelBuilder.Entity<TPaSetDocType>().HasKey(e => e.AcDocType);
+            modelBuilder.Entity<THrSlryPrep>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<TPaUser>().HasKey(e => e.AnUserId);
+            modelBuilder.Entity<FPaSetDoctypeSecurity>().HasKey(e => e.AnDocumentTypeId);
+            // Code lists are keyed by their code, which the [ForeignKey] columns that point at them hold.
+            modelBuilder.Entity<THeSetItem>().HasKey(e => e.AcIdent);
+            modelBuilder.Entity<THeSetTax>().HasKey(e => e.AcVatcode);
+            modelBuilder.Entity<VHeSetSubj>().HasKey(e => e.AcSubject);
+            modelBuilder.Entity<THeSetPostCode>().HasKey(e => e.AcPost);
+            modelBuilder.Entity<THeSetDelMet>().HasKey(e => e.AcDelivery);
+            modelBuilder.Entity<THeSetDocText>().HasKey(e => e.Acstatement);
+            modelBuilder.Entity<THeSetDuty>().HasKey(e => e.AcSetOfTax);
+            modelBuilder.Entity<THeSetUm>().HasKey(e => e.AcUm);
+            modelBuilder.Entity<TPaSetDocTypeStat>().HasKey(e => new { e.AcDocType, e.AcStatus });
+            modelBuilder.Entity<VPaSetDocType>().HasKey(e => e.AcDocType);
+            modelBuilder.Entity<THfSetResurs>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THfResourcePriority>().HasKey(e => e.AnPriority);
+            modelBuilder.Entity<THeFiscalWorkPlace>().HasKey(e => e.AcWorkPlace);
+            modelBuilder.Entity<THrTrvl>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<THrPrsnVacation>().HasKey(e => new { e.AcWorker, e.AnYear });
+            modelBuilder.Entity<THrSetKlasiusP>().HasKey(e => e.AcCodeP);
+            modelBuilder.Entity<THrSetKlasiusSRV>().HasKey(e => e.AcCodeSrv);
+            modelBuilder.Entity<THrSetMunicip>().HasKey(e => e.AcMunicipCode);
+            modelBuilder.Entity<THrSetOccup>().HasKey(e => e.AcOccup);
+            modelBuilder.Entity<THrSetProfEduc>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetProfQualiLvl>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetSchoolClass>().HasKey(e => e.AcClassification);
+            modelBuilder.Entity<THrSetVacationFormula>().HasKey(e => e.AcName);
+            modelBuilder.Entity<THrSetWorkPermitIssuer>().HasKey(e => e.AcIssuer);
+            modelBuilder.Entity<TPaGranules>().HasKey(e => new { e.AnUserId, e.AcName });
+            modelBuilder.Entity<TPaWorkflowDefinition>().HasKey(e => e.anId);
+            modelBuilder.Entity<TPaWorkflowTaskInstance>().HasKey(e => e.AnId);
+            modelBuilder.Entity<TRwRefPosDevice>().HasKey(e => e.DeviceId);
+            modelBuilder.Entity<TRwRefPosDeviceType>().HasKey(e => e.DeviceTypeId);
+            modelBuilder.Entity<VHeDeliveryPriority>().HasKey(e => e.AnPriority);
+            modelBuilder.Entity<VHeMoveOut>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHeMoveOutPos>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHeSetDocText>().HasKey(e => e.Acstatement);
+            modelBuilder.Entity<VHeSetItemStock>().HasKey(e => new { e.AcIdent, e.AcWarehouse });
+            modelBuilder.Entity<VHeSetPayMet>().HasKey(e => e.AcPayMethod);
+            modelBuilder.Entity<VMnLinkMnemoOrder>().HasKey(e => new { e.AcLnkKey, e.AnDocument });
+            // Tables the managers write that have no anQId: their code, or the columns they are looked up by.
+            modelBuilder.Entity<THeCostDrvStatus>().HasKey(e => e.AcStatus);
+            modelBuilder.Entity<THeSetClassProdByAct>().HasKey(e => e.AcCategory);
+            modelBuilder.Entity<THeSetFalocation>().HasKey(e => e.AcLocId);
+            modelBuilder.Entity<THeSetSubjWarehouseUserSecurity>().HasKey(e => new { e.AnSubjectId, e.AnUserId });
+            modelBuilder.Entity<THrPrsnMedExam>().HasKey(e => new { e.AcWorker, e.AnId });
+            modelBuilder.Entity<THrPrsnSurplusHour>().HasKey(e => new { e.AcWorker, e.AcPeriod });
+            modelBuilder.Entity<THrPrsnVacationItemPart>().HasKey(e => new { e.AcWorker, e.AnYear, e.AnId });
+            modelBuilder.Entity<THrSetOvertimeReason>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetShiftWork>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<THrSetTrvl>().HasKey(e => e.acDailyAllow);
+            modelBuilder.Entity<ThrPrsnStatus>().HasKey(e => new { e.acWorker, e.acStatus });
+            modelBuilder.Entity<TMnLinkMnemoOrder>().HasKey(e => new { e.AnDocumentQid, e.AnOrderQid });
+            modelBuilder.Entity<TPaLinkCalendarDocuments>().HasKey(e => new { e.AnCalendarQid, e.AnDocumentsQid });
+            modelBuilder.Entity<TPaLinkCalendarItem>().HasKey(e => new { e.AnCalendarQid, e.AnItemQid });
+            modelBuilder.Entity<TPaLinkCalendarOrder>().HasKey(e => new { e.AnCalendarQId, e.AnOrderQId });
+            modelBuilder.Entity<TPaLinkCalendarResource>().HasKey(e => new { e.AnCalendarQid, e.AnResourceQid });
+            modelBuilder.Entity<TPaLinkCalendarUser>().HasKey(e => new { e.AnCalendarQid, e.AnUserId });
+            modelBuilder.Entity<TPaReportDocType>().HasKey(e => new { e.AcReport, e.AcDocType });
+            modelBuilder.Entity<TPaReports>().HasKey(e => e.Acreport);
+            modelBuilder.Entity<TRwComConfiguration>().HasKey(e => e.anConfiguration_id);
+            // Log rows are only inserted; the table's own anQId tells them apart.
+            modelBuilder.Entity<TpaLog>().Property<int>("AnQid");
+            modelBuilder.Entity<TpaLog>().HasKey("AnQid");
+            // Relationships EF cannot pair alone: two references to one type, or a key other than the principal's.
+            modelBuilder.Entity<THeLinkMoveMove>().HasOne(e => e.AcKeyNavigation).WithMany(m => m.THeLinkMoveMove).HasForeignKey(e => e.Ackey);
+            modelBuilder.Entity<THeLinkMoveMove>().HasOne(e => e.AclnkkeyNavigation).WithMany(m => m.THeLinkMoveMoveLnk).HasForeignKey(e => e.Aclnkkey);
+            modelBuilder.Entity<THeMoveFiscalisation>().HasOne(e => e.AcKeyNavigation).WithOne(m => m.THeMoveFiscalisation).HasForeignKey<THeMoveFiscalisation>(e => e.AcKey);
+            modelBuilder.Entity<THfWoexItemWork>().HasOne(e => e.WoExitemNavigation).WithMany(i => i.THfWoexItemWorks).HasForeignKey(e => new { e.AcKey, e.AnNo }).HasPrincipalKey(i => new { i.AcKey, i.AnNo });
+            modelBuilder.Entity<THfWoexItemWork>().HasOne(e => e.AcWoExItemNavigation).WithMany().HasForeignKey(e => e.AnWoexItemQid);
+            modelBuilder.Entity<THfWoexRegOper>().HasOne(e => e.THfWoexItem).WithMany().HasForeignKey(e => new { e.AcKey, e.AnNo }).HasPrincipalKey(i => new { i.AcKey, i.AnNo });
+            modelBuilder.Entity<THfWoexRegOper>().HasOne(e => e.VHfWoexSetsItem).WithMany(s => s.AnWOExRegOper).HasForeignKey(e => e.AcKey).HasPrincipalKey(s => s.AcKey);
+            modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.VHfWoexSetsItem).WithMany(s => s.VHfDailyPlanItem).HasForeignKey(e => e.AcWokey).HasPrincipalKey(s => s.AcKey);
+            modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.THfWoexItemResource).WithMany(r => r.VHfDailyPlanItems).HasForeignKey(e => e.AnWoexItemResourceQid);
+            modelBuilder.Entity<THrPrsn>().HasOne(e => e.AcCarRegNoNavigation).WithMany().HasForeignKey(e => e.AcCarRegNo).HasPrincipalKey(f => f.AcCarRegNo);
+            modelBuilder.Entity<THeCostDrv>().HasOne(e => e.AcSuprCostDrvNavigation).WithMany(c => c.InverseAcSuprCostDrvNavigation).HasForeignKey(e => e.AcSuprCostDrv).HasPrincipalKey(c => c.AcCostDrv);
+            modelBuilder.Entity<THfWoexRegOperExp>().HasOne(e => e.AcKeyNavigation).WithMany().HasForeignKey(e => e.AcKey).HasPrincipalKey(w => w.AcKey);
+            modelBuilder.Entity<THfWoexSerialNo>().HasOne(e => e.AcKeyNavigation).WithMany().HasForeignKey(e => e.AcKey).HasPrincipalKey(w => w.AcKey);
+            modelBuilder.Entity<VHeCostDrvMoveIssueItem>().HasOne(e => e.VHeMoveOutNavigation).WithMany().HasForeignKey(e => e.AcKey);
+            modelBuilder.Entity<THeMoveItem>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
+            modelBuilder.Entity<VHeMoveItemMove>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
+            modelBuilder.Entity<VMnLinkMnemoOrder>().HasOne(e => e.VHeOrder).WithMany(o => o.LinkMnemoOrder).HasForeignKey(e => e.AcLnkKey);
+            // The documents seen with their rights hold the same lines as TMnDocuments.
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkDocumentsWF).WithOne().HasForeignKey(l => l.AnDocumentQid);
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.DocumentMetaData).WithOne().HasForeignKey(m => m.AnDocumentQid);
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkMnemoMove).WithOne().HasForeignKey(l => l.AnDocumentQid);
+            modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkMnemoAny).WithOne().HasForeignKey(l => l.AnDocumentQid);
+            foreach (var docType in new[] { "AcDefDocTypeLt", "AcDocTypeCashReg", "AcDocTypeCashRegPay", "AcDocTypeCashRegPreePay", "AcDocTypeDms", "AcDocTypeRate", "AcDocTypeRef", "AcDocTypeWaste", "AcPayOrdDocTypeFgn", "AcPayOrdDocType", "AcProdBuyOrd2WodocType", "AcProdDisAssDocTypeIn", "AcProdDisAssDocTypeOut", "AcRemDtforIntrRate", "AcSetOffDocType" })
+                modelBuilder.Entity<TPaSetDocType>().HasOne(typeof(TPaSetDocType), docType + "Navigation").WithMany("Inverse" + docType + "Navigation").HasForeignKey(docType);
+            // These classes hold no key column, and nothing reads them through these navigations.
+            modelBuilder.Entity<VHfSetHoldUp>().Ignore(e => e.THfWoexRegOperExpHoldUps);
+            modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
+            modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
             // Each entity property maps by hand to a column whose casing differs from the C# name
             // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to
             // be changed in both places, or queries will fail at runtime with an invalid column
@@ -442,7 +545,23 @@ namespace LanreVex.WebApiDomain.Models
 
                 entity.Property(e => e.AnWspriceP).HasColumnName("anWSPriceP");
             });
-        
+
+            // Pantheon's tables carry their row id in anQId; what has none (views, procedure
+            // results) is only read.
+            foreach (var entity in modelBuilder.Model.GetEntityTypes().Where(e => e.FindPrimaryKey() == null && !e.IsKeyless && !e.IsOwned()).ToList())
+            {
+                var qid = entity.GetProperties().FirstOrDefault(p => p.Name.Equals("AnQid", StringComparison.OrdinalIgnoreCase));
+                if (qid != null) modelBuilder.Entity(entity.ClrType).HasKey(qid.Name); else entity.IsKeyless = true;
+            }
+            // A navigation named AcIdentNavigation holds the row its own AcIdent column names.
+            foreach (var fk in modelBuilder.Model.GetEntityTypes().SelectMany(e => e.GetForeignKeys()).Where(f => f.Properties.All(p => p.IsShadowProperty()) && f.DependentToPrincipal?.Name.EndsWith("Navigation") == true).ToList())
+            {
+                var column = fk.DeclaringEntityType.GetProperties().FirstOrDefault(p => !p.IsShadowProperty() && p.Name.Equals(fk.DependentToPrincipal!.Name[..^10], StringComparison.OrdinalIgnoreCase));
+                if (column == null || fk.PrincipalKey.Properties.Count != 1 || (Nullable.GetUnderlyingType(column.ClrType) ?? column.ClrType) != (Nullable.GetUnderlyingType(fk.PrincipalKey.Properties[0].ClrType) ?? fk.PrincipalKey.Properties[0].ClrType)) continue;
+                var relation = modelBuilder.Entity(fk.DeclaringEntityType.ClrType).HasOne(fk.PrincipalEntityType.ClrType, fk.DependentToPrincipal!.Name);
+                if (fk.IsUnique) relation.WithOne(fk.PrincipalToDependent?.Name).HasForeignKey(fk.DeclaringEntityType.ClrType, column.Name);
+                else relation.WithMany(fk.PrincipalToDependent?.Name).HasForeignKey(column.Name);
+            }
         }
     }
 }
