@@ -486,6 +486,7 @@ namespace LanreVex.WebApi
             services.AddSingleton<IWFApiFiscalizationClient>(s => new WFApiFiscalizationClient(appSettings.WFApiUrl));
             // PaaS clients: per request, their URL is set from the site (SetApiURL) or WFApiUrl2
             services.AddScoped<IWFApiPrintingClient, WFApiPrintingClient>();
+            services.AddScoped<IPAASApiDocumentClient, PAASApiDocumentClient>();
             services.AddScoped<IWFApiTaskClient>(s => new WFApiTaskClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
             services.AddScoped<IWFApiCodebookClient>(s => new WFApiCodebookClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
             services.AddScoped<IWFApiMailboxClient>(s => new WFApiMailboxClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
