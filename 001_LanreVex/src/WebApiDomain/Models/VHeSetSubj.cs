@@ -83,6 +83,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcDelivery { get; set; }
         public string AcRegNo { get; set; }
         public string AcPayer { get; set; }
+        [ForeignKey("AcPayer")]
+        public VHeSetSubj AcPayerNavigation { get; set; }
         public string AcActivityCode { get; set; }
         public DateTime? AdTimeIns { get; set; }
         public int? AnUserIns { get; set; }
