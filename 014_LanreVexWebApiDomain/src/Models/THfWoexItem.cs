@@ -5,7 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoexItem
     {
-        public THeMove AcKeyNavigation { get; set; }
+        public THfWoex AcKeyNavigation { get; set; }
         public ICollection<THfWoexItemWork> THfWoexItemWorks { get; set; }
         public string AcKey { get; set; }
         public int AnQid { get; set; }
