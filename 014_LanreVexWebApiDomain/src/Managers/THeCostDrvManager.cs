@@ -1,4 +1,6 @@
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Cases;
+using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -34,7 +36,7 @@ namespace LanreVex.WebApiDomain.Managers
 
             // At most TypeaheadHelper.MaxFilterTake rows are fetched before the Filter extension
             // is applied to the same search text.
-            return Get(out int count, out int _, filter: where, orderBy: order, take: TypeaheadHelper.MaxFilterTake)
+            return Get(out int count, out int _, exp: where, orderBy: order, displayLength: TypeaheadHelper.MaxFilterTake)
                 .Filter(new List<string>() { nameof(THeCostDrv.AcCostDrv), nameof(THeCostDrv.AcName) }, search);
         }
 
@@ -268,6 +270,34 @@ namespace LanreVex.WebApiDomain.Managers
             // prefix.
             var lastKey = DbEntitySet.Where(x => x.AcCostDrv.StartsWith(prefix)).OrderByDescending(x => x.AcCostDrv).Select(x => x.AcCostDrv).FirstOrDefault();
             return lastKey;
+        }
+
+        public CaseDocumentTemplateData GetCaseDocumentTemplateData(string caseNumber)
+        {
+            // The case with its court and parties, and the company's print data; null when no case has the number.
+            var caseInfo = DbEntitySet.Include(x => x.CostDrvTmNavigation).ThenInclude(x => x.CourtNavigation).Include(x => x.CostDrvTmSubj)
+                .FirstOrDefault(x => x.AcCostDrv == caseNumber);
+            if (caseInfo == null)
+            {
+                return null;
+            }
+
+            var sysParam = Context.VpaSysParam.Include(x => x.AcOurCompanyNavigation).ThenInclude(x => x.AcPostNavigation).FirstOrDefault();
+            return new CaseDocumentTemplateData
+            {
+                CaseNumber = caseInfo.AcCostDrv,
+                CaseStatus = caseInfo.AcStatus,
+                CaseClient = caseInfo.AcConsignee,
+                ParentCase = caseInfo.AcSuprCostDrv,
+                DateStart = caseInfo.AdDateStart?.ToShortDateString(),
+                CompanyImage = sysParam?.AcCompanyImage,
+                CompanyPrtTextA = sysParam?.AcCompanyPrtTextA,
+                PostCodeName = sysParam?.AcOurCompanyNavigation?.AcPostNavigation?.AcName,
+                Court = caseInfo.CostDrvTmNavigation?.CourtNavigation?.AcName,
+                SubjectP = caseInfo.CostDrvTmSubj?.FirstOrDefault(x => x.AcSubjType == "P")?.AcSubject,
+                SubjectC = caseInfo.CostDrvTmSubj?.FirstOrDefault(x => x.AcSubjType == "C")?.AcSubject,
+                CompanySubject = sysParam?.AcOurCompany
+            };
         }
 
         public string GetNeighbour(string costDrv, bool isPrevious)

@@ -116,6 +116,11 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHfDailyPlanItem>().HasOne(e => e.THfWoexItemResource).WithMany(r => r.VHfDailyPlanItems).HasForeignKey(e => e.AnWoexItemResourceQid);
             modelBuilder.Entity<THrPrsn>().HasOne(e => e.AcCarRegNoNavigation).WithMany().HasForeignKey(e => e.AcCarRegNo).HasPrincipalKey(f => f.AcCarRegNo);
             modelBuilder.Entity<THeCostDrv>().HasOne(e => e.AcSuprCostDrvNavigation).WithMany(c => c.InverseAcSuprCostDrvNavigation).HasForeignKey(e => e.AcSuprCostDrv).HasPrincipalKey(c => c.AcCostDrv);
+            // A case's court data and parties hang on its cost driver code.
+            modelBuilder.Entity<THeCostDrv>().HasOne(e => e.CostDrvTmNavigation).WithOne().HasForeignKey<TTmCostDrvTm>(t => t.AcCostDrv).HasPrincipalKey<THeCostDrv>(c => c.AcCostDrv);
+            modelBuilder.Entity<THeCostDrv>().HasMany(e => e.CostDrvTmSubj).WithOne().HasForeignKey(s => s.AcCostDrv).HasPrincipalKey(c => c.AcCostDrv);
+            modelBuilder.Entity<TPaSetCourt>().HasKey(e => e.AnId);
+            modelBuilder.Entity<TTmCostDrvTm>().HasOne(e => e.CourtNavigation).WithMany().HasForeignKey(e => e.AnCourtId);
             modelBuilder.Entity<THfWoexRegOperExp>().HasOne(e => e.AcKeyNavigation).WithMany().HasForeignKey(e => e.AcKey).HasPrincipalKey(w => w.AcKey);
             modelBuilder.Entity<THfWoexSerialNo>().HasOne(e => e.AcKeyNavigation).WithMany().HasForeignKey(e => e.AcKey).HasPrincipalKey(w => w.AcKey);
             modelBuilder.Entity<VHeCostDrvMoveIssueItem>().HasOne(e => e.VHeMoveOutNavigation).WithMany().HasForeignKey(e => e.AcKey);

@@ -8,6 +8,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcCostDrv { get; set; }
         public string AcCurrency { get; set; }
         public int AnCourtId { get; set; }
+        public TPaSetCourt CourtNavigation { get; set; }
         public string AcRefNum { get; set; }
         public decimal AnDisputeValue { get; set; }
         public string AcDocType { get; set; }

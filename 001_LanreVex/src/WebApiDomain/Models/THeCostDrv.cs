@@ -71,5 +71,7 @@ namespace LanreVex.WebApiDomain.Models
         /// one.
         /// </summary>
         public ICollection<THeCostDrv> InverseAcSuprCostDrvNavigation { get; set; }
+        public TTmCostDrvTm CostDrvTmNavigation { get; set; }
+        public ICollection<TTmCostDrvTmSubj> CostDrvTmSubj { get; set; }
     }
 }
