@@ -552,9 +552,9 @@ namespace LanreVex.WebApi
 
             #endregion
 
-            // Managers, services and clients of the domain and this assembly under their interface I<ClassName>; caches live with the app
+            // Managers, services and clients of the domain and this assembly under their interface I<ClassName> (in any case); caches live with the app
             foreach (var type in new[] { typeof(MasterContextFactory).Assembly, typeof(Startup).Assembly }.SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition))
-                if (type.GetInterface("I" + type.Name) is Type iface && !services.Any(d => d.ServiceType == iface))
+                if (type.GetInterface("I" + type.Name, true) is Type iface && !services.Any(d => d.ServiceType == iface))
                     services.Add(new ServiceDescriptor(iface, type, type.Name.EndsWith("Cache") ? ServiceLifetime.Singleton : ServiceLifetime.Scoped));
         }
 
