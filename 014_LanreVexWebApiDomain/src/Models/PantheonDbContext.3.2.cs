@@ -253,6 +253,10 @@ namespace LanreVex.WebApiDomain.Models
         public IQueryable<SubjectNameResult> fHR_GetSubjectName2_ITF(string subjectId, int maxLen)
         {
             return FromExpression(() => fHR_GetSubjectName2_ITF(subjectId, maxLen));
+        }
+        public IQueryable<VHrPrsnTrvlAutho> FHrPrsnTrvlAutho(string acDocType)
+        {
+            return FromExpression(() => FHrPrsnTrvlAutho(acDocType));
         }        public int GetUserAuthId()
         {
             // This resolves the internal user id from the login in the connection string. It
