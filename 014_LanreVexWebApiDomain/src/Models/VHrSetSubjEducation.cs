@@ -16,5 +16,7 @@ namespace LanreVex.WebApiDomain.Models
         public int AnPeriodical { get; set; }
         public string AcCode { get; set; }
         public string AcPerformerName { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute("AcOccup")]
+        public virtual THrSetOccup THrSetOccupNavigation { get; set; }
     }
 }
