@@ -11,7 +11,7 @@ namespace LanreVex.WebApiDomain.Models
         public string acTrvlType { get; set; }
         public int? anTypeExp { get; set; }
         public decimal? anValue { get; set; }
-        public string anPayedCRAll { get; set; }
-        public string anValueForPay { get; set; }
+        public decimal? anPayedCRAll { get; set; }
+        public decimal? anValueForPay { get; set; }
     }
 }

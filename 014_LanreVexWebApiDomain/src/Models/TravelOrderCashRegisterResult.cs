@@ -9,9 +9,10 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? adDate { get; set; }
         public string acKeyView { get; set; }
         public int? anClerk { get; set; }
-        public string anPaid { get; set; }
+        public decimal? anPaid { get; set; }
         public string acCurrency { get; set; }
         public string acNote { get; set; }
         public string acDocType { get; set; }
+        public decimal? CalcZNESEK { get; set; }
     }
 }
