@@ -45,6 +45,8 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<FPaSetDoctypeSecurity>().HasKey(e => e.AnDocumentTypeId);
             // Code lists are keyed by their code, which the [ForeignKey] columns that point at them hold.
             modelBuilder.Entity<THeSetItem>().HasKey(e => e.AcIdent);
+            // An item's type (its AcSetOfItem code) is the tHE_SetItemType row with that code.
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.TypeNavigation).WithMany().HasForeignKey(e => e.AcSetOfItem).HasPrincipalKey(t => t.AcSetOfItem);
             modelBuilder.Entity<THeSetTax>().HasKey(e => e.AcVatcode);
             modelBuilder.Entity<VHeSetSubj>().HasKey(e => e.AcSubject);
             modelBuilder.Entity<THeSetPostCode>().HasKey(e => e.AcPost);

@@ -68,6 +68,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSupplier { get; set; }
         public double AnPrice { get; set; }
         public string AcSetOfItem { get; set; }
+        public THeSetItemType TypeNavigation { get; set; }
         public int AnQid { get; set; }
         public double AnRebate { get; set; }
         public decimal? AnAllowedInvShort { get; set; }
