@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcCode { get; set; }
         public string AcName { get; set; }
+        public int AnQid { get; set; }
     }
 }
