@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string acCostDrv { get; set; }
         public string acName { get; set; }
+        public string StrNWhere { get; set; }
     }
 }
