@@ -20,7 +20,7 @@ namespace LanreVex.WebApi.Controllers
         private readonly ITravelOrderManager _travelOrderManager;
         private readonly IDocTypeManager _docTypeManager;
 
-        public TravelOrderExpensesController(IMapper mapper, ITravelOrderExpenseTypeManager expenseTypeManager, ICurrencyManager currencyManager, ITravelOrderExpenseManager expenseManager, ITravelOrderCostTypeActiveManager costTypeActiveManager, ITravelOrderManager travelOrderManager, IDocTypeManager docTypeManager) : base(mapper)
+        public TravelOrderExpensesController(IMapper mapper, ITravelOrderExpenseTypeManager expenseTypeManager, ICurrencyManager currencyManager, ITravelOrderExpenseManager expenseManager, ITravelOrderCostTypeActiveManager costTypeActiveManager, ITravelOrderManager travelOrderManager, IDocTypeManager docTypeManager, IUserAuthV2Service userAuthService) : base(mapper)
         {
             _expenseTypeManager = expenseTypeManager;
             _currencyManager = currencyManager;
@@ -28,6 +28,7 @@ namespace LanreVex.WebApi.Controllers
             _costTypeActiveManager = costTypeActiveManager;
             _travelOrderManager = travelOrderManager;
             _docTypeManager = docTypeManager;
+            _userAuthService = userAuthService;
         }
 
         [HttpGet("{acKey}/{anNo}")]
