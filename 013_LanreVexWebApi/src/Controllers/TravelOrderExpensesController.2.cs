@@ -1,3 +1,4 @@
+using LanreVex.WebApi.Services.Interfaces.v2;
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
