@@ -96,7 +96,7 @@ namespace LanreVex.WebApi.Controllers
                 companySettings.FiscalDate = sysParam.AdFiscalDate;
                 companySettings.GoogleApiKey = _travelOrderManager.GetGoogleApiKey();
 
-                if (UserClaimsHelper.Localization(this.User) == Code.hr ||
+                if (UserClaimsHelper.Localization(this.User) == Code.HR ||
                     UserClaimsHelper.Localization(this.User) == Code.hr_v2 ||
                     UserClaimsHelper.Localization(this.User) == Code.si_fiscal)
                 {
@@ -234,7 +234,7 @@ namespace LanreVex.WebApi.Controllers
                 vpaSysParamData.AcCompanyPrtTextA = company.CompanyPrtTextA;
                 vpaSysParamData.AcCompanyPrtTextB = company.CompanyPrtTextB;
 
-                if (UserClaimsHelper.Localization(this.User) == Code.hr ||
+                if (UserClaimsHelper.Localization(this.User) == Code.HR ||
                     UserClaimsHelper.Localization(this.User) == Code.hr_v2 ||
                     UserClaimsHelper.Localization(this.User) == Code.si_fiscal)
                 {

@@ -147,7 +147,7 @@ namespace LanreVex.WebApi.Controllers
                 // Outside Macedonia a type always counts as initialized. In Macedonia it counts
                 // only when its work place has an initial cash entry for today; with no work place
                 // the lookup gets null. Single() expects exactly one source row per AnQid.
-                docType.IsInitialized = UserClaimsHelper.Localization(User) != Localization.Code.Macedonia ||
+                docType.IsInitialized = UserClaimsHelper.Localization(User) != Localization.Code.MK ||
                                         _fiscalWorkPlaceCashManager.GetWorkPlaceInitialToday(docTypes.Single(x => x.AnQid == docType.AnQid).AcWorkPlaceNavigation?.AcWorkPlace) != null;
 
                 // The LPFR server URLs are filled only for England with server fiscalization. When
@@ -445,7 +445,7 @@ namespace LanreVex.WebApi.Controllers
 
             // Same rule as the wholesale list: the type is always initialized outside Macedonia,
             // and in Macedonia only if its work place was initialized today.
-            result.IsInitialized = UserClaimsHelper.Localization(User) != Localization.Code.Macedonia
+            result.IsInitialized = UserClaimsHelper.Localization(User) != Localization.Code.MK
                 ? true
                 : _fiscalWorkPlaceCashManager.GetWorkPlaceInitialToday(result.WorkPlaceId) != null;
 

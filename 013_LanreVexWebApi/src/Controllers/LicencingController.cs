@@ -65,10 +65,10 @@ public class LicencingController : ControllerBase
         _logger.Log(new LogModelOut
         {
             Action = "Fetch licences from Taldalix",
-            Area = LogArea.WebApi,
+            Area = (int)AreaType.WebApi,
             Message = "Taldalix licences response: " + result,
-            Status = LogStatus.Success,
-            LogLevel = LogLevel.Debug,
+            Status = (int)Contracts.Enums.LogStatus.Ok,
+            LogLevel = (int)LogLevel.Debug,
             Request = Newtonsoft.Json.JsonConvert.SerializeObject(new { Duration = DateTime.Now - date, Date = DateTime.Now, Key = taldalixLicense.Trim(), Url = _appSettings.TaldalixApiUrl}),
         });
         List<GetLicensesResponse> ret = new List<GetLicensesResponse>();

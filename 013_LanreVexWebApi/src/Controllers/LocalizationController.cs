@@ -55,11 +55,11 @@ namespace LanreVex.WebApi.Controllers
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = message,
-                Status = LogStatus.Fail,
+                Status = (int)LogStatusType.Failed,
                 UserName = UserClaimsHelper.Username(User),
             });
         }

@@ -148,8 +148,8 @@ public class MeasurementUnitController : ControllerBase
             _logger.LogError(new LogModelOut
             {
                 Action = "Remove",
-                Area = LoggerArea.System,
-                LogLevel = LogLevel.Error,
+                Area = (int)LogAreaType.API,
+                LogLevel = (int)LogLevel.Error,
                 Domain = UserClaimsHelper.Domain(User),
                 Message = ex.Message,
                 Request = model.Id,

@@ -135,12 +135,12 @@ public class OutstandingItemsController : PantheonController
             _logger.LogError(new LogModelOut
             {
                 Action = "OutstandingItemPrintPAAS",
-                Area = LogArea.FE,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = e.Message,
                 Request = JsonConvert.SerializeObject(data),
-                Status = LogStatus.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
             // Callers get null on any failure; details are only in the error log, together with

@@ -435,7 +435,7 @@ namespace LanreVex.WebApi.Controllers
             var response = new PayOrder
             {
                 SubjAcct = subject?.AnNo ?? 0,
-                SubjAcctText = localization == Localization.Code.ENG ? (subject?.AcBnkAcctNo1) :
+                SubjAcctText = localization == Localization.Code.EN ? (subject?.AcBnkAcctNo1) :
                     localization == Localization.Code.Russian ? (subject?.AcBnkAcctNo1) :
                     localization == Localization.Code.LT ? (subject?.AcBnkAcctNo1) : (subject?.AcIBAN + " " + subject?.AcBnkAcctNo1),
                 CreditorAcct1 = subject?.AcBnkAcctNo1?.Trim(),

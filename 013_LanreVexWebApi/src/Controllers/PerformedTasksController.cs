@@ -174,12 +174,12 @@ namespace LanreVex.WebApi.Controllers
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = Area.ApplicationCashDesk,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = message,
                 Request = request,
-                Status = Status.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

@@ -68,12 +68,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.Create",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(orderItemSerial),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -139,12 +139,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.TransferFreeSerialNumbers",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serialNumbers),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -248,12 +248,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.MoveUpdateSerialNo",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serialNo),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -275,12 +275,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.SerialNoUpd",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serialNo),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -308,12 +308,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.MoveSerialNoAddSales",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serialNo),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -335,12 +335,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.RefreshStockSerialNoOnDay",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -416,12 +416,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.DeleteAllByAcKey",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -469,12 +469,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.DeleteByAcKeyAndSerialNo",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serialNo),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -523,12 +523,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.DeleteIssuedByAcKeyAndSerialNo",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -611,12 +611,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.DeleteAllIssuedForPosition",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -646,12 +646,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.DeleteUnusedItemSerials",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -680,12 +680,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.GetByAcKeyAndIdent",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -714,12 +714,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.GetMoveSerialNumbersByAcKey",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -748,12 +748,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.GetFreeSerialNumbers",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -782,12 +782,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.StockSerialNoOnDay",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -809,12 +809,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.MoveTestStock",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -836,12 +836,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.SerialNoAutoEdition",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -870,12 +870,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.GetInventoryStateByAcKeyAndIdent",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -897,12 +897,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.InventorySerialNoSearch",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -958,12 +958,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.DeleteByAcKeyAndSerialNo",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serials),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -989,12 +989,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "SerialNo.SerialNoUpd",
-                    Area = LogArea.Application,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(serials),
-                    Status = LogStatus.NotComplited,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 

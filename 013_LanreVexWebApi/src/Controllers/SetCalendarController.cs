@@ -120,11 +120,11 @@ namespace LanreVex.WebApi.Controllers
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogArea.FrontOffice,
+                Area = (int)AreaType.WEBSITE,
                 Domain = User.Domain(),
-                LogLevel = LogLevelOut.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                Status = (int)LogStatusOut.Failed,
+                Status = (int)LogStatusType.Failed,
                 UserName = User.Username()
             });
         }

@@ -205,8 +205,8 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                _logger.LogError(new LogModelOut { Action = "Remove", Area = 1, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevels.Level_Error, Message = ex.Message,
-                    Request = model.Id, Status = (int)LogStatus.Open, UserName = UserClaimsHelper.Username(User)});
+                _logger.LogError(new LogModelOut { Action = "Remove", Area = 1, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevel.Error, Message = ex.Message,
+                    Request = model.Id, Status = (int)LogStatusType.New, UserName = UserClaimsHelper.Username(User)});
                 // The inner exception message is preferred, since it usually holds the data-layer
                 // reason; the response is still 200, with IsDeleted false.
                 resp.Error = ex.InnerException?.Message ?? ex.Message;

@@ -100,12 +100,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Remove",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });
@@ -142,12 +142,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Remove",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });
@@ -182,12 +182,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Copy",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });
@@ -212,12 +212,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Delete",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });
@@ -242,12 +242,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Delete",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });
@@ -322,12 +322,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Print",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
                 });
 

@@ -72,7 +72,7 @@ namespace LanreVex.WebApi.Controllers
         {
             // The boolean passed is true only for the Hrk localization. Every other localization
             // sends false.
-            var taxes = _taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.Hrk, search);
+            var taxes = _taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.HR, search);
             if (taxes != null)
             {
                 // Projection runs against the queryable, so only the mapped columns are read

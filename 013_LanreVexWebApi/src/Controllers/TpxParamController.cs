@@ -44,7 +44,7 @@ namespace LanreVex.WebApi.Controllers
             tpxSetParam.AcPayMetInParallelCurr = parallelPaymentType;
             // Only the Hrk localization gets "HRK". Every other localization clears the parallel
             // currency.
-            tpxSetParam.AcParallelCurr = UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Hrk ? "HRK" : string.Empty;
+            tpxSetParam.AcParallelCurr = UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.HR ? "HRK" : string.Empty;
             _tpxParamManager.Update(tpxSetParam, UserClaimsHelper.Id(User));
             _unitOfWork.Save();
         }

@@ -129,11 +129,11 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = nameof(InsertDistance),
-                    Area = (int)LogArea.HCM,
+                    Area = (int)LogAreaType.HR,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message,
-                    Status = (int)LogResult.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
                 });
                 return null;

@@ -244,9 +244,9 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User),
                     Domain = UserClaimsHelper.Domain(User),
                     Action = "UpdatePassword",
-                    Area = (int)LogArea.Security,
+                    Area = (int)Contracts.Enums.LogArea.Security,
                     Message = "Change password error",
-                    Status = (int)LogStatus.Error,
+                    Status = (int)Contracts.Enums.LogStatus.Error,
                     LogLevel = (int)Microsoft.Extensions.Logging.LogLevel.Error,
                     Request = JsonConvert.SerializeObject((userName, model.PaWeb, cachedPasswordType)),
                 });

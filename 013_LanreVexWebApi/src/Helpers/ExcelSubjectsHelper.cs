@@ -86,9 +86,9 @@ namespace LanreVex.WebApi.Helpers
                     string acPin = string.Empty;
                     string acCode = string.Empty;
 
-                    // For Code.Bg, columns F and G hold the PIN prefix and PIN; otherwise they
+                    // For Code.BG, columns F and G hold the PIN prefix and PIN; otherwise they
                     // hold the VAT prefix and code, and the unused pair stays empty.
-                    if (localization == Code.Bg)
+                    if (localization == Code.BG)
                     {
                         acPincodePrefix = Get(5);
                         acPin = Get(6);

@@ -3,9 +3,9 @@ using System;
 
 namespace LanreVex.WebApi.Helpers
 {
-    public class SysVersionHelper
+    public static class SysVersionHelper
     {
-        public static SysVersion parseVersion(string version)
+        public static SysVersion parseVersion(this string version)
         {
             string[] nums = version.Split(".");
             return new SysVersion()

@@ -9,10 +9,10 @@ namespace LanreVex.WebApi.Helpers
 		{
 			switch (localization)
 			{
-				case Code.Slo: return new List<string>() { "D", "K", "U", "N" };
+				case Code.SI: return new List<string>() { "D", "K", "U", "N" };
 				case Code.Slovak: return new List<string>() { "1", "2", "K", "U", "E", "N" };
-				case Code.Serbia: return new List<string>() { "D", "K", "U", "E", "N", "F" };
-				case Code.Fba: return new List<string>() { "D", "K", "U", "N" };
+				case Code.RS: return new List<string>() { "D", "K", "U", "E", "N", "F" };
+				case Code.BA: return new List<string>() { "D", "K", "U", "N" };
 				default: return new List<string>() { "D", "K", "U", "N", "F" };
 			}
 		}

@@ -295,11 +295,11 @@ public class NightShiftSettingsV2Controller : PantheonController
         _logger.LogError(new LogModelOut
         {
             Action = action,
-            Area = Area.Processing,
+            Area = (int)LogAreaType.HR,
             Domain = UserClaimsHelper.Domain(User),
-            LogLevel = LogLevel.Error,
+            LogLevel = (int)LogLevel.Error,
             Message = message,
-            Status = Status.Error,
+            Status = (int)LogStatusType.Error,
             UserName = UserClaimsHelper.Username(User)
         });
     }

@@ -68,12 +68,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut()
                 {
                     Action = nameof(Delete),
-                    Area = LogArea.Api,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = anQid.ToString(),
-                    Status = LogStatus.ProcessFailed,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
             }
@@ -97,12 +97,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut()
                 {
                     Action = nameof(Save),
-                    Area = LogArea.Api,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = LogStatus.ProcessFailed,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 

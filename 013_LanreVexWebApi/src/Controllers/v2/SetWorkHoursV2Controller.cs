@@ -44,11 +44,11 @@ namespace LanreVex.WebApi.Controllers.v2
             _logger.LogError(new LogModelOut()
             {
                 Action = action,
-                Area = (int)LogArea.Web,
+                Area = (int)AreaType.WEBSITE,
                 Domain = User.Domain(),
                 LogLevel = (int)LogLevel.Error,
                 Message = message.Length > 1000 ? message[..1000] : message,
-                Status = (int)LogReviewStatus.Pending,
+                Status = (int)LogStatusType.New,
                 UserName = User.Username()
             });
         }

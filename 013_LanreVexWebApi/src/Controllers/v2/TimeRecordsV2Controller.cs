@@ -388,11 +388,11 @@ public class TimeRecordsV2Controller : ControllerBase
         _logger.LogError(new LogModelOut
         {
             Action = action,
-            Area = (int)LogModelOut.ApplicationArea.UserArea,
+            Area = (int)LogAreaType.API,
             Domain = UserClaimsHelper.Domain(User),
-            LogLevel = (int)LogModelOut.LogLevels.Error,
+            LogLevel = (int)LogLevel.Error,
             Message = message,
-            Status = (int)LogModelOut.Statuses.Failure,
+            Status = (int)LogStatusType.Failed,
             UserName = UserClaimsHelper.Username(User)
         });
     }

@@ -133,9 +133,9 @@ public class VariousBookletsV2Controller : ControllerBase
         _logger.LogError(new LogModelOut
         {
             Action = action,
-            Area = LogArea.Api,
+            Area = (int)LogAreaType.API,
             Domain = UserClaimsHelper.Domain(User),
-            LogLevel = LogLevel.Error,
+            LogLevel = (int)LogLevel.Error,
             Message = message,
             Status = 0,
             UserName = UserClaimsHelper.Username(User)

@@ -157,12 +157,12 @@ namespace LanreVex.WebApi.v2.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "GetImportWorkflowDefinitions",
-                    Area = WebApiDomain.Enums.LogAreas.WebApi,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = WebApiDomain.Enums.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(new { inputType, localization }),
-                    Status = WebApiDomain.Enums.LogStatuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return null;
@@ -228,12 +228,12 @@ namespace LanreVex.WebApi.v2.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "ImportWorkflowDefinitions",
-                    Area = WebApiDomain.Enums.LogAreas.WebApi,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = WebApiDomain.Enums.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = WebApiDomain.Enums.LogStatuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return false;

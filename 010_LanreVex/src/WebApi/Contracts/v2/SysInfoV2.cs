@@ -21,6 +21,18 @@ public class SysInfoV2
 /// </summary>
 public class SysVersionInfo
 {
+    public SysVersionInfo() { }
+
+    public SysVersionInfo(SysVersions versions)
+    {
+        DbBuildVersion = versions.DbBuildVersion;
+        DbBuildVersionView = versions.DbBuildVersionView;
+        Revision = versions.Revision;
+        WebBuildVersion = versions.WebBuildVersion;
+        WebBuildVersionView = versions.WebBuildVersionView;
+        WebBuildRevision = versions.WebBuildRevision;
+    }
+
     // Database 
 
     public string? Legislation { get; set; }

@@ -28,7 +28,7 @@ namespace LanreVex.WebApi.Controllers.Poc.Tax
         {
             // The manager receives only whether the user's localization is Croatian, so every
             // other country gets the same tax list.
-            var taxList = _taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.hr);
+            var taxList = _taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.HR);
 
             return _mapper.ProjectTo<TaxBasicDto>(taxList).ToList();
         }

@@ -26,6 +26,19 @@ namespace LanreVex.WebApi.Services.v2.Interfaces
         InvalidDates
     }
 
+    public class PayOrderDuplicateServiceResult
+    {
+        public PayOrderDuplicateProblem Problem { get; set; }
+        public PayOrder PayOrder { get; set; }
+    }
+
+    public class PayOrderSplitServiceResult
+    {
+        public PayOrderSplitProblem Problem { get; set; }
+        public string Message { get; set; }
+        public PayOrderSplitResponse Result { get; set; }
+    }
+
     public interface IPayOrdersV2Service
     {
         PagedResult<PayOrderResponse> GetPayOrders(PayOrderSearchModel search);
