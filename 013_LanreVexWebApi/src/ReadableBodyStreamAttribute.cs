@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
-using Microsoft.AspNetCore.Http.Internal;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Filters;
 
@@ -16,7 +15,7 @@ namespace LanreVex.WebApi
         {
             var httpRequest = context.HttpContext.Request;
             // Buffers the body so its stream can seek back to zero and be reread.
-            BufferingHelper.EnableRewind(httpRequest);
+            httpRequest.EnableBuffering();
         }
     }
 }

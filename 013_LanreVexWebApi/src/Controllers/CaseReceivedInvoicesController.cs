@@ -55,12 +55,12 @@ namespace LanreVex.WebApi.Controllers
             (_logger as ILogger).LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = message,
                 Request = request,
-                Status = (int)LogStatus.Error,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User),
             });
         }
@@ -75,7 +75,7 @@ namespace LanreVex.WebApi.Controllers
                 LogLevel = (int)LogLevel.Information,
                 Message = message,
                 Request = request,
-                Status = (int)LogStatus.Ok,
+                Status = (int)Contracts.Enums.LogStatus.Ok,
                 UserName = UserClaimsHelper.Username(User),
             });
         }

@@ -238,9 +238,9 @@ public class CostSheetController : PantheonController
         _logger.LogError(new LogModelOut
         {
             Action = action,
-            Area = (int)LogItem.Area.PAPWA,
+            Area = (int)LogAreaType.API,
             Domain = UserClaimsHelper.Domain(User),
-            LogLevel = (int)LogItem.LogLevel.Exception,
+            LogLevel = (int)LogLevel.Error,
             Message = message,
             Request = request,
             Status = 0,

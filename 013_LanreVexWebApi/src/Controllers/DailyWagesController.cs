@@ -6,7 +6,6 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Helpers;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
 

@@ -113,7 +113,7 @@ public class InstallmentsController : ControllerBase
         // Printing runs with the caller's session credentials and operator id, so it depends on a
         // live session cache entry.
         var report = await _wFApiPrintingClient.GetPrintByAcKey(User.WFApiData(_sessionCache),
-            new PrintingAcKeyRequest { ReportKey = movementReportKey, ExportExt = ".pdf", DocumentKey = acKey, OperatorId = User.Id() });
+            new PrintingAcKeyRequest { ReportKey = movementReportKey, ExportExt = ".pdf", DocumentKey = acKey, OperatorId = User.Id() }, null);
 
         return report;
     }

@@ -437,7 +437,7 @@ namespace LanreVex.WebApi.Controllers
                 SubjAcct = subject?.AnNo ?? 0,
                 SubjAcctText = localization == Localization.Code.EN ? (subject?.AcBnkAcctNo1) :
                     localization == Localization.Code.Russian ? (subject?.AcBnkAcctNo1) :
-                    localization == Localization.Code.LT ? (subject?.AcBnkAcctNo1) : (subject?.AcIBAN + " " + subject?.AcBnkAcctNo1),
+                    localization == Localization.Code.LV ? (subject?.AcBnkAcctNo1) : (subject?.AcIBAN + " " + subject?.AcBnkAcctNo1),
                 CreditorAcct1 = subject?.AcBnkAcctNo1?.Trim(),
                 CreditorAcct2 = subject?.AcBnkAcctNo2?.Trim(),
                 CreditorAcct3 = subject?.AcBnkAcctNo3?.Trim(),

@@ -7,7 +7,6 @@ using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Primitives;
 using Newtonsoft.Json;
 using NLog.Targets.Wrappers;
-using LanreVex.Taldalix;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;

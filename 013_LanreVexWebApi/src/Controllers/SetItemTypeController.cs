@@ -160,12 +160,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Remove",
-                    Area = (int)NLog.Database.ModelEnums.Area.Administrator,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)NLog.Database.ModelEnums.LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = model.Id,
-                    Status = (int)NLog.Database.ModelEnums.Status.BadRequest,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 // The inner exception message is preferred because it usually carries the database

@@ -68,7 +68,7 @@ public class SetWorkHoursController : PantheonController
         // Each item takes the background colour of the first active type whose AcSetOf equals its
         // Et; items with no match, or a match without a colour, keep a null BackColorHex.
         foreach (var item in data.Items)
-            item.BackColorHex = list.FirstOrDefault(x => x.AcSetOf == item.Et)?.AnColorBack?.ToHexColor();
+            item.BackColorHex = list.FirstOrDefault(x => x.AcSetOf == item.Et)?.AnColorBack.ToHexColor();
 
         return data;
     }

@@ -6,7 +6,6 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using System.Collections.Generic;
-using static LanreVex.WebApi.Contracts.ApplicationSettings;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpPost("recalculate")]
         public ActionResult RecalculateDailyAllow(TravelOrderDailyAllow dailyAllow)
         {
-            _dailyAllowManager.Add(dailyAllow, Id(User), dailyAllow.Country, null);
+            _dailyAllowManager.Add(dailyAllow, User.Id(), dailyAllow.Country, null);
             return Ok();
         }
 

@@ -209,11 +209,11 @@ public class TimeRecordsExportController : ControllerBase
 	{
 		if (!string.IsNullOrEmpty(filterRequest.Localization) && Localization.TryParse(filterRequest.Localization, out Localization.Code localization))
 		{
-			LanreVex_Data.Localizations.Localizer.Loc.SetLocalization(localization, save: true);
+			LanreVex_Data.Localizations.Localizer.Loc.SetLocalization(localization, session: true);
 		}
 		if (!string.IsNullOrEmpty(filterRequest.Language) && Lang.TryParse(filterRequest.Language, out Lang.Code lang))
 		{
-			LanreVex_Data.Localizations.Localizer.Loc.SetLanguage(lang, save: true);
+			LanreVex_Data.Localizations.Localizer.Loc.SetLanguage(lang, session: true);
 		}
 	}
 

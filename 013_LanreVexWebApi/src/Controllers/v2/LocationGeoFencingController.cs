@@ -173,7 +173,7 @@ namespace LanreVex.WebApi.Controllers.v2
                         return NoContent();
                     case DeleteLocationResult.NotFound:
                         return NotFound($"Location with ID {id} not found");
-                    case DeleteLocationResult.ConstraintViolation:
+                    case DeleteLocationResult.InUse:
                         return Conflict($"Location with ID {id} cannot be deleted because it is in use");
                     case DeleteLocationResult.Error:
                     default:

@@ -12,7 +12,6 @@ using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using Contracts = LanreVex.WebApi.Contracts;
-using Utils = LanreVex.WebApiLibs.Utils;
 
 namespace LanreVex.WebApi.Controllers.v2;
 

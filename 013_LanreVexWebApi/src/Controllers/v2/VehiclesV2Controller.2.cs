@@ -163,7 +163,7 @@ public class VehiclesV2Controller : PantheonController
         // Lookup results are capped at 100 before mapping to lookup items.
         var supportVehicles = _vehicleManager.GetSupportVehicles(keywords).Take(100).ToList();
 
-		var lookupItems = supportVehicles.ToSupportLookupItems().ToList();
+		var lookupItems = supportVehicles.AsQueryable().ToSupportLookupItems().ToList();
 
 		return lookupItems;
 	}

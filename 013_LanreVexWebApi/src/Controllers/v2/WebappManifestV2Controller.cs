@@ -38,14 +38,14 @@ public class WebappManifestV2Controller : ControllerBase
         var authSession = _authSessionService.GetAuthSessionForRefreshToken();
         if (authSession == null)
         {
-            return Ok(WebappManifestHelper.ToManifest(WebappManifestLicenceHelper.GetManifestConfig(LicenceTypes.LicenceType.Silver)));
+            return Ok(WebappManifestHelper.ToManifest(WebappManifestLicenceHelper.GetManifestConfig(WebApiDomain.Enums.LicenceTypes.LicenceType.Silver)));
         }
 
         // A session whose cached auth entry is missing gets the same Silver fallback.
         var auth = _userAuthCache.Get(authSession.AuthCacheKey);
         if (auth == null)
         {
-            return Ok(WebappManifestHelper.ToManifest(WebappManifestLicenceHelper.GetManifestConfig(LicenceTypes.LicenceType.Silver)));
+            return Ok(WebappManifestHelper.ToManifest(WebappManifestLicenceHelper.GetManifestConfig(WebApiDomain.Enums.LicenceTypes.LicenceType.Silver)));
         }
 
         // Granted granules take precedence, and the licence type decides only when they yield no

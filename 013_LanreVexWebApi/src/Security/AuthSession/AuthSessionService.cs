@@ -3,6 +3,7 @@ using Newtonsoft.Json;
 using LanreVex.WebApi.Cache.Company;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Security.UserAuth;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;

@@ -132,7 +132,7 @@ namespace LanreVex.WebApi.Controllers.v2.TravelOrders
         private bool CanUpdate(string acKey)
         {
             var travelOrder = _travelOrderManager.Get(acKey);
-            return HasDocTypeAuth(travelOrder.AcDocType, travelOrder.AcWorker, PermissionLevel.Modify);
+            return HasDocTypeAuth(travelOrder.AcDocType, travelOrder.AcWorker, PermissionLevel.Write);
         }
 
         private bool CanDelete(string acKey)

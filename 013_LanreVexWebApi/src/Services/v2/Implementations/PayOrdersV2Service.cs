@@ -85,7 +85,7 @@ public class PayOrdersV2Service : IPayOrdersV2Service
         var items = BuildSubjectReferences(sysParam?.AcOurCompany, null).ToList();
         // RF is always offered; NCR is added only for the Croatian localization.
         items.Add(new LookupItemResponse("RF", "RF"));
-        if (userLocalization == Code.Croatia)
+        if (userLocalization == Code.HR)
         {
             items.Add(new LookupItemResponse("NCR", "NCR"));
         }
@@ -102,7 +102,7 @@ public class PayOrdersV2Service : IPayOrdersV2Service
             ? new List<LookupItemResponse>() 
             : BuildSubjectReferences(subjectId, bankNo).ToList();
         items.Add(new LookupItemResponse("RF", "RF"));
-        if (userLocalization == Code.Croatia)
+        if (userLocalization == Code.HR)
         {
             items.Add(new LookupItemResponse("NCR", "NCR"));
         }

@@ -78,7 +78,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
         {
             // SingleOrDefault throws if more than one system parameter row exists.
             var localization = Localization.Parse(_tPaSysParamSysManager.Get().Select(p => p.AcLocalization).SingleOrDefault());
-            var isSlovenian = localization == Localization.Code.Slovenian;
+            var isSlovenian = localization == Localization.Code.SI;
             // A null currency is passed through unchanged; the Slovenian flag is the only
             // localization input the manager receives.
             var response = _cashRegisterManager.GetTravelOrderCashRegisterDistribution(travelOrderAcKey, currency, isSlovenian);
