@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -95,7 +96,7 @@ namespace LanreVex.WebApi.Controllers
                 companySettings.FiscalDate = sysParam.AdFiscalDate;
                 companySettings.GoogleApiKey = _travelOrderManager.GetGoogleApiKey();
 
-                if (UserClaimsHelper.Localization(this.User) == Code.HR ||
+                if (UserClaimsHelper.Localization(this.User) == Code.hr ||
                     UserClaimsHelper.Localization(this.User) == Code.hr_v2 ||
                     UserClaimsHelper.Localization(this.User) == Code.si_fiscal)
                 {
@@ -233,7 +234,7 @@ namespace LanreVex.WebApi.Controllers
                 vpaSysParamData.AcCompanyPrtTextA = company.CompanyPrtTextA;
                 vpaSysParamData.AcCompanyPrtTextB = company.CompanyPrtTextB;
 
-                if (UserClaimsHelper.Localization(this.User) == Code.HR ||
+                if (UserClaimsHelper.Localization(this.User) == Code.hr ||
                     UserClaimsHelper.Localization(this.User) == Code.hr_v2 ||
                     UserClaimsHelper.Localization(this.User) == Code.si_fiscal)
                 {

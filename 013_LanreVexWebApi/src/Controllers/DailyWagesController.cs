@@ -368,12 +368,12 @@ namespace LanreVex.WebApi.Controllers
 				_logger.LogError(new LogModelOut
 				{
 					Action = nameof(GetImportDailyWages),
-					Area = (int)LogArea.Backend,
+					Area = (int)LogAreaType.API,
 					Domain = UserClaimsHelper.Domain(User),
 					LogLevel = (int)LogLevel.Error,
 					Message = ex.Message,
 					Request = Newtonsoft.Json.JsonConvert.SerializeObject(new { inputType, localization }),
-					Status = (int)LogStatus.Failure,
+					Status = (int)LogStatusType.Failed,
 					UserName = UserClaimsHelper.Username(User)
 				});
 
@@ -442,12 +442,12 @@ namespace LanreVex.WebApi.Controllers
 				_logger.LogError(new LogModelOut
 				{
 					Action = nameof(ImportDailyWages),
-					Area = (int)LogArea.Backend,
+					Area = (int)LogAreaType.API,
 					Domain = UserClaimsHelper.Domain(User),
 					LogLevel = (int)LogLevel.Error,
 					Message = ex.Message,
 					Request = Newtonsoft.Json.JsonConvert.SerializeObject(data),
-					Status = (int)LogStatus.Failure,
+					Status = (int)LogStatusType.Failed,
 					UserName = UserClaimsHelper.Username(User)
 				});
 

@@ -22,6 +22,7 @@ using LanreVex.WebApiDomain.Managers.TravelOrders.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WFClient.Interfaces;
 using SELTATIX.Contracts.Enums;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -1111,7 +1112,7 @@ namespace LanreVex.WebApi.Controllers
 
             // The search runs on the view code only, is case-sensitive, and is capped at
             // TypeaheadHelper.MaxFilterTake.
-            return _documentTypeManager.GetAuthDocumentTypes()
+            return _documentTypeManager.GetAuthDocumentTypes(string.Empty)
                 .Where(x => ((denar && x.AnPermissionUpdate) ||
                              (denarss && x.AnPermissionOwnerUpdate)) &&
                             (
@@ -1131,7 +1132,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("AuthDocumentTypes/")]
         public ActionResult<IEnumerable<DocTypeSecurityModel>> AuthDocumentTypes(string searchTerm = "")
         {
-            var result = _documentTypeManager.GetAuthDocumentTypes();
+            var result = _documentTypeManager.GetAuthDocumentTypes(string.Empty);
             if (result != null)
             {
                 return result
@@ -1267,12 +1268,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "Remove",
-                    Area = (int)LogConstants.Area.Frontoffice,
+                    Area = (int)AreaType.WEBSITE,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogConstants.Level.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = model.Id,
-                    Status = (int)LogConstants.Status.Start,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 // The inner exception message is preferred, since it usually carries the database
@@ -1298,12 +1299,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "Remove",
-                    Area = (int)LogConstants.Area.Frontoffice,
+                    Area = (int)AreaType.WEBSITE,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogConstants.Level.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = docTypeFrom + "->" + docTypeTo,
-                    Status = (int)LogConstants.Status.Start,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 

@@ -189,7 +189,7 @@ namespace LanreVex.WebApi.Controllers
                 person.AcHolidayLoc = employee.HolidayLoc ?? string.Empty;
                 person.AcLocalization = string.Empty;
                 var loc = Localization.Parse(_tPaSysParamSysManager.Get().Select(p => p.AcLocalization).SingleOrDefault());
-                if (loc == Localization.Code.Macedonia || person.AcHolidayLoc == Localization.CodeToString(Localization.Code.Macedonia))
+                if (loc == Localization.Code.MK || person.AcHolidayLoc == Localization.CodeToString(Localization.Code.MK))
                 {
                     person.AcLocalization = employee.Localization ?? string.Empty;
                 }
@@ -263,20 +263,20 @@ namespace LanreVex.WebApi.Controllers
 
                 var loc = Localization.Parse(_tPaSysParamSysManager.Get().Select(p => p.AcLocalization).SingleOrDefault());
 
-                if (loc == Localization.Code.Mixa)
+                if (loc == Localization.Code.BG)
                 {
                     subject.AcPin = employee.TaxId;
                 }
-                if (loc == Localization.Code.Macedonia || person.AcHolidayLoc == Localization.CodeToString(Localization.Code.Macedonia))
+                if (loc == Localization.Code.MK || person.AcHolidayLoc == Localization.CodeToString(Localization.Code.MK))
                 {
                     person.AcLocalization = employee.Localization ?? string.Empty;
                 }
 
                 switch (loc)
                 {
-                    case Localization.Code.Mixa:
+                    case Localization.Code.BG:
                         break;
-                    case Localization.Code.Macedonia:
+                    case Localization.Code.MK:
                         break;
                     default:
                         subject.AcCode = employee.TaxId == null ? string.Empty : employee.TaxId;

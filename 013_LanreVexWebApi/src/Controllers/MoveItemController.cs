@@ -245,9 +245,9 @@ namespace LanreVex.WebApi.Controllers
             // Totals are recomputed from every item on the document after the add, so the response
             // reflects the whole document and not just the new line. Each item adds quantity times
             // price: two items at duty 2 × 10 and 3 × 5 give Sum 35.
-            statusNewMoveItem.Sum = (decimal)moveItems.Sum(x => x.AnDuty * x.AnStockPrice);
+            statusNewMoveItem.Sum = (decimal)moveItems.Sum(x => x.AnDuty * (decimal)x.AnStockPrice);
             statusNewMoveItem.SumWithVat = (decimal)moveItems.Sum(x => x.AnDuty * x.AnInSalePrice);
-            statusNewMoveItem.SumValue = (decimal)moveItems.Sum(x => x.AnDuty * x.AnRtprice);
+            statusNewMoveItem.SumValue = (decimal)moveItems.Sum(x => x.AnDuty * (decimal)x.AnRtprice);
             // SumStock uses AnQty, while the three sums above use AnDuty. AnStockPrice is cast to
             // decimal before multiplying here, where the sums above convert only the finished
             // total.
@@ -340,12 +340,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "MoveItem.GetCancelInvoiceIdents",
-                    Area = (int)LogArea.Controller,
+                    Area = (int)LogAreaType.API,
                     Domain = WebApi.Helpers.UserClaimsHelper.Domain(this.User),
                     LogLevel = NLog.LogLevel.Error.Ordinal,
                     Message = e.Message,
                     Request = Newtonsoft.Json.JsonConvert.SerializeObject(acKey),
-                    Status = (int)LogRequestStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = WebApi.Helpers.UserClaimsHelper.Username(this.User)
                 });
 
@@ -402,12 +402,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "MoveItem.MoveItemChgWayOfSale",
-                    Area = (int)LogArea.Controller,
+                    Area = (int)LogAreaType.API,
                     Domain = WebApi.Helpers.UserClaimsHelper.Domain(this.User),
                     LogLevel = NLog.LogLevel.Error.Ordinal,
                     Message = e.Message,
                     Request = Newtonsoft.Json.JsonConvert.SerializeObject(data),
-                    Status = (int)LogRequestStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = WebApi.Helpers.UserClaimsHelper.Username(this.User)
                 });
 

@@ -80,10 +80,10 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Delete",
                     Area = 1,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogLevels.Level_Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = anQid.ToString(),
-                    Status = (int)LogStatus.Open,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
             }
@@ -111,10 +111,10 @@ namespace LanreVex.WebApi.Controllers
                     Action = "Save",
                     Area = 1,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogLevels.Level_Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = (int)LogStatus.Open,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
             }

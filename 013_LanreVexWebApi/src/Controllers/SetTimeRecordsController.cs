@@ -66,11 +66,11 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "SetTimeReordsController.Save",
-                    Area = (int)LogArea.FrontOffice,
+                    Area = (int)AreaType.WEBSITE,
                     Domain = User.Domain(),
-                    LogLevel = LogLevelOut.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message,
-                    Status = (int)LogStatusOut.Failed,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
             }

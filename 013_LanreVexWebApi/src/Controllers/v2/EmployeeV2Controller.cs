@@ -243,7 +243,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 var sysLoc = Localization.Parse(_tPaSysParamSysManager
                     .Get().Select(p => p.AcLocalization).SingleOrDefault());
 
-                if (sysLoc == Localization.Code.INT || emp.AcHolidayLoc == Localization.CodeToString(Localization.Code.INT))
+                if (sysLoc == Localization.Code.MK || emp.AcHolidayLoc == Localization.CodeToString(Localization.Code.MK))
                 {
                     emp.AcLocalization = employee.Localization ?? string.Empty;
                 }
@@ -848,7 +848,7 @@ namespace LanreVex.WebApi.Controllers.v2
                         EntryType = defaultGroup?.AcEntryType ?? string.Empty,
                         EntryTypeName = defaultGroup?.AcName ?? "Standard Work",
                         IsWorkFromHome = false,
-                        CheckResult = LocationCheckResult.NoLocationsAssigned,
+                        CheckResult = LocationCheckResult.NoLocationRestrictions,
                         CanActForSelf = !isWorkerLocationRestricted,
                         CanActForOthers = canActAsManager,
                         IsAuthorizedOverride = false
@@ -871,7 +871,7 @@ namespace LanreVex.WebApi.Controllers.v2
                         EntryType = defaultGroup?.AcEntryType ?? string.Empty,
                         EntryTypeName = defaultGroup?.AcName ?? "Standard Work",
                         IsWorkFromHome = false,
-                        CheckResult = LocationCheckResult.NoLocationsAssigned,
+                        CheckResult = LocationCheckResult.NoLocationRestrictions,
                         CanActForSelf = true,
                         CanActForOthers = canActAsManager,
                         IsAuthorizedOverride = false
@@ -892,7 +892,7 @@ namespace LanreVex.WebApi.Controllers.v2
                             Success = false,
                             Message = "No active locations found for worker",
                             IsLocationRestricted = isWorkerLocationRestricted,
-                            CheckResult = LocationCheckResult.NotInAnyLocation,
+                            CheckResult = LocationCheckResult.NoAssignedLocations,
                             CanActForSelf = canWorkerActForSelf,
                             CanActForOthers = canActAsManager,
                             IsAuthorizedOverride = false
@@ -912,7 +912,7 @@ namespace LanreVex.WebApi.Controllers.v2
                             EntryType = defaultGroup?.AcEntryType ?? string.Empty,
                             EntryTypeName = defaultGroup?.AcName ?? "Standard Work",
                             IsWorkFromHome = false,
-                            CheckResult = LocationCheckResult.NoLocationsAssigned,
+                            CheckResult = LocationCheckResult.NoLocationRestrictions,
                             CanActForSelf = !canActAsManager && isOnlyLeader ? true : !isWorkerLocationRestricted || true,
                             CanActForOthers = canActAsManager,
                             IsAuthorizedOverride = false
@@ -954,7 +954,7 @@ namespace LanreVex.WebApi.Controllers.v2
                                         IsWorkFromHome = geofence.WorkNote,
                                         IsLocationRestricted = isWorkerLocationRestricted,
                                         Message = "Location match found",
-                                        CheckResult = LocationCheckResult.LocationMatchFound,
+                                        CheckResult = LocationCheckResult.InAssignedLocation,
                                         CanActForSelf = canWorkerActForSelf,
                                         CanActForOthers = canActAsManager,
                                         IsAuthorizedOverride = false
@@ -986,7 +986,7 @@ namespace LanreVex.WebApi.Controllers.v2
                         Success = false,
                         Message = "Worker coordinates do not match any assigned active locations",
                         IsLocationRestricted = isWorkerLocationRestricted,
-                        CheckResult = LocationCheckResult.CoordinatesOutsideGeofence,
+                        CheckResult = LocationCheckResult.NotInAssignedLocation,
                         CanActForSelf = canWorkerActForSelf,
                         CanActForOthers = canActAsManager,
                         IsAuthorizedOverride = false
@@ -1006,7 +1006,7 @@ namespace LanreVex.WebApi.Controllers.v2
                         EntryType = defaultGroup?.AcEntryType ?? string.Empty,
                         EntryTypeName = defaultGroup?.AcName ?? "Standard Work",
                         IsWorkFromHome = false,
-                        CheckResult = LocationCheckResult.NoLocationsAssigned,
+                        CheckResult = LocationCheckResult.NoLocationRestrictions,
                         CanActForSelf = !canActAsManager && isOnlyLeader ? true : !isWorkerLocationRestricted || true,
                         CanActForOthers = canActAsManager,
                         IsAuthorizedOverride = false
@@ -1329,11 +1329,11 @@ namespace LanreVex.WebApi.Controllers.v2
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = Security.Area.RA,
+                Area = (int)LogAreaType.HR,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = Security.Logging.LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Message = message,
-                Status = Security.Logging.LogStatus.Exception,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
         }
@@ -1638,21 +1638,21 @@ namespace LanreVex.WebApi.Controllers.v2
             var loc = Localization.Parse(
                    _tPaSysParamSysManager.Get().Select(p => p.AcLocalization).SingleOrDefault());
 
-            if (loc == Localization.Code.BUL)
+            if (loc == Localization.Code.BG)
             {
                 subject.AcPin = employee.TaxId;
             }
 
-            if (loc == Localization.Code.INT || employeeData.AcHolidayLoc == Localization.CodeToString(Localization.Code.INT))
+            if (loc == Localization.Code.MK || employeeData.AcHolidayLoc == Localization.CodeToString(Localization.Code.MK))
             {
                 employeeData.AcLocalization = employee.Localization ?? string.Empty;
             }
 
             switch (loc)
             {
-                case Localization.Code.BUL:
+                case Localization.Code.BG:
                     break;
-                case Localization.Code.INT:
+                case Localization.Code.MK:
                     break;
                 default:
                     subject.AcCode = employee.TaxId == null ? string.Empty : employee.TaxId;

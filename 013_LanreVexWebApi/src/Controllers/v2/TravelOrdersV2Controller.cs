@@ -1436,11 +1436,11 @@ namespace LanreVex.WebApi.Controllers.v2
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)ControllerName.TravelOrders,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                Status = (int)ResponseStatus.Failed,
+                Status = (int)LogStatusType.Failed,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

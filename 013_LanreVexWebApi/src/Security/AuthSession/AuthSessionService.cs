@@ -312,10 +312,10 @@ namespace LanreVex.WebApi.Security.AuthSession
                 UserName = string.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = string.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthSessionService." + action,
-                Area = LanreVex.WebApiDomain.Enums.LogArea.System,
+                Area = (int)AreaType.WebApi,
                 Message = message,
-                Status = LanreVex.WebApiDomain.Enums.LogStatus.None,
-                LogLevel = LanreVex.WebApiDomain.Enums.LogLevel.Error,
+                Status = (int)LogStatusType.Error,
+                LogLevel = (int)LogLevel.Error,
                 Request = payload is null ? null : JsonConvert.SerializeObject(payload)
             });
         }

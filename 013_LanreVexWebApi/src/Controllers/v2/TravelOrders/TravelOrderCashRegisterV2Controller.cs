@@ -315,11 +315,11 @@ namespace LanreVex.WebApi.Controllers.v2.TravelOrders
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)DataProvider.Identity,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                Status = (int)LogStatus.Identity,
+                Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

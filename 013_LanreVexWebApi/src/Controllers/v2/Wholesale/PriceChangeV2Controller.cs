@@ -86,13 +86,13 @@ public class PriceChangeV2Controller : ControllerBase
             _logger.LogError(new LogModelOut
             {
                 Action = "PriceChange.Get",
-                Area = (int)Domains.Wholesale,
-                LogLevel = (int)LogLevels.Exception,
+                Area = (int)LogAreaType.API,
+                LogLevel = (int)LogLevel.Error,
                 Message = e.Message,
                 Request = JsonConvert.SerializeObject(data),
                 Domain = UserClaimsHelper.Domain(User),
                 UserName = UserClaimsHelper.Username(User),
-                Status = (int)LogStatuses.Completed,
+                Status = (int)LogStatusType.Error,
             });
             return NotFound();
         }
