@@ -58,6 +58,12 @@ namespace LanreVex.WebApi
         public string ObvoVoApiUrl { get; set; }
 
         public string CompRegUrl { get; set; }
+
+        public bool IsHost { get; set; }
+
+        public string SendToTestMail { get; set; }
+
+        public bool BlockadeCheck { get; set; }
         public string ImportDataDir { get; set; }
 
 

@@ -323,12 +323,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "Print",
-                    Area = (int)LogArea.Worker,
+                    Area = (int)LogAreaType.HR,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogStatus.Failed,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return null;

@@ -95,12 +95,12 @@ namespace LanreVex.WebApi.Controllers
                     _logger.LogError(new LogModelOut
                     {
                         Action = "Granules",
-                        Area = (int)LogModelArea.WebModal,
+                        Area = (int)AreaType.WEBSITE,
                         Domain = UserClaimsHelper.Domain(User),
                         LogLevel = (int) LogLevel.Warning,
                         Message = ex.Message,
                         Request = "UpdateGranules",
-                        Status = (int)LogModelStatus.Default,
+                        Status = (int)LogStatusType.Error,
                         UserName = UserClaimsHelper.Username(User)
                     });
                     return false;
@@ -137,12 +137,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "GranulesOrder",
-                    Area = (int)LogModelArea.WebModal,
+                    Area = (int)AreaType.WEBSITE,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Warning,
                     Message = response?.cError,
                     Request = "UpdateGranules",
-                    Status = (int)LogModelStatus.Default,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return false;
@@ -206,12 +206,12 @@ namespace LanreVex.WebApi.Controllers
                     _logger.LogError(new LogModelOut
                     {
                         Action = "ParseGranules",
-                        Area = (int)LogModelArea.WebModal,
+                        Area = (int)AreaType.WEBSITE,
                         Domain = UserClaimsHelper.Domain(User),
                         LogLevel = (int)LogLevel.Warning,
                         Message = $"User {granuleTypeArr[1]} does not exist",
                         Request = "ParseGranules",
-                        Status = (int)LogModelStatus.Default,
+                        Status = (int)LogStatusType.Error,
                         UserName = UserClaimsHelper.Username(User)
                     });
                     continue;
@@ -223,12 +223,12 @@ namespace LanreVex.WebApi.Controllers
                     _logger.LogError(new LogModelOut
                     {
                         Action = "ParseGranules",
-                        Area = (int)LogModelArea.WebModal,
+                        Area = (int)AreaType.WEBSITE,
                         Domain = UserClaimsHelper.Domain(User),
                         LogLevel = (int)LogLevel.Warning,
                         Message = $"Granule {granuleTypeArr[0]} does not exist",
                         Request = "ParseGranules",
-                        Status = (int)LogModelStatus.Default,
+                        Status = (int)LogStatusType.Error,
                         UserName = UserClaimsHelper.Username(User)
                     });
                     continue;

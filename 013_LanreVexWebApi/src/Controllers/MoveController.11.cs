@@ -90,12 +90,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "Move.GetIssuedBillsByClerk",
-                    Area = (int)LogAreaEnum.Move,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = NLog.LogLevel.Error.Ordinal,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogStatusEnum.False,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
                 });
                 return null;

@@ -164,12 +164,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     Action = "Move.GetById",
-                    Area = LogArea.Business,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = Contracts.Enums.LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
             }
@@ -400,12 +400,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     Action = "Move.UpdateInvoice",
-                    Area = LogArea.Business,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = Contracts.Enums.LogLevel.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 

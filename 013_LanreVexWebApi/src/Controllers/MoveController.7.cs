@@ -299,7 +299,7 @@ namespace LanreVex.WebApi.Controllers
                     _logger.LogError(new LogModelOut()
                     {
                         Action = "Move.Invoice",
-                        Area = (int)Log.Area.Backend,
+                        Area = (int)LogAreaType.API,
                         Domain = UserClaimsHelper.Domain(User),
                         LogLevel = NLog.LogLevel.Error.Ordinal,
                         Message = ex.Message,

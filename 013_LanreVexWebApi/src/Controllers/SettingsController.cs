@@ -95,12 +95,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Move.Get",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(setting),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });
@@ -201,12 +201,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Settings.GetIdentNo",
-                    Area = (int)LogModel.Areas.Master,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModel.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(request),
-                    Status = (int)LogModel.Statuses.Error,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
 
                 });

@@ -243,7 +243,7 @@ public class TaskController : ControllerBase
             new LogModelOut
             {
                 Action = "Task.RunTaskAction",
-                Area = (int)LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = User.Domain(),
                 LogLevel = (int)LogLevel.Error,
                 Message = ex.Message,
@@ -339,7 +339,7 @@ public class TaskController : ControllerBase
 
         var calendarEntryModels = _tPASetCalendarEntryTypeManager.GetEntryTypeModels("0");
 
-        var model = calendarEntryModels.Where(x => x.AcActive == Activity.T && x.Name == response.Variables.AbsenceTypeDesc);
+        var model = calendarEntryModels.Where(x => x.AcActive == "T" && x.Name == response.Variables.AbsenceTypeDesc);
 
         return new AbsenceTaskVariablesResponse
         {
@@ -467,7 +467,7 @@ public class TaskController : ControllerBase
             new LogModelOut
             {
                 Action = "Task.GetTask",
-                Area = (int)LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = User.Domain(),
                 LogLevel = (int)LogLevel.Error,
                 Message = ex.Message,

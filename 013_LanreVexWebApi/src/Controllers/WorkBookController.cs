@@ -65,7 +65,7 @@ namespace LanreVex.WebApi.Controllers
             }
 
             var result = _thrPrsnEmplRecManager.GetByWorkerAndId(thrPrsnEmplRec.AcWorker, thrPrsnEmplRec.AnId)
-                .ProjectTo<EmployeeWorkExperience>(_mapper).FirstOrDefault();
+                .ProjectTo<EmployeeWorkExperience>(_mapper.ConfigurationProvider).FirstOrDefault();
 
             return result;
         }
@@ -162,7 +162,7 @@ namespace LanreVex.WebApi.Controllers
         private EmployeeWorkBookData GetEmployeeWorkBookData(string worker, DateTime date)
         {
             var employeeWorkExperiences = _thrPrsnEmplRecManager.GetAllByWorker(worker)
-                    .ProjectTo<EmployeeWorkExperience>(_mapper).ToList();
+                    .ProjectTo<EmployeeWorkExperience>(_mapper.ConfigurationProvider).ToList();
 
             var lengthOfServiceInfo = _thrPrsnEmplRecManager.GetLengthOfServiceInfo(worker, date);
 

@@ -170,12 +170,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "GetImportWorkflowDefinitions",
-                    Area = ActionTypes.FME,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(new { inputType, localization }),
-                    Status = StatusCodes.NotOk,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 // Any failure, including template creation, is reported to the caller as null
@@ -242,12 +242,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "ImportWorkflowDefinitions",
-                    Area = ActionTypes.FME,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = StatusCodes.NotOk,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 // Errors are logged with the whole request body and reported as false.

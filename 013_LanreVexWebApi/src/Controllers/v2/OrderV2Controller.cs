@@ -417,12 +417,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "OrderV2.GetOrderLinks",
-                    Area = LogAreaOut.API,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevelOut.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = LogStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
             }
@@ -540,12 +540,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "OrderV2.OrderCheckForDelete",
-                    Area = LogAreaOut.API,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevelOut.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(new { acKey, type, anNo }),
-                    Status = LogStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -579,12 +579,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "OrderV2.Remove",
-                    Area = LogAreaOut.API,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevelOut.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = id,
-                    Status = LogStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -611,12 +611,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "OrderV2.GetAdvancePaymentsForOrder",
-                    Area = LogAreaOut.API,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevelOut.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = id,
-                    Status = LogStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return NotFound();
@@ -636,12 +636,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "OrderV2.CreateAdvancePaymentFromOrder",
-                    Area = LogAreaOut.API,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = LogLevelOut.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = LogStatus.Fail,
+                    Status = (int)LogStatusType.Failed,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return NotFound();

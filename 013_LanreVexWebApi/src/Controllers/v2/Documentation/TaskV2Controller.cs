@@ -203,9 +203,9 @@ namespace LanreVex.WebApi.Controllers.v2.Documentation
                 _logger.LogError(new LogModelOut()
                 {
                     Action = nameof(TaskV2Controller) + "." + nameof(RunTaskAction),
-                    Area = (int)LogModelArea.WEB_API_LOGGER,
+                    Area = (int)AreaType.WEBSITE,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModelLevel.ERROR,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = string.Empty,
                     Status = 0,

@@ -147,7 +147,7 @@ namespace LanreVex.WebApi.Controllers.v2.Wholesale
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Move.Get",
-                    Area = (int)SELTATIX.Contracts.Enums.Security.Area.Wholesale,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
@@ -221,7 +221,7 @@ namespace LanreVex.WebApi.Controllers.v2.Wholesale
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "Wholesale.get-by-id",
-                    Area = (int)SELTATIX.Contracts.Enums.Security.Area.Wholesale,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
@@ -347,7 +347,7 @@ namespace LanreVex.WebApi.Controllers.v2.Wholesale
                 _logger.LogError(new LogModelOut()
                 {
                     Action = "WholesaleV2.MoveChangeFiscBuyer",
-                    Area = (int)SELTATIX.Contracts.Enums.Security.Area.Wholesale,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,

@@ -51,10 +51,10 @@ public class EmailSendV2Service : IEmailSendV2Service
                 UserName = username,
                 Domain = domain,
                 Action = "EmailSendV2Service.SendEmail",
-                Area = Enums.Area.MAIN,
+                Area = (int)LogAreaType.API,
                 Message = e.Message,
-                Status = Enums.LogStatus.ERROR,
-                LogLevel = Enums.LogLevel.ERROR
+                Status = (int)LogStatusType.Error,
+                LogLevel = (int)LogLevel.Error
             });
 
             return new EmailMessageResponse

@@ -94,12 +94,12 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 this._logger.LogError(new Contracts.LogModelOut
                 {
                     Action = "Granules",
-                    Area = Contracts.LogAreas.Common,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = Contracts.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = nameof(UpdateGranules),
-                    Status = Contracts.LogStates.Unsuccessful,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -145,12 +145,12 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 this._logger.LogError(new Contracts.LogModelOut
                 {
                     Action = "GranulesOrder",
-                    Area = Contracts.LogAreas.Common,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = Contracts.LogLevels.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = responseBody?.cError,
                     Request = nameof(UpdateGranules),
-                    Status = Contracts.LogStates.Unsuccessful,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
 

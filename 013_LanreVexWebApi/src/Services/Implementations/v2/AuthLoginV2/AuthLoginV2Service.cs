@@ -147,10 +147,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                     UserName = dto.Username,
                     Domain = dto.Domain,
                     Action = "Login",
-                    Area = LogArea.General,
+                    Area = (int)LogAreaType.API,
                     Message = "Authentication Start",
                     Status = 1,
-                    LogLevel = LogLevel.Performance,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject(new { Performance = DateTime.Now - date, Time = DateTime.Now, Guid = guid })
                 });
             }
@@ -448,10 +448,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 0,
-                LogLevel = LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Request = payload != null ? SerializePayload(payload) : null
             });
         }
@@ -467,10 +467,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 2,
-                LogLevel = LogLevel.Warn,
+                LogLevel = (int)LogLevel.Warning,
                 Request = payload != null ? SerializePayload(payload) : null
             });
         }
@@ -485,10 +485,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 1,
-                LogLevel = LogLevel.Performance,
+                LogLevel = (int)LogLevel.Information,
                 Request = JsonConvert.SerializeObject(new { Performance = DateTime.Now - date, Time = DateTime.Now, Guid = guid })
             });
         }
@@ -504,10 +504,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 1,
-                LogLevel = LogLevel.Info,
+                LogLevel = (int)LogLevel.Information,
                 Request = SerializePayload(payload)
             });
         }
