@@ -64,6 +64,8 @@ namespace LanreVex.WebApi
         public string SendToTestMail { get; set; }
 
         public bool BlockadeCheck { get; set; }
+
+        public SmtpConfig SmtpConfig { get; set; }
         public string ImportDataDir { get; set; }
 
 
@@ -75,5 +77,21 @@ namespace LanreVex.WebApi
         public string AjpesUsername { get; set; }
         public string AjpesPassword { get; set; }
         public string AjpesSerialNo { get; set; }
+    }
+
+    /// <summary>
+    /// The SMTP server through which the WebApi sends its own mail (password reset).
+    /// </summary>
+    public class SmtpConfig
+    {
+        public string Host { get; set; }
+
+        public int Port { get; set; }
+
+        public string Username { get; set; }
+
+        public string Password { get; set; }
+
+        public string SenderAddress { get; set; }
     }
 }
