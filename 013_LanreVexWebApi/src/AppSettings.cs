@@ -63,8 +63,6 @@ namespace LanreVex.WebApi
 
         public string SendToTestMail { get; set; }
 
-        public bool BlockadeCheck { get; set; }
-
         public SmtpConfig SmtpConfig { get; set; }
         public string ImportDataDir { get; set; }
 

@@ -120,7 +120,7 @@ namespace LanreVex.WebApi.Controllers.v2.UserAccountV2
                     Name = x.AcName2,
                     Address = x.AcAddress,
                     PostalCode = x.AcPost,
-                    TaxId = UserClaimsHelper.Localization(User) == 1 ? x.AcPin: x.AcCode
+                    TaxId = (int)UserClaimsHelper.Localization(User) == 1 ? x.AcPin: x.AcCode
                 })
                 .ToList();
 
@@ -146,7 +146,7 @@ namespace LanreVex.WebApi.Controllers.v2.UserAccountV2
 
             return queryable.Select(x => new ValueLabelDtoV2<int>
             {
-                Value = x.AnQid,
+                Value = x.AnQid.Value,
                 Label = x.AcContact
             })
                 .ToList();

@@ -1,4 +1,3 @@
-using LanreVex.WebApi.Contracts.Enums.Lookups;
 using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.ProcedureModels;

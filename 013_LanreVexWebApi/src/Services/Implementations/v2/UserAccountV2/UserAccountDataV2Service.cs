@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2.UserV2;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Services.Interfaces.v2.UserAccountV2;
+using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 
@@ -44,7 +44,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 .Where(x => x.AnQid == qId)
                 .Select(x => new UserInfo
                 {
-                    QId = x.AnQid,
+                    QId = x.AnQid.Value,
                     UserId = x.AnUserId,
                     Username = x.AcUserId,
                     Subject = x.AcSubject

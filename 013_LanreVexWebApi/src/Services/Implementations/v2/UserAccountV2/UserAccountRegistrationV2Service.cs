@@ -4,7 +4,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2.UserV2;
-using LanreVex.WebApi.Exceptions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApiDomain;
@@ -70,7 +69,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 {
                     LogError(action: nameof(CreateUser) + ".UserContactTakenError", $"ContactQId {dto.ContactQId} is already associated with another user.", WithoutPassword(dto));
                     // The returned payload names the user already linked to the contact.
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserContactTakenError), new { Username = contactVerification });
+                    return new UserAccountActionResult(false, error: "UserContactTakenError", new { Username = contactVerification });
                 }
 
                 // 2. Verificar complejidad de la Password indicada para el Login
@@ -80,7 +79,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                     LogError(action: nameof(CreateUser) + ".PasswordInvalidError", $"Provided password does not meet complexity requirements.", new { dto.Username });
                     // The full password verification result goes back to the caller so it can see
                     // which rules failed. The password itself is never logged here.
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.PasswordInvalidError), passwordVerification);
+                    return new UserAccountActionResult(false, error: "PasswordInvalidError", passwordVerification);
                 }
 
                 // 3. Verificar complejidad del TaxId proveeido
@@ -88,7 +87,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 if (!taxIdIsValid)
                 {
                     LogError(action: nameof(CreateUser) + ".TaxIdInvalidError", $"Provided TaxId {dto.TaxId} is invalid.", new { dto.Username, dto.TaxId });
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.TaxIdInvalidError), null);
+                    return new UserAccountActionResult(false, error: "TaxIdInvalidError", null);
                 }
 
                 // 4. Verificar y/o Crear Login
@@ -104,7 +103,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 if (loginAvailability.CreateSqlLogin && !CreateNewSqlLogin(dto.Username, dto.Password, isPaWeb: false))
                 {
                     LogError(action: nameof(CreateUser) + ".SqlLoginCreationError", $"Failed to create SQL login for username {dto.Username}.", WithoutPassword(dto));
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserAccountLoginCreationError), null);
+                    return new UserAccountActionResult(false, error: "UserAccountLoginCreationError", null);
                 }
 
                 // 5. Asignar permisos del Login
@@ -114,7 +113,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                     // Every failure from here on deletes the login only if this call created it. A
                     // reused login is never deleted.
                     RevertCreatedSqlLogin(dto.Username, loginAvailability.CreateSqlLogin);
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserAccountSetupDbAccessError), null);
+                    return new UserAccountActionResult(false, error: "UserAccountSetupDbAccessError", null);
                 }
 
                 // 6. Crear Usuario y asociar al Contacto
@@ -125,7 +124,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                     // The login is rolled back here, but rows already written by SaveUser may stay
                     // if the failure happened after it ran.
                     RevertCreatedSqlLogin(dto.Username, loginAvailability.CreateSqlLogin);
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserAccountCreateError), null);
+                    return new UserAccountActionResult(false, error: "UserAccountCreateError", null);
                 }
 
                 // 7. Setear seguridad y extensiones de permisos (grupos, categorias)
@@ -135,7 +134,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                     // Only the SQL login is reverted here. The user account and contacts saved in
                     // step 6 are already committed by _unitOfWork.Save() and stay in place.
                     RevertCreatedSqlLogin(dto.Username, loginAvailability.CreateSqlLogin);
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserAccountSetupSecurityError), null);
+                    return new UserAccountActionResult(false, error: "UserAccountSetupSecurityError", null);
                 }
 
                 // 8. Registrar aplicación en Master y usuario asociado para que pueda acceder a la aplicación Web
@@ -145,7 +144,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                     // The user, contacts and permissions from steps 6-7 remain committed. Only the
                     // login created by this call is deleted.
                     RevertCreatedSqlLogin(dto.Username, loginAvailability.CreateSqlLogin);
-                    return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserAccountHostUserError), null);
+                    return new UserAccountActionResult(false, error: "UserAccountHostUserError", null);
                 }
 
                 return new UserAccountActionResult(true, error: null, new { AnQid = user.AnQid });
@@ -158,7 +157,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 if (loginAvailability != null)
                     RevertCreatedSqlLogin(dto.Username, loginAvailability.CreateSqlLogin);
                 LogError(action: nameof(CreateUser), loginAvailability != null ? ex.Message + ". SQL Login created but reverted." : ex.Message, WithoutPassword(dto));
-                return new UserAccountActionResult(false, error: nameof(UserAccountActionResult.Error.UserAccountCreateError), null);
+                return new UserAccountActionResult(false, error: "UserAccountCreateError", null);
             }
         }
 
@@ -316,10 +315,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 UserName = User.Username(),
                 Domain = User.Domain(),
                 Action = $"{nameof(UserAccountRegistrationV2Service)}.{action}",
-                Area = Area.Administracion,
+                Area = (int)LogAreaType.API,
                 Message = message,
-                Status = LogStatus.Error,
-                LogLevel = LogLevel.Error,
+                Status = (int)LogStatusType.Error,
+                LogLevel = (int)LogLevel.Error,
                 Request = payload is not null ? JsonConvert.SerializeObject(payload) : null
             });
         }

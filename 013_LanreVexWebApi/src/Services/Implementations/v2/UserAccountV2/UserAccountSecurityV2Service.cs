@@ -283,10 +283,10 @@ public class UserAccountSecurityV2Service : IUserAccountSecurityV2Service
             UserName = UserClaimsHelper.Username(User),
             Domain = UserClaimsHelper.Domain(User),
             Action = $"UserAccountSecurityV2Service.{action}",
-            Area = (byte)LogAreas.OTHER,
+            Area = (int)LogAreaType.API,
             Message = message,
             Status = 0,
-            LogLevel = (byte)LogContants.ERROR,
+            LogLevel = (int)LogLevel.Error,
             Request = payload != null ? JsonConvert.SerializeObject(payload) : null
         });
     }

@@ -349,10 +349,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 UserName = UserClaimsHelper.Username(User),
                 Domain = UserClaimsHelper.Domain(User),
                 Action = $"{nameof(UserAccountV2Service)}.{action}",
-                Area = (int)Contracts.LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Message = message,
                 Status = 0,
-                LogLevel = (int)Contracts.LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Request = payload == null ? null : Newtonsoft.Json.JsonConvert.SerializeObject(payload)
             });
         }
