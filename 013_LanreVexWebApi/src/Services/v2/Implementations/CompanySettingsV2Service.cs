@@ -9,7 +9,6 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.AspNetCore.Http;
 using System.Security.Claims;
-using LanreVex.WebApi.Helpers.Attributes;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.ProcedureModels;
 using SELTATIX.Contracts.Enums;
