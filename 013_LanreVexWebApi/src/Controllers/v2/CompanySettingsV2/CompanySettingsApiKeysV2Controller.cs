@@ -1,6 +1,5 @@
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts.v2.CompanySettingsV2;
-using LanreVex.WebApi.Modules.CompanySettings;
 using LanreVex.WebApi.Security;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;

@@ -97,4 +97,9 @@ namespace LanreVex.WebApi.Contracts.v2.CompanySettingsV2
         public bool IsDefault { get; set; }
         public string Note { get; set; }
     }
+
+    public class CompanySettingsApiKeys
+    {
+        public string GoogleApiKey { get; set; }
+    }
 }
