@@ -21,7 +21,7 @@ namespace LanreVex.WebApi.Helpers
         {
             // Missing parts count as zero. The sum is an int, so it is not protected against
             // overflow.
-            return src.AnVacationLOS.GetValueOrDefault() +
+            return (int)(src.AnVacationLOS.GetValueOrDefault() +
            src.AnVacationjob.GetValueOrDefault() +
            src.AnVacationKids.GetValueOrDefault() +
            src.AnVacationDisab.GetValueOrDefault() +
@@ -30,7 +30,7 @@ namespace LanreVex.WebApi.Helpers
            src.AnVacationF1.GetValueOrDefault() +
            src.AnVacationF2.GetValueOrDefault() +
            src.AnVacationF3.GetValueOrDefault() +
-           src.AnVacationCorr.GetValueOrDefault();
+           src.AnVacationCorr.GetValueOrDefault());
         }
     }
 }

@@ -106,7 +106,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                 var success = _vHrSetGeofenceManager.DeleteLocation(id);
                 if (!success)
                 {
-                    return DeleteLocationResult.DeleteFailed;
+                    return DeleteLocationResult.Error;
                 }
 
                 return DeleteLocationResult.Success;
@@ -115,7 +115,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
             {
                 // Every exception maps to DatabaseError, including ones raised by the existence
                 // lookup.
-                return DeleteLocationResult.DatabaseError;
+                return DeleteLocationResult.Error;
             }
         }
 
@@ -173,7 +173,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                             // location. SuccessfulDeletes is reported as 0 even if the manager had
                             // already removed some rows before throwing.
                             LocationId = 0,
-                            ErrorType = DeleteLocationResult.DatabaseError,
+                            ErrorType = DeleteLocationResult.Error,
                             ErrorMessage = $"Service error: {ex.Message}"
                         }
                     }
