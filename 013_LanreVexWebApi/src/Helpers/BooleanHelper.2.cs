@@ -20,7 +20,7 @@ namespace LanreVex.WebApi.Helpers
         /// <summary>
         /// Writes only "T" or "F", so FlagToBoolean reads it back unchanged.
         /// </summary>
-        public static string BooleanToFlag(bool value)
+        public static string BooleanToFlag(this bool value)
         {
             if (!value)
             {

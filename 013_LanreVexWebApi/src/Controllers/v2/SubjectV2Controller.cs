@@ -1430,13 +1430,13 @@ namespace LanreVex.WebApi.Controllers.v2
             if (subject.AcWayOfSale == "Z")
             {
                 var checkVatCountry = _countryManager.GetByVATCode(subject.AcVatCodePrefix);
-                if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Bosna)
+                if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.BA)
                 {
                     checkVatCountry = _countryManager.GetByVATCode(subject.AcPincodePrefix);
                 }
                 if (checkVatCountry == null)
                 {
-                    string colName = UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Bosna ? "AcPincodePrefix" : "AcVatCodePrefix";
+                    string colName = UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.BA ? "AcPincodePrefix" : "AcVatCodePrefix";
                     errors.Add(new ValidationError { Id = subject.Id, ColumnName = colName });
                 }
             }
@@ -1474,7 +1474,7 @@ namespace LanreVex.WebApi.Controllers.v2
             // The allowed codes for way of sale and supplier sale method depend on the user's
             // localization. An empty value passes these checks. Localizations not listed here get
             // no code check at all, only the buyer and supplier rules below.
-            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Slovenija)
+            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.SI)
             {
                 if (subject.AcWayOfSale != "K" && subject.AcWayOfSale != "Z" && !string.IsNullOrEmpty(subject.AcWayOfSale))
                 {
@@ -1488,7 +1488,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 }
             }
 
-            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Bosna)
+            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.BA)
             {
                 if (subject.AcWayOfSale != "K" && subject.AcWayOfSale != "Z" && !string.IsNullOrEmpty(subject.AcWayOfSale))
                 {
@@ -1501,7 +1501,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 }
             }
 
-            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Makedonija)
+            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.MK)
             {
                 // Makedonija also allows S and B as way of sale.
                 if (subject.AcWayOfSale != "K" && subject.AcWayOfSale != "Z" && subject.AcWayOfSale != "S" && subject.AcWayOfSale != "B" && !string.IsNullOrEmpty(subject.AcWayOfSale))
@@ -1514,7 +1514,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 }
             }
 
-            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Srbija)
+            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.RS)
             {
                 if (subject.AcWayOfSale != "K" && subject.AcWayOfSale != "Z" && !string.IsNullOrEmpty(subject.AcWayOfSale))
                 {
@@ -1526,7 +1526,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 }
             }
 
-            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Crna_Gora)
+            if (UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.ME)
             {
                 if (subject.AcWayOfSale != "K" && subject.AcWayOfSale != "Z" && !string.IsNullOrEmpty(subject.AcWayOfSale))
                 {
