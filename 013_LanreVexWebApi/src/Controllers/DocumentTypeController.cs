@@ -151,9 +151,9 @@ namespace LanreVex.WebApi.Controllers
                 docType.IsInitialized = UserClaimsHelper.Localization(User) != Localization.Code.MK ||
                                         _fiscalWorkPlaceCashManager.GetWorkPlaceInitialToday(docTypes.Single(x => x.AnQid == docType.AnQid).AcWorkPlaceNavigation?.AcWorkPlace) != null;
 
-                // The LPFR server URLs are filled only for England with server fiscalization. When
+                // The LPFR server URLs are filled only for Serbia with server fiscalization. When
                 // no server is found, both URLs stay null.
-                if (UserClaimsHelper.Localization(User) == Localization.Code.England && 
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RS && 
                     UserClaimsHelper.IsInServerFiscalization(User))
                 {
                     var server = _docTypeManager.GetLPFRServer(docType.DocType);
@@ -161,9 +161,9 @@ namespace LanreVex.WebApi.Controllers
                     docType.AttentionUrlPFR = server?.CheckConnection;
                 }
 
-                // For Germany, the protocol is shown only when a serial-number protocol exists for
+                // For Bulgaria, the protocol is shown only when a serial-number protocol exists for
                 // the type.
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Germany)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.BG)
                 {
                     var protocol = _serialDocNoBgnewManager.GetByDocType(docType.DocType);
                     if (protocol != null)
@@ -219,7 +219,7 @@ namespace LanreVex.WebApi.Controllers
             var result = _mapper.ProjectTo<DocumentType>(_documentTypeManager.GetBuyerOrdersDocTypes()).ToList();
             foreach (var i in result)
             {
-                if (UserClaimsHelper.Localization(User) == Localization.Code.England && 
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RS && 
                     UserClaimsHelper.IsInServerFiscalization(User))
                 {
                     var server = _docTypeManager.GetLPFRServer(i.DocType);
@@ -295,7 +295,7 @@ namespace LanreVex.WebApi.Controllers
             var result = _mapper.ProjectTo<DocumentType>(_documentTypeManager.GetReceivingAdvancePaymentDocumentTypes()).ToList();
             foreach (var i in result)
             {
-                if (UserClaimsHelper.Localization(User) == Localization.Code.England && 
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RS && 
                     UserClaimsHelper.IsInServerFiscalization(User))
                 {
                     var server = _docTypeManager.GetLPFRServer(i.DocType);
@@ -303,7 +303,7 @@ namespace LanreVex.WebApi.Controllers
                     i.AttentionUrlPFR = server?.CheckConnection;
                 }
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Germany)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.BG)
                 {
                     var protocol = _serialDocNoBgnewManager.GetByDocType(i.DocType);
                     if (protocol != null)
@@ -323,7 +323,7 @@ namespace LanreVex.WebApi.Controllers
             foreach (var i in result)
             {
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Germany)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.BG)
                 {
                     var protocol = _serialDocNoBgnewManager.GetByDocType(i.DocType);
                     if (protocol != null)
@@ -409,15 +409,15 @@ namespace LanreVex.WebApi.Controllers
             // VPFR is detected from either source.
             var localization = _tPaSysParamSysManager.Get().Select(p => p.AcLocalization).FirstOrDefault();
             // Cash register types are treated as POS only when none of the listed conditions
-            // holds. Any fiscal-printer localization, demo user, England, Montenegro VPFR (from
-            // either the user claim or the system parameter) or Germany switches to non-POS types.
+            // holds. Any fiscal-printer localization, demo user, Serbia, Montenegro VPFR (from
+            // either the user claim or the system parameter) or Bulgaria switches to non-POS types.
             var isPOS = !(Localization.IsInFiscalPrinterLocalization(UserClaimsHelper.Localization(User),
                               UserClaimsHelper.IsInServerFiscalization(User)) ||                            
                               UserClaimsHelper.IsDemo(User) ||
-                              UserClaimsHelper.Localization(User) == Localization.Code.England ||
-                              UserClaimsHelper.Localization(User) == Localization.Code.MontenegroVPFR ||
-                              Localization.Parse(localization) == Localization.Code.MontenegroVPFR ||
-                              UserClaimsHelper.Localization(User) == Localization.Code.Germany
+                              UserClaimsHelper.Localization(User) == Localization.Code.RS ||
+                              UserClaimsHelper.Localization(User) == Localization.Code.ME ||
+                              Localization.Parse(localization) == Localization.Code.ME ||
+                              UserClaimsHelper.Localization(User) == Localization.Code.BG
                           );
             return _mapper.ProjectTo<CashRegisterDevice>(_documentTypeManager.GetCashRegisterDocumentTypes(isPOS)).ToList();
         }
@@ -436,9 +436,9 @@ namespace LanreVex.WebApi.Controllers
             result.CanFiscalize = Localization.IsInFiscalPrinterLocalization(UserClaimsHelper.Localization(User), UserClaimsHelper.IsInServerFiscalization(User))
                                   || result.CanFiscalize;
             
-            // England with server fiscalization also forces CanFiscalize, whatever the mapped
+            // Serbia with server fiscalization also forces CanFiscalize, whatever the mapped
             // value.
-            if (UserClaimsHelper.Localization(User) == Localization.Code.England &&
+            if (UserClaimsHelper.Localization(User) == Localization.Code.RS &&
                 UserClaimsHelper.IsInServerFiscalization(User))
             {
                 result.CanFiscalize = true;
@@ -454,7 +454,7 @@ namespace LanreVex.WebApi.Controllers
             // has no working place.
             result.DefaultReport = _docTypeWorkingPlaceManager.GetByDocTypeQid(result.AnQid).Select(x => x.AcDefaultReport).FirstOrDefault();
 
-            if (UserClaimsHelper.Localization(User) == Localization.Code.England &&
+            if (UserClaimsHelper.Localization(User) == Localization.Code.RS &&
                 UserClaimsHelper.IsInServerFiscalization(User))
             {
                 var server = _docTypeManager.GetLPFRServer(docType);
@@ -462,7 +462,7 @@ namespace LanreVex.WebApi.Controllers
                 result.AttentionUrlPFR = server?.CheckConnection;
             }
 
-            if (UserClaimsHelper.Localization(User) == Localization.Code.Germany)
+            if (UserClaimsHelper.Localization(User) == Localization.Code.BG)
             {
                 var protocol = _serialDocNoBgnewManager.GetByDocType(result.AcDocType);
                 if (protocol != null)
@@ -480,7 +480,7 @@ namespace LanreVex.WebApi.Controllers
             var result = _mapper.ProjectTo<DocumentType>(_documentTypeManager.GetReceivedBillsDocTypes(zbirno, interno, dokument)).ToList();
             foreach (var i in result)
             {
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Germany)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.BG)
                 {
                     var protocol = _serialDocNoBgnewManager.GetByDocType(i.DocType);
                     if (protocol != null)
@@ -946,7 +946,7 @@ namespace LanreVex.WebApi.Controllers
                     return BadRequest();
                 }
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Croatia)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.HR)
                 {
                     // Croatia keeps the tip flag in the DE row. A new row is created when the type
                     // has none.
@@ -977,9 +977,9 @@ namespace LanreVex.WebApi.Controllers
                 _docTypeWorkingPlaceManager.UpdateDefaultFiscalDevice(oldDocType.AnQid, docType.DefaultFiscalDevice, docType.MachineName);
                 _docTypeWorkingPlaceManager.UpdateDefaultReportByDocTypeQid(oldDocType.AnQid, docType.DefaultReport);
 
-                // LPFR server settings are stored only for England with server fiscalization. A
+                // LPFR server settings are stored only for Serbia with server fiscalization. A
                 // settings row keyed by the type code is created when missing.
-                if (UserClaimsHelper.Localization(User) == Localization.Code.England &&
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RS &&
                     UserClaimsHelper.IsInServerFiscalization(User))
                 {
                     var sysParams = _sysParamManager.GetRsParamsByDocType(docType.DocType);
