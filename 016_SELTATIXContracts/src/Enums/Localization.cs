@@ -52,6 +52,7 @@ namespace SELTATIX.Contracts.Enums
             Np = 14,
             LV = 15,
             UA = 16,
+            EE = 17,
         }
 
         /// <summary>
@@ -127,6 +128,8 @@ namespace SELTATIX.Contracts.Enums
                 case AL:
                 case AL2:
                     return Code.AL;
+                case "EE":
+                    return Code.EE;
                 default:
                     throw new Exception("Invalid localization " + localization + "!");
             }

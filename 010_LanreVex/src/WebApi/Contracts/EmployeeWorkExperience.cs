@@ -46,5 +46,6 @@ namespace LanreVex.WebApi.Contracts
         public int BeneLOSMonths { get; set; }
         public bool AddJobPosition { get; set; }
         public bool AddTaxReduction { get; set; }
+        public bool SkipLosCalculation { get; set; }
     }
 }

@@ -135,7 +135,7 @@ namespace LanreVex.WebApi.Services.Implementations
         {
             // The result of Delete is discarded: Save runs and the method returns normally whether
             // or not a row was removed.
-            _ = _tHRPrsnEducManager.Delete(worker, educationId);
+            _tHRPrsnEducManager.Delete(worker, educationId);
             _unitOfWork.Save();
         }
 
@@ -164,7 +164,7 @@ namespace LanreVex.WebApi.Services.Implementations
                                               .Select(x => new Select2Response
                                               {
                                                   Key = x.AcCode,
-                                                  Value = localization == Localization.Code.PA ? $"{x.AcCode} | {x.AcProfEducLvl} | {x.AcName}" : $"{x.AcCode} | {x.AcName}"
+                                                  Value = localization == Localization.Code.EE ? $"{x.AcCode} | {x.AcProfEducLvl} | {x.AcName}" : $"{x.AcCode} | {x.AcName}"
                                               })
                                               .AsEnumerable();
 

@@ -70,7 +70,7 @@ public class LawyersFeeInvoiceService : ILawyersFeeInvoiceService
         DateTime? dateTo,
         string subject)
     {
-        var entries = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv, dateFrom, dateTo).ToList();
+        var entries = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv, dateFrom, dateTo, null).ToList();
 
         var (linkedItems, orderLinks, invoicedOrderKeys) = LoadInvoiceData(entries);
         var subjects = _costSheetService.LoadSubjectNames(entries);
@@ -349,7 +349,7 @@ public class LawyersFeeInvoiceService : ILawyersFeeInvoiceService
         CreateOrdersRequest request,
         int userId)
     {
-        var chronosEntries = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv).ToList();
+        var chronosEntries = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv, null, null, null).ToList();
 
         // With no IDs requested, every entry of the case is used.
         if (request?.ChronosIds != null && request.ChronosIds.Any())
@@ -528,7 +528,7 @@ public class LawyersFeeInvoiceService : ILawyersFeeInvoiceService
 
     public ConfirmOrdersResponse ConfirmOrders(string costDrv, int userId)
     {
-        var chronosEntries = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv).ToList();
+        var chronosEntries = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv, null, null, null).ToList();
 
         var calendarIds = chronosEntries
             .Where(x => x.AnCalendarQId.HasValue && x.AnCalendarQId.Value > 0)

@@ -77,7 +77,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             var localization = Localization.Parse(_tPaSysParamSysManager.Get().Select(p => p.AcLocalization).SingleOrDefault());
             // Only the Croatian localization passes true to the distribution query. Every other
             // localization passes false.
-            bool isCroatian = localization == Localization.Code.Croatian;
+            bool isCroatian = localization == Localization.Code.HR;
 
             var response = _cashRegisterManager.GetTravelOrderPaymentOrderDistribution(
                 travelOrderAcKey,
