@@ -166,6 +166,17 @@ namespace LanreVex.WebApiDomain.Managers
             return DbEntitySet.Where(x => x.AnQid == qid).Select(x => x.AcUserLicence).FirstOrDefault();
         }
 
+        /// <summary>
+        /// Hides users whose set granules are all hidden ones, known to the local licence but not to
+        /// SELTATIX's granule settings; users with no set granule stay listed.
+        /// </summary>
+        private static Expression<Func<THeSetSubjContact, bool>> GetHiddenGranuleUserFilter(bool includeGranulesFromLocalLicense)
+        {
+            return x => includeGranulesFromLocalLicense || x.VPaSysUsersSelectNavigation == null ||
+                !x.VPaSysUsersSelectNavigation.Granules.Any(g => g.AcValue != null && g.AcValue != "" && g.AcValue != "F") ||
+                x.VPaSysUsersSelectNavigation.Granules.Any(g => g.SetGranulesNavigation != null && g.AcValue != null && g.AcValue != "" && g.AcValue != "F");
+        }
+
         private Expression<Func<THeSetSubjContact, bool>> FilterGranulesByKeywords(Expression<Func<THeSetSubjContact, bool>> filter, string keywords)
         {
             // Matches granules whose value is set and not "F" and whose title contains the

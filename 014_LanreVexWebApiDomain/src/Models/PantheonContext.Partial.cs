@@ -128,6 +128,10 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHeCostDrvMoveIssueItem>().HasOne(e => e.VHeMoveOutNavigation).WithMany().HasForeignKey(e => e.AcKey);
             modelBuilder.Entity<THeMoveItem>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
             modelBuilder.Entity<VHeMoveItemMove>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
+            // A user's contact, and granules with their SELTATIX setting, by the user id.
+            modelBuilder.Entity<THeSetSubjContact>().HasOne(e => e.VPaSysUsersSelectNavigation).WithOne(u => u.THeSetSubjContactNavigation).HasForeignKey<VPaSysUsersSelect>(u => u.AnUserId).HasPrincipalKey<THeSetSubjContact>(c => c.AnUserId);
+            modelBuilder.Entity<VPaSysUsersSelect>().HasMany(u => u.Granules).WithOne().HasForeignKey(g => g.AnUserId).HasPrincipalKey(u => u.AnUserId);
+            modelBuilder.Entity<TPaGranules>().HasOne(g => g.SetGranulesNavigation).WithMany().HasForeignKey(g => g.AnGranuleQid);
             modelBuilder.Entity<VMnLinkMnemoOrder>().HasOne(e => e.VHeOrder).WithMany(o => o.LinkMnemoOrder).HasForeignKey(e => e.AcLnkKey);
             // The documents seen with their rights hold the same lines as TMnDocuments.
             modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkDocumentsWF).WithOne().HasForeignKey(l => l.AnDocumentQid);

@@ -37,5 +37,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcTaxIdentificationIdTr { get; set; }
         public string AcPaWeb { get; set; }
         public string AcComment { get; set; }
+        public VPaSysUsersSelect VPaSysUsersSelectNavigation { get; set; }
     }
 }

@@ -9,6 +9,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcValue { get; set; }
         public DateTime? AdTimeChg { get; set; }
         public string AcName { get; set; }
-        public decimal? AnGranuleQid { get; set; }
+        public int? AnGranuleQid { get; set; }
+        public TPaSetGranule SetGranulesNavigation { get; set; }
     }
 }

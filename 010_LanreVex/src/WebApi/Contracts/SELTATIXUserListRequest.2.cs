@@ -18,5 +18,9 @@ namespace LanreVex.WebApi.Contracts
         /// <remarks>Globalni računovodja ne bi smel videt, ker so pri njem vsi uporabniki.</remarks>
         /// <remarks>Pri uporabni licenci je to isto, kot brez nastavljenega.</remarks>
         public bool LocalLicenceOnly { get; set; }
+        /// <summary>
+        /// Also lists users whose granules all come from the local licence alone (no SELTATIX granule).
+        /// </summary>
+        public bool IncludeGranulesFromLocalLicense { get; set; }
     }
 }
