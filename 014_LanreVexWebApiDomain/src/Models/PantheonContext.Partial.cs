@@ -131,6 +131,10 @@ namespace LanreVex.WebApiDomain.Models
             // A user's contact, and granules with their SELTATIX setting, by the user id.
             modelBuilder.Entity<THeSetSubjContact>().HasOne(e => e.VPaSysUsersSelectNavigation).WithOne(u => u.THeSetSubjContactNavigation).HasForeignKey<VPaSysUsersSelect>(u => u.AnUserId).HasPrincipalKey<THeSetSubjContact>(c => c.AnUserId);
             modelBuilder.Entity<VPaSysUsersSelect>().HasMany(u => u.Granules).WithOne().HasForeignKey(g => g.AnUserId).HasPrincipalKey(u => u.AnUserId);
+            // An item's categories and VAT rate, by their codes.
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.CategoryNavigation).WithMany().HasForeignKey(e => e.AcClassif).HasPrincipalKey(c => c.AcClassif);
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.SecondaryCategoryNavigation).WithMany().HasForeignKey(e => e.AcClassif2).HasPrincipalKey(c => c.AcClassif);
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.VatCodeNavigation).WithMany().HasForeignKey(e => e.AcVatcode);
             modelBuilder.Entity<TPaGranules>().HasOne(g => g.SetGranulesNavigation).WithMany().HasForeignKey(g => g.AnGranuleQid);
             modelBuilder.Entity<VMnLinkMnemoOrder>().HasOne(e => e.VHeOrder).WithMany(o => o.LinkMnemoOrder).HasForeignKey(e => e.AcLnkKey);
             // The documents seen with their rights hold the same lines as TMnDocuments.

@@ -77,5 +77,29 @@ namespace LanreVex.WebApiDomain.Models
         public string AcDateDue { get; set; }
         public int? AnMonthDue { get; set; }
         public string AcDescr { get; set; }
+        public THeSetItemCateg CategoryNavigation { get; set; }
+        public THeSetItemCateg SecondaryCategoryNavigation { get; set; }
+        public THeSetTax VatCodeNavigation { get; set; }
+        public DateTime AdTimeChg { get; set; }
+        public int AnUserChg { get; set; }
+        public double AnBuyPrice { get; set; }
+        public string AcVatcodeLow { get; set; }
+        public double AnWspriceP { get; set; }
+        public double AnWsprice2P { get; set; }
+        public double AnPrStPriceP { get; set; }
+        public double AnRtpriceP { get; set; }
+        public string AcPurchCurr { get; set; }
+        public decimal? AnPrStDailyQty { get; set; }
+        public int AnUnionDeadline { get; set; }
+        public int AnDeliveryDeadline { get; set; }
+        public string AcTechProcedure { get; set; }
+        public string AcDescrRtf { get; set; }
+        public string AcTechProcedureRtf { get; set; }
+        public decimal? AnPlucode2 { get; set; }
+        public decimal? AnPackWeight { get; set; }
+        public decimal? AnPackWasteWeight { get; set; }
+        public decimal AnMinStock { get; set; }
+        public decimal AnMaxStock { get; set; }
+        public decimal AnOptStock { get; set; }
     }
 }
