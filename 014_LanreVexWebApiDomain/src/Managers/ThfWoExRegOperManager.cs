@@ -228,7 +228,7 @@ namespace LanreVex.WebApiDomain.Managers
                 // concurrent saves can read the same maximum.
                 int subNo = Context.THfWoexRegOperExps
                     .Where(x => x.AcWorker == data.Worker && x.AcKey == data.AcKey && x.AnNo == data.AnNo)
-                    .Max(x => x.AnSubNo) ?? 0;
+                    .Max(x => (int?)x.AnSubNo) ?? 0;
 
                 result = new THfWoexRegOperExp
                 {
@@ -359,6 +359,62 @@ namespace LanreVex.WebApiDomain.Managers
                 .Include(x => x.SetHoldUp)
                 .Include(x => x.THfWoexRegOperExp)
                 .Where(x => x.AnWorkId == workID);
+        }
+
+        public GenericResponse DeleteWOExRegOperExp(PaWoExRegOper data, int userId)
+        {
+            var result = new GenericResponse { Success = true, Errors = new List<string>() };
+
+            try
+            {
+                Context.THfWoexRegOperExps.Where(r => r.AnQid == data.QId).ExecuteDelete();
+            }
+            catch (Exception ex)
+            {
+                result.Success = false;
+                result.Errors.Add(ex.Message);
+            }
+            return result;
+        }
+
+        public THfWoexRegOperExpScrap SaveWoExRegOperScrap(THfWoexRegOperExpScrap data, int userId)
+        {
+            if (data.AnQid == 0) Context.THfWoexRegOperExpScrap.Add(data); else Context.THfWoexRegOperExpScrap.Update(data);
+            Context.SaveChanges();
+            return data;
+        }
+
+        public WorkOrderItemCreateResponse DeleteWoExRegOperScrap(PaWoExRegOperExpScrap data, int userId)
+        {
+            return DeleteWhere(Context.THfWoexRegOperExpScrap.Where(r => r.AnQid == data.Qid));
+        }
+
+        public THfWoexRegOperExpHoldUp SaveWoExRegOperHoldUp(THfWoexRegOperExpHoldUp data, int userId)
+        {
+            if (data.AnQid == 0) Context.THfWoexRegOperExpHoldUp.Add(data); else Context.THfWoexRegOperExpHoldUp.Update(data);
+            Context.SaveChanges();
+            return data;
+        }
+
+        public WorkOrderItemCreateResponse DeleteWoExRegOperHoldUp(PaWoExRegOperExpHoldUp data, int userId)
+        {
+            return DeleteWhere(Context.THfWoexRegOperExpHoldUp.Where(r => r.AnQid == data.Qid));
+        }
+
+        private static WorkOrderItemCreateResponse DeleteWhere<T>(IQueryable<T> rows)
+        {
+            var result = new WorkOrderItemCreateResponse { Success = true };
+
+            try
+            {
+                rows.ExecuteDelete();
+            }
+            catch (Exception ex)
+            {
+                result.Success = false;
+                result.Error = ex.Message;
+            }
+            return result;
         }
     }
 }

@@ -136,8 +136,12 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkMnemoAny).WithOne().HasForeignKey(l => l.AnDocumentQid);
             foreach (var docType in new[] { "AcDefDocTypeLt", "AcDocTypeCashReg", "AcDocTypeCashRegPay", "AcDocTypeCashRegPreePay", "AcDocTypeDms", "AcDocTypeRate", "AcDocTypeRef", "AcDocTypeWaste", "AcPayOrdDocTypeFgn", "AcPayOrdDocType", "AcProdBuyOrd2WodocType", "AcProdDisAssDocTypeIn", "AcProdDisAssDocTypeOut", "AcRemDtforIntrRate", "AcSetOffDocType" })
                 modelBuilder.Entity<TPaSetDocType>().HasOne(typeof(TPaSetDocType), docType + "Navigation").WithMany("Inverse" + docType + "Navigation").HasForeignKey(docType);
-            // These classes hold no key column, and nothing reads them through these navigations.
-            modelBuilder.Entity<VHfSetHoldUp>().Ignore(e => e.THfWoexRegOperExpHoldUps);
+            // Scraps and hold-ups of an exported work record point at its anQId by anWorkId.
+            modelBuilder.Entity<THfWoexRegOperExpHoldUp>().HasOne(e => e.SetHoldUp).WithMany(s => s.THfWoexRegOperExpHoldUps).HasForeignKey(e => e.AnHoldUpId).HasPrincipalKey(s => s.AnQid);
+            modelBuilder.Entity<THfWoexRegOperExpHoldUp>().HasOne(e => e.THfWoexRegOperExp).WithMany().HasForeignKey(e => e.AnWorkId).HasPrincipalKey(w => w.AnQid);
+            modelBuilder.Entity<THfWoexRegOperExpScrap>().HasOne(e => e.THfWoexRegOperExp).WithMany().HasForeignKey(e => e.AnWorkId).HasPrincipalKey(w => w.AnQid);
+            modelBuilder.Entity<THfWoexRegOperExpScrap>().HasOne(e => e.THfSetScrap).WithMany().HasForeignKey(e => e.AnScrapId).HasPrincipalKey(s => s.AnQid);
+            // This class holds no key column, and nothing reads it through this navigation.
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
             // Each entity property maps by hand to a column whose casing differs from the C# name

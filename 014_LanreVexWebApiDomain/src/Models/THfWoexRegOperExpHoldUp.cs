@@ -5,5 +5,12 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoexRegOperExpHoldUp
     {
+        public int AnQid { get; set; }
+        public int AnWorkId { get; set; }
+        public int AnNo { get; set; }
+        public int AnHoldUpId { get; set; }
+        public decimal AnTime { get; set; }
+        public virtual VHfSetHoldUp SetHoldUp { get; set; }
+        public virtual THfWoexRegOperExp THfWoexRegOperExp { get; set; }
     }
 }

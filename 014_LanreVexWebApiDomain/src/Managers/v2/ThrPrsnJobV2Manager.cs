@@ -48,5 +48,13 @@ namespace LanreVex.WebApiDomain.Managers.v2
             DbEntitySet.Remove(job);
             Context.SaveChanges();
         }
+
+        /// <summary>
+        /// A job is in use when the function fHR_prsnjobUsed_ITF returns a row for it.
+        /// </summary>
+        public bool IsJobUsed(string worker, int id)
+        {
+            return Context.Database.SqlQuery<int>($"SELECT COUNT(*) AS [Value] FROM dbo.fHR_prsnjobUsed_ITF({worker}, {id})").AsEnumerable().First() > 0;
+        }
     }
 }
