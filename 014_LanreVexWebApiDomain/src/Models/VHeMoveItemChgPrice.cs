@@ -5,6 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHeMoveItemChgPrice
     {
+        public string AcKey { get; set; }
+        public int AnNo { get; set; }
         public double AnWsprice2P { get; set; }
         public double AnDiffPriceWs1 { get; set; }
         public double AnProcDiffWs1 { get; set; }
