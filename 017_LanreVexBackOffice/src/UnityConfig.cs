@@ -239,6 +239,7 @@ namespace LanreVex.BackOffice
             container.RegisterType<IPantheonApiTraceClient, PantheonApiTraceClient>();
             container.RegisterType<IPantheonApiMFAClient, PantheonApiMFAClient>();
             container.RegisterType<IAccountService, AccountService>();
+            container.RegisterType<ILoginService, LoginService>();
             container.RegisterType<IEmployeeEducationsService, EmployeeEducationsService>();
             // The factory runs on every resolve, so it wraps whatever HttpContext.Current is at
             // that moment rather than a context captured at startup. Outside a request, Current is
