@@ -50,7 +50,7 @@ namespace LanreVex.BackOffice.Enums
 
         HumanResources = 27,
         EmployeesIndex = 28,
-        EmployeesEdit = 29,
+        EmployeeIndex = 29,
         TimeRecordsIndex = 30,
         EvaluationIndex = 31,
 
@@ -106,14 +106,14 @@ namespace LanreVex.BackOffice.Enums
         AdvancePaymentCreateIssuedAdvancePayment = 71,
         ReceivedBillsIssuedAdvancePayments = 72,
 
-        Orders = 73,
+        OrdersTop = 73,
         OrderCreateBuyerOrder = 74,
         OrderCreateBuyerOrderCalendar = 75,
         OrderBuyerOrdersReport = 76,
         OrderCreateSupplierOrder = 77,
         OrderSupplierOrdersReport = 78,
 
-        Manufacturing = 79,
+        ManufacturingProduction = 79,
         ManufacturingServices = 80,
 
         Templates = 81,
@@ -124,7 +124,8 @@ namespace LanreVex.BackOffice.Enums
         SetsHumanResources = 85,
         SetDailyWages = 86,
 
-        AccountingStatement = 87,
-        PaymentTransactions = 88
+        AccountingStatementTop = 87,
+        PaymentTransactions = 88,
+        OrderCreateBuyerOrder2 = 89
     }
 }

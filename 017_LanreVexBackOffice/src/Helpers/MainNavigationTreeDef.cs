@@ -1,4 +1,5 @@
 using LanreVex.BackOffice.Authorization;
+using LanreVex.BackOffice.Enums;
 using static LanreVex.BackOffice.Enums.LicenseTypes;
 using LanreVex.BackOffice.Models;
 using System.Collections.Generic;
