@@ -36,10 +36,10 @@ namespace LanreVex.BackOffice.Controllers
 
             // The receiver is required only for payments to a supplier, and the issuer only for
             // payments to a buyer.
-            if (string.IsNullOrEmpty(viewModel.ReceiverId) && viewModel.AdvancePaymentType == AdvancePaymentType.ToSupplier)
+            if (string.IsNullOrEmpty(viewModel.ReceiverId) && viewModel.AdvancePaymentType == AdvancePaymentType.Issued)
                 controller.ModelState.AddModelError("ReceiverId", Localizer.Loc.RequiredInput);
 
-            if (string.IsNullOrEmpty(viewModel.IssuerId) && viewModel.AdvancePaymentType == AdvancePaymentType.ToBuyer)
+            if (string.IsNullOrEmpty(viewModel.IssuerId) && viewModel.AdvancePaymentType == AdvancePaymentType.Receiving)
                 controller.ModelState.AddModelError("IssuerId", Localizer.Loc.RequiredInput);
         }
     }

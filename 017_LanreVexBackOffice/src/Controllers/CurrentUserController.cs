@@ -43,17 +43,17 @@ namespace LanreVex.BackOffice.Controllers
                 canDelete = _authInfo.CanDelete(permissions);
             }
             var items = new Dictionary<PermissionLevel, bool>();
-            items.Add(PermissionLevel.EntryLevel, permission);
-            items.Add(PermissionLevel.CanUpdate, canUpdate);
-            items.Add(PermissionLevel.CanDelete, canDelete);
+            items.Add(PermissionLevel.Read, permission);
+            items.Add(PermissionLevel.Write, canUpdate);
+            items.Add(PermissionLevel.Delete, canDelete);
 
             var map = new Dictionary<string, DocTypePermissionDto>();
 
             var levelsMap = new Dictionary<PermissionLevel, PermissionLevel>
             {
-                {PermissionLevel.EntryLevel, PermissionLevel.TypeAccess},
-                {PermissionLevel.CanUpdate, PermissionLevel.TypeUpdate},
-                {PermissionLevel.CanDelete, PermissionLevel.TypeDelete}
+                {PermissionLevel.Read, PermissionLevel.OwnerRead},
+                {PermissionLevel.Write, PermissionLevel.OwnerWrite},
+                {PermissionLevel.Delete, PermissionLevel.OwnerDelete}
             };
             items.ForEach(keyValue =>
             {

@@ -99,15 +99,15 @@ namespace LanreVex.BackOffice.PdfReports
                 writer.PageEvent = events;
 
 
-                _textFont = FontHelper.GetUnicodeFont(normalTextSize, PdfFontStyle.Normal, false, true);
-                _textFontSmall = FontHelper.GetTimesNewRomanFont(smallTextSize, PdfFontStyle.Normal, false);
-                _textFontBold = FontHelper.GetUnicodeFont(normalTextSize, PdfFontStyle.Normal, false, true);
+                _textFont = FontHelper.GetUnicodeFont(normalTextSize, Font.NORMAL, false, true);
+                _textFontSmall = FontHelper.GetTimesNewRomanFont(smallTextSize, Font.NORMAL, false);
+                _textFontBold = FontHelper.GetUnicodeFont(normalTextSize, Font.NORMAL, false, true);
 
-                _textMediumFont = FontHelper.GetUnicodeFont(bigTextSize, PdfFontStyle.Normal, false, true);
-                _textMediumFontBold = FontHelper.GetUnicodeFont(bigTextSize, PdfFontStyle.Normal, false, true);
+                _textMediumFont = FontHelper.GetUnicodeFont(bigTextSize, Font.NORMAL, false, true);
+                _textMediumFontBold = FontHelper.GetUnicodeFont(bigTextSize, Font.NORMAL, false, true);
 
-                _largeFont = FontHelper.GetUnicodeFont(sectionTextSize, PdfFontStyle.Normal, false, true);
-                _largeFontBold = FontHelper.GetUnicodeFont(sectionTextSize, PdfFontStyle.Normal, false, true);
+                _largeFont = FontHelper.GetUnicodeFont(sectionTextSize, Font.NORMAL, false, true);
+                _largeFontBold = FontHelper.GetUnicodeFont(sectionTextSize, Font.NORMAL, false, true);
 
 
 

@@ -64,13 +64,13 @@ namespace LanreVex.BackOffice.PdfReports
                 writer.PageEvent = new InvoiceWiterEvents(isPreview ? Localizer.Loc.Preview.ToUpper() : null, false);
                 // Every Generate* and cell helper reads these static fonts, so they must be
                 // assigned before the first of those calls below.
-                _textFont = FontHelper.GetUnicodeFont(fontSetSizeSmall, Font.NORMAL, generateTimesNewRoman: false, useSystemFonts: false);
-                _textFontSmall = FontHelper.GetUnicodeFont(6.5F, Font.NORMAL, generateTimesNewRoman: false, useSystemFonts: false);
-                _textFontBold = FontHelper.GetUnicodeFont(fontSetSizeSmall, Font.BOLD, generateTimesNewRoman: false, useSystemFonts: false);
-                _textMediumFont = FontHelper.GetUnicodeFont(fontSetSizeMedium, Font.NORMAL, generateTimesNewRoman: false, useSystemFonts: false);
-                _textMediumFontBold = FontHelper.GetUnicodeFont(fontSetSizeMedium, Font.BOLD, generateTimesNewRoman: false, useSystemFonts: false);
-                _largeFont = FontHelper.GetUnicodeFont(fontSetSize, Font.NORMAL, generateTimesNewRoman: false, useSystemFonts: false);
-                _largeFontBold = FontHelper.GetUnicodeFont(fontSetSize, Font.BOLD, generateTimesNewRoman: false, useSystemFonts: false);
+                _textFont = FontHelper.GetUnicodeFont(fontSetSizeSmall, Font.NORMAL);
+                _textFontSmall = FontHelper.GetUnicodeFont(6.5F, Font.NORMAL);
+                _textFontBold = FontHelper.GetUnicodeFont(fontSetSizeSmall, Font.BOLD);
+                _textMediumFont = FontHelper.GetUnicodeFont(fontSetSizeMedium, Font.NORMAL);
+                _textMediumFontBold = FontHelper.GetUnicodeFont(fontSetSizeMedium, Font.BOLD);
+                _largeFont = FontHelper.GetUnicodeFont(fontSetSize, Font.NORMAL);
+                _largeFontBold = FontHelper.GetUnicodeFont(fontSetSize, Font.BOLD);
                 // Keeps document.Close from closing the MemoryStream, so the bytes can still be
                 // read from it after closing.
                 writer.CloseStream = false;
