@@ -3,7 +3,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using System;
 using System.Data;
-using System.Data.SqlClient;
+using Microsoft.Data.SqlClient;
 using System.Linq;
 
 namespace LanreVex.WebApiDomain.Managers
@@ -34,7 +34,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// Calls the procedure directly on the context's connection, so it runs at once, outside
         /// any pending context changes.
         /// </summary>
-        public void UpdateInsertSetDocTypeHE(string docType, int userId, string invoiceExportType, string invoiceExportType2, string docTypeCashReceiptTip)
+        public void UpdateInsertSetDocTypeHE(string docType, int userId, string invoiceExportType, string invoiceExportType2, string docTypeCashReceiptTip, string docTypeForPOS, bool orderCalendar, bool useFiscalRounding, decimal maxCashAmount, bool newDocForEachPackage)
         {
             var connection = Context.Database.GetDbConnection();
             using (var command = connection.CreateCommand())
@@ -51,7 +51,7 @@ namespace LanreVex.WebApiDomain.Managers
                 // leave the parameter without a value.
                 command.Parameters.Add(new SqlParameter("@p_ceInvoiceExportType", !string.IsNullOrEmpty(invoiceExportType) ? invoiceExportType : string.Empty));
                 command.Parameters.Add(new SqlParameter("@p_ceInvoiceExportType2", !string.IsNullOrEmpty(invoiceExportType2) ? invoiceExportType2 : string.Empty));
-                command.Parameters.Add(new SqlParameter("@p_cDocTypeForPOS", string.Empty));
+                command.Parameters.Add(new SqlParameter("@p_cDocTypeForPOS", docTypeForPOS ?? string.Empty));
                 command.Parameters.Add(new SqlParameter("@p_cDocTypePackaging", string.Empty));
                 command.Parameters.Add(new SqlParameter("@p_cMoveTranType", string.Empty));
                 command.Parameters.Add(new SqlParameter("@p_cCRDTTip", docTypeCashReceiptTip ?? string.Empty));
@@ -67,6 +67,19 @@ namespace LanreVex.WebApiDomain.Managers
 
             // Closes the shared connection when done, even if it was open before.
             connection.Close();
+
+            // The procedure takes no parameter for these settings, so they are written after it.
+            Context.Database.ExecuteSql($"UPDATE tPA_SetDocTypeHE SET acOrderCalendar = {(orderCalendar ? "T" : "F")}, acUseFiscalRounding = {(useFiscalRounding ? "T" : "F")}, anMaximumCashAmount = {maxCashAmount} WHERE acDocType = {docType}; UPDATE tPA_SetDocType SET acNewDocForEachPackage = {(newDocForEachPackage ? "T" : "F")} WHERE acDocType = {docType}");
+        }
+
+        public void UpdateInsertSetDocTypeDE(string docType, int userId, int manipulationCosts)
+        {
+            Context.Database.ExecuteSql($"IF EXISTS (SELECT 1 FROM tPA_SetDocTypeDE WHERE acDocType = {docType}) UPDATE tPA_SetDocTypeDE SET anManipulationCosts = {manipulationCosts}, adTimeChg = GETDATE(), anUserChg = {userId} WHERE acDocType = {docType} ELSE INSERT INTO tPA_SetDocTypeDE (acDocType, anManipulationCosts, adTimeIns, anUserIns) VALUES ({docType}, {manipulationCosts}, GETDATE(), {userId})");
+        }
+
+        public void UpdateInsertSetDocTypeVet(string docType, int userId)
+        {
+            Context.Database.ExecuteSql($"IF EXISTS (SELECT 1 FROM tPA_SetDocTypeVet WHERE acDocType = {docType}) UPDATE tPA_SetDocTypeVet SET adTimeChg = GETDATE(), anUserChg = {userId} WHERE acDocType = {docType} ELSE INSERT INTO tPA_SetDocTypeVet (acDocType, adTimeIns, anUserIns) VALUES ({docType}, GETDATE(), {userId})");
         }
     }
 }
