@@ -378,10 +378,10 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
     /// </summary>
     public string MoveItemGetGtin(string ident, string subject)
     {
-        return Context.Set<THeSetItemExtItemSubj>()
-            .Where(x => x.AcIdent == ident && x.AcIsGTIN == "T" && (x.AcSubject == subject || x.AcSubject == null || x.AcSubject == ""))
-            .OrderByDescending(o => o.AcSubject == subject)
-            .Select(s => s.AcCode)
+        return Context.Database.SqlQueryRaw<string>(
+                "SELECT TOP 1 acCode AS Value FROM tHE_SetItemExtItemSubj WHERE acIdent = @ident AND acIsGTIN = 'T' AND (acSubject = @subject OR ISNULL(acSubject, '') = '') ORDER BY CASE WHEN acSubject = @subject THEN 0 ELSE 1 END",
+                In("@ident", ident), In("@subject", subject))
+            .AsEnumerable()
             .FirstOrDefault();
     }
 }

@@ -1,6 +1,7 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.ProcedureModels;
@@ -111,7 +112,7 @@ public partial class TheMoveManager
                 Context.THeMoveItem.Add(item);
             }
         }
-        Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = ackey, Aclnkkey = stornoKey, Actype = "S", Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
+        Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = ackey, Aclnkkey = stornoKey, Actype = MoveLinkType.MoveStorno, Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
         Context.SaveChanges();
         MoveUpdateSum(ackey, userId);
     }
@@ -315,7 +316,7 @@ public partial class TheMoveManager
     public decimal MovePrePayOpen(string acKey)
     {
         var forPay = DbEntitySet.Where(x => x.AcKey == acKey).Select(s => s.AnForPay).FirstOrDefault();
-        var used = Context.THeLinkMoveMove.Where(x => x.Aclnkkey == acKey).Sum(s => (double?)s.Anfieldna) ?? 0;
+        var used = Context.THeLinkMoveMove.Where(x => x.Aclnkkey == acKey && x.Actype == MoveLinkType.AdvancePayment).Sum(s => (double?)s.Anfieldna) ?? 0;
         return forPay - (decimal)used;
     }
 
@@ -408,11 +409,12 @@ public partial class TheMoveManager
 
     public List<PaConnectionData> DocumentsLinkHeaderWizCreate(MoveDocumentLinkHeaderWiz data, int userId)
     {
-        foreach (var linkKey in data.Documents ?? new List<string>())
+        var keys = data.Documents ?? new List<string>();
+        foreach (var linked in DbEntitySet.AsNoTracking().Where(x => keys.Contains(x.AcKey)).ToList())
         {
-            if (!Context.THeLinkMoveMove.Any(x => x.Ackey == data.AcKey && x.Aclnkkey == linkKey))
+            if (!Context.THeLinkMoveMove.Any(x => x.Ackey == data.AcKey && x.Aclnkkey == linked.AcKey))
             {
-                Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = data.AcKey, Aclnkkey = linkKey, Actype = "H", Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
+                Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = data.AcKey, Aclnkkey = linked.AcKey, Actype = "G", Anfieldna = (double)linked.AnForPay, Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
             }
         }
         Context.SaveChanges();

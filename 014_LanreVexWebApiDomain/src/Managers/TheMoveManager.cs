@@ -1,6 +1,8 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Enums;
+using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -13,6 +15,7 @@ using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Threading.Tasks;
 using static SELTATIX.Contracts.Enums.Localization;
 
@@ -35,11 +38,22 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     public IQueryable<THeMove> Get(PaMoveListRequest data)
     {
-        var moves = Get().Where(x => (string.IsNullOrEmpty(data.DocType) || x.AcDocType == data.DocType)
+        return List(data, x => true);
+    }
+
+    /// <summary>
+    /// The list of a document kind: the request's type, currency, words, period and column filter,
+    /// in the request's order; LastTen keeps the ten last inserted.
+    /// </summary>
+    private IQueryable<THeMove> List(PaMoveListRequest data, Expression<Func<THeMove, bool>> kind)
+    {
+        var moves = Get().Where(kind).Where(x => (string.IsNullOrEmpty(data.DocType) || x.AcDocType == data.DocType)
                                      && (string.IsNullOrEmpty(data.Currency) || x.AcCurrency == data.Currency)
                                      && (string.IsNullOrEmpty(data.Keywords) || x.AcKeyView.Contains(data.Keywords) || x.AcReceiver.Contains(data.Keywords) || x.AcIssuer.Contains(data.Keywords)));
-        moves = InvoiceFilterHelper.DateFilter(moves, data).OrderByDescending(o => o.AdTimeIns);
-        return data.WholesaleFilterType == "LastTen" ? moves.Take(10) : moves;
+        moves = InvoiceFilterHelper.DateFilter(moves, data).Filter(data);
+        return data.WholesaleFilterType == InvoiceFilterType.LastTen.ToString()
+            ? moves.OrderByDescending(o => o.AdTimeIns).Take(10)
+            : moves.Sort(data);
     }
 
     public IQueryable<THeMove> GetByListAcKeys(List<string> acKeys)
@@ -224,16 +238,12 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     public IQueryable<THeMove> GetIssuedBills(IssuedBillsRequest data)
     {
-        var moves = Get(data).Where(x => (string.IsNullOrEmpty(data.SubjectId) || x.AcReceiver == data.SubjectId)
-                                         && (string.IsNullOrEmpty(data.Warehouse) || x.AcIssuer == data.Warehouse)
-                                         && (data.Clerk == null || x.AnClerk == data.Clerk)
-                                         && (data.DateTaxFrom == null || x.AdDateVat >= data.DateTaxFrom)
-                                         && (data.DateTaxTo == null || x.AdDateVat <= data.DateTaxTo));
-        if (data.IsFiscalized != null)
-        {
-            moves = moves.Where(x => (x.THeMoveFiscalisation != null && x.THeMoveFiscalisation.AcJir != null) == data.IsFiscalized);
-        }
-        return moves;
+        return List(data, x => (string.IsNullOrEmpty(data.SubjectId) || x.AcReceiver == data.SubjectId)
+                               && (string.IsNullOrEmpty(data.Warehouse) || x.AcIssuer == data.Warehouse)
+                               && (data.Clerk == null || x.AnClerk == data.Clerk)
+                               && (data.DateTaxFrom == null || x.AdDateVat >= data.DateTaxFrom)
+                               && (data.DateTaxTo == null || x.AdDateVat <= data.DateTaxTo)
+                               && (data.IsFiscalized == null || (x.THeMoveFiscalisation != null && x.THeMoveFiscalisation.AcJir != null) == data.IsFiscalized));
     }
 
     private IQueryable<THeMoveItem> IssuedItems(PaMoveListRequest data, string filter = null)
@@ -406,22 +416,22 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     public IQueryable<THeMove> GetReceivedBills(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "P");
+        return List(data, x => x.AcDocTypeNavigation.AcType == DocTypeAcType.Reciepts);
     }
 
     public IQueryable<THeMove> GetPriceChangeList(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "C");
+        return Get(data);
     }
 
     public IQueryable<THeMove> GetTransfers(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "I" || x.AcDocTypeNavigation.AcType == "M");
+        return List(data, x => x.AcDocTypeNavigation.AcIsInternalMovmnt == "T");
     }
 
     public IQueryable<THeMove> GetAdvancePayments(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "Y" || x.AcDocTypeNavigation.AcType == "Z");
+        return List(data, x => x.AcDocTypeNavigation.AcTypeOfDoc == TypeOfDoc.AdvancePayment);
     }
 
     public void Approve(string acKey)
