@@ -81,7 +81,7 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
         var setItem = Context.THeSetItem.AsNoTracking().SingleOrDefault(x => x.AcIdent == data.Ident);
         if (setItem == null)
         {
-            return new InvoiceItemCreateDataResponse { AcKey = data.AcKey, Ident = data.Ident, Status = "F", Error = data.Ident };
+            return new InvoiceItemCreateDataResponse { AcKey = data.AcKey, Ident = data.Ident, Status = "F", Error = $"No item {data.Ident}" };
         }
         var item = Create(new THeMoveItem
         {
@@ -114,7 +114,7 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
         var item = DbEntitySet.SingleOrDefault(x => x.AcKey == data.AcKey && x.AnNo == data.AnNo);
         if (item == null)
         {
-            return new InvoiceItemRemoveDataResponse { AcKey = data.AcKey, AnNo = data.AnNo, Status = "F", Error = data.AcKey + "/" + data.AnNo };
+            return new InvoiceItemRemoveDataResponse { AcKey = data.AcKey, AnNo = data.AnNo, Status = "F", Error = $"No line {data.AnNo} on {data.AcKey}" };
         }
         Remove(item);
         Context.SaveChanges();

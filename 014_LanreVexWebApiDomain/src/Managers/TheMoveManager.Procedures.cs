@@ -260,8 +260,32 @@ public partial class TheMoveManager
 
     public MoveGetInSumResponse MoveGetInSum(MoveGetInSumRequest data, int userId)
     {
-        var sum = InvoiceSumsProceduresHelper.InvoiceGetInSum(Context.Database.GetDbConnection(), "pHE_MoveGetInSum", data.AcKey, data.WayOfSale);
-        return new MoveGetInSumResponse { Value = sum.Value, VredVal = sum.ValueInOurCurrency, Tax = sum.Tax, Discount = sum.Discount, ForPay = sum.ForPay, Error = sum.Error };
+        // The parameters of InvoiceSumsProceduresHelper.InvoiceGetInSum, read back in full.
+        var outputs = new[] { "@nTransport", "@nDajatve", "@nNepStr", "@nVrednost", "@nVredVal", "@nDavekDDV", "@nRabat", "@nZaPlacilo", "@nPopust" };
+        try
+        {
+            using (var cmd = Procedure(Context, "pHE_MoveGetInSum", outputs.Select(o => Out(o, SqlDbType.Float)).Prepend(In("@cNacProdaje", data.WayOfSale)).Prepend(In("@cKljuc", data.AcKey)).ToArray()))
+            {
+                cmd.ExecuteNonQuery();
+                decimal Value(string name) => Convert.ToDecimal(cmd.GetParameterData<double>(name));
+                return new MoveGetInSumResponse
+                {
+                    Transport = Value("@nTransport"),
+                    Duties = Value("@nDajatve"),
+                    NepStr = Value("@nNepStr"),
+                    Value = Value("@nVrednost"),
+                    VredVal = Value("@nVredVal"),
+                    Tax = Value("@nDavekDDV"),
+                    Rabat = Value("@nRabat"),
+                    ForPay = Value("@nZaPlacilo"),
+                    Discount = Value("@nPopust")
+                };
+            }
+        }
+        catch (Exception ex)
+        {
+            return new MoveGetInSumResponse { Error = ex.Message };
+        }
     }
 
     public AdvancePaymentCreateResponse CreateAdvancePayment(AdvancePaymentCreateRequest data, int userId)
@@ -537,7 +561,7 @@ public partial class TheMoveManager
         var subj = Context.VHeSetSubj.AsNoTracking().SingleOrDefault(x => x.AcSubject == subject);
         if (subj == null)
         {
-            return new AcKeyResponseModel { AcKey = move.AcKey, Status = "F", Error = subject };
+            return new AcKeyResponseModel { AcKey = move.AcKey, Status = "F", Error = $"No subject {subject}" };
         }
         if (isPrsn3)
         {

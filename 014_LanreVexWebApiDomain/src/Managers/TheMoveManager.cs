@@ -158,7 +158,7 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         var move = DbEntitySet.SingleOrDefault(x => x.AcKey == data.AcKey);
         if (move == null)
         {
-            return new InvoiceProcedureResponse { AcKey = data.AcKey, DocType = data.DocType, Status = "F", Error = data.AcKey };
+            return new InvoiceProcedureResponse { AcKey = data.AcKey, DocType = data.DocType, Status = "F", Error = $"No document {data.AcKey}" };
         }
 
         move.AdDate = data.Date ?? move.AdDate;
@@ -341,31 +341,32 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         return Context.SaveChanges() > 0;
     }
 
+    /// <summary>
+    /// Replaces the document's payments with the listed ones; a refund takes the refund payment
+    /// method when one is given. Returns the ids of the new payment rows.
+    /// </summary>
     public List<string> CreateInvoicePaymentPos(string acKey, string currency, List<PaInvoicePaymentMethodData> paymentMethods, string payMethodRefund)
     {
         var move = DbEntitySet.Single(x => x.AcKey == acKey);
-        var no = Context.THeMoveCash.Where(x => x.AcKey == acKey).Select(s => (int?)s.AnNo).Max() ?? 0;
-        var created = new List<string>();
-        foreach (var method in paymentMethods.Where(x => x.Amount != 0 || x.IsRefund))
+        Context.THeMoveCash.RemoveRange(Context.THeMoveCash.Where(x => x.AcKey == acKey));
+        var no = 0;
+        var created = paymentMethods.Where(x => x.Amount != 0).Select(method => new THeMoveCash
         {
-            Context.THeMoveCash.Add(new THeMoveCash
-            {
-                AcKey = acKey,
-                AnNo = ++no,
-                AcPayMethod = method.IsRefund && !string.IsNullOrEmpty(payMethodRefund) ? payMethodRefund : method.AcPayMethod,
-                AcName = method.Name,
-                AcCurrency = method.Currency ?? currency,
-                AnAmount = method.Amount,
-                AnAmountCurr = method.AmountCurr,
-                AcIsRefund = method.IsRefund ? "T" : "F",
-                AnMoveQid = move.AnQid,
-                AdTimeIns = DateTime.Now,
-                AnUserIns = move.AnUserIns
-            });
-            created.Add(acKey + "/" + no);
-        }
+            AcKey = acKey,
+            AnNo = ++no,
+            AcPayMethod = method.IsRefund && !string.IsNullOrEmpty(payMethodRefund) ? payMethodRefund : method.AcPayMethod,
+            AcName = method.Name,
+            AcCurrency = method.Currency ?? currency,
+            AnAmount = method.Amount,
+            AnAmountCurr = method.AmountCurr,
+            AcIsRefund = method.IsRefund ? "T" : "F",
+            AnMoveQid = move.AnQid,
+            AdTimeIns = DateTime.Now,
+            AnUserIns = move.AnUserChg ?? move.AnUserIns
+        }).ToList();
+        Context.THeMoveCash.AddRange(created);
         Context.SaveChanges();
-        return created;
+        return created.Select(s => s.AnQid.ToString()).ToList();
     }
 
     public IQueryable<THeMove> GetIssuedBillsChronologicallyByCopiesWithFiscNum(IssuedBillsDetailedRequest data)
