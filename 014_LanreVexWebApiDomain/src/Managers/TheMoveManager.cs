@@ -435,11 +435,14 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         return List(data, x => x.AcDocTypeNavigation.AcTypeOfDoc == TypeOfDoc.AdvancePayment);
     }
 
+    /// <summary>
+    /// Gives the document the first status of its type that counts as verified; the caller saves.
+    /// </summary>
     public void Approve(string acKey)
     {
         var move = DbEntitySet.Single(x => x.AcKey == acKey);
-        move.AcVerifyStatus = "T";
-        Context.SaveChanges();
+        move.AcVerifyStatus = Context.Set<TPaSetDocTypeStat>().Where(x => x.AcDocType == move.AcDocType && x.AcVerified == "T")
+            .OrderBy(o => o.AcStatus).Select(s => s.AcStatus).FirstOrDefault() ?? move.AcVerifyStatus;
     }
 
     public bool CheckIfLastDoc(string acKey, string type)
@@ -545,7 +548,7 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         {
             AcKey = moveKey,
             AcKeyView = move?.AcKeyView,
-            IsNonConfirmed = move?.AcVerifyStatus != "T",
+            IsNonConfirmed = move == null || !Context.Set<TPaSetDocTypeStat>().Any(x => x.AcDocType == move.AcDocType && x.AcStatus == move.AcVerifyStatus && x.AcVerified == "T"),
             IsSuccess = errors.Count == 0,
             HasErrors = errors.Count > 0,
             Errors = errors
