@@ -39,7 +39,7 @@ namespace LanreVex.BackOffice
                 // Name joins Prefix, Name and Surname with single spaces after trimming trailing
                 // whitespace, treating null parts as empty; an empty part still adds its
                 // separator, so a missing prefix yields a leading space.
-                cfg.CreateMap<SELTATIXUser, EditUserViewModel>()
+                cfg.CreateMap<SELTATIXUser, SELTATIXUserViewModel>()
                     .ForMember(dest => dest.Name, opt => opt.MapFrom(s => String.Join(" ",
                         (s.Prefix ?? string.Empty).TrimEnd(new char[0]),
                         (s.Name ?? string.Empty).TrimEnd(new char[0]),
