@@ -248,8 +248,7 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     private IQueryable<THeMoveItem> IssuedItems(PaMoveListRequest data, string filter = null)
     {
-        var items = Context.THeMoveItem.Where(x => (string.IsNullOrEmpty(data.DocType) || x.AcKeyNavigation.AcDocType == data.DocType)
-                                                   && (string.IsNullOrEmpty(data.Author) || x.AcKeyNavigation.AcDocTypeNavigation.AcSetOf == data.Author));
+        var items = Context.THeMoveItem.Where(x => string.IsNullOrEmpty(data.DocType) || x.AcKeyNavigation.AcDocType == data.DocType);
         return InvoiceFilterHelper.ItemsDateFilter(items, new IssuedBillsDetailedRequest { IssuedBillsFilter = filter ?? data.WholesaleFilterType, DateFrom = data.DateFrom, DateTo = data.DateTo });
     }
 
