@@ -36,7 +36,7 @@ namespace LanreVex.WebApiDomain.Managers
             string formatedAcKey = AcKeyHelper.Format(data.Keywords);
             // Numbers found in the keywords are compared exactly with the document's total
             // inventory value, so "150" matches a total of 150.0.
-            List<double> keywordsNumber = data.Keywords.ExtractAmounts().Select(a => Convert.ToDouble(a)).ToList();
+            List<decimal> keywordsNumber = data.Keywords.ExtractAmounts().Select(a => Convert.ToDecimal(a)).ToList();
             // Only inventory document types are ever listed, whatever DocType or keywords are
             // given.
             List<string> docTypes = _documentTypeManager.GetInventoryDocumentTypes("").Select(s => s.AcDocType).ToList();

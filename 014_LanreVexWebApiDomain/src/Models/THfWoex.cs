@@ -22,5 +22,6 @@ namespace LanreVex.WebApiDomain.Models
         public int AnUserChg { get; set; }
         public string AcReceiverNavigation { get; set; }
         public string AcScrapIdentNavigation { get; set; }
+        public DateTime? AdDate { get; set; }
     }
 }

@@ -6,5 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THfWoexSideProduct
     {
         public string AcType { get; set; }
+        public string AcIdent { get; set; }
+        public THeSetItem AcIdentNavigation { get; set; }
     }
 }
