@@ -153,7 +153,7 @@ namespace LanreVex.WebApiDomain.Managers
                     Date = pg.AdDate,
                     Warehouse = pg.AcIssuer,
                     MoveItemQId = c.AnMoveItemQid,
-                    WOExItemQid = l.AnWoexItemQid,
+                    WOExItemQid = l.AnWoexItemQid.Value,
                     Qid = l.AnQid
                 };
         }

@@ -9,7 +9,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcKey { get; set; }
         public string AcIdent { get; set; }
         public string AcWorker { get; set; }
-        public decimal AnQty { get; set; }
+        public decimal? AnQty { get; set; }
         public decimal? AnTime { get; set; }
         public DateTime? AdTimeIns { get; set; }
         public DateTime? AdDate { get; set; }

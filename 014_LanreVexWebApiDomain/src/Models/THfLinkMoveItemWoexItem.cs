@@ -5,7 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfLinkMoveItemWoexItem
     {
-        public int AnWoexItemQid { get; set; }
+        public int? AnWoexItemQid { get; set; }
         public int? AnMoveItemQid { get; set; }
         public string AcKey { get; set; }
         public string AcType { get; set; }

@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcKey { get; set; }
         public string AcLnkKey { get; set; }
+        public string AcType { get; set; }
     }
 }

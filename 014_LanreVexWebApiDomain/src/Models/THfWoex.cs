@@ -23,5 +23,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcReceiverNavigation { get; set; }
         public string AcScrapIdentNavigation { get; set; }
         public DateTime? AdDate { get; set; }
+        public decimal? AnQtySeries { get; set; }
+        public string AcDept { get; set; }
     }
 }

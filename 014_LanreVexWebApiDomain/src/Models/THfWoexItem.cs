@@ -7,6 +7,12 @@ namespace LanreVex.WebApiDomain.Models
     {
         public THfWoex AcKeyNavigation { get; set; }
         public ICollection<THfWoexItemWork> THfWoexItemWorks { get; set; }
+        public ICollection<THfWoexItemResource> THfWoexItemResources { get; set; }
+        public ICollection<VHfDailyPlanItem> VHfDailyPlanItem { get; set; }
+        public string AcKeyView { get; set; }
+        public DateTime? AdSchedStartTime { get; set; }
+        public DateTime? AdSchedEndTime { get; set; }
+        public byte AnVariant { get; set; }
         public string AcKey { get; set; }
         public int AnQid { get; set; }
         public int AnNo { get; set; }
