@@ -1,4 +1,5 @@
 using System;
+using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
 using Xunit;
@@ -18,6 +19,18 @@ namespace LanreVex.Tests
             Assert.Equal("F7", failed.Error);
             Assert.Equal("T", BaseManager<string>.Execute(new[] { "T", "T" }, 7, Run).Status);
             Assert.Null(BaseManager<string>.Execute(new[] { "T", "X" }, 7, Run));
+        }
+
+        [Fact]
+        public void FixedAssetCountItemUpdateSetsTheRegisterFlagAndUserButKeepsTheInventoryNumber()
+        {
+            var manager = new THeFacountItemManager(null);
+            var item = new THeFacountItem { AcKey = "K", AcInventNum = "0007" };
+
+            manager.Update(item, new InventoryFixedAssetsItemModel { AnNo = "0009", Name = "Desk", Qty = 2, Register = true }, 5);
+            Assert.Equal(("T", "Desk", 2m, 5, "0007"), (item.AcRegister, item.AcName, item.AnQty, item.AnUserChg, item.AcInventNum));
+            manager.Update(item, new InventoryFixedAssetsItemModel { Register = false }, 6);
+            Assert.Equal("F", item.AcRegister);
         }
     }
 }
