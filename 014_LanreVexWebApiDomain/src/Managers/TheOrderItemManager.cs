@@ -125,7 +125,7 @@ public class TheOrderItemManager : BaseManager<THeOrderItem>, ITheOrderItemManag
             {
                 return x.OrderBy(o => o.AcIdent);
             }
-            , include: i => i.AcVatCodeNavigation)
+            , includeExpressions: [i => i.AcVatCodeNavigation])
             .FirstOrDefault();
     }
 
@@ -235,8 +235,8 @@ public class TheOrderItemManager : BaseManager<THeOrderItem>, ITheOrderItemManag
             model.AnRebate1 = model.AnRebate1 <= 0 ? cmd.GetParameterData<double>("@nRebate1") : model.AnRebate1;
             model.AnRebate2 = model.AnRebate2 <= 0 ? cmd.GetParameterData<double>("@nRebate2") : model.AnRebate2;
             model.AnRebate3 = model.AnRebate3 <= 0 ? cmd.GetParameterData<double>("@nRebate3") : model.AnRebate3;
-            model.AnValue = Convert.ToDecimal(cmd.GetParameterData<double>("@nValue"));
-            model.AnForPay = Convert.ToDecimal(cmd.GetParameterData<double>("@nForPay"));
+            model.AnValue = cmd.GetParameterData<double>("@nValue");
+            model.AnForPay = cmd.GetParameterData<double>("@nForPay");
             model.AnLastPrice = cmd.GetParameterData<double>("@nLastprice");
             model.AnPriceRebate = cmd.GetParameterData<double>("@nPriceRebate");
             model.AcUm2 = cmd.Parameters["@cUM2"].Value.ToString();
