@@ -95,6 +95,7 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<THrSetTrvl>().HasKey(e => e.acDailyAllow);
             modelBuilder.Entity<ThrPrsnStatus>().HasKey(e => new { e.acWorker, e.acStatus });
             modelBuilder.Entity<TMnLinkMnemoOrder>().HasKey(e => new { e.AnDocumentQid, e.AnOrderQid });
+            modelBuilder.Entity<TMnLinkMnemoOrder>().HasOne(e => e.AnDocument).WithMany().HasForeignKey(e => e.AnDocumentQid);
             modelBuilder.Entity<TPaLinkCalendarDocuments>().HasKey(e => new { e.AnCalendarQid, e.AnDocumentsQid });
             modelBuilder.Entity<TPaLinkCalendarItem>().HasKey(e => new { e.AnCalendarQid, e.AnItemQid });
             modelBuilder.Entity<TPaLinkCalendarOrder>().HasKey(e => new { e.AnCalendarQId, e.AnOrderQId });

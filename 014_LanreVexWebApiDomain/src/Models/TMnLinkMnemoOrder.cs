@@ -7,6 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public int AnOrderQid { get; set; }
         public int AnDocumentQid { get; set; }
-        public decimal? AnDocument { get; set; }
+        public virtual DocumentSystem.TMnDocuments AnDocument { get; set; }
     }
 }
