@@ -81,7 +81,7 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
         var setItem = Context.THeSetItem.AsNoTracking().SingleOrDefault(x => x.AcIdent == data.Ident);
         if (setItem == null)
         {
-            return new InvoiceItemCreateDataResponse { AcKey = data.AcKey, Ident = data.Ident, Status = "F", Error = data.Ident };
+            return new InvoiceItemCreateDataResponse { AcKey = data.AcKey, Ident = data.Ident, Status = "F", Error = $"No item {data.Ident}" };
         }
         var item = Create(new THeMoveItem
         {
@@ -114,7 +114,7 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
         var item = DbEntitySet.SingleOrDefault(x => x.AcKey == data.AcKey && x.AnNo == data.AnNo);
         if (item == null)
         {
-            return new InvoiceItemRemoveDataResponse { AcKey = data.AcKey, AnNo = data.AnNo, Status = "F", Error = data.AcKey + "/" + data.AnNo };
+            return new InvoiceItemRemoveDataResponse { AcKey = data.AcKey, AnNo = data.AnNo, Status = "F", Error = $"No line {data.AnNo} on {data.AcKey}" };
         }
         Remove(item);
         Context.SaveChanges();
@@ -378,10 +378,10 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
     /// </summary>
     public string MoveItemGetGtin(string ident, string subject)
     {
-        return Context.Set<THeSetItemExtItemSubj>()
-            .Where(x => x.AcIdent == ident && x.AcIsGTIN == "T" && (x.AcSubject == subject || x.AcSubject == null || x.AcSubject == ""))
-            .OrderByDescending(o => o.AcSubject == subject)
-            .Select(s => s.AcCode)
+        return Context.Database.SqlQueryRaw<string>(
+                "SELECT TOP 1 acCode AS Value FROM tHE_SetItemExtItemSubj WHERE acIdent = @ident AND acIsGTIN = 'T' AND (acSubject = @subject OR ISNULL(acSubject, '') = '') ORDER BY CASE WHEN acSubject = @subject THEN 0 ELSE 1 END",
+                In("@ident", ident), In("@subject", subject))
+            .AsEnumerable()
             .FirstOrDefault();
     }
 }

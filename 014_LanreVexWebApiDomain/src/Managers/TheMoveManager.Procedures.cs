@@ -1,6 +1,7 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.ProcedureModels;
@@ -111,7 +112,7 @@ public partial class TheMoveManager
                 Context.THeMoveItem.Add(item);
             }
         }
-        Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = ackey, Aclnkkey = stornoKey, Actype = "S", Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
+        Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = ackey, Aclnkkey = stornoKey, Actype = MoveLinkType.MoveStorno, Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
         Context.SaveChanges();
         MoveUpdateSum(ackey, userId);
     }
@@ -259,8 +260,32 @@ public partial class TheMoveManager
 
     public MoveGetInSumResponse MoveGetInSum(MoveGetInSumRequest data, int userId)
     {
-        var sum = InvoiceSumsProceduresHelper.InvoiceGetInSum(Context.Database.GetDbConnection(), "pHE_MoveGetInSum", data.AcKey, data.WayOfSale);
-        return new MoveGetInSumResponse { Value = sum.Value, VredVal = sum.ValueInOurCurrency, Tax = sum.Tax, Discount = sum.Discount, ForPay = sum.ForPay, Error = sum.Error };
+        // The parameters of InvoiceSumsProceduresHelper.InvoiceGetInSum, read back in full.
+        var outputs = new[] { "@nTransport", "@nDajatve", "@nNepStr", "@nVrednost", "@nVredVal", "@nDavekDDV", "@nRabat", "@nZaPlacilo", "@nPopust" };
+        try
+        {
+            using (var cmd = Procedure(Context, "pHE_MoveGetInSum", outputs.Select(o => Out(o, SqlDbType.Float)).Prepend(In("@cNacProdaje", data.WayOfSale)).Prepend(In("@cKljuc", data.AcKey)).ToArray()))
+            {
+                cmd.ExecuteNonQuery();
+                decimal Value(string name) => Convert.ToDecimal(cmd.GetParameterData<double>(name));
+                return new MoveGetInSumResponse
+                {
+                    Transport = Value("@nTransport"),
+                    Duties = Value("@nDajatve"),
+                    NepStr = Value("@nNepStr"),
+                    Value = Value("@nVrednost"),
+                    VredVal = Value("@nVredVal"),
+                    Tax = Value("@nDavekDDV"),
+                    Rabat = Value("@nRabat"),
+                    ForPay = Value("@nZaPlacilo"),
+                    Discount = Value("@nPopust")
+                };
+            }
+        }
+        catch (Exception ex)
+        {
+            return new MoveGetInSumResponse { Error = ex.Message };
+        }
     }
 
     public AdvancePaymentCreateResponse CreateAdvancePayment(AdvancePaymentCreateRequest data, int userId)
@@ -315,7 +340,7 @@ public partial class TheMoveManager
     public decimal MovePrePayOpen(string acKey)
     {
         var forPay = DbEntitySet.Where(x => x.AcKey == acKey).Select(s => s.AnForPay).FirstOrDefault();
-        var used = Context.THeLinkMoveMove.Where(x => x.Aclnkkey == acKey).Sum(s => (double?)s.Anfieldna) ?? 0;
+        var used = Context.THeLinkMoveMove.Where(x => x.Aclnkkey == acKey && x.Actype == MoveLinkType.AdvancePayment).Sum(s => (double?)s.Anfieldna) ?? 0;
         return forPay - (decimal)used;
     }
 
@@ -408,11 +433,12 @@ public partial class TheMoveManager
 
     public List<PaConnectionData> DocumentsLinkHeaderWizCreate(MoveDocumentLinkHeaderWiz data, int userId)
     {
-        foreach (var linkKey in data.Documents ?? new List<string>())
+        var keys = data.Documents ?? new List<string>();
+        foreach (var linked in DbEntitySet.AsNoTracking().Where(x => keys.Contains(x.AcKey)).ToList())
         {
-            if (!Context.THeLinkMoveMove.Any(x => x.Ackey == data.AcKey && x.Aclnkkey == linkKey))
+            if (!Context.THeLinkMoveMove.Any(x => x.Ackey == data.AcKey && x.Aclnkkey == linked.AcKey))
             {
-                Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = data.AcKey, Aclnkkey = linkKey, Actype = "H", Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
+                Context.THeLinkMoveMove.Add(new THeLinkMoveMove { Ackey = data.AcKey, Aclnkkey = linked.AcKey, Actype = "G", Anfieldna = (double)linked.AnForPay, Anuserid = userId, Anuserins = userId, Addate = DateTime.Now, Adtimeins = DateTime.Now });
             }
         }
         Context.SaveChanges();
@@ -535,7 +561,7 @@ public partial class TheMoveManager
         var subj = Context.VHeSetSubj.AsNoTracking().SingleOrDefault(x => x.AcSubject == subject);
         if (subj == null)
         {
-            return new AcKeyResponseModel { AcKey = move.AcKey, Status = "F", Error = subject };
+            return new AcKeyResponseModel { AcKey = move.AcKey, Status = "F", Error = $"No subject {subject}" };
         }
         if (isPrsn3)
         {

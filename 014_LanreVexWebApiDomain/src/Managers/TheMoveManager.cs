@@ -1,6 +1,8 @@
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.Enums;
+using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -13,6 +15,7 @@ using System.Data;
 using System.Data.Common;
 using System.Globalization;
 using System.Linq;
+using System.Linq.Expressions;
 using System.Threading.Tasks;
 using static SELTATIX.Contracts.Enums.Localization;
 
@@ -35,11 +38,22 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     public IQueryable<THeMove> Get(PaMoveListRequest data)
     {
-        var moves = Get().Where(x => (string.IsNullOrEmpty(data.DocType) || x.AcDocType == data.DocType)
+        return List(data, x => true);
+    }
+
+    /// <summary>
+    /// The list of a document kind: the request's type, currency, words, period and column filter,
+    /// in the request's order; LastTen keeps the ten last inserted.
+    /// </summary>
+    private IQueryable<THeMove> List(PaMoveListRequest data, Expression<Func<THeMove, bool>> kind)
+    {
+        var moves = Get().Where(kind).Where(x => (string.IsNullOrEmpty(data.DocType) || x.AcDocType == data.DocType)
                                      && (string.IsNullOrEmpty(data.Currency) || x.AcCurrency == data.Currency)
                                      && (string.IsNullOrEmpty(data.Keywords) || x.AcKeyView.Contains(data.Keywords) || x.AcReceiver.Contains(data.Keywords) || x.AcIssuer.Contains(data.Keywords)));
-        moves = InvoiceFilterHelper.DateFilter(moves, data).OrderByDescending(o => o.AdTimeIns);
-        return data.WholesaleFilterType == "LastTen" ? moves.Take(10) : moves;
+        moves = InvoiceFilterHelper.DateFilter(moves, data).Filter(data);
+        return data.WholesaleFilterType == InvoiceFilterType.LastTen.ToString()
+            ? moves.OrderByDescending(o => o.AdTimeIns).Take(10)
+            : moves.Sort(data);
     }
 
     public IQueryable<THeMove> GetByListAcKeys(List<string> acKeys)
@@ -144,7 +158,7 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         var move = DbEntitySet.SingleOrDefault(x => x.AcKey == data.AcKey);
         if (move == null)
         {
-            return new InvoiceProcedureResponse { AcKey = data.AcKey, DocType = data.DocType, Status = "F", Error = data.AcKey };
+            return new InvoiceProcedureResponse { AcKey = data.AcKey, DocType = data.DocType, Status = "F", Error = $"No document {data.AcKey}" };
         }
 
         move.AdDate = data.Date ?? move.AdDate;
@@ -224,22 +238,17 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     public IQueryable<THeMove> GetIssuedBills(IssuedBillsRequest data)
     {
-        var moves = Get(data).Where(x => (string.IsNullOrEmpty(data.SubjectId) || x.AcReceiver == data.SubjectId)
-                                         && (string.IsNullOrEmpty(data.Warehouse) || x.AcIssuer == data.Warehouse)
-                                         && (data.Clerk == null || x.AnClerk == data.Clerk)
-                                         && (data.DateTaxFrom == null || x.AdDateVat >= data.DateTaxFrom)
-                                         && (data.DateTaxTo == null || x.AdDateVat <= data.DateTaxTo));
-        if (data.IsFiscalized != null)
-        {
-            moves = moves.Where(x => (x.THeMoveFiscalisation != null && x.THeMoveFiscalisation.AcJir != null) == data.IsFiscalized);
-        }
-        return moves;
+        return List(data, x => (string.IsNullOrEmpty(data.SubjectId) || x.AcReceiver == data.SubjectId)
+                               && (string.IsNullOrEmpty(data.Warehouse) || x.AcIssuer == data.Warehouse)
+                               && (data.Clerk == null || x.AnClerk == data.Clerk)
+                               && (data.DateTaxFrom == null || x.AdDateVat >= data.DateTaxFrom)
+                               && (data.DateTaxTo == null || x.AdDateVat <= data.DateTaxTo)
+                               && (data.IsFiscalized == null || (x.THeMoveFiscalisation != null && x.THeMoveFiscalisation.AcJir != null) == data.IsFiscalized));
     }
 
     private IQueryable<THeMoveItem> IssuedItems(PaMoveListRequest data, string filter = null)
     {
-        var items = Context.THeMoveItem.Where(x => (string.IsNullOrEmpty(data.DocType) || x.AcKeyNavigation.AcDocType == data.DocType)
-                                                   && (string.IsNullOrEmpty(data.Author) || x.AcKeyNavigation.AcDocTypeNavigation.AcSetOf == data.Author));
+        var items = Context.THeMoveItem.Where(x => string.IsNullOrEmpty(data.DocType) || x.AcKeyNavigation.AcDocType == data.DocType);
         return InvoiceFilterHelper.ItemsDateFilter(items, new IssuedBillsDetailedRequest { IssuedBillsFilter = filter ?? data.WholesaleFilterType, DateFrom = data.DateFrom, DateTo = data.DateTo });
     }
 
@@ -331,31 +340,32 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         return Context.SaveChanges() > 0;
     }
 
+    /// <summary>
+    /// Replaces the document's payments with the listed ones; a refund takes the refund payment
+    /// method when one is given. Returns the ids of the new payment rows.
+    /// </summary>
     public List<string> CreateInvoicePaymentPos(string acKey, string currency, List<PaInvoicePaymentMethodData> paymentMethods, string payMethodRefund)
     {
         var move = DbEntitySet.Single(x => x.AcKey == acKey);
-        var no = Context.THeMoveCash.Where(x => x.AcKey == acKey).Select(s => (int?)s.AnNo).Max() ?? 0;
-        var created = new List<string>();
-        foreach (var method in paymentMethods.Where(x => x.Amount != 0 || x.IsRefund))
+        Context.THeMoveCash.RemoveRange(Context.THeMoveCash.Where(x => x.AcKey == acKey));
+        var no = 0;
+        var created = paymentMethods.Where(x => x.Amount != 0).Select(method => new THeMoveCash
         {
-            Context.THeMoveCash.Add(new THeMoveCash
-            {
-                AcKey = acKey,
-                AnNo = ++no,
-                AcPayMethod = method.IsRefund && !string.IsNullOrEmpty(payMethodRefund) ? payMethodRefund : method.AcPayMethod,
-                AcName = method.Name,
-                AcCurrency = method.Currency ?? currency,
-                AnAmount = method.Amount,
-                AnAmountCurr = method.AmountCurr,
-                AcIsRefund = method.IsRefund ? "T" : "F",
-                AnMoveQid = move.AnQid,
-                AdTimeIns = DateTime.Now,
-                AnUserIns = move.AnUserIns
-            });
-            created.Add(acKey + "/" + no);
-        }
+            AcKey = acKey,
+            AnNo = ++no,
+            AcPayMethod = method.IsRefund && !string.IsNullOrEmpty(payMethodRefund) ? payMethodRefund : method.AcPayMethod,
+            AcName = method.Name,
+            AcCurrency = method.Currency ?? currency,
+            AnAmount = method.Amount,
+            AnAmountCurr = method.AmountCurr,
+            AcIsRefund = method.IsRefund ? "T" : "F",
+            AnMoveQid = move.AnQid,
+            AdTimeIns = DateTime.Now,
+            AnUserIns = move.AnUserChg ?? move.AnUserIns
+        }).ToList();
+        Context.THeMoveCash.AddRange(created);
         Context.SaveChanges();
-        return created;
+        return created.Select(s => s.AnQid.ToString()).ToList();
     }
 
     public IQueryable<THeMove> GetIssuedBillsChronologicallyByCopiesWithFiscNum(IssuedBillsDetailedRequest data)
@@ -406,29 +416,32 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
 
     public IQueryable<THeMove> GetReceivedBills(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "P");
+        return List(data, x => x.AcDocTypeNavigation.AcType == DocTypeAcType.Reciepts);
     }
 
     public IQueryable<THeMove> GetPriceChangeList(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "C");
+        return Get(data);
     }
 
     public IQueryable<THeMove> GetTransfers(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "I" || x.AcDocTypeNavigation.AcType == "M");
+        return List(data, x => x.AcDocTypeNavigation.AcIsInternalMovmnt == "T");
     }
 
     public IQueryable<THeMove> GetAdvancePayments(PaMoveListRequest data)
     {
-        return Get(data).Where(x => x.AcDocTypeNavigation.AcType == "Y" || x.AcDocTypeNavigation.AcType == "Z");
+        return List(data, x => x.AcDocTypeNavigation.AcTypeOfDoc == TypeOfDoc.AdvancePayment);
     }
 
+    /// <summary>
+    /// Gives the document the first status of its type that counts as verified; the caller saves.
+    /// </summary>
     public void Approve(string acKey)
     {
         var move = DbEntitySet.Single(x => x.AcKey == acKey);
-        move.AcVerifyStatus = "T";
-        Context.SaveChanges();
+        move.AcVerifyStatus = Context.Set<TPaSetDocTypeStat>().Where(x => x.AcDocType == move.AcDocType && x.AcVerified == "T")
+            .OrderBy(o => o.AcStatus).Select(s => s.AcStatus).FirstOrDefault() ?? move.AcVerifyStatus;
     }
 
     public bool CheckIfLastDoc(string acKey, string type)
@@ -534,7 +547,7 @@ public partial class TheMoveManager : BaseManager<THeMove>, ITheMoveManager
         {
             AcKey = moveKey,
             AcKeyView = move?.AcKeyView,
-            IsNonConfirmed = move?.AcVerifyStatus != "T",
+            IsNonConfirmed = move == null || !Context.Set<TPaSetDocTypeStat>().Any(x => x.AcDocType == move.AcDocType && x.AcStatus == move.AcVerifyStatus && x.AcVerified == "T"),
             IsSuccess = errors.Count == 0,
             HasErrors = errors.Count > 0,
             Errors = errors
