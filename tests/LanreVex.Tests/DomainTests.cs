@@ -114,5 +114,35 @@ namespace LanreVex.Tests
             Assert.Equal(7.75m, AcTimeFormatHelper.TryParseAcTimeToDecimalHours("7.75"));
             Assert.Null(AcTimeFormatHelper.TryParseAcTimeToDecimalHours("x"));
         }
+
+        [Fact]
+        public void DelphiColoursAreBgr()
+        {
+            Assert.Equal("#336699", TColorHelper.DelphiColorToHex(0x00996633));
+            Assert.Equal(0x996633, TColorHelper.HexToDelphiColor("#336699"));
+            Assert.Equal(0xCCBBAA, TColorHelper.HexToDelphiColor("abc"));
+            Assert.Equal(0xFFFFFF, TColorHelper.HexToDelphiColor(null));
+            Assert.Throws<ArgumentException>(() => TColorHelper.HexToDelphiColor("#12345"));
+        }
+
+        [Fact]
+        public void DateBoundsTakeTheWholeLastDayAndJoin()
+        {
+            var from = ExpressionHelper<Row>.FilterDateFromExpression(r => new DateTime(2024, 3, r.AnQty), new DateTime(2024, 3, 5));
+            var to = ExpressionHelper<Row>.FilterDateToExpression(r => new DateTime(2024, 3, r.AnQty, 23, 0, 0), new DateTime(2024, 3, 5));
+            Assert.Equal(new[] { "Pear" }, Rows().Where(ExpressionHelper<Row>.And(from, to)).Select(r => r.AcName));
+            Assert.Equal(3, Rows().Where(ExpressionHelper<Row>.Or(from, to)).Count());
+            Assert.Same(to, ExpressionHelper<Row>.And(null, to));
+        }
+
+        [Fact]
+        public void LetterAvatarAndSearchValue()
+        {
+            Assert.Equal("JD", ImageHelper.GetWorkerLetterAvatar("ab12", "john", "doe"));
+            Assert.Equal("AB", ImageHelper.GetWorkerLetterAvatar("ab12", "john"));
+            Assert.Equal("", ImageHelper.GetWorkerLetterAvatar("a"));
+            Assert.Equal("%ab%", SearchFilterHelper.GetSearchValue("%a-b%"));
+            Assert.Equal("", SearchFilterHelper.GetSearchValue("a-b"));
+        }
     }
 }
