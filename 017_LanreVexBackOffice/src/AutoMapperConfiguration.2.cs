@@ -6,6 +6,8 @@ using SELTATIX.Contracts.Helpers;
 using System;
 using LanreVex_Data.Localizations;
 using static LanreVex_Data.Localizations.Localizer;
+using Task = LanreVex.BackOffice.Models.Documents.Task;
+using FileData = LanreVex.Contracts.DataContracts.FileData;
 
 namespace LanreVex.BackOffice
 {
@@ -15,10 +17,6 @@ namespace LanreVex.BackOffice
         {
             // Every date uses Loc.DateFormat, so the text follows the current locale when the map
             // runs. A nullable date with no value maps to an empty string.
-            cfg.CreateMap<PaTask, Task>()
-                .ForMember(opt => opt.InsertDateTranslated, m => m.MapFrom(x => x.InsertDate.ToString(Loc.DateFormat)))
-                .ForMember(opt => opt.ChangeDateTranslated, m => m.MapFrom(x => x.ChangeDate.HasValue ? x.ChangeDate.Value.ToString(Loc.DateFormat) : string.Empty))
-                .ForMember(opt => opt.ExpirationDateTranslated, m => m.MapFrom(x => x.ExpirationDate.HasValue ? x.ExpirationDate.Value.ToString(Loc.DateFormat) : string.Empty));
             
             // The IsDoc and IsInternal flags are passed to DocTypeHelper as "T" or "F", and a null
             // flag counts as "F". End, owner and document type are added to the same date fields
@@ -27,7 +25,7 @@ namespace LanreVex.BackOffice
                 .ForMember(opt => opt.InsertDateTranslated, m => m.MapFrom(x => x.InsertDate.ToString(Loc.DateFormat)))
                 .ForMember(opt => opt.ChangeDateTranslated, m => m.MapFrom(x => x.ChangeDate.HasValue ? x.ChangeDate.Value.ToString(Loc.DateFormat) : string.Empty))
                 .ForMember(opt => opt.ExpirationDateTranslated, m => m.MapFrom(x => x.ExpirationDate.HasValue ? x.ExpirationDate.Value.ToString(Loc.DateFormat) : string.Empty))
-                .ForMember(opt => opt.DateEndTranslated, m => m.MapFrom(x => x.DateEnd.ToString(Loc.DateFormat)))
+                .ForMember(opt => opt.DateEndTranslated, m => m.MapFrom(x => x.DateEnd.HasValue ? x.DateEnd.Value.ToString(Loc.DateFormat) : string.Empty))
                 .ForMember(opt => opt.TaskOwnerTranslated, m => m.MapFrom(x => x.TaskOwner))
                 .ForMember(opt => opt.TypeOfDocument, m => m.MapFrom(x => DocTypeHelper.GetTypeOfDocument(x.SetOf, x.Type, x.TypeOfDoc, (x.IsDoc == true ? "T" : "F"), (x.IsInternal == true ? "T" : "F"))))
             ;                       // Document
@@ -68,9 +66,6 @@ namespace LanreVex.BackOffice
                 .ForMember(opt => opt.Note, m => m.MapFrom(x => System.Web.HttpUtility.UrlDecode(x.Note)))
             ;
 
-            cfg.CreateMap<InvoiceCreateData, WebInvoiceCreateData>()
-                .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
-            ;
 
             //Advance Payments
             cfg.CreateMap<AdvancePaymentCreateData, WebInvoiceCreateData>()
@@ -95,9 +90,6 @@ namespace LanreVex.BackOffice
             ;
 
 
-            cfg.CreateMap<InvoiceUpdateData, WebInvoiceUpdateData>()
-                .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
-            ;
 
             //Advance Payments
             cfg.CreateMap<AdvancePaymentCreateData, WebInvoiceUpdateData>()
@@ -124,38 +116,27 @@ namespace LanreVex.BackOffice
             ;
 
 
-            cfg.CreateMap<InvoiceUpdateResponseData, WebInvoiceUpdateResponseData>()
-                .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
-            ;
 
 
             cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.AcKey, m => m.MapFrom(x => InvoiceHelper.FormatAcKey(x.AcKey)))
-            ;
 
             // Joins the receiver's address, zip code and VAT with ", ", putting "/" for each part
             // that is null or empty. For example, an address "Main 1 " with no zip code and VAT
             // "123" gives "Main 1, /, 123". With no receiver the result is an empty string.
-            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.SubjectAddress, m => m.MapFrom(x => x.Receiver != null ? (!string.IsNullOrEmpty(x.Receiver.Address) ? x.Receiver.Address.Trim() : "/") + ", " +
                 (!string.IsNullOrEmpty(x.Receiver.ZipCode) ? x.Receiver.ZipCode.Trim() : "/") + ", " +
                 (!string.IsNullOrEmpty(x.Receiver.VAT) ? x.Receiver.VAT.Trim() : "/") : string.Empty))
-            ;
 
 
             // The receiver id is used as the subject code, even when the receiver record itself is
             // null.
-            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.SubjectCode, m => m.MapFrom(x => x.ReceiverId))
-            ;
 
-            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.SubjectName, m => m.MapFrom(x => x.Receiver != null ? x.Receiver.Name : string.Empty))
-            ;
 
             // Uses the receiver's Rabate as the discount, or 0 when there is no receiver or its
             // Rabate has no value, so MdDisc is never left unset by a missing receiver.
-            cfg.CreateMap<PaMove, PaInvoiceDner>()
                 .ForMember(opt => opt.MdDisc, m => m.MapFrom(x => x.Receiver != null && x.Receiver.Rabate.HasValue ? x.Receiver.Rabate.Value : 0))
             ;
         }

@@ -7,6 +7,7 @@ using LanreVex.BackOffice.Models;
 using LanreVex.WebApi.Contracts;
 using SELTATIX.Contracts.Enums;
 using Country = SELTATIX.Contracts.Enums.Localization.Code;
+using DocType = LanreVex.BackOffice.Models.Documents.DocType;
 
 namespace LanreVex.BackOffice
 {
@@ -141,7 +142,7 @@ namespace LanreVex.BackOffice
                 .ForMember(x => x.DocTypeCompGds,
                     opt => opt.MapFrom(x => x.DocTypeCompGds))
                 .ForMember(x => x.HasAdditionalData,
-                    opt => opt.MapFrom(x => x.TypeDoc == "acIsDoc" || x.TypeOfDocument == TypeOfDocument.NONE))
+                    opt => opt.MapFrom(x => x.TypeDoc == "acIsDoc" || x.TypeOfDocument == null))
                 .ForMember(x => x.HasMessages, opt => opt.MapFrom(x => x.TypeDoc == "acIsInternalMovmnt"))
                 .ForMember(x => x.HasSupplierCounterPart, opt => opt.MapFrom(x => x.TypeDoc == "acIsBuyerRMA"))
                 .ForMember(x => x.HasBuyerCounterPart, opt => opt.MapFrom(x => x.TypeDoc == "acIsSupplRMA"))

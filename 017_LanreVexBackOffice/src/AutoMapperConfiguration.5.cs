@@ -130,10 +130,10 @@ namespace LanreVex.BackOffice
                 // subject maps differently per user.
                 cfg.CreateMap<PaSubject, CompanyUnit>()
                     .ForMember(x => x.TaxRegNo,
-                        opt => opt.MapFrom(x => CurrentUser.Localization == LocalizationType.Bg ? x.Pin : x.VAT))
+                        opt => opt.MapFrom(x => CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.BG ? x.Pin : x.VAT))
                     .ForMember(x => x.TaxRegNoPrefix,
                         opt => opt.MapFrom(x =>
-                            CurrentUser.Localization == LocalizationType.Bg ? x.PinPrefix : x.VATPrefix));
+                            CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.BG ? x.PinPrefix : x.VATPrefix));
                                 // A bare string is turned into a CompanyUnit by the custom
                                 // converter instead of member-by-member mapping.
                                 cfg.CreateMap<String, CompanyUnit>()

@@ -52,6 +52,8 @@ namespace SELTATIX.Contracts.Enums
             Np = 14,
             LV = 15,
             UA = 16,
+            Cyrillic = 17,
+            Latin = 18,
         }
 
         /// <summary>

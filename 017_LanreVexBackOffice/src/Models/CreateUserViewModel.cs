@@ -82,6 +82,9 @@ namespace LanreVex.BackOffice.Models
 		public bool CanConnectToExistingSqlLogin { get; set; }
 
 		public List<UserGranuleSettings> GranuleSettings { get; set; }
+		public string Username { get; set; }
+		public bool Enabled { get; set; }
+		public string AccessRights { get; set; }
 	}
 
 	/// <summary>

@@ -133,5 +133,8 @@ namespace LanreVex.BackOffice.Models
         public decimal MaximumCashAmount { get; set; }
         public int IdLength { get; set; }
         public bool IsWorkPlaceClosed { get; set; }
+        public string DocType { get; set; }
+        public string DocName1 { get; set; }
+        public string DocName2 { get; set; }
     }
 }

@@ -62,6 +62,16 @@ namespace LanreVex.BackOffice.Models
         public string CaseNumber { get; set; }
         public WebApi.Contracts.PaDocumentStorage DocumentStorage { get; set; }
         public string DocTypeView { get; set; }
+        public string Subject { get; set; }
+        public string ClassificationTranslated { get; set; }
+        public string DateTranslated { get; set; }
+        public string DateDueTranslated { get; set; }
+        public string CaseTranslated { get; set; }
+        public List<WebApi.Contracts.PaFile> FilesTranslated { get; set; }
+        public DocumentPermission PermissionTranslated { get; set; }
+        public string Department { get; set; }
+        public string CostDrv { get; set; }
+        public string RefNo { get; set; }
     }
 
     /// <summary>

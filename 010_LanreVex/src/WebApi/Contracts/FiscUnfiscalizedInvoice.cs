@@ -29,5 +29,9 @@ namespace LanreVex.WebApi.Contracts
         public DateTime? FiscalDate { get; set; }
 
         public string Error { get; set; }
+        public string Note { get; set; }
+        public decimal TurnOver { get; set; }
+        public decimal BillValue { get; set; }
+        public int FiskUniqueNumber { get; set; }
     }
 }

@@ -741,6 +741,7 @@ namespace LanreVex.WebApi.Contracts
     public class PaDepartment
     {
         public string AcSubject { get; set; }
+        public string Name { get; set; }
 
         public string AcName2 { get; set; }
 
@@ -899,6 +900,10 @@ namespace LanreVex.WebApi.Contracts
         public bool DisplayProtocol{ get; set; }
         public string DocTypeCompGds{ get; set; }
         public bool NewDocForEachPackage{ get; set; }
+        public bool HasAdditionalData { get; set; }
+        public bool HasMessages { get; set; }
+        public bool HasSupplierCounterPart { get; set; }
+        public bool HasBuyerCounterPart { get; set; }
         public bool IsObligDoc1{ get; set; }
         public bool IsObligDoc2{ get; set; }
         public bool CheckLinkDoc{ get; set; }

@@ -521,6 +521,7 @@ namespace LanreVex.WebApi.Contracts
     public class PaFiscalWorkPlace
     {
         public string AcWorkPlace { get; set; }
+        public string Name { get; set; }
 
         public string QId { get; set; }
 
@@ -636,6 +637,8 @@ namespace LanreVex.WebApi.Contracts
         public System.DateTime LastChangeTime { get; set; }
 
         public Nullable<System.DateTime> LastSync { get; set; }
+        public string LastChangeDate { get; set; }
+        public string LastSyncDate { get; set; }
 
         public string DeviceType { get; set; }
 

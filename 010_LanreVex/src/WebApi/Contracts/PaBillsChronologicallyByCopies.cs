@@ -17,6 +17,8 @@ namespace LanreVex.WebApi.Contracts
         public DateTime Date { get; set; }
         public int CopyNum { get; set; }
         public DateTime? CopyDate { get; set; }
+        public string BillDate { get; set; }
+        public string CopyDateString { get; set; }
     }
 
     /// <summary>

@@ -36,5 +36,8 @@ namespace LanreVex.WebApi.Contracts
         public string Subject { get; set; }
         public string SDC { get; set; }
         public DateTime? SDCTime { get; set; }
+        public string DateText { get; set; }
+        public string SdcTimeText { get; set; }
+        public string AcKeyText { get; set; }
     }
 }

@@ -14,6 +14,7 @@ namespace LanreVex.WebApi.Contracts
         public string FiscalDevice { get; set; }
         public int? FiscalNum { get; set; }
         public DateTime? FiscalDate { get; set; }
+        public string BillDate { get; set; }
         public string PaymentMethod { get; set; }
         /// <summary>
         /// Reason the confirmation failed.

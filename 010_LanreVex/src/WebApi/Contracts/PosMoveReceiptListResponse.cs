@@ -12,6 +12,7 @@ namespace LanreVex.WebApi.Contracts
         public decimal Amount { get; set; }
         public string Receiver { get; set; }
         public DateTime Date { get; set; }
+        public string ChangeTime { get; set; }
         public string User { get; set; }
         public string IsPayment { get; set; }
     }
