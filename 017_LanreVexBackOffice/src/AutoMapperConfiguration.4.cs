@@ -202,13 +202,6 @@ namespace LanreVex.BackOffice
             .ForMember(dest => dest.LastSyncDate,
               opt => opt.MapFrom(x => x.LastSync.HasValue ? x.LastSync.Value.ToString(Localizer.Loc.DateFormat) : string.Empty));
 
-            cfg.CreateMap<PosDevice, PosDevice>()
-             .ForMember(dest => dest.DeviceType,
-              opt => opt.MapFrom(x => x.DeviceId))
-            .ForMember(dest => dest.LastChangeDate,
-              opt => opt.MapFrom(x => x.LastChangeTime.ToString(Localizer.Loc.DateFormat)))
-            .ForMember(dest => dest.LastSyncDate,
-              opt => opt.MapFrom(x => x.LastSync.HasValue ? x.LastSync.Value.ToString(Localizer.Loc.DateFormat) : string.Empty));
             #endregion
 
             #region BillsChronologicallyByCopies
