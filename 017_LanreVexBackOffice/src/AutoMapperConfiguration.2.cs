@@ -19,8 +19,7 @@ namespace LanreVex.BackOffice
             // runs. A nullable date with no value maps to an empty string.
             
             // The IsDoc and IsInternal flags are passed to DocTypeHelper as "T" or "F", and a null
-            // flag counts as "F". End, owner and document type are added to the same date fields
-            // as the map above.
+            // flag counts as "F".
             cfg.CreateMap<PaTask, Task>()
                 .ForMember(opt => opt.InsertDateTranslated, m => m.MapFrom(x => x.InsertDate.ToString(Loc.DateFormat)))
                 .ForMember(opt => opt.ChangeDateTranslated, m => m.MapFrom(x => x.ChangeDate.HasValue ? x.ChangeDate.Value.ToString(Loc.DateFormat) : string.Empty))
