@@ -31,7 +31,7 @@ namespace LanreVex.BackOffice.Controllers
         /// signed-in register's last receipt. An unknown acKey returns 404 rather than falling back
         /// to an empty receipt.
         /// </summary>
-        public async Task<ActionResult> Index(string acKey)
+        public async Task<ActionResult> Index(string acKey = null, bool addedNewDocument = false)
         {
             InvoiceRedux invoice = string.IsNullOrEmpty(acKey) ? null : await _pantheonApiTheMoveClient.GetInvoiceByIdAsync1(CurrentUser.PantheonWebApiToken, acKey);
 
@@ -374,14 +374,9 @@ namespace LanreVex.BackOffice.Controllers
                     {
                         f.Files.ForEach(ff =>
                         {
-                            model.Files.Add(new FileData
-                            {
-                                FileType = ff.FileType,
-                                FileName = ff.FileName,
-                                FileLocalPath = ff.FilePath?.Replace(@"\", @"\\"),
-                                RadnaPaperId = ff.AbId,
-                                DocumentKey = f.Id
-                            });
+                            var file = Mapper.Map<FileData>(ff);
+                            file.DocumentKey = f.Id;
+                            model.Files.Add(file);
                         });
                     }
                 });
@@ -391,5 +386,17 @@ namespace LanreVex.BackOffice.Controllers
 
             return View(model);
         }
+
+        /// <summary>
+        /// Signs the cashier in to a register: the cashier cookie carries its document type as the
+        /// "cashRegisterId" claim that Index and the journal read.
+        /// </summary>
+        private Task CashRegisterLogin(DeviceListData device)
+        {
+            Response.CreateCookie(JwtToken.CashierCookieName, JwtToken.GenerateToken(CurrentUser.UserName, device.Id, "cashRegisterId"), DateTime.Now.Add(JwtToken.ExpiresSpan));
+            return Task.CompletedTask;
+        }
+
+        private void CashRegisterLogout() => Response.RemoveCookie(JwtToken.CashierCookieName);
     }
 }

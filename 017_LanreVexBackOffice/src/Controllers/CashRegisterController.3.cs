@@ -290,7 +290,7 @@ namespace LanreVex.BackOffice.Controllers
             // The municipality must exist unless the localization is rh or the unit is mobile; the
             // lookup runs only when neither short-circuit applies, and its error is attached to
             // MunicipId so it shows beside that field.
-            var isSubjectValid = CurrentUser.Localization == Code.rh || createCompanyUnitModel.IsMobile ||  await _pantheonApiMunicipClient.GetByNameAsync(CurrentUser.PantheonWebApiToken, createCompanyUnitModel.Municip) != null;
+            var isSubjectValid = CurrentUser.Localization == Code.HR || createCompanyUnitModel.IsMobile ||  await _pantheonApiMunicipClient.GetByNameAsync(CurrentUser.PantheonWebApiToken, createCompanyUnitModel.Municip) != null;
 
             if (!isSubjectValid)
             {

@@ -86,6 +86,7 @@ namespace LanreVex.BackOffice.Controllers
             _pantheonApiDocumentClient = pantheonApiDocumentClient;
           }
 
+#if CASHREGISTER_POPUP // a repeat of the Index action of CashRegisterController.2.cs, whose names stand nowhere: kept out of the build
         [RedirectAuthorize(Roles = "PROMETIZDPOS")]
         public async Task<ActionResult> Index(string acKey = null, bool  addedNewDocument = false)
         {
@@ -102,6 +103,7 @@ namespace LanreVex.BackOffice.Controllers
             ViewBag.FromCashRegister = true;
             return View("PopUps/PopUp", handlerPalette); ;
         }
+#endif
 
 	    [SiteHelp(HelpId = "1007497", ExampleHelpId = "1000002874")]
 		[RedirectAuthorize(Roles = "PROMETIZDPOS")]
