@@ -30,6 +30,8 @@ namespace SELTATIX.Contracts.Enums
         CashTransaction,
         Issue,
         Receive,
-        Archive       
+        Archive,
+        AssemblyIssues,
+        Manufacturing
     }
 }

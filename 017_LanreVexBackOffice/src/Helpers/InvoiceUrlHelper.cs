@@ -22,9 +22,9 @@ namespace LanreVex.BackOffice.Helpers
             {
                 switch (typeOfDocument.Value)
                 {
-                    case TypeOfDocument.CashBalance:
+                    case TypeOfDocument.POS:
                         return urlHelper.Action("Index", "CashRegister", new { acKey });
-                    case TypeOfDocument.IssuedBills:
+                    case TypeOfDocument.Wholesale:
                         return urlHelper.Action("Edit", "Wholesale", new { acKey });
                     case TypeOfDocument.ReceivedBills:
                         return urlHelper.Action("Edit", "ReceivedBills", new { acKey });
