@@ -54,6 +54,8 @@ namespace SELTATIX.Contracts.Enums
             UA = 16,
             Cyrillic = 17,
             Latin = 18,
+            Intl = 19,
+            RO = 20,
         }
 
         /// <summary>

@@ -247,7 +247,7 @@ namespace LanreVex.BackOffice.PdfReports
             // Falls back to the localized default label when no order text is given. The issue
             // date is appended after a "/" only when it exists, so "123" becomes "123/" followed
             // by the formatted date.
-            CreateInvoiceDataTableCell(orderTable, string.IsNullOrEmpty(model.OrderText) ? Localizer.Loc.DocumentOne : model.OrderText, model.OrderNumber.FormatAcKey() + (model.IssueDate == null ? string.Empty : "/" + model.IssueDate?.ToString(Localizer.Loc.DateFormat)));
+            CreateInvoiceDataTableCell(orderTable, string.IsNullOrEmpty(model.OrderText) ? Localizer.Loc.DocumentOne : model.OrderText, InvoiceHelper.FormatAcKey(model.OrderNumber) + (model.IssueDate == null ? string.Empty : "/" + model.IssueDate?.ToString(Localizer.Loc.DateFormat)));
             // Uses the same pattern for the delivery number and order form date.
             CreateInvoiceDataTableCell(orderTable, string.IsNullOrEmpty(model.OrderFormText) ? Localizer.Loc.DocumentTwo : model.OrderFormText, model.DeliveryNumber + (model.OrderFormDate == null ? string.Empty : "/" + model.OrderFormDate?.ToString(Localizer.Loc.DateFormat)));
 
@@ -671,7 +671,7 @@ namespace LanreVex.BackOffice.PdfReports
                 fiscalCode.SpacingAfter = 10;
                 fiscalCode.MultipliedLeading = _textLeading;
                 fiscalCode.Add(new Phrase(Localizer.Loc.Note + ": ", _textFontBold));
-                fiscalCode.Add(new Phrase(model.Note.GetNotePlainText(), _textFont));
+                fiscalCode.Add(new Phrase(PdfHelper.GetNotePlainText(model.Note), _textFont));
                 leftParagraph.Add(fiscalCode);
             }
 

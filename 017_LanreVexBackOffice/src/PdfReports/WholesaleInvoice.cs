@@ -379,9 +379,9 @@ namespace LanreVex.BackOffice.PdfReports
                 Border = 0
             });
 
-            // The copy number is printed only for the Default localization and only when it is
+            // The copy number is printed only for the SI localization and only when it is
             // above zero. Otherwise an empty cell completes the second row.
-            if (model.CopyNumber > 0 && CurrentUser.Localization == Localization.Code.Default)
+            if (model.CopyNumber > 0 && CurrentUser.Localization == Localization.Code.SI)
             {
                 Paragraph p2 = new Paragraph();
                 p2.Add(new Chunk(Loc.InvoiceCopyNumber + " ", _textFontBold));
