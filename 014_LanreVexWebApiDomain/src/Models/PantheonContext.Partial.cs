@@ -142,6 +142,9 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<THfWoexRegOperExpHoldUp>().HasOne(e => e.THfWoexRegOperExp).WithMany().HasForeignKey(e => e.AnWorkId).HasPrincipalKey(w => w.AnQid);
             modelBuilder.Entity<THfWoexRegOperExpScrap>().HasOne(e => e.THfWoexRegOperExp).WithMany().HasForeignKey(e => e.AnWorkId).HasPrincipalKey(w => w.AnQid);
             modelBuilder.Entity<THfWoexRegOperExpScrap>().HasOne(e => e.THfSetScrap).WithMany().HasForeignKey(e => e.AnScrapId).HasPrincipalKey(s => s.AnQid);
+            // Results of the work registration procedures, read through raw SQL only.
+            modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
+            modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
             // This class holds no key column, and nothing reads it through this navigation.
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
