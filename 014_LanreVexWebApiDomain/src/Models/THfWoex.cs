@@ -22,5 +22,8 @@ namespace LanreVex.WebApiDomain.Models
         public int AnUserChg { get; set; }
         public string AcReceiverNavigation { get; set; }
         public string AcScrapIdentNavigation { get; set; }
+        public DateTime? AdDate { get; set; }
+        public decimal? AnQtySeries { get; set; }
+        public string AcDept { get; set; }
     }
 }
