@@ -52,7 +52,11 @@ namespace SELTATIX.Contracts.Enums
             Np = 14,
             LV = 15,
             UA = 16,
-            EE = 17,
+            Cyrillic = 17,
+            Latin = 18,
+            Intl = 19,
+            RO = 20,
+            EE = 21,
         }
 
         /// <summary>
