@@ -39,7 +39,7 @@ namespace LanreVex.BackOffice
                 // Name joins Prefix, Name and Surname with single spaces after trimming trailing
                 // whitespace, treating null parts as empty; an empty part still adds its
                 // separator, so a missing prefix yields a leading space.
-                cfg.CreateMap<SELTATIXUser, EditUserViewModel>()
+                cfg.CreateMap<SELTATIXUser, SELTATIXUserViewModel>()
                     .ForMember(dest => dest.Name, opt => opt.MapFrom(s => String.Join(" ",
                         (s.Prefix ?? string.Empty).TrimEnd(new char[0]),
                         (s.Name ?? string.Empty).TrimEnd(new char[0]),
@@ -130,10 +130,10 @@ namespace LanreVex.BackOffice
                 // subject maps differently per user.
                 cfg.CreateMap<PaSubject, CompanyUnit>()
                     .ForMember(x => x.TaxRegNo,
-                        opt => opt.MapFrom(x => CurrentUser.Localization == LocalizationType.Bg ? x.Pin : x.VAT))
+                        opt => opt.MapFrom(x => CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.BG ? x.Pin : x.VAT))
                     .ForMember(x => x.TaxRegNoPrefix,
                         opt => opt.MapFrom(x =>
-                            CurrentUser.Localization == LocalizationType.Bg ? x.PinPrefix : x.VATPrefix));
+                            CurrentUser.Localization == SELTATIX.Contracts.Enums.Localization.Code.BG ? x.PinPrefix : x.VATPrefix));
                                 // A bare string is turned into a CompanyUnit by the custom
                                 // converter instead of member-by-member mapping.
                                 cfg.CreateMap<String, CompanyUnit>()

@@ -95,6 +95,7 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<THrSetTrvl>().HasKey(e => e.acDailyAllow);
             modelBuilder.Entity<ThrPrsnStatus>().HasKey(e => new { e.acWorker, e.acStatus });
             modelBuilder.Entity<TMnLinkMnemoOrder>().HasKey(e => new { e.AnDocumentQid, e.AnOrderQid });
+            modelBuilder.Entity<TMnLinkMnemoOrder>().HasOne(e => e.AnDocument).WithMany().HasForeignKey(e => e.AnDocumentQid);
             modelBuilder.Entity<TPaLinkCalendarDocuments>().HasKey(e => new { e.AnCalendarQid, e.AnDocumentsQid });
             modelBuilder.Entity<TPaLinkCalendarItem>().HasKey(e => new { e.AnCalendarQid, e.AnItemQid });
             modelBuilder.Entity<TPaLinkCalendarOrder>().HasKey(e => new { e.AnCalendarQId, e.AnOrderQId });
@@ -128,6 +129,14 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHeCostDrvMoveIssueItem>().HasOne(e => e.VHeMoveOutNavigation).WithMany().HasForeignKey(e => e.AcKey);
             modelBuilder.Entity<THeMoveItem>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
             modelBuilder.Entity<VHeMoveItemMove>().HasOne(e => e.TheSetItemNavigation).WithMany().HasForeignKey(e => e.AcIdent);
+            // A user's contact, and granules with their SELTATIX setting, by the user id.
+            modelBuilder.Entity<THeSetSubjContact>().HasOne(e => e.VPaSysUsersSelectNavigation).WithOne(u => u.THeSetSubjContactNavigation).HasForeignKey<VPaSysUsersSelect>(u => u.AnUserId).HasPrincipalKey<THeSetSubjContact>(c => c.AnUserId);
+            modelBuilder.Entity<VPaSysUsersSelect>().HasMany(u => u.Granules).WithOne().HasForeignKey(g => g.AnUserId).HasPrincipalKey(u => u.AnUserId);
+            // An item's categories and VAT rate, by their codes.
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.CategoryNavigation).WithMany().HasForeignKey(e => e.AcClassif).HasPrincipalKey(c => c.AcClassif);
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.SecondaryCategoryNavigation).WithMany().HasForeignKey(e => e.AcClassif2).HasPrincipalKey(c => c.AcClassif);
+            modelBuilder.Entity<THeSetItem>().HasOne(e => e.VatCodeNavigation).WithMany().HasForeignKey(e => e.AcVatcode);
+            modelBuilder.Entity<TPaGranules>().HasOne(g => g.SetGranulesNavigation).WithMany().HasForeignKey(g => g.AnGranuleQid);
             modelBuilder.Entity<VMnLinkMnemoOrder>().HasOne(e => e.VHeOrder).WithMany(o => o.LinkMnemoOrder).HasForeignKey(e => e.AcLnkKey);
             // The documents seen with their rights hold the same lines as TMnDocuments.
             modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkDocumentsWF).WithOne().HasForeignKey(l => l.AnDocumentQid);
@@ -136,8 +145,15 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<DocumentSystem.TMnDocumentsAuth>().HasMany(d => d.LinkMnemoAny).WithOne().HasForeignKey(l => l.AnDocumentQid);
             foreach (var docType in new[] { "AcDefDocTypeLt", "AcDocTypeCashReg", "AcDocTypeCashRegPay", "AcDocTypeCashRegPreePay", "AcDocTypeDms", "AcDocTypeRate", "AcDocTypeRef", "AcDocTypeWaste", "AcPayOrdDocTypeFgn", "AcPayOrdDocType", "AcProdBuyOrd2WodocType", "AcProdDisAssDocTypeIn", "AcProdDisAssDocTypeOut", "AcRemDtforIntrRate", "AcSetOffDocType" })
                 modelBuilder.Entity<TPaSetDocType>().HasOne(typeof(TPaSetDocType), docType + "Navigation").WithMany("Inverse" + docType + "Navigation").HasForeignKey(docType);
-            // These classes hold no key column, and nothing reads them through these navigations.
-            modelBuilder.Entity<VHfSetHoldUp>().Ignore(e => e.THfWoexRegOperExpHoldUps);
+            // Scraps and hold-ups of an exported work record point at its anQId by anWorkId.
+            modelBuilder.Entity<THfWoexRegOperExpHoldUp>().HasOne(e => e.SetHoldUp).WithMany(s => s.THfWoexRegOperExpHoldUps).HasForeignKey(e => e.AnHoldUpId).HasPrincipalKey(s => s.AnQid);
+            modelBuilder.Entity<THfWoexRegOperExpHoldUp>().HasOne(e => e.THfWoexRegOperExp).WithMany().HasForeignKey(e => e.AnWorkId).HasPrincipalKey(w => w.AnQid);
+            modelBuilder.Entity<THfWoexRegOperExpScrap>().HasOne(e => e.THfWoexRegOperExp).WithMany().HasForeignKey(e => e.AnWorkId).HasPrincipalKey(w => w.AnQid);
+            modelBuilder.Entity<THfWoexRegOperExpScrap>().HasOne(e => e.THfSetScrap).WithMany().HasForeignKey(e => e.AnScrapId).HasPrincipalKey(s => s.AnQid);
+            // Results of the work registration procedures, read through raw SQL only.
+            modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
+            modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
+            // This class holds no key column, and nothing reads it through this navigation.
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
             // Each entity property maps by hand to a column whose casing differs from the C# name

@@ -52,6 +52,11 @@ namespace SELTATIX.Contracts.Enums
             Np = 14,
             LV = 15,
             UA = 16,
+            Cyrillic = 17,
+            Latin = 18,
+            Intl = 19,
+            RO = 20,
+            EE = 21,
         }
 
         /// <summary>
@@ -127,6 +132,8 @@ namespace SELTATIX.Contracts.Enums
                 case AL:
                 case AL2:
                     return Code.AL;
+                case "EE":
+                    return Code.EE;
                 default:
                     throw new Exception("Invalid localization " + localization + "!");
             }
