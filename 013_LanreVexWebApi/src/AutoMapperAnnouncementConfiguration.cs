@@ -17,7 +17,14 @@ namespace LanreVex.WebApi
         .ForMember(d => d.Text, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AcText : string.Empty))
         .ForMember(d => d.Type, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AcType : string.Empty))
         .ForMember(d => d.StartDate, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AdStartDate : null))
-        .ForMember(d => d.IsRead, opt => opt.MapFrom(s => s.AdReadDate != null));
+        .ForMember(d => d.IsRead, opt => opt.MapFrom(s => s.AdReadDate != null))
+        .ForMember(d => d.Country, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AcCountry : string.Empty))
+        .ForMember(d => d.TaskId, opt => opt.Ignore())
+        .ForMember(d => d.DateString, opt => opt.Ignore())
+        .ForMember(d => d.Date, opt => opt.Ignore())
+        .ForMember(d => d.EndDate, opt => opt.Ignore())
+        .ForMember(d => d.Severity, opt => opt.Ignore())
+        .ForMember(d => d.Url, opt => opt.Ignore());
 
       // Tasks fill only Id, Title, Date and Url; Text, Type, StartDate and IsRead keep their
       // defaults.
@@ -25,7 +32,16 @@ namespace LanreVex.WebApi
         .ForMember(d => d.Id, opt => opt.MapFrom(s => s.AcKey))
         .ForMember(d => d.Title, opt => opt.MapFrom(s => s.AcTaskTitle))
         .ForMember(d => d.Date, opt => opt.MapFrom(s => s.AdTimeIns))
-        .ForMember(d => d.Url, opt => opt.MapFrom(s => "/:taskUrl?id=" + s.AnQId));
+        .ForMember(d => d.Url, opt => opt.MapFrom(s => "/:taskUrl?id=" + s.AnQId))
+        .ForMember(d => d.TaskId, opt => opt.MapFrom(s => s.AnQId))
+        .ForMember(d => d.Text, opt => opt.Ignore())
+        .ForMember(d => d.DateString, opt => opt.Ignore())
+        .ForMember(d => d.EndDate, opt => opt.Ignore())
+        .ForMember(d => d.Severity, opt => opt.Ignore())
+        .ForMember(d => d.Country, opt => opt.Ignore())
+        .ForMember(d => d.IsRead, opt => opt.Ignore())
+        .ForMember(d => d.Type, opt => opt.Ignore())
+        .ForMember(d => d.StartDate, opt => opt.Ignore());
     }
   }
 }
