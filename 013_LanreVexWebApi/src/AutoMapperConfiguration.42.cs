@@ -227,9 +227,9 @@ namespace LanreVex.WebApi
 
             internal void MapGranuleGranule(IMemberConfigurationExpression<TPaGranules, PaGranule, string> opt)
             {
-                // A missing set-granule record maps to an empty string rather than null, so
-                // consumers of PaGranule always receive a non-null granule text.
-                opt.MapFrom(s => s.SetGranulesNavigation != null ? s.SetGranulesNavigation.AcGranule : string.Empty);
+                // A missing value maps to an empty string rather than null, so consumers of
+                // PaGranule always receive a non-null granule text.
+                opt.MapFrom(s => s.AcValue ?? string.Empty);
             }
 
             internal void MapGranuleName(IMemberConfigurationExpression<TPaGranules, PaGranule, string> opt)

@@ -17,7 +17,7 @@ public partial class AutoMapperConfiguration : Profile
 
         CreateMap<VPaSetDocType, DocumentType>()
             .ForMember(
-            opt => opt.Code,
+            opt => opt.DocType,
             opt => opt.MapFrom(s => s.AcDocType)
             )
             .ForMember(
@@ -33,11 +33,7 @@ public partial class AutoMapperConfiguration : Profile
                 ))
             )
             .ForMember(
-            opt => opt.DocName,
-            opt => opt.MapFrom(s => s.AcName)
-            )
-            .ForMember(
-            opt => opt.ShortDocName,
+            opt => opt.ShortName,
             opt => opt.MapFrom(s => s.AcShortDocName)
             )
             .ForMember(
@@ -57,15 +53,15 @@ public partial class AutoMapperConfiguration : Profile
             opt => opt.MapFrom(s => s.AcReceiver)
             )
             .ForMember(
-            opt => opt.WorkPlace,
+            opt => opt.FiscalWorkplaceId,
             opt => opt.MapFrom(s => s.AcWorkPlace)
             )
             .ForMember(
-            opt => opt.CloseDate,
+            opt => opt.FiscalWorkplaceCloseDate,
             opt => opt.MapFrom(s => (s.AcWorkPlaceNavigation != null) ? s.AcWorkPlaceNavigation.AdCloseDate : null)
             )
             .ForMember(
-            opt => opt.CloseType,
+            opt => opt.FiscalWorkplaceCloseType,
             opt => opt.MapFrom(s => (s.AcWorkPlaceNavigation != null) ? s.AcWorkPlaceNavigation.AcCloseType : null)
             )
             .ForMember(
@@ -81,7 +77,7 @@ public partial class AutoMapperConfiguration : Profile
             opt => opt.MapFrom(s => s.AcFiscalDevice)
             )
             .ForMember(
-            opt => opt.DefNote,
+            opt => opt.DefaultNote,
             opt => opt.MapFrom(s => NoteHelper.RtfToPlainText(s.AcDefNote))
             )
             .ForMember(
@@ -97,11 +93,11 @@ public partial class AutoMapperConfiguration : Profile
             opt => opt.MapFrom(s => s.AcDocTypeWaste)
             )
             .ForMember(
-            opt => opt.WorkerTrvl,
+            opt => opt.Worker,
             opt => opt.MapFrom(s => s.AcWorkerTrvl)
             )
             .ForMember(
-            opt => opt.FiscalDocs,
+            opt => opt.CanFiscalize,
             opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscalDocs))
             )
             .ForMember(
@@ -141,11 +137,11 @@ public partial class AutoMapperConfiguration : Profile
             opt => opt.MapFrom(s => s.AcReceiver)
             )
             .ForMember(
-            opt => opt.Dept,
+            opt => opt.Department,
             opt => opt.MapFrom(s => s.AcDept)
             )
             .ForMember(
-            opt => opt.IsObligDept,
+            opt => opt.ISObligDept,
             opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligDept))
             )
             .ForMember(
@@ -153,15 +149,15 @@ public partial class AutoMapperConfiguration : Profile
             opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcAutoInvoSerialNo))
             )
             .ForMember(
-            opt => opt.LinkDocName1,
+            opt => opt.Doc1Name,
             opt => opt.MapFrom(s => s.AcLinkDocName1)
             )
             .ForMember(
-            opt => opt.LinkDocName2,
+            opt => opt.Doc2Name,
             opt => opt.MapFrom(s => s.AcLinkDocName2)
             )
             .ForMember(
-            opt => opt.Prsn3,
+            opt => opt.ThirdPerson,
             opt => opt.MapFrom(s => s.AcPrsn3)
             )
             .ForMember(
@@ -181,72 +177,113 @@ public partial class AutoMapperConfiguration : Profile
             opt => opt.MapFrom(s => s.AcIssuer)
             )
             .ForMember(
-            opt => opt.IssuerNavigationAcSuppSaleMet,
+            opt => opt.IssuerWayOfSale,
             opt => opt.MapFrom(s => (s.AcIssuerNavigation != null) ? s.AcIssuerNavigation.AcSuppSaleMet : string.Empty)
             )
             .ForMember(
-            opt => opt.IssuerNavigationAcSuppPayMet,
+            opt => opt.IssuerPayMethod,
             opt => opt.MapFrom(s => (s.AcIssuerNavigation != null) ? s.AcIssuerNavigation.AcSuppPayMet : string.Empty)
             )
 
             .ForMember(
-            opt => opt.IssuerNavigationAcSuppDelivery,
+            opt => opt.IssuerDelivery,
             opt => opt.MapFrom(s => (s.AcIssuerNavigation != null) ? s.AcIssuerNavigation.AcSuppDelivery : string.Empty)
             )
             .ForMember(
-            opt => opt.IssuerNavigationAcSuppParityPost,
+            opt => opt.IssuerParityPost,
             opt => opt.MapFrom(s => (s.AcIssuerNavigation != null) ? s.AcIssuerNavigation.AcSuppParityPost : string.Empty)
             )
             .ForMember(
-            opt => opt.IssuerNavigationAnDaysForPayment,
+            opt => opt.IssuerDaysForPayment,
             opt => opt.MapFrom(s => (s.AcIssuerNavigation != null) ? s.AcIssuerNavigation.AnDaysForPayment : 0)
             )
             .ForMember(
-            opt => opt.ReceiverNavigationAcPayMethod,
+            opt => opt.ReceiverPayMethod,
             opt => opt.MapFrom(s => (s.AcReceiverNavigation != null) ? s.AcReceiverNavigation.AcPayMethod : string.Empty)
             )
             .ForMember(
-            opt => opt.ReceiverNavigationAcWayOfSale,
+            opt => opt.ReceiverWayOfSale,
             opt => opt.MapFrom(s => (s.AcReceiverNavigation != null) ? s.AcReceiverNavigation.AcWayOfSale : string.Empty)
             )
-            .ForMember(dest => dest.SuppSaleMet, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcSuppSaleMet : string.Empty))
-            .ForMember(dest => dest.Delivery, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcDelivery : string.Empty))
-            .ForMember(dest => dest.ParityPost, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcParityPost : string.Empty))
-            .ForMember(dest => dest.DaysForPayment, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AnDaysForPayment : 0))
-            .ForMember(dest => dest.DaysPayment, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AnSuppPayDays : 0))
+            .ForMember(dest => dest.ReceiverSuppSaleMet, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcSuppSaleMet : string.Empty))
+            .ForMember(dest => dest.ReceiverDelivery, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcDelivery : string.Empty))
+            .ForMember(dest => dest.ReceiverParityPost, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcParityPost : string.Empty))
+            .ForMember(dest => dest.ReceiverDaysForPayment, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AnDaysForPayment : 0))
+            .ForMember(dest => dest.ReceiverDaysForPaymentSupplier, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AnSuppPayDays : 0))
             .ForMember(dest => dest.RoundPrice, opt => opt.MapFrom(s => s.AnRoundPrice))
             .ForMember(dest => dest.RoundT, opt => opt.MapFrom(s => s.AnRoundT))
             .ForMember(dest => dest.RoundValue, opt => opt.MapFrom(s => s.AnRoundValue))
             .ForMember(dest => dest.RoundTfc, opt => opt.MapFrom(s => s.AnRoundTfc))
             .ForMember(dest => dest.RoundValueOc, opt => opt.MapFrom(s => s.AnRoundValueOc))
             .ForMember(dest => dest.ReceiverName, opt => opt.MapFrom(s => s.AcReceiverName))
-            .ForMember(dest => dest.PrintName, opt => opt.MapFrom(s => s.AcName3))
             .ForMember(dest => dest.DocTypeAssmbly, opt => opt.MapFrom(s => s.AcDocTypeAssmbly))
-            .ForMember(dest => dest.AllowPayments, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscalAll)))
-            .ForMember(dest => dest.IsInternalMovmnt, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsInternalMovmnt)))
+            .ForMember(dest => dest.FiscAll, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscalAll)))
+            .ForMember(dest => dest.IsInternal, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsInternalMovmnt)))
             .ForMember(dest => dest.AllowZeroTotal, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcAllowZeroTotal)))
-            .ForMember(dest => dest.AllowWIPostPrice, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkPosPriceQty)))
-            .ForMember(dest => dest.ObligCostDrv, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligCostDrv)))
-            .ForMember(dest => dest.ClassificationId, opt => opt.MapFrom(s => s.AnClassificationId))
-            .ForMember(dest => dest.DMSDocType, opt => opt.MapFrom(s => s.AcDocTypeDms))
+            .ForMember(dest => dest.CheckPositionPriceQty, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkPosPriceQty)))
+            .ForMember(dest => dest.IsObligCostDrv, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligCostDrv)))
+            .ForMember(dest => dest.Classification, opt => opt.MapFrom(s => s.AnClassificationId))
+            .ForMember(dest => dest.DocTypeDms, opt => opt.MapFrom(s => s.AcDocTypeDms))
             .ForMember(dest => dest.DocTypeCashReg, opt => opt.MapFrom(s => s.AcDocTypeCashReg))
-            .ForMember(dest => dest.DocTypeStorno, opt => opt.MapFrom(s => s.AcDocTypeStorno))
-            .ForMember(dest => dest.ProdWODocType, opt => opt.MapFrom(s => s.AcProdWotype))
-            .ForMember(dest => dest.WODocType, opt => opt.MapFrom(s => s.AcWotype))
+            .ForMember(dest => dest.DocTypeCancel, opt => opt.MapFrom(s => s.AcDocTypeStorno))
+            .ForMember(dest => dest.ProdWOType, opt => opt.MapFrom(s => s.AcProdWotype))
+            .ForMember(dest => dest.WOType, opt => opt.MapFrom(s => s.AcWotype))
             .ForMember(dest => dest.FiscTraining, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscTraining)))
-            .ForMember(dest => dest.OrderCalendar, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcOrderCalendar)))
-            .ForMember(dest => dest.IdentDpl, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkIdentDpl)))
-            .ForMember(dest => dest.IsObligReceiver3, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligReceiver3)))
-            .ForMember(dest => dest.IsObligIssuer3, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligIssuer3)))
+            .ForMember(dest => dest.IsOrderCalendar, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcOrderCalendar)))
+            .ForMember(dest => dest.CheckIdentDpl, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcChkIdentDpl)))
+            .ForMember(dest => dest.IsObligReceiver, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligReceiver3)))
+            .ForMember(dest => dest.IsObligIssuer, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligIssuer3)))
             .ForMember(dest => dest.CheckLinkDoc, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCheckLinkDoc)))
             .ForMember(dest => dest.DefaultReport, opt => opt.MapFrom(s => s.AcDefaultReport))
             .ForMember(dest => dest.EInvoiceExportType2, opt => opt.MapFrom(s => s.AcEInvoiceExportType2))
-            .ForMember(dest => dest.ESLOGDocType, opt => opt.MapFrom(s => s.AcDocTypeEslog))
-            .ForMember(dest => dest.IsPOSFinancial, opt => opt.MapFrom(s => s.AbPOSFinancialOnly))
-            .ForMember(dest => dest.PaymentHeaderType, opt => opt.MapFrom(s => s.SetDocTypeHeNavigation != null ? s.SetDocTypeHeNavigation.AcCRDTTip.Trim() : string.Empty))
-            .ForMember(dest => dest.CompGds, opt => opt.MapFrom(s => s.AcDocTypeCompGds))
+            .ForMember(dest => dest.DocTypeESLOG, opt => opt.MapFrom(s => s.AcDocTypeEslog))
+            .ForMember(dest => dest.POSFinancialOnly, opt => opt.MapFrom(s => s.AbPOSFinancialOnly))
+            .ForMember(dest => dest.DocTypeTipFiscalization, opt => opt.MapFrom(s => s.SetDocTypeHeNavigation != null ? s.SetDocTypeHeNavigation.AcCRDTTip.Trim() : string.Empty))
+            .ForMember(dest => dest.DocTypeCompGds, opt => opt.MapFrom(s => s.AcDocTypeCompGds))
             .ForMember(dest => dest.ClassificationName, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcTypeDesc.Trim() : string.Empty))
-            ;
+            .ForMember(opt => opt.DocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
+            .ForMember(opt => opt.DocTypeViewFull, opt => opt.Ignore())
+            .ForMember(opt => opt.IsCashRegIsTip, opt => opt.Ignore())
+            .ForMember(opt => opt.Warehouse, opt => opt.MapFrom(s => s.AcWarehouse))
+            .ForMember(opt => opt.WarehouseReceivedBills, opt => opt.Ignore())
+            .ForMember(opt => opt.FiscalWorkplace, opt => opt.Ignore())
+            .ForMember(opt => opt.EInvoiceExportType, opt => opt.Ignore())
+            .ForMember(opt => opt.PayMethodRefund, opt => opt.Ignore())
+            .ForMember(opt => opt.ReceiverSuppDelivery, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcSuppDelivery : string.Empty))
+            .ForMember(opt => opt.ReceiverSuppParityPost, opt => opt.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcSuppParityPost : string.Empty))
+            .ForMember(opt => opt.UseFiscalRounding, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcUseFiscalRounding)))
+            .ForMember(opt => opt.DefaultFiscalDevice, opt => opt.Ignore())
+            .ForMember(opt => opt.ShowFiscalizeOptions, opt => opt.Ignore())
+            .ForMember(opt => opt.ThirdPersonName, opt => opt.Ignore())
+            .ForMember(opt => opt.CalcReceiver, opt => opt.Ignore())
+            .ForMember(opt => opt.Name2, opt => opt.MapFrom(s => s.AcName2))
+            .ForMember(opt => opt.PrintOpt, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcPrintOpt)))
+            .ForMember(opt => opt.IsTravelOrder, opt => opt.Ignore())
+            .ForMember(opt => opt.IsInitialized, opt => opt.Ignore())
+            .ForMember(opt => opt.Expenses, opt => opt.Ignore())
+            .ForMember(opt => opt.ClassificationFullName, opt => opt.Ignore())
+            .ForMember(opt => opt.Archive, opt => opt.Ignore())
+            .ForMember(opt => opt.ArchiveFullName, opt => opt.Ignore())
+            .ForMember(opt => opt.ShowArchive, opt => opt.Ignore())
+            .ForMember(opt => opt.FiscalCheckConnectionServerByDoc, opt => opt.Ignore())
+            .ForMember(opt => opt.FiscalServerByDoc, opt => opt.Ignore())
+            .ForMember(opt => opt.FiscalTaxServerByDoc, opt => opt.Ignore())
+            .ForMember(opt => opt.PinUrlLPFR, opt => opt.Ignore())
+            .ForMember(opt => opt.AttentionUrlPFR, opt => opt.Ignore())
+            .ForMember(opt => opt.IsLPFREnabled, opt => opt.Ignore())
+            .ForMember(opt => opt.AnQIDCert, opt => opt.Ignore())
+            .ForMember(opt => opt.CertSerialNumber, opt => opt.Ignore())
+            .ForMember(opt => opt.DocTypeForPOS, opt => opt.Ignore())
+            .ForMember(opt => opt.DocTypeNameForPOS, opt => opt.Ignore())
+            .ForMember(opt => opt.FillPrice, opt => opt.MapFrom(s => s.AcFillPrice))
+            .ForMember(opt => opt.FillPurPrice, opt => opt.MapFrom(s => s.AcFillPurPrice))
+            .ForMember(opt => opt.DisplayProtocol, opt => opt.Ignore())
+            .ForMember(opt => opt.NewDocForEachPackage, opt => opt.Ignore())
+            .ForMember(opt => opt.IsObligDoc1, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligDoc1)))
+            .ForMember(opt => opt.IsObligDoc2, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligDoc2)))
+            .ForMember(opt => opt.IsBuyerRMA, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsBuyerRma)))
+            .ForMember(opt => opt.IsSupplRMA, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsSupplRma)))
+            .ForMember(opt => opt.MaximumCashAmount, opt => opt.Ignore());
 
     }
 }

@@ -49,7 +49,14 @@ namespace LanreVex.WebApi
           .ForMember(v => v.PrimCurrency, opt => opt.MapFrom(s => s.AcPrimCurrency))
           .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => NameFormatterHelper.GetFullName(s.AcWorker, s.AcSurname, s.AcName, s.AcPatronymic)))
           .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
-          .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)));
+          .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+          .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
+          .ForMember(v => v.OccupName, opt => opt.Ignore())
+          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
+          .ForMember(v => v.Department, opt => opt.Ignore())
+          .ForMember(v => v.Note, opt => opt.Ignore())
+          .ForMember(v => v.Code, opt => opt.Ignore())
+          .ForMember(v => v.SetOf, opt => opt.Ignore());
 
 
       // This has exactly the same member rules as the VHrPrsnFuncKnow map, applied to the view
@@ -78,7 +85,14 @@ namespace LanreVex.WebApi
           .ForMember(v => v.PrimCurrency, opt => opt.MapFrom(s => s.AcPrimCurrency))
           .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => NameFormatterHelper.GetFullName(s.AcWorker, s.AcSurname, s.AcName, s.AcPatronymic)))
           .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
-          .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)));
+          .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+          .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
+          .ForMember(v => v.OccupName, opt => opt.Ignore())
+          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
+          .ForMember(v => v.Department, opt => opt.Ignore())
+          .ForMember(v => v.Note, opt => opt.Ignore())
+          .ForMember(v => v.Code, opt => opt.Ignore())
+          .ForMember(v => v.SetOf, opt => opt.Ignore());
 
       // This is the write map for a worker's attendance record. AcUnit is configured twice, and
       // AutoMapper keeps the last configuration for a member, so a null Unit is stored as an empty
@@ -96,7 +110,20 @@ namespace LanreVex.WebApi
           .ForMember(v => v.AcUnit, opt => opt.MapFrom(s => s.Unit))
           .ForMember(v => v.AcDescr, opt => opt.MapFrom(s => s.Description))
           .ForMember(v => v.AcPassedTest, opt => opt.MapFrom(s => s.PassedTest ?? string.Empty))
-          .ForMember(v => v.AcUnit, opt => opt.MapFrom(s => s.Unit ?? string.Empty));
+          .ForMember(v => v.AcUnit, opt => opt.MapFrom(s => s.Unit ?? string.Empty))
+          .ForMember(v => v.AnId, opt => opt.MapFrom(s => s.Id))
+          .ForMember(v => v.AnPeriodical, opt => opt.MapFrom(s => s.Periodical))
+          .ForMember(v => v.AdNextIDate, opt => opt.MapFrom(s => s.NextDate))
+          .ForMember(v => v.AcOccup, opt => opt.MapFrom(s => s.Occup))
+          .ForMember(v => v.AnUserIns, opt => opt.Ignore())
+          .ForMember(v => v.AnUserChg, opt => opt.Ignore())
+          .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
+          .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+          .ForMember(v => v.AcRating, opt => opt.MapFrom(s => s.Rating))
+          .ForMember(v => v.AcUrl, opt => opt.MapFrom(s => s.Url))
+          .ForMember(v => v.AnQId, opt => opt.MapFrom(s => s.QId))
+          .ForMember(v => v.AcCarriedOut, opt => opt.Ignore())
+          .ForMember(v => v.Occupation, opt => opt.Ignore());
 
       // This is the read map for the training subject catalogue. FuncKnowValue and QId both carry
       // AnQId. OccupName is read from the occupation navigation only when AcOccup is non-empty and
@@ -115,7 +142,24 @@ namespace LanreVex.WebApi
           .ForMember(v => v.OccupName, opt => opt.MapFrom(s => !string.IsNullOrEmpty(s.AcOccup) && s.THrSetOccupNavigation != null ? s.THrSetOccupNavigation.AcName : null))
           .ForMember(v => v.Periodical, opt => opt.MapFrom(s => s.AnPeriodical))
           .ForMember(v => v.Code, opt => opt.MapFrom(s => s.AcCode))
-          .ForMember(v => v.QId, opt => opt.MapFrom(s => s.AnQId));
+          .ForMember(v => v.QId, opt => opt.MapFrom(s => s.AnQId))
+          .ForMember(v => v.Worker, opt => opt.Ignore())
+          .ForMember(v => v.Id, opt => opt.Ignore())
+          .ForMember(v => v.PassedTest, opt => opt.Ignore())
+          .ForMember(v => v.DateStart, opt => opt.Ignore())
+          .ForMember(v => v.DateEnd, opt => opt.Ignore())
+          .ForMember(v => v.Fee, opt => opt.Ignore())
+          .ForMember(v => v.NextDate, opt => opt.Ignore())
+          .ForMember(v => v.Unit, opt => opt.Ignore())
+          .ForMember(v => v.Description, opt => opt.Ignore())
+          .ForMember(v => v.Rating, opt => opt.Ignore())
+          .ForMember(v => v.Url, opt => opt.Ignore())
+          .ForMember(v => v.PrimCurrency, opt => opt.Ignore())
+          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
+          .ForMember(v => v.WorkerFullName, opt => opt.Ignore())
+          .ForMember(v => v.ProfilePhoto, opt => opt.Ignore())
+          .ForMember(v => v.Avatar, opt => opt.Ignore())
+          .ForMember(v => v.SetOf, opt => opt.Ignore());
 
 
       // This is the write map for catalogue subjects. Null Department, Duration and Code are
@@ -156,11 +200,33 @@ namespace LanreVex.WebApi
           .ForMember(v => v.Performer, opt => opt.MapFrom(s => s.AcPerformer))
           .ForMember(v => v.Note, opt => opt.MapFrom(s => s.AcNote))
           .ForMember(v => v.QId, opt => opt.MapFrom(s => s.AnQid))
-          .ForMember(v => v.Department, opt => opt.MapFrom(s => s.AcDept));
+          .ForMember(v => v.Department, opt => opt.MapFrom(s => s.AcDept))
+          .ForMember(v => v.Worker, opt => opt.Ignore())
+          .ForMember(v => v.Id, opt => opt.Ignore())
+          .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
+          .ForMember(v => v.PassedTest, opt => opt.Ignore())
+          .ForMember(v => v.DateStart, opt => opt.Ignore())
+          .ForMember(v => v.DateEnd, opt => opt.Ignore())
+          .ForMember(v => v.Fee, opt => opt.Ignore())
+          .ForMember(v => v.Duration, opt => opt.Ignore())
+          .ForMember(v => v.NextDate, opt => opt.Ignore())
+          .ForMember(v => v.Occup, opt => opt.Ignore())
+          .ForMember(v => v.OccupName, opt => opt.Ignore())
+          .ForMember(v => v.Unit, opt => opt.Ignore())
+          .ForMember(v => v.Description, opt => opt.Ignore())
+          .ForMember(v => v.Rating, opt => opt.Ignore())
+          .ForMember(v => v.Url, opt => opt.Ignore())
+          .ForMember(v => v.TypeValue, opt => opt.Ignore())
+          .ForMember(v => v.PrimCurrency, opt => opt.Ignore())
+          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
+          .ForMember(v => v.WorkerFullName, opt => opt.Ignore())
+          .ForMember(v => v.ProfilePhoto, opt => opt.Ignore())
+          .ForMember(v => v.Avatar, opt => opt.Ignore())
+          .ForMember(v => v.Code, opt => opt.Ignore());
 
 
       // This is the v2 read contract. It adds DateStartTime, From and To alongside the date
-      // fields. From is the raw AdDate. To comes from CalculateDateEndTime, while DateEnd comes
+      // fields. From is the time of day of AdDate. To comes from CalculateDateEndTime, while DateEnd comes
       // from CalculateDateEnd over the same start and duration, so both ends derive from AdDate
       // plus AcDuration. The URL is exposed as EducationUrl instead of Url.
       CreateMap<VHrPrsnFuncKnowAutho, EducationDto>()
@@ -171,7 +237,7 @@ namespace LanreVex.WebApi
       .ForMember(v => v.DateStart, opt => opt.MapFrom(s => s.AdDate))
       .ForMember(v => v.DateStartTime, opt => opt.MapFrom(s => s.AdDate))
       .ForMember(v => v.DateEnd, opt => opt.MapFrom(s => (EducationHelper.CalculateDateEnd(s.AdDate, s.AcDuration))))
-      .ForMember(v => v.From, opt => opt.MapFrom(s => s.AdDate))
+      .ForMember(v => v.From, opt => opt.MapFrom(s => s.AdDate.HasValue ? s.AdDate.Value.TimeOfDay : (TimeSpan?)null))
       .ForMember(v => v.To, opt => opt.MapFrom(s => EducationHelper.CalculateDateEndTime(s.AdDate, s.AcDuration)))
       .ForMember(v => v.Fee, opt => opt.MapFrom(s => s.AnFee))
       .ForMember(v => v.Duration, opt => opt.MapFrom(s => s.AcDuration))
@@ -189,7 +255,14 @@ namespace LanreVex.WebApi
       .ForMember(v => v.PrimCurrency, opt => opt.MapFrom(s => s.AcPrimCurrency))
       .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => NameFormatterHelper.GetFullName(s.AcWorker, s.AcSurname, s.AcName, s.AcPatronymic)))
       .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
-      .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)));
+      .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+      .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
+      .ForMember(v => v.OccupName, opt => opt.Ignore())
+      .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
+      .ForMember(v => v.Department, opt => opt.Ignore())
+      .ForMember(v => v.Note, opt => opt.Ignore())
+      .ForMember(v => v.Code, opt => opt.Ignore())
+      .ForMember(v => v.SetOf, opt => opt.Ignore());
 
       // This is the same write rules as the Education to THrPrsnFuncKnow map, applied to the v2
       // EducationDto. Keep the two maps in step when a column changes. The second AcUnit mapping
@@ -205,7 +278,20 @@ namespace LanreVex.WebApi
         .ForMember(v => v.AcUnit, opt => opt.MapFrom(s => s.Unit))
         .ForMember(v => v.AcDescr, opt => opt.MapFrom(s => s.Description))
         .ForMember(v => v.AcPassedTest, opt => opt.MapFrom(s => s.PassedTest ?? string.Empty))
-        .ForMember(v => v.AcUnit, opt => opt.MapFrom(s => s.Unit ?? string.Empty));
+        .ForMember(v => v.AcUnit, opt => opt.MapFrom(s => s.Unit ?? string.Empty))
+        .ForMember(v => v.AnId, opt => opt.MapFrom(s => s.Id))
+        .ForMember(v => v.AnPeriodical, opt => opt.MapFrom(s => s.Periodical))
+        .ForMember(v => v.AdNextIDate, opt => opt.MapFrom(s => s.NextDate))
+        .ForMember(v => v.AcOccup, opt => opt.MapFrom(s => s.Occup))
+        .ForMember(v => v.AnUserIns, opt => opt.Ignore())
+        .ForMember(v => v.AnUserChg, opt => opt.Ignore())
+        .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
+        .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+        .ForMember(v => v.AcRating, opt => opt.MapFrom(s => s.Rating))
+        .ForMember(v => v.AcUrl, opt => opt.MapFrom(s => s.EducationUrl))
+        .ForMember(v => v.AnQId, opt => opt.MapFrom(s => s.QId))
+        .ForMember(v => v.AcCarriedOut, opt => opt.Ignore())
+        .ForMember(v => v.Occupation, opt => opt.Ignore());
 
       // FunctionalKnowledge is the v2 write model. AdDate and AdNextIDate keep only the date part,
       // so a time sent by the client is dropped; null stays null. The boolean flags PassedTest and
@@ -228,7 +314,14 @@ namespace LanreVex.WebApi
     .ForMember(v => v.AcRating, opt => opt.MapFrom(s => s.Rating))
     .ForMember(v => v.AcUrl, opt => opt.MapFrom(s => s.DocumentUrl))
     .ForMember(v => v.AnQId, opt => opt.MapFrom(s => s.QId))
-    .ForMember(v => v.AcCarriedOut, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.CarriedOut)));
+    .ForMember(v => v.AcCarriedOut, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.CarriedOut)))
+    .ForMember(v => v.AnId, opt => opt.MapFrom(s => s.Id))
+    .ForMember(v => v.AnPeriodical, opt => opt.MapFrom(s => s.Periodical))
+    .ForMember(v => v.AnUserIns, opt => opt.Ignore())
+    .ForMember(v => v.AnUserChg, opt => opt.Ignore())
+    .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
+    .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+    .ForMember(v => v.Occupation, opt => opt.Ignore());
 
       // This is the read side of the FunctionalKnowledge map. Education comes from the loaded
       // Occupation navigation and is an empty string when it is not loaded or absent, so the
@@ -253,7 +346,9 @@ namespace LanreVex.WebApi
           .ForMember(v => v.DocumentUrl, opt => opt.MapFrom(s => s.AcUrl))
           .ForMember(v => v.Type, opt => opt.MapFrom(s => s.AcType))
           .ForMember(v => v.QId, opt => opt.MapFrom(s => s.AnQId))
-          .ForMember(v => v.CarriedOut, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCarriedOut)));
+          .ForMember(v => v.CarriedOut, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCarriedOut)))
+          .ForMember(v => v.FuncKnowId, opt => opt.Ignore())
+          .ForMember(v => v.PerformerName, opt => opt.Ignore());
     }
   }
 }

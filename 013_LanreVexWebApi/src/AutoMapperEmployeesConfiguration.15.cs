@@ -15,10 +15,24 @@ namespace LanreVex.WebApi
             // null. Inactive and null categories become the stored flag and an empty string, and
             // categories are joined with ";", so ["A","B"] becomes "A;B".
             CreateMap<EmployeeVariousBooklet, THrPrsnAddDoc>()
-                .ForMember(opt => opt.AcActiveFlag, d => d.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
-                .ForMember(opt => opt.AdInsuredDateIssue, d => d.MapFrom(d => d.DateIssue.HasValue ? d.DateIssue.Value.Date : d.DateIssue))
-                .ForMember(opt => opt.AdInsuredDateValid, d => d.MapFrom(d => d.DateValid.HasValue ? d.DateValid.Value.Date : d.DateValid))
-                .ForMember(opt => opt.AcInsuredCategories, d => d.MapFrom(d => d.Category != null ? string.Join(";", d.Category) : string.Empty));
+                .ForMember(opt => opt.AcActive, d => d.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
+                .ForMember(opt => opt.AdDateIssue, d => d.MapFrom(d => d.DateIssue.HasValue ? d.DateIssue.Value.Date : d.DateIssue))
+                .ForMember(opt => opt.AdDateValid, d => d.MapFrom(d => d.DateValid.HasValue ? d.DateValid.Value.Date : d.DateValid))
+                .ForMember(opt => opt.AcCategory, d => d.MapFrom(d => d.Category != null ? string.Join(";", d.Category) : string.Empty))
+                .ForMember(opt => opt.AcWorker, d => d.MapFrom(s => s.Worker))
+                .ForMember(opt => opt.AnId, d => d.MapFrom(s => s.Id))
+                .ForMember(opt => opt.AcType, d => d.MapFrom(s => s.Type))
+                .ForMember(opt => opt.AcNumber, d => d.MapFrom(s => s.Number))
+                .ForMember(opt => opt.AcSerialNo, d => d.MapFrom(s => s.SerialNo))
+                .ForMember(opt => opt.AcIssuer, d => d.MapFrom(s => s.Issuer))
+                .ForMember(opt => opt.AcCityIssue, d => d.MapFrom(s => s.CityIssue))
+                .ForMember(opt => opt.AcNote, d => d.MapFrom(s => s.Note))
+                .ForMember(opt => opt.AnUserIns, d => d.Ignore())
+                .ForMember(opt => opt.AnUserChg, d => d.Ignore())
+                .ForMember(opt => opt.AdTimeIns, d => d.Ignore())
+                .ForMember(opt => opt.AdTimeChg, d => d.Ignore())
+                .ForMember(opt => opt.AcInsuredNo, d => d.MapFrom(s => s.InsuredNo))
+                .ForMember(opt => opt.AnQid, d => d.MapFrom(s => s.Qid));
         }
     }
 }

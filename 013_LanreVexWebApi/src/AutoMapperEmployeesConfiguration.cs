@@ -13,10 +13,9 @@ public partial class AutoMapperEmployeesConfiguration : Profile
     partial void Maps10(); partial void Maps11(); partial void Maps12(); partial void Maps13(); partial void Maps14(); partial void Maps15(); partial void Maps2_2(); partial void Maps2(); partial void Maps4(); partial void Maps6(); partial void Maps7(); partial void Maps9();
     /// <summary>
     /// Two outgoing maps fill Foreigner: one from THrPrsnForeign, one from THrPrsn. Only the
-    /// THrPrsn map sets CountryResidency, ResidVisaIssuer and VisaUnLtd and blanks a whitespace
+    /// THrPrsn map sets CountryResidency and VisaUnLtd and blanks a whitespace
     /// WorkPermitType; only the THrPrsnForeign map sets QId. A field added to the contract must be
-    /// added to each map where it applies. ResidVisaIssuer is read through THrSetWorkPermitIssuer,
-    /// so that navigation must be loaded or the name comes back empty.
+    /// added to each map where it applies.
     /// </summary>
     public AutoMapperEmployeesConfiguration()
     {
@@ -24,13 +23,13 @@ public partial class AutoMapperEmployeesConfiguration : Profile
 
         // Map THrPrsnForeign model to Foreigner contract
         CreateMap<Models.THrPrsnForeign, Contracts.Foreigner>()
-            .ForMember(dest => dest.QId, opt => opt.MapFrom(s => s.AnQid))
+            .ForMember(dest => dest.Qid, opt => opt.MapFrom(s => s.AnQid))
             .ForMember(dest => dest.ResidVisaFrom, opt => opt.MapFrom(s => s.AdResidVisaFrom))
-            .ForMember(dest => dest.ResidVisaIssuerCode, opt => opt.MapFrom(s => s.AcResidVisaIssuer))
-            .ForMember(dest => dest.WorkPerIssuCode, opt => opt.MapFrom(s => s.AcWorkPerIssu))
+            .ForMember(dest => dest.ResidVisaIssuer, opt => opt.MapFrom(s => s.AcResidVisaIssuer))
+            .ForMember(dest => dest.WorkPerIssu, opt => opt.MapFrom(s => s.AcWorkPerIssu))
             .ForMember(dest => dest.WorkPerFrom, opt => opt.MapFrom(s => s.AdWorkPerFrom))
             .ForMember(dest => dest.ForeignsCode, opt => opt.MapFrom(s => s.AcForeignsCode))
-            .ForMember(dest => dest.ForeignTaxDeductCode, opt => opt.MapFrom(s => s.AcForeignTaxDeduct))
+            .ForMember(dest => dest.ForeignTaxDeduct, opt => opt.MapFrom(s => s.AcForeignTaxDeduct))
             .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote))
             .ForMember(dest => dest.ResidVisaNum, opt => opt.MapFrom(s => s.AcResidVisaNum))
             .ForMember(dest => dest.VisaTo, opt => opt.MapFrom(s => s.AdVisaTo))
@@ -39,18 +38,22 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(dest => dest.WorkPermitNo, opt => opt.MapFrom(s => s.AcWorkPermitNo))
             .ForMember(dest => dest.WorkPermitType, opt => opt.MapFrom(s => s.AcWorkPermitType))
             .ForMember(dest => dest.WorkPerTo, opt => opt.MapFrom(s => s.AdWorkPerTo))
-            .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)));
+            .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)))
+            .ForMember(dest => dest.WorkPermitShortName, opt => opt.Ignore())
+            .ForMember(dest => dest.WorkPerIssuName, opt => opt.Ignore())
+            .ForMember(dest => dest.CountryResidency, opt => opt.Ignore())
+            .ForMember(dest => dest.VisaUnLtd, opt => opt.Ignore())
+            .ForMember(dest => dest.IsTaxReduct, opt => opt.Ignore());
 
         // employees model
         CreateMap<Models.THrPrsn, Contracts.Foreigner>()
             .ForMember(dest => dest.CountryResidency, opt => opt.MapFrom(s => s.AcCountryResidency))
             .ForMember(dest => dest.ResidVisaFrom, opt => opt.MapFrom(s => s.AdResidVisaFrom))
-            .ForMember(dest => dest.ResidVisaIssuerCode, opt => opt.MapFrom(s => s.AcResidVisaIssuer))
-            .ForMember(dest => dest.ResidVisaIssuer, opt => opt.MapFrom(s => s.THrSetWorkPermitIssuer.AcName))
-            .ForMember(dest => dest.WorkPerIssuCode, opt => opt.MapFrom(s => s.AcWorkPerIssu))
+            .ForMember(dest => dest.ResidVisaIssuer, opt => opt.MapFrom(s => s.AcResidVisaIssuer))
+            .ForMember(dest => dest.WorkPerIssu, opt => opt.MapFrom(s => s.AcWorkPerIssu))
             .ForMember(dest => dest.WorkPerFrom, opt => opt.MapFrom(s => s.AdWorkPerFrom))
             .ForMember(dest => dest.ForeignsCode, opt => opt.MapFrom(s => s.AcForeignsCode))
-            .ForMember(dest => dest.ForeignTaxDeductCode, opt => opt.MapFrom(s => s.AcForeignTaxDeduct))
+            .ForMember(dest => dest.ForeignTaxDeduct, opt => opt.MapFrom(s => s.AcForeignTaxDeduct))
             .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote))
             .ForMember(dest => dest.ResidVisaNum, opt => opt.MapFrom(s => s.AcResidVisaNum))
             .ForMember(dest => dest.VisaTo, opt => opt.MapFrom(s => s.AdVisaTo))
@@ -60,17 +63,21 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(dest => dest.WorkPermitNo, opt => opt.MapFrom(s => s.AcWorkPermitNo))
             .ForMember(dest => dest.WorkPermitType, opt => opt.MapFrom(s => (string.IsNullOrWhiteSpace(s.AcWorkPermitType) ? string.Empty : s.AcWorkPermitType)))
             .ForMember(dest => dest.WorkPerTo, opt => opt.MapFrom(s => s.AdWorkPerTo))
-            .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)));
+            .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)))
+            .ForMember(dest => dest.Qid, opt => opt.Ignore())
+            .ForMember(dest => dest.WorkPermitShortName, opt => opt.Ignore())
+            .ForMember(dest => dest.WorkPerIssuName, opt => opt.Ignore())
+            .ForMember(dest => dest.IsTaxReduct, opt => opt.Ignore());
 
         // Reverse map from the contract back to the employee record. Several text columns get
         // string.Empty in place of null, so a missing contract value is stored as an empty text
         // rather than null. ResidVisaIssuer, WorkPermitNo, WorkPermitType, WorkPermitName,
         // WorkPerIssu and CountryResidency follow this rule; Worker and ResidVisaNum pass through
         // unchanged. The yes/no columns are written with SqlDataConverter.ToString, the
-        // counterpart of the ToBool used on the way out. AcUsrCode is read from
+        // counterpart of the ToBool used on the way out. AnUserChg is read from
         // context.Items["userId"], so callers must pass that item in the Map options, or the
-        // lookup fails. AdUpdateDate takes local server time at mapping, not at save.
-        CreateMap<Contracts.Foreigner, Models.THrPrsn>()
+        // lookup fails. AdTimeChg takes local server time at mapping, not at save.
+        CreateMap<Contracts.Foreigner, Models.THrPrsn>(MemberList.None)
             .ForMember(dest => dest.AcWorker, opt => opt.MapFrom(s => s.Worker))
             .ForMember(dest => dest.AdResidVisaFrom, opt => opt.MapFrom(s => s.ResidVisaFrom))
             .ForMember(dest => dest.AcResidVisaIssuer, opt => opt.MapFrom(s => s.ResidVisaIssuer ?? string.Empty))
@@ -85,8 +92,11 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(dest => dest.AcWorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToString(s.WorkPerToUnLtd)))
             .ForMember(dest => dest.AcCountryResidency, opt => opt.MapFrom(s => s.CountryResidency ?? string.Empty))
             .ForMember(dest => dest.AcVisaUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToString(s.VisaUnLtd)))
-            .ForMember(dest => dest.AcUsrCode, opt => opt.MapFrom((s, d, destMember, context) => context.Items["userId"]))
-            .ForMember(dest => dest.AdUpdateDate, opt => opt.MapFrom(s => DateTime.Now));
+            .ForMember(dest => dest.AnUserChg, opt => opt.MapFrom((s, d, destMember, context) => context.Items["userId"]))
+            .ForMember(dest => dest.AdTimeChg, opt => opt.MapFrom(s => DateTime.Now))
+            .ForMember(dest => dest.AcNote, opt => opt.MapFrom(s => s.Note))
+            .ForMember(dest => dest.AcForeignsCode, opt => opt.MapFrom(s => s.ForeignsCode))
+            .ForMember(dest => dest.AcForeignTaxDeduct, opt => opt.MapFrom(s => s.ForeignTaxDeduct));
 
     }
 }

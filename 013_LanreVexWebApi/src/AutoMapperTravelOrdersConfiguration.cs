@@ -52,7 +52,33 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.VerifyStatusName, o => o.MapFrom(s => s.AcVerifyStatusName))
                 .ForMember(d => d.Verified, o => o.MapFrom(s => s.AcVerified))
                 .ForMember(d => d.SumHours, o => o.MapFrom(s => SqlDataConverter.ToBool(s.AcSumHours)))
-               .ReverseMap();
+                .ForMember(d => d.VehicleDisplay, o => o.Ignore())
+                .ForMember(d => d.Finished, o => o.MapFrom(s => s.AcFinished))
+                .ForMember(d => d.Totals, o => o.Ignore())
+                .ForMember(d => d.WorkerFullName, o => o.Ignore())
+                .ForMember(d => d.ApprovedByFullName, o => o.Ignore())
+                .ForMember(d => d.ShowDocType, o => o.Ignore())
+                .ForMember(d => d.Abscence, o => o.Ignore())
+                .ForMember(d => d.PriceKmRate, o => o.Ignore())
+                .ForMember(d => d.GoogleApiKey, o => o.Ignore())
+                .ForMember(d => d.WorkerLegislation, o => o.Ignore())
+                .ForMember(d => d.PrevAcKey, o => o.Ignore())
+                .ForMember(d => d.NextAcKey, o => o.Ignore())
+                .ForMember(d => d.IsPrintOpt, o => o.Ignore())
+                .ForMember(d => d.IsObligDept, o => o.Ignore())
+                .ForMember(d => d.IsObligCostDrv, o => o.Ignore())
+                .ForMember(d => d.ClassificationId, o => o.Ignore())
+                .ForMember(d => d.DocTypeDMS, o => o.Ignore())
+                .ForMember(d => d.IsWFClassification, o => o.Ignore())
+                .ForMember(d => d.SelectedLeader, o => o.Ignore())
+                .ForMember(d => d.AttachmentLinkData, o => o.Ignore())
+                .ForMember(d => d.Employees, o => o.Ignore())
+                .ForMember(d => d.Leaders, o => o.Ignore())
+                .ForMember(d => d.ReportTree, o => o.Ignore())
+                .ForMember(d => d.ActiveTask, o => o.Ignore())
+                .ForMember(d => d.ProfilePhoto, o => o.Ignore())
+                .ForMember(d => d.Avatar, o => o.Ignore())
+                .ReverseMap();
 
             // This maps employees from the employment view into the worker lookup response.
             // QIdGDPRLogP passes the view's log id through unchanged.
@@ -96,6 +122,7 @@ namespace LanreVex.WebApi
               .ForMember(d => d.Active, o => o.MapFrom(s => SqlDataConverter.ToBool(s.AcActive)))
               .ForMember(d => d.EarningType, o => o.MapFrom(s => s.AcTrvlET))
               .ForMember(d => d.Account, o => o.MapFrom(s => s.AcAcctDB))
+              .ForMember(d => d.AnQId, o => o.Ignore())
               .ReverseMap();
             // This is a separate write-direction map to the table entity, not to the view. Each
             // boolean is converted back to its stored text form with SqlDataConverter.ToString so
@@ -147,7 +174,10 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Title, o => o.MapFrom(s => s.AcAddress))
                 .ForMember(d => d.DocName, o => o.MapFrom(s => s.AcDoc))
                 .ForMember(d => d.Bytes, o => o.MapFrom(s => s.AcAttachmentBin))
-            .ReverseMap();
+                .ForMember(d => d.BytesBase64, o => o.Ignore())
+                .ForMember(d => d.Deleted, o => o.Ignore())
+                .ForMember(d => d.FileExtension, o => o.Ignore())
+                .ReverseMap();
 
             // The daily allowance map carries the per-day prices: reduced, half and full. It also
             // carries the meal flags (breakfast, lunch, dinner), the calculation factor, the field
@@ -176,6 +206,14 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.CalcFactor, o => o.MapFrom(s => s.CalcFactor))
                 .ForMember(d => d.anPriceFieldBonus, o => o.MapFrom(s => s.CalcPriceFieldBonus))
                 .ForMember(d => d.anFxRate, o => o.MapFrom(s => s.anFxRate))
+                .ForMember(d => d.DailyAllowOrdinalNumber, o => o.MapFrom(s => s.AnNo))
+                .ForMember(d => d.CZakonodaja, o => o.Ignore())
+                .ForMember(d => d.lIsInstallGE, o => o.Ignore())
+                .ForMember(d => d.TotalHours, o => o.Ignore())
+                .ForMember(d => d.AddManual, o => o.Ignore())
+                .ForMember(d => d.IsDomestic, o => o.Ignore())
+                .ForMember(d => d.IsFromSixToEight, o => o.Ignore())
+                .ForMember(d => d.Deleted, o => o.Ignore())
                 .ReverseMap();
 
             // PriceCurrency is exposed twice: as the raw value and as PriceCurrencyString,
@@ -191,18 +229,20 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Note, o => o.MapFrom(s => s.AcNote))
                 .ForMember(d => d.DateCost, o => o.MapFrom(s => s.AdDateCost))
                 .ForMember(d => d.PriceCurrency, o => o.MapFrom(s => s.AnPriceCurrency))
-                .ForMember(d => d.PriceCurrencyString, o => o.MapFrom(s => s.AnPriceCurrency.DecimalToStringDb()))
+                .ForMember(d => d.PriceCurrencyString, o => o.MapFrom(s => CastingHelper.DecimalToStringDb(s.AnPriceCurrency)))
                 .ForMember(d => d.FxRate, o => o.MapFrom(s => s.AnFxRate))
                 .ForMember(d => d.Currency, o => o.MapFrom(s => s.AcCurrency))
                 .ForMember(d => d.Value, o => o.MapFrom(s => s.AnValue))
                 .ForMember(d => d.NotInCurrency, o => o.MapFrom(s => SqlDataConverter.ToBool(s.AcNotInCurrency)))
                 .ForMember(d => d.NotForPayment, o => o.MapFrom(s => SqlDataConverter.ToBool(s.AcNotForPayment)))
+                .ForMember(d => d.ExpenseOrdinalNumber, o => o.MapFrom(s => s.AnNo))
+                .ForMember(d => d.Deleted, o => o.Ignore())
+                .ForMember(d => d.AcctDB, o => o.Ignore())
+                .ForMember(d => d.Irek, o => o.Ignore())
                 .ReverseMap();
 
-            // Distances map both ways. ReverseMap only inverts plain member paths, so the ToBool
-            // expression cannot be turned back by itself. The explicit reverse member below writes
-            // the flag back to the view's text column through SqlDataConverter.ToString. Without
-            // it, acNotInCurrency would not be filled from NotInCurrency.
+            // Distances map both ways. The view holds no currency, so Currency and NotInCurrency
+            // are not mapped.
             CreateMap<VRwTrvlItem, TravelOrderDistance>()
                 .ForMember(d => d.AcKey, o => o.MapFrom(s => s.AcKey))
                 .ForMember(d => d.OrdinalNumber, o => o.MapFrom(s => s.AnNo))
@@ -222,10 +262,18 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.acSubject, o => o.MapFrom(s => s.acSubject))
                 .ForMember(d => d.CostDrv, o => o.MapFrom(s => s.acCostDrv))
                 .ForMember(d => d.Dept, o => o.MapFrom(s => s.acDept))
-                .ForMember(d => d.Currency, o => o.MapFrom(s => s.acCurrency))
-                .ForMember(d => d.NotInCurrency, o => o.MapFrom(s => SqlDataConverter.ToBool(s.acNotInCurrency)))
+                .ForMember(d => d.Currency, o => o.Ignore())
+                .ForMember(d => d.NotInCurrency, o => o.Ignore())
+                .ForMember(d => d.KmString, o => o.Ignore())
+                .ForMember(d => d.KMCounterBeforeString, o => o.Ignore())
+                .ForMember(d => d.KMCounterAfterString, o => o.Ignore())
+                .ForMember(d => d.Deleted, o => o.Ignore())
+                .ForMember(d => d.IsDomestic, o => o.Ignore())
+                .ForMember(d => d.DisplayNode, o => o.Ignore())
+                .ForMember(d => d.TravelPurposes, o => o.Ignore())
+                .ForMember(d => d.SelectedPurpose, o => o.Ignore())
+                .ForMember(d => d.ZeroMileage, o => o.Ignore())
                 .ReverseMap()
-                .ForMember(d => d.acNotInCurrency, o => o.MapFrom(s => SqlDataConverter.ToString(s.NotInCurrency)))
                 ;
 
             // This maps predefined travel order notes, both from the table to the model and back.
