@@ -22,7 +22,10 @@ namespace LanreVex.WebApi
             // Marked crosses the boundary as a flag, not a bool; BooleanHelper.BooleanToFlag and
             // FlagToBoolean must stay inverse so a value read and written back keeps its meaning.
             CreateMap<ImportMailboxData, LanreVex.WFApi.Contracts.ImportMailbox>()
-                .ForMember(d => d.Marked, o => o.MapFrom(s =>BooleanHelper.BooleanToFlag(s.Marked)));
+                .ForMember(d => d.AcMarked, o => o.MapFrom(s =>BooleanHelper.BooleanToFlag(s.Marked)))
+                .ForMember(d => d.AcName, o => o.MapFrom(s => s.Name))
+                .ForMember(d => d.AcSubject, o => o.MapFrom(s => s.Subject))
+                .ForMember(d => d.AcIcon, o => o.MapFrom(s => s.Icon));
 
             // This map and the next are hand-written mirrors; a field renamed on one side must be
             // changed in both, since convention mapping cannot pair the prefixed names like AcName
@@ -41,16 +44,17 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.AcMarked, o => o.MapFrom(s => BooleanHelper.BooleanToFlag(s.Marked)));
 
             CreateMap<LanreVex.WFApi.Contracts.WorkflowDefinitionGroup, ImportWorkflowDefinitionGroup>()
-                .ForMember(d => d.AcName, o => o.MapFrom(s => s.AcName))
-                .ForMember(d => d.AcGroup, o => o.MapFrom(s => s.AcGroup));
+                .ForMember(d => d.Name, o => o.MapFrom(s => s.AcName))
+                .ForMember(d => d.Group, o => o.MapFrom(s => s.AcGroup));
 
             CreateMap<ImportCodebooksLocaization, LanreVex.WFApi.Contracts.CodebooksLocaization>()
-                .ForMember(d => d.Localization, o => o.MapFrom(s => s.Localization));
+                .ForMember(d => d.AcForLocalization, o => o.MapFrom(s => s.Localization))
+                .ReverseMap();
 
 
             CreateMap < LanreVex.WFApi.Contracts.GetImportWorkDefinitionResponse, ImportWorkDefinitionResponse> ()
-           .ForMember(d => d.TbWorkflowDefinitionGroup, o => o.MapFrom(s => s.TbWorkflowDefinitionGroup))
-           .ForMember(d => d.TbLocalization, o => o.MapFrom(s => s.TbLocalization));
+           .ForMember(d => d.WorkflowDefinitionGroup, o => o.MapFrom(s => s.TbWorkflowDefinitionGroup))
+           .ForMember(d => d.Localization, o => o.MapFrom(s => s.TbLocalization));
 
             // Value is filled from AnPriceTo only; there is no AnPriceAbove mapping in this pair.
             CreateMap<ImportDailyWage, ImportDailyWageData>()
@@ -86,7 +90,11 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.anPriceTo, o => o.MapFrom(s => s.PriceTo))
                 .ForMember(d => d.anPriceAbove, o => o.MapFrom(s => s.PriceAbove))
                 .ForMember(d => d.acDailyAllow, o => o.MapFrom(s => s.DailyAllow))
-                .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency));
+                .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency))
+                .ForMember(d => d.adTimeIns, o => o.Ignore())
+                .ForMember(d => d.adTimeChg, o => o.Ignore())
+                .ForMember(d => d.anUserChg, o => o.Ignore())
+                .ForMember(d => d.anUserIns, o => o.Ignore());
 
             CreateMap<THrSetTrvlKm, Mileage>()
                 .ForMember(d => d.QId, o => o.MapFrom(s => s.anQId))
@@ -105,7 +113,12 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.anPriceTo, o => o.MapFrom(s => s.PriceTo))
                 .ForMember(d => d.anKm, o => o.MapFrom(s => s.Km))
                 .ForMember(d => d.anPriceAbove, o => o.MapFrom(s => s.PriceAbove))
-                .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency));
+                .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency))
+                .ForMember(d => d.acDailyAllow, o => o.Ignore())
+                .ForMember(d => d.adTimeChg, o => o.Ignore())
+                .ForMember(d => d.adTimeIns, o => o.Ignore())
+                .ForMember(d => d.anUserChg, o => o.Ignore())
+                .ForMember(d => d.anUserIns, o => o.Ignore());
 
         }
         #endregion
