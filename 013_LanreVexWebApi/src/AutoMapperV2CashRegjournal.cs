@@ -4,9 +4,9 @@ using LanreVex.WebApi.Helpers;
 
 namespace LanreVex.WebApi
 {
-    public  class AutoMapperV2CashRegjournal : Profile
+    public partial class AutoMapperV2Configuration : Profile
     {
-        public AutoMapperV2CashRegjournal()
+        public AutoMapperV2Configuration()
         {
             CashReg();
         }
