@@ -11,60 +11,77 @@ namespace LanreVex.WebApi
     {
         partial void Maps20(){
             #region DocTypeStatus
-            // DocTypeAndStatus is display text only, for example status "A" and name "Open" give
-            // "A - Open". The reverse map does not read it back.
             CreateMap<TPaSetDocTypeStat, PaDocTypeStatus>()
                 .ForMember(s => s.Id, opt => opt.MapFrom(s => s.AcDocType))
                 .ForMember(s => s.Name, opt => opt.MapFrom(s => s.AcName))
                 .ForMember(s => s.Verified, opt => opt.MapFrom(s => s.AcVerified))
                 .ForMember(s => s.Status, opt => opt.MapFrom(s => s.AcStatus))
-                .ForMember(s => s.DocTypeAndStatus, opt => opt.MapFrom(s => s.AcStatus + " - " + s.AcName));
+                .ForMember(s => s.TemplateValue, opt => opt.Ignore());
 
-            // The combined DocTypeAndStatus is not mapped back, so only the four separate fields
-            // reach the stored record.
             CreateMap<PaDocTypeStatus, TPaSetDocTypeStat>()
                 .ForMember(s => s.AcDocType, opt => opt.MapFrom(s => s.Id))
                 .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.Name))
                 .ForMember(s => s.AcVerified, opt => opt.MapFrom(s => s.Verified))
-                .ForMember(s => s.AcStatus, opt => opt.MapFrom(s => s.Status));
+                .ForMember(s => s.AcStatus, opt => opt.MapFrom(s => s.Status))
+                .ForMember(s => s.AcDocTypeNavigation, opt => opt.Ignore())
+                .ForMember(s => s.AcFreeStock, opt => opt.Ignore())
+                .ForMember(s => s.AcLimitControl, opt => opt.Ignore())
+                .ForMember(s => s.AcIsIssueAllowdOpenBills, opt => opt.Ignore())
+                .ForMember(s => s.AcFinished, opt => opt.Ignore())
+                .ForMember(s => s.AdTimeIns, opt => opt.Ignore())
+                .ForMember(s => s.AdTimeChg, opt => opt.Ignore())
+                .ForMember(s => s.AnUserChg, opt => opt.Ignore())
+                .ForMember(s => s.AnUserIns, opt => opt.Ignore())
+                .ForMember(s => s.AnQid, opt => opt.Ignore())
+                .ForMember(s => s.AcAcctDebit, opt => opt.Ignore())
+                .ForMember(s => s.AcAcctCredit, opt => opt.Ignore());
             #endregion
 
             #region DocumentItemCategory
 
-            // IdName is display text built as classification and name, for example "01" and
-            // "Goods" give "01 - Goods". AcSetOfItem, not AcName, feeds Name.
+            // AcSetOfItem, not AcName, feeds Name.
             CreateMap<THeSetItemCateg, PaSetItemCategory>()
-            .ForMember(s => s.IdName, opt => opt.MapFrom(s => s.AcClassif + " - " + s.AcName))
             .ForMember(s => s.Name, opt => opt.MapFrom(s => s.AcSetOfItem))
             .ForMember(s => s.VATCode, opt => opt.MapFrom(s => s.AcVatcode))
             .ForMember(s => s.Type, opt => opt.MapFrom(s => s.AcType))
             .ForMember(s => s.IsActive, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)))
-                .ForMember(s => s.Code, opt => opt.MapFrom(s => s.AcClassif));
+                .ForMember(s => s.Id, opt => opt.MapFrom(s => s.AcClassif))
+            .ForMember(s => s.SetOfItem, opt => opt.MapFrom(x => x.AcSetOfItem));
 
             #endregion
 
             #region Tax
             CreateMap<THeSetTax, PaTax>()
-            .ForMember(s => s.Code, opt => opt.MapFrom(s => s.AcVatcode))
-            .ForMember(s => s.PercentValue, opt => opt.MapFrom(s => s.AnVat))
+            .ForMember(s => s.VATCode, opt => opt.MapFrom(s => s.AcVatcode))
+            .ForMember(s => s.VAT, opt => opt.MapFrom(s => s.AnVat))
             .ForMember(s => s.Name, opt => opt.MapFrom(s => s.AcName))
-            .ForMember(s => s.DigitalSign, opt => opt.MapFrom(s => s.AcEDocument))
-            .ForMember(s => s.TaxNote, opt => opt.MapFrom(s => s.AcStatement))
-            .ForMember(s => s.VatCode, opt => opt.MapFrom(s => s.AcVatcalcReceiver))
+            .ForMember(s => s.EDocument, opt => opt.MapFrom(s => s.AcEDocument))
+            .ForMember(s => s.Statement, opt => opt.MapFrom(s => s.AcStatement))
+            .ForMember(s => s.VatcalcReceiver, opt => opt.MapFrom(s => s.AcVatcalcReceiver))
             .ForMember(s => s.FiscalCode, opt => opt.MapFrom(s => (!string.IsNullOrEmpty(s.AcFiscalCode) ? s.AcFiscalCode.Trim() : string.Empty)))
             .ForMember(s => s.Active, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)))
-            .ForMember(s => s.IVJ, opt => opt.MapFrom(s => s.AcNameFisk));
+            .ForMember(s => s.NameFisk, opt => opt.MapFrom(s => s.AcNameFisk));
             #endregion
             
             #region Invoice 
                 // The procedure reports success only as Status "T". Any other value, including
                 // null or lowercase "t", maps to Success = false.
                 CreateMap<InvoiceProcedureResponse, InvoiceCreateDataResponse>()
-                    .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"));
+                    .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"))
+                    .ForMember(x => x.QId, opt => opt.Ignore())
+                    .ForMember(x => x.Reference, opt => opt.Ignore())
+                    .ForMember(x => x.OrderForm, opt => opt.Ignore())
+                    .ForMember(x => x.ReceiverId, opt => opt.Ignore())
+                    .ForMember(x => x.IssuerId, opt => opt.Ignore())
+                    .ForMember(x => x.InvoiceDate, opt => opt.Ignore())
+                    .ForMember(x => x.FiscalSalesBookExists, opt => opt.Ignore())
+                    .ForMember(x => x.ItemsCreateResponse, opt => opt.Ignore());
                 CreateMap<InvoiceProcedureResponse, InvoiceUpdateResponseData>()
-                    .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"));
+                    .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"))
+                    .ForMember(x => x.ItemsCreateResponse, opt => opt.Ignore());
                 CreateMap<InvoiceProcedureResponse, InvoiceCancelResponseData>()
-                    .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"));
+                    .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"))
+                    .ForMember(x => x.AcKeyCopy, opt => opt.Ignore());
                 CreateMap<InvoiceProcedureResponse, WholesaleRemoveResponseData>()
                     .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"));
             #endregion
@@ -77,18 +94,24 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.Name))
                 .ForMember(s => s.AcVatcode, opt => opt.MapFrom(s => s.VATCode))
                 .ForMember(s=> s.AcType, opt=> opt.MapFrom(s => s.Type))
-                .ForMember(s=> s.AcActive, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.IsActive)));
+                .ForMember(s=> s.AcActive, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.IsActive)))
+                .ForMember(s => s.AcSetOfItem, opt => opt.MapFrom(x => x.SetOfItem))
+                .ForMember(s => s.AdTimeChg, opt => opt.Ignore())
+                .ForMember(s => s.AnUserChg, opt => opt.Ignore())
+                .ForMember(s => s.AnQid, opt => opt.Ignore());
             CreateMap<PaDocument, CreateDocumentRequest>()
-                .ForMember(s => s.DocType, opt => opt.MapFrom(s => s.DocType))
+                .ForMember(s => s.DocumentType, opt => opt.MapFrom(s => s.DocType))
                 .ForMember(s => s.ClassificationId, opt => opt.MapFrom(s => s.ClassificationId))
-                .ForMember(s => s.Subject, opt => opt.MapFrom(s => s.Subject))
-                .ForMember(s => s.Date, opt => opt.MapFrom(s => s.Date));
+                .ForMember(s => s.documentSubject, opt => opt.MapFrom(s => s.Subject))
+                .ForMember(s => s.Date, opt => opt.MapFrom(s => s.Date))
+                .ForMember(s => s.DocumentMetaData, opt => opt.Ignore());
             // The worker becomes the document subject. No Date is mapped, so it stays unset unless
             // TravelOrder has a member of the same name.
             CreateMap<TravelOrder, CreateDocumentRequest>()
-                .ForMember(s => s.DocType, opt => opt.MapFrom(s => s.DocTypeDMS))
+                .ForMember(s => s.DocumentType, opt => opt.MapFrom(s => s.DocTypeDMS))
                 .ForMember(s => s.ClassificationId, opt => opt.MapFrom(s => s.ClassificationId))
-                .ForMember(s => s.Subject, opt => opt.MapFrom(s => s.Worker));
+                .ForMember(s => s.documentSubject, opt => opt.MapFrom(s => s.Worker))
+                .ForMember(s => s.DocumentMetaData, opt => opt.Ignore());
             #endregion
 
             #region CashRegJournal
@@ -96,15 +119,18 @@ namespace LanreVex.WebApi
             // pay-method or document-type navigation yields an empty string instead of failing, so
             // the related rows need not be loaded.
             CreateMap<CashRegItemDto, PaCashRegJournal>()
-                .ForMember(s => s.PayMethod, opt => opt.MapFrom(s => s.CashRegItem.AcPayMethodNavigation != null ? s.CashRegItem.AcPayMethodNavigation.AcName : string.Empty))
+                .ForMember(s => s.PaymentType, opt => opt.MapFrom(s => s.CashRegItem.AcPayMethodNavigation != null ? s.CashRegItem.AcPayMethodNavigation.AcName : string.Empty))
                 .ForMember(s => s.DocType, opt => opt.MapFrom(s => s.CashReg.Acdoctype))
-                .ForMember(s => s.DocTypeDescription, opt => opt.MapFrom(s => s.CashReg.AcdoctypeNavigation != null ? s.CashReg.AcdoctypeNavigation.AcName : string.Empty))
+                .ForMember(s => s.DocTypeName, opt => opt.MapFrom(s => s.CashReg.AcdoctypeNavigation != null ? s.CashReg.AcdoctypeNavigation.AcName : string.Empty))
                 .ForMember(s => s.Amount, opt => opt.MapFrom(s => s.CashRegItem.AnAmount))
-                .ForMember(s => s.DocDate, opt => opt.MapFrom(s => s.CashReg.Addate))
+                .ForMember(s => s.Finished, opt => opt.MapFrom(s => s.CashReg.Addate))
                 .ForMember(s => s.Year, opt => opt.MapFrom(s => s.CashReg.AnDocYear))
-                .ForMember(opt => opt.AnDocYear, opt => opt.MapFrom(s => s.CashReg.AnDocNo))
-                .ForMember(opt => opt.AcDocType, opt => opt.MapFrom(s => s.CashReg.Ackey))
-                .ForMember(opt => opt.AcSubject, opt => opt.MapFrom(s => s.CashReg.Acsubject));
+                .ForMember(opt => opt.DocNumber, opt => opt.MapFrom(s => s.CashReg.AnDocNo))
+                .ForMember(opt => opt.JournalId, opt => opt.MapFrom(s => s.CashReg.Ackey))
+                .ForMember(opt => opt.Subject, opt => opt.MapFrom(s => s.CashReg.Acsubject))
+                .ForMember(s => s.DocTypeView, opt => opt.Ignore())
+                .ForMember(s => s.YearNoDocType, opt => opt.Ignore())
+                .ForMember(s => s.JournalIdView, opt => opt.Ignore());
             #endregion
         }
     }
