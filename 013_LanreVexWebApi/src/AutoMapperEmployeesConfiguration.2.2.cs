@@ -15,40 +15,47 @@ namespace LanreVex.WebApi
     {
         partial void Maps2_2()
         {
-            // Every job row written here is stored with AcActive "T" and AcType "W", whatever the
-            // input holds. These constants ignore the source, so no caller can set either column
-            // through this map. Nullable text fields such as Occup and OccupSkp fall back to empty
-            // text, and WorkingHours falls back to 0d, so those columns never receive null from
-            // this map.
+            // Every job row written here is stored with acActive "T", whatever the input holds.
+            // The constant ignores the source, so no caller can set that column through this map.
+            // Nullable text fields such as Occup and OccupSkp fall back to empty text, and
+            // WorkingHours falls back to 0d, so those columns never receive null from this map.
             CreateMap<EmployeeJob, THrPrsnJob>()
-                .ForMember(destination => destination.AcJob, opt => opt.MapFrom(s => s.Job))
-                .ForMember(destination => destination.AdDate, opt => opt.MapFrom(s => s.Date))
-                .ForMember(destination => destination.AcOccup, opt => opt.MapFrom(s => s.Occup ?? string.Empty))
-                .ForMember(destination => destination.AcCostDrv, opt => opt.MapFrom(s => s.CostDrv))
-                .ForMember(destination => destination.AcLeader, opt => opt.MapFrom(s => s.Leader))
-                .ForMember(destination => destination.AdDateEnd, opt => opt.MapFrom(s => s.DateEnd))
-                .ForMember(destination => destination.AcActive, opt => opt.MapFrom(s => "T"))
-                .ForMember(destination => destination.AcType, opt => opt.MapFrom(s => "W"))
-                .ForMember(destination => destination.AcBeneLos, opt => opt.MapFrom(s => s.BeneLos ?? string.Empty))
-                .ForMember(destination => destination.AcEmploymentType, opt => opt.MapFrom(s => s.EmploymentType ?? string.Empty))
-                .ForMember(destination => destination.AnWorkingHours, opt => opt.MapFrom(s => s.WorkingHours ?? 0d))
-                .ForMember(destination => destination.AcShiftType, opt => opt.MapFrom(s => s.ShiftType))
-                .ForMember(destination => destination.AcOccupSkp, opt => opt.MapFrom(s => s.OccupSkp ?? string.Empty))
-                .ForMember(destination => destination.AcProfEduc, opt => opt.MapFrom(s => s.ProfEduc))
-                .ForMember(destination => destination.AdEmployedTo, opt => opt.MapFrom(s => s.EmployedTo))
-                .ForMember(d => d.AcZestname, s => s.MapFrom(s => s.Worker))
-                .ForMember(d => d.AnPersId, s => s.MapFrom(s => s.Id))
-                .ForMember(d => d.AcDepartm, s => s.MapFrom(s => s.Dept));
+                .ForMember(destination => destination.acJob, opt => opt.MapFrom(s => s.Job))
+                .ForMember(destination => destination.adDate, opt => opt.MapFrom(s => s.Date))
+                .ForMember(destination => destination.acOccup, opt => opt.MapFrom(s => s.Occup ?? string.Empty))
+                .ForMember(destination => destination.acCostDrv, opt => opt.MapFrom(s => s.CostDrv))
+                .ForMember(destination => destination.acLeader, opt => opt.MapFrom(s => s.Leader))
+                .ForMember(destination => destination.adDateEnd, opt => opt.MapFrom(s => s.DateEnd))
+                .ForMember(destination => destination.acActive, opt => opt.MapFrom(s => "T"))
+                .ForMember(destination => destination.acBeneLos, opt => opt.MapFrom(s => s.BeneLos ?? string.Empty))
+                .ForMember(destination => destination.acEmploymentType, opt => opt.MapFrom(s => s.EmploymentType ?? string.Empty))
+                .ForMember(destination => destination.anWorkingHours, opt => opt.MapFrom(s => s.WorkingHours ?? 0d))
+                .ForMember(destination => destination.acShiftType, opt => opt.MapFrom(s => s.ShiftType))
+                .ForMember(destination => destination.acOccupSKP, opt => opt.MapFrom(s => s.OccupSkp ?? string.Empty))
+                .ForMember(destination => destination.acProfEduc, opt => opt.MapFrom(s => s.ProfEduc))
+                .ForMember(destination => destination.adEmployedTo, opt => opt.MapFrom(s => s.EmployedTo))
+                .ForMember(d => d.acWorker, s => s.MapFrom(s => s.Worker))
+                .ForMember(d => d.anId, s => s.MapFrom(s => s.Id))
+                .ForMember(d => d.acDept, s => s.MapFrom(s => s.Dept))
+                .ForMember(destination => destination.acInsertedFrom, opt => opt.MapFrom(s => s.InsertedFrom))
+                .ForMember(destination => destination.acActualEducation, opt => opt.MapFrom(s => s.ActualEducation))
+                .ForMember(destination => destination.adTimeIns, opt => opt.MapFrom(s => s.TimeIns))
+                .ForMember(destination => destination.adTimeChg, opt => opt.MapFrom(s => s.TimeChg))
+                .ForMember(destination => destination.anUserIns, opt => opt.MapFrom(s => s.UserIns))
+                .ForMember(destination => destination.anUserChg, opt => opt.MapFrom(s => s.UserChg))
+                .ForMember(destination => destination.acBeneLOSInc, opt => opt.MapFrom(s => s.BeneLosinc))
+                .ForMember(destination => destination.acWorkingSaturday, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.WorkingSaturday)))
+                .ForMember(destination => destination.acWorkingSunday, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.WorkingSunday)));
 
             // Copies the VHrPrsnHealth view row into the public EmployeeHealth shape, including
-            // AnQId as DiseaseId and DiseaseName, which the write map does not send back.
+            // AnQId as QId, and DiseaseName, which the write map does not send back.
             // AcPhysicalMalfunctHelpService goes through BooleanHelper.FlagToBoolean. Descr is
             // trimmed, with null becoming empty text: "  note " becomes "note", and null becomes
             // "".
             CreateMap<VHrPrsnHealth, EmployeeHealth>()
                 .ForMember(destination => destination.Worker, opt => opt.MapFrom(src => src.AcWorker))
                 .ForMember(destination => destination.Id, opt => opt.MapFrom(src => src.AnId))
-                .ForMember(destination => destination.DiseaseId, opt => opt.MapFrom(src => src.AnQId))
+                .ForMember(destination => destination.QId, opt => opt.MapFrom(src => src.AnQId))
                 .ForMember(destination => destination.DisabilityCode, opt => opt.MapFrom(src => src.AcDisabilityCode))
                 .ForMember(destination => destination.Disability, opt => opt.MapFrom(src => src.AcDisability))
                 .ForMember(destination => destination.CreationCause, opt => opt.MapFrom(src => src.AcCreatonCause))
@@ -68,8 +75,8 @@ namespace LanreVex.WebApi
             // Reverse of the read map, but it targets the THrPrsnHealth table rather than the
             // view. The boolean is turned back into a flag by BooleanHelper.BooleanToFlag. Descr
             // is trimmed and DiseaseCode defaults to empty text when null. Every other field is
-            // copied as given, so null values reach the table unchanged. DiseaseId and DiseaseName
-            // have no column here and are dropped on write.
+            // copied as given, so null values reach the table unchanged. DiseaseName has
+            // no column here and is dropped on write.
             CreateMap<EmployeeHealth, THrPrsnHealth>()
                 .ForMember(destination => destination.AcWorker, opt => opt.MapFrom(src => src.Worker))
                 .ForMember(destination => destination.AnId, opt => opt.MapFrom(src => src.Id))
@@ -86,7 +93,12 @@ namespace LanreVex.WebApi
                 .ForMember(destination => destination.AcDescr, opt => opt.MapFrom(src => src.Descr != null ? src.Descr.Trim() : string.Empty))
                 .ForMember(destination => destination.AcDiseaseCode, opt => opt.MapFrom(src => src.DiseaseCode ?? string.Empty))
                 .ForMember(destination => destination.AcFoundation, opt => opt.MapFrom(src => src.Foundation))
-                .ForMember(destination => destination.AcResidualAbilityWork, opt => opt.MapFrom(src => src.ResidualAbilityWork));
+                .ForMember(destination => destination.AcResidualAbilityWork, opt => opt.MapFrom(src => src.ResidualAbilityWork))
+                .ForMember(destination => destination.AnUserIns, opt => opt.Ignore())
+                .ForMember(destination => destination.AnUserChg, opt => opt.Ignore())
+                .ForMember(destination => destination.AdTimeIns, opt => opt.Ignore())
+                .ForMember(destination => destination.AdTimeChg, opt => opt.Ignore())
+                .ForMember(destination => destination.AnQid, opt => opt.MapFrom(s => s.QId));
         }
     }
 }
