@@ -18,7 +18,7 @@ namespace LanreVex.WebApi
 		partial void Maps23()
         {
 
-			// Maps API contract to stored record. Anactive is "F" only when IsActive is exactly
+			// Maps API contract to stored record. AcCloseType is "F" only when IsActive is exactly
 			// true; false or null both store "Z". MobileType, WorkTime and TCRCode store an empty
 			// string when null, while the other text fields pass null through unchanged. IsMobile
 			// is converted by BooleanHelper.BooleanToFlag instead of being copied directly. Every
@@ -27,117 +27,117 @@ namespace LanreVex.WebApi
 			CreateMap<Contracts.PaFiscalWorkPlace, THeFiscalWorkPlace>()
 				.ForMember
 				(
-					s => s.Anqid,
+					s => s.AnQid,
 					opt => opt.MapFrom(s => s.QId)
 				)
 				.ForMember
 				(
-					s => s.Anmobile,
+					s => s.AcMobile,
 					opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.IsMobile))
 				)
 				.ForMember
 				(
-					s => s.Anactive,
+					s => s.AcCloseType,
 					opt => opt.MapFrom(s => s.IsActive == true ? "F" : "Z")
 				)
 				.ForMember
 				(
-					s => s.Anstartdate,
+					s => s.AdStartDate,
 					opt => opt.MapFrom(s => s.StartDate)
 				)
 				.ForMember
 				(
-					s => s.Anmobiletype,
+					s => s.AcMobileType,
 					opt => opt.MapFrom(s => s.MobileType ?? string.Empty)
 				)
 				.ForMember
 				(
-					s => s.Description,
+					s => s.AcDesc,
 					opt => opt.MapFrom(s => s.Description)
 				)
 				.ForMember
 				(
-					s => s.Note,
+					s => s.AcNote,
 					opt => opt.MapFrom(s => s.Note)
 				)
 				.ForMember
 				(
-					s => s.Anpurpose,
+					s => s.AcSpecPurpose,
 					opt => opt.MapFrom(s => s.SpecialPurpose)
 				)
 				.ForMember
 				(
-					s => s.Antimeout,
+					s => s.AnTimeOut,
 					opt => opt.MapFrom(s => s.TimeOut)
 				)
 				.ForMember
 				(
-					s => s.Anstreet,
+					s => s.AcStreet,
 					opt => opt.MapFrom(s => s.Street)
 				)
 				.ForMember
 				(
-					s => s.Ananumher,
+					s => s.AcHouseNo,
 					opt => opt.MapFrom(s => s.HouseNumber)
 				)
 				.ForMember
 				(
-					s => s.Ananumheradd,
+					s => s.AcHouseNoAdd,
 					opt => opt.MapFrom(s => s.HouseNumberAdditional)
 				)
 				.ForMember
 				(
-					s => s.Ancity,
+					s => s.AcCity,
 					opt => opt.MapFrom(s => s.City)
 				)
 				.ForMember
 				(
-					s => s.Anztpost,
+					s => s.AcPost,
 					opt => opt.MapFrom(s => s.Post)
 				)
 				.ForMember
 				(
-				  s => s.Anmunicip,
+				  s => s.AcMunicip,
 				  opt => opt.MapFrom(s => s.Municip)
 				)
 				.ForMember
 				(
-						s => s.Ankatastcislo,
+						s => s.AcCadastralNumber,
 						opt => opt.MapFrom(s => s.CadastralNumber)
 				   )
 				.ForMember
 				(
-						s => s.Ankatastcisloparc,
+						s => s.AcCadastralBuildingNumber,
 						opt => opt.MapFrom(s => s.CadastralBuildingNumber)
 				)
 				.ForMember
 				(
-						s => s.Ankatuze,
+						s => s.AcCadastralSectionNumber,
 						opt => opt.MapFrom(s => s.CadastralSectionNumber)
 				)
 				.ForMember
 				(
-					s => s.Anokres,
+					s => s.AcOtherTypeWp,
 					opt => opt.MapFrom(s => s.OtherType)
 				)
 				.ForMember
 				(
-					s => s.Antimelist,
+					s => s.AcWorkTime,
 					opt => opt.MapFrom(s => s.WorkTime != null ? s.WorkTime : string.Empty)
 				)
 				.ForMember
 				(
-					s => s.Anpurpose,
+					s => s.AcSpecPurpose,
 					opt => opt.MapFrom(s => s.SpecialPurpose)
 				)
 				.ForMember
 				(
-					s => s.Adregtime,
+					s => s.AdRegTime,
 					opt => opt.MapFrom(s => s.RegTime)
 				)
 				.ForMember
 				(
-					s => s.Anclerkid,
+					s => s.AnClerk,
 					opt => opt.MapFrom(s => s.Clerk)
 				)
 				.ForMember
@@ -174,68 +174,86 @@ namespace LanreVex.WebApi
 				(
 					s => s.AcTCRCode,
 					opt => opt.MapFrom(s => s.TCRCode ?? string.Empty)
-				);
+				)
+                .ForMember(d => d.AcMunicipNavigation, o => o.Ignore())
+                .ForMember(d => d.AdDateVat, o => o.Ignore())
+                .ForMember(d => d.AcInternalDoc, o => o.Ignore())
+                .ForMember(d => d.AdTimeIns, o => o.Ignore())
+                .ForMember(d => d.AnUserIns, o => o.Ignore())
+                .ForMember(d => d.AdTimeChg, o => o.Ignore())
+                .ForMember(d => d.AnUserChg, o => o.Ignore())
+                .ForMember(d => d.AdCloseDate, o => o.MapFrom(s => s.CloseDate))
+                .ForMember(d => d.ClerkNavigation, o => o.Ignore())
+                .ForMember(d => d.AcName, o => o.Ignore());
 
-			// WorkflowInstance is the AnTaskInstId of the last item in LinkDocumentsWF, taken in
+			// TaskId is the AnTaskInstId of the last item in LinkDocumentsWF, taken in
 			// the collection's own enumeration order. A null or empty collection gives null rather
 			// than throwing, so callers must accept a result with no workflow instance.
 			CreateMap<TMnDocuments, Contracts.PaDocumentCreateResult>()
 				.ForMember
 				(
-					s => s.Code,
+					s => s.AcKey,
 					opt => opt.MapFrom(s => s.AcKey)
 				)
 				.ForMember
 				(
-					s => s.WorkflowInstance,
+					s => s.TaskId,
 					opt => opt.MapFrom(s => s.LinkDocumentsWF != null && s.LinkDocumentsWF.Any() ? s.LinkDocumentsWF.Last().AnTaskInstId : (int?)null)
 				)
 				.ForMember
 				(
-					s => s.Qid,
+					s => s.Id,
 					opt => opt.MapFrom(s => s.AnQid)
-				);
+				)
+                .ForMember(d => d.AttachmentPaasErrors, o => o.Ignore())
+                .ForMember(d => d.Error, o => o.Ignore())
+                .ForMember(d => d.DocumentStorage, o => o.Ignore());
 
 			// Builds one journal line from a cash register entry and its yearly number record.
 			// Type, value, year and number come from CashReg, while the shown number and document
-			// date come from CashRegDocYearNo. CashRegisterName is empty when the related document
+			// date come from CashRegDocYearNo. DocTypeName is empty when the related document
 			// type is not attached, for example when it was not loaded with the query.
 			CreateMap<CashRegDocYearDto, Contracts.PaCashRegJournal>()
 				.ForMember
 				(
-					s => s.CashRegisterTypeCode,
+					s => s.DocType,
 					opt => opt.MapFrom(s => s.CashReg.Acdoctype)
 				)
 				.ForMember
 				(
-					s => s.DocYearNo,
+					s => s.YearNoDocType,
 					opt => opt.MapFrom(s => s.CashRegDocYearNo.AcDocTypeView)
 				)
 				.ForMember
 				(
-					s => s.CashRegisterName,
+					s => s.DocTypeName,
 					opt => opt.MapFrom(s => s.CashReg.AcdoctypeNavigation != null ? s.CashReg.AcdoctypeNavigation.AcName : string.Empty )
 				)
 				.ForMember
 				(
-					s => s.DocumentDate,
+					s => s.Finished,
 					opt => opt.MapFrom(s => s.CashRegDocYearNo.AdTimeIns)
 				)
 				.ForMember
 				(
-					s => s.Value,
+					s => s.Amount,
 					opt => opt.MapFrom(s => s.CashReg.Anvalue)
 				)
 				.ForMember
 				(
-					s => s.DocYear,
+					s => s.Year,
 					opt => opt.MapFrom(s => s.CashReg.AnDocYear)
 				)
 				.ForMember
 				(
 					s => s.DocNumber,
 					opt => opt.MapFrom(s => s.CashReg.AnDocNo)
-				);
+				)
+                .ForMember(d => d.DocTypeView, o => o.Ignore())
+                .ForMember(d => d.PaymentType, o => o.Ignore())
+                .ForMember(d => d.Subject, o => o.MapFrom(s => s.CashReg.Acsubject))
+                .ForMember(d => d.JournalId, o => o.MapFrom(s => s.CashReg.Ackey))
+                .ForMember(d => d.JournalIdView, o => o.MapFrom(s => s.CashReg.AckeyView));
 		}
 	}
 }
