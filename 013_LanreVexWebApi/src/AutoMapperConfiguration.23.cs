@@ -175,16 +175,16 @@ namespace LanreVex.WebApi
 					s => s.AcTCRCode,
 					opt => opt.MapFrom(s => s.TCRCode ?? string.Empty)
 				)
-                .ForMember(d => d.AcMunicipNavigation, o => o.Ignore())
-                .ForMember(d => d.AdDateVat, o => o.Ignore())
-                .ForMember(d => d.AcInternalDoc, o => o.Ignore())
-                .ForMember(d => d.AdTimeIns, o => o.Ignore())
-                .ForMember(d => d.AnUserIns, o => o.Ignore())
-                .ForMember(d => d.AdTimeChg, o => o.Ignore())
-                .ForMember(d => d.AnUserChg, o => o.Ignore())
-                .ForMember(d => d.AdCloseDate, o => o.MapFrom(s => s.CloseDate))
-                .ForMember(d => d.ClerkNavigation, o => o.Ignore())
-                .ForMember(d => d.AcName, o => o.Ignore());
+				.ForMember(d => d.AcMunicipNavigation, o => o.Ignore())
+				.ForMember(d => d.AdDateVat, o => o.Ignore())
+				.ForMember(d => d.AcInternalDoc, o => o.Ignore())
+				.ForMember(d => d.AdTimeIns, o => o.Ignore())
+				.ForMember(d => d.AnUserIns, o => o.Ignore())
+				.ForMember(d => d.AdTimeChg, o => o.Ignore())
+				.ForMember(d => d.AnUserChg, o => o.Ignore())
+				.ForMember(d => d.AdCloseDate, o => o.MapFrom(s => s.CloseDate))
+				.ForMember(d => d.ClerkNavigation, o => o.Ignore())
+				.ForMember(d => d.AcName, o => o.Ignore());
 
 			// TaskId is the AnTaskInstId of the last item in LinkDocumentsWF, taken in
 			// the collection's own enumeration order. A null or empty collection gives null rather
@@ -205,9 +205,9 @@ namespace LanreVex.WebApi
 					s => s.Id,
 					opt => opt.MapFrom(s => s.AnQid)
 				)
-                .ForMember(d => d.AttachmentPaasErrors, o => o.Ignore())
-                .ForMember(d => d.Error, o => o.Ignore())
-                .ForMember(d => d.DocumentStorage, o => o.Ignore());
+				.ForMember(d => d.AttachmentPaasErrors, o => o.Ignore())
+				.ForMember(d => d.Error, o => o.Ignore())
+				.ForMember(d => d.DocumentStorage, o => o.Ignore());
 
 			// Builds one journal line from a cash register entry and its yearly number record.
 			// Type, value, year and number come from CashReg, while the shown number and document
@@ -249,11 +249,11 @@ namespace LanreVex.WebApi
 					s => s.DocNumber,
 					opt => opt.MapFrom(s => s.CashReg.AnDocNo)
 				)
-                .ForMember(d => d.DocTypeView, o => o.Ignore())
-                .ForMember(d => d.PaymentType, o => o.Ignore())
-                .ForMember(d => d.Subject, o => o.MapFrom(s => s.CashReg.Acsubject))
-                .ForMember(d => d.JournalId, o => o.MapFrom(s => s.CashReg.Ackey))
-                .ForMember(d => d.JournalIdView, o => o.MapFrom(s => s.CashReg.AckeyView));
+				.ForMember(d => d.DocTypeView, o => o.Ignore())
+				.ForMember(d => d.PaymentType, o => o.Ignore())
+				.ForMember(d => d.Subject, o => o.MapFrom(s => s.CashReg.Acsubject))
+				.ForMember(d => d.JournalId, o => o.MapFrom(s => s.CashReg.Ackey))
+				.ForMember(d => d.JournalIdView, o => o.MapFrom(s => s.CashReg.AckeyView));
 		}
 	}
 }
