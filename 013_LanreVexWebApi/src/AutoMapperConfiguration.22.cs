@@ -118,7 +118,8 @@ namespace LanreVex.WebApi
 					opt => opt.MapFrom(s => s.AcTCRCode)
 				)
                .ForMember(dest => dest.MunicipId, m => m.Ignore())
-               .ForMember(dest => dest.Currency, m => m.Ignore());
+               .ForMember(dest => dest.Currency, m => m.Ignore())
+               .ForMember(dest => dest.Name, m => m.MapFrom(s => s.AcName));
         }
     }
 }

@@ -153,7 +153,11 @@ public partial class AutoMapperConfiguration : Profile
 		.ForMember(m => m.CheckLinkDoc, opt => opt.Ignore())
 		.ForMember(m => m.IsBuyerRMA, opt => opt.Ignore())
 		.ForMember(m => m.IsSupplRMA, opt => opt.Ignore())
-		.ForMember(m => m.MaximumCashAmount, opt => opt.Ignore());
+		.ForMember(m => m.MaximumCashAmount, opt => opt.Ignore())
+		.ForMember(m => m.HasAdditionalData, opt => opt.Ignore())
+		.ForMember(m => m.HasMessages, opt => opt.Ignore())
+		.ForMember(m => m.HasSupplierCounterPart, opt => opt.Ignore())
+		.ForMember(m => m.HasBuyerCounterPart, opt => opt.Ignore());
 
 		//THeSetSubjContactAddress
 

@@ -283,7 +283,11 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(opt => opt.IsObligDoc2, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsObligDoc2)))
             .ForMember(opt => opt.IsBuyerRMA, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsBuyerRma)))
             .ForMember(opt => opt.IsSupplRMA, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsSupplRma)))
-            .ForMember(opt => opt.MaximumCashAmount, opt => opt.Ignore());
+            .ForMember(opt => opt.MaximumCashAmount, opt => opt.Ignore())
+            .ForMember(opt => opt.HasAdditionalData, opt => opt.Ignore())
+            .ForMember(opt => opt.HasMessages, opt => opt.Ignore())
+            .ForMember(opt => opt.HasSupplierCounterPart, opt => opt.Ignore())
+            .ForMember(opt => opt.HasBuyerCounterPart, opt => opt.Ignore());
 
     }
 }
