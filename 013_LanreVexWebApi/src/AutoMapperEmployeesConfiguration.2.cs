@@ -14,90 +14,173 @@ public partial class AutoMapperEmployeesConfiguration : Profile
 {
     partial void Maps2()
     {
-        // AcUpheld exists on both sides with different types, so it needs FlagToBoolean instead of
-        // a plain copy.
+        // The view already holds AcUpheld as a boolean, so it is copied as it is.
         CreateMap<VHrPrsnFamilyMember, EmployeeFamilyMember>()
-            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld.FlagToBoolean()))
-            ;
+            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld))
+            .ForMember(opt => opt.AcSurname, opt => opt.Ignore())
+            .ForMember(opt => opt.AcName, opt => opt.Ignore())
+            .ForMember(opt => opt.AcUcn, opt => opt.Ignore())
+            .ForMember(opt => opt.AdDateBirth, opt => opt.Ignore())
+            .ForMember(opt => opt.AcCitizenship, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidPermStreet, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidPermCity, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidPermMunicip, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidPermCountry, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidTempStreet, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidTempCity, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidTempMunicip, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidTempCountry, opt => opt.Ignore())
+            .ForMember(opt => opt.AcRelative, opt => opt.Ignore())
+            .ForMember(opt => opt.AdInsuredUntil, opt => opt.Ignore())
+            .ForMember(opt => opt.AdVisaTo, opt => opt.Ignore())
+            .ForMember(opt => opt.AdDateSchoolTo, opt => opt.Ignore())
+            .ForMember(opt => opt.AcSex, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidPermPost, opt => opt.Ignore())
+            .ForMember(opt => opt.AcResidTempPost, opt => opt.Ignore())
+            .ForMember(opt => opt.AcTaxId, opt => opt.Ignore())
+            .ForMember(opt => opt.AcInsuredId, opt => opt.Ignore())
+            .ForMember(opt => opt.AcPhone, opt => opt.Ignore())
+            .ForMember(opt => opt.AcBirthPost, opt => opt.Ignore())
+            .ForMember(opt => opt.AcBirthCity, opt => opt.Ignore())
+            .ForMember(opt => opt.AcBirthSurname, opt => opt.Ignore())
+            .ForMember(opt => opt.AdVisaFrom, opt => opt.Ignore())
+            .ForMember(opt => opt.AcCountryCitizenship, opt => opt.Ignore())
+            .ForMember(opt => opt.AnMemberIncome, opt => opt.Ignore())
+            .ForMember(opt => opt.AnPercentMaintenance, opt => opt.Ignore())
+            .ForMember(opt => opt.AcSecondRelative, opt => opt.Ignore())
+            .ForMember(opt => opt.AdMaternityBegin, opt => opt.Ignore())
+            .ForMember(opt => opt.AdMaternityEnd, opt => opt.Ignore())
+            .ForMember(opt => opt.AdBreastfeedingBegin, opt => opt.Ignore())
+            .ForMember(opt => opt.AdBreastfeedingEnd, opt => opt.Ignore())
+            .ForMember(opt => opt.AcAdoptive, opt => opt.Ignore())
+            .ForMember(opt => opt.AdInsuredStart, opt => opt.Ignore())
+            .ForMember(opt => opt.AcInsureType, opt => opt.Ignore())
+            .ForMember(opt => opt.CalcZSVarPre, opt => opt.Ignore())
+            .ForMember(opt => opt.AnQId, opt => opt.Ignore());
 
-        // The reverse map writes the flag form; members other than AcUpheld copy by matching name.
+        // The reverse map copies AcUpheld back; the other members copy by matching name.
         CreateMap<EmployeeFamilyMember, VHrPrsnFamilyMember>()
-            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => d.AcUpheld.BooleanToFlag()))
+            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => d.AcUpheld))
             ;
 
         CreateMap<THrPrsnFamilyMember, EmployeeFamilyMember>()
             .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld.FlagToBoolean()))
-            ;
+            .ForMember(opt => opt.CalcZSVarPre, opt => opt.Ignore());
 
         // Only these two text fields are coalesced to empty, so a null from the client is never
         // written to AcBirthPost or AcCountryCitizenship; other null strings pass through
         // unchanged.
         CreateMap<EmployeeFamilyMember, THrPrsnFamilyMember>()
-            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => d.AcUpheld.BooleanToFlag()))
+            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.AcUpheld)))
             .ForMember(opt => opt.AcBirthPost, opt => opt.MapFrom(d => d.AcBirthPost ?? string.Empty))
             .ForMember(opt => opt.AcCountryCitizenship, opt => opt.MapFrom(d => d.AcCountryCitizenship ?? string.Empty))
-            ;
+            .ForMember(opt => opt.AnUserIns, opt => opt.Ignore())
+            .ForMember(opt => opt.AnUserChg, opt => opt.Ignore())
+            .ForMember(opt => opt.AdTimeIns, opt => opt.Ignore())
+            .ForMember(opt => opt.AdTimeChg, opt => opt.Ignore());
 
         // The same-name members are listed explicitly; only Active needs its own rule because its
         // source is the differently named AcActive flag.
         CreateMap<THrPrsnAddDoc, EmployeeVariousBookletData>()
-            .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.AcWorker))
-            .ForMember(opt => opt.AnId, opt => opt.MapFrom(s => s.AnId))
-            .ForMember(opt => opt.AcType, opt => opt.MapFrom(s => s.AcType))
+            .ForMember(opt => opt.Worker, opt => opt.MapFrom(s => s.AcWorker))
+            .ForMember(opt => opt.Id, opt => opt.MapFrom(s => s.AnId))
+            .ForMember(opt => opt.Type, opt => opt.MapFrom(s => s.AcType))
             .ForMember(opt => opt.Active, opt => opt.MapFrom(s => s.AcActive.FlagToBoolean()))
-            .ForMember(opt => opt.AcNumber, opt => opt.MapFrom(s => s.AcNumber))
-            .ForMember(opt => opt.AcSerialNo, opt => opt.MapFrom(s => s.AcSerialNo))
-            .ForMember(opt => opt.AcIssuer, opt => opt.MapFrom(s => s.AcIssuer))
-            .ForMember(opt => opt.AcCityIssue, opt => opt.MapFrom(s => s.AcCityIssue))
-            .ForMember(opt => opt.AdDateIssue, opt => opt.MapFrom(s => s.AdDateIssue))
-            .ForMember(opt => opt.AdDateValid, opt => opt.MapFrom(s => s.AdDateValid))
-            .ForMember(opt => opt.AcCategory, opt => opt.MapFrom(s => s.AcCategory))
-            .ForMember(opt => opt.AcNote, opt => opt.MapFrom(s => s.AcNote))
-            .ForMember(opt => opt.AcInsuredNo, opt => opt.MapFrom(s => s.AcInsuredNo))
-            .ForMember(opt => opt.AnQid, opt => opt.MapFrom(s => s.AnQid))
-            ;
+            .ForMember(opt => opt.Number, opt => opt.MapFrom(s => s.AcNumber))
+            .ForMember(opt => opt.SerialNo, opt => opt.MapFrom(s => s.AcSerialNo))
+            .ForMember(opt => opt.Issuer, opt => opt.MapFrom(s => s.AcIssuer))
+            .ForMember(opt => opt.CityIssue, opt => opt.MapFrom(s => s.AcCityIssue))
+            .ForMember(opt => opt.DateIssue, opt => opt.MapFrom(s => s.AdDateIssue))
+            .ForMember(opt => opt.DateValid, opt => opt.MapFrom(s => s.AdDateValid))
+            .ForMember(opt => opt.Category, opt => opt.MapFrom(s => s.AcCategory))
+            .ForMember(opt => opt.Note, opt => opt.MapFrom(s => s.AcNote))
+            .ForMember(opt => opt.InsuredNo, opt => opt.MapFrom(s => s.AcInsuredNo))
+            .ForMember(opt => opt.Qid, opt => opt.MapFrom(s => s.AnQid))
+            .ForMember(opt => opt.TypeName, opt => opt.Ignore());
 
         // Every other member maps by name; Active must be converted back to the flag form stored
         // in AcActive.
         CreateMap<EmployeeVariousBookletData, THrPrsnAddDoc>()
-            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => d.Active.BooleanToFlag()));
+            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
+            .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.Worker))
+            .ForMember(opt => opt.AnId, opt => opt.MapFrom(s => s.Id))
+            .ForMember(opt => opt.AcType, opt => opt.MapFrom(s => s.Type))
+            .ForMember(opt => opt.AcNumber, opt => opt.MapFrom(s => s.Number))
+            .ForMember(opt => opt.AcSerialNo, opt => opt.MapFrom(s => s.SerialNo))
+            .ForMember(opt => opt.AcIssuer, opt => opt.MapFrom(s => s.Issuer))
+            .ForMember(opt => opt.AcCityIssue, opt => opt.MapFrom(s => s.CityIssue))
+            .ForMember(opt => opt.AdDateIssue, opt => opt.MapFrom(s => s.DateIssue))
+            .ForMember(opt => opt.AdDateValid, opt => opt.MapFrom(s => s.DateValid))
+            .ForMember(opt => opt.AcCategory, opt => opt.MapFrom(s => s.Category))
+            .ForMember(opt => opt.AcNote, opt => opt.MapFrom(s => s.Note))
+            .ForMember(opt => opt.AnUserIns, opt => opt.Ignore())
+            .ForMember(opt => opt.AnUserChg, opt => opt.Ignore())
+            .ForMember(opt => opt.AdTimeIns, opt => opt.Ignore())
+            .ForMember(opt => opt.AdTimeChg, opt => opt.Ignore())
+            .ForMember(opt => opt.AcInsuredNo, opt => opt.MapFrom(s => s.InsuredNo))
+            .ForMember(opt => opt.AnQid, opt => opt.MapFrom(s => s.Qid));
 
-        // Same as the table map, plus AcTypeName, which only the view source supplies.
+        // Same as the table map, plus TypeName, which only the view source supplies.
         CreateMap<VHrPrsnAddDoc, EmployeeVariousBookletData>()
-            .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.AcWorker))
-            .ForMember(opt => opt.AnId, opt => opt.MapFrom(s => s.AnId))
-            .ForMember(opt => opt.AcType, opt => opt.MapFrom(s => s.AcType))
+            .ForMember(opt => opt.Worker, opt => opt.MapFrom(s => s.AcWorker))
+            .ForMember(opt => opt.Id, opt => opt.MapFrom(s => s.AnId))
+            .ForMember(opt => opt.Type, opt => opt.MapFrom(s => s.AcType))
             .ForMember(opt => opt.Active, opt => opt.MapFrom(s => s.AcActive.FlagToBoolean()))
-            .ForMember(opt => opt.AcNumber, opt => opt.MapFrom(s => s.AcNumber))
-            .ForMember(opt => opt.AcSerialNo, opt => opt.MapFrom(s => s.AcSerialNo))
-            .ForMember(opt => opt.AcIssuer, opt => opt.MapFrom(s => s.AcIssuer))
-            .ForMember(opt => opt.AcCityIssue, opt => opt.MapFrom(s => s.AcCityIssue))
-            .ForMember(opt => opt.AdDateIssue, opt => opt.MapFrom(s => s.AdDateIssue))
-            .ForMember(opt => opt.AdDateValid, opt => opt.MapFrom(s => s.AdDateValid))
-            .ForMember(opt => opt.AcCategory, opt => opt.MapFrom(s => s.AcCategory))
-            .ForMember(opt => opt.AcNote, opt => opt.MapFrom(s => s.AcNote))
-            .ForMember(opt => opt.AcInsuredNo, opt => opt.MapFrom(s => s.AcInsuredNo))
-            .ForMember(opt => opt.AnQid, opt => opt.MapFrom(s => s.AnQid))
-            .ForMember(opt => opt.AcTypeName, opt => opt.MapFrom(s => s.AcTypeName))
+            .ForMember(opt => opt.Number, opt => opt.MapFrom(s => s.AcNumber))
+            .ForMember(opt => opt.SerialNo, opt => opt.MapFrom(s => s.AcSerialNo))
+            .ForMember(opt => opt.Issuer, opt => opt.MapFrom(s => s.AcIssuer))
+            .ForMember(opt => opt.CityIssue, opt => opt.MapFrom(s => s.AcCityIssue))
+            .ForMember(opt => opt.DateIssue, opt => opt.MapFrom(s => s.AdDateIssue))
+            .ForMember(opt => opt.DateValid, opt => opt.MapFrom(s => s.AdDateValid))
+            .ForMember(opt => opt.Category, opt => opt.MapFrom(s => s.AcCategory))
+            .ForMember(opt => opt.Note, opt => opt.MapFrom(s => s.AcNote))
+            .ForMember(opt => opt.InsuredNo, opt => opt.MapFrom(s => s.AcInsuredNo))
+            .ForMember(opt => opt.Qid, opt => opt.MapFrom(s => s.AnQid))
+            .ForMember(opt => opt.TypeName, opt => opt.MapFrom(s => s.AcTypeName))
             ;
 
         CreateMap<EmployeeVariousBookletData, VHrPrsnAddDoc>()
-            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => d.Active.BooleanToFlag()))
-            ;
+            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
+            .ForMember(opt => opt.AnQid, opt => opt.MapFrom(s => s.Qid))
+            .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.Worker))
+            .ForMember(opt => opt.AcCategory, opt => opt.MapFrom(s => s.Category))
+            .ForMember(opt => opt.AnId, opt => opt.MapFrom(s => s.Id))
+            .ForMember(opt => opt.AcType, opt => opt.MapFrom(s => s.Type))
+            .ForMember(opt => opt.AcNumber, opt => opt.MapFrom(s => s.Number))
+            .ForMember(opt => opt.AcSerialNo, opt => opt.MapFrom(s => s.SerialNo))
+            .ForMember(opt => opt.AcIssuer, opt => opt.MapFrom(s => s.Issuer))
+            .ForMember(opt => opt.AcCityIssue, opt => opt.MapFrom(s => s.CityIssue))
+            .ForMember(opt => opt.AdDateIssue, opt => opt.MapFrom(s => s.DateIssue))
+            .ForMember(opt => opt.AdDateValid, opt => opt.MapFrom(s => s.DateValid))
+            .ForMember(opt => opt.AcNote, opt => opt.MapFrom(s => s.Note))
+            .ForMember(opt => opt.AcInsuredNo, opt => opt.MapFrom(s => s.InsuredNo))
+            .ForMember(opt => opt.AcTypeName, opt => opt.MapFrom(s => s.TypeName));
 
 		// A one-way map: employment records are only read into EmployeeWorkExperience here, with
 		// no reverse map back to THrPrsnEmplRec.
 		CreateMap<THrPrsnEmplRec, EmployeeWorkExperience>()
-            .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(p => p.AcWorker))
-            .ForMember(opt => opt.AnId, opt => opt.MapFrom(p => p.AnId))
-            .ForMember(opt => opt.AnQId, opt => opt.MapFrom(p => p.AnQId))
-            .ForMember(opt => opt.AdBegin, opt => opt.MapFrom(p => p.AdBegin))
-            .ForMember(opt => opt.AdEnd, opt => opt.MapFrom(p => p.AdEnd))
-            .ForMember(opt => opt.AdTrialPeriodEnd, opt => opt.MapFrom(p => p.AdTrialPeriodEnd))
-            .ForMember(opt => opt.AcLOSType, opt => opt.MapFrom(p => p.AcLOSType))
-            .ForMember(opt => opt.AcLOS, opt => opt.MapFrom(p => p.AcLOS))
-            .ForMember(opt => opt.AcNote, opt => opt.MapFrom(p => !String.IsNullOrEmpty(p.AcNote) ? p.AcNote.Trim() : string.Empty))
-            .ForMember(opt => opt.AnStatus, opt => opt.MapFrom(p => p.AnStatus))
-			;
+            .ForMember(opt => opt.Worker, opt => opt.MapFrom(p => p.AcWorker))
+            .ForMember(opt => opt.Id, opt => opt.MapFrom(p => p.AnId))
+            .ForMember(opt => opt.QId, opt => opt.MapFrom(p => p.AnQId))
+            .ForMember(opt => opt.Begin, opt => opt.MapFrom(p => p.AdBegin))
+            .ForMember(opt => opt.End, opt => opt.MapFrom(p => p.AdEnd))
+            .ForMember(opt => opt.TrialPeriodEnd, opt => opt.MapFrom(p => p.AdTrialPeriodEnd))
+            .ForMember(opt => opt.LOSType, opt => opt.MapFrom(p => p.AcLOSType))
+            .ForMember(opt => opt.LOS, opt => opt.MapFrom(p => p.AcLOS))
+            .ForMember(opt => opt.Note, opt => opt.MapFrom(p => !String.IsNullOrEmpty(p.AcNote) ? p.AcNote.Trim() : string.Empty))
+            .ForMember(opt => opt.Status, opt => opt.MapFrom(p => p.AnStatus))
+            .ForMember(opt => opt.IsTrialPeriod, opt => opt.Ignore())
+            .ForMember(opt => opt.IsCounts, opt => opt.Ignore())
+            .ForMember(opt => opt.IsVacation, opt => opt.Ignore())
+            .ForMember(opt => opt.IsJubilee, opt => opt.Ignore())
+            .ForMember(opt => opt.BeneLOS, opt => opt.MapFrom(s => s.AcBeneLOS))
+            .ForMember(opt => opt.BeneLOSInc, opt => opt.MapFrom(s => s.AcBeneLOSInc))
+            .ForMember(opt => opt.EntranceCause, opt => opt.MapFrom(s => s.AcEntranceCause))
+            .ForMember(opt => opt.CeaseCause, opt => opt.MapFrom(s => s.AcCeaseCause))
+            .ForMember(opt => opt.BeneLOSCalculation, opt => opt.Ignore())
+            .ForMember(opt => opt.BeneLOSMonths, opt => opt.Ignore())
+            .ForMember(opt => opt.AddJobPosition, opt => opt.Ignore())
+            .ForMember(opt => opt.AddTaxReduction, opt => opt.Ignore())
+            .ForMember(opt => opt.SkipLosCalculation, opt => opt.Ignore());
     }
 }
