@@ -79,8 +79,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.AdTimeIns, opt => opt.Ignore())
             .ForMember(opt => opt.AdTimeChg, opt => opt.Ignore());
 
-        // The same-name members are listed explicitly; only Active needs its own rule because its
-        // source is the differently named AcActive flag.
+        // Each column is paired with its contract name; Active is converted from the AcActive flag.
         CreateMap<THrPrsnAddDoc, EmployeeVariousBookletData>()
             .ForMember(opt => opt.Worker, opt => opt.MapFrom(s => s.AcWorker))
             .ForMember(opt => opt.Id, opt => opt.MapFrom(s => s.AnId))
@@ -98,8 +97,8 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.Qid, opt => opt.MapFrom(s => s.AnQid))
             .ForMember(opt => opt.TypeName, opt => opt.Ignore());
 
-        // Every other member maps by name; Active must be converted back to the flag form stored
-        // in AcActive.
+        // Active must be converted back to the flag form stored in AcActive; the other members
+        // are paired with their columns.
         CreateMap<EmployeeVariousBookletData, THrPrsnAddDoc>()
             .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
             .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.Worker))
