@@ -15,88 +15,129 @@ namespace LanreVex.WebApi
         partial void Maps38()
         {
 
-            // BCrewSignature is true only when AcCalendarId is exactly "201"; the comparison is
-            // ordinal and case-sensitive, so padded or differently formatted ids give false.
-            // AnColorBack goes through ToHexColor, while the attendance map uses
+            // BackgroundColor goes through ToHexColor, while the attendance map uses
             // ToHexColorNullable.
             CreateMap<TimeRecordQuery, TimeRecordResponse>()
-                .ForMember(s=>s.AcCostDrv, c=>c.MapFrom(s=>s.AcCostDrv))
-                .ForMember(s=>s.AcTypeCode, c=>c.MapFrom(s=>s.AcTypeCode))
-                .ForMember(s=>s.AcTypeName, c=>c.MapFrom(s=>s.AcTypeName))
-                .ForMember(s=>s.AdDateStart, c=>c.MapFrom(s=>s.AdDateStart))
-                .ForMember(s=>s.AdDateEnd, c=>c.MapFrom(s=>s.AdDateEnd))
-                .ForMember(s=>s.AcNote, c=>c.MapFrom(s=>s.AcNote))
-                .ForMember(s=>s.acIconName, c=>c.MapFrom(s=>s.acIconName))
-                .ForMember(s=>s.AnActualTimeMin, c=>c.MapFrom(s=>s.AnActualTimeMin))
-                .ForMember(s=>s.AnPlannedForDayTimeMin, c=>c.MapFrom(s=>s.AnPlannedForDayTimeMin))
-                .ForMember(s=>s.AnConsideredTimeMin, c=>c.MapFrom(s=>s.AnConsideredTimeMin))
-                .ForMember(s=>s.AnSaldo, c=>c.MapFrom(s=>s.AnSaldo))
-                .ForMember(s=>s.AcCurrentStatusCode, c=>c.MapFrom(s=>s.AcCurrentStatusCode))
-                .ForMember(s=>s.AcCurrentStatusName, c=>c.MapFrom(s=>s.AcCurrentStatusName))
-                .ForMember(s=>s.AnColorBack, c=>c.MapFrom(s=>s.anColorBack.ToHexColor()))
-                .ForMember(s=>s.BCrewSignature, c=>c.MapFrom(s=> s.AcCalendarId == "201"))
-                .ForMember(m => m.QId, opt => opt.MapFrom(s => s.AnQId))
+                .ForMember(s=>s.CostDrv, c=>c.MapFrom(s=>s.AcCostDrv))
+                .ForMember(s=>s.TypeCode, c=>c.MapFrom(s=>s.AcTypeCode))
+                .ForMember(s=>s.TypeName, c=>c.MapFrom(s=>s.AcTypeName))
+                .ForMember(s=>s.DateStart, c=>c.MapFrom(s=>s.AdDateStart))
+                .ForMember(s=>s.DateEnd, c=>c.MapFrom(s=>s.AdDateEnd))
+                .ForMember(s=>s.Note, c=>c.MapFrom(s=>s.AcNote))
+                .ForMember(s=>s.IconName, c=>c.MapFrom(s=>s.acIconName))
+                .ForMember(s=>s.ActualTimeMin, c=>c.MapFrom(s=>s.AnActualTimeMin))
+                .ForMember(s=>s.PlannedForDayTimeMin, c=>c.MapFrom(s=>s.AnPlannedForDayTimeMin))
+                .ForMember(s=>s.ConsideredTimeMin, c=>c.MapFrom(s=>s.AnConsideredTimeMin))
+                .ForMember(s=>s.Saldo, c=>c.MapFrom(s=>s.AnSaldo))
+                .ForMember(s=>s.CurrentStatusCode, c=>c.MapFrom(s=>s.AcCurrentStatusCode))
+                .ForMember(s=>s.CurrentStatusName, c=>c.MapFrom(s=>s.AcCurrentStatusName))
+                .ForMember(s=>s.BackgroundColor, c=>c.MapFrom(s=>s.anColorBack.ToHexColor()))
+                .ForMember(m => m.AnQId, opt => opt.MapFrom(s => s.AnQId))
                 .ForMember(m => m.Worker, opt => opt.MapFrom(s => s.AcWorker))
                 .ForMember(m => m.FirstName, opt => opt.MapFrom(s => s.AcFirstName))
                 .ForMember(m => m.LastName, opt => opt.MapFrom(s => s.AcLastName))
                 .ForMember(m => m.WorkerDept, opt => opt.MapFrom(s => s.AcWorkerDept))
                 .ForMember(m => m.CalendarId, opt => opt.MapFrom(s => s.AcCalendarId))
-                .ForMember(m => m.CalendarDept, opt => opt.MapFrom(s => s.AcCalendarDept));
+                .ForMember(m => m.CalendarDept, opt => opt.MapFrom(s => s.AcCalendarDept))
+                .ForMember(s => s.IconBinary, c => c.Ignore())
+                .ForMember(s => s.IsAbsence, c => c.Ignore())
+                .ForMember(s => s.DateStartPlan, c => c.MapFrom(x => x.AdDateStartPlan))
+                .ForMember(s => s.DateEndPlan, c => c.MapFrom(x => x.AdDateEndPlan))
+                .ForMember(s => s.RowInDay, c => c.MapFrom(x => x.AnRowInDay))
+                .ForMember(s => s.Job, c => c.MapFrom(x => x.AcJob))
+                .ForMember(s => s.ET, c => c.MapFrom(x => x.AcET))
+                .ForMember(s => s.Location, c => c.MapFrom(x => x.AcLocation));
 
-            // Only identity, worker, dates, calendar and set fields are mapped here; every other
+            // Only identity, worker, dates and calendar are mapped here; every other
             // TimeRecordResponse member is left to AutoMapper's default handling.
             CreateMap<FHrCalendarOverlapCheck202, TimeRecordResponse>()
                 .ForMember(s=>s.AnQId, c=>c.MapFrom(s=>s.AnQId))
-                .ForMember(s=>s.AcWorker, c=>c.MapFrom(s=>s.AcWorker))
-                .ForMember(s=>s.AdDateStart, c=>c.MapFrom(s=>s.AdDateStart))
-                .ForMember(s=>s.AdDateEnd, c=>c.MapFrom(s=>s.AdDateEnd))
-                .ForMember(s=>s.AcCalendarID, c=>c.MapFrom(s=>s.AcCalendarID))
-                .ForMember(s=>s.AcSetOf, c=>c.MapFrom(s=>s.AcSetOf))
-                .ForMember(s=>s.AcName, c=>c.MapFrom(s=>s.AcName));
+                .ForMember(s=>s.Worker, c=>c.MapFrom(s=>s.AcWorker))
+                .ForMember(s=>s.DateStart, c=>c.MapFrom(s=>s.AdDateStart))
+                .ForMember(s=>s.DateEnd, c=>c.MapFrom(s=>s.AdDateEnd))
+                .ForMember(s=>s.CalendarId, c=>c.MapFrom(s=>s.AcCalendarID))
+                .ForMember(s => s.FirstName, c => c.Ignore())
+                .ForMember(s => s.LastName, c => c.Ignore())
+                .ForMember(s => s.WorkerDept, c => c.Ignore())
+                .ForMember(s => s.CalendarDept, c => c.Ignore())
+                .ForMember(s => s.CostDrv, c => c.Ignore())
+                .ForMember(s => s.TypeCode, c => c.Ignore())
+                .ForMember(s => s.TypeName, c => c.Ignore())
+                .ForMember(s => s.Note, c => c.Ignore())
+                .ForMember(s => s.BackgroundColor, c => c.Ignore())
+                .ForMember(s => s.IconName, c => c.Ignore())
+                .ForMember(s => s.IconBinary, c => c.Ignore())
+                .ForMember(s => s.ActualTimeMin, c => c.Ignore())
+                .ForMember(s => s.PlannedForDayTimeMin, c => c.Ignore())
+                .ForMember(s => s.ConsideredTimeMin, c => c.Ignore())
+                .ForMember(s => s.Saldo, c => c.Ignore())
+                .ForMember(s => s.IsAbsence, c => c.Ignore())
+                .ForMember(s => s.CurrentStatusCode, c => c.Ignore())
+                .ForMember(s => s.CurrentStatusName, c => c.Ignore())
+                .ForMember(s => s.DateStartPlan, c => c.Ignore())
+                .ForMember(s => s.DateEndPlan, c => c.Ignore())
+                .ForMember(s => s.RowInDay, c => c.Ignore())
+                .ForMember(s => s.Job, c => c.Ignore())
+                .ForMember(s => s.ET, c => c.MapFrom(x => x.AcET))
+                .ForMember(s => s.Location, c => c.Ignore());
             
             // AnColorBack may be null in the source, hence the nullable hex conversion.
             CreateMap<TimeAttendanceQuery, TimeAttendanceResponse>()
-                .ForMember(s=>s.AnAbsence, c=>c.MapFrom(s=>s.AnAbsence))
-                .ForMember(s=>s.AnActualTimeMin, c=>c.MapFrom(s=>s.AnActualTimeMin))
-                .ForMember(s=>s.AcCalendarId, c=>c.MapFrom(s=>s.AcCalendarId))
-                .ForMember(s=>s.AnColorBack, c=>c.MapFrom(s=>s.AnColorBack.ToHexColorNullable()))
-                .ForMember(s=>s.AnConsideredTimeMin, c=>c.MapFrom(s=>s.AnConsideredTimeMin))
-                .ForMember(s=>s.AcFirstName, c=>c.MapFrom(s=>s.AcFirstName))
-                .ForMember(s=>s.AcIconName, c=>c.MapFrom(s=>s.AcIconName))
-                .ForMember(s=>s.AcLastName, c=>c.MapFrom(s=>s.AcLastName))
-                .ForMember(s=>s.AnPlannedForDayTimeMin, c=>c.MapFrom(s=>s.AnPlannedForDayTimeMin))
-                .ForMember(s=>s.AcType2, c=>c.MapFrom(s=>s.AcType2))
-                .ForMember(s=>s.AcTypeName, c=>c.MapFrom(s=>s.AcTypeName))
-                .ForMember(s=>s.AcWorker, c=>c.MapFrom(s=>s.AcWorker))
-                .ForMember(s=>s.AcWorkerDept, c=>c.MapFrom(s=>s.AcWorkerDept));
+                .ForMember(s=>s.Absence, c=>c.MapFrom(s=>s.AnAbsence))
+                .ForMember(s=>s.ActualTimeMin, c=>c.MapFrom(s=>s.AnActualTimeMin))
+                .ForMember(s=>s.CalendarId, c=>c.MapFrom(s=>s.AcCalendarId))
+                .ForMember(s=>s.ColorBack, c=>c.MapFrom(s=>s.AnColorBack.ToHexColorNullable()))
+                .ForMember(s=>s.ConsideredTimeMin, c=>c.MapFrom(s=>s.AnConsideredTimeMin))
+                .ForMember(s=>s.FirstName, c=>c.MapFrom(s=>s.AcFirstName))
+                .ForMember(s=>s.IconName, c=>c.MapFrom(s=>s.AcIconName))
+                .ForMember(s=>s.LastName, c=>c.MapFrom(s=>s.AcLastName))
+                .ForMember(s=>s.PlannedForDayTimeMin, c=>c.MapFrom(s=>s.AnPlannedForDayTimeMin))
+                .ForMember(s=>s.Type2, c=>c.MapFrom(s=>s.AcType2))
+                .ForMember(s=>s.TypeName, c=>c.MapFrom(s=>s.AcTypeName))
+                .ForMember(s=>s.Worker, c=>c.MapFrom(s=>s.AcWorker))
+                .ForMember(s=>s.WorkerDept, c=>c.MapFrom(s=>s.AcWorkerDept))
+                .ForMember(s => s.CurrentStatusCode, c => c.Ignore())
+                .ForMember(s => s.CurrentStatusName, c => c.Ignore())
+                .ForMember(s => s.Note, c => c.Ignore());
                 
             // Post code and name are trimmed, and a null or empty value becomes String.Empty, so
             // callers never receive null or padded text for these two fields. Region and
             // municipality name fall back to an empty string when the navigation is not loaded, so
             // those navigations must be included in the query or the fields come back empty.
             CreateMap<VHeLookPostCode, PaPost>()
-                .ForMember(s=>s.AcPost, c=>c.MapFrom(s=>
+                .ForMember(s=>s.Post, c=>c.MapFrom(s=>
                     !String.IsNullOrEmpty(s.AcPost) 
                         ? s.AcPost.Trim() 
                         : String.Empty))
-                .ForMember(s=>s.AcName, c=>c.MapFrom(s=>
+                .ForMember(s=>s.Name, c=>c.MapFrom(s=>
                     !String.IsNullOrEmpty(s.AcName) 
                         ? s.AcName.Trim() 
                         : String.Empty))
-                .ForMember(s=>s.AcRegion, c=>c.MapFrom(s=>s.AcPostNavigation != null 
+                .ForMember(s=>s.Region, c=>c.MapFrom(s=>s.AcPostNavigation != null 
                     ? s.AcPostNavigation.AcRegion 
                     : string.Empty))
-                .ForMember(s=>s.AcMunicipCode, c=>c.MapFrom(s=>s.AcMunicipCode))
-                .ForMember(s=>s.AcMunicipCodeName, c=>c.MapFrom(s=>s.AcMunicipCodeNavigation != null 
+                .ForMember(s=>s.MunicipId, c=>c.MapFrom(s=>s.AcMunicipCode))
+                .ForMember(s=>s.Municip, c=>c.MapFrom(s=>s.AcMunicipCodeNavigation != null 
                     ? s.AcMunicipCodeNavigation.AcName 
                     : string.Empty));
 
-            // AnAmount is sent as text built with ToString() under the current culture, so the
+            // Acvalue is sent as text built with ToString() under the current culture, so the
             // decimal separator follows the server culture; changing the target type or culture
-            // changes the transmitted format. AcType becomes CoDocType.
+            // changes the transmitted format. AcType becomes Type.
             CreateMap<VHeViewDocAdvance, PaConnectionData>()
-                .ForMember(s=>s.AnAmount, c=>c.MapFrom(s => s.AnForPay.ToString()))
-                .ForMember(s=>s.CoDocType, c=>c.MapFrom(s=>s.AcType));
+                .ForMember(s=>s.Acvalue, c=>c.MapFrom(s => s.AnForPay.ToString()))
+                .ForMember(s=>s.Type, c=>c.MapFrom(s=>s.AcType))
+                .ForMember(s => s.Aclnkkey, c => c.Ignore())
+                .ForMember(s => s.AclnkkeyView, c => c.Ignore())
+                .ForMember(s => s.OrderType, c => c.Ignore())
+                .ForMember(s => s.FiscError, c => c.Ignore())
+                .ForMember(s => s.Success, c => c.Ignore())
+                .ForMember(s => s.LPFR, c => c.Ignore())
+                .ForMember(s => s.LPFRJson, c => c.Ignore())
+                .ForMember(s => s.LPFRServer, c => c.Ignore())
+                .ForMember(s => s.LPFRCheckServer, c => c.Ignore())
+                .ForMember(s => s.Date, c => c.MapFrom(x => x.AdDate))
+                .ForMember(s => s.DocTypeNavigation, c => c.Ignore());
             
         }    
     }
