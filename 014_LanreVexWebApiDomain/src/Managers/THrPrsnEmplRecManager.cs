@@ -130,6 +130,22 @@ namespace LanreVex.WebApiDomain.Managers
         /// </summary>
         public LOSCalculation? LOSCalculations(THrPrsnEmplRec thrPrsnEmplRec, string worker)
         {
+            LOSCalculation? result = CalculateLOS(thrPrsnEmplRec, worker);
+            if (thrPrsnEmplRec?.AdBegin != null)
+            {
+                // If the procedure returns no row, result is null and this line throws.
+                UpdateLOS(thrPrsnEmplRec.AcWorker, thrPrsnEmplRec.AnId, result.AcLOS);
+            }
+
+            return result;
+        }
+
+        /// <summary>
+        /// Returns null unless a record with a start date is given; runs the length-of-service
+        /// procedure and saves nothing.
+        /// </summary>
+        public LOSCalculation? CalculateLOS(THrPrsnEmplRec thrPrsnEmplRec, string worker)
+        {
             if (thrPrsnEmplRec != null)
             {
                 if (thrPrsnEmplRec.AdBegin != null)
@@ -143,9 +159,6 @@ namespace LanreVex.WebApiDomain.Managers
                                         .WithParameter("dDatumEnd", null)
                                         .Execute<LOSCalculation>()
                                         .FirstOrDefault();
-
-                    // If the procedure returns no row, result is null and this line throws.
-                    UpdateLOS(thrPrsnEmplRec.AcWorker, thrPrsnEmplRec.AnId, result.AcLOS);
 
                     return result;
                 }

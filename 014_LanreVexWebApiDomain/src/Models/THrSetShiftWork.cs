@@ -6,5 +6,6 @@ namespace LanreVex.WebApiDomain.Models
     public partial class THrSetShiftWork
     {
         public string AcCode { get; set; }
+        public string AcName { get; set; }
     }
 }

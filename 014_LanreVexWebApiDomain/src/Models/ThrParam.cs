@@ -22,5 +22,6 @@ namespace LanreVex.WebApiDomain.Models
         public string acCapWrk27 { get; set; }
         public string acVacationCurrentYear { get; set; }
         public string anVacationYr { get; set; }
+        public double? anWorkingHours { get; set; }
     }
 }

@@ -84,6 +84,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcJob { get; set; }
         public string AcJobName2 { get; set; }
         public string AcJobName3 { get; set; }
+        public string CalcLeader { get; set; }
         public string AcActualEducation { get; set; }
         public DateTime? AdDate { get; set; }
         public string AcOccup { get; set; }

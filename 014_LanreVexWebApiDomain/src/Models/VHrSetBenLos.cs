@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcName { get; set; }
         public string AcBeneLos { get; set; }
+        public int AnIncrease { get; set; }
     }
 }

@@ -30,4 +30,8 @@ public interface ITHrPrsnEmplRecManager : IBaseManager<THrPrsnEmplRec>
     /// Calculates length of service from the given employment record for that worker.
     /// </summary>
     LOSCalculation LOSCalculations(THrPrsnEmplRec thrPrsnEmplRec, string worker);
+    /// <summary>
+    /// Calculates length of service from the given employment record for that worker; saves nothing.
+    /// </summary>
+    LOSCalculation CalculateLOS(THrPrsnEmplRec thrPrsnEmplRec, string worker);
 }
