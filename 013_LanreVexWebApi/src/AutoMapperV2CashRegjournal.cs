@@ -4,9 +4,9 @@ using LanreVex.WebApi.Helpers;
 
 namespace LanreVex.WebApi
 {
-    public partial class AutoMapperV2Configuration : Profile
+    public  class AutoMapperV2CashRegjournal : Profile
     {
-        public AutoMapperV2Configuration()
+        public AutoMapperV2CashRegjournal()
         {
             CashReg();
         }

@@ -520,6 +520,7 @@ namespace LanreVex.WebApi
                 cfg.AddProfile(new AutoMapperManufacturingConfiguration());
                 cfg.AddProfile(new AutoMapperAnnouncementConfiguration());
                 cfg.AddProfile(new AutoMapperV2Configuration());
+                cfg.AddProfile(new AutoMapperV2CashRegjournal());
                 cfg.AddProfile(new AutoMapperPOCConfiguration());
                 cfg.AddProfile(new AutoMapperCashRegisterConfiguration());
                 cfg.AddProfile(new AutoMapperReceivedBillConfiguration());
