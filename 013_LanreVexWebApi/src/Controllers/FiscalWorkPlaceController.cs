@@ -12,7 +12,6 @@ using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using SELTATIX.Contracts;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Contracts.Extensions;
 using SELTATIX.Exports;
 using SELTATIX.ObvoVo;
 using LanreVex.WebApi.Contracts;
@@ -22,7 +21,6 @@ using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Models;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -202,12 +200,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "Remove",
-                    Area = (int)LogModelOut.AreaEnum.WEBAPI,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModelOut.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = err.Message,
                     Request = model.Id,
-                    Status = (int)LogModelOut.StatusEnum.Internal,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 response.Error = err.InnerException.Message;
@@ -240,12 +238,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "FiscalWorkPlace.UploadCertificate",
-                    Area = (int)LogModelOut.AreaEnum.WEBAPI,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModelOut.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data.Issuer),
-                    Status = (int)LogModelOut.StatusEnum.Internal,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return null;
@@ -271,12 +269,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut
                 {
                     Action = "FiscalWorkPlace.Certificates",
-                    Area = (int)LogModelOut.AreaEnum.WEBAPI,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)LogModelOut.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogModelOut.StatusEnum.Internal,
+                    Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
                 return null;
