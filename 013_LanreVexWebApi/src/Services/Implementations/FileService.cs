@@ -13,12 +13,14 @@ namespace LanreVex.WebApi.Services.Implementations;
 public class FileService(
     ITMnFileManager tMnFileManager,
     ITmnDocumentManager tMnDocumentManager,
+    IClassificationManager classificationManager,
     IPAASApiDocumentClient pAASApiDocumentClient,
     IMapper mapper,
     IUnitOfWork unitOfWork) : IFileService
 {
     private readonly ITMnFileManager _tMnFileManager = tMnFileManager;
     private readonly ITmnDocumentManager _tMnDocumentManager = tMnDocumentManager;
+    private readonly IClassificationManager _classificationManager = classificationManager;
     private readonly IPAASApiDocumentClient _pAASApiDocumentClient = pAASApiDocumentClient;
     private readonly IMapper _mapper = mapper;
     private readonly IUnitOfWork _unitOfWork = unitOfWork;
@@ -41,6 +43,42 @@ public class FileService(
             TotalItems = files.Count(),
             Items = result
         };
+    }
+
+    /// <summary>
+    /// Files whose name holds the search term, in the classifications the user may read.
+    /// </summary>
+    public List<PoaFileSearchResult> SearchFiles(int userId, string searchTerm, int length)
+    {
+        return ToSearchResults(_tMnFileManager.SearchFiles(searchTerm ?? "", ReadableClassifications(userId)), length);
+    }
+
+    public List<PoaFileSearchResult> SearchFilesByDocumentIds(int userId, ICollection<int> documentIds, int length)
+    {
+        return ToSearchResults(_tMnFileManager.GetFilesByDocumentIds(documentIds, ReadableClassifications(userId)), length);
+    }
+
+    public PoaFile GetFileById(int id)
+    {
+        return _mapper.Map<PoaFile>(_tMnFileManager.GetById(id));
+    }
+
+    private List<int> ReadableClassifications(int userId)
+    {
+        return _classificationManager.GetClassificationsWithPermissions(userId, null).Select(c => c.AnQid).ToList();
+    }
+
+    private static List<PoaFileSearchResult> ToSearchResults(IQueryable<WebApiDomain.Models.DocumentSystem.TMnFile> files, int length)
+    {
+        return files.Take(length).Select(f => new PoaFileSearchResult
+        {
+            Id = f.AnQid,
+            Name = f.AcFileName,
+            FileSize = f.AnFileSize ?? 0,
+            DocumentKey = f.AnDocumentQid,
+            DocumentAcKey = f.AnDocument.AcKey,
+            DocumentAcKeyView = f.AnDocument.AcKeyView
+        }).ToList();
     }
 
     /// <summary>

@@ -28,6 +28,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         IQueryable<VMnSetClassificationLook> GetAuth();
         IQueryable<VMnSetClassificationLook> Lookup(string search);
         IQueryable<VMnSetClassificationLook> GetClassificationsAuth(string search);
+        List<Classification> GetClassificationsWithPermissions(int userId, string search);
         /// <summary>
         /// Get returns the unfiltered table query.
         /// </summary>

@@ -22,6 +22,8 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// <param name="searchTerm">Search term</param>
         /// <returns>Query of TMnFile</returns>
         IQueryable<TMnFile> GetFiles(int classificationId, string fileExtension, string searchTerm);
+        IQueryable<TMnFile> SearchFiles(string searchTerm, ICollection<int> classificationIds);
+        IQueryable<TMnFile> GetFilesByDocumentIds(ICollection<int> documentIds, ICollection<int> classificationIds);
         /// <summary>
         /// Writes the changed file metadata and returns the stored row.
         /// </summary>

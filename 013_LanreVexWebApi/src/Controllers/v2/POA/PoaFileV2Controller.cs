@@ -127,11 +127,11 @@ namespace LanreVex.WebApi.Controllers.v2.POA
             var log = new LogModelOut
             {
                 Action = action,
-                Area = Enumerations.Area.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = Enumerations.LogLevel.Error,
+                LogLevel = (int)LogLevelType.Error,
                 Message = message,
-                Status = Enumerations.LogStatus.New,
+                Status = (int)LogStatusType.New,
                 UserName = UserClaimsHelper.Username(User)
             };
             _logger.LogError(log);
