@@ -6,11 +6,6 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperV2Configuration : Profile
     {
-        public AutoMapperV2Configuration()
-        {
-            CashReg();
-        }
-
         private void CashReg()
         {
             // AcKeyDisplay comes from InvoiceHelper.FormatAcKey on the raw AcKey; the other

@@ -23,6 +23,7 @@ public partial class AutoMapperV2Configuration : Profile
         SysParam();
         CompanySettings();
         WorkShift();
+        CashReg();
     }
 
     private void SysParam()
@@ -136,7 +137,16 @@ public partial class AutoMapperV2Configuration : Profile
             .ForMember(v => v.AnReserved, opt => opt
                 .MapFrom(s => s.Reserved))
             .ForMember(v => v.AcSerialNo, opt => opt
-                .MapFrom(s => s.SerialNo));
+                .MapFrom(s => s.SerialNo))
+            .ForMember(v => v.AcKey, opt => opt.Ignore())
+            .ForMember(v => v.AnNo, opt => opt.Ignore())
+            .ForMember(v => v.AcType, opt => opt.Ignore())
+            .ForMember(v => v.AcSnwotype, opt => opt.Ignore())
+            .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
+            .ForMember(v => v.AnUserIns, opt => opt.Ignore())
+            .ForMember(v => v.AnUserChg, opt => opt.Ignore())
+            .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+            .ForMember(v => v.AnQid, opt => opt.Ignore());
         
         // No reservation members are mapped here, so moves carry only identity, package, quantity
         // and due date of each serial number.
@@ -152,7 +162,19 @@ public partial class AutoMapperV2Configuration : Profile
             .ForMember(v => v.AnQty, opt => opt
                 .MapFrom(s => s.Qty))
             .ForMember(v => v.AcSerialNo, opt => opt
-                .MapFrom(s => s.SerialNo));
+                .MapFrom(s => s.SerialNo))
+            .ForMember(v => v.AcKey, opt => opt.Ignore())
+            .ForMember(v => v.AnNo, opt => opt.Ignore())
+            .ForMember(v => v.AcType, opt => opt.Ignore())
+            .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
+            .ForMember(v => v.AnUserIns, opt => opt.Ignore())
+            .ForMember(v => v.AnUserChg, opt => opt.Ignore())
+            .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+            .ForMember(v => v.AcSnwotype, opt => opt.Ignore())
+            .ForMember(v => v.AnQid, opt => opt.Ignore())
+            .ForMember(v => v.AnStockPrice, opt => opt.Ignore())
+            .ForMember(v => v.THeMoveOutNavigation, opt => opt.Ignore())
+            .ForMember(v => v.AcIdentNavigation, opt => opt.Ignore());
         
         // Every serial number is presented as a new quantity: QuantityOld is always 0 and
         // QuantityNew equals AnQty, so one row with AnQty 5 yields Quantity 5, QuantityOld 0,
@@ -181,7 +203,14 @@ public partial class AutoMapperV2Configuration : Profile
             .ForMember(v => v.PackQty, opt => opt
                 .MapFrom(s => s.AnPackQty ?? 0))
             .ForMember(v => v.Type, opt => opt
-                .MapFrom(s => s.AcType));
+                .MapFrom(s => s.AcType))
+            .ForMember(v => v.Receiver, opt => opt.Ignore())
+            .ForMember(v => v.Issuer, opt => opt.Ignore())
+            .ForMember(v => v.InvoiceType, opt => opt.Ignore())
+            .ForMember(v => v.DocType, opt => opt.Ignore())
+            .ForMember(v => v.DateDue, opt => opt.MapFrom(s => s.AdDateDue))
+            .ForMember(v => v.Date, opt => opt.Ignore())
+            .ForMember(v => v.SNType, opt => opt.Ignore());
         
         // Kept member for member identical to the THeMoveItemSerialNo map above so order and move
         // serial numbers reach MoveUpdateSerialNo in the same shape; a change to one should be
@@ -210,7 +239,14 @@ public partial class AutoMapperV2Configuration : Profile
             .ForMember(v => v.PackQty, opt => opt
                 .MapFrom(s => s.AnPackQty ?? 0))
             .ForMember(v => v.Type, opt => opt
-                .MapFrom(s => s.AcType));
+                .MapFrom(s => s.AcType))
+            .ForMember(v => v.Receiver, opt => opt.Ignore())
+            .ForMember(v => v.Issuer, opt => opt.Ignore())
+            .ForMember(v => v.InvoiceType, opt => opt.Ignore())
+            .ForMember(v => v.DocType, opt => opt.Ignore())
+            .ForMember(v => v.DateDue, opt => opt.MapFrom(s => s.AdDateDue))
+            .ForMember(v => v.Date, opt => opt.Ignore())
+            .ForMember(v => v.SNType, opt => opt.Ignore());
 
         CreateMap<ProdStTreeViewModel, ProdStTree>()
             .ReverseMap();
@@ -256,6 +292,14 @@ public partial class AutoMapperV2Configuration : Profile
         // Mapped both ways by member name alone, so the contract and entity names must stay
         // aligned.
         CreateMap<THrSetWorkShift, SetWorkShift>()
-            .ReverseMap();
+                .ForMember(d => d.AcName, o => o.Ignore())
+                .ForMember(d => d.AdTimeIns, o => o.Ignore())
+                .ForMember(d => d.AnUserIns, o => o.Ignore())
+                .ForMember(d => d.AdTimeChg, o => o.Ignore())
+                .ForMember(d => d.AnUserChg, o => o.Ignore())
+                .ForMember(d => d.AnColor, o => o.Ignore())
+                .ForMember(d => d.AcEt, o => o.Ignore())
+                .ForMember(d => d.AcHolidayEt, o => o.Ignore())
+                .ReverseMap();
     }
 }

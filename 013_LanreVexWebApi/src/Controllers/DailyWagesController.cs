@@ -6,7 +6,6 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiLibs.Helpers;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
 
@@ -369,12 +368,12 @@ namespace LanreVex.WebApi.Controllers
 				_logger.LogError(new LogModelOut
 				{
 					Action = nameof(GetImportDailyWages),
-					Area = (int)LogArea.Backend,
+					Area = (int)LogAreaType.API,
 					Domain = UserClaimsHelper.Domain(User),
 					LogLevel = (int)LogLevel.Error,
 					Message = ex.Message,
 					Request = Newtonsoft.Json.JsonConvert.SerializeObject(new { inputType, localization }),
-					Status = (int)LogStatus.Failure,
+					Status = (int)LogStatusType.Failed,
 					UserName = UserClaimsHelper.Username(User)
 				});
 
@@ -443,12 +442,12 @@ namespace LanreVex.WebApi.Controllers
 				_logger.LogError(new LogModelOut
 				{
 					Action = nameof(ImportDailyWages),
-					Area = (int)LogArea.Backend,
+					Area = (int)LogAreaType.API,
 					Domain = UserClaimsHelper.Domain(User),
 					LogLevel = (int)LogLevel.Error,
 					Message = ex.Message,
 					Request = Newtonsoft.Json.JsonConvert.SerializeObject(data),
-					Status = (int)LogStatus.Failure,
+					Status = (int)LogStatusType.Failed,
 					UserName = UserClaimsHelper.Username(User)
 				});
 

@@ -6,12 +6,10 @@ using Microsoft.AspNetCore.SignalR;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using Microsoft.IdentityModel.Tokens;
-using LanreVex.CoreLayer.Const;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Extensions;
-using LanreVex.WebApiDomain.Managers.Classes;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
@@ -245,7 +243,7 @@ public class TaskController : ControllerBase
             new LogModelOut
             {
                 Action = "Task.RunTaskAction",
-                Area = (int)LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = User.Domain(),
                 LogLevel = (int)LogLevel.Error,
                 Message = ex.Message,
@@ -341,7 +339,7 @@ public class TaskController : ControllerBase
 
         var calendarEntryModels = _tPASetCalendarEntryTypeManager.GetEntryTypeModels("0");
 
-        var model = calendarEntryModels.Where(x => x.AcActive == Activity.T && x.Name == response.Variables.AbsenceTypeDesc);
+        var model = calendarEntryModels.Where(x => x.AcActive == "T" && x.Name == response.Variables.AbsenceTypeDesc);
 
         return new AbsenceTaskVariablesResponse
         {
@@ -469,7 +467,7 @@ public class TaskController : ControllerBase
             new LogModelOut
             {
                 Action = "Task.GetTask",
-                Area = (int)LogArea.WebApi,
+                Area = (int)AreaType.WebApi,
                 Domain = User.Domain(),
                 LogLevel = (int)LogLevel.Error,
                 Message = ex.Message,

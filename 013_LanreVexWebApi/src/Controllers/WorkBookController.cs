@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
+using AutoMapper.QueryableExtensions;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
@@ -64,7 +65,7 @@ namespace LanreVex.WebApi.Controllers
             }
 
             var result = _thrPrsnEmplRecManager.GetByWorkerAndId(thrPrsnEmplRec.AcWorker, thrPrsnEmplRec.AnId)
-                .ProjectTo<EmployeeWorkExperience>(_mapper).FirstOrDefault();
+                .ProjectTo<EmployeeWorkExperience>(_mapper.ConfigurationProvider).FirstOrDefault();
 
             return result;
         }
@@ -161,7 +162,7 @@ namespace LanreVex.WebApi.Controllers
         private EmployeeWorkBookData GetEmployeeWorkBookData(string worker, DateTime date)
         {
             var employeeWorkExperiences = _thrPrsnEmplRecManager.GetAllByWorker(worker)
-                    .ProjectTo<EmployeeWorkExperience>(_mapper).ToList();
+                    .ProjectTo<EmployeeWorkExperience>(_mapper.ConfigurationProvider).ToList();
 
             var lengthOfServiceInfo = _thrPrsnEmplRecManager.GetLengthOfServiceInfo(worker, date);
 

@@ -4,13 +4,10 @@ using LanreVex.SelsaVia.Interfaces;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Enums;
-using LanreVex.WebApi.General;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Models.QueryFilters;
 using LanreVex.WebApi.Security.AuthSession;
 using LanreVex.WebApi.Security.UserAuth;
 using LanreVex.WebApi.Services.Implementations;
-using LanreVex.WebApi.Services.Implementations.v2.Licences.V2;
 using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Interfaces;
@@ -150,10 +147,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                     UserName = dto.Username,
                     Domain = dto.Domain,
                     Action = "Login",
-                    Area = LogArea.General,
+                    Area = (int)LogAreaType.API,
                     Message = "Authentication Start",
                     Status = 1,
-                    LogLevel = LogLevel.Performance,
+                    LogLevel = (int)LogLevel.Information,
                     Request = JsonConvert.SerializeObject(new { Performance = DateTime.Now - date, Time = DateTime.Now, Guid = guid })
                 });
             }
@@ -451,10 +448,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 0,
-                LogLevel = LogLevel.Error,
+                LogLevel = (int)LogLevel.Error,
                 Request = payload != null ? SerializePayload(payload) : null
             });
         }
@@ -470,10 +467,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 2,
-                LogLevel = LogLevel.Warn,
+                LogLevel = (int)LogLevel.Warning,
                 Request = payload != null ? SerializePayload(payload) : null
             });
         }
@@ -488,10 +485,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 1,
-                LogLevel = LogLevel.Performance,
+                LogLevel = (int)LogLevel.Information,
                 Request = JsonConvert.SerializeObject(new { Performance = DateTime.Now - date, Time = DateTime.Now, Guid = guid })
             });
         }
@@ -507,10 +504,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 UserName = String.IsNullOrEmpty(username) ? UserClaimsHelper.Username(User) : username,
                 Domain = String.IsNullOrEmpty(domain) ? UserClaimsHelper.Domain(User) : domain,
                 Action = "AuthLoginV2Service." + action,
-                Area = LogArea.General,
+                Area = (int)LogAreaType.API,
                 Message = message,
                 Status = 1,
-                LogLevel = LogLevel.Info,
+                LogLevel = (int)LogLevel.Information,
                 Request = SerializePayload(payload)
             });
         }
