@@ -3,11 +3,10 @@ using AutoMapper;
 namespace LanreVex.WebApi
 {
     // Profiles Startup adds whose pieces are not compiled yet (README, "AutoMapper pieces (webapi-start)"):
-    // each is built from the pieces that compile (AutoMapperV2Configuration: AutoMapperV2CashRegjournal.cs).
+    // each is built from the pieces that compile.
     public partial class AutoMapperPOSConfiguration : Profile { }
     public partial class AutoMapperVacationConfiguration : Profile { }
     public partial class AutoMapperManufacturingConfiguration : Profile { }
-    public partial class AutoMapperV2Configuration : Profile { }
     public partial class AutoMapperPOCConfiguration : Profile { }
     public partial class AutoMapperCashRegisterConfiguration : Profile { }
     public partial class AutoMapperConfigurationUserV2 : Profile { }
