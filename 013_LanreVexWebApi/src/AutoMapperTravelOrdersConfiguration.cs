@@ -273,6 +273,10 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.TravelPurposes, o => o.Ignore())
                 .ForMember(d => d.SelectedPurpose, o => o.Ignore())
                 .ForMember(d => d.ZeroMileage, o => o.Ignore())
+                .ForMember(d => d.CarRegNo, o => o.MapFrom(s => s.AcCarRegNo))
+                .ForMember(d => d.Viacle, o => o.Ignore())
+                .ForMember(d => d.SuppCarRegNo, o => o.Ignore())
+                .ForMember(d => d.SuppViacle, o => o.Ignore())
                 .ReverseMap()
                 ;
 

@@ -231,6 +231,8 @@ namespace WSTaldalix {
     [System.Runtime.Serialization.DataContractAttribute(Namespace="http://taldalix.vendor.example/")]
     public partial class GetGranulesOrderResponseBody {
         [System.Runtime.Serialization.DataMemberAttribute(IsRequired=true, Order=0)] public bool GetGranulesOrderResult;
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=1)] public string cError;
+        [System.Runtime.Serialization.DataMemberAttribute(EmitDefaultValue=false, Order=2)] public string LicenceType;
     }
 
     [System.ServiceModel.MessageContractAttribute(IsWrapped=false)]

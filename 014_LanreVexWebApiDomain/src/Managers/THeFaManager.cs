@@ -224,5 +224,10 @@ namespace LanreVex.WebApiDomain.Managers
             tHeFa.AdTimeChg = DateTime.Now;
             tHeFa.AnUserChg = userId;
         }
+
+        public string GetNameByCarRegNo(string carRegNo)
+        {
+            return DbEntitySet.Where(q => q.AcCarRegNo == carRegNo).Select(q => q.AcName).FirstOrDefault();
+        }
     }
 }

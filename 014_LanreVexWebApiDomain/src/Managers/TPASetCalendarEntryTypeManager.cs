@@ -155,6 +155,11 @@ namespace LanreVex.WebApiDomain.Managers
             return DbEntitySet.FirstOrDefault(q => q.AcSetOf == acSetOf)?.AcType;
         }
 
+        public TPASetCalendarEntryType GetBySetOf(string acSetOf)
+        {
+            return DbEntitySet.FirstOrDefault(q => q.AcSetOf == acSetOf);
+        }
+
         public bool Delete(int anQid)
         {
             TPASetCalendarEntryType entity = DbEntitySet.FirstOrDefault(q => q.AnQid == anQid);

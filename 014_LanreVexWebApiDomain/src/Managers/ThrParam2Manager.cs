@@ -68,5 +68,16 @@ namespace LanreVex.WebApiDomain.Managers
             param.AdTimeChg = DateTime.Now;
             DbEntitySet.Update(param);
         }
+
+        public void UpdateNightEntryTypeExcept(string? acNightEntryTypeExcept, int userId)
+        {
+            var param = DbEntitySet.FirstOrDefault();
+            if (param == null) return;
+
+            param.AcNightEntryTypeExcept = acNightEntryTypeExcept;
+            param.AnUserChg = userId;
+            param.AdTimeChg = DateTime.Now;
+            DbEntitySet.Update(param);
+        }
     }
 }

@@ -32,14 +32,14 @@ namespace LanreVex.WebApiDomain.Managers
 
         // Add/Edit/Delete
 
-        public SpExecResult Add(TravelOrderDistance travelOrderDistance, int userId, string docType, string worker, bool isCopy, int? anNo = default)
+        public SpExecResult Add(TravelOrderDistance travelOrderDistance, int userId, string docType, string worker, bool isCopy, int? anNo = default, VPaSetDocType documentType = null)
         {
             string dept;
             string purpose;
 
             // The document type can override the leg's department and purpose; only a null or
             // empty value on the type falls back to the leg's own value.
-            VPaSetDocType getDocType = _documentTypeManager.GetDocumentTypeById(docType);
+            VPaSetDocType getDocType = documentType ?? _documentTypeManager.GetDocumentTypeById(docType);
 
             dept = (getDocType.AcDept == null || getDocType.AcDept == string.Empty) ? travelOrderDistance.Dept : getDocType.AcDept;
             purpose = (getDocType.AcName2 == null || getDocType.AcName2 == string.Empty) ? travelOrderDistance.Purpose : getDocType.AcName2;
@@ -176,6 +176,11 @@ namespace LanreVex.WebApiDomain.Managers
         public VRwTrvlItem Get(string key, int ordinalNumber)
         {
             return DbEntitySet.FirstOrDefault(q => q.AcKey == key && q.AnNo == ordinalNumber);
+        }
+
+        public VRwTrvlItem GetLast(string key)
+        {
+            return DbEntitySet.Where(q => q.AcKey == key).OrderByDescending(o => o.AnNo).FirstOrDefault();
         }
 
         /// <summary>

@@ -7,6 +7,7 @@ namespace LanreVex.WebApiDomain.Models
     {
         public int AnQid { get; set; }
         public string AcWorkShift { get; set; }
+        public string AcName { get; set; }
         public int AnBegin { get; set; }
         public int AnEnd { get; set; }
     }

@@ -18,5 +18,6 @@ namespace LanreVex.WebApiDomain.Models
         public byte? AnCalendarRefPeriod { get; set; }
         public string AcCalendarRefPeriodStart { get; set; }
         public string AcNightShiftExcept { get; set; }
+        public string AcNightEntryTypeExcept { get; set; }
     }
 }

@@ -31,5 +31,6 @@ namespace LanreVex.WebApiDomain.Models
         public string acSubject { get; set; }
         public string acCostDrv { get; set; }
         public string acDept { get; set; }
+        public string AcCarRegNo { get; set; }
     }
 }

@@ -87,5 +87,9 @@ namespace LanreVex.WebApi.Contracts
         public string Currency { get; set; }
         public string SelectedPurpose { get; set; }
         public bool ZeroMileage { get; set; }
+        public string CarRegNo { get; set; }
+        public string Viacle { get; set; }
+        public string SuppCarRegNo { get; set; }
+        public string SuppViacle { get; set; }
     }
 }

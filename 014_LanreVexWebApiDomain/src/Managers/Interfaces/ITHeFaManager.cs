@@ -25,5 +25,6 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         IEnumerable<LookupItemResponse> GetSubtypes();
         IEnumerable<ValidationMessage> ValidateModel(FixedAsset fixedAsset);
         bool Delete(string id);
+        string GetNameByCarRegNo(string carRegNo);
     }
 }

@@ -16,6 +16,8 @@ public interface ITPASetCalendarEntryTypeManager
     /// <returns>Measure unit</returns>
     string GetEtType(string acSetOf);
 
+    TPASetCalendarEntryType GetBySetOf(string acSetOf);
+
     /// <summary>
     /// Get entry types by type H (working hours) or A (absence)
     /// </summary>

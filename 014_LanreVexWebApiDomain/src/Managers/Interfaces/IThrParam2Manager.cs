@@ -23,5 +23,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// The exception setting is written on its own, apart from the other night-shift values.
         /// </summary>
         void UpdateNightShiftExcept(string acNightShiftExcept, int userId);
+
+        void UpdateNightEntryTypeExcept(string acNightEntryTypeExcept, int userId);
     }
 }

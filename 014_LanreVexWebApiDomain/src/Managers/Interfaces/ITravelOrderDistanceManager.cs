@@ -15,10 +15,12 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
 
         VRwTrvlItem Get(string key, int ordinalNumber);
 
+        VRwTrvlItem GetLast(string key);
+
         /// <summary>
         /// anNo is optional; isCopy marks rows added as copies.
         /// </summary>
-        SpExecResult Add(TravelOrderDistance travelOrderDistance, int userId, string docType, string worker, bool isCopy, int? anNo = null);
+        SpExecResult Add(TravelOrderDistance travelOrderDistance, int userId, string docType, string worker, bool isCopy, int? anNo = null, VPaSetDocType documentType = null);
 
         SpExecResult Update(TravelOrderDistance travelOrderDistance, int userId);
 
