@@ -153,6 +153,9 @@ namespace LanreVex.WebApiDomain.Models
             // Results of the work registration procedures, read through raw SQL only.
             modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
             modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
+            // The vehicles a travel order leg may name, read only.
+            modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
+            modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");
             // This class holds no key column, and nothing reads it through this navigation.
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);

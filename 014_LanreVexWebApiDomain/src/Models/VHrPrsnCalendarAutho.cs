@@ -11,6 +11,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcJob { get; set; }
         public string AcDept { get; set; }
         public string AcActive { get; set; }
+        public string AcWorkingSaturday { get; set; }
+        public string AcWorkingSunday { get; set; }
         public byte[] AcPicture { get; set; }
     }
 }

@@ -78,6 +78,9 @@ namespace LanreVex.WebApi.Contracts
         public string Worker { get; set; }
 
         public bool IsAbsence { get; set; }
+        public bool WorkingSaturday { get; set; }
+        public bool WorkingSunday { get; set; }
+        public bool DayOff { get; set; }
         public string Operation { get; set; }
         public IEnumerable<string> Workers { get; set; }
         public string CalendarId { get; set; }

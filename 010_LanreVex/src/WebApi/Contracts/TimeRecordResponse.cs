@@ -74,5 +74,8 @@ namespace LanreVex.WebApi.Contracts
         public string AcTotalAbsence { get; set; }
         public string AcOvertime { get; set; }
         public string AcSaldo { get; set; }
+        public string YearAcTotalPlan { get; set; }
+        public string YearAcTotal { get; set; }
+        public string YearAcSaldo { get; set; }
     }
 }

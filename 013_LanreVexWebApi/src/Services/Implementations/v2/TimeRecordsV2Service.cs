@@ -1284,7 +1284,7 @@ public class TimeRecordsV2Service : ITimeRecordsV2Service
             };
 
             // Generating absence
-            var test2 = await _wFApiTimerecordClient.GetAbsenceResponse(wfUserData, absenceRequestHolder);
+            var test2 = await _wFApiTimerecordClient.GetAbsenceResponse((LanreVex.WFApi.Contracts.WFApiData)wfUserData, absenceRequestHolder);
 
             // Deleting cached template
              _tPaUserTemplateManager.Remove(tPaUserTemplate);
