@@ -98,5 +98,15 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(dest => dest.AcForeignsCode, opt => opt.MapFrom(s => s.ForeignsCode))
             .ForMember(dest => dest.AcForeignTaxDeduct, opt => opt.MapFrom(s => s.ForeignTaxDeduct));
 
+        CreateMap<Models.THeSetSubjBank, Contracts.EmployeeBankAccount>()
+            .ForMember(dest => dest.QId, opt => opt.MapFrom(s => s.AnQid))
+            .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcSubject))
+            .ForMember(dest => dest.AccountType, opt => opt.MapFrom(s => s.AcType))
+            .ForMember(dest => dest.InUse, opt => opt.Ignore());
+        CreateMap<Contracts.EmployeeBankAccount, Models.THeSetSubjBank>(MemberList.Source)
+            .ForMember(dest => dest.AnQid, opt => opt.MapFrom(s => s.QId))
+            .ForMember(dest => dest.AcSubject, opt => opt.MapFrom(s => s.Worker))
+            .ForMember(dest => dest.AcType, opt => opt.MapFrom(s => s.AccountType))
+            .ForSourceMember(s => s.InUse, opt => opt.DoNotValidate());
     }
 }

@@ -60,5 +60,15 @@ namespace LanreVex.WebApiDomain.Managers
             DbEntitySet.Update(model)
                             .Property(x => x.AnQid).IsModified = false;
         }
+
+        public THeSetSubjBank GetByQId(int qId)
+        {
+            return DbEntitySet.FirstOrDefault(s => s.AnQid == qId);
+        }
+
+        public int GetNextNo(string subjectId, string acType)
+        {
+            return (DbEntitySet.Where(s => s.AcSubject == subjectId && s.AcType == acType).Max(s => (int?)s.AnNo) ?? 0) + 1;
+        }
     }
 }

@@ -35,6 +35,13 @@ namespace LanreVex.WebApiDomain.Managers
             return maxAnId ?? 0;
         }
 
+        public List<string> GetActiveWorkerCodesForLocation(string locationCode)
+        {
+            return Context.THrPrsnGeofence
+                .Where(x => x.AcLocation == locationCode && (x.AcActive == "T" || x.AcActive == "1" || x.AcActive == "True"))
+                .Select(x => x.AcWorker).Distinct().ToList();
+        }
+
         public List<PersonGeofenceDto> GetGeofencesForUser(string acWorker)
         {
             // Inner join: an assignment whose location has no matching row in VHrSetGeofence is

@@ -384,4 +384,12 @@ public class TheMoveItemManager : BaseManager<THeMoveItem>, ITheMoveItemManager
             .AsEnumerable()
             .FirstOrDefault();
     }
+
+    public List<THeMoveItem> GetReceivedInvoiceItemsByCostDrv(string costDrv)
+    {
+        return DbEntitySet.Include(i => i.AcKeyNavigation).ThenInclude(m => m.AcIssuerNavigation)
+            .Include(i => i.AcKeyNavigation).ThenInclude(m => m.AcVerifyStatusNavigation)
+            .Where(x => x.AcCostDrv == costDrv && x.AcKeyNavigation.AcDocTypeNavigation.AcType == Enums.DocTypeAcType.Reciepts)
+            .ToList();
+    }
 }

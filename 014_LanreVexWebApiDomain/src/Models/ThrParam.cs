@@ -21,7 +21,7 @@ namespace LanreVex.WebApiDomain.Models
         public string acCapWrk26 { get; set; }
         public string acCapWrk27 { get; set; }
         public string acVacationCurrentYear { get; set; }
-        public string anVacationYr { get; set; }
+        public int? anVacationYr { get; set; }
         public double? anWorkingHours { get; set; }
     }
 }

@@ -25,7 +25,7 @@ public class DocumentMetaDataService : IDocumentMetaDataService
     {
         // Metadata is cached per domain and lookup type, so the remote client is called only on a
         // cache miss.
-        var cached = await _IDocMetaDataCache.GetOrCreateAsync(cache: auth.Domain, key: lookupType, factory: () => _pAASApiDocumentClient.GetMetaData(auth, lookupType));
+        var cached = await _IDocMetaDataCache.GetOrCreateAsync(domain: auth.Domain, metadata: lookupType, factory: () => _pAASApiDocumentClient.GetMetaData(auth, lookupType));
 
         // The cached metadata is copied into a GetMetaData object because the document manager
         // takes that type.
@@ -35,7 +35,7 @@ public class DocumentMetaDataService : IDocumentMetaDataService
         // An empty or null search text adds no criteria, so the lookup returns the unfiltered
         // list.
         if (!string.IsNullOrEmpty(find))
-            criteriaParams.Add(new CriteriaParam(response.SearchFields, CriteriaOperator.Contains, find, CriteriaParamType.String, CriteriaLogicOperator.And));
+            criteriaParams.Add(new CriteriaParam(response.SearchFields, CriteriaOperator.LIKE, find, CriteriaParamType.STRING, CriteriaLogicOperator.AND));
 
         var result = _documentManager.MetaDataLookup(response, criteriaParams);
 

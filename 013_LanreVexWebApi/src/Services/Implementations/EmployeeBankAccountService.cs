@@ -26,7 +26,7 @@ namespace LanreVex.WebApi.Services.Implementations
 
         public IEnumerable<EmployeeBankAccount> GetByWorker(string worker)
         {
-            return _mapper.ProjectTo<EmployeeBankAccount>(_bankManager.GetAllByWorker(worker)).ToList();
+            return _mapper.ProjectTo<EmployeeBankAccount>(_bankManager.GetSubjectBanks(worker, null)).ToList();
         }
 
         public EmployeeBankAccount Create(EmployeeBankAccount model, int userId)

@@ -17,4 +17,6 @@ public interface ITHeSetSubjBankManager : IBaseManager<THeSetSubjBank>
     /// </summary>
     IQueryable<THeSetSubjBank> GetSubjectBanks(string subjectId, int anNo);
     void Update(THeSetSubjBank model, int userId);
+    THeSetSubjBank GetByQId(int qId);
+    int GetNextNo(string subjectId, string acType);
 }

@@ -17,4 +17,5 @@ public interface ITHrPrsnGeofenceManager
     /// Returns the highest geofence id currently stored for the worker.
     /// </summary>
     int GetMaxAnIdForWorker(string worker);
+    List<string> GetActiveWorkerCodesForLocation(string locationCode);
 }

@@ -84,5 +84,10 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// Looks up the GTIN for an item as seen by the given subject.
         /// </summary>
         string MoveItemGetGtin(string ident, string subject);
+
+        /// <summary>
+        /// Items of received documents charged to the cost driver, with their document header.
+        /// </summary>
+        List<THeMoveItem> GetReceivedInvoiceItemsByCostDrv(string costDrv);
     }
 }

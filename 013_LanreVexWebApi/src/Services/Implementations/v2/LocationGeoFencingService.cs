@@ -341,7 +341,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
                             WorkerCode = workerDetails.AcWorker,
                             Name = workerDetails.AcName,
                             Surname = workerDetails.AcSurname,
-                            ProfilePhoto = ImageHelper.GetOptimalSizeImage(workerDetails.AcIcon),
+                            ProfilePhoto = ImageHelper.GetOptimalSizeImage(workerDetails.AcPicture),
                             Avatar = ImageHelper.GetWorkerLetterAvatar(workerDetails.AcWorker, workerDetails.AcName, workerDetails.AcSurname),
                             ActiveTimeRecord = timeRecord
                         });

@@ -16,6 +16,8 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;
 using SELTATIX.Contracts.Enums;
+using System.Xml.Linq;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApi.Services.v2.Implementations
 {
@@ -153,7 +155,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             var language = Localization.Parse(_tPaSysParamSysManager.Get().Select(p => p.AcLocalization)
                 .SingleOrDefault());
             
-            if (language != Localization.Code.SLOVENIAN || !request.IsProportional)
+            if (language != Localization.Code.SI || !request.IsProportional)
             {
                 request.VacationProportional = null;
             }
