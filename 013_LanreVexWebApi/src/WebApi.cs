@@ -553,8 +553,8 @@ namespace LanreVex.WebApi
 
             #endregion
 
-            // Managers, services and clients of the domain and this assembly under their interface I<ClassName> (in any case); caches live with the app
-            foreach (var type in new[] { typeof(MasterContextFactory).Assembly, typeof(Startup).Assembly }.SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition))
+            // Managers, services and clients of the domain, this assembly and the exports under their interface I<ClassName> (in any case); caches live with the app
+            foreach (var type in new[] { typeof(MasterContextFactory).Assembly, typeof(Startup).Assembly, typeof(SELTATIX.Exports.Services.TimeRecordPdfExportService).Assembly }.SelectMany(a => a.GetTypes()).Where(t => t.IsClass && !t.IsAbstract && !t.IsGenericTypeDefinition))
                 if (type.GetInterface("I" + type.Name, true) is Type iface && !services.Any(d => d.ServiceType == iface))
                     services.Add(new ServiceDescriptor(iface, type, type.Name.EndsWith("Cache") ? ServiceLifetime.Singleton : ServiceLifetime.Scoped));
         }
