@@ -263,7 +263,7 @@ public class TheOrderManager : BaseManager<THeOrder>, ITheOrderManager
     public OrderStockRes OrderStockRes(string acKey, int anNo, string type, string resType)
     {
         using (var cmd = Procedure(Context, "pHE_OrderStockRes", In("@cKey", acKey), In("@nNo", anNo), In("@cType", type), In("@cResType", resType),
-                   Out("@nStock", SqlDbType.Decimal), Out("@nReserved", SqlDbType.Decimal), Out("@cStatus", SqlDbType.NVarChar, 2)))
+                   Out("@nStock", SqlDbType.Money), Out("@nReserved", SqlDbType.Money), Out("@cStatus", SqlDbType.NVarChar, 2)))
         {
             cmd.ExecuteNonQuery();
             return new OrderStockRes { Stock = cmd.GetParameterData<decimal>("@nStock"), Reserved = cmd.GetParameterData<decimal>("@nReserved"), Status = cmd.GetParameterData<string>("@cStatus") };

@@ -30,8 +30,6 @@ public class VHePayOrderManager : BaseManager<VHePayOrder>, IVHePayOrderManager
         return new PagedResult<PayOrderResponse>
         {
             TotalItems = filter.Count(),
-            Sum = filter.Sum(s => s.Amount) ?? 0,
-            Currency = search.Currency,
             Items = filter.Sort(search.PrepareSort(nameof(PayOrderResponse.AcKey))).Paginate(search).ToList()
         };
     }
