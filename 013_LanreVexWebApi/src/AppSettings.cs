@@ -64,6 +64,13 @@ namespace LanreVex.WebApi
         public string SendToTestMail { get; set; }
 
         public SmtpConfig SmtpConfig { get; set; }
+
+        public SiteConfig SiteConfig { get; set; }
+
+        /// <summary>
+        /// On unless the settings turn it off, so a failed login is checked for a host blockade.
+        /// </summary>
+        public bool BlockadeCheck { get; set; } = true;
         public string ImportDataDir { get; set; }
 
 
@@ -91,5 +98,14 @@ namespace LanreVex.WebApi
         public string Password { get; set; }
 
         public string SenderAddress { get; set; }
+    }
+
+    /// <summary>
+    /// The localization of the databases this API serves; a login into a database of another
+    /// country is refused.
+    /// </summary>
+    public class SiteConfig
+    {
+        public string DatabaseLocalization { get; set; }
     }
 }

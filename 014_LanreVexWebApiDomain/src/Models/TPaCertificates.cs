@@ -20,7 +20,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcLabel { get; set; }
         public string AcState { get; set; }
         public DateTime? AdTimeIns { get; set; }
-        public int AnUserId { get; set; }
+        public int? AnUserId { get; set; }
         public int? AnUserIns { get; set; }
+        public THeFiskSettingsRs THeFiskSettingsRsNavigation { get; set; }
     }
 }

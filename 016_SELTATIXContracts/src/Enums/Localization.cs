@@ -57,6 +57,8 @@ namespace SELTATIX.Contracts.Enums
             Intl = 19,
             RO = 20,
             EE = 21,
+            Unknown = 22,
+            Any = 23,
         }
 
         /// <summary>

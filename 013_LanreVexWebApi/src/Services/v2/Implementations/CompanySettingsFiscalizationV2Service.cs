@@ -9,7 +9,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using NLog;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.Dto;
 using LanreVex.WFClient.Interfaces;
 using LanreVex.WebApi.Contracts.v2.CompanySettingsV2;
 using LanreVex.WebApiDomain;

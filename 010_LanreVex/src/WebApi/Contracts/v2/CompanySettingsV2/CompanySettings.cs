@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace LanreVex.WebApi.Contracts.v2.CompanySettingsV2
 {
@@ -49,6 +50,25 @@ namespace LanreVex.WebApi.Contracts.v2.CompanySettingsV2
         public DateTime? FiscalCounterStart { get; set; }
         public bool IsFiscaliseTip { get; set; }
         public decimal MaxCashPayment { get; set; }
+        public List<CompanySettingsFiscalizationCertificate> Certificates { get; set; }
+    }
+
+    public class CompanySettingsFiscalizationCertificate
+    {
+        public int QId { get; set; }
+        public bool Valid { get; set; }
+        public string CertId { get; set; }
+        public DateTime CertValidity { get; set; }
+        public bool IsDefault { get; set; }
+        public string Issuer { get; set; }
+        public string Note { get; set; }
+        public string Pac { get; set; }
+    }
+
+    public class CompanySettingsSet
+    {
+        public bool IsFiscaliseTip { get; set; }
+        public decimal MaxCashPayment { get; set; }
     }
 
     public class CompanySettingsData
@@ -65,6 +85,12 @@ namespace LanreVex.WebApi.Contracts.v2.CompanySettingsV2
         public string IdentSettingsState { get; set; }
         public string DocumentNoteTextA { get; set; }
         public string DocumentNoteTextB { get; set; }
+        public string FiscalServerUrl { get; set; }
+        public string FiscalMark1 { get; set; }
+        public string FiscalMark2 { get; set; }
+        public DateTime? FiscalCounterStart { get; set; }
+        public bool IsFiscaliseTip { get; set; }
+        public decimal MaxCashPayment { get; set; }
     }
 
     public class CompanySettingsLogoUpdate
@@ -89,6 +115,10 @@ namespace LanreVex.WebApi.Contracts.v2.CompanySettingsV2
         public string FiscalServer { get; set; }
         public DateTime? FiscalDate { get; set; }
         public DateTime? FiscalDateNew { get; set; }
+        public int? Gtin { get; set; }
+        public string TaxServer { get; set; }
+        public string FiscalCheckConnectionServer { get; set; }
+        public bool IsLPFREnabled { get; set; }
     }
 
     public class CompanySettingsFiscalizationUpdateCertificate

@@ -8,6 +8,7 @@ using Newtonsoft.Json;
 using System;
 using LanreVex.WFApi.Contracts;
 using SELTATIX.Contracts;
+using SELTATIX.Contracts.Enums;
 using SELTATIX.ObvoVo.Contracts;
 
 namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
@@ -68,10 +69,10 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
 
         public bool SetupFiscalization(AuthLoginRequestV2 dto, AuthUserCandidate candidate, WFApiData wfApiData, AuthSysParams sysParams, TRaMasterComSite site)
         {
-            Enums.Localization.Code localization = Enums.Localization.Parse(candidate.Localization);
+            Localization.Code localization = Localization.Parse(candidate.Localization);
             // Fiscal support needs a fiscal localization and whether AdFiscalDateNew has been
             // reached by today. A null AdFiscalDateNew makes the lifted comparison false.
-            bool localisationSupportsFiscal = Enums.Localization.IsInFiscalPrinterLocalization(localization, sysParams.AdFiscalDateNew?.Date <= DateTime.Now.Date);
+            bool localisationSupportsFiscal = Localization.IsInFiscalPrinterLocalization(localization, sysParams.AdFiscalDateNew?.Date <= DateTime.Now.Date);
             if (localisationSupportsFiscal)
             {
                 // Registration runs in the background and its outcome is only logged. The returned

@@ -1,5 +1,6 @@
 using LanreVex.WebApi.Contracts.v2;
 using SELTATIX.Contracts;
+using SELTATIX.Contracts.Enums;
 
 namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
 {
@@ -19,8 +20,8 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
         {
             // Sys params without an ISO code are treated as HR.
             var parseResult = sysParams.AcIsocode != null 
-                ? Enums.Localization.Parse(sysParams.AcIsocode) 
-                : Enums.Localization.Code.HR;
+                ? Localization.Parse(sysParams.AcIsocode) 
+                : Localization.Code.HR;
             candidate.DatabaseLocalization = (int)parseResult;
         }
 
@@ -28,19 +29,19 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
         {
             // The country code is the "CountryCode" translation in the site's default language.
             // The TryParse result is ignored, so a failed parse leaves default(Code).
-            Enums.Localization.TryParse(
+            Localization.TryParse(
                 LanreVex_Data.Localizations.Localizer.Loc.GetTranslation(
                     "CountryCode", 
-                    Enums.Lang.Parse(_appSettings.SiteConfig.DefaultLanguage)), 
-                out Enums.Localization.Code parseResult);
+                    Lang.Parse(_appSettings.DefaultLanguage)), 
+                out Localization.Code parseResult);
             candidate.Localization = parseResult.ToString();
         }
         
         public bool CheckIsDatabaseInApiLocalization(string countryCode)
         {
             // If the configured value fails to parse, the default Code is compared instead.
-            Enums.Localization.TryParse(_appSettings.SiteConfig.DatabaseLocalization, out Enums.Localization.Code parseResult);
-            return parseResult == Enums.Localization.Parse(countryCode);
+            Localization.TryParse(_appSettings.SiteConfig.DatabaseLocalization, out Localization.Code parseResult);
+            return parseResult == Localization.Parse(countryCode);
         }
     }
 }

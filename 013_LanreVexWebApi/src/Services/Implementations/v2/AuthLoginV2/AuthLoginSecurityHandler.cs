@@ -17,6 +17,7 @@ using System.Security.Claims;
 using System.Text;
 using System.Threading.Tasks;
 using SELTATIX.Contracts;
+using SELTATIX.Contracts.Enums;
 using LanreVex.WFClient.PantheonApi;
 using LanreVex.WebApi.Helpers;
 using SELTATIX.ObvoVo.Contracts;
@@ -92,7 +93,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 IsFirstUser = candidate.IsFirstUser,
                 LanguageId = candidate.LanguageId,
                 IsInServerFiscalization = candidate.IsInServerFiscalization,
-                DatabaseLocaleCode = (Enums.Localization.Code)candidate.DatabaseLocalization,
+                DatabaseLocaleCode = (Localization.Code)candidate.DatabaseLocalization,
                 IsDemo = candidate.IsDemo,
                 Licences = candidate.Licences
             });
