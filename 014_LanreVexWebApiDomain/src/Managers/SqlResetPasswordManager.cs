@@ -104,6 +104,22 @@ public class SqlResetPasswordManager : ISqlResetPasswordManager
         }
     }
 
+    public bool GetPaWeb(string userName)
+    {
+        var sql = "SELECT top 1 acPaWeb from tHE_SetSubjContact where acUserId = @username";
+        using (var cmd = this._context.Database.GetDbConnection().CreateCommand())
+        {
+            cmd.CommandText = sql;
+            cmd.Parameters.Add(new SqlParameter("@username", (object)userName ?? DBNull.Value));
+            if (cmd.Connection.State != ConnectionState.Open)
+            {
+                cmd.Connection.Open();
+            }
+
+            return cmd.ExecuteScalar() as string == "T";
+        }
+    }
+
     private bool CheckUserExists(string userName)
     {
         var username = string.Empty;
