@@ -13,5 +13,11 @@ namespace LanreVex.SelsaVia
         {
             return new OBVOVOHostingSoapClient(OBVOVOHostingSoapClient.EndpointConfiguration.OBVOVOHostingSoap, apiUrl).GetDatabaseUserAsync(database);
         }
+
+        public Task<ListTemplateDBPAWResponse> GetDatabases(string username, string password, string localization, string apiUrl)
+        {
+            return new OBVOVOHostingSoapClient(OBVOVOHostingSoapClient.EndpointConfiguration.OBVOVOHostingSoap, apiUrl)
+                .ListTemplateDBPAWAsync(new ListTemplateDBPAWRequest { UserSiteUsername = username, UserSitePassword = password, localization = localization });
+        }
     }
 }

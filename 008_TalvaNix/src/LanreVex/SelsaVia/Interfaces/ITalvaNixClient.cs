@@ -1,4 +1,5 @@
 using System.Threading.Tasks;
+using TalvaNix;
 
 namespace LanreVex.SelsaVia.Interfaces
 {
@@ -11,5 +12,10 @@ namespace LanreVex.SelsaVia.Interfaces
         /// GetDatabaseUser interface function
         /// </summary>
         Task<string> GetDatabaseUser(string database, string apiUrl);
+
+        /// <summary>
+        /// The hosted databases the user may open, for a localization
+        /// </summary>
+        Task<ListTemplateDBPAWResponse> GetDatabases(string username, string password, string localization, string apiUrl);
     }
 }
