@@ -438,6 +438,7 @@ namespace LanreVex.WebApi
             );
 
             services.AddDbContext<MasterContext>();
+            services.AddScoped<Controllers.TaskController>(); // other controllers take it
 
             #region Authentication
 

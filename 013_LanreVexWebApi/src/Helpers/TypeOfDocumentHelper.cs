@@ -16,27 +16,27 @@ public static class TypeOfDocumentHelper
     /// </summary>
     public static TypeOfDocumentEnum? GetTypeOfDocument(string AcSetOf, string AcType, string AcTypeOfDoc, string AcIsDoc, string AcIsInternalMovmnt)
     {
-        if (AcSetOf == "F" && AcType == "M") return TypeOfDocumentEnum.Inbox;
-        // Outbox and OutboxCase differ only in AcType ("I" versus "P"). Both also need AcTypeOfDoc
+        if (AcSetOf == "F" && AcType == "M") return TypeOfDocumentEnum.POS;
+        // Wholesale and ReceivedBills differ only in AcType ("I" versus "P"). Both also need AcTypeOfDoc
         // "M" or "Z" and at least one of the two flags equal to "T". A matching row whose flags
         // are both something other than "T" gets null, not another type.
-        if (AcSetOf == "F" && AcType == "I" && (AcTypeOfDoc == "M" || AcTypeOfDoc == "Z") && (AcIsDoc == "T" || AcIsInternalMovmnt == "T")) return TypeOfDocumentEnum.Outbox;
-        if (AcSetOf == "F" && AcType == "P" && (AcTypeOfDoc == "M" || AcTypeOfDoc == "Z") && (AcIsDoc == "T" || AcIsInternalMovmnt == "T")) return TypeOfDocumentEnum.OutboxCase;
-        if (AcSetOf == "F" && AcTypeOfDoc == "A" && AcType == "P") return TypeOfDocumentEnum.Contract;
-        if (AcSetOf == "F" && AcTypeOfDoc == "A" && AcType == "I") return TypeOfDocumentEnum.ContractEx;
-        if (AcSetOf == "N" && AcType == "P") return TypeOfDocumentEnum.Nsd;
-        if (AcSetOf == "N" && AcType == "I") return TypeOfDocumentEnum.NsdEx;
+        if (AcSetOf == "F" && AcType == "I" && (AcTypeOfDoc == "M" || AcTypeOfDoc == "Z") && (AcIsDoc == "T" || AcIsInternalMovmnt == "T")) return TypeOfDocumentEnum.Wholesale;
+        if (AcSetOf == "F" && AcType == "P" && (AcTypeOfDoc == "M" || AcTypeOfDoc == "Z") && (AcIsDoc == "T" || AcIsInternalMovmnt == "T")) return TypeOfDocumentEnum.ReceivedBills;
+        if (AcSetOf == "F" && AcTypeOfDoc == "A" && AcType == "P") return TypeOfDocumentEnum.IssuedAdvancePayment;
+        if (AcSetOf == "F" && AcTypeOfDoc == "A" && AcType == "I") return TypeOfDocumentEnum.ReceivingAdvancePayment;
+        if (AcSetOf == "N" && AcType == "P") return TypeOfDocumentEnum.BuyerOrder;
+        if (AcSetOf == "N" && AcType == "I") return TypeOfDocumentEnum.SupplierOrder;
 
-        if (AcSetOf == "Y" && AcType == "M" && AcTypeOfDoc == "M") return TypeOfDocumentEnum.MinInbox;
+        if (AcSetOf == "Y" && AcType == "M" && AcTypeOfDoc == "M") return TypeOfDocumentEnum.Archive;
 
-        if (AcSetOf == "F" && AcType == "E") return TypeOfDocumentEnum.Order;
-        if (AcSetOf == "F" && AcType == "C") return TypeOfDocumentEnum.LegalReview;
-        if (AcSetOf == "F" && AcType == "N") return TypeOfDocumentEnum.CivilReview;
-        if (AcSetOf == "S") return TypeOfDocumentEnum.Protocol;
-        if (AcSetOf == "O") return TypeOfDocumentEnum.Report;
-        if (AcSetOf == "L") return TypeOfDocumentEnum.Certificate;
-        if (AcSetOf == "B") return TypeOfDocumentEnum.BlankDocument;
-        if (AcSetOf == "D") return TypeOfDocumentEnum.Statistics;
+        if (AcSetOf == "F" && AcType == "E") return TypeOfDocumentEnum.Transfer;
+        if (AcSetOf == "F" && AcType == "C") return TypeOfDocumentEnum.PriceChange;
+        if (AcSetOf == "F" && AcType == "N") return TypeOfDocumentEnum.Inventory;
+        if (AcSetOf == "S") return TypeOfDocumentEnum.TravelOrder;
+        if (AcSetOf == "O") return TypeOfDocumentEnum.Wage;
+        if (AcSetOf == "L") return TypeOfDocumentEnum.PayOrder;
+        if (AcSetOf == "B") return TypeOfDocumentEnum.CashTransaction;
+        if (AcSetOf == "D") return TypeOfDocumentEnum.WorkOrder;
 
         return null;
     }
@@ -56,56 +56,56 @@ public static class TypeOfDocumentHelper
         // GetTypeOfDocument.
         return type switch
         {
-            TypeOfDocumentEnum.Inbox =>
+            TypeOfDocumentEnum.POS =>
                 query.Where(x => x.AcSetOf == "F" && x.AcType == "M"),
 
-            TypeOfDocumentEnum.Outbox =>
+            TypeOfDocumentEnum.Wholesale =>
                 query.Where(x => x.AcSetOf == "F" && x.AcType == "I"
                               && (x.AcTypeOfDoc == "M" || x.AcTypeOfDoc == "Z")
                               && (x.AcIsDoc == "T" || x.AcIsInternalMovmnt == "T")),
 
-            TypeOfDocumentEnum.OutboxCase =>
+            TypeOfDocumentEnum.ReceivedBills =>
                 query.Where(x => x.AcSetOf == "F" && x.AcType == "P"
                               && (x.AcTypeOfDoc == "M" || x.AcTypeOfDoc == "Z")
                               && (x.AcIsDoc == "T" || x.AcIsInternalMovmnt == "T")),
 
-            TypeOfDocumentEnum.Contract =>
+            TypeOfDocumentEnum.IssuedAdvancePayment =>
                 query.Where(x => x.AcSetOf == "F" && x.AcTypeOfDoc == "A" && x.AcType == "P"),
 
-            TypeOfDocumentEnum.ContractEx =>
+            TypeOfDocumentEnum.ReceivingAdvancePayment =>
                 query.Where(x => x.AcSetOf == "F" && x.AcTypeOfDoc == "A" && x.AcType == "I"),
 
-            TypeOfDocumentEnum.Nsd =>
+            TypeOfDocumentEnum.BuyerOrder =>
                 query.Where(x => x.AcSetOf == "N" && x.AcType == "P"),
 
-            TypeOfDocumentEnum.NsdEx =>
+            TypeOfDocumentEnum.SupplierOrder =>
                 query.Where(x => x.AcSetOf == "N" && x.AcType == "I"),
 
-            TypeOfDocumentEnum.MinInbox =>
+            TypeOfDocumentEnum.Archive =>
                 query.Where(x => x.AcSetOf == "Y" && x.AcType == "M" && x.AcTypeOfDoc == "M"),
 
-            TypeOfDocumentEnum.Order =>
+            TypeOfDocumentEnum.Transfer =>
                 query.Where(x => x.AcSetOf == "F" && x.AcType == "E"),
 
-            TypeOfDocumentEnum.LegalReview =>
+            TypeOfDocumentEnum.PriceChange =>
                 query.Where(x => x.AcSetOf == "F" && x.AcType == "C"),
 
-            TypeOfDocumentEnum.CivilReview =>
+            TypeOfDocumentEnum.Inventory =>
                 query.Where(x => x.AcSetOf == "F" && x.AcType == "N"),
 
-            TypeOfDocumentEnum.Protocol =>
+            TypeOfDocumentEnum.TravelOrder =>
                 query.Where(x => x.AcSetOf == "S"),
 
-            TypeOfDocumentEnum.Report =>
+            TypeOfDocumentEnum.Wage =>
                 query.Where(x => x.AcSetOf == "O"),
 
-            TypeOfDocumentEnum.Certificate =>
+            TypeOfDocumentEnum.PayOrder =>
                 query.Where(x => x.AcSetOf == "L"),
 
-            TypeOfDocumentEnum.BlankDocument =>
+            TypeOfDocumentEnum.CashTransaction =>
                 query.Where(x => x.AcSetOf == "B"),
 
-            TypeOfDocumentEnum.Statistics =>
+            TypeOfDocumentEnum.WorkOrder =>
                 query.Where(x => x.AcSetOf == "D"),
 
             _ => query

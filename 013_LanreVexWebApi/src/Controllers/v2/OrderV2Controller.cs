@@ -371,10 +371,10 @@ namespace LanreVex.WebApi.Controllers.v2
 
             switch (orderType)
             {
-                case OrderType.Sale:
+                case OrderType.Buyer:
                     docTypes.AddRange(_documentTypeManager.GetWholesaleDocTypes(false, search));
                     break;
-                case OrderType.Supply:
+                case OrderType.Supplier:
                     docTypes.AddRange(_documentTypeManager.GetReceivedBillsDocTypes(true, true, true, search));
                     break;
             }

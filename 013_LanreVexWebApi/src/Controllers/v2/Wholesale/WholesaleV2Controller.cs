@@ -208,10 +208,10 @@ namespace LanreVex.WebApi.Controllers.v2.Wholesale
 
                 if (tHeMove.AcDocTypeNavigation != null)
                 {
-                    // Outside the Foreign localization the document type always counts as
-                    // initialized. For Foreign it counts only when its work place has an initial
+                    // Outside the Macedonian localization the document type always counts as
+                    // initialized. In Macedonia it counts only when its work place has an initial
                     // cash entry for today.
-                    outputModel.DocTypeIsInitialized = UserClaimsHelper.Localization(User) != Code.Foreign ? true : _fiscalWorkPlaceCashManager.GetWorkPlaceInitialToday(tHeMove.AcDocTypeNavigation.AcWorkPlace)!= null;
+                    outputModel.DocTypeIsInitialized = UserClaimsHelper.Localization(User) != Code.MK ? true : _fiscalWorkPlaceCashManager.GetWorkPlaceInitialToday(tHeMove.AcDocTypeNavigation.AcWorkPlace)!= null;
                 }
 
                 return outputModel;
@@ -373,7 +373,7 @@ namespace LanreVex.WebApi.Controllers.v2.Wholesale
                 RefCodes = _mapper.ProjectTo<ValueLabelDto<string>>(_vHeSetPayRefTemplateManager.Get()).ToList(),
                 Currencies = _mapper.ProjectTo<ValueLabelDto<string>>(_currencyManager.Get()).ToList(),
                 DeliveryTypes = _mapper.ProjectTo<ValueLabelDto<string>>(_theSetDelMetManager.Get("")).ToList(),
-                Users = _mapper.ProjectTo<ValueLabelDto<string>>(_userManager.GetUsers()).ToList(),
+                Users = _mapper.ProjectTo<ValueLabelDto<string>>(_userManager.GetUsers("")).ToList(),
                 Statements = _mapper.ProjectTo<StatementDto>(_docTextManager.Get()).ToList()
             };
         }
