@@ -455,6 +455,19 @@ namespace LanreVex.WebApiDomain.Managers
             }
         }
 
+        /// <summary>
+        /// Soft delete: the link row stays and its document is flagged "T".
+        /// </summary>
+        public void SetDeleteLinkMnemoMove(int moveQid, int docQid)
+        {
+            var moveLink = Context.TMnLinkMnemoMove.Include(x => x.AnDocument).FirstOrDefault(x => x.AnMoveQid == moveQid && x.AnDocumentQid == docQid);
+            if (moveLink?.AnDocument != null)
+            {
+                moveLink.AnDocument.AcDeleted = "T";
+                Context.SaveChanges();
+            }
+        }
+
         public CreateInvoiceXMLResponse CreateInvoiceXML(CreateInvoiceXMLRequest invoice, int userId)
         {
             CreateInvoiceXMLResponse responseObj = new CreateInvoiceXMLResponse();

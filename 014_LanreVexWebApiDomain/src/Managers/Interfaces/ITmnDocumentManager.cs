@@ -96,6 +96,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// Removes one link identified by both the move id and the document id.
         /// </summary>
         void DeleteLinkMnemoMove(int moveQid, int docQid);
+        void SetDeleteLinkMnemoMove(int moveQid, int docQid);
 
         /// <summary>
         /// Takes a from and a to invoice key.

@@ -72,7 +72,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(GetDocumentConnections)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
@@ -108,7 +108,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(AddDocumentConnection)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
@@ -141,7 +141,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(GetAvailableDocumentLinks)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
@@ -187,7 +187,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(DeleteInvoiceDocumentConnection)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
@@ -233,7 +233,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(DeleteOrderDocumentConnection)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
@@ -266,7 +266,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(DeleteOrderDocumentConnection)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
@@ -299,7 +299,7 @@ public class DocumentConnectionV2Controller : ControllerBase
                 new LogModelOut
                 {
                     Action = $"DocumentConnectionV2.{nameof(DeleteInvoiceDocumentConnection)}",
-                    Area = (int)LogAreaTypes.BackEnd,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevelType.ControlledError,
                     Message = e.Message,
