@@ -2,6 +2,8 @@ using System;
 using System.IO;
 using System.Net;
 using System.Text;
+using ReasonableRTF;
+using RtfPipe;
 
 namespace LanreVex.WebApi.Helpers
 {
