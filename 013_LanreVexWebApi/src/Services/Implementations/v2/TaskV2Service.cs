@@ -134,7 +134,7 @@ public class TaskV2Service : ITaskV2Service
             _logger.LogError(new LogModelOut
                 {
                     Action = "TaskV2Service.GetTask",
-                    Area = (int)LogArea.Global,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(user),
                     LogLevel = (int)LogLevel.Error,
                     Message = e.Message,
