@@ -102,7 +102,7 @@ namespace LanreVex.WebApi.Controllers
 
         [HttpGet]
         [Route("GetJobs")]
-        public IEnumerable<ThrJob> GetJobs(string searchTerm)
+        public IEnumerable<LanreVex.WebApiDomain.Models.ThrJob> GetJobs(string searchTerm)
         {
             return _thrJobManager.GetJobs(searchTerm);
         }

@@ -11,8 +11,6 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
 using SELTATIX.Contracts.Enums;
-using SELTATIX.Contracts.Enums.Get;
-using Exception = LanreVex.WebApi.Contracts.Exception;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -9,5 +9,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcName2 { get; set; }
         public string AcActive { get; set; }
         public int AnQid { get; set; }
+        public string NazivWhere { get; set; }
     }
 }
