@@ -10,6 +10,7 @@ using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Helpers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiLibs.Extensions;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -60,7 +61,7 @@ namespace LanreVex.WebApi.Controllers
                 items = items.Where(x => x.AcDocType == request.DocType);
             }
 
-            var records = items.DateFilter(request.ItemsDisplayType, request.DateFrom, request.DateTo)
+            var records = InventoryFixedAssetsHelper.DateFilter(items, request.ItemsDisplayType, request.DateFrom, request.DateTo)
                 .Select(x => new InventoryFixedAssetsPagedResult
                 {
                     Qid = x.AnQid,

@@ -187,7 +187,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("{acKey}")]
         public ActionResult<TravelOrder> GetTravelOrder(string acKey)
         {
-            return ItemResult(_travelOrderManager.Get(acKey));
+            return ItemResult<TravelOrder>(_travelOrderManager.Get(acKey));
         }
 
         [HttpGet("all-data/{acKey}")]
@@ -291,7 +291,7 @@ namespace LanreVex.WebApi.Controllers
         {
             var status = _travelOrderManager.Add(travelOrder, UserClaimsHelper.Id(User));
 
-            return ItemResult(status, () => _travelOrderManager.Get(status.AcCode));
+            return ItemResult<TravelOrder>(status, () => _travelOrderManager.Get(status.AcCode));
         }
 
         [HttpPost("all-data")]
@@ -471,7 +471,7 @@ namespace LanreVex.WebApi.Controllers
         public ActionResult<TravelOrder> CopyTravelOrder(string acKeyFrom, string acKeyTo)
         {
             var status = _travelOrderManager.Copy(acKeyFrom, acKeyTo, UserClaimsHelper.Id(User));
-            return ItemResult(status, () => _travelOrderManager.Get(status.AcCode));
+            return ItemResult<TravelOrder>(status, () => _travelOrderManager.Get(status.AcCode));
         }
 
         [HttpDelete("{acKey}")]
@@ -1123,13 +1123,13 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("workers")]
         public ActionResult<IEnumerable<WorkerResponse>> GetWorkes()
         {
-            return ListResult(_employeeManager.GetWorkers());
+            return ListResult<WorkerResponse>(_employeeManager.GetWorkers());
         }
 
         [HttpGet("departments")]
         public ActionResult<IEnumerable<PaDepartment>> GetDepartments()
         {
-            return ListResult(_departmentManager.Get());
+            return ListResult<PaDepartment>(_departmentManager.Get());
         }
 
         [HttpGet("departments-lookupitems")]
@@ -1150,7 +1150,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("subjects")]
         public ActionResult<IEnumerable<SubjectShortResponse>> GetSubjects(string search)
         {
-            return ListResult(_subjectManager.GetFiltered(search));
+            return ListResult<SubjectShortResponse>(_subjectManager.GetFiltered(search));
         }
 
         [HttpGet("subjects-lookupitems")]
@@ -1173,7 +1173,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("approvers")]
         public ActionResult<IEnumerable<PaSysUser>> GetApprovers(string search)
         {
-            return ListResult(_sysUserManager.GetUsers(search));
+            return ListResult<PaSysUser>(_sysUserManager.GetUsers(search));
         }
 
         [HttpGet("approvers-lookupitems/{searchTerm?}")]
@@ -1231,7 +1231,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("worker-jobs")]
         public ActionResult<IEnumerable<WorkerJobResponse>> GetWorkerJobs(string worker)
         {
-            return ListResult(_workerJobManager.GetWorkerJobs(worker));
+            return ListResult<WorkerJobResponse>(_workerJobManager.GetWorkerJobs(worker));
         }
 
         [HttpGet("workers-active-jobs")]

@@ -14,7 +14,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcClassif2 { get; set; }
         public double AnWsprice { get; set; }
         public double AnWsprice2 { get; set; }
-        public int AnRtprice { get; set; }
+        public double AnRtprice { get; set; }
         public double AnPriceSupp { get; set; }
         public double AnPrStPrice { get; set; }
         public string AcForSubject { get; set; }

@@ -783,7 +783,7 @@ namespace LanreVex.WebApi.Controllers.WorkHours
                 {
                     var serializer = new XmlSerializer(typeof(TableData));
 
-                    using (var stringReader = new StringReader(grid.AxSettings))
+                    using (var stringReader = new StringReader(grid.axSettings))
                     using (var reader = XmlReader.Create(stringReader))
                     {
                         var value = (TableData)serializer.Deserialize(reader);

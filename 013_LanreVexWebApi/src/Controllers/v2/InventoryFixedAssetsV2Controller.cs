@@ -130,9 +130,9 @@ public class InventoryFixedAssetsV2Controller : ControllerBase
             query = query.Where(x => x.AcDocType == request.DocType);
         }
 
-        var results = query
+        var results = InventoryFixedAssetsHelper
             // DATE FILTER
-            .DateFilter(request.ItemsDisplayType, request.DateFrom, request.DateTo)
+            .DateFilter(query, request.ItemsDisplayType, request.DateFrom, request.DateTo)
             // GENERATE RESULT
             .Select(x => new InventoryFixedAssetsPagedResult
             {

@@ -60,7 +60,7 @@ public class PriceChangeV2Controller : ControllerBase
     public ActionResult<PagedResult<PaMove>> Get(PaMoveListRequest data)
     {
         // Defaults the sort to AdTimeIns, so paging is stable when the client sends no sort.
-        data.PrepareSort(nameof(PaMove.AdTimeIns));
+        data.PrepareSort(nameof(WebApiDomain.Models.THeMove.AdTimeIns));
         try
         {
             var dataToReturnQuery = _mapper.ProjectTo<PaMove>(_theMoveManager.GetPriceChangeList(data), new {
