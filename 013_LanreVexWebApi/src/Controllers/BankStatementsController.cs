@@ -40,7 +40,7 @@ namespace LanreVex.WebApi.Controllers
 
             var data = new ImportBankStatementResponseModel()
             {
-                ImportStatementHeader = response.ToResoonse()
+                ImportStatementHeader = response.ToResponse()
             };
 
             return data;

@@ -576,7 +576,7 @@ namespace LanreVex.WebApi.Controllers
                 if (userSetting != null)
                 {
                     XmlSerializer serializer = new XmlSerializer(typeof(TableData));
-                    using (TextReader textReader = new StringReader(userSetting.AxSettings))
+                    using (TextReader textReader = new StringReader(userSetting.axSettings))
                     {
                         using (XmlReader reader = XmlReader.Create(textReader))
                         {

@@ -58,7 +58,7 @@ namespace LanreVex.WebApi.Controllers
                 {
                     var xs = new XmlSerializer(typeof(TableData));
 
-                    using (var sr = new StringReader(t.AxSettings))
+                    using (var sr = new StringReader(t.axSettings))
                     using (var reader = XmlReader.Create(sr))
                     {
                         var tableData = (TableData)xs.Deserialize(reader);

@@ -37,6 +37,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcTaxIdentificationIdTr { get; set; }
         public string AcPaWeb { get; set; }
         public string AcComment { get; set; }
+        public string AcTitle { get; set; }
         public VPaSysUsersSelect VPaSysUsersSelectNavigation { get; set; }
     }
 }

@@ -2,6 +2,7 @@ using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApi.Contracts.v2;
 
 namespace LanreVex.WebApi.Controllers.Poc.DocType
 {
@@ -23,7 +24,7 @@ namespace LanreVex.WebApi.Controllers.Poc.DocType
         {
             // Statuses are scoped to a document type, so a request without one gets 400 instead of
             // a list.
-            if (string.IsNullOrEmpty(docType)) return BadRequest(new StandardResponse<string>("Missing docType parameter"));
+            if (string.IsNullOrEmpty(docType)) return BadRequest(new SeltatixResponse<string>("Missing docType parameter"));
 
             var query = _docTypeStatusManager.Get(docType);
 

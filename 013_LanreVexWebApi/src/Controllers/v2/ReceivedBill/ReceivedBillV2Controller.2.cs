@@ -57,7 +57,7 @@ namespace LanreVex.WebApi.Controllers.v2.ReceivedBill
         {
             // Defaults the sort to AdDate when the request names none, so paging gets a fixed
             // order.
-            data.PrepareSort(nameof(ReceivedBillListItemDto.AdDate));
+            data.PrepareSort("AdDate");
             // The projection receives the caller's localization as a parameter, so translated
             // fields in the list follow the user's locale.
             var dataToReturnQuery = _mapper.ProjectTo<ReceivedBillListItemDto>(_moveManager.GetReceivedBills(data), new { Localization = UserClaimsHelper.Localization(User) });
@@ -99,10 +99,10 @@ namespace LanreVex.WebApi.Controllers.v2.ReceivedBill
                 RefCodes =  _mapper.ProjectTo<ValueLabelDto<string>>(_vHeSetPayRefTemplateManager.Get()).ToList(),
                 MethodOfProcurement = WayOfSaleHelper.GetMethodsOfProcurementForLocale(UserClaimsHelper.Localization(User)),
                 Statements = _mapper.ProjectTo<ValueLabelDto<string>>(_docTextManager.Get()).ToList(),
-                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.Hr)).ToList(),
+                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == SELTATIX.Contracts.Enums.Localization.Code.HR)).ToList(),
                 MeasurementUnits = _mapper.ProjectTo<ValueLabelDto<string>>(_measurementUnitManager.GetUnitsForDropdown()).ToList(),
                 Departments = _mapper.ProjectTo<ValueLabelDto<string>>(_subjectManager.GetDepartments()).ToList(),
-                Warehouses = _mapper.ProjectTo<ValueLabelDto<string>>(_subjectManager.GetWarehouses())
+                Warehouses = _mapper.ProjectTo<ValueLabelDto<string>>(_subjectManager.GetWarehouses(false))
                     .ToList()
             };
         }
