@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApi.Contracts.v2.UserV2;
 
 namespace LanreVex.WebApi
 {

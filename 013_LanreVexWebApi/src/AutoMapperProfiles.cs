@@ -9,5 +9,4 @@ namespace LanreVex.WebApi
     public partial class AutoMapperManufacturingConfiguration : Profile { }
     public partial class AutoMapperPOCConfiguration : Profile { }
     public partial class AutoMapperCashRegisterConfiguration : Profile { }
-    public partial class AutoMapperConfigurationUserV2 : Profile { }
 }
