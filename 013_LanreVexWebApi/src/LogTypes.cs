@@ -23,7 +23,8 @@ namespace LanreVex.WebApi
     {
         API,
         IntegrationAPI,
-        HR
+        HR,
+        BaseDocument
     }
 
     public enum AreaType

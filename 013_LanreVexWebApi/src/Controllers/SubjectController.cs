@@ -8,10 +8,7 @@ using Newtonsoft.Json;
 using SELTATIX.Contracts;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Common;
-using LanreVex.WebApi.Contracts.ReceivedBill;
 using LanreVex.WebApi.Contracts.v2.ReceivedBill;
-using LanreVex.WebApi.Delegates;
-using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -21,18 +18,12 @@ using LanreVex.WFClient.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static Azure.Core.HttpHeader;
-using LanreVex.WebApi.Helpers.SelectListHelper;
 using Task = System.Threading.Tasks.Task;
 using System.Xml.Linq;
 using LanreVex.WFApi.Contracts;
 using Microsoft.Extensions.Configuration;
 using Microsoft.IdentityModel.Tokens;
 using System.Text.Json;
-using SELTATIX.Imports.Models;
-using LanreVex.WebApi.Helpers.ComparableObject;
-using Microsoft.Identity.Client;
-using SELTATIX.Imports;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -160,13 +151,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "Remove",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = model.Id,
                     Message = e.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
 
                 returnModel.Error = e.InnerException?.Message ?? e.Message;
@@ -603,13 +594,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "Create",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(subject),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return null;
             }
@@ -722,13 +713,13 @@ namespace LanreVex.WebApi.Controllers
                  _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "CreateSubject",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(subject),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return null;
             }
@@ -769,13 +760,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "Update",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(subject),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 response.ShowError = true;
                 return response;
@@ -918,13 +909,13 @@ namespace LanreVex.WebApi.Controllers
                  _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "SortImportedSubjects",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(importedSubjects),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 response.ErrorMessage = ex.Message;
                 return response;
@@ -956,13 +947,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "GetBankNameByCode",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(code),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return string.Empty;
             }
@@ -1029,13 +1020,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "InsertAndUpdateSubjects",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(subjects),
                     Message = e.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return new SubjectsImportSortedData()
                 {
@@ -1049,14 +1040,14 @@ namespace LanreVex.WebApi.Controllers
         [Route("Next")]
         public string GetNext([FromBody] AcKeyRequestModel request)
         {
-            return _subjectManager.GetNeighbour(request.AcKey);
+            return _subjectManager.GetNeighbour(request.AcKey, false);
         }
 
         [HttpPost]
         [Route("Prev")]
         public string GetPrev([FromBody] AcKeyRequestModel request)
         {
-            return _subjectManager.GetNeighbour(request.AcKey, isPrev: true);
+            return _subjectManager.GetNeighbour(request.AcKey, isPrevious: true);
         }
 
         /// <summary>
@@ -1190,7 +1181,7 @@ namespace LanreVex.WebApi.Controllers
                                 subjBank.AcNote = bankAccount.AcNote;
                                 subjBank.AcUpnreference = bankAccount.AcUpnreference?.Trim();
                                 subjBank.AcUpnRfcode = bankAccount.AcUpnRfcode?.Trim();
-                                var result = _tHeSetSubjBankManager.Update(subjBank, UserClaimsHelper.Id(this.User));
+                                _tHeSetSubjBankManager.Update(subjBank, UserClaimsHelper.Id(this.User));
                             }
                             else
                             {
@@ -1304,13 +1295,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "CheckSubjectUsage",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(subject),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return null;
             }
@@ -1337,13 +1328,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "GetSubjectBankAccounts",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(model),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return NotFound();
             }
@@ -1393,13 +1384,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "GetSubjectLumpContracts",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(model),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return NotFound();
             }
@@ -1483,13 +1474,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "StockCardPrint",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(data),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
 
                 return null;
@@ -1546,7 +1537,7 @@ namespace LanreVex.WebApi.Controllers
                                 subjBc.AcContractNo = lumpContract.Contract;
                                 subjBc.AdDateFrom = lumpContract.DateFrom.HasValue ? lumpContract.DateFrom.Value : DateTime.Now;
                                 subjBc.AdDateTo = lumpContract.DateTo;
-                                var result = _tHeSetSubjBcManager.Update(subjBc, UserClaimsHelper.Id(this.User));
+                                _tHeSetSubjBcManager.Update(subjBc, UserClaimsHelper.Id(this.User));
                             }
                             else
                             {
@@ -1574,13 +1565,13 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new Contracts.LogModelOut()
                 {
                     UserName = UserClaimsHelper.Username(this.User),
-                    Area = (int)LoggerAreaEnum.BaseDocument,
-                    LogLevel = (int)LoggerLogLevelEnum.Error,
+                    Area = (int)LogAreaType.BaseDocument,
+                    LogLevel = (int)LogLevelType.Error,
                     Action = "SubjectLumpContract",
                     Domain = UserClaimsHelper.Domain(this.User),
                     Request = JsonConvert.SerializeObject(subject),
                     Message = ex.Message,
-                    Status = (int)LogsStatusEnum.NotOk
+                    Status = (int)LogStatusType.Failed
                 });
                 return false;
             }
