@@ -1,5 +1,4 @@
 using AutoMapper;
-using LanreVex.SelsaVia.Grpc.Services;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
@@ -20,14 +19,12 @@ using LanreVex.WebApi.Contracts.Enums;
 using Microsoft.AspNetCore.Authorization;
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
-using LanreVex.WebApiDomain.Models.Workflows;
 using SELTATIX.Contracts.Enums;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using LanreVex.WFClient.Interfaces;
 using System.Xml.Linq;
 using SELTATIX.Exports;
-using LanreVex.SelsaVia.Grpc.Models;
 
 namespace LanreVex.WebApi.Controllers
 {
