@@ -130,11 +130,11 @@ namespace LanreVex.WebApi.Controllers
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogAreaEnums.Api,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = (int)LogLevelEnums.Error,
+                LogLevel = (int)LogLevelType.Error,
                 Message = message,
-                Status = ResponseStatusEnum.Failed,
+                Status = (int)LogStatusType.Failed,
                 UserName = UserClaimsHelper.Username(User)
             });
         }
