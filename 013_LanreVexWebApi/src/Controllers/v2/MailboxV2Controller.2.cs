@@ -14,14 +14,11 @@ using LanreVex.WebApiDomain.Extensions;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
-using LanreVex.WebApiDomain.Services.Interfaces;
-using LanreVex.WFAdapter;
 using LanreVex.WFClient.Interfaces;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using static LanreVex.WFAdapter.WFAdapter;
 
 namespace LanreVex.WebApi.Controllers.v2
 {
@@ -202,12 +199,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "GetImportMailboxes",
-                    Area = (int)LogArea.Web,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)WFAdapter.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(new { inputType, localization }),
-                    Status = (int)LogStatus.InProgress,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
@@ -271,12 +268,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "GetImportMailboxes",
-                    Area = (int)LogArea.Web,
+                    Area = (int)AreaType.WebApi,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int)WFAdapter.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LogStatus.InProgress,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User)
                 });
 
