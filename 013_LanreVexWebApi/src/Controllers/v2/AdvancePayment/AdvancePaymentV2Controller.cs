@@ -67,7 +67,7 @@ namespace LanreVex.WebApi.Controllers.v2.AdvancePayment
         [Route("get")]
         public ActionResult<PagedResult<WholesaleGridData>> Get(PaMoveListRequest data)
         {
-            data.PrepareSort(nameof(TheMove.AdTimeIns));
+            data.PrepareSort("AdTimeIns");
 
             try
             {
@@ -96,12 +96,12 @@ namespace LanreVex.WebApi.Controllers.v2.AdvancePayment
                     new LogModelOut()
                     {
                         Action = "AdvancePaymentV2.Get",
-                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Move,
+                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Error,
                         Domain = User.Domain(),
                         LogLevel = (int)LogLevel.Error,
                         Message = e.Message,
                         Request = Newtonsoft.Json.JsonConvert.SerializeObject(data),
-                        Status = (int)LanreVex.WebApi.Contracts.Enums.Atrribute.StatusError,
+                        Status = (int)LogStatusType.Error,
                         UserName = User.Username()
                     });
                 // Any failure, including a database error, reaches the client as 404, not 500.
@@ -133,12 +133,12 @@ namespace LanreVex.WebApi.Controllers.v2.AdvancePayment
                     new LogModelOut()
                     {
                         Action = "AdvancePaymentV2.AdvancePaymentPrepareCancel",
-                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Move,
+                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Error,
                         Domain = User.Domain(),
                         LogLevel = (int)LogLevel.Error,
                         Message = e.Message,
                         Request = Newtonsoft.Json.JsonConvert.SerializeObject(model),
-                        Status = (int)LanreVex.WebApi.Contracts.Enums.Atrribute.StatusError,
+                        Status = (int)LogStatusType.Error,
                         UserName = User.Username()
                     });
                 // A null return from this non-ActionResult method is sent by ASP.NET Core as 204
@@ -161,12 +161,12 @@ namespace LanreVex.WebApi.Controllers.v2.AdvancePayment
                     new LogModelOut()
                     {
                         Action = "AdvancePaymentV2.AdvancePaymentCancel",
-                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Move,
+                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Error,
                         Domain = User.Domain(),
                         LogLevel = (int)LogLevel.Error,
                         Message = e.Message,
                         Request = Newtonsoft.Json.JsonConvert.SerializeObject(model),
-                        Status = (int)LanreVex.WebApi.Contracts.Enums.Atrribute.StatusError,
+                        Status = (int)LogStatusType.Error,
                         UserName = User.Username()
                     });
                 // As in prepare-cancel, a failure produces a null body (204) rather than an error
@@ -213,12 +213,12 @@ namespace LanreVex.WebApi.Controllers.v2.AdvancePayment
                     new LogModelOut()
                     {
                         Action = "Remove",
-                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Move,
+                        Area = (int)LanreVex.WebApi.Contracts.Enums.LogArea.Error,
                         Domain = User.Domain(),
                         LogLevel = (int)LogLevel.Error,
                         Message = e.Message,
                         Request = Newtonsoft.Json.JsonConvert.SerializeObject(model),
-                        Status = (int)LanreVex.WebApi.Contracts.Enums.Atrribute.StatusError,
+                        Status = (int)LogStatusType.Error,
                         UserName = User.Username()
                     });
                 // The inner exception message is preferred, because it usually carries the
