@@ -462,7 +462,7 @@ namespace LanreVex.WebApi.Controllers
                 .SelectMany(x => x.stockGroup.DefaultIfEmpty(), (x, stock) => new WorkOrderWarehouseStockItem
                 {
                     Id = x.subj.AnQid,
-                    AnStock = stock != null ? stock.AnStock : 0,
+                    AnStock = stock != null ? stock.AnStock ?? 0 : 0,
                     Warehouse = x.subj.AcSubject
                 });
 
@@ -552,7 +552,7 @@ namespace LanreVex.WebApi.Controllers
 
                     var result = await _wFApiPrintingClient.GetPrint(
                         UserClaimsHelper.WFApiData(User, _sessionCache),
-                        new()
+                        new WFApi.Contracts.PrintingRequest()
                         {
                             FormClassName = "TSifMSIzpis",
                             ReportKey = request.PrintType,

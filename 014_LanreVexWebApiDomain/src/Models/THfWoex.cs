@@ -20,7 +20,9 @@ namespace LanreVex.WebApiDomain.Models
         public string AcStatusMf { get; set; }
         public DateTime AdTimeChg { get; set; }
         public int AnUserChg { get; set; }
-        public string AcReceiverNavigation { get; set; }
+        public string AcReceiver { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute("AcReceiver")]
+        public VHeSetSubj AcReceiverNavigation { get; set; }
         public string AcScrapIdentNavigation { get; set; }
         public DateTime? AdDate { get; set; }
         public decimal? AnQtySeries { get; set; }
