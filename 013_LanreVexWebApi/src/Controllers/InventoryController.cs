@@ -253,7 +253,7 @@ namespace LanreVex.WebApi.Controllers
                 RefCodes = _mapper.ProjectTo<ValueLabelDto<string>>(_vHeSetPayRefTemplateManager.Get()).ToList(),
                 MethodOfProcurement = WayOfSaleHelper.GetMethodsOfProcurementForLocale(UserClaimsHelper.Localization(User)),
                 Statements = _mapper.ProjectTo<ValueLabelDto<string>>(_docTextManager.Get()).ToList(),
-                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.En)).ToList(),
+                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.EN)).ToList(),
                 MeasurementUnits = _mapper.ProjectTo<ValueLabelDto<string>>(_measurementUnitManager.GetUnitsForDropdown()).ToList(),
                 Departments = _mapper.ProjectTo<ValueLabelDto<string>>(_subjectManager.GetDepartments()).ToList(),
                 Warehouses = _mapper.ProjectTo<ValueLabelDto<string>>(_subjectManager.GetWarehouses(false)).ToList()
@@ -341,12 +341,12 @@ namespace LanreVex.WebApi.Controllers
 
                     // The document value is the sum of duty times stock price over all lines.
                     // Lines of 2 * 5 and 3 * 4 give 22.
-                    anValueSum = anValueSum + (decimal)(item.AnDuty * item.AnStockPrice);
+                    anValueSum = anValueSum + (decimal)(item.AnDuty * (decimal)item.AnStockPrice);
                 });
                 invoice.AnValue = anValueSum;
-                result.Sum = (decimal)data1.Sum(x => x.AnDuty * x.AnStockPrice);
+                result.Sum = (decimal)data1.Sum(x => x.AnDuty * (decimal)x.AnStockPrice);
                 result.SumWithVat = (decimal)data1.Sum(x => x.AnDuty * x.AnInSalePrice);
-                result.SumValue = (decimal)data1.Sum(x => x.AnDuty * x.AnRtprice);
+                result.SumValue = (decimal)data1.Sum(x => x.AnDuty * (decimal)x.AnRtprice);
                 result.SumStock = data1.Sum(x => x.AnQty * (decimal)x.AnStockPrice);
                 // This second save persists the new AnValue set on the loaded document.
                 _unitOfWork.Save();
