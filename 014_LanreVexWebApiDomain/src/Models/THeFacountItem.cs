@@ -13,6 +13,8 @@ namespace LanreVex.WebApiDomain.Models
         public decimal AnQty { get; set; }
         public string AcNote { get; set; }
         public string AcLocId { get; set; }
+        [System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute("AcLocId")]
+        public THeSetFalocation LocationNavigation { get; set; }
         public string AcRegister { get; set; }
         public string AcDeprecGrp { get; set; }
         public string AcClassif { get; set; }
