@@ -146,7 +146,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 // For the Montenegro localization, any VAT code in the request is replaced by the
                 // current company's trimmed registration number. It becomes null when no company
                 // is set or it has no number.
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Montenegro)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.ME)
                 {
                     workplace.AcVATCode = _companyManager.GetCurrentlySetCompany()?.AcRegNo?.Trim();
                 }
@@ -177,7 +177,7 @@ namespace LanreVex.WebApi.Controllers.v2
 
                 // Same Montenegro VAT rule as on insert, applied after mapping so it wins over the
                 // request value.
-                if (UserClaimsHelper.Localization(User) == Localization.Code.Montenegro)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.ME)
                 {
                     workplace.AcVATCode = _companyManager.GetCurrentlySetCompany()?.AcRegNo?.Trim();
                 }
