@@ -34,6 +34,14 @@ namespace LanreVex.WebApi
 
 
 
+            CreateMap<LanreVex.WebApiDomain.Models.Manufacturing.TWtWoExItemsCustomData, PaWoExItemsCustomData>();
+            CreateMap<LanreVex.WebApiDomain.Models.Manufacturing.TWtWoExItemsCustomDataTemplate, PaWoExItemsCustomDataTemplate>()
+                .ReverseMap()
+                .ForMember(x => x.AnUserChg, x => x.Ignore())
+                .ForMember(x => x.AnUserIns, x => x.Ignore())
+                .ForMember(x => x.AdTimeChg, x => x.Ignore())
+                .ForMember(x => x.AdTimeIns, x => x.Ignore());
+
             // Casts each planned and actual quantity to decimal for the response.
             CreateMap<THfWoexItem, PaWoExItem>()
                 .ForMember(opt => opt.AnPlanQty, x => x.MapFrom(s => ((decimal)s.AnPlanQty)))

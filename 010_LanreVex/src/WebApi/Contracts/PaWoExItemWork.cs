@@ -90,6 +90,8 @@ namespace LanreVex.WebApi.Contracts
 
         public string ConfirmReceive { get; set; }
 
+        public int? MoveItemQid { get; set; }
+
         /// <summary>
         /// The duration is added to today's midnight only to read its clock parts. Durations of 24
         /// hours or more wrap, so 25.5 reads as 1 hour 30 minutes.
