@@ -37,10 +37,10 @@ namespace LanreVex.BackOffice.Authorization
 
         private static ClaimsIdentity Identity => Thread.CurrentPrincipal?.Identity as ClaimsIdentity;
         private static string Claim(string type) => Identity?.FindFirst(type)?.Value;
-        private string Token => _token ?? Claim("BoClaim/PantheonWebApiToken");
-        private int UserId => _userId ?? (int.TryParse(Claim("BoClaim/UserId"), out var id) ? id : 0);
-        private static string UserKey => Claim("BoClaim/Username");
-        private static string DomainKey => Claim("BoClaim/DomainName")?.ToUpper();
+        private string Token => _token ?? CurrentUser.PantheonWebApiToken;
+        private int UserId => _userId ?? CurrentUser.Id;
+        private static string UserKey => CurrentUser.UserName;
+        private static string DomainKey => CurrentUser.DomainName?.ToUpper();
 
         public List<PaUserAuthentication> Authentications
         {
