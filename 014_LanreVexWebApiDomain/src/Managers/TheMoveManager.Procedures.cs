@@ -40,12 +40,14 @@ public partial class TheMoveManager
     }
 
     /// <summary>
-    /// Runs a procedure that reports through @cError and @cStatus (and @cKey where it creates a
-    /// document).
+    /// Runs a procedure that reports through @cError and @cStatus (and @cKeyNew where it creates a
+    /// document); the order manager runs its procedures through it too.
     /// </summary>
-    private InvoiceProcedureResponse Run(string name, string acKey, params SqlParameter[] parameters)
+    private InvoiceProcedureResponse Run(string name, string acKey, params SqlParameter[] parameters) => Run(Context, name, acKey, parameters);
+
+    internal static InvoiceProcedureResponse Run(PantheonDbContext context, string name, string acKey, params SqlParameter[] parameters)
     {
-        using (var cmd = Procedure(Context, name, parameters.Concat(new[] { Out("@cError", SqlDbType.NVarChar, 1024), Out("@cStatus", SqlDbType.NVarChar, 2) }).ToArray()))
+        using (var cmd = Procedure(context, name, parameters.Concat(new[] { Out("@cError", SqlDbType.NVarChar, 1024), Out("@cStatus", SqlDbType.NVarChar, 2) }).ToArray()))
         {
             cmd.ExecuteNonQuery();
             var error = cmd.GetParameterData<string>("@cError");

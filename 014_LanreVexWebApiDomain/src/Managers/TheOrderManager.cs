@@ -184,7 +184,7 @@ public class TheOrderManager : BaseManager<THeOrder>, ITheOrderManager
     {
         var conn = Context.Database.GetDbConnection();
         StockProceduresHelper.ExecuteSqlQueryScript(conn, StockProceduresHelper.GetScript(conn, "ppa_temp_tables_create_text", TransferTable).Replace(Environment.NewLine, string.Empty).Replace("\t", string.Empty));
-        var result = Run("pHE_OrderCreateDocument", data.DocumentAcKey,
+        var result = Run(Context, "pHE_OrderCreateDocument", data.DocumentAcKey,
             In("@cKey", data.DocumentAcKey), In("@cDocType", data.DocType), In("@cOrderType", data.OrderType), In("@cOrderDocType", data.OrderDocType),
             In("@dDate", data.CreateDate), In("@dDateInv", data.InvoiceDate), In("@dDateVAT", data.TaxDate),
             In("@cFillSubject", data.FillSubject ? "T" : "F"), In("@cFillAccountData", data.FillAccountDataFromSubject ? "T" : "F"),
@@ -330,7 +330,7 @@ public class TheOrderManager : BaseManager<THeOrder>, ITheOrderManager
 
     public InvoiceProcedureResponse CancelOrder(LanreVex.WebApi.Contracts.InvoiceCancelData data, int userId)
     {
-        var response = Run("pHE_OrderStorno", data.AcKey,
+        var response = Run(Context, "pHE_OrderStorno", data.AcKey,
             In("@cKey", data.AcKey), In("@cCancelFromKey", data.CancelFromAcKey), In("@cDocType", data.DocType),
             In("@cCreateNewDoc", data.CreateNewDoc), In("@cDeleteConnections", data.DeleteConnections), In("@cCancelType", data.CancelType),
             In("@cPartialIdents", data.PartialIdents == null ? null : string.Join(";", data.PartialIdents.Select(s => $"{s.AnNo}:{s.Quantity}:{s.Price}"))),
@@ -384,7 +384,7 @@ public class TheOrderManager : BaseManager<THeOrder>, ITheOrderManager
 
     private MoveGetOutSumResponse Recalculate(string procedure, string acKey, int userId, string companyCurrency, params SqlParameter[] parameters)
     {
-        var result = Run(procedure, acKey, parameters.Concat(new[] { In("@cKey", acKey), In("@cOurCurrency", companyCurrency), In("@nUserId", userId) }).ToArray());
+        var result = Run(Context, procedure, acKey, parameters.Concat(new[] { In("@cKey", acKey), In("@cOurCurrency", companyCurrency), In("@nUserId", userId) }).ToArray());
         if (result.Status != "T")
         {
             return new MoveGetOutSumResponse { Error = result.Error };
@@ -392,24 +392,5 @@ public class TheOrderManager : BaseManager<THeOrder>, ITheOrderManager
         RecalculateHead(acKey);
         var order = DbEntitySet.AsNoTracking().Single(x => x.AcKey == acKey);
         return OrderGetOutSum(new MoveGetOutSumRequest { AcKey = acKey, DocType = order.AcDocType, Currency = companyCurrency, InvoiceCurrency = order.AcCurrency, RoundItem = order.AnRoundItem ?? 0, RoundValue = order.AnRoundValue ?? 0 }, userId);
-    }
-
-    /// <summary>
-    /// Runs a procedure that reports through @cError and @cStatus (and @cKeyNew where it creates a
-    /// document), as TheMoveManager does.
-    /// </summary>
-    private InvoiceProcedureResponse Run(string name, string acKey, params SqlParameter[] parameters)
-    {
-        using (var cmd = Procedure(Context, name, parameters.Concat(new[] { Out("@cError", SqlDbType.NVarChar, 1024), Out("@cStatus", SqlDbType.NVarChar, 2) }).ToArray()))
-        {
-            cmd.ExecuteNonQuery();
-            var error = cmd.GetParameterData<string>("@cError");
-            return new InvoiceProcedureResponse
-            {
-                AcKey = cmd.Parameters.Contains("@cKeyNew") ? cmd.GetParameterData<string>("@cKeyNew") : acKey,
-                Status = cmd.GetParameterData<string>("@cStatus") ?? (string.IsNullOrEmpty(error) ? "T" : "F"),
-                Error = error
-            };
-        }
     }
 }
