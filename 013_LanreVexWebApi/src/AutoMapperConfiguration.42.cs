@@ -14,7 +14,7 @@ namespace LanreVex.WebApi
     public partial class AutoMapperConfiguration : Profile
     {
         [Serializable]
-        private sealed partial class MemberMaps
+        internal sealed partial class MemberMaps
         {
             /// <summary>
             /// Each method configures one destination member for AutoMapper by naming its source
