@@ -2,13 +2,13 @@ using System;
 
 namespace LanreVex.WebApi.Helpers
 {
-    public class ContactHelper
+    public static class ContactHelper
     {
         /// <summary>
         /// With the defaults, the two characters before the last two are masked. For example
         /// "0123456789" becomes "012345****89".
         /// </summary>
-        public static string MaskPhoneNumber(string phoneNumber, int maskCount = 4, int endOffset = 2, char maskChar = '*')
+        public static string MaskPhoneNumber(this string phoneNumber, int maskCount = 4, int endOffset = 2, char maskChar = '*')
         {
             return MaskFromEnd(phoneNumber, maskCount, endOffset, maskChar);
         }
@@ -17,7 +17,7 @@ namespace LanreVex.WebApi.Helpers
         /// The part before "@" is masked from its end and the domain from its start. An email with
         /// more than one "@" keeps only the first two segments.
         /// </summary>
-        public static string MaskEmail(string email, int addressMaskCount = 7, int domainMaskCount = 4, char maskChar = '*')
+        public static string MaskEmail(this string email, int addressMaskCount = 7, int domainMaskCount = 4, char maskChar = '*')
         {
             if (email.IndexOf('@') == -1)
             {

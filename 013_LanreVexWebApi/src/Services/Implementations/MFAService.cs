@@ -63,9 +63,9 @@ namespace LanreVex.WebApi.Services.Implementations
             return new MFAUserData()
             {
                 IsSuccess = true,
-                Phone = string.IsNullOrEmpty(contacts.Phone) ? null : ContactHelper.MaskPhoneNumber(contacts.Phone, 4, 2),
-                Email = string.IsNullOrEmpty(contacts.MfaEmail) ? null : ContactHelper.MaskEmail(contacts.MfaEmail, 7, 4),
-                ViberPhone = string.IsNullOrEmpty(contacts.MfaViberPhone) ? null : ContactHelper.MaskPhoneNumber(contacts.MfaViberPhone, 4, 2),
+                Phone = string.IsNullOrEmpty(contacts.Phone) ? null : contacts.Phone.MaskPhoneNumber(4, 2),
+                Email = string.IsNullOrEmpty(contacts.MfaEmail) ? null : contacts.MfaEmail.MaskEmail(7, 4),
+                ViberPhone = string.IsNullOrEmpty(contacts.MfaViberPhone) ? null : contacts.MfaViberPhone.MaskPhoneNumber(4, 2),
             };
         }
 
@@ -122,9 +122,9 @@ namespace LanreVex.WebApi.Services.Implementations
                 {
                     IsSuccess = true,
                     IsRequired = true,
-                    Phone = string.IsNullOrEmpty(contacts.Phone) ? null : ContactHelper.MaskPhoneNumber(contacts.Phone, 4, 2),
-                    Email = string.IsNullOrEmpty(contacts.MfaEmail) ? null : ContactHelper.MaskEmail(contacts.MfaEmail, 7, 4),
-                    ViberPhone = string.IsNullOrEmpty(contacts.MfaViberPhone) ? null : ContactHelper.MaskPhoneNumber(contacts.MfaViberPhone, 4, 2),
+                    Phone = string.IsNullOrEmpty(contacts.Phone) ? null : contacts.Phone.MaskPhoneNumber(4, 2),
+                    Email = string.IsNullOrEmpty(contacts.MfaEmail) ? null : contacts.MfaEmail.MaskEmail(7, 4),
+                    ViberPhone = string.IsNullOrEmpty(contacts.MfaViberPhone) ? null : contacts.MfaViberPhone.MaskPhoneNumber(4, 2),
                 };
             }
             catch (SqlException se)
