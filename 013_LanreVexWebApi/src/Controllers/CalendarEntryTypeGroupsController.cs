@@ -134,7 +134,7 @@ namespace LanreVex.WebApi.Controllers
             return new CalendarEntryTypeGroupParam
             {
                 WorkPlan = record.AcHourWorkPlan,
-                DateBegin = record.AdDateBeginHourWork
+                DateBegin = record.AdDateBeginHourWork ?? System.DateTime.Now.AddYears(-1)
             };
         }        
 

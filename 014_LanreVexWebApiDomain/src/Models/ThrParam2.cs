@@ -8,7 +8,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcGeofenceRestrict { get; set; }
         public string AcLookupSB { get; set; }
         public string AcHourWorkPlan { get; set; }
-        public DateTime AdDateBeginHourWork { get; set; }
+        public DateTime? AdDateBeginHourWork { get; set; }
         public string AcStatusS { get; set; }
         public int? AnUserChg { get; set; }
         public DateTime? AdTimeChg { get; set; }
