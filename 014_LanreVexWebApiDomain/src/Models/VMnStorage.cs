@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VMnStorage
     {
         public string AcDescription { get; set; }
-        public string AcGuid { get; set; }
+        public Guid AcGuid { get; set; }
         public string AcIdentify { get; set; }
         public string AcLoginsFormName { get; set; }
         public string AcLoginsPassword { get; set; }
@@ -18,7 +18,7 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdTimeIns { get; set; }
         public decimal? AnLoginsQid { get; set; }
         public int? AnLoginsUserId { get; set; }
-        public int? AnQid { get; set; }
+        public int AnQid { get; set; }
         public int? AnUserChg { get; set; }
         public int? AnUserIns { get; set; }
     }

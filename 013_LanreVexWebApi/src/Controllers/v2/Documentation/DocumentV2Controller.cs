@@ -539,7 +539,7 @@ public class DocumentV2Controller : ControllerBase
     private void SetDocumentStorage(PaDocument document, int storageQid)
     {
         document.DocumentStorage = _vmnStorageManager.Get().Where(x => x.AnQid == storageQid)
-            .Select(x => new PaDocumentStorage { Qid = x.AnQid.Value, Name = x.AcName, Description = x.AcDescription, AllowsFileLoading = StorageHelper.AllowsFileLoading(Guid.Parse(x.AcGuid)) })
+            .Select(x => new PaDocumentStorage { Qid = x.AnQid, Name = x.AcName, Description = x.AcDescription, AllowsFileLoading = StorageHelper.AllowsFileLoading(x.AcGuid) })
             .FirstOrDefault();
     }
 
@@ -550,8 +550,8 @@ public class DocumentV2Controller : ControllerBase
             var storageQid = (int?)_classificationManager.Get().Where(x => x.AnQid == document.ClassificationId).Select(x => x.AnStorageQid).FirstOrDefault();
             if (storageQid != null)
             {
-                return _vmnStorageManager.Get().Where(x => x.AcGuid == StorageHelper.FileLoadingUnsupported.ToString() && x.AnQid == storageQid)
-                    .Select(x => new PaDocumentStorage { Qid = x.AnQid.Value, Name = x.AcName, Description = x.AcDescription, AllowsFileLoading = StorageHelper.AllowsFileLoading(Guid.Parse(x.AcGuid)) })
+                return _vmnStorageManager.Get().Where(x => x.AcGuid == StorageHelper.FileLoadingUnsupported && x.AnQid == storageQid)
+                    .Select(x => new PaDocumentStorage { Qid = x.AnQid, Name = x.AcName, Description = x.AcDescription, AllowsFileLoading = StorageHelper.AllowsFileLoading(x.AcGuid) })
                     .FirstOrDefault();
             }
         }
