@@ -266,7 +266,7 @@ namespace LanreVex.WebApi.Controllers
                     var currentFinished = eventToUpdate.TPACalendar?.AcFinished ?? "F";
                     var response = _tTmCalendarManager.UpdateCaseEventRecord(new TPACalendar
                     {
-                        AnQId = eventToUpdate.AnCalendarQid ?? 0,
+                        AnQId = eventToUpdate.AnCalendarQid,
                         AdDate = item.Start,
                         AdDateStart = item.Start,
                         AdDateEnd = item.End,
@@ -278,7 +278,7 @@ namespace LanreVex.WebApi.Controllers
                     var et = _tTmCalendarManager.Update(eventToUpdate, item, UserClaimsHelper.Id(User));
 
                     // Update participants (TpaLinkCalendarUser)
-                    _tpaLinkCalendarUserManager.UpdateLinks(eventToUpdate.AnCalendarQid ?? 0, item.ParticipantIds);
+                    _tpaLinkCalendarUserManager.UpdateLinks(eventToUpdate.AnCalendarQid, item.ParticipantIds);
 
                     // Update linked task item (THeCalCalendarLink)
                     if (!string.IsNullOrEmpty(item.TaskItemIdent))
@@ -287,14 +287,14 @@ namespace LanreVex.WebApi.Controllers
                         if (itemQId > 0)
                         {
                             // First unlink any existing item, then link the new one
-                            _calendarLinkManager.UnlinkCalendarFromItem(eventToUpdate.AnCalendarQid ?? 0);
-                            _calendarLinkManager.LinkCalendarToItem(eventToUpdate.AnCalendarQid ?? 0, itemQId, UserClaimsHelper.Id(User));
+                            _calendarLinkManager.UnlinkCalendarFromItem(eventToUpdate.AnCalendarQid);
+                            _calendarLinkManager.LinkCalendarToItem(eventToUpdate.AnCalendarQid, itemQId, UserClaimsHelper.Id(User));
                         }
                     }
                     else
                     {
                         // No task item specified - unlink existing if any
-                        _calendarLinkManager.UnlinkCalendarFromItem(eventToUpdate.AnCalendarQid ?? 0);
+                        _calendarLinkManager.UnlinkCalendarFromItem(eventToUpdate.AnCalendarQid);
                     }
 
                     _unitOfWork.Save();
@@ -359,7 +359,7 @@ namespace LanreVex.WebApi.Controllers
 
                     if (eventToDelete != null)
                     {
-                        var vu = _vhrPrsnManager.GetByUserId(eventToDelete.AnUserId ?? 0);
+                        var vu = _vhrPrsnManager.GetByUserId(eventToDelete.AnUserId);
 
                         if (!string.IsNullOrEmpty(vu?.AcEmail))
                         {
@@ -398,7 +398,7 @@ namespace LanreVex.WebApi.Controllers
                     return failureResponse;
                 }
 
-                var department = _subjectContactManager.GetByUserId(tmCalendar.AnUserId ?? 0)?.AcDept ?? string.Empty;
+                var department = _subjectContactManager.GetByUserId(tmCalendar.AnUserId)?.AcDept ?? string.Empty;
 
                 // Resolve task item name and link it to the calendar if provided
                 var taskItemName = await ResolveAndLinkTaskItem(request, UserClaimsHelper.Id(User));
@@ -414,7 +414,7 @@ namespace LanreVex.WebApi.Controllers
                     request.CalendarQId,
                     request.UsedTime,
                     department,
-                    tmCalendar.AnUserId ?? 0,
+                    tmCalendar.AnUserId,
                     UserClaimsHelper.Id(User),
                     eventDate);
 

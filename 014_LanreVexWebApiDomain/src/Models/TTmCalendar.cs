@@ -5,12 +5,12 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class TTmCalendar
     {
-        public int? AnCalendarQid { get; set; }
+        public int AnCalendarQid { get; set; }
         public int? AnUserIns { get; set; }
         public string AcCostDrv { get; set; }
         public string AcLocation { get; set; }
         public string AcName { get; set; }
-        public int? AnUserId { get; set; }
+        public int AnUserId { get; set; }
         public int? AnSequence { get; set; }
         public DateTime? AdTimeChg { get; set; }
         public int? AnUserChg { get; set; }
