@@ -75,8 +75,8 @@ public class IdentSearchController : Controller
 
         var filteredResult = filteredItemsPaginated.Select(x => new IdentSearchStockResult
         {
-            Id = x.AnQid, Warehouse = x.AcWarehouse, Reserved = x.AnReserved ?? 0, Stock = x.AnStock ?? 0,
-            Remains = (x.AnStock - x.AnReserved) ?? 0
+            Id = x.AnQid, Warehouse = x.AcWarehouse, Reserved = x.AnReserved, Stock = x.AnStock,
+            Remains = x.AnStock - x.AnReserved
         }).ToList();
 
         // RecodsFiltered holds only the size of this page, at most request.Length, not a filtered

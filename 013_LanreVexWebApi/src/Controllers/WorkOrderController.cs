@@ -462,7 +462,7 @@ namespace LanreVex.WebApi.Controllers
                 .SelectMany(x => x.stockGroup.DefaultIfEmpty(), (x, stock) => new WorkOrderWarehouseStockItem
                 {
                     Id = x.subj.AnQid,
-                    AnStock = stock != null ? stock.AnStock ?? 0 : 0,
+                    AnStock = stock != null ? stock.AnStock : 0,
                     Warehouse = x.subj.AcSubject
                 });
 

@@ -14,8 +14,8 @@ namespace LanreVex.WebApiDomain.Models
         public decimal? AnMinStock { get; set; }
         public decimal? AnOptStock { get; set; }
         public int AnQid { get; set; }
-        public decimal? AnReserved { get; set; }
-        public decimal? AnStock { get; set; }
+        public decimal AnReserved { get; set; }
+        public decimal AnStock { get; set; }
         public int? AnUserChg { get; set; }
         public int? AnUserIns { get; set; }
         public decimal? AnValue { get; set; }
