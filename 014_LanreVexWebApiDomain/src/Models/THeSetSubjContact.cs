@@ -8,7 +8,7 @@ namespace LanreVex.WebApiDomain.Models
         public ICollection<TZeSetDashUserSecurity> TZeSetDashUserSecurities { get; set; }
         public ICollection<TZeDashUserSecurity> TZeDashUserSecurities { get; set; }
         public string AcActive { get; set; }
-        public int? AnQid { get; set; }
+        public int AnQid { get; set; }
         public int AnUserId { get; set; }
         public string AcUserId { get; set; }
         public string AcSubject { get; set; }

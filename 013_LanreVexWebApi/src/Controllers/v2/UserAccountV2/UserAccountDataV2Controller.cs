@@ -146,7 +146,7 @@ namespace LanreVex.WebApi.Controllers.v2.UserAccountV2
 
             return queryable.Select(x => new ValueLabelDtoV2<int>
             {
-                Value = x.AnQid.Value,
+                Value = x.AnQid,
                 Label = x.AcContact
             })
                 .ToList();

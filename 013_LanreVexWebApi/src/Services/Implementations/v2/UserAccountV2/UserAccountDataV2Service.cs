@@ -44,7 +44,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
                 .Where(x => x.AnQid == qId)
                 .Select(x => new UserInfo
                 {
-                    QId = x.AnQid.Value,
+                    QId = x.AnQid,
                     UserId = x.AnUserId,
                     Username = x.AcUserId,
                     Subject = x.AcSubject
