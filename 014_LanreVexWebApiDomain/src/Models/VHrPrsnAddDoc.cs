@@ -5,7 +5,7 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class VHrPrsnAddDoc
     {
-        public int? AnQid { get; set; }
+        public int AnQid { get; set; }
         public string AcWorker { get; set; }
         public string AcActive { get; set; }
         public string AcCategory { get; set; }

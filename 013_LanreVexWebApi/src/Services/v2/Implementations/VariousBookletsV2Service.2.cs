@@ -83,7 +83,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
 
                 // Stored booklets whose Qid is missing from the request are deleted, so the
                 // request must carry every booklet to keep, not just the changed ones.
-                var deletedBooklets = booklets.Where(x => !qids.Contains((int)x.AnQid)).Select(x => x.AnQid).ToList();
+                var deletedBooklets = booklets.Where(x => !qids.Contains(x.AnQid)).Select(x => x.AnQid).ToList();
 
                 foreach (int qid in deletedBooklets)
                 {
