@@ -502,6 +502,7 @@ namespace LanreVex.WebApi
             services.AddSwaggerGen(c =>
             {
                 c.SwaggerDoc("v1", new OpenApiInfo { Title = "LanreVex API", Version = "v1" });
+                c.CustomSchemaIds(t => t.ToString()); // classes of one name stand in several namespaces (contracts, domain, controllers)
             });
 
             services.AddAutoMapper(cfg =>

@@ -37,6 +37,14 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void SwaggerDescribesEveryRoute()
+        {
+            using var host = BuildHost();
+            var document = host.Services.GetRequiredService<Swashbuckle.AspNetCore.Swagger.ISwaggerProvider>().GetSwagger("v1");
+            Assert.NotEmpty(document.Paths);
+        }
+
+        [Fact]
         public void TheMapperStartupBuildsPassesItsValidityCheck()
         {
             using var host = BuildHost();

@@ -11,7 +11,7 @@ using System.Linq;
 using Microsoft.AspNetCore.Authorization;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
-using ThrJob = LanreVex.WebApi.Contracts.ThrJob;
+using ThrJob = LanreVex.WebApiDomain.Models.ThrJob;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -102,7 +102,7 @@ namespace LanreVex.WebApi.Controllers
 
         [HttpGet]
         [Route("GetJobs")]
-        public IEnumerable<LanreVex.WebApiDomain.Models.ThrJob> GetJobs(string searchTerm)
+        public IEnumerable<ThrJob> GetJobs(string searchTerm)
         {
             return _thrJobManager.GetJobs(searchTerm);
         }
