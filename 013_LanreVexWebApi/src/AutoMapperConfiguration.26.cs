@@ -9,52 +9,46 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperConfiguration : AutoMapper.Profile
     {
-        /// <summary>
-        /// Maps are keyed by source and destination type, so the two OrgUnit maps below can coexist
-        /// only because their destination types differ.
-        /// </summary>
         partial void Maps26()
         {
-            //Operation
-            CreateMap<OrgUnit, Contracts.CommonSeltatix.OrgUnit>();
-            CreateMap<OrgUnit, Contracts.OrgUnit>();
             CreateMap<VHrPrsnAutho, Contracts.PaEmployeeCalendarData>()
-                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQId))
+                .ForMember(p => p.Id, opt => opt.MapFrom(s => s.AnQId))
                 .ForMember(p => p.Worker, opt => opt.MapFrom(s => s.AcWorker))
                 .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
                 .ForMember(p => p.Surname, opt => opt.MapFrom(s => s.AcSurname))
                 .ForMember(p => p.FullName, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
-                .ForMember(p => p.State, opt => opt.MapFrom(s => s.AcActive))
+                .ForMember(p => p.Active, opt => opt.MapFrom(s => s.AcActive))
                 .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
             CreateMap<VHfSetHoldUp, Contracts.HoldUpResponse>()
-                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid))
+                .ForMember(p => p.Id, opt => opt.MapFrom(s => s.AnQid))
                 .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
                 .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
             CreateMap<THfSetScrap, Contracts.ScrapsResponse>()
-                .ForMember(p => p.Guid, opt => opt.MapFrom(s => s.AnQid))
+                .ForMember(p => p.Id, opt => opt.MapFrom(s => s.AnQid))
                 .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(p => p.Active, opt => opt.MapFrom(s => s.AbActive))
                 .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
             // The same source view feeds the calendar map above, so a change to its columns
             // affects both results.
             CreateMap<VHrPrsnAutho, Contracts.EducationWorker>()
                 .ForMember(p => p.Worker, opt => opt.MapFrom(s => s.AcWorker))
                 .ForMember(p => p.FullName, opt => opt.MapFrom(s => s.AcSurname + " " + s.AcName))
-                .ForMember(p => p.AcDept, opt => opt.MapFrom(s => s.AcDept))
-                .ForMember(p => p.AcJob, opt => opt.MapFrom(s => s.AcJob))
-                .ForMember(p => p.AcAvatar, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
-                .ForMember(p => p.LetterAvatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
+                .ForMember(p => p.Department, opt => opt.MapFrom(s => s.AcDept))
+                .ForMember(p => p.Job, opt => opt.MapFrom(s => s.AcJob))
+                .ForMember(p => p.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+                .ForMember(p => p.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
                 .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
             CreateMap<VHrSetPrsnStatus, Contracts.PaPrsnStatus>()
-                .ForMember(p => p.AcName, opt => opt.MapFrom(s => s.AcName))
-                .ForMember(p => p.AcRegistryBook, opt => opt.MapFrom(s => s.AcRegistryBook))
-                .ForMember(p => p.AcType, opt => opt.MapFrom(s => s.AcType))
+                .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(p => p.RegistryBook, opt => opt.MapFrom(s => s.AcRegistryBook))
+                .ForMember(p => p.Type, opt => opt.MapFrom(s => s.AcType))
                 .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
 
 
             // Every field here resolves to non-null text because each is either coalesced to empty
             // or set to empty, so the null condition below never skips a member except Worker and
             // Name, which stay unset on the target when null.
-            CreateMap<Contracts.PaEmployee, THeSetSubj>()
+            CreateMap<Contracts.PaEmployee, THeSetSubj>(MemberList.None)
               .ForMember(p => p.AcReference, opt => opt.MapFrom(s => s.Worker))
               .ForMember(p => p.AcTaxCode, opt => opt.MapFrom(s => s.TaxId ?? string.Empty))
               .ForMember(p => p.AcName, opt => opt.MapFrom(s => s.Name))

@@ -28,7 +28,7 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.IsSKU, opt => opt.MapFrom(s => s.AcIsSKU == "T"))
                 .ForMember(opt => opt.IsDefault, opt => opt.MapFrom(s => s.AcDefault == "T"))
                 .IgnoreAllNonExisting()
-                .ForMember(dest => dest.AnQid, opt => opt.MapFrom(s => s.AnQid));
+                .ForMember(dest => dest.Qid, opt => opt.MapFrom(s => s.AnQid));
 
             // IsReserved is converted with BooleanHelper, and the map below uses the matching
             // BooleanToFlag. Keep the two directions paired so a record that is read and written
@@ -88,15 +88,15 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.Snwotype, opt => opt.MapFrom(s => s.AcSnwotype))
                 .IgnoreAllNonExisting();
 
-            // Every member has the same name on both sides, so these explicit mappings match what
-            // convention would produce. They keep the field list visible in one place.
+            // The WF API's variable carries each member under an "ac" prefix; the field list is
+            // kept visible in one place.
             CreateMap<PaTaskVariable, TaskTypeVariables>()
-                .ForMember(opt => opt.Data, opt => opt.MapFrom(s => s.Data))
-                .ForMember(opt => opt.Group, opt => opt.MapFrom(s => s.Group))
-                .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.Name))
-                .ForMember(opt => opt.Source, opt => opt.MapFrom(s => s.Source))
-                .ForMember(opt => opt.Value, opt => opt.MapFrom(s => s.Value))
-                .ForMember(opt => opt.WfVariable, opt => opt.MapFrom(s => s.WfVariable))
+                .ForMember(opt => opt.acData, opt => opt.MapFrom(s => s.Data))
+                .ForMember(opt => opt.acGroup, opt => opt.MapFrom(s => s.Group))
+                .ForMember(opt => opt.acName, opt => opt.MapFrom(s => s.Name))
+                .ForMember(opt => opt.acSource, opt => opt.MapFrom(s => s.Source))
+                .ForMember(opt => opt.acValue, opt => opt.MapFrom(s => s.Value))
+                .ForMember(opt => opt.acWfVariable, opt => opt.MapFrom(s => s.WfVariable))
                 .IgnoreAllNonExisting();
         }
     }
