@@ -14,47 +14,59 @@ namespace LanreVex.WebApi
 		/// </summary>
 		partial void Maps4()
 		{
-			// InvoiceNumber takes the raw AcKey here, with no localized formatting, unlike the
-			// line-item map; InvoiceNumberView carries the display key.
-			CreateMap<VHeMove, PaMove>()
-				.ForMember(d => d.InvoiceNumber, s => s.MapFrom(s => s.AcKey))
-				.ForMember(d => d.InvoiceNumberView, s => s.MapFrom(s => s.AcKeyView))
+			// AcKey takes the raw AcKey here, with no localized formatting, unlike the
+			// line-item map; AcKeyView carries the display key.
+			CreateMap<VHeMove, PaMove>(MemberList.Source)
+				.ForMember(d => d.AcKey, s => s.MapFrom(s => s.AcKey))
+				.ForMember(d => d.AcKeyView, s => s.MapFrom(s => s.AcKeyView))
 				.ForMember(d => d.Date, s => s.MapFrom(s => s.AdDate))
 				.ForMember(d => d.DateVAT, s => s.MapFrom(s => s.AdDateVAT))
-				.ForMember(d => d.Dept, s => s.MapFrom(s => s.AcDept))
+				.ForMember(d => d.Department, s => s.MapFrom(s => s.AcDept))
 				.ForMember(d => d.DocType, s => s.MapFrom(s => s.AcDocType))
-				.ForMember(d => d.Issuer, s => s.MapFrom(s => s.AcIssuer))
-				.ForMember(d => d.Receiver, s => s.MapFrom(s => s.AcReceiver))
-				.ForMember(d => d.Prsn3, s => s.MapFrom(s => s.AcPrsn3))
-				.ForMember(d => d.Vat, s => s.MapFrom(s => s.AnVat))
-				.ForMember(d => d.ForPay, s => s.MapFrom(s => s.AnForPay))
-				.ForMember(d => d.Value, s => s.MapFrom(s => s.AnValue));
+				.ForMember(d => d.IssuerId, s => s.MapFrom(s => s.AcIssuer))
+				.ForMember(d => d.ReceiverId, s => s.MapFrom(s => s.AcReceiver))
+				.ForMember(d => d.ThirdPartyId, s => s.MapFrom(s => s.AcPrsn3))
+				.ForMember(d => d.VAT, s => s.MapFrom(s => s.AnVat))
+				.ForMember(d => d.PriceWithVAT, s => s.MapFrom(s => s.AnForPay))
+				.ForMember(d => d.Price, s => s.MapFrom(s => s.AnValue));
 			// IsFiscalized is true only when the document type is loaded and its AcFiscalDocs
-			// equals "T" exactly; a missing type or any other value gives false. AcReceiverName
-			// falls back to an empty string when the receiver is missing, while AcVerifyStatusName
+			// equals "T" exactly; a missing type or any other value gives false. ReceiverName
+			// falls back to an empty string when the receiver is missing, while StatusDisplay
 			// stays null.
 			CreateMap<THeMove, WholesaleGridData>()
 				.ForMember(d => d.AcKey, s => s.MapFrom(s => s.AcKey))
-				.ForMember(d => d.AcKeyView, s => s.MapFrom(s => s.AcKeyView))
-				.ForMember(d => d.AdDateDue, s => s.MapFrom(s => s.AdDateDue))
-				.ForMember(d => d.AcDept, s => s.MapFrom(s => s.AcDept))
-				.ForMember(d => d.AcWayOfSale, s => s.MapFrom(s => s.AcWayOfSale))
-				.ForMember(d => d.AcDocType, s => s.MapFrom(s => s.AcDocType))
-				.ForMember(d => d.AnForPay, s => s.MapFrom(s => s.AnForPay))
-				.ForMember(d => d.AnCurrValue, s => s.MapFrom(s => s.AnCurrValue))
-				.ForMember(d => d.AnValue, s => s.MapFrom(s => s.AnValue))
-				.ForMember(d => d.AcReceiver, s => s.MapFrom(s => s.AcReceiver))
-				.ForMember(d => d.AcReceiverName, s => s.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcName2 : string.Empty))
-				.ForMember(d => d.AcDoc1, s => s.MapFrom(s => s.AcDoc1))
-				.ForMember(d => d.AcDoc2, s => s.MapFrom(s => s.AcDoc2))
-				.ForMember(d => d.AcCurrency, s => s.MapFrom(s => s.AcCurrency))
-				.ForMember(d => d.AnVat, s => s.MapFrom(s => s.AnVat))
-				.ForMember(d => d.AcVerifyStatus, s => s.MapFrom(s => s.AcVerifyStatus))
-				.ForMember(d => d.AcVerifyStatusName, s => s.MapFrom(s => s.AcVerifyStatusNavigation != null ? s.AcVerifyStatusNavigation.AcName : null))
+				.ForMember(d => d.AcKeyDisplay, s => s.MapFrom(s => s.AcKeyView))
+				.ForMember(d => d.DateDue, s => s.MapFrom(s => s.AdDateDue))
+				.ForMember(d => d.Department, s => s.MapFrom(s => s.AcDept))
+				.ForMember(d => d.WayOfSale, s => s.MapFrom(s => s.AcWayOfSale))
+				.ForMember(d => d.DocType, s => s.MapFrom(s => s.AcDocType))
+				.ForMember(d => d.PriceWithVAT, s => s.MapFrom(s => s.AnForPay))
+				.ForMember(d => d.CurrencyValue, s => s.MapFrom(s => s.AnCurrValue))
+				.ForMember(d => d.Price, s => s.MapFrom(s => s.AnValue))
+				.ForMember(d => d.Receiver, s => s.MapFrom(s => s.AcReceiver))
+				.ForMember(d => d.ReceiverName, s => s.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcName2 : string.Empty))
+				.ForMember(d => d.Order, s => s.MapFrom(s => s.AcDoc1))
+				.ForMember(d => d.OrderForm, s => s.MapFrom(s => s.AcDoc2))
+				.ForMember(d => d.Currency, s => s.MapFrom(s => s.AcCurrency))
+				.ForMember(d => d.VAT, s => s.MapFrom(s => s.AnVat))
+				.ForMember(d => d.Status, s => s.MapFrom(s => s.AcVerifyStatus))
+				.ForMember(d => d.StatusDisplay, s => s.MapFrom(s => s.AcVerifyStatusNavigation != null ? s.AcVerifyStatusNavigation.AcName : null))
 				.ForMember(d => d.IsFiscalized, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcFiscalDocs == "T" : false))
-				.ForMember(d => d.AcProtocol, s => s.MapFrom(s => s.AcProtocol))
-				.ForMember(d => d.AcPrsn3, s => s.MapFrom(s => s.AcPrsn3))
-				.ForMember(d => d.AcNameRealPurchaserLangage, s => s.MapFrom(s => s.AcPrsn3Navigation != null ? s.AcPrsn3Navigation.AcName2 != null ? s.AcPrsn3Navigation.AcName2.Trim() : string.Empty : string.Empty));
+				.ForMember(d => d.Protocol, s => s.MapFrom(s => s.AcProtocol))
+				.ForMember(d => d.ThirdPartyId, s => s.MapFrom(s => s.AcPrsn3))
+				.ForMember(d => d.ThirdPartyName, s => s.MapFrom(s => s.AcPrsn3Navigation != null ? s.AcPrsn3Navigation.AcName2 != null ? s.AcPrsn3Navigation.AcName2.Trim() : string.Empty : string.Empty))
+				.ForMember(d => d.Date, s => s.MapFrom(s => s.AdDate))
+				.ForMember(d => d.InvoiceDate, s => s.MapFrom(s => s.AdDateInv))
+				.ForMember(d => d.PaymentDate, s => s.Ignore())
+				.ForMember(d => d.CanceledInvoice, s => s.Ignore())
+				.ForMember(d => d.CanFiscalize, s => s.Ignore())
+				.ForMember(d => d.DocTypeUrl, s => s.Ignore())
+				.ForMember(d => d.DocTypeSetOf, s => s.Ignore())
+				.ForMember(d => d.DocTypeType, s => s.Ignore())
+				.ForMember(d => d.DocTypeTypeOfDoc, s => s.Ignore())
+				.ForMember(d => d.DocTypeIsDoc, s => s.Ignore())
+				.ForMember(d => d.DocTypeIsInternal, s => s.Ignore())
+				.ForMember(d => d.HasCancelledInvoice, s => s.Ignore());
 		}
 	}
 }
