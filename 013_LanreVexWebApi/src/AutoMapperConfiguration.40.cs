@@ -27,36 +27,45 @@ namespace LanreVex.WebApi
             // 10:30 give 90. Because this is a projection, the expression is translated into the
             // query, so it must stay translatable by Entity Framework Core.
             _ = CreateProjection<THeChronos, PerformedTaskItem>()
-                .ForMember(opt => opt.WorkId,
+                .ForMember(opt => opt.Id,
                         opt => opt.MapFrom(s => s.AnId))
-                .ForMember(opt => opt.ProviderId,
+                .ForMember(opt => opt.CalendarQId,
                         opt => opt.MapFrom(s => s.AnCalendarQId ?? 0))
-                .ForMember(opt => opt.Subject,
+                .ForMember(opt => opt.Customer,
                         opt => opt.MapFrom(s => s.AcSubject))
-                .ForMember(opt => opt.CostDrv,
+                .ForMember(opt => opt.Case,
                         opt => opt.MapFrom(s => s.AcCostDrv))
-                .ForMember(opt => opt.WorkDateTime,
+                .ForMember(opt => opt.Date,
                         opt => opt.MapFrom(s => s.AdBegin))
-                .ForMember(opt => opt.SetOf,
+                .ForMember(opt => opt.DocType,
                         opt => opt.MapFrom(s => s.AcSetOf))
-                .ForMember(opt => opt.Descr,
+                .ForMember(opt => opt.Description,
                         opt => opt.MapFrom(s => s.AcDescr))
                 .ForMember(opt => opt.Note,
                         opt => opt.MapFrom(s => s.AcNote))
-                .ForMember(opt => opt.WorkDuration,
+                .ForMember(opt => opt.Time,
                         opt => opt.MapFrom(s =>
                             (s.AdDateOfSolution.HasValue && s.AdDateOfSolution.Value > s.AdBegin 
                             ? (decimal) (s.AdDateOfSolution.Value - s.AdBegin).TotalMinutes
                             : 0)))
-                .ForMember(opt => opt.WorkCost,
-                        opt => opt.Ignore());
+                .ForMember(opt => opt.Type,
+                        opt => opt.MapFrom(s => s.AcType))
+                .ForMember(opt => opt.Points, opt => opt.Ignore())
+                .ForMember(opt => opt.IsInvoiced, opt => opt.Ignore())
+                .ForMember(opt => opt.AnNo, opt => opt.Ignore())
+                .ForMember(opt => opt.Item, opt => opt.Ignore())
+                .ForMember(opt => opt.LinkedTaskItem, opt => opt.Ignore())
+                .ForMember(opt => opt.LinkedTaskItemName, opt => opt.Ignore())
+                .ForMember(opt => opt.InvoiceNumber, opt => opt.Ignore())
+                .ForMember(opt => opt.InvoiceDate, opt => opt.Ignore());
 
             // Status codes are exposed together with their display names.
             _ = CreateProjection<THeCostDrvStatus, CostDrvStatus>()
                 .ForMember(opt => opt.Status,
                         opt => opt.MapFrom(d => d.AcStatus))
-                .ForMember(opt => opt.StatusName,
-                        opt => opt.MapFrom(d => d.AcName));
+                .ForMember(opt => opt.Name,
+                        opt => opt.MapFrom(d => d.AcName))
+                .ForMember(opt => opt.AcActive, opt => opt.Ignore());
 
             #endregion Журнал учета работ
 
@@ -67,94 +76,48 @@ namespace LanreVex.WebApi
             _ = CreateProjection<OpenRecordsQuery, TimeRecord>()
                 .ForMember(opt => opt.AnQId,
                         opt => opt.MapFrom(s => s.AnQId))
-                .ForMember(opt => opt.AcWorker,
+                .ForMember(opt => opt.Worker,
                         opt => opt.MapFrom(s => s.AcWorker))
-                .ForMember(opt => opt.AdDateStart,
+                .ForMember(opt => opt.DateStart,
                         opt => opt.MapFrom(s => s.AdDateStart))
-                .ForMember(opt => opt.AdDateEnd,
+                .ForMember(opt => opt.DateEnd,
                         opt => opt.MapFrom(s => s.AdDateEnd))
-                .ForMember(opt => opt.AcName,
+                .ForMember(opt => opt.TypeName,
                         opt => opt.MapFrom(s => s.AcName))
-                .ForMember(opt => opt.AcType2,
+                .ForMember(opt => opt.Type,
                         opt => opt.MapFrom(s => s.AcType2))
-                .ForMember(opt => opt.AcIconName,
+                .ForMember(opt => opt.Icon,
                         opt => opt.MapFrom(s => s.AcIconName))
-                .ForMember(opt => opt.AcColorBack,
+                .ForMember(opt => opt.ColorBackground,
                         opt => opt.MapFrom(s => s.AnColorBack.ToHexColor()))
-                .ForMember(opt => opt.AcCalendarId,
+                .ForMember(opt => opt.CalendarId,
                         opt => opt.MapFrom(s => s.AcCalendarId))
-                .ForMember(opt => opt.AdDate,
-                        opt => opt.MapFrom(s => s.AdDate));
+                .ForMember(opt => opt.Date,
+                        opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(opt => opt.AnId, opt => opt.Ignore())
+                .ForMember(opt => opt.Department, opt => opt.Ignore())
+                .ForMember(opt => opt.IsHoliday, opt => opt.Ignore())
+                .ForMember(opt => opt.ColorText, opt => opt.Ignore())
+                .ForMember(opt => opt.Finished, opt => opt.Ignore())
+                .ForMember(opt => opt.Note, opt => opt.Ignore())
+                .ForMember(opt => opt.TimeStart, opt => opt.Ignore())
+                .ForMember(opt => opt.TimeEnd, opt => opt.Ignore())
+                .ForMember(opt => opt.SaveManualRecord, opt => opt.Ignore())
+                .ForMember(opt => opt.IsAbsence, opt => opt.Ignore())
+                .ForMember(opt => opt.WorkingSaturday, opt => opt.Ignore())
+                .ForMember(opt => opt.WorkingSunday, opt => opt.Ignore())
+                .ForMember(opt => opt.DayOff, opt => opt.Ignore())
+                .ForMember(opt => opt.Operation, opt => opt.Ignore())
+                .ForMember(opt => opt.Workers, opt => opt.Ignore())
+                .ForMember(opt => opt.CostDrv, opt => opt.Ignore())
+                .ForMember(opt => opt.Status, opt => opt.Ignore())
+                .ForMember(opt => opt.Location, opt => opt.Ignore());
 
             #endregion Подробный список отработанных часов
 
             #endregion Работы
 
             #region Стоимости
-
-            // WriteOffAccount keeps only subject rows of type WriteOffAccounts, and an empty list
-            // results when there are none. CostDrvUser turns the numeric user ids into strings. A
-            // missing superior cost centre becomes an empty string rather than null.
-            _ = CreateProjection<THeCostDrv, PaCostDrv>()
-                .ForMember(opt => opt.ResponsiblePersonId,
-                        opt => opt.MapFrom(d => d.AnClerk))
-                .ForMember(opt => opt.DateStart,
-                        opt => opt.MapFrom(d => d.AdBeg))
-                .ForMember(opt => opt.DateEnd,
-                        opt => opt.MapFrom(d => d.AdEnd))
-                .ForMember(opt => opt.CostDrv,
-                        opt => opt.MapFrom(d => d.AcCostDrv))
-                .ForMember(opt => opt.Name,
-                        opt => opt.MapFrom(d => d.AcDescr))
-                .ForMember(opt => opt.Status,
-                        opt => opt.MapFrom(d => d.AcStatus))
-                .ForMember(opt => opt.Classif,
-                        opt => opt.MapFrom(d => d.AcType))
-                .ForMember(opt => opt.Consignee,
-                        opt => opt.MapFrom(d => d.SetSubjContactNavigation.AcTitle))
-                .ForMember(opt => opt.Note,
-                        opt => opt.MapFrom(d => d.AcNote))
-                .ForMember(opt => opt.SuprCostDrv,
-                        opt => opt.MapFrom(d => d.AcFlCostDrv ?? string.Empty))
-                .ForMember(opt => opt.CostDrvTmAdditionalFields,
-                        opt => opt.MapFrom(d => d.CostDrvTmNavigation))
-                .ForMember(opt => opt.WriteOffAccount,
-                        opt => opt.MapFrom(d => d.CostDrvTmSubj
-                            .Where(x => x.AcSubjType == PaTmCostDrvSubjType.WriteOffAccounts)
-                            .Select(x => x.AcSubject)
-                            .ToList()))
-                .ForMember(opt => opt.CostDrvUser,
-                        opt => opt.MapFrom(d => d.CostDrvTmUsers
-                            .Select(x => x.AnUserId.ToString())
-                            .ToList()));
-
-            // In the reverse direction, the whole PaCostDrv value goes into AcConsignee, while the
-            // forward projection reads Consignee from the contact's AcTitle, so the two directions
-            // do not round-trip. A null SuprCostDrv is written as an empty string, matching the
-            // forward default.
-            _ = CreateProjection<PaCostDrv, THeCostDrv>()
-                .ForMember(opt => opt.AcCostDrv,
-                        opt => opt.MapFrom(d => d.CostDrv))
-                .ForMember(opt => opt.AcDescr,
-                        opt => opt.MapFrom(d => d.Name))
-                .ForMember(opt => opt.AdBeg,
-                        opt => opt.MapFrom(d => d.DateStart))
-                .ForMember(opt => opt.AdEnd,
-                        opt => opt.MapFrom(d => d.DateEnd))
-                .ForMember(opt => opt.AcConsignee,
-                        opt => opt.MapFrom(d => d.Consignee))
-                .ForMember(opt => opt.AcType,
-                        opt => opt.MapFrom(d => d.Classif))
-                .ForMember(opt => opt.AcStatus,
-                        opt => opt.MapFrom(d => d.Status))
-                .ForMember(opt => opt.AcNote,
-                        opt => opt.MapFrom(d => d.Note))
-                .ForMember(opt => opt.AcFlCostDrv,
-                        opt => opt.MapFrom(d => d.SuprCostDrv ?? string.Empty))
-                .ForMember(opt => opt.CostDrvTmNavigation,
-                        opt => opt.MapFrom(d => d.CostDrvTmAdditionalFields))
-                .ForMember(opt => opt.AnClerk,
-                        opt => opt.MapFrom(d => d.ResponsiblePersonId));
 
             #endregion Стоимости
 
@@ -165,16 +128,28 @@ namespace LanreVex.WebApi
             #region Обработка обращений
 
             // Evaluation entries expose the appraiser code, the appraiser's description and the
-            // evaluation text, and the record id is exposed as CalendarQId.
+            // evaluation text, and the record id is exposed as AnQId.
             _ = CreateProjection<ThrPrsnjobEvalPos, Evaluation>()
-                .ForMember(opt => opt.CalendarQId,
+                .ForMember(opt => opt.AnQId,
                         opt => opt.MapFrom(s => s.anQId))
                 .ForMember(opt => opt.Appraiser,
                         opt => opt.MapFrom(s => s.acAppraiser))
-                .ForMember(opt => opt.DescAppraiser,
+                .ForMember(opt => opt.DescApp,
                         opt => opt.MapFrom(s => s.acDescApp))
-                .ForMember(opt => opt.Evaluation,
-                        opt => opt.MapFrom(s => s.acDescription));
+                .ForMember(opt => opt.Description,
+                        opt => opt.MapFrom(s => s.acDescription))
+                .ForMember(opt => opt.Worker, opt => opt.MapFrom(s => s.acWorker))
+                .ForMember(opt => opt.JobId, opt => opt.MapFrom(s => s.anjobID))
+                .ForMember(opt => opt.Period, opt => opt.MapFrom(s => s.acPeriod))
+                .ForMember(opt => opt.SetEval, opt => opt.MapFrom(s => s.acSetEval))
+                .ForMember(opt => opt.Type, opt => opt.MapFrom(s => s.acType))
+                .ForMember(opt => opt.SetEval2, opt => opt.MapFrom(s => s.acSetEval2))
+                .ForMember(opt => opt.Type2, opt => opt.MapFrom(s => s.acType2))
+                .ForMember(opt => opt.Ponder, opt => opt.MapFrom(s => s.anPonder))
+                .ForMember(opt => opt.Points, opt => opt.MapFrom(s => s.anPoints))
+                .ForMember(opt => opt.IntId, opt => opt.MapFrom(s => s.anIntId))
+                .ForMember(opt => opt.ParId, opt => opt.MapFrom(s => s.anParId))
+                .ForMember(opt => opt.Updated, opt => opt.Ignore());
 
             #endregion Обработка обращений
 
