@@ -3,7 +3,6 @@ using System.Linq;
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
-using HasPermissionsContract = LanreVex.WebApi.Contracts.HasPermissions;
 using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApi
