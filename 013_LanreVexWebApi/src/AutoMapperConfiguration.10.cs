@@ -19,7 +19,7 @@ namespace LanreVex.WebApi
             // SetOfItemType maps to an empty string rather than null.
             // VatcalcReceiver is trimmed and falls back to an empty string when the VAT link or
             // its receiver value is missing. The price fields are cast to decimal explicitly.
-            // Stock holds the sum of AnStock over all VHeSetItemStock rows, not an id. It is
+            // Stock holds the sum of AnStock over all VHeSetItemStock rows. It is
             // zero when that collection is null or empty, so two rows with stock 5 and 3 give 8.
             // ColorCode is an empty string when AnColorCode has no value; otherwise
             // ToHexColorNullable produces it.
