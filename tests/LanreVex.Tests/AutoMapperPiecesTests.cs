@@ -1,0 +1,31 @@
+using AutoMapper;
+using LanreVex.WebApi;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Models;
+using Xunit;
+
+namespace LanreVex.Tests
+{
+    public class AutoMapperPiecesTests
+    {
+        private static readonly IMapper Mapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperConfiguration>()).CreateMapper();
+
+        [Fact]
+        public void AnOrderSerialNumberKeepsItsListedMembersBothWays()
+        {
+            var contract = Mapper.Map<OrderItemSerialNo>(new THeOrderItemSerialNo { AcIdent = "A1", AcSerialNo = "S9", AcIsReserved = "T", AnReserved = 2 });
+            Assert.Equal(("A1", "S9", true, 2m), (contract.Ident, contract.SerialNo, contract.IsReserved, contract.Reserved));
+
+            var record = Mapper.Map<THeOrderItemSerialNo>(contract);
+            Assert.Equal(("A1", "S9", 2m), (record.AcIdent, record.AcSerialNo, record.AnReserved));
+            Assert.True(LanreVex.WebApi.Helpers.BooleanHelper.FlagToBoolean(record.AcIsReserved));
+        }
+
+        [Fact]
+        public void ACostCentreCodeOfThirteenCharactersIsShownInFourGroups()
+        {
+            Assert.Equal("AB-1234-56789-01", Mapper.Map<PaCostDrv>(new THeCostDrv { AcCostDrv = "AB12345678901" }).CostDrvView);
+            Assert.Equal("AB123", Mapper.Map<PaCostDrv>(new THeCostDrv { AcCostDrv = "AB123" }).CostDrvView);
+        }
+    }
+}
