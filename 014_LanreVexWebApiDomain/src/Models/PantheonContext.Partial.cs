@@ -156,6 +156,7 @@ namespace LanreVex.WebApiDomain.Models
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");
+            modelBuilder.Entity<VHeSetDocAttachM2>().HasNoKey().ToView("vHE_SetDocAttachM2");
             // This class holds no key column, and nothing reads it through this navigation.
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
