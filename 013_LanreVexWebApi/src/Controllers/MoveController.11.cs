@@ -42,13 +42,13 @@ namespace LanreVex.WebApi.Controllers
             
             // "PrometPre" sums the AnPvoc* base instead of AnPvvatbase; the other two sums switch
             // between the same field sets, so all three totals must change together.
-            result.SumAmount = data.Author == "PrometPre" ? qIssuedBilss.Sum(s => s.AnPvocvatbase) :  qIssuedBilss.Sum(s => s.AnPvvatbase);
+            result.SumAmount = (data.Author == "PrometPre" ? qIssuedBilss.Sum(s => s.AnPvocvatbase) :  qIssuedBilss.Sum(s => s.AnPvvatbase)) ?? 0;
             // When the VAT code's AcVatcalcReceiver is "T", only excise counts toward the VAT
             // total and the line's VAT is taken as 0.
-            result.SumVat = data.Author == "PrometPre" ? qIssuedBilss.Sum(s => (s.AnPvexcise + ((s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? 0 : s.AnPvvat))) : qIssuedBilss.Sum(s => (s.AnPvexcise + ((s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? 0 : s.AnPvocincVat)));
+            result.SumVat = (data.Author == "PrometPre" ? qIssuedBilss.Sum(s => (s.AnPvexcise + ((s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? 0 : s.AnPvvat))) : qIssuedBilss.Sum(s => (s.AnPvexcise + ((s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? 0 : s.AnPvocincVat)))) ?? 0;
             // For "T" lines the gross is value minus discount rather than the stored for-pay
             // amount. For example, value 100 with discount 10 adds 90.
-            result.SumAmountWithVat = data.Author == "PrometPre" ? qIssuedBilss.Sum(s => (s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? s.AnPvvalue - s.AnPvdiscount : s.AnPvforPay) : qIssuedBilss.Sum(s => (s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? s.AnPvvalue - s.AnPvdiscount : s.AnPvocforPay);
+            result.SumAmountWithVat = (data.Author == "PrometPre" ? qIssuedBilss.Sum(s => (s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? s.AnPvvalue - s.AnPvdiscount : s.AnPvforPay) : qIssuedBilss.Sum(s => (s.AcVatCodeNavigation.AcVatcalcReceiver == "T") ? s.AnPvvalue - s.AnPvdiscount : s.AnPvocforPay)) ?? 0;
 
             return result;
         }

@@ -14,6 +14,7 @@ using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
 using System.Collections.Generic;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 using System.Linq;
 using System.Threading.Tasks;
 
@@ -130,7 +131,7 @@ namespace LanreVex.WebApi.Controllers
                         if (isBuyerOrder){
                             ordConn.OrderType = nameof(OrderType.Buyer);
                         } else {
-                            ordConn.OrderType = nameof(OrderType.Seller);
+                            ordConn.OrderType = nameof(OrderType.Supplier);
                         }
                         ordConn.Acvalue = order.AnForPay.ToString();
                     });
@@ -237,7 +238,7 @@ namespace LanreVex.WebApi.Controllers
                     });
                 }
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.République_Moldova)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RO)
                 {
                     _tHeRefundManager.CheckRefundDoc(data.RefundRelatedDoc, data.AcKey, data.RefundRelatedDocDate, UserClaimsHelper.Id(User));
                     _unitOfWork.Save();
@@ -280,8 +281,8 @@ namespace LanreVex.WebApi.Controllers
 
                 if (move == null ||
                     (move.AcFiscStatus != "1" && move.AcFiscStatus != "0" &&
-                    Localization.Parse(localization) != Localization.Code.Serbia &&
-                    Localization.Parse(localization) != Localization.Code.Macedonia))
+                    Localization.Parse(localization) != Localization.Code.RS &&
+                    Localization.Parse(localization) != Localization.Code.MK))
                 {
                     return new LanreVex.WebApi.Contracts.InvoiceUpdateResponseData
                     {
@@ -372,7 +373,7 @@ namespace LanreVex.WebApi.Controllers
                     }
                 }
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.République_Moldova)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RO)
                 {
                     _tHeRefundManager.CheckRefundDoc(data.RefundRelatedDoc, data.AcKey, data.RefundRelatedDocDate, UserClaimsHelper.Id(User));
                     _unitOfWork.Save();

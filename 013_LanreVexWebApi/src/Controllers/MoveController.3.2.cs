@@ -27,7 +27,7 @@ namespace LanreVex.WebApi.Controllers
         [Route("Invoice/{acKey}")]
         public async Task<ActionResult<PaMoveInvoice>> Invoice(string acKey)
         {
-            var theMove = await _theMoveManager.GetPaMoveInvoiceByAcKey(acKey);
+            var theMove = await GetInvoiceDetails(acKey);
             return theMove;
         }
         
@@ -162,7 +162,7 @@ namespace LanreVex.WebApi.Controllers
                 // For hr users without an LPFR server for the document type, printing means remote
                 // fiscalization. In all other cases, the first print only stamps the print time,
                 // and later prints go through the manager's print call.
-                if (UserClaimsHelper.Localization(User) == Code.hr && _docTypeManager.GetLPFRServer(head.AcDocType) == null)
+                if (UserClaimsHelper.Localization(User) == Code.HR && _docTypeManager.GetLPFRServer(head.AcDocType) == null)
                 {
                     var resp = await _wFApiPrintingClient.FiscalizeInvoice(UserClaimsHelper.WFApiData(User, _sessionCache), new FiscalizationRequest
                     {
@@ -186,7 +186,7 @@ namespace LanreVex.WebApi.Controllers
                 }
 
                 // For hr users, the fiscal request id is recorded after either branch.
-                if (UserClaimsHelper.Localization(User) == Code.hr)
+                if (UserClaimsHelper.Localization(User) == Code.HR)
                 {
                     SetMoveFiscRequestId(acKey);
                 }
@@ -276,12 +276,12 @@ namespace LanreVex.WebApi.Controllers
                         LPFRConnectionData lpfrServer = null;
                         // The LPFR server is looked up only for hr, and it is used only when it is
                         // enabled.
-                        if (UserClaimsHelper.Localization(User) == Code.hr)
+                        if (UserClaimsHelper.Localization(User) == Code.HR)
                         {
                             lpfrServer = _docTypeManager.GetLPFRServer(invoice.AcDocType);
                         }
 
-                        if (UserClaimsHelper.Localization(User) == Code.hr && lpfrServer != null && lpfrServer.IsLPFREnabled)
+                        if (UserClaimsHelper.Localization(User) == Code.HR && lpfrServer != null && lpfrServer.IsLPFREnabled)
                         {
                             var lpfrResponse = await _wFApiPrintingClient.IssueInvoice(UserClaimsHelper.WFApiData(User, _sessionCache), new FiscalizationRequest
                             {
@@ -331,7 +331,7 @@ namespace LanreVex.WebApi.Controllers
 
                             // IgnoreError is set only for status "2" or "3", and never for the mn
                             // localization.
-                            response.IgnoreError = invoice != null && UserClaimsHelper.Localization(User) != Code.mn
+                            response.IgnoreError = invoice != null && UserClaimsHelper.Localization(User) != Code.ME
                                     && (invoice.AcFiscStatus == "2" || invoice.AcFiscStatus == "3") ? true : false;
                             response.AcKey = acKey;
                             response.FiscStatus = invoice.AcFiscStatus;
@@ -473,6 +473,8 @@ namespace LanreVex.WebApi.Controllers
             }
             return NotFound();
         }
+
+        private void SetMoveFiscRequestId(string acKey) => Services.Implementations.v2.MovePrintV2.MovePrintV2Service.SetMoveFiscRequestId(_tHeMoveFiscalisationManager, _unitOfWork, acKey);
     }
 }
 #pragma warning restore CA1416

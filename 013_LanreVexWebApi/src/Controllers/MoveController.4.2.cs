@@ -156,14 +156,14 @@ namespace LanreVex.WebApi.Controllers
 
                 if(move.Status == "P")
                 {
-                    result.Error = PriceChangeValidationError.Processed;
+                    result.Error = PriceChangeValidationError.AlreadyConfirmed;
                 }
                 else
                 {
                     var getNotApprovedPriceChange = _tHeLinkMoveItemMoveItemManager.GetById(acKey);
                     if (getNotApprovedPriceChange.Count() > 0)
                     {
-                        result.Error = PriceChangeValidationError.NotApprovedPriceChange;
+                        result.Error = PriceChangeValidationError.HasLinkedDocuments;
                     }
                     else
                     {
@@ -171,7 +171,7 @@ namespace LanreVex.WebApi.Controllers
 
                         if(hasDupplicates)
                         {
-                            result.Error = PriceChangeValidationError.MoveItemsDuplicates;
+                            result.Error = PriceChangeValidationError.DuplicatedIdents;
                         }
                     }
                 }

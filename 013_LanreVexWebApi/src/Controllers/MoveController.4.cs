@@ -147,7 +147,7 @@ namespace LanreVex.WebApi.Controllers
             {
                 // The request is serialized into the log so the failed payload can be examined.
                 // The action then returns null, which ASP.NET Core sends as 204 No Content.
-                _logger.LogError(new LogModelOut { Action = "Move.AdvancePaymentConfirmation", Area = (int)SELTATIX.Contracts.Enums.LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)SELTATIX.Contracts.Enums.LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
+                _logger.LogError(new LogModelOut { Action = "Move.AdvancePaymentConfirmation", Area = (int)LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
                 return null;
             }
         }
@@ -234,7 +234,7 @@ namespace LanreVex.WebApi.Controllers
                 _unitOfWork.Save();
 
                 //LOG
-                _ = _tPaLogManager.InsertLog(guid, "Request sent (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRQ", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
+                _tPaLogManager.InsertLog(guid, "Request sent (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRQ", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
 
                 //PRINT
                 PrintingErrorResponse? response = await _wFApiPrintingClient.GetPrint(UserClaimsHelper.WFApiData(User, _sessionCache), new PrintingRequest
@@ -249,7 +249,7 @@ namespace LanreVex.WebApi.Controllers
                 });
 
                 //LOGS AND CLENUP
-                _ = _tPaLogManager.InsertLog(guid, "Response received (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRS", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
+                _tPaLogManager.InsertLog(guid, "Response received (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRS", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
                 // The temporary template is deleted once the response has arrived, whether or not
                 // the print reported an error.
                 _tPaUserTemplateManager.Remove(createTemplateModel);
@@ -259,7 +259,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                _logger.LogError(new LogModelOut { Action = "FiscalReport29", Area = (int)SELTATIX.Contracts.Enums.LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)SELTATIX.Contracts.Enums.LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
+                _logger.LogError(new LogModelOut { Action = "FiscalReport29", Area = (int)LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
                 return null;
             }
         }
@@ -323,7 +323,7 @@ namespace LanreVex.WebApi.Controllers
                 _tPaUserTemplateManager.Create(createTemplateModel);
                 _unitOfWork.Save();
 
-                _ = _tPaLogManager.InsertLog(guid, "Request sent (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRQ", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
+                _tPaLogManager.InsertLog(guid, "Request sent (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRQ", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
 
                 PrintingErrorResponse? response = await _wFApiPrintingClient.GetPrint(UserClaimsHelper.WFApiData(User, _sessionCache),
                   new PrintingRequest
@@ -338,7 +338,7 @@ namespace LanreVex.WebApi.Controllers
                   });
 
                 //LOGS AND CLENUP
-                _ = _tPaLogManager.InsertLog(guid, "Response received (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRS", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
+                _tPaLogManager.InsertLog(guid, "Response received (Printing TPrometObracunIzdRac " + data.PrintType + ")", "SeltatixRS", string.Empty, UserClaimsHelper.Id(User), _appSettings.LogPaas);
                 // The template is deleted after the print. Both log entries keep the GUID, so a
                 // print can still be traced after the template is gone.
                 _tPaUserTemplateManager.Remove(createTemplateModel);
@@ -348,7 +348,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                _logger.LogError(new LogModelOut { Action = "IssuedInvoicesBillingDiffInPrice", Area = (int)SELTATIX.Contracts.Enums.LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)SELTATIX.Contracts.Enums.LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
+                _logger.LogError(new LogModelOut { Action = "IssuedInvoicesBillingDiffInPrice", Area = (int)LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
                 return null;
             }
         }
@@ -370,7 +370,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                _logger.LogError(new LogModelOut { Action = "Move.ChangeMoveCurrency", Area = (int)SELTATIX.Contracts.Enums.LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)SELTATIX.Contracts.Enums.LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
+                _logger.LogError(new LogModelOut { Action = "Move.ChangeMoveCurrency", Area = (int)LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
                 // Any exception, including a validation failure inside the manager, is logged and
                 // reported as 404 Not Found.
                 return NotFound();
@@ -394,7 +394,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                _logger.LogError(new LogModelOut { Action = "Move.RecalculateMoveWithFxRate", Area = (int)SELTATIX.Contracts.Enums.LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)SELTATIX.Contracts.Enums.LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
+                _logger.LogError(new LogModelOut { Action = "Move.RecalculateMoveWithFxRate", Area = (int)LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
                 return NotFound();
             }
         }
@@ -426,7 +426,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                _logger.LogError(new LogModelOut { Action = "Move.RecalculateMovePositions", Area = (int)SELTATIX.Contracts.Enums.LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)SELTATIX.Contracts.Enums.LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
+                _logger.LogError(new LogModelOut { Action = "Move.RecalculateMovePositions", Area = (int)LogAreaType.API, Domain = UserClaimsHelper.Domain(User), LogLevel = (int)LogLevelType.Error, Message = e.Message, Request = JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
                 // As with the other recalculation endpoints, every failure is turned into 404 Not
                 // Found after logging.
                 return NotFound();

@@ -130,12 +130,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CashRegCalcPayed)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = $"{acKey}, {type}",
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -170,12 +170,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CashRegCreFromMove)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -196,12 +196,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CommissionCheckPrepareData)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),                    
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -222,12 +222,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CommissionCheckCreate)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -256,12 +256,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CheckForMoveTaxReverseItems)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -290,12 +290,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CheckForReceivedBillTaxReverseItems)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -338,12 +338,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(CreateAdvancePayment)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -367,12 +367,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(GetAdvancePaymentsForOrder)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = id,
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -394,12 +394,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(MoveAdvancePaymentLinks)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -421,12 +421,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(AdvancePaymentStornoPreparedData)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 
@@ -449,12 +449,12 @@ namespace LanreVex.WebApi.Controllers
                 _logger.LogError(new LogModelOut()
                 {
                     Action = $"Move.{nameof(MovePrePayOpen)}",
-                    Area = (int)LoggerExtensions.LogArea.Controllers,
+                    Area = (int)LogAreaType.API,
                     Domain = User.Domain(),
-                    LogLevel = (int)LoggerExtensions.LogLevel.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = ex.Message,
                     Request = acKey,
-                    Status = (int)LoggerExtensions.LogStatus.Failure,
+                    Status = (int)LogStatusType.Failed,
                     UserName = User.Username()
                 });
 

@@ -47,12 +47,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.DocumentsLinkWiz",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 
@@ -76,12 +76,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.DocumentsLinkHeaderWiz",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 
@@ -105,12 +105,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.DocumentsLinkHeaderWizCreate",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 
@@ -158,12 +158,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.InvoiceErrorCorrective",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(acKey),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 
@@ -187,12 +187,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.CreatePositiveAndStornoDocCG",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(model),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 
@@ -208,7 +208,7 @@ namespace LanreVex.WebApi.Controllers
             var invoice = _theMoveManager.GetById(data.AcKey);
             // Only an SRB-localized invoice whose fiscal status is "4" is printed and saved first.
             // The fiscal JSON update below runs in every case, even when no invoice was found.
-            if (invoice != null && invoice.AcFiscStatus == "4" && UserClaimsHelper.Localization(User) == Localization.Code.SRB)
+            if (invoice != null && invoice.AcFiscStatus == "4" && UserClaimsHelper.Localization(User) == Localization.Code.RS)
             {
                 _theMoveManager.PrintInvoice(data.AcKey, UserClaimsHelper.Id(User));
                 _unitOfWork.Save();
@@ -245,12 +245,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.SaveNote",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 
@@ -269,7 +269,7 @@ namespace LanreVex.WebApi.Controllers
             var data = _vHeBuyerTypeLookupManager.Get(search).AsNoTracking();
             if (data != null)
             {
-                return _mapper.Map<IEnumerable<BuyerTypeLookup>>(data);
+                return Ok(_mapper.Map<IEnumerable<BuyerTypeLookup>>(data));
             }
 
             return NotFound();
@@ -281,7 +281,7 @@ namespace LanreVex.WebApi.Controllers
             var data = _vHeBuyerCostCenterTypeLookupManager.Get(search);
             if (data != null)
             {
-                return _mapper.Map<IEnumerable<BuyerTypeLookup>>(data);
+                return Ok(_mapper.Map<IEnumerable<BuyerTypeLookup>>(data));
             }
 
             return NotFound();
@@ -393,8 +393,8 @@ namespace LanreVex.WebApi.Controllers
                     IsModal2 = true,
                     PrintEngine = false,
                     Fiscalize= data.Fiscalize,
-                    FormClassName3 = UserClaimsHelper.Localization(User) == Localization.Code.SLO ? "TPrometESlog" : string.Empty,
-                    ReportKey3 = UserClaimsHelper.Localization(User) == Localization.Code.SLO ? "bKreirajExport" : string.Empty,
+                    FormClassName3 = UserClaimsHelper.Localization(User) == Localization.Code.SI ? "TPrometESlog" : string.Empty,
+                    ReportKey3 = UserClaimsHelper.Localization(User) == Localization.Code.SI ? "bKreirajExport" : string.Empty,
                     DialogChecksum= data.Checksum,
                     DialogResult = data.DialogResult
                 });
@@ -432,12 +432,12 @@ namespace LanreVex.WebApi.Controllers
                 var log = new LogModelOut
                 {
                     Action = $"Move.SendToDocumentation",
-                    Area = (int?)SELTATIX.Contracts.Enums.Log.AreaEnum.BS,
+                    Area = (int)LogAreaType.BaseDocument,
                     Domain = UserClaimsHelper.Domain(User),
-                    LogLevel = (int?)SELTATIX.Contracts.Enums.Log.LogLevelEnum.Error,
+                    LogLevel = (int)LogLevelType.Error,
                     Message = e.Message,
                     Request = JsonConvert.SerializeObject(data),
-                    Status = Convert.ToInt32(SELTATIX.Contracts.Enums.Log.StatusEnum.NotDone),
+                    Status = Convert.ToInt32(LogStatusType.Failed),
                     UserName = UserClaimsHelper.Username(User)
                 };
 

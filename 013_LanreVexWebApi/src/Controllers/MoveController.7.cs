@@ -23,6 +23,7 @@ namespace LanreVex.WebApi.Controllers
         /// Builds the printable invoice for acKey, or returns null when mapping yields null, in
         /// which case none of the enrichment below runs.
         /// </summary>
+        [NonAction]
         public async Task<ActionResult<PaMoveInvoice>> GetInvoiceDetails(string acKey)
         {
             var sysParams = _vpaSysParamManager.Get()
@@ -128,7 +129,7 @@ namespace LanreVex.WebApi.Controllers
                     }
                 }
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.SR)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RS)
                 {
                     if (!string.IsNullOrEmpty(invoice.CancelationLinkAcKey))
                     {
@@ -208,7 +209,7 @@ namespace LanreVex.WebApi.Controllers
                         var serialNumbers = _tHeOrderItemSerialNoManager.GetByAcKeyAndIdent(invoice.AcKey, invoice.Items[i].AnNo).ToList();
                         invoice.Items[i].SerialNumbers = _mapper.Map<List<MoveItemSerialNumber>>(serialNumbers);
                     }
-                    if (UserClaimsHelper.Localization(User) == Localization.Code.BH)
+                    if (UserClaimsHelper.Localization(User) == Localization.Code.BA)
                     {
                         // A missing receiver passes a null subject to the GTIN lookup.
                         invoice.Items[i].Gtin = _theMoveItemManager.MoveItemGetGtin(invoice.Items[i].Ident, invoice.Receiver?.AcSubject);

@@ -23,7 +23,7 @@ namespace LanreVex.WebApi.Helpers
         /// <param name="nodeAttr"></param>
         /// <param name="attrValue"></param>
         /// <returns></returns>
-        public static XDocument ChangeXML(XDocument xml, string nodeName, string nodeAttr, string attrValue)
+        public static XDocument ChangeXML(this XDocument xml, string nodeName, string nodeAttr, string attrValue)
         {
             XElement xElement = xml.Element("Form").Element(nodeName);
             if (xElement != null)

@@ -96,6 +96,8 @@ namespace LanreVex.WebApi.Contracts
         /// </summary>
         public bool? IsPOS { get; set; }
 
+        public bool? Fiscalize { get; set; }
+
         public string AdvancePaymentLinkItemsJsonString { get; set; }
 
         public List<PaMoveAdvancePaymentLinksResponse> Items { get; set; }

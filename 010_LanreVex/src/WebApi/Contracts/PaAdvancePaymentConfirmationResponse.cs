@@ -17,5 +17,17 @@ namespace LanreVex.WebApi.Contracts
         public string Error { get; set; }
 
         public List<PaConnectionData> AdvancePaymentConnections { get; set; }
+
+        public bool LPFR { get; set; }
+
+        public string LPFRJson { get; set; }
+
+        public string LPFRServer { get; set; }
+
+        public string LPFRCheckServer { get; set; }
+
+        public bool Success { get; set; }
+
+        public string FiscError { get; set; }
     }
 }

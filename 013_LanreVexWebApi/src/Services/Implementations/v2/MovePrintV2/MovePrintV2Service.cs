@@ -190,7 +190,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.MovePrintV2
                     // already have been cleared above, so status "4" is checked separately.
                     if (model.Fiscalize || fiscStatus == "4")
                     {
-                        SetMoveFiscRequestId(model.AcKey);
+                        SetMoveFiscRequestId(_tHeMoveFiscalisationManager, _unitOfWork, model.AcKey);
                     }
                 }
 
@@ -288,9 +288,9 @@ namespace LanreVex.WebApi.Services.Implementations.v2.MovePrintV2
         /// fiscalisation row for the key, because the lookup result is dereferenced without a
         /// check.
         /// </summary>
-        private void SetMoveFiscRequestId(string acKey)
+        internal static void SetMoveFiscRequestId(ITHeMoveFiscalisationManager fiscalisationManager, IUnitOfWork unitOfWork, string acKey)
         {
-            var fiscalisation = _tHeMoveFiscalisationManager.GetByAcKey(acKey);
+            var fiscalisation = fiscalisationManager.GetByAcKey(acKey);
 
             if (string.IsNullOrEmpty(fiscalisation.AcRequestId))
             {
@@ -312,7 +312,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2.MovePrintV2
                 // one save.
                 fiscalisation.AcDataSent = "T";
 
-                _unitOfWork.Save();
+                unitOfWork.Save();
             }
         }
 
