@@ -137,7 +137,9 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.LPFRServer, c => c.Ignore())
                 .ForMember(s => s.LPFRCheckServer, c => c.Ignore())
                 .ForMember(s => s.Date, c => c.MapFrom(x => x.AdDate))
-                .ForMember(s => s.DocTypeNavigation, c => c.Ignore());
+                .ForMember(s => s.DocTypeNavigation, c => c.Ignore())
+                .ForMember(s => s.DocumentAcKey, c => c.Ignore())
+                .ForMember(s => s.Items, c => c.Ignore());
             
         }    
     }

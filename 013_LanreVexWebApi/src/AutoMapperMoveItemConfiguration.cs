@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2.MoveItem;
@@ -27,6 +28,29 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.DateDue, o => o.MapFrom(s => s.AdDateDue));
 
             CreateMap<THeLinkMoveItemOrderItem, PaLinkMoveItemOrderItem>(MemberList.None);
+
+            // An order connection of a document: one link row, the order's line as its item.
+            CreateMap<THeLinkMoveItemOrderItem, PaConnectionData>(MemberList.None)
+                .ForMember(d => d.Type, o => o.MapFrom(s => s.Actype))
+                .ForMember(d => d.Date, o => o.MapFrom(s => s.Addate))
+                .ForMember(d => d.DocumentAcKey, o => o.MapFrom(s => s.Aclnkkey))
+                .ForMember(d => d.Items, o => o.MapFrom(s => new List<PaConnectionDataItem> { new PaConnectionDataItem { AcKey = s.Aclnkkey, AnNo = s.Anlnkno, ItemTable = "tHE_OrderItem" } }));
+
+            CreateMap<VHeViewDocMove, PaConnectionData>(MemberList.None)
+                .ForMember(d => d.Acvalue, o => o.MapFrom(s => s.AnForPay.ToString()))
+                .ForMember(d => d.Date, o => o.MapFrom(s => s.AdDate));
+
+            CreateMap<VHeSerialNoP, OrderItemSerialNo>(MemberList.None)
+                .ForMember(d => d.Type, o => o.MapFrom(s => s.AcType))
+                .ForMember(d => d.Snwotype, o => o.MapFrom(s => s.AcSnwotype))
+                .ForMember(d => d.SerialNo, o => o.MapFrom(s => s.AcSerialNo))
+                .ForMember(d => d.Ident, o => o.MapFrom(s => s.AcIdent))
+                .ForMember(d => d.Package, o => o.MapFrom(s => s.AcPackage))
+                .ForMember(d => d.Qty, o => o.MapFrom(s => s.AnQty))
+                .ForMember(d => d.PackQty, o => o.MapFrom(s => s.AnPackQty))
+                .ForMember(d => d.DateDue, o => o.MapFrom(s => s.AdDateDue));
+
+            CreateMap<VHeSetDocAttachM2, DocumentAttachment>();
 
             CreateMap<MoveItemWithExcise, InvoiceItemDto>(MemberList.None)
                 .ForMember(d => d.Ident, o => o.MapFrom(s => s.AcIdent))

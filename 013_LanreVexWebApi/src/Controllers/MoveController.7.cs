@@ -92,7 +92,7 @@ namespace LanreVex.WebApi.Controllers
                     {
                         // Paid is computed separately for each payment method from the invoice
                         // total, the cash amount (0 when null) and the method's dimension value.
-                        pm.Paid = InvoiceHelper.GetInvoicePaid(invoiceDetails.AnTotalInvoice, invoice.CashAmount ?? 0, invoiceDetails.DocMove.AcKey, pm.Acpaymentdimen.DoubleValue()).Value;
+                        pm.Paid = InvoiceHelper.GetInvoicePaid(invoiceDetails.AnTotalInvoice, invoice.CashAmount ?? 0, invoiceDetails.AcKey, pm.Acpaymentdimen.DoubleValue()).Value;
                     });
                 }
                 if (!string.IsNullOrEmpty(invoice.StatementId))
@@ -255,7 +255,7 @@ namespace LanreVex.WebApi.Controllers
                                 if (theOrderItem != null && theOrderItem.AnSerialNo.HasValue && (SerialNo) theOrderItem.AnSerialNo != SerialNo.NONE)
                                 {
                                     var serialNumbers = _tHeOrderItemSerialNoManager
-                                        .GetByAcKeyAndIdent(o.Items[i].AcKey, o.Items[i].AnNo.ToString()).ToList();
+                                        .GetByAcKeyAndIdent(o.Items[i].AcKey, o.Items[i].AnNo).ToList();
                                     o.Items[i].SerialNumbers =
                                         _mapper.Map<List<OrderItemSerialNo>>(serialNumbers);
                                 }

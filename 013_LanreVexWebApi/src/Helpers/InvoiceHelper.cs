@@ -154,5 +154,28 @@ namespace LanreVex.WebApi.Helpers
 
             return documentType;
         }
+
+        /// <summary>
+        /// What was paid by one payment method of an invoice: the amount the method's dimension
+        /// holds, when it holds one; else the cash handed over, when it was entered; else the
+        /// invoice total.
+        /// </summary>
+        public static decimal? GetInvoicePaid(decimal? totalInvoice, decimal cashAmount, string acKey, double paymentDimen)
+        {
+            if (paymentDimen > 0)
+            {
+                return (decimal)paymentDimen;
+            }
+
+            return cashAmount > 0 ? cashAmount : totalInvoice ?? 0;
+        }
+
+        /// <summary>
+        /// The number a text holds (invariant culture), or 0 when it holds none.
+        /// </summary>
+        public static double DoubleValue(this string value)
+        {
+            return double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out var result) ? result : 0;
+        }
     }
 }

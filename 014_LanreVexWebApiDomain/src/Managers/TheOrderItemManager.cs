@@ -114,6 +114,11 @@ public class TheOrderItemManager : BaseManager<THeOrderItem>, ITheOrderItemManag
         }
     }
 
+    public THeOrderItem GetById(string acKey, short anNo)
+    {
+        return DbEntitySet.FirstOrDefault(x => x.AcKey == acKey && x.AnNo == anNo);
+    }
+
     public THeOrderItem GetByAcKeyVatCalcReceiver(string acKey)
     {
         // Returns the first line, ordered by ident, whose VAT code has the receiver flag "T". It

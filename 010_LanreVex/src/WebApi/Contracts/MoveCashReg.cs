@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 namespace LanreVex.WebApi.Contracts
 {
     /// <summary>
@@ -78,7 +80,50 @@ namespace LanreVex.WebApi.Contracts
         public System.Nullable<System.DateTime> Date { get; set; }
 
         public DocumentType DocTypeNavigation { get; set; }
-        
+
+        /// <summary>
+        /// The linked document (for order connections, the order) and its linked lines.
+        /// </summary>
+        public string DocumentAcKey { get; set; }
+
+        public List<PaConnectionDataItem> Items { get; set; }
+    }
+
+    /// <summary>
+    /// A linked line of a connection: its document key and number, its table and GUID (by which
+    /// its text attachments are found), its serial numbers and text attachments.
+    /// </summary>
+    public class PaConnectionDataItem
+    {
+        public string AcKey { get; set; }
+
+        public int AnNo { get; set; }
+
+        public string ItemTable { get; set; }
+
+        public System.Guid? ItemGuid { get; set; }
+
+        public List<OrderItemSerialNo> SerialNumbers { get; set; }
+
+        public List<DocumentAttachment> TxtAttachments { get; set; }
+    }
+
+    /// <summary>
+    /// A text attachment of a document or of its line.
+    /// </summary>
+    public class DocumentAttachment
+    {
+        public string AcName { get; set; }
+
+        public string AcText { get; set; }
+    }
+
+    /// <summary>
+    /// Serial-number tracking of an item line; NONE: the line has no serial numbers.
+    /// </summary>
+    public enum SerialNo
+    {
+        NONE = 0
     }
     
 }

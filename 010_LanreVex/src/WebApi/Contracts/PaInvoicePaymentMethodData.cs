@@ -15,5 +15,7 @@ namespace LanreVex.WebApi.Contracts
 		public string FiscalGroup { get; set; }
 		public string Currency { get; set; }
 		public string FiscalGroupCyrillic { get; set; }
+		public string Acpaymentdimen { get; set; }
+		public decimal Paid { get; set; }
 	}
 }

@@ -81,6 +81,11 @@ namespace LanreVex.WebApi.Contracts
 
 		public decimal RoundT { get; set; }
 
+		/// <summary>
+		/// The cash the buyer handed over, when it was entered.
+		/// </summary>
+		public decimal? CashAmount { get; set; }
+
 		public string OrderNumber { get; set; }
 		public string DeliveryNumber { get; set; }
 		public string ProtectionCode { get; set; }

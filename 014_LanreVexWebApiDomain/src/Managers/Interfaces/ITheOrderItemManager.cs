@@ -24,6 +24,8 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
 
         THeOrderItem GetByAcKeyVatCalcReceiver(string acKey);
 
+        THeOrderItem GetById(string acKey, short anNo);
+
         void DeleteOrderItemConnections(string acKey, int anNo);
 
         void UpdateCalendar(OrderCalendarData calendarData, int userId);
