@@ -1,9 +1,7 @@
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
-using LanreVex.WebApi.Extensions;
 using LanreVex.WebApiDomain.Models;
 using OurEmployeesTypes = LanreVex.WebApi.Contracts;
-using TheirEmployeesTypes = LanreVex.WFClient.Server;
 
 namespace LanreVex.WebApi;
 
@@ -41,7 +39,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
         // empty strings, but MedExamResult works the other way: both null and "" are stored as
         // null. So a saved empty result reads back as null, not "". Keep that asymmetry in mind
         // when comparing saved and loaded values.
-        CreateMap<OurEmployeesTypes.EmployeeMedicalExamination, THrPrsnMedExam>()
+        CreateMap<OurEmployeesTypes.EmployeeMedicalExamination, THrPrsnMedExam>(MemberList.None)
             .ForMember(opt => opt.AcWorker,         src => src.MapFrom(src => src.Worker))
             .ForMember(opt => opt.AnId,             src => src.MapFrom(src => src.Id))
             .ForMember(opt => opt.AdMedExamDate,    src => src.MapFrom(src => src.MedExamDate))
@@ -80,6 +78,6 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.Responsable,      src => src.MapFrom(src => src.AcResponsable))
             .ForMember(opt => opt.Job,              src => src.MapFrom(src => src.AcJob))
             .ForMember(opt => opt.Dept,             src => src.MapFrom(src => src.AcDept))
-            .ForMember(dest => dest.Departement, opt => opt.MapFrom(src => src.AcDept));
+            .ForMember(dest => dest.Dept, opt => opt.MapFrom(src => src.AcDept));
     }
 }

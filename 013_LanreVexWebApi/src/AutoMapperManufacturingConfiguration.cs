@@ -16,20 +16,25 @@ namespace LanreVex.WebApi
         partial void Maps2();
         public AutoMapperManufacturingConfiguration()
         {
+            // The entity columns carry the Ac/An/Ad prefixes that the contract members are named without.
+            RecognizePrefixes("Ac", "An", "Ad");
         Maps2();
 
             // Counts only operation registrations whose AcFinished flag is "F". Example: flags F,
             // T, F give 2.
-            CreateMap<VHfWoexSetsItem, PaWoEx>()
-                .ForMember(opt => opt.AclckCount, x => x.MapFrom(s => s.AnWOExRegOper.Where(x => x.AcFinished == "F").Count()));
+            CreateMap<VHfWoexSetsItem, PaWoEx>(MemberList.None)
+                .ForMember(opt => opt.WoExOperRegCount, x => x.MapFrom(s => s.AnWOExRegOper.Where(x => x.AcFinished == "F").Count()));
 
 
             // Adds export rows flagged "F" to operation rows flagged "F". Example: 1 export row
             // and 2 operation rows give 3.
             CreateMap<VHfWoexSetsItem, WorkOrderCardItem>()
-                .ForMember(x => x.nAcklyCount, x => x.MapFrom(s => s.AnWOExRegOperExp.Count(x => x.AcExported == "F") + s.AnWOExRegOper.Count(x => x.AcFinished == "F")))
-                .ForMember(x => x.aryWorkers, x => x.MapFrom(s => s.VHfDailyPlanItem.Select(x => x.AcWorker).ToList()))
-                .ForMember(x => x.cWorkers, x => x.MapFrom(s => string.Join(", ", s.VHfDailyPlanItem.Select(x => x.AcKeyView).Distinct().ToList())));
+                .ForMember(x => x.WoExOperRegCount, x => x.MapFrom(s => s.AnWOExRegOperExp.Count(x => x.AcExported == "F") + s.AnWOExRegOper.Count(x => x.AcFinished == "F")))
+                .ForMember(x => x.AcWorkers, x => x.MapFrom(s => s.VHfDailyPlanItem.Select(x => x.AcWorker).ToList()))
+                .ForMember(x => x.DPKeyList, x => x.MapFrom(s => string.Join(", ", s.VHfDailyPlanItem.Select(x => x.AcKeyView).Distinct().ToList())))
+                .ForMember(x => x.ProdType, x => x.Ignore())
+                .ForMember(x => x.Picture, x => x.Ignore())
+                .ForMember(x => x.Address, x => x.Ignore());
 
 
 
@@ -43,12 +48,12 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.AdTimeIns, x => x.Ignore());
 
             // Casts each planned and actual quantity to decimal for the response.
-            CreateMap<THfWoexItem, PaWoExItem>()
-                .ForMember(opt => opt.AnPlanQty, x => x.MapFrom(s => ((decimal)s.AnPlanQty)))
-                .ForMember(opt => opt.AnQty, x => x.MapFrom(s => ((decimal)s.AnQty)))
-                .ForMember(opt => opt.AnQty1, x => x.MapFrom(s => ((decimal)s.AnQty1)))
-                .ForMember(opt => opt.AnQty3, x => x.MapFrom(s => ((decimal)s.AnQty3)))
-                .ForMember(opt => opt.AnQtySe, x => x.MapFrom(s => ((decimal)s.AnQtySe)));
+            CreateMap<THfWoexItem, PaWoExItem>(MemberList.None)
+                .ForMember(opt => opt.PlanQty, x => x.MapFrom(s => ((decimal)s.AnPlanQty)))
+                .ForMember(opt => opt.Qty, x => x.MapFrom(s => ((decimal)s.AnQty)))
+                .ForMember(opt => opt.Qty1, x => x.MapFrom(s => ((decimal)s.AnQty1)))
+                .ForMember(opt => opt.Qty3, x => x.MapFrom(s => ((decimal)s.AnQty3)))
+                .ForMember(opt => opt.QtySE, x => x.MapFrom(s => ((decimal)s.AnQtySe)));
 
 
 
@@ -61,27 +66,14 @@ namespace LanreVex.WebApi
 
 
 
-            CreateMap<THfWoex, PaWoEx>()
-              .ForMember(opt => opt.cSSideProdItemSerialNo, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
-                .ForMember(opt => opt.cSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
-                .ForMember(opt => opt.AptWProdQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AnPlanQty : 0))
-                .ForMember(opt => opt.cWSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdent : string.Empty))
-                .ForMember(opt => opt.cSSideProdItemIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdent : string.Empty))
-                .ForMember(opt => opt.AptSProdQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AnPlanQty : 0));
+            CreateMap<THfWoex, PaWoEx>(MemberList.None)
+              .ForMember(opt => opt.SerialNoScrapIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
+                .ForMember(opt => opt.SerialNoWasteIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
+                .ForMember(opt => opt.PlanWasteQty, x => x.Ignore())
+                .ForMember(opt => opt.WasteIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdent : string.Empty))
+                .ForMember(opt => opt.ScrapIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdent : string.Empty))
+                .ForMember(opt => opt.PlanScrapQty, x => x.Ignore());
 
-
-            // Uses the actual quantity only when it is present and positive. Otherwise it falls
-            // back to the planned quantity. Example: AnQty 0 and AnPlanQty 50 give 50.
-            CreateMap<THfWoex, ManufacturingPlanCardItem>()
-                .ForMember(opt => opt.PlanQty, x => x.MapFrom(s => (s.AnQty.HasValue && s.AnQty.Value > 0 ? s.AnQty.Value : s.AnPlanQty)));
-
-            // The weekday is stored as its English enum name, such as "Monday", and not as a
-            // number.
-            CreateMap<THfWoex, ManufacturingMonthPlanItem>()
-                .ForMember(opt => opt.DayOfWeek, x => x.MapFrom(s => Convert.ToDateTime(s.DAnPlanDate).DayOfWeek.ToString()));
-
-            CreateMap<VHfDailyPlanItem, ManufacturingDayPlanCardItem>()
-                .ForMember(opt => opt.DepartmentAsString, x => x.MapFrom(s => s.AcDepartment.AcName));
         }
     }
 }

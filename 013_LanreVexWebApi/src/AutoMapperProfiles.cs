@@ -4,8 +4,6 @@ namespace LanreVex.WebApi
 {
     // Profiles Startup adds whose pieces are not compiled yet (README, "AutoMapper pieces (webapi-start)"):
     // each is built from the pieces that compile.
-    public partial class AutoMapperVacationConfiguration : Profile { }
-    public partial class AutoMapperManufacturingConfiguration : Profile { }
     public partial class AutoMapperPOCConfiguration : Profile { }
     public partial class AutoMapperCashRegisterConfiguration : Profile { }
 }

@@ -48,34 +48,35 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.VacationPayed, opt => opt.MapFrom(s => s.AnVacationPayed))
                 .ForMember(v => v.Diff, opt => opt.MapFrom(s => s.AnDiff))
                 //Levels
-                .ForMember(v => v.CalcDopustLanski_NEW, opt => opt.MapFrom(s => s.CalcDopustLanski_NEW))
-                .ForMember(v => v.CalcDopustPayed_New, opt => opt.MapFrom(s => s.CalcDopustPayed_New))
-                .ForMember(v => v.CalcDopLanskiAll_NEW, opt => opt.MapFrom(s => s.CalcDopLanskiAll_NEW))
+                .ForMember(v => v.CalcDopustLanski_NEW, opt => opt.Ignore())
+                .ForMember(v => v.CalcDopustPayed_New, opt => opt.Ignore())
+                .ForMember(v => v.CalcDopLanskiAll_NEW, opt => opt.Ignore())
                 .ForMember(v => v.SkupajFree_NEW, opt => opt.MapFrom(s => s.AnSkupajFree_NEW))
-                .ForMember(v => v.CalcDopustAll_NEW, opt => opt.MapFrom(s => s.CalcDopustAll_NEW))
+                .ForMember(v => v.CalcDopustAll_NEW, opt => opt.Ignore())
                 .ForMember(v => v.Skupaj_NEW, opt => opt.MapFrom(s => s.AnSkupaj_NEW))
                 .ForMember(v => v.SkupajFreeAll_Tmp, opt => opt.MapFrom(s => s.AnSkupajFreeAll_Tmp))
                 .ForMember(v => v.Localization, opt => opt.MapFrom(s => s.AcLocalization))
-                .ForMember(v => v.CalcDopLanskiFree_NEW, opt => opt.MapFrom(s => s.CalcDopLanskiFree_NEW))
-                .ForMember(v => v.CalcDopustFree_NEW, opt => opt.MapFrom(s => s.CalcDopustFree_NEW))
+                .ForMember(v => v.CalcDopLanskiFree_NEW, opt => opt.Ignore())
+                .ForMember(v => v.CalcDopustFree_NEW, opt => opt.Ignore())
                 //Calculated Levels
-                .ForMember(v => v.CalcSkupajFree_NEW, opt => opt.MapFrom(s => s.CalcSkupajFree_NEW))
-                .ForMember(v => v.CalcSkupaj_NEW, opt => opt.MapFrom(s => s.CalcSkupaj_NEW))
+                .ForMember(v => v.CalcSkupajFree_NEW, opt => opt.Ignore())
+                .ForMember(v => v.CalcSkupaj_NEW, opt => opt.Ignore())
                 //Calculated ToDays Levels
-                .ForMember(v => v.CalcDopLanskiAll_Days, opt => opt.MapFrom(s => CalculateVacationHelper.CalculateToWorkingDays((int)s.CalcDopLanskiAll_NEW)))
-                .ForMember(v => v.CalcDopLanskiFree_Days, opt => opt.MapFrom(s => CalculateVacationHelper.CalculateToWorkingDays((int?)s.CalcDopLanskiFree_NEW)))
-                .ForMember(v => v.CalcDopustAll_Days, opt => opt.MapFrom(s => CalculateVacationHelper.CalculateToWorkingDays(s.CalcDopustAll_NEW)))
-                .ForMember(v => v.CalcDopustFree_Days, opt => opt.MapFrom(s => CalculateVacationHelper.CalculateToWorkingDays(s.CalcDopustFree_NEW)))
-                .ForMember(v => v.CalcSkupajFree_Days, opt => opt.MapFrom(s => CalculateVacationHelper.CalculateToWorkingDays((int?)s.CalcSkupajFree_NEW)))
-                .ForMember(v => v.CalcSkupaj_Days, opt => opt.MapFrom(s => CalculateVacationHelper.CalculateToWorkingDays((int?)s.CalcSkupaj_NEW)))
+                .ForMember(v => v.CalcDopLanskiAll_Days, opt => opt.Ignore())
+                .ForMember(v => v.CalcDopLanskiFree_Days, opt => opt.Ignore())
+                .ForMember(v => v.CalcDopustAll_Days, opt => opt.Ignore())
+                .ForMember(v => v.CalcDopustFree_Days, opt => opt.Ignore())
+                .ForMember(v => v.CalcSkupajFree_Days, opt => opt.Ignore())
+                .ForMember(v => v.CalcSkupaj_Days, opt => opt.Ignore())
                 .ForMember(v => v.Calculated, opt => opt.MapFrom(s => CalculateVacationHelper.Calculate(s)))
                 //Additional Fields
                 .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => s.AcWorkerName + " " + s.AcSurname))
                 .ForMember(v => v.Job, opt => opt.MapFrom(s => s.AcJob))
                 .ForMember(v => v.Department, opt => opt.MapFrom(s => s.AcDept))
                 .ForMember(v => v.WorkerStatus, opt => opt.MapFrom(s => s.AcActive.FlagToBoolean()))
-                .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => s.AcIcon.GetOptimalSizeImage()))
-                .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcWorkerName, s.AcSurname)));
+                .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+                .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcWorkerName, s.AcSurname)))
+                .ForMember(v => v.VacationCalcTypeName, opt => opt.Ignore());
             
 
 

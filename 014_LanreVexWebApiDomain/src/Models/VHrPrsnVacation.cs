@@ -40,6 +40,6 @@ namespace LanreVex.WebApiDomain.Models
         public string AcJob { get; set; }
         public string AcDept { get; set; }
         public string AcActive { get; set; }
-        public string AcIcon { get; set; }
+        public byte[] AcIcon { get; set; }
     }
 }
