@@ -3,7 +3,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -96,13 +95,13 @@ namespace LanreVex.WebApi.Controllers
                 companySettings.FiscalDate = sysParam.AdFiscalDate;
                 companySettings.GoogleApiKey = _travelOrderManager.GetGoogleApiKey();
 
-                if (UserClaimsHelper.Localization(this.User) == Code.hr ||
-                    UserClaimsHelper.Localization(this.User) == Code.hr_v2 ||
-                    UserClaimsHelper.Localization(this.User) == Code.si_fiscal)
+                if (UserClaimsHelper.Localization(this.User) == Code.HR ||
+                    UserClaimsHelper.Localization(this.User) == Code.HR ||
+                    UserClaimsHelper.Localization(this.User) == Code.SI)
                 {
                     companySettings.FiscalServer = sysParam.AcFiscalServer;
                 }
-                if (UserClaimsHelper.Localization(this.User) == Code.rs)
+                if (UserClaimsHelper.Localization(this.User) == Code.RS)
                 {
                     var rsParams = _vpaSysParamManager.GetRsParams();
                     companySettings.FiscalDateNew = sysParam.AdFiscalDateNew;
@@ -234,14 +233,14 @@ namespace LanreVex.WebApi.Controllers
                 vpaSysParamData.AcCompanyPrtTextA = company.CompanyPrtTextA;
                 vpaSysParamData.AcCompanyPrtTextB = company.CompanyPrtTextB;
 
-                if (UserClaimsHelper.Localization(this.User) == Code.hr ||
-                    UserClaimsHelper.Localization(this.User) == Code.hr_v2 ||
-                    UserClaimsHelper.Localization(this.User) == Code.si_fiscal)
+                if (UserClaimsHelper.Localization(this.User) == Code.HR ||
+                    UserClaimsHelper.Localization(this.User) == Code.HR ||
+                    UserClaimsHelper.Localization(this.User) == Code.SI)
                 {
                     vpaSysParamData.AcFiscalServer = company.FiscalServer;
                 }
 
-                if (UserClaimsHelper.Localization(this.User) == Code.rs)
+                if (UserClaimsHelper.Localization(this.User) == Code.RS)
                 {
                     var rsParams = _vpaSysParamManager.GetRsParams();
                     if (rsParams == null) rsParams = new THeFiskSettingsRs();
@@ -261,7 +260,7 @@ namespace LanreVex.WebApi.Controllers
                     _vpaSysParamManager.ChangeOurCompany(company.CompanyId);
                 }
 
-                if (UserClaimsHelper.Localization(this.User) == Code.hr_v2)
+                if (UserClaimsHelper.Localization(this.User) == Code.HR)
                 {
                     var setting = _theSetParam2Manager.Get();
                     setting.AcFiscaliseTip = BooleanHelper.BooleanToFlag(company.IsFiscaliseTip);
@@ -319,7 +318,7 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet, Route("CertificateExpiryInfo")]
         public CertificateData GetCertificateExpiryInfo()
         {
-            var data = _certificateManager.GetLastCertificateData(isRs: UserClaimsHelper.Localization(this.User) == Code.rs);
+            var data = _certificateManager.GetLastCertificateData(checkDefault: UserClaimsHelper.Localization(this.User) == Code.RS);
             if (data == null) return null;
             return _mapper.Map<CertificateData>(data);
         }

@@ -9,7 +9,7 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdDate { get; set; }
         public string AcBank { get; set; }
         public string AcCurrency { get; set; }
-        public decimal? Anfxratebuy { get; set; }
-        public decimal? Anfxratesale { get; set; }
+        public decimal Anfxratebuy { get; set; }
+        public decimal Anfxratesale { get; set; }
     }
 }
