@@ -95,8 +95,8 @@ namespace LanreVex.WebApi.Controllers
             return result.Select(x => new ResourceContracts.SetResursLookup
             {
                 AcKey = x.AcKey.Trim(),
-                Name = x.AcName,
-                QId = x.AnQid
+                Name = x.Name,
+                QId = x.QId
             }).ToList();
         }
 

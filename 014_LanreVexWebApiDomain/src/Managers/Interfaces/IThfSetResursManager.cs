@@ -1,4 +1,6 @@
+using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
+using System.Collections.Generic;
 using System.Linq;
 
 namespace LanreVex.WebApiDomain.Managers.Interfaces
@@ -13,8 +15,16 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// <summary>
         /// An empty worker code is the default.
         /// </summary>
-        IQueryable<THfSetResurs> GetWorkersResources(string acWorker = "");
+        IEnumerable<SetResursLookup> GetWorkersResources(string acWorker = "");
 
         bool CheckIfResursWorkerExists(string acWorker = "");
+
+        IEnumerable<SetResursLookup> GetSetResursLookup();
+
+        IEnumerable<LookupItemResponse> GetResourceMaintenanceTypeLookup(int resourceQId);
+
+        IEnumerable<ResourceMaintenanceLookup> GetResourceMaintenanceLookup(int resMaintTypeQId);
+
+        IEnumerable<FixedAssetLookup> GetFixedAssetsLookup(bool isTool);
     }
 }

@@ -1,0 +1,23 @@
+namespace LanreVex.WebApiDomain.Models.Manufacturing;
+
+/// <summary>
+/// A row of the script Manufacturing.GetResourceMaintenanceType: a maintenance type of a resource.
+/// </summary>
+public class ResourceMaintenanceTypeLookupQuery
+{
+    public int Key { get; set; }
+    public string Designation { get; set; }
+    public string Name { get; set; }
+}
+
+/// <summary>
+/// A row of the script Manufacturing.GetResourceMaintenance: a maintenance of the given type.
+/// </summary>
+public class ResourceMaintenanceLookupQuery
+{
+    public int Key { get; set; }
+    public string Maintainer { get; set; }
+    public string ReportNo { get; set; }
+    public DateTime? Begin { get; set; }
+    public DateTime? End { get; set; }
+}
