@@ -59,6 +59,8 @@ namespace LanreVex.WebApi
 
         public string CompRegUrl { get; set; }
 
+        public string FtsUrl { get; set; }
+
         public bool IsHost { get; set; }
 
         public string SendToTestMail { get; set; }

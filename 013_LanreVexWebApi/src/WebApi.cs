@@ -494,6 +494,7 @@ namespace LanreVex.WebApi
             services.AddScoped<IWFApiCompanyClient>(s => new WFApiCompanyClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
             services.AddScoped<IWFApiTimerecordClient>(s => new WFApiTimerecordClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
             services.AddScoped<IWFApiTravelOrdersClient>(s => new WFApiTravelOrdersClient(s.GetRequiredService<IHttpContextAccessor>(), appSettings.WFApiUrl2));
+            services.AddScoped(s => new FtsSoapService.UploadPASoapClient(appSettings.FtsUrl));
 
             // Add functionality to inject IOptions<T>
             services.AddOptions();

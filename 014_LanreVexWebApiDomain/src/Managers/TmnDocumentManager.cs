@@ -914,5 +914,18 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("AcKeyTo", acKeyTo)
                 .ExecuteScript<GetDocumentQidFromInvoiceModel>();
         }
+
+        /// <summary>
+        /// The ids of the documents that the full-text search's raw result names.
+        /// </summary>
+        public IEnumerable<int> MapSearchResultToDocumentIds(string searchResult)
+        {
+            return SpCall
+                .WithContext(Context)
+                .WithSql(LanreVex.WebApiDomain.Resources.SqlResourceHelper.GetResourceContent(LanreVex.WebApiDomain.Resources.ResourceName.MapSearchResultToDocumentIds))
+                .WithParameter("SearchResult", searchResult)
+                .ExecuteScript<DocumentIdResult>()
+                .Select(x => x.AnDocumentQid);
+        }
     }
 }

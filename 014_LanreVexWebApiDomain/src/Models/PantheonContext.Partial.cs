@@ -153,9 +153,10 @@ namespace LanreVex.WebApiDomain.Models
             // Results of the work registration procedures, read through raw SQL only.
             modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
             modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
-            // Rows of the resource maintenance scripts, read through raw SQL only.
+            // Rows of the resource maintenance and full-text search scripts, read through raw SQL only.
             modelBuilder.Entity<Manufacturing.ResourceMaintenanceTypeLookupQuery>().HasNoKey().ToView(null);
             modelBuilder.Entity<Manufacturing.ResourceMaintenanceLookupQuery>().HasNoKey().ToView(null);
+            modelBuilder.Entity<DocumentIdResult>().HasNoKey().ToView(null);
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");

@@ -102,5 +102,7 @@ namespace LanreVex.WebApiDomain.Managers.Interfaces
         /// Takes a from and a to invoice key.
         /// </summary>
         IEnumerable<GetDocumentQidFromInvoiceModel> GetDocumentQidFromInvoice(string acKeyFrom, string acKeyTo);
+
+        IEnumerable<int> MapSearchResultToDocumentIds(string searchResult);
     }
 }
