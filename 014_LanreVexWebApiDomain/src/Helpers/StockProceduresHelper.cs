@@ -7,14 +7,14 @@ using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApiDomain.Helpers
 {
-    internal class StockProceduresHelper
+    internal static class StockProceduresHelper
     {
         /// <summary>
         /// Runs the stored procedure named by commandText and joins the "script" column of every
         /// returned row, in row order, into one string. Returns null when the procedure yields no
         /// rows, and an empty string never comes from that case.
         /// </summary>
-        public static string GetScript(DbConnection conn, string commandText, string tableName, int type = 0)
+        public static string GetScript(this DbConnection conn, string commandText, string tableName, int type = 0)
         {
             using (var command = conn.CreateCommand())
             {
@@ -58,7 +58,7 @@ namespace LanreVex.WebApiDomain.Helpers
         /// count. The text is executed exactly as passed in, so the caller is responsible for what
         /// it contains.
         /// </summary>
-        public static void ExecuteSqlQueryScript(DbConnection conn, string script)
+        public static void ExecuteSqlQueryScript(this DbConnection conn, string script)
         {
             using (var command = conn.CreateCommand())
             {

@@ -153,6 +153,9 @@ namespace LanreVex.WebApiDomain.Models
             // Results of the work registration procedures, read through raw SQL only.
             modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
             modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
+            // Results of the work order procedures that the v2 work order managers read.
+            foreach (var result in new[] { typeof(LanreVex.WebApi.Contracts.ServiceWoPosition), typeof(LhfWoExMateTemp), typeof(LhfWoExOperTemp), typeof(LhfWoExtSideProductTemp), typeof(LhfWoExItemSeTemp), typeof(WoExReceiving), typeof(WoExLinkedDocuments) })
+                modelBuilder.Entity(result).HasNoKey().ToView(null);
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");

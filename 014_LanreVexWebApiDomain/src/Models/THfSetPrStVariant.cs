@@ -7,5 +7,6 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcIdent { get; set; }
         public int AnQid { get; set; }
+        public byte AnVariant { get; set; }
     }
 }

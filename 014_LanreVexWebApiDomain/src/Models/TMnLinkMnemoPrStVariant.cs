@@ -1,3 +1,6 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
+
 namespace LanreVex.WebApiDomain.Models
 {
     /// <summary>
@@ -6,9 +9,11 @@ namespace LanreVex.WebApiDomain.Models
     public partial class TMnLinkMnemoPrStVariant
     {
         public int AnPrStVariantQid { get; set; }
-        public decimal? AnDocumentQ { get; set; }
+        [ForeignKey("AnDocumentQid")]
+        public TMnDocuments AnDocumentQ { get; set; }
         public int AnQid { get; set; }
         public int AnDocumentQid { get; set; }
-        public decimal? AnPrStVariantQ { get; set; }
+        [ForeignKey("AnPrStVariantQid")]
+        public THfSetPrStVariant AnPrStVariantQ { get; set; }
     }
 }

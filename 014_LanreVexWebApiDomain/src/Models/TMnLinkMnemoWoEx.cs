@@ -1,3 +1,6 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
+
 namespace LanreVex.WebApiDomain.Models
 {
     /// <summary>
@@ -10,7 +13,9 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime AdTimeIns { get; set; }
         public int AnUserIns { get; set; }
         public int AnQid { get; set; }
-        public decimal? AnWoExQ { get; set; }
-        public decimal? AnDocumentQ { get; set; }
+        [ForeignKey("AnWoExQid")]
+        public THfWoex AnWoExQ { get; set; }
+        [ForeignKey("AnDocumentQid")]
+        public TMnDocuments AnDocumentQ { get; set; }
     }
 }

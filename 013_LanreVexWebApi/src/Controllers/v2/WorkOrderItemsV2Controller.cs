@@ -335,7 +335,7 @@ namespace LanreVex.WebApi.Controllers.v2
         }
 
         [HttpPost, Route("get-reg-oper-act")]
-        public WorkRegOperAct GetWoExRegOperAct(PaWoExRegOper data)
+        public SpWorkRegCommitWork GetWoExRegOperAct(PaWoExRegOper data)
         {
             // The caller's user id is taken from the claims, not from the request body.
             return _workOrderItemsManager.GetWoExRegOperAct(data, UserClaimsHelper.Id(User));

@@ -278,7 +278,7 @@ public class WorkOrderItemsV2Manager : BaseManager<THfWoexItem>, IWorkOrderItems
         // Max over the nullable column yields null when the order has no items yet, so numbering
         // then starts at the step. With a step of 10, an order whose highest item is 30 gets 40,
         // and an empty order gets 10.
-        return (DbEntitySet.Where(x => x.AcKey == key).Select(x => x.AnNo).Max() ?? 0) + prStNoStep;
+        return (DbEntitySet.Where(x => x.AcKey == key).Select(x => (int?)x.AnNo).Max() ?? 0) + prStNoStep;
     }
 
     public WorkOrderItemsDefaults GetIdentDefaults(string ident)
@@ -634,7 +634,7 @@ public class WorkOrderItemsV2Manager : BaseManager<THfWoexItem>, IWorkOrderItems
         }
     }
 
-    WorkRegOperAct IWorkOrderItemsV2Manager.GetWoExRegOperAct(PaWoExRegOper data, int userId)
+    SpWorkRegCommitWork IWorkOrderItemsV2Manager.GetWoExRegOperAct(PaWoExRegOper data, int userId)
     {
         var connection = Context.Database.GetDbConnection();
         var text = connection.GetScript("ppa_temp_tables_create_text", "lHF_WOExRegOper;lHF_WOExRegOperAct;lHF_WOExRegOperAdd");
@@ -660,13 +660,13 @@ public class WorkOrderItemsV2Manager : BaseManager<THfWoexItem>, IWorkOrderItems
             .WithParameter("@p_nCalendarQId", data.CalendarQId)
             .WithParameter("@p_cShift", string.Empty)
             .WithSpName("pRW_WorkRegCommitWork")
-            .Execute<WorkRegOperAct>()
+            .Execute<SpWorkRegCommitWork>()
             .FirstOrDefault();
 
         // No row from the procedure gives an empty object rather than null.
         if (result == null)
         {
-            return new WorkRegOperAct();
+            return new SpWorkRegCommitWork();
         }
 
         return result;
@@ -709,7 +709,7 @@ public class WorkOrderItemsV2Manager : BaseManager<THfWoexItem>, IWorkOrderItems
                 Date = pg.AdDate,
                 Warehouse = pg.AcIssuer,
                 MoveItemQId = c.AnMoveItemQid,
-                WOExItemQid = l.AnWoexItemQid,
+                WOExItemQid = l.AnWoexItemQid.Value,
                 Qid = l.AnQid
             };
     }

@@ -19,10 +19,12 @@ namespace LanreVex.WebApiDomain.Managers.v2
     public class WorkOrdersV2Manager : BaseManager<THfWoex>, IWorkOrdersV2Manager
     {
         private readonly IThfSetResursManager _setResursManager;
+        private readonly IWorkOrderManager _workOrderManager;
 
-        public WorkOrdersV2Manager(PantheonDbContext context, IThfSetResursManager setResursManager) : base(context)
+        public WorkOrdersV2Manager(PantheonDbContext context, IThfSetResursManager setResursManager, IWorkOrderManager workOrderManager) : base(context)
         {
             _setResursManager = setResursManager;
+            _workOrderManager = workOrderManager;
         }
 
         /// <summary>
@@ -100,6 +102,22 @@ namespace LanreVex.WebApiDomain.Managers.v2
                         VariantName = x.AcVariantName
                     })
                     .FirstOrDefault(q => q.AcKey == acKey);
+        }
+
+        /// <summary>
+        /// The work orders that WorkOrderManager.GetWorkOrders filters; Status is the status of the
+        /// production type asked for (SE: acStatus, else acStatusMF), as the list counts and filters
+        /// it. Status filters, sorting and paging are left to the caller.
+        /// </summary>
+        public IQueryable<WorkOrderListDto> GetWorkOrders(WorkOrderListRequest data)
+        {
+            return _workOrderManager.GetWorkOrders(data)
+                .Select(x => new WorkOrderListDto
+                {
+                    AcKey = x.AcKey,
+                    Status = data.ProductionType == "SE" ? x.AcStatus : x.AcStatusMf,
+                    Note = x.AcNote
+                });
         }
 
         public THeSetItem GetProductImageById(string id)
@@ -230,7 +248,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var dbConnection = dbContext.GetDbConnection();
             // The procedure works with these temp tables, so they must exist on this connection
             // before it is called. Keep this step ahead of the procedure call.
-            string script = StockProceduresHelper.GetScript(dbConnection, tempTablesProcedureName: "ppa_temp_tables_create_text", tableNames: "lHF_WOExtSideProducts;lHF_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;");
+            string script = StockProceduresHelper.GetScript(dbConnection, "ppa_temp_tables_create_text", "lHF_WOExtSideProducts;lHF_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;");
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
 
             StockProceduresHelper.ExecuteSqlQueryScript(dbConnection, script);
@@ -254,8 +272,8 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var dbContext = Context.Database;
             var dbConnection = dbContext.GetDbConnection();
             string script = StockProceduresHelper.GetScript(dbConnection,
-                    tempTablesProcedureName: "ppa_temp_tables_create_text",
-                    tableNames: "lhf_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;lHF_WOExtSideProducts;lHF_WOExMate;lHF_WOExMateS;lHF_WOExError;lWT_WOExItemCustomData");
+                    "ppa_temp_tables_create_text",
+                    "lhf_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;lHF_WOExtSideProducts;lHF_WOExMate;lHF_WOExMateS;lHF_WOExError;lWT_WOExItemCustomData");
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
 
             StockProceduresHelper.ExecuteSqlQueryScript(dbConnection, script);
@@ -288,8 +306,8 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var dbContext = Context.Database;
             var dbConnection = dbContext.GetDbConnection();
             string script = StockProceduresHelper.GetScript(dbConnection,
-                    tempTablesProcedureName: "ppa_temp_tables_create_text",
-                    tableNames: "lHF_WOExDeptTemp;lHF_WOExMateTemp;lHF_WOExtSideProducts");
+                    "ppa_temp_tables_create_text",
+                    "lHF_WOExDeptTemp;lHF_WOExMateTemp;lHF_WOExtSideProducts");
 
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
 
@@ -326,7 +344,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
         {
             var dbContext = Context.Database;
             var dbConnection = dbContext.GetDbConnection();
-            string script = StockProceduresHelper.GetScript(dbConnection, tempTablesProcedureName: "ppa_temp_tables_create_text", tableNames: "lHF_WOCreatePrstCheck;lHF_WOProtocol1;lHF_WOCreate");
+            string script = StockProceduresHelper.GetScript(dbConnection, "ppa_temp_tables_create_text", "lHF_WOCreatePrstCheck;lHF_WOProtocol1;lHF_WOCreate");
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
             StockProceduresHelper.ExecuteSqlQueryScript(dbConnection, script);
 

@@ -41,7 +41,7 @@ public interface IWorkOrderItemsV2Manager
     IQueryable<THfSetScrap> GetSetScraps();
     IEnumerable<WorkersListResponse> GetWoExWorkers();
     
-    WorkRegOperAct GetWoExRegOperAct(PaWoExRegOper data, int userId);
+    SpWorkRegCommitWork GetWoExRegOperAct(PaWoExRegOper data, int userId);
     IQueryable<THfWoexItemWork> GetWoExItemWork(int QId, string resursID);
     /// <summary>
     /// moveItemQid is nullable, so the lookup can be made without a move item.
