@@ -1,4 +1,5 @@
 using AutoMapper;
+using AutoMapper.QueryableExtensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
@@ -450,8 +451,8 @@ namespace LanreVex.WebApi.Controllers.v2
         }
 
         /// <summary>
-        /// Logs only the exception message, without the stack trace, at Fatal level and marked
-        /// Unread. Messages longer than 1000 characters are cut: a 1500-character message keeps its
+        /// Logs only the exception message, without the stack trace, at Critical level and marked
+        /// New. Messages longer than 1000 characters are cut: a 1500-character message keeps its
         /// first 1000.
         /// </summary>
         private void LogError(string action, string message)
@@ -459,11 +460,11 @@ namespace LanreVex.WebApi.Controllers.v2
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogModelArea.Web,
+                Area = (int)AreaType.WebApi,
                 Domain = UserClaimsHelper.Domain(User),
-                LogLevel = (int)LogModelLevel.Fatal,
+                LogLevel = (int)LogLevel.Critical,
                 Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                Status = (int)LogModelStatus.Unread,
+                Status = (int)LogStatusType.New,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

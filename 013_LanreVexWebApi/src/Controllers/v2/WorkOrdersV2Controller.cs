@@ -253,12 +253,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "WorkOrdersV2.get-product-image",
-                    Area = (int)LogArea.WO,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = id,
-                    Status = (int)LogStatus.Pending,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User),
                 });
 
@@ -324,12 +324,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "DocumentConnectionV2.DeleteWorkOrderDocumentConnection",
-                    Area = (int)LogArea.WO,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = $"{woExQid}, {docQid}",
-                    Status = (int)LogStatus.Pending,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User),
                 });
                 // Any failure, whatever its cause, is reported as 400.
@@ -435,12 +435,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 _logger.LogError(new LogModelOut
                 {
                     Action = "WorkOrderItemsV2.ServiceOrderCreate",
-                    Area = (int)LogArea.WO,
+                    Area = (int)LogAreaType.API,
                     Domain = UserClaimsHelper.Domain(User),
                     LogLevel = (int)LogLevel.Error,
                     Message = ex.Message,
                     Request = $"{data.Service}, {data.ServItemQId}",
-                    Status = (int)LogStatus.Pending,
+                    Status = (int)LogStatusType.New,
                     UserName = UserClaimsHelper.Username(User),
                 });
                 return BadRequest();
@@ -468,11 +468,11 @@ namespace LanreVex.WebApi.Controllers.v2
             _logger.LogError(new LogModelOut
             {
                 Action = action,
-                Area = (int)LogArea.WO,
+                Area = (int)LogAreaType.API,
                 Domain = UserClaimsHelper.Domain(User),
                 LogLevel = (int)LogLevel.Error,
                 Message = message.Length > 1000 ? message.Substring(0, 1000) : message,
-                Status = (int)LogStatus.Pending,
+                Status = (int)LogStatusType.New,
                 UserName = UserClaimsHelper.Username(User)
             });
         }

@@ -46,7 +46,7 @@ public interface IWorkOrderItemsV2Manager
     /// <summary>
     /// moveItemQid is nullable, so the lookup can be made without a move item.
     /// </summary>
-    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid);
+    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid = null);
     
     IEnumerable<LhfWoExItemSeTemp> GetWOExItemSETemp(string key, int itemType);
     IEnumerable<SpExecResult> ConfirmOperationsWorkSE(WoExOperationsConfirm data);
