@@ -5,6 +5,7 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2.Move;
+using LanreVex.WebApi.Contracts.v2.CashRegister;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApi.Contracts.Enums;
 
@@ -115,7 +116,16 @@ namespace LanreVex.WebApi
                 .ForMember(m => m.VatIn, opt => opt.MapFrom(x => x.AnVatin))
                 .ForMember(v => v.ProtectionCode, opt => opt.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AcZik : string.Empty))
                 .ForMember(v => v.FiscalizationCode, opt => opt.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AcJir : string.Empty))
-                .ForMember(v => v.FiscalNumber, opt => opt.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AcFiscalNumber : string.Empty));
+                .ForMember(v => v.FiscalNumber, opt => opt.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AcFiscalNumber : string.Empty))
+                .ForMember(m => m.ClerkDisplay, opt => opt.Ignore())
+                .ForMember(m => m.ClerkProfilePhoto, opt => opt.Ignore())
+                .ForMember(m => m.Sale, opt => opt.Ignore())
+                .ForMember(m => m.SysParamCalcInvoOutFallDue, opt => opt.Ignore())
+                .ForMember(m => m.SysParamCalcInvoInFallDue, opt => opt.Ignore())
+                .ForMember(m => m.SysParamCalcInvoOutFxrate, opt => opt.Ignore())
+                .ForMember(m => m.IsCanceled, opt => opt.Ignore())
+                .ForMember(m => m.MoveNonMatOpenDate, opt => opt.Ignore())
+                .ForMember(m => m.DocTypeIsInitialized, opt => opt.Ignore());
 
 
             // Discount percent is measured against the pre-discount total (for-pay plus discount).
@@ -135,7 +145,7 @@ namespace LanreVex.WebApi
             // to match the split in the invoice projection, so a statement that contains a comma
             // will not round-trip as one entry. A null list stays null. Invoice items are ignored
             // here and have to be filled separately.
-            CreateMap<InvoiceUpdateDto, InvoiceUpdateData>()
+            CreateMap<InvoiceUpdateDto, InvoiceUpdateData>(MemberList.None)
                 .ForMember(m => m.Order, opt => opt.MapFrom(x => x.Doc1))
                 .ForMember(m => m.OrderDate, opt => opt.MapFrom(x => x.Doc1Date))
                 .ForMember(m => m.OrderForm, opt => opt.MapFrom(x => x.Doc2))
@@ -151,11 +161,16 @@ namespace LanreVex.WebApi
                 .ForMember(m => m.RefNumber, opt => opt.MapFrom(x => x.RefNo2))
                 .ForMember(m => m.Department, opt => opt.MapFrom(x => x.DepartmentId))
                 .ForMember(m => m.Statement, opt => opt.MapFrom(x => x.Statements != null ? string.Join(',',x.Statements): null))
-                .ForMember(m => m.InvoiceItems, opt => opt.Ignore());
+                .ForMember(m => m.InvoiceItems, opt => opt.Ignore())
+                .ForMember(m => m.Receiver, opt => opt.MapFrom(x => x.ReceiverId))
+                .ForMember(m => m.Issuer, opt => opt.MapFrom(x => x.IssuerId))
+                .ForMember(m => m.ThirdParty, opt => opt.MapFrom(x => x.ThirdPartyId))
+                .ForMember(m => m.PaymentMethod, opt => opt.MapFrom(x => x.PaymentMethodId))
+                .ForMember(m => m.Clerk, opt => opt.MapFrom(x => x.ClerkId));
 
             // Create mapping with the same field renames and statement joining as the update
             // mapping. Invoice items are likewise left for the caller to fill.
-            CreateMap<InvoiceUpdateDto, InvoiceCreateData>()
+            CreateMap<InvoiceUpdateDto, InvoiceCreateData>(MemberList.None)
                 .ForMember(m => m.Order, opt => opt.MapFrom(x => x.Doc1))
                 .ForMember(m => m.OrderDate, opt => opt.MapFrom(x => x.Doc1Date))
                 .ForMember(m => m.OrderForm, opt => opt.MapFrom(x => x.Doc2))
@@ -171,13 +186,25 @@ namespace LanreVex.WebApi
                 .ForMember(m => m.RefCode, opt => opt.MapFrom(x => x.RefNo1))
                 .ForMember(m => m.RefNumber, opt => opt.MapFrom(x => x.RefNo2))
                 .ForMember(m => m.Statement, opt => opt.MapFrom(x => x.Statements != null ? string.Join(',',x.Statements): null))
-                .ForMember(m => m.InvoiceItems, opt => opt.Ignore());
+                .ForMember(m => m.InvoiceItems, opt => opt.Ignore())
+                .ForMember(m => m.Receiver, opt => opt.MapFrom(x => x.ReceiverId))
+                .ForMember(m => m.Issuer, opt => opt.MapFrom(x => x.IssuerId))
+                .ForMember(m => m.ThirdParty, opt => opt.MapFrom(x => x.ThirdPartyId))
+                .ForMember(m => m.PaymentMethod, opt => opt.MapFrom(x => x.PaymentMethodId))
+                .ForMember(m => m.Clerk, opt => opt.MapFrom(x => x.ClerkId));
 
             // Maps an incoming payment line to domain data. The lowercase 'value' member is the
             // amount.
             CreateMap<InvoicePaymentMethodDto, PaInvoicePaymentMethodData>()
             .ForMember(m => m.AcPayMethod, opt => opt.MapFrom(x => x.PaymentMethodId))
-            .ForMember(m => m.Amount, opt => opt.MapFrom(x => x.value));
+            .ForMember(m => m.Amount, opt => opt.MapFrom(x => x.value))
+            .ForMember(m => m.Name, opt => opt.MapFrom(x => x.PaymentMethodDisplay))
+            .ForMember(m => m.AmountCurr, opt => opt.Ignore())
+            .ForMember(m => m.Code, opt => opt.Ignore())
+            .ForMember(m => m.IsRefund, opt => opt.Ignore())
+            .ForMember(m => m.FiscalGroup, opt => opt.Ignore())
+            .ForMember(m => m.Currency, opt => opt.Ignore())
+            .ForMember(m => m.FiscalGroupCyrillic, opt => opt.Ignore());
 
             // Maps a stored cash payment row to the contract. It is used for the invoice's
             // PaymentMethods list.

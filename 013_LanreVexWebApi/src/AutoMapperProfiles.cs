@@ -7,5 +7,4 @@ namespace LanreVex.WebApi
     public partial class AutoMapperVacationConfiguration : Profile { }
     public partial class AutoMapperManufacturingConfiguration : Profile { }
     public partial class AutoMapperPOCConfiguration : Profile { }
-    public partial class AutoMapperCashRegisterConfiguration : Profile { }
 }

@@ -101,6 +101,7 @@ namespace LanreVex.WebApiDomain.Managers
 					query = query.Where(x => x.AcSetOf == "F" && x.AcType == "E");
 					break;
 
+				case DocTypeEnum.CashRegisterRetailBill:
 				case DocTypeEnum.POS:
 					query = query.Where(x => x.AcSetOf == "F" && x.AcType == "M");
 					break;

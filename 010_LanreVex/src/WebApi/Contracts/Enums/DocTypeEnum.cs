@@ -29,6 +29,7 @@ namespace LanreVex.WebApi.Contracts.Enums
         CashTransaction,
         Issue,
         Receive,
-        Archive
+        Archive,
+        CashRegisterRetailBill
     }
 }

@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using SELTATIX.Contracts.Enums;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Contracts.v2.ReceivedBill;
 using LanreVex.WebApi.Controllers.Poc.File;
 using LanreVex.WebApi.Controllers.Poc.Move;
 using LanreVex.WebApi.Controllers.Poc.MoveItem;
@@ -23,6 +24,7 @@ using LanreVex.WebApiDomain.Models.DocumentSystem;
 using LanreVex.WebApiLibs.Extensions;
 using LanreVex.WFClient.Interfaces;
 using LanreVex.WFApi.Contracts;
+using TaxBasicDto = LanreVex.WebApi.Contracts.v2.Tax.TaxBasicDto;
 using PocReceivedBillListItemDto = LanreVex.WebApi.Controllers.Poc.ReceivedBill.ReceivedBillListItemDto;
 
 namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
@@ -206,11 +208,11 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
             // open queries.
             return new ReceivedBillFormFiltersDto
             {
-                DocType = _mapper.ProjectTo<ReceivedBillDocType>(_documentTypeManager.GetReceivedBillsDocTypes(removeDeleted: true, doNotDisplay: true)).ToList(),
+                DocType = _mapper.ProjectTo<ReceivedBillDocType>(_documentTypeManager.GetReceivedBillsDocTypes(true, true, true)).ToList(),
                 RefCodes = _mapper.ProjectTo<ValueLabelDto<string>>(_vHeSetPayRefTemplateManager.Get()).ToList(),
-                MethodOfProcurement = ReceivedBillHelper.GetMethodsOfProcurementForLocale(UserClaimsHelper.Localization(User)),
+                MethodOfProcurement = WayOfSaleHelper.GetMethodsOfProcurementForLocale(UserClaimsHelper.Localization(User)),
                 Statements = _mapper.ProjectTo<ValueLabelDto<string>>(_docTextManager.Get()).ToList(),
-                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.Bg)).ToList(),
+                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.BG)).ToList(),
                 MeasurementUnits = _mapper.ProjectTo<ValueLabelDto<string>>(_measurementUnitManager.GetUnitsForDropdown()).ToList(),
                 Departments = _mapper.ProjectTo<ValueLabelDto<string>>(_departmentManager.Get()).ToList()
             };
@@ -228,7 +230,7 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
 
             // Only document types that are also offered in the form filters are looked up here,
             // with the same removeDeleted and doNotDisplay flags.
-            var docType = _documentTypeManager.GetReceivedBillsDocTypes(removeDeleted: true, doNotDisplay: true)
+            var docType = _documentTypeManager.GetReceivedBillsDocTypes(true, true, true)
                                 .Where(x => x.AcDocType == docTypeId)
                                 .Select(x => new
                                 {
@@ -250,7 +252,7 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
                                     Name = x.AcName
                                 })
                                 .FirstOrDefault(),
-                ReceivingWarehouse = _subjectManager.GetWarehouses()
+                ReceivingWarehouse = _subjectManager.GetWarehouses(false)
                                 .Where(x => x.AcSubject == docType.AcReceiver)
                                 .Select(x => new ReceivedBillWarehouseDto
                                 {
@@ -299,7 +301,7 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
             return new ReceivedBillListFiltersDto
             {
                 ReviewType = new List<string> { "Summary", "Detailed" },
-                DocType = _mapper.ProjectTo<ValueLabelDto<string>>(_documentTypeManager.GetReceivedBillsDocTypes(removeDeleted: true, doNotDisplay: true)).ToList()
+                DocType = _mapper.ProjectTo<ValueLabelDto<string>>(_documentTypeManager.GetReceivedBillsDocTypes(true, true, true)).ToList()
             };
         }
 

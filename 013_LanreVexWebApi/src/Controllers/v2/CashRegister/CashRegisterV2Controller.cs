@@ -11,6 +11,7 @@ namespace LanreVex.WebApi.Controllers.v2.CashRegister
     using LanreVex.WebApi.Contracts.Enums;
     using LanreVex.WebApiDomain.Managers.v2;
     using LanreVex.WebApiDomain.Extensions;
+    using LanreVex.WebApi.Contracts.v2;
     using LanreVex.WebApi.Contracts.v2.CashRegister;
     using AutoMapper;
 
@@ -87,7 +88,7 @@ namespace LanreVex.WebApi.Controllers.v2.CashRegister
             return new CashRegisterFormFiltersDto
             {
                 DocTypes = _mapper.ProjectTo<ValueLabelDtoV2<string>>(
-                    _documentTypeManager.GetList(new DocumentTypeListRequest { TypeOfDocument = DocTypeEnum.DocWholesale })
+                    _documentTypeManager.GetList(new DocumentTypeListRequest { TypeOfDocument = DocTypeEnum.Wholesale })
                     .OrderBy(o => o.AcDocType))
                     .ToList(),
 
