@@ -153,17 +153,13 @@ namespace LanreVex.WebApiDomain.Models
             // Results of the work registration procedures, read through raw SQL only.
             modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
             modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
-<<<<<<< HEAD
             // Rows of the resource maintenance and full-text search scripts, read through raw SQL only.
             modelBuilder.Entity<Manufacturing.ResourceMaintenanceTypeLookupQuery>().HasNoKey().ToView(null);
             modelBuilder.Entity<Manufacturing.ResourceMaintenanceLookupQuery>().HasNoKey().ToView(null);
             modelBuilder.Entity<DocumentIdResult>().HasNoKey().ToView(null);
-||||||| 1884968
-=======
             // Results of the work order procedures that the v2 work order managers read.
             foreach (var result in new[] { typeof(LanreVex.WebApi.Contracts.ServiceWoPosition), typeof(LhfWoExMateTemp), typeof(LhfWoExOperTemp), typeof(LhfWoExtSideProductTemp), typeof(LhfWoExItemSeTemp), typeof(WoExReceiving), typeof(WoExLinkedDocuments) })
                 modelBuilder.Entity(result).HasNoKey().ToView(null);
->>>>>>> h-wo
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");
