@@ -204,7 +204,9 @@ namespace LanreVex.WebApi
             .ForMember(m => m.IsRefund, opt => opt.Ignore())
             .ForMember(m => m.FiscalGroup, opt => opt.Ignore())
             .ForMember(m => m.Currency, opt => opt.Ignore())
-            .ForMember(m => m.FiscalGroupCyrillic, opt => opt.Ignore());
+            .ForMember(m => m.FiscalGroupCyrillic, opt => opt.Ignore())
+            .ForMember(m => m.Acpaymentdimen, opt => opt.Ignore())
+            .ForMember(m => m.Paid, opt => opt.Ignore());
 
             // Maps a stored cash payment row to the contract. It is used for the invoice's
             // PaymentMethods list.

@@ -40,16 +40,6 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Acvalue, o => o.MapFrom(s => s.AnForPay.ToString()))
                 .ForMember(d => d.Date, o => o.MapFrom(s => s.AdDate));
 
-            CreateMap<VHeSerialNoP, OrderItemSerialNo>(MemberList.None)
-                .ForMember(d => d.Type, o => o.MapFrom(s => s.AcType))
-                .ForMember(d => d.Snwotype, o => o.MapFrom(s => s.AcSnwotype))
-                .ForMember(d => d.SerialNo, o => o.MapFrom(s => s.AcSerialNo))
-                .ForMember(d => d.Ident, o => o.MapFrom(s => s.AcIdent))
-                .ForMember(d => d.Package, o => o.MapFrom(s => s.AcPackage))
-                .ForMember(d => d.Qty, o => o.MapFrom(s => s.AnQty))
-                .ForMember(d => d.PackQty, o => o.MapFrom(s => s.AnPackQty))
-                .ForMember(d => d.DateDue, o => o.MapFrom(s => s.AdDateDue));
-
             CreateMap<VHeSetDocAttachM2, DocumentAttachment>();
 
             CreateMap<MoveItemWithExcise, InvoiceItemDto>(MemberList.None)
