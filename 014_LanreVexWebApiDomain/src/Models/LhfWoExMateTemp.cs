@@ -1,9 +1,10 @@
 namespace LanreVex.WebApiDomain.Models
 {
     /// <summary>
-    /// A row of the LhfWoExMateTemp result set, with the fields the context and its callers use.
+    /// A row of the LhfWoExMateTemp result set: a row of lHF_WOExMateTemp, whose columns the
+    /// contract WOExMateTemp holds.
     /// </summary>
-    public partial class LhfWoExMateTemp
+    public partial class LhfWoExMateTemp : LanreVex.WebApi.Contracts.WOExMateTemp
     {
     }
 }
