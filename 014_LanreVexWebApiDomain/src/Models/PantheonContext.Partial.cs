@@ -153,16 +153,16 @@ namespace LanreVex.WebApiDomain.Models
             // Results of the work registration procedures, read through raw SQL only.
             modelBuilder.Entity<LanreVex.WebApi.Contracts.WorkersListResponse>().HasNoKey().ToView(null);
             modelBuilder.Entity<SpWorkRegCommitWork>().HasNoKey().ToView(null);
+            // Rows of the resource maintenance and full-text search scripts, read through raw SQL only.
+            modelBuilder.Entity<Manufacturing.ResourceMaintenanceTypeLookupQuery>().HasNoKey().ToView(null);
+            modelBuilder.Entity<Manufacturing.ResourceMaintenanceLookupQuery>().HasNoKey().ToView(null);
+            modelBuilder.Entity<DocumentIdResult>().HasNoKey().ToView(null);
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");
             // This class holds no key column, and nothing reads it through this navigation.
             modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
-            // Rows of the resource maintenance and full-text search scripts, read through raw SQL only.
-            modelBuilder.Entity<Manufacturing.ResourceMaintenanceTypeLookupQuery>().HasNoKey().ToView(null);
-            modelBuilder.Entity<Manufacturing.ResourceMaintenanceLookupQuery>().HasNoKey().ToView(null);
-            modelBuilder.Entity<DocumentIdResult>().HasNoKey().ToView(null);
             // Each entity property maps by hand to a column whose casing differs from the C# name
             // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to
             // be changed in both places, or queries will fail at runtime with an invalid column
