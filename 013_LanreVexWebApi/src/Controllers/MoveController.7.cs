@@ -23,6 +23,7 @@ namespace LanreVex.WebApi.Controllers
         /// Builds the printable invoice for acKey, or returns null when mapping yields null, in
         /// which case none of the enrichment below runs.
         /// </summary>
+        [NonAction]
         public async Task<ActionResult<PaMoveInvoice>> GetInvoiceDetails(string acKey)
         {
             var sysParams = _vpaSysParamManager.Get()
@@ -91,7 +92,7 @@ namespace LanreVex.WebApi.Controllers
                     {
                         // Paid is computed separately for each payment method from the invoice
                         // total, the cash amount (0 when null) and the method's dimension value.
-                        pm.Paid = InvoiceHelper.GetInvoicePaid(invoiceDetails.AnTotalInvoice, invoice.CashAmount ?? 0, invoiceDetails.DocMove.AcKey, pm.Acpaymentdimen.DoubleValue()).Value;
+                        pm.Paid = InvoiceHelper.GetInvoicePaid(invoiceDetails.AnTotalInvoice, invoice.CashAmount ?? 0, invoiceDetails.AcKey, pm.Acpaymentdimen.DoubleValue()).Value;
                     });
                 }
                 if (!string.IsNullOrEmpty(invoice.StatementId))
@@ -128,7 +129,7 @@ namespace LanreVex.WebApi.Controllers
                     }
                 }
 
-                if (UserClaimsHelper.Localization(User) == Localization.Code.SR)
+                if (UserClaimsHelper.Localization(User) == Localization.Code.RS)
                 {
                     if (!string.IsNullOrEmpty(invoice.CancelationLinkAcKey))
                     {
@@ -208,7 +209,7 @@ namespace LanreVex.WebApi.Controllers
                         var serialNumbers = _tHeOrderItemSerialNoManager.GetByAcKeyAndIdent(invoice.AcKey, invoice.Items[i].AnNo).ToList();
                         invoice.Items[i].SerialNumbers = _mapper.Map<List<MoveItemSerialNumber>>(serialNumbers);
                     }
-                    if (UserClaimsHelper.Localization(User) == Localization.Code.BH)
+                    if (UserClaimsHelper.Localization(User) == Localization.Code.BA)
                     {
                         // A missing receiver passes a null subject to the GTIN lookup.
                         invoice.Items[i].Gtin = _theMoveItemManager.MoveItemGetGtin(invoice.Items[i].Ident, invoice.Receiver?.AcSubject);
@@ -254,7 +255,7 @@ namespace LanreVex.WebApi.Controllers
                                 if (theOrderItem != null && theOrderItem.AnSerialNo.HasValue && (SerialNo) theOrderItem.AnSerialNo != SerialNo.NONE)
                                 {
                                     var serialNumbers = _tHeOrderItemSerialNoManager
-                                        .GetByAcKeyAndIdent(o.Items[i].AcKey, o.Items[i].AnNo.ToString()).ToList();
+                                        .GetByAcKeyAndIdent(o.Items[i].AcKey, o.Items[i].AnNo).ToList();
                                     o.Items[i].SerialNumbers =
                                         _mapper.Map<List<OrderItemSerialNo>>(serialNumbers);
                                 }
