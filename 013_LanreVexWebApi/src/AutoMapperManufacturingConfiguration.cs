@@ -69,10 +69,10 @@ namespace LanreVex.WebApi
             CreateMap<THfWoex, PaWoEx>(MemberList.None)
               .ForMember(opt => opt.SerialNoScrapIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
                 .ForMember(opt => opt.SerialNoWasteIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
-                .ForMember(opt => opt.PlanWasteQty, x => x.Ignore())
+                .ForMember(opt => opt.PlanWasteQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AnPlanQty : 0))
                 .ForMember(opt => opt.WasteIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdent : string.Empty))
                 .ForMember(opt => opt.ScrapIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdent : string.Empty))
-                .ForMember(opt => opt.PlanScrapQty, x => x.Ignore());
+                .ForMember(opt => opt.PlanScrapQty, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? (decimal)s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AnPlanQty : 0));
 
         }
     }

@@ -7,6 +7,7 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcType { get; set; }
         public string AcIdent { get; set; }
+        public double AnPlanQty { get; set; }
         public THeSetItem AcIdentNavigation { get; set; }
     }
 }
