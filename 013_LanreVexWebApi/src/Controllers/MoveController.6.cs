@@ -10,15 +10,10 @@ using Newtonsoft.Json;
 
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
-using LanreVex.WebApi.Contracts.v2.Document;
 using LanreVex.WebApi.Contracts.v2.Move;
-using LanreVex.WebApi.Contracts.v2.Order;
 using LanreVex.WebApi.Contracts.v2.Tax;
 using LanreVex.WebApi.Controllers.v2;
-using LanreVex.WebApi.Extensions;
 using LanreVex.WebApi.Helpers;
-using LanreVex.WebApi.Models;
-using LanreVex.WebApi.Validators.Factories;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Enums;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -26,18 +21,13 @@ using LanreVex.WebApiDomain.Models;
 
 using SELTATIX.Contracts.Enums;
 using SELTATIX.Exports;
-using SELTATIX.Exports.Mappings;
-using SELTATIX.Exports.Records;
-using SELTATIX.Exports.Records.Move;
-using SELTATIX.FTS;
-using SELTATIX.ObvoVo.Clients;
 using SELTATIX.ObvoVo.Contracts;
 
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 
-using DocMasterResources = LanreVex.WebApi.Resources.Document.DocumentResources;
 
 namespace LanreVex.WebApi.Controllers
 {
@@ -123,7 +113,7 @@ namespace LanreVex.WebApi.Controllers
                     {
                         var paConn = _mapper.Map<PaConnectionDataPoc>(_theMoveManager.GetById(linkedInvoice.AcKeyV));
                         // Set after mapping, so it replaces whatever type the mapping produced.
-                        paConn.TypeOfDocument = TypeOfDocumentEnum.Receipt;
+                        paConn.TypeOfDocument = TypeOfDocumentEnum.Receive;
                         links.Add(paConn);
                     }
                     if (!string.IsNullOrEmpty(linkedInvoice.AcKeyM))//Issue
@@ -161,12 +151,12 @@ namespace LanreVex.WebApi.Controllers
                         new LogModelOut
                         {
                             Action = "Move.GetInvoiceLinks",
-                            Area = (int)PortalArea.Document,
+                            Area = (int)LogAreaType.BaseDocument,
                             Domain = UserClaimsHelper.Domain(User),
-                            LogLevel = (int)LogLevels.Error,
+                            LogLevel = (int)LogLevelType.Error,
                             Message = e.Message,
                             Request = JsonConvert.SerializeObject(acKey),
-                            Status = (int)LogStatus.RequestUnhandled,
+                            Status = (int)LogStatus.Error,
                             UserName = UserClaimsHelper.Username(User)
                         }
                     );
@@ -189,10 +179,10 @@ namespace LanreVex.WebApi.Controllers
                 RefCodes = _mapper.ProjectTo<MoveValueLabelDto<string>>(_vHeSetPayRefTemplateManager.Get()).ToList(),
                 MethodOfProcurement = WayOfSaleHelper.GetMethodsOfProcurementForLocale(UserClaimsHelper.Localization(User)),
                 Statements = _mapper.ProjectTo<MoveValueLabelDto<string>>(_docTextManager.Get()).ToList(),
-                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.En)).ToList(),
+                Taxes = _mapper.ProjectTo<TaxBasicDto>(_taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.EN)).ToList(),
                 MeasurementUnits = _mapper.ProjectTo<MoveValueLabelDto<string>>(_measurementUnitManager.GetUnitsForDropdown()).ToList(),
                 Departments = _mapper.ProjectTo<MoveValueLabelDto<string>>(_subjectManager.GetDepartments()).ToList(),
-                Warehouses = _mapper.ProjectTo<MoveValueLabelDto<string>>(_subjectManager.GetWarehouses()).ToList()
+                Warehouses = _mapper.ProjectTo<MoveValueLabelDto<string>>(_subjectManager.GetWarehouses(false)).ToList()
             };
         }
         #endregion
