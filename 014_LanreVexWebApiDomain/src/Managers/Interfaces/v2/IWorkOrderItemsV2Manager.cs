@@ -41,12 +41,12 @@ public interface IWorkOrderItemsV2Manager
     IQueryable<THfSetScrap> GetSetScraps();
     IEnumerable<WorkersListResponse> GetWoExWorkers();
     
-    WorkRegOperAct GetWoExRegOperAct(PaWoExRegOper data, int userId);
+    SpWorkRegCommitWork GetWoExRegOperAct(PaWoExRegOper data, int userId);
     IQueryable<THfWoexItemWork> GetWoExItemWork(int QId, string resursID);
     /// <summary>
     /// moveItemQid is nullable, so the lookup can be made without a move item.
     /// </summary>
-    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid);
+    IQueryable<TWtWoExItemsCustomData> GetWoExItemsCustomData(int woExItemQid, int? moveItemQid = null);
     
     IEnumerable<LhfWoExItemSeTemp> GetWOExItemSETemp(string key, int itemType);
     IEnumerable<SpExecResult> ConfirmOperationsWorkSE(WoExOperationsConfirm data);
