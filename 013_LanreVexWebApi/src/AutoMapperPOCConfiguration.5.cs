@@ -22,18 +22,12 @@ namespace LanreVex.WebApi
 
             // Исходящие счета
             CreateMap<VPaSetDocType, DocumentsDocType>()
-                .ForMember(dest => dest.AcDocType, opt => opt.MapFrom(s => s.AcDocType))
-                .ForMember(dest => dest.AcDocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
-                .ForMember(dest => dest.AcName, opt => opt.MapFrom(s => s.AcName))
-                .ForMember(dest => dest.AnClassificationId, opt => opt.MapFrom(s => s.AnClassificationId))
-                .ForMember(dest => dest.AcTypeDesc, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcTypeDesc.Trim() : string.Empty))
-                .ForMember(dest => dest.RussianTypeCode, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcType.Trim() : string.Empty))
-                .ForMember(m => m.Id, opt => opt.MapFrom(m => m.DocType))
-                .ForMember(m => m.DocTypeView, opt => opt.MapFrom(m => m.ViewValue))
-                .ForMember(m => m.Name, opt => opt.MapFrom(m => m.Name))
-                .ForMember(m => m.Classification, opt => opt.MapFrom(m => m.SetAsCl))
-                .ForMember(m => m.ClassificationName, opt => opt.MapFrom(m => m.SetAsClView))
-                .ForMember(m => m.ClassificationType, opt => opt.MapFrom(m => m.SetAsClType));
+                .ForMember(m => m.Id, opt => opt.MapFrom(s => s.AcDocType))
+                .ForMember(m => m.DocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
+                .ForMember(m => m.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(m => m.Classification, opt => opt.MapFrom(s => s.AnClassificationId))
+                .ForMember(m => m.ClassificationName, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcTypeDesc.Trim() : string.Empty))
+                .ForMember(m => m.ClassificationType, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcType.Trim() : string.Empty));
 
 				#endregion
 
@@ -45,11 +39,7 @@ namespace LanreVex.WebApi
 				// called on each before any check.
 				CreateMap<VPaSysUsersSelect, ReceivedBillClerkDto>()
 	                .ForMember(dest => dest.AnUserId, opt => opt.MapFrom(s => s.AnUserId))
-	                .ForMember(dest => dest.FullName, opt => opt.MapFrom(s => string.IsNullOrEmpty(string.Format("{0} {1}", s.AcName.Trim(), s.AcSurname.Trim()).Trim()) ? s.AcWorker : string.Format("{0} {1}", s.AcName.Trim(), s.AcSurname.Trim()).Trim()))
-				    .ForMember(dest => dest.InnerId, opt => opt.MapFrom((src, dest) => src.UserInnerId))
-				    .ForMember(dest => dest.UserName, opt => opt.MapFrom((src, dest) => src.UserName))
-				    .ForMember(m => m.ClerkId, opt => opt.MapFrom(m => m.SysuAcKey))
-				    .ForMember(m => m.Name, opt => opt.MapFrom(m => m.Name));
+	                .ForMember(dest => dest.FullName, opt => opt.MapFrom(s => string.IsNullOrEmpty(string.Format("{0} {1}", s.AcName.Trim(), s.AcSurname.Trim()).Trim()) ? s.AcWorker : string.Format("{0} {1}", s.AcName.Trim(), s.AcSurname.Trim()).Trim()));
 
             #endregion
         }

@@ -6,5 +6,4 @@ namespace LanreVex.WebApi
     // each is built from the pieces that compile.
     public partial class AutoMapperVacationConfiguration : Profile { }
     public partial class AutoMapperManufacturingConfiguration : Profile { }
-    public partial class AutoMapperPOCConfiguration : Profile { }
 }
