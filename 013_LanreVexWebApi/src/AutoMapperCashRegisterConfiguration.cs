@@ -233,6 +233,21 @@ namespace LanreVex.WebApi
                 .ForMember (m => m.DocTypeStatuses, opt => opt.Ignore())
                 .ForMember (v => v.DocTypeCancel, opt => opt.MapFrom(s => s.AcDocTypeStorno));
 
+            // The form's options (CashRegisterV2Controller.GetFormFilters): document types, statements
+            // and departments as value/label pairs, like the received-bill lookups.
+            CreateMap<VPaSetDocType, Contracts.v2.ValueLabelDtoV2<string>>()
+                .ForMember(m => m.Value, opt => opt.MapFrom(x => x.AcDocType))
+                .ForMember(m => m.FormattedValue, opt => opt.MapFrom(x => x.AcDocTypeView))
+                .ForMember(m => m.Label, opt => opt.MapFrom(x => x.AcName.Trim()));
+            CreateMap<THeSetDocText, Contracts.v2.ValueLabelDtoV2<string>>()
+                .ForMember(m => m.Value, opt => opt.MapFrom(x => x.Acstatement))
+                .ForMember(m => m.Label, opt => opt.MapFrom(x => x.Acname))
+                .ForMember(m => m.FormattedValue, opt => opt.Ignore());
+            CreateMap<VHeSetSubj, Contracts.v2.ValueLabelDtoV2<string>>()
+                .ForMember(m => m.Value, opt => opt.MapFrom(x => x.AcSubject))
+                .ForMember(m => m.Label, opt => opt.MapFrom(x => string.IsNullOrEmpty(x.AcName2) ? x.AcSubject : x.AcName2.Trim()))
+                .ForMember(m => m.FormattedValue, opt => opt.Ignore());
+
 
 
 
