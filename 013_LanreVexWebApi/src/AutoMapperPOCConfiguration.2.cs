@@ -65,8 +65,8 @@ namespace LanreVex.WebApi
                 .ReverseMap();
 
             CreateMap<THeSetDocText, ValueLabelDto<string>>()
-                .ForMember(dest => dest.Label, opt => opt.MapFrom((src, dest) => src.Acname))
-                .ForMember(dest => dest.Value, opt => opt.MapFrom((src, dest) => src.Acstatement))
+                .ForMember(dest => dest.Label, opt => opt.MapFrom(src => src.Acname))
+                .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.Acstatement))
                 .ForMember(dest => dest.FormattedValue, opt => opt.Ignore())
                 .ReverseMap();
 
