@@ -76,6 +76,16 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(c => c.Read, opt => opt.MapFrom(s => s.AnPermisssionSelect))
             .ForMember(c => c.Write, opt => opt.MapFrom(s => s.AnPermissionUpdate))
             ;
+
+        // Received-bill update data feeds the invoice-create contract under different names:
+        // ReceivingWarehouse becomes the receiver, the supplier the issuer, and the issue date the
+        // invoice date; UpdateReceivedBill writes the rest right after.
+        this.CreateMap<ReceivedBillUpdateData, InvoiceCreateData>(MemberList.None)
+            .ForMember(c => c.Receiver, opt => opt.MapFrom(s => s.ReceivingWarehouse))
+            .ForMember(c => c.Issuer, opt => opt.MapFrom(s => s.SupplierId))
+            .ForMember(c => c.TakeoverDate, opt => opt.MapFrom(s => s.TakeoverDate))
+            .ForMember(c => c.InvoiceDate, opt => opt.MapFrom(s => s.IssueDate))
+            ;
     }
 
     #endregion

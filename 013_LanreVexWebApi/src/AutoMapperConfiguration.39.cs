@@ -92,6 +92,27 @@ namespace LanreVex.WebApi
                .ForMember(s => s.NameSuperior, o => o.MapFrom(s => string.IsNullOrEmpty(s.acNameSuperior) ? string.Empty : s.acNameSuperior))
                .ReverseMap();
 
+            // Invoice data flows one way only, from the stored document to the create payload
+            // (and on to the update of its copy). Members not listed here are matched by name.
+            CreateMap<THeMove, InvoiceCreateData>(MemberList.None)
+                .ForMember(s => s.DocType, o => o.MapFrom(s => s.AcDocType))
+                .ForMember(s => s.Date, o => o.MapFrom(s => s.AdDate))
+                .ForMember(s => s.InvoiceDate, o => o.MapFrom(s => s.AdDateInv))
+                .ForMember(s => s.TaxDate, o => o.MapFrom(s => s.AdDateVat))
+                .ForMember(s => s.DateDue, o => o.MapFrom(s => s.AdDateDue))
+                .ForMember(s => s.Receiver, o => o.MapFrom(s => s.AcReceiver))
+                .ForMember(s => s.Issuer, o => o.MapFrom(s => s.AcIssuer))
+                .ForMember(s => s.Currency, o => o.MapFrom(s => s.AcCurrency))
+                .ForMember(s => s.ThirdParty, o => o.MapFrom(s => s.AcPrsn3))
+                .ForMember(s => s.PaymentMethod, o => o.MapFrom(s => s.AcPayMethod))
+                .ForMember(s => s.RefNumber, o => o.MapFrom(s => s.AcRefNo1))
+                .ForMember(s => s.RefCode, o => o.MapFrom(s => s.AcRefNo2))
+                .ForMember(s => s.Note, o => o.MapFrom(s => s.AcNote))
+                .ForMember(s => s.Department, o => o.MapFrom(s => s.AcDept))
+                .ForMember(s => s.ClerkId, o => o.MapFrom(s => s.AnClerk))
+                .ForMember(s => s.WayOfSale, o => o.MapFrom(s => s.AcWayOfSale));
+            CreateMap<InvoiceCreateData, InvoiceUpdateData>(MemberList.None);
+
             #endregion
         }
     }
