@@ -77,6 +77,20 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Surname, s => s.MapFrom(c => c.AcSurname))
                 .ForMember(d => d.DisplayName, s => s.MapFrom(c => c.AcAdditPersonMark));
 
+            // Items are mapped element by element, using the map registered for the element
+            // types. The supplier's bill number goes to the document-1 number (Order).
+            CreateMap<ReceivedBillUpdateData, InvoiceUpdateData>(MemberList.None)
+                .ForMember(s => s.Receiver, opt => opt.MapFrom(s => s.ReceivingWarehouse))
+                .ForMember(d => d.ThirdParty, opt => opt.MapFrom(s => s.DriverId))
+                .ForMember(d => d.Department, opt => opt.MapFrom(s => s.Department))
+                .ForMember(d => d.InvoiceItems, opt => opt.MapFrom(s => s.Items))
+                .ForMember(d => d.Order, opt => opt.MapFrom(s => s.BillNumber))
+                .ForMember(d => d.Days, opt => opt.MapFrom(s => s.DateDueDays))
+                .ForMember(d => d.InvoiceDate, opt => opt.MapFrom(s => s.IssueDate))
+                .ForMember(d => d.Date, opt => opt.MapFrom(s => s.Received))
+                .ForMember(d => d.TakeoverDate, opt => opt.MapFrom(s => s.TakeoverDate))
+                .ForMember(d => d.Issuer, opt => opt.MapFrom(s => s.SupplierId));
+
         }
     }
 }

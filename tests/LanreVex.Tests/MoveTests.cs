@@ -21,5 +21,19 @@ namespace LanreVex.Tests
             var item = Assert.Single(connection.Items);
             Assert.Equal(("2600000000009", 3, "tHE_OrderItem"), (item.AcKey, item.AnNo, item.ItemTable));
         }
+
+        [Fact]
+        public void AReceivedBillIsWrittenAsTheInvoiceOfItsWarehouseFromItsSupplier()
+        {
+            var mapper = new MapperConfiguration(c => c.AddProfile(new AutoMapperConfiguration())).CreateMapper();
+            var bill = new ReceivedBillUpdateData { ReceivingWarehouse = "Main", SupplierId = "Supplier", BillNumber = "R-17", DateDueDays = 30, Items = new List<InvoiceItemUpdateData> { new InvoiceItemUpdateData() } };
+
+            var create = mapper.Map<InvoiceCreateData>(bill);
+            var update = mapper.Map<InvoiceUpdateData>(bill);
+
+            Assert.Equal(("Main", "Supplier"), (create.Receiver, create.Issuer));
+            Assert.Equal(("Main", "Supplier", "R-17", 30), (update.Receiver, update.Issuer, update.Order, update.Days));
+            Assert.Single(update.InvoiceItems);
+        }
     }
 }
