@@ -10,9 +10,9 @@ namespace LanreVex.WebApi
     public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
-        /// Every map here is made with CreateProjection, so it serves query projection only and not
-        /// in-memory Map calls. Each MapFrom expression therefore becomes part of the database
-        /// query.
+        /// Every map here but the evaluation map (which EvaluationController also maps in memory)
+        /// is made with CreateProjection, so it serves query projection only and not in-memory Map
+        /// calls. Each MapFrom expression therefore becomes part of the database query.
         /// </summary>
         partial void Maps40()
         {
@@ -129,7 +129,7 @@ namespace LanreVex.WebApi
 
             // Evaluation entries expose the appraiser code, the appraiser's description and the
             // evaluation text, and the record id is exposed as AnQId.
-            _ = CreateProjection<ThrPrsnjobEvalPos, Evaluation>()
+            _ = CreateMap<ThrPrsnjobEvalPos, Evaluation>()
                 .ForMember(opt => opt.AnQId,
                         opt => opt.MapFrom(s => s.anQId))
                 .ForMember(opt => opt.Appraiser,

@@ -161,5 +161,96 @@ public partial class AutoMapperConfiguration : Profile
 
          
         #endregion
+
+        #region Maps of AutoMapperConfiguration.41.cs that built controllers and services call (that piece stays out)
+
+        CreateMap<THeFiskSettingsRs, PaRsParams>()
+            .ForMember(opt => opt.TaxRateLastUpdate, s => s.MapFrom(s => s.AdTaxrateLastUpdate));
+
+        // The service's Result flag is exposed to API clients as Success.
+        CreateMap<LanreVex.WFApi.Contracts.UpdateTaxRatesResponse, UpdateTaxRatesApiResponse>()
+            .ForMember(opt => opt.Success, s => s.MapFrom(s => s.Result));
+
+        // Only FiscStatus is mapped explicitly, from AcFiscStatus. Any other
+        // PrintMultipleResponse members depend on matching names.
+        CreateMap<THeMove, PrintMultipleResponse>()
+            .ForMember(opt => opt.FiscStatus, s => s.MapFrom(s => s.AcFiscStatus));
+
+        // The source columns on the evaluation entities use lower-camel names such as anjobID
+        // and acWorker. Name convention will not match them to the contracts' Pascal-case
+        // members, so each member needs its own ForMember. (ThrPrsnjobEvalPos -> Evaluation stands
+        // in AutoMapperConfiguration.40.cs.)
+        CreateMap<THrSetEval, EvaluationCategory>()
+            .ForMember(opt => opt.Name, s => s.MapFrom(s => s.acSetEval))
+            .ForMember(opt => opt.Type, s => s.MapFrom(s => s.acType));
+
+        // Worker is filled from acWorker.
+        CreateMap<ThrPrsnjobEval, PrsnEvaluation>()
+            .ForMember(opt => opt.AnQId, s => s.MapFrom(s => s.anQId))
+            .ForMember(opt => opt.Appraiser, s => s.MapFrom(s => s.acAppraiser))
+            .ForMember(opt => opt.Description, s => s.MapFrom(s => s.acDescription))
+            .ForMember(opt => opt.JobId, s => s.MapFrom(s => s.anjobID))
+            .ForMember(opt => opt.Period, s => s.MapFrom(s => s.acPeriod))
+            .ForMember(opt => opt.PeriodTo, s => s.MapFrom(s => s.acPeriodTo))
+            .ForMember(opt => opt.Periodical, s => s.MapFrom(s => s.anPeriodical))
+            .ForMember(opt => opt.Revalue, s => s.MapFrom(s => s.anRevalue))
+            .ForMember(opt => opt.Status, s => s.MapFrom(s => s.acStatus))
+            .ForMember(opt => opt.Worker, s => s.MapFrom(s => s.acWorker))
+            .ForMember(opt => opt.Evaluations, s => s.Ignore())
+            .ForMember(opt => opt.Updated, s => s.Ignore())
+            .ForMember(opt => opt.SumPoints, s => s.Ignore());
+
+        // Both lookup views map into BuyerTypeLookup with identical member rules. Callers can
+        // then treat buyer types and cost-centre types as one shape. Keep these two maps in
+        // step when either view changes.
+        CreateMap<VHeBuyerTypeLookup, BuyerTypeLookup>()
+            .ForMember(opt => opt.Descr, s => s.MapFrom(s => s.AcDescr))
+            .ForMember(opt => opt.Caption, s => s.MapFrom(s => s.AcCaption));
+
+        // This mirrors the VHeBuyerTypeLookup map above. Only the source view differs.
+        CreateMap<VHeBuyerCostCenterTypeLookup, BuyerTypeLookup>()
+            .ForMember(opt => opt.Descr, s => s.MapFrom(s => s.AcDescr))
+            .ForMember(opt => opt.Caption, s => s.MapFrom(s => s.AcCaption));
+
+        CreateMap<THeFa, FixedAsset>()
+            .ForMember(opt => opt.InventNum, s => s.MapFrom(s => s.AcInventNum))
+            .ForMember(opt => opt.AnQid, s => s.MapFrom(s => s.AnQid))
+            .ForMember(opt => opt.Active, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)))
+            .ForMember(opt => opt.Type, s => s.MapFrom(s => s.AcType))
+            .ForMember(opt => opt.Name, s => s.MapFrom(s => s.AcName))
+            .ForMember(opt => opt.SetOf, s => s.MapFrom(s => s.AcSetOf))
+            .ForMember(opt => opt.TypeSpec, s => s.MapFrom(s => s.AcTypeSpec))
+            .ForMember(opt => opt.Subtype, s => s.MapFrom(s => s.AcTypeSpec))
+            .ForMember(opt => opt.CarRegNo, s => s.MapFrom(s => s.AcCarRegNo))
+            .ForMember(opt => opt.Quantity, s => s.MapFrom(s => s.AnQty))
+            .ForMember(opt => opt.AmountAcq, s => s.MapFrom(s => s.AnAmountAcq))
+            .ForMember(opt => opt.DateOfAcq, s => s.MapFrom(s => s.AdDateOfAcq))
+            .ForMember(opt => opt.DateOfActivation, s => s.MapFrom(s => s.AdDateOfActivat))
+            .ForMember(opt => opt.TypeSpecName, s => s.Ignore())
+            .ForMember(opt => opt.AmountAcqTxt, s => s.Ignore())
+            .ForMember(opt => opt.DateOfAcqString, s => s.Ignore())
+            .ForMember(opt => opt.DateOfActivationString, s => s.Ignore());
+
+        // TimeChg and TimeIns come from the Ad timestamp columns.
+        CreateMap<TPaCertificates, PaCertificate>()
+            .ForMember(opt => opt.AnQid, s => s.MapFrom(s => s.AnQid))
+            .ForMember(opt => opt.DateValidTo, s => s.MapFrom(s => s.AdDateValidTo))
+            .ForMember(opt => opt.Group, s => s.MapFrom(s => (int?)s.AnGroup))
+            .ForMember(opt => opt.GroupSub, s => s.MapFrom(s => (int?)s.AnGroupSub))
+            .ForMember(opt => opt.Info, s => s.MapFrom(s => s.AcInfo))
+            .ForMember(opt => opt.IsDefault, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsDefault)))
+            .ForMember(opt => opt.IssuerName, s => s.MapFrom(s => s.AcIssuerName))
+            .ForMember(opt => opt.Label, s => s.MapFrom(s => s.AcLabel))
+            .ForMember(opt => opt.Note, s => s.MapFrom(s => s.AcNote))
+            .ForMember(opt => opt.PAC, s => s.MapFrom(s => s.AcPAC))
+            .ForMember(opt => opt.SerialNumber, s => s.MapFrom(s => s.AcSerialNumber))
+            .ForMember(opt => opt.State, s => s.MapFrom(s => s.AcState))
+            .ForMember(opt => opt.TimeChg, s => s.MapFrom(s => s.AdTimeChg))
+            .ForMember(opt => opt.TimeIns, s => s.MapFrom(s => s.AdTimeIns))
+            .ForMember(opt => opt.UserChg, s => s.MapFrom(s => s.AnUserChg))
+            .ForMember(opt => opt.UserIns, s => s.MapFrom(s => s.AnUserIns))
+            .ForMember(opt => opt.UserId, s => s.MapFrom(s => s.AnUserId));
+
+        #endregion
     }
 }

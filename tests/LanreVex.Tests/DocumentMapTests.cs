@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using LanreVex.WebApi;
@@ -28,6 +29,17 @@ namespace LanreVex.Tests
             var line = Mapper.Map<PaOrderItem>(new VHeOrderItem { AcKey = "2600000000001", AnNo = 2, AcIdent = "A1", AnQty = 3, AcUm = "kos", AcVatcode = "S", AnForPay = 12.5, AnRebate1 = 5 });
             Assert.Equal(("2600000000001", 2, "A1", 3m, "kos"), (line.AcKey, line.AnNo, line.Ident, line.Quantity, line.UM));
             Assert.Equal(("S", 12.5m, 5m), (line.VATCode, line.TotalPrice, line.Rabate1));
+        }
+
+        [Fact]
+        public void AnEvaluationShowsItsCategoryPointsAndWorkerAndProjectsAsTheServicesReadIt()
+        {
+            Assert.Equal(("Skills", "K"), Mapper.Map<IEnumerable<EvaluationCategory>>(new[] { new THrSetEval { acSetEval = "Skills", acType = "K" } }).Select(c => (c.Name, c.Type)).Single());
+            var evaluation = Mapper.Map<Evaluation>(new ThrPrsnjobEvalPos { acWorker = "W1", anjobID = 4, acSetEval = "Skills", anPoints = 8, anParId = 2 });
+            Assert.Equal(("W1", 4, "Skills", 8m, 2), (evaluation.Worker, evaluation.JobId, evaluation.SetEval, evaluation.Points, evaluation.ParId));
+            Assert.Equal(("W1", "2026", 1), Mapper.Map<List<PrsnEvaluation>>(new[] { new ThrPrsnjobEval { acWorker = "W1", acPeriod = "2026", anPeriodical = 1 } }).Select(e => (e.Worker, e.Period, e.Periodical)).Single());
+            Assert.Empty(Mapper.ProjectTo<PrsnEvaluation>(Enumerable.Empty<ThrPrsnjobEval>().AsQueryable()).ToList());
+            Assert.Empty(Mapper.ProjectTo<PaCertificate>(Enumerable.Empty<TPaCertificates>().AsQueryable()).ToList());
         }
     }
 }
