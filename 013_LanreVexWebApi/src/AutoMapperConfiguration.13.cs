@@ -15,34 +15,34 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Maps stored move headers (THeMove) to the PaMoveInvoice contract. Links of type "MS"
         /// pair a document with its cancellation: the entry keyed by this document in
-        /// THeLinkMoveMove gives FlStorno and StornoDocNum, while the entry whose link key is this
-        /// document in THeLinkMoveMoveLnk gives StornoRecKey. Missing or null link collections
+        /// THeLinkMoveMove gives IsCanceled and CancelationLinkAcKey, while the entry whose link key is this
+        /// document in THeLinkMoveMoveLnk gives CanceledByAcKey. Missing or null link collections
         /// yield false or null rather than an exception. Only items whose VAT code has all four
-        /// flags (VAT calc, VAT count, receiver calc, active) equal to TConst.flagTrue are copied
-        /// to Items, and an item without a VAT code is left out. AnHeSumF is the sum of excise
+        /// flags (VAT calc, VAT count, receiver calc, active) equal to CharFlag.True are copied
+        /// to Items, and an item without a VAT code is left out. TotalExcise is the sum of excise
         /// AnPvvalue, or 0 when that collection is null. Refund fields read only the first
-        /// THeRefund entry, and AcMoveItemsNote reads only the first cash register link. AcUserName
-        /// trims AcPost, so a null AcPost on an existing contact would throw. The reverse map
-        /// ignores AcAlias, so mapping a contract back never overwrites it.
+        /// THeRefund entry, and LinkedJournal reads only the first cash register link. UserPostName
+        /// trims AcPost, so a null AcPost on an existing contact would throw.
         /// </summary>
         partial void Maps13()
         {
             // Write all map from Domain.Model -> Contract below.
             CreateMap<THeMove, PaMoveInvoice>()
-                .ForMember(dest => dest.FlStorno, s => s.MapFrom(x => x.THeLinkMoveMove != null && x.THeLinkMoveMove.Any(a => a.Actype == "MS" && x.AcKey == a.Ackey)))
-                .ForMember(dest => dest.StornoRecKey, s => s.MapFrom(x => x.THeLinkMoveMoveLnk != null && x.THeLinkMoveMoveLnk.Any(a => a.Actype == "MS" && x.AcKey == a.Aclnkkey) ? x.THeLinkMoveMoveLnk.First(a => a.Actype == "MS" && x.AcKey == a.Aclnkkey).Ackey : null))
-                .ForMember(dest => dest.StornoDocNum, s => s.MapFrom(x => x.THeLinkMoveMove != null && x.THeLinkMoveMove.Any(a => a.Actype == "MS" && x.AcKey == a.Ackey) ? x.THeLinkMoveMove.First(a => a.Actype == "MS" && x.AcKey == a.Ackey).Aclnkkey : null))
-                .ForMember(dest => dest.AttachmentsList, s => s.MapFrom(s => (s.LinkMnemoMove != null && s.LinkMnemoMove.Any()) ? s.LinkMnemoMove.Select(m => m.AnDocument) : null))
-                .ForMember(dest => dest.AcStatus, s => s.MapFrom(s => s.AcStatement))
-                .ForMember(dest => dest.AdDateDoc, s => s.MapFrom(s => s.AdDateDoc2)) // Starý název datum pořízení
-                .ForMember(dest => dest.AdDocDate, s => s.MapFrom(s => s.AdDateDoc1)) // Starý název datum vystavení
-                .ForMember(dest => dest.AcDefNote, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcDefNote : null)) // Popis typu dokladu převzetí z ciselníku
-                .ForMember(dest => dest.AcMoveItemsNote, s => s.MapFrom(s => s.THeLinkMoveCashReg != null && s.THeLinkMoveCashReg.Any() ? s.THeLinkMoveCashReg.First().Aclnkkey : string.Empty))
-                .ForMember(dest => dest.ItemExciseOut, s => s.MapFrom(s => s.THeMoveItemExciseOut))
-                .ForMember(dest => dest.AnHeSumF, s => s.MapFrom(s => s.THeMoveItemExciseOut != null ? s.THeMoveItemExciseOut.Sum(ss => ss.AnPvvalue) : 0))
-                .ForMember(dest => dest.AcCnIDDelivery, s => s.MapFrom(s => s.AcDelivery))
-                .ForMember(dest => dest.AcCnIDDeliveryNavigation, s => s.MapFrom(s => s.AcDeliveryNavigation != null ? s.AcDeliveryNavigation.AcName : string.Empty))
-                .ForMember(dest => dest.AcBsnsLocation, s => s.MapFrom((s, dest, destMember, context) =>
+                .ForMember(dest => dest.IsCanceled, s => s.MapFrom(x => x.THeLinkMoveMove != null && x.THeLinkMoveMove.Any(a => a.Actype == "MS" && x.AcKey == a.Ackey)))
+                .ForMember(dest => dest.CanceledByAcKey, s => s.MapFrom(x => x.THeLinkMoveMoveLnk != null && x.THeLinkMoveMoveLnk.Any(a => a.Actype == "MS" && x.AcKey == a.Aclnkkey) ? x.THeLinkMoveMoveLnk.First(a => a.Actype == "MS" && x.AcKey == a.Aclnkkey).Ackey : null))
+                .ForMember(dest => dest.CancelationLinkAcKey, s => s.MapFrom(x => x.THeLinkMoveMove != null && x.THeLinkMoveMove.Any(a => a.Actype == "MS" && x.AcKey == a.Ackey) ? x.THeLinkMoveMove.First(a => a.Actype == "MS" && x.AcKey == a.Ackey).Aclnkkey : null))
+                // Until the TMnDocuments to PaDocument map (.6) is built: (s.LinkMnemoMove != null && s.LinkMnemoMove.Any()) ? s.LinkMnemoMove.Select(m => m.AnDocument) : null
+                .ForMember(dest => dest.LinkedDocuments, s => s.Ignore())
+                .ForMember(dest => dest.StatementId, s => s.MapFrom(s => s.AcStatement))
+                .ForMember(dest => dest.OrderFormDate, s => s.MapFrom(s => s.AdDateDoc2)) // Starý název datum pořízení
+                .ForMember(dest => dest.IssueDate, s => s.MapFrom(s => s.AdDateDoc1)) // Starý název datum vystavení
+                .ForMember(dest => dest.DocTypeNote, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcDefNote : null)) // Popis typu dokladu převzetí z ciselníku
+                .ForMember(dest => dest.LinkedJournal, s => s.MapFrom(s => s.THeLinkMoveCashReg != null && s.THeLinkMoveCashReg.Any() ? s.THeLinkMoveCashReg.First().Aclnkkey : string.Empty))
+                .ForMember(dest => dest.Excises, s => s.MapFrom(s => s.THeMoveItemExciseOut))
+                .ForMember(dest => dest.TotalExcise, s => s.MapFrom(s => s.THeMoveItemExciseOut != null ? s.THeMoveItemExciseOut.Sum(ss => ss.AnPvvalue) : 0))
+                .ForMember(dest => dest.DeliveryId, s => s.MapFrom(s => s.AcDelivery))
+                .ForMember(dest => dest.Delivery, s => s.MapFrom(s => s.AcDeliveryNavigation != null ? s.AcDeliveryNavigation.AcName : string.Empty))
+                .ForMember(dest => dest.InvoiceLocation, s => s.MapFrom((s, dest, destMember, context) =>
                 {
                     // The caller must put a Localization.Code under
                     // AutomapperOptVariables.Localization in the mapping options Items. If that
@@ -50,35 +50,35 @@ namespace LanreVex.WebApi
                     // cast fail.
                     var locale = (Localization.Code)context.Items[AutomapperOptVariables.Localization];
                     // The business location text depends on the requested locale, so one stored
-                    // document can map to different AcBsnsLocation values for different callers.
+                    // document can map to different InvoiceLocation values for different callers.
                     return InvoiceHelper.InvoiceLocation(s, locale);
                 }))
                 
-                .ForMember(dest => dest.Mvmn, s => s.MapFrom(s => s.THeLinkMoveMove))
-                .ForMember(dest => dest.MvmnProv, s => s.MapFrom(s => s.THeLinkMoveMoveLnk))
-                .ForMember(dest => dest.AcDept, s => s.MapFrom(s => s.AcDept))
-                .ForMember(dest => dest.AcIssuerCP, s => s.MapFrom(s => s.AcIssuer))
-                .ForMember(dest => dest.AcWayOfSale, s => s.MapFrom(s => s.AcWayOfSale))
-                .ForMember(dest => dest.AcCognex, s => s.MapFrom(s => s.AcCorrType))
-                .ForMember(dest => dest.AcCognexNt, s => s.MapFrom(s => s.THeRefund != null && s.THeRefund.Count() > 0 ? s.THeRefund.First().AcRelatedDoc : string.Empty))
-                .ForMember(dest => dest.AdCognexDat, s => s.MapFrom(s => s.THeRefund != null && s.THeRefund.Count() > 0 ? DateTimeHelper.ToDateWithTime(s.THeRefund.First().AdDocDate, s.THeRefund.First().AdDocTime) : (DateTime?)null))
-                .ForMember(dest => dest.AcCostCenterId, s => s.MapFrom(s => s.AcBuyerCostCenterId))
-                .ForMember(dest => dest.AnCostCenterIDDef, s => s.MapFrom(s => s.AnBuyerCostCenterIdDef))
-                .ForMember(dest => dest.AcBuyerID, s => s.MapFrom(s => s.AcBuyerID))
-                .ForMember(dest => dest.AnBuyerIdDef, s => s.MapFrom(s => s.AnBuyerIdDef))
-                .ForMember(dest => dest.AcSpecPayment, s => s.MapFrom(s => s.AcSpecPayment))
-                .ForMember(dest => dest.AnRoundItem, s => s.MapFrom(s => s.AnRoundItem))
-                .ForMember(dest => dest.AnFxRate, s => s.MapFrom(s => s.AnFxrate))
-                .ForMember(dest => dest.Items, s => s.MapFrom(s => s.THeMoveItem.Where(x => x.AcVatCodeNavigation != null && x.AcVatCodeNavigation.AcIsVatcalc == TConst.flagTrue && x.AcVatCodeNavigation.AcIsVatcount == TConst.flagTrue && x.AcVatCodeNavigation.AcVatcalcReceiver == TConst.flagTrue && x.AcVatCodeNavigation.AcActive == TConst.flagTrue)))
-                .ForMember(dest => dest.AcNumReg, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcLinkDocName1 : string.Empty))
-                .ForMember(dest => dest.AcCRDocTypeName, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcLinkDocName2 : string.Empty))
-                .ForMember(dest => dest.AcUserName, s => s.MapFrom(s => s.AnUserInsNavigation != null && s.AnUserInsNavigation.THeSetSubjContactNavigation != null ? s.AnUserInsNavigation.THeSetSubjContactNavigation.AcPost.Trim() : string.Empty))
-                .ForMember(dest => dest.AnQID, s => s.MapFrom(s => s.AnQid))
-                .ForMember(dest => dest.Complaint, s => s.MapFrom(s => s.AcStornoType))
+                .ForMember(dest => dest.PaLinkAcKeyMove, s => s.MapFrom(s => s.THeLinkMoveMove))
+                .ForMember(dest => dest.PaLinkAcKeyLnkMove, s => s.MapFrom(s => s.THeLinkMoveMoveLnk))
+                .ForMember(dest => dest.Department, s => s.MapFrom(s => s.AcDept))
+                .ForMember(dest => dest.Warehouse, s => s.MapFrom(s => s.AcIssuer))
+                .ForMember(dest => dest.WayOfSale, s => s.MapFrom(s => s.AcWayOfSale))
+                .ForMember(dest => dest.CorrType, s => s.MapFrom(s => s.AcCorrType))
+                .ForMember(dest => dest.RefundRelatedDoc, s => s.MapFrom(s => s.THeRefund != null && s.THeRefund.Count() > 0 ? s.THeRefund.First().AcRelatedDoc : string.Empty))
+                .ForMember(dest => dest.RefundRelatedDocDate, s => s.MapFrom(s => s.THeRefund != null && s.THeRefund.Count() > 0 ? DateTimeHelper.ToDateWithTime(s.THeRefund.First().AdDocDate, s.THeRefund.First().AdDocTime) : (DateTime?)null))
+                .ForMember(dest => dest.BuyerCostCenterId, s => s.MapFrom(s => s.AcBuyerCostCenterId))
+                .ForMember(dest => dest.BuyerCostCenterIdDef, s => s.MapFrom(s => s.AnBuyerCostCenterIdDef))
+                .ForMember(dest => dest.BuyerID, s => s.MapFrom(s => s.AcBuyerID))
+                .ForMember(dest => dest.BuyerIdDef, s => s.MapFrom(s => s.AnBuyerIdDef))
+                .ForMember(dest => dest.SpecPayment, s => s.MapFrom(s => s.AcSpecPayment))
+                .ForMember(dest => dest.RoundT, s => s.MapFrom(s => s.AnRoundItem))
+                .ForMember(dest => dest.FxRate, s => s.MapFrom(s => s.AnFxrate))
+                .ForMember(dest => dest.Items, s => s.MapFrom(s => s.THeMoveItem.Where(x => x.AcVatCodeNavigation != null && x.AcVatCodeNavigation.AcIsVatcalc == CharFlag.True && x.AcVatCodeNavigation.AcIsVatcount == CharFlag.True && x.AcVatCodeNavigation.AcVatcalcReceiver == CharFlag.True && x.AcVatCodeNavigation.AcActive == CharFlag.True)))
+                .ForMember(dest => dest.OrderText, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcLinkDocName1 : string.Empty))
+                .ForMember(dest => dest.OrderFormText, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcLinkDocName2 : string.Empty))
+                .ForMember(dest => dest.UserPostName, s => s.MapFrom(s => s.AnUserInsNavigation != null && s.AnUserInsNavigation.THeSetSubjContactNavigation != null ? s.AnUserInsNavigation.THeSetSubjContactNavigation.AcPost.Trim() : string.Empty))
+                .ForMember(dest => dest.Qid, s => s.MapFrom(s => s.AnQid))
+                .ForMember(dest => dest.CancelType, s => s.MapFrom(s => s.AcStornoType))
 
-                .ForMember(dest => dest.ContactPerson3, s => s.MapFrom(s => s.AcContactPrsn))
-                .ForMember(dest => dest.AcContactPrsn3, s => s.MapFrom(s => s.AcContactPrsn3))
-                .ForMember( dest => dest.AcInvoiceText
+                .ForMember(dest => dest.ContactPrsn, s => s.MapFrom(s => s.AcContactPrsn))
+                .ForMember(dest => dest.ContactPrsn3, s => s.MapFrom(s => s.AcContactPrsn3))
+                .ForMember( dest => dest.InvoiceTextPrint
                                                   , opt => opt.MapFrom( ( s, dest, destMember, context ) =>
                                                                         {
                                                                             // The null check keeps a move that was never
@@ -87,7 +87,7 @@ namespace LanreVex.WebApi
                                                                                 ? s.THeMoveFiscalisation.AcInvoiceText
                                                                                 : string.Empty;
                                                                         } ) )
-                .ForMember( dest => dest.TaxData
+                .ForMember( dest => dest.Taxes
             , opt => opt.MapFrom( s => ( s.THeMoveItem.FirstOrDefault( ) != null && s.THeMoveItem.FirstOrDefault( ).AcVatCodeNavigation != null
                                            ? s.THeMoveItem.GroupBy( o => o.AcVatCodeNavigation.AcVatcode )
                                            : null )
@@ -107,12 +107,96 @@ namespace LanreVex.WebApi
                                                                                 , FiscalCode = t.FirstOrDefault() != null
                                                                                                     ? t.First().AcVatCodeNavigation.AcFiscalCode
                                                                                                     : string.Empty
-                                                                                , BaseAmount = t.Sum( item => item.AnPvvatbase )
-                                                                                , TaxAmount = t.Sum( item => item.AnPvocvat )
-                                                                                , PayAmount = t.Sum( item => item.AnPvforPay )
+                                                                                , BaseAmount = t.Sum( item => item.AnPvvatbase ) ?? 0
+                                                                                , TaxAmount = t.Sum( item => item.AnPvocvat ) ?? 0
+                                                                                , PayAmount = t.Sum( item => item.AnPvforPay ) ?? 0
                                                                               } ) ) )
-                .ForMember(dest => dest.Invoice, opt => opt.MapFrom(s => s.AcProtocol))
-                .ReverseMap().ForMember(m => m.AcAlias, c => c.Ignore());
+                .ForMember(dest => dest.Protocol, opt => opt.MapFrom(s => s.AcProtocol))
+                .ForMember(dest => dest.Receiver, s => s.MapFrom(s => s.AcReceiverNavigation))
+                .ForMember(dest => dest.ThirdPerson, s => s.MapFrom(s => s.AcPrsn3Navigation))
+                .ForMember(dest => dest.Issuer, s => s.MapFrom(s => s.AcIssuerNavigation))
+                .ForMember(dest => dest.InsertDate, s => s.MapFrom(s => s.AdTimeIns))
+                .ForMember(dest => dest.InvoiceDate, s => s.MapFrom(s => s.AdDateInv))
+                .ForMember(dest => dest.PaymentDate, s => s.MapFrom(s => s.AdDateDue))
+                .ForMember(dest => dest.Date, s => s.MapFrom(s => s.AdDate))
+                .ForMember(dest => dest.DateVAT, s => s.MapFrom(s => s.AdDateVat))
+                .ForMember(dest => dest.PrintDate, s => s.MapFrom(s => s.AdDateTimePrint))
+                .ForMember(dest => dest.FiscalDate, s => s.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AdFiscalDate : null))
+                .ForMember(dest => dest.SDCTime, s => s.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AdSdctime : null))
+                .ForMember(dest => dest.ProtectionCode, s => s.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AcZik : string.Empty))
+                .ForMember(dest => dest.FiscalizationCode, s => s.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AcJir : string.Empty))
+                .ForMember(dest => dest.FiscalStatus, s => s.MapFrom(s => s.AcFiscStatus))
+                .ForMember(dest => dest.CanFiscalize, s => s.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcFiscalDocs == "T" : false))
+                .ForMember(dest => dest.Currency, s => s.MapFrom(s => s.AcCurrency))
+                .ForMember(dest => dest.PaymentMethods, s => s.MapFrom(s => s.THeMoveCash))
+                .ForMember(dest => dest.PaymentMethodId, s => s.MapFrom(s => s.AcPayMethod))
+                .ForMember(dest => dest.TotalAmount, s => s.MapFrom(s => s.AnValue))
+                .ForMember(dest => dest.TotalTax, s => s.MapFrom(s => s.AnVat))
+                .ForMember(dest => dest.TotalAmountWithTax, s => s.MapFrom(s => s.AnForPay))
+                .ForMember(dest => dest.TotalDiscount, s => s.MapFrom(s => s.AnDiscount))
+                .ForMember(dest => dest.OrderNumber, s => s.MapFrom(s => s.AcDoc1))
+                .ForMember(dest => dest.DeliveryNumber, s => s.MapFrom(s => s.AcDoc2))
+                .ForMember(dest => dest.Note, s => s.MapFrom(s => s.AcNote))
+                .ForMember(dest => dest.Header, s => s.MapFrom(s => s.AcFieldSa))
+                .ForMember(dest => dest.Clerk, s => s.MapFrom(s => s.AnClerk))
+                .ForMember(dest => dest.DocType, s => s.MapFrom(s => s.AcDocType))
+                .ForMember(dest => dest.DocTypeNavigation, s => s.MapFrom(s => s.AcDocTypeNavigation))
+                .ForMember(dest => dest.FiscSalesBookDocNo, s => s.MapFrom(s => s.AcFiscSalesBookDocNo))
+                .ForMember(dest => dest.FiscSalesBookSerNo, s => s.MapFrom(s => s.AcFiscSalesBookSerNo))
+                .ForMember(dest => dest.FiscSalesBookSetNo, s => s.MapFrom(s => s.AcFiscSalesBookSetNo))
+                .ForMember(dest => dest.Status, s => s.MapFrom(s => s.AcVerifyStatus))
+                .ForMember(dest => dest.StatusDisplay, s => s.MapFrom(s => s.AcVerifyStatusNavigation != null ? s.AcVerifyStatusNavigation.AcName : null))
+                .ForMember(dest => dest.InvoiceNumber, s => s.MapFrom((s, dest, destMember, context) => InvoiceHelper.FormatInvoiceNumber(s, (Localization.Code)context.Items[AutomapperOptVariables.Localization])))
+                // Members that nothing on THeMove carries; the controller fills some of them.
+                .ForMember(dest => dest.CompanyPrtTextA, s => s.Ignore())
+                .ForMember(dest => dest.CompanyPrtTextB, s => s.Ignore())
+                .ForMember(dest => dest.CompanyLogo, s => s.Ignore())
+                .ForMember(dest => dest.AcJibcode, s => s.Ignore())
+                .ForMember(dest => dest.InvoiceDocumentType, s => s.Ignore())
+                .ForMember(dest => dest.DeliveryDate, s => s.Ignore())
+                .ForMember(dest => dest.SDCTimeCopy, s => s.Ignore())
+                .ForMember(dest => dest.CompanyOperator, s => s.Ignore())
+                .ForMember(dest => dest.TaxesTR, s => s.Ignore())
+                .ForMember(dest => dest.CanceledInvoiceFiscalNumber, s => s.Ignore())
+                .ForMember(dest => dest.CanceledInvoiceSDCTime, s => s.Ignore())
+                .ForMember(dest => dest.CanceledByInvoiceFiscalNumber, s => s.Ignore())
+                .ForMember(dest => dest.CanceledByInvoiceSDCTime, s => s.Ignore())
+                .ForMember(dest => dest.RoundingDifference, s => s.Ignore())
+                .ForMember(dest => dest.CashAmount, s => s.Ignore())
+                .ForMember(dest => dest.QRCode, s => s.Ignore())
+                .ForMember(dest => dest.QRCodeRS, s => s.Ignore())
+                .ForMember(dest => dest.QRCodePrint, s => s.Ignore())
+                .ForMember(dest => dest.IsTransaction, s => s.Ignore())
+                .ForMember(dest => dest.TRRNumber, s => s.Ignore())
+                .ForMember(dest => dest.FiscalizationError, s => s.Ignore())
+                .ForMember(dest => dest.PrintSettings, s => s.Ignore())
+                .ForMember(dest => dest.IsWeb, s => s.Ignore())
+                .ForMember(dest => dest.IsInVAT, s => s.Ignore())
+                .ForMember(dest => dest.CopyNumber, s => s.Ignore())
+                .ForMember(dest => dest.Reference, s => s.Ignore())
+                .ForMember(dest => dest.ClerkName, s => s.Ignore())
+                .ForMember(dest => dest.PaymentMethod, s => s.Ignore())
+                .ForMember(dest => dest.PaymentFiscalGroup, s => s.Ignore())
+                .ForMember(dest => dest.PaymentType, s => s.Ignore())
+                .ForMember(dest => dest.Statements, s => s.Ignore())
+                .ForMember(dest => dest.DefaultNote, s => s.Ignore())
+                .ForMember(dest => dest.InvoiceCounter, s => s.Ignore())
+                .ForMember(dest => dest.FiscalisationLocation, s => s.Ignore())
+                .ForMember(dest => dest.FiscalisationAddress, s => s.Ignore())
+                .ForMember(dest => dest.FiscalisationDistrict, s => s.Ignore())
+                .ForMember(dest => dest.CompanyTaxNumber, s => s.Ignore())
+                .ForMember(dest => dest.BusinessName, s => s.Ignore())
+                .ForMember(dest => dest.IsRefundRelatedDocCancel, s => s.Ignore())
+                .ForMember(dest => dest.MoveAdvancePayment, s => s.Ignore())
+                .ForMember(dest => dest.OrderConnections, s => s.Ignore())
+                .ForMember(dest => dest.ReverseTaxItems, s => s.Ignore())
+                .ForMember(dest => dest.DocMoveConnections, s => s.Ignore())
+                .ReverseMap();
+
+            // Excise lines keep their names; the duty behind AcSetOfTax is left out, as the
+            // THeSetDuty to PaDuty map stands in a piece not built yet.
+            CreateMap<THeMoveItemExciseOut, PaMoveItemExciseOut>()
+                .ForMember(dest => dest.AcSetOfTaxNavigation, s => s.Ignore());
         }
     }
 }

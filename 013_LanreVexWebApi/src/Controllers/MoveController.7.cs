@@ -56,9 +56,9 @@ namespace LanreVex.WebApi.Controllers
             }
 
             // The AfterMap hook is empty, so all post-mapping work is done explicitly below.
-            var invoice = _mapper.Map<PaMoveInvoice>(invoiceDetails, options => options.AfterMap((src, dest) =>
+            var invoice = _mapper.Map<PaMoveInvoice>(invoiceDetails, options => { options.Items[LanreVex.WebApiDomain.Enums.AutomapperOptVariables.Localization] = UserClaimsHelper.Localization(User); options.AfterMap((src, dest) =>
             {
-            }));
+            }); });
 
             if (invoice != null)
             {
