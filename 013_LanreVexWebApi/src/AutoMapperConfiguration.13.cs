@@ -31,8 +31,7 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.IsCanceled, s => s.MapFrom(x => x.THeLinkMoveMove != null && x.THeLinkMoveMove.Any(a => a.Actype == "MS" && x.AcKey == a.Ackey)))
                 .ForMember(dest => dest.CanceledByAcKey, s => s.MapFrom(x => x.THeLinkMoveMoveLnk != null && x.THeLinkMoveMoveLnk.Any(a => a.Actype == "MS" && x.AcKey == a.Aclnkkey) ? x.THeLinkMoveMoveLnk.First(a => a.Actype == "MS" && x.AcKey == a.Aclnkkey).Ackey : null))
                 .ForMember(dest => dest.CancelationLinkAcKey, s => s.MapFrom(x => x.THeLinkMoveMove != null && x.THeLinkMoveMove.Any(a => a.Actype == "MS" && x.AcKey == a.Ackey) ? x.THeLinkMoveMove.First(a => a.Actype == "MS" && x.AcKey == a.Ackey).Aclnkkey : null))
-                // Until the TMnDocuments to PaDocument map (.6) is built: (s.LinkMnemoMove != null && s.LinkMnemoMove.Any()) ? s.LinkMnemoMove.Select(m => m.AnDocument) : null
-                .ForMember(dest => dest.LinkedDocuments, s => s.Ignore())
+                .ForMember(dest => dest.LinkedDocuments, s => s.MapFrom(s => (s.LinkMnemoMove != null && s.LinkMnemoMove.Any()) ? s.LinkMnemoMove.Select(m => m.AnDocument) : null))
                 .ForMember(dest => dest.StatementId, s => s.MapFrom(s => s.AcStatement))
                 .ForMember(dest => dest.OrderFormDate, s => s.MapFrom(s => s.AdDateDoc2)) // Starý název datum pořízení
                 .ForMember(dest => dest.IssueDate, s => s.MapFrom(s => s.AdDateDoc1)) // Starý název datum vystavení
