@@ -119,6 +119,35 @@ namespace LanreVex.WebApi
 
             #region Стоимости
 
+            // A cost centre is written back from the contract (CostDrvService's create and update):
+            // each member to the column the forward map (.39) reads it from. A null SuprCostDrv is
+            // written as an empty string.
+            CreateMap<PaCostDrv, THeCostDrv>(MemberList.None)
+                .ForMember(opt => opt.AcCostDrv,
+                        opt => opt.MapFrom(d => d.CostDrv))
+                .ForMember(opt => opt.AcName,
+                        opt => opt.MapFrom(d => d.Name))
+                .ForMember(opt => opt.AdDateStart,
+                        opt => opt.MapFrom(d => d.DateStart))
+                .ForMember(opt => opt.AdDateEnd,
+                        opt => opt.MapFrom(d => d.DateEnd))
+                .ForMember(opt => opt.AcConsignee,
+                        opt => opt.MapFrom(d => d.Consignee))
+                .ForMember(opt => opt.AcClassif,
+                        opt => opt.MapFrom(d => d.Classif))
+                .ForMember(opt => opt.AcStatus,
+                        opt => opt.MapFrom(d => d.Status))
+                .ForMember(opt => opt.AcNote,
+                        opt => opt.MapFrom(d => d.Note))
+                .ForMember(opt => opt.AcDept,
+                        opt => opt.MapFrom(d => d.Department))
+                .ForMember(opt => opt.AcSuprCostDrv,
+                        opt => opt.MapFrom(d => d.SuprCostDrv ?? string.Empty))
+                .ForMember(opt => opt.CostDrvTmNavigation,
+                        opt => opt.MapFrom(d => d.CostDrvTmAdditionalFields))
+                .ForMember(opt => opt.AnClerk,
+                        opt => opt.MapFrom(d => d.ResponsiblePersonId));
+
             #endregion Стоимости
 
             #endregion Раздел биллинга

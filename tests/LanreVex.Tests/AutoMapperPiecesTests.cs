@@ -27,5 +27,13 @@ namespace LanreVex.Tests
             Assert.Equal("AB-1234-56789-01", Mapper.Map<PaCostDrv>(new THeCostDrv { AcCostDrv = "AB12345678901" }).CostDrvView);
             Assert.Equal("AB123", Mapper.Map<PaCostDrv>(new THeCostDrv { AcCostDrv = "AB123" }).CostDrvView);
         }
+
+        [Fact]
+        public void ACostCentreIsWrittenBackToTheColumnsItIsReadFrom()
+        {
+            var record = Mapper.Map<THeCostDrv>(new PaCostDrv { CostDrv = "AB12345678901", Name = "Case", Department = "D1", ResponsiblePersonId = 7 });
+
+            Assert.Equal(("AB12345678901", "Case", "D1", 7, ""), (record.AcCostDrv, record.AcName, record.AcDept, record.AnClerk.Value, record.AcSuprCostDrv));
+        }
     }
 }
