@@ -91,6 +91,17 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.TakeoverDate, opt => opt.MapFrom(s => s.TakeoverDate))
                 .ForMember(d => d.Issuer, opt => opt.MapFrom(s => s.SupplierId));
 
+            // The map of AutoMapperConfiguration.cs.cs (a piece that stays out) that UserController,
+            // InventoryController and MoveController call, its lines under the names PaSysUser has.
+            // Name is null when the contact navigation was not loaded.
+            CreateMap<VPaSysUsersSelect, PaSysUser>()
+                .ForMember(d => d.Id, opt => opt.MapFrom(s => s.AnUserId))
+                .ForMember(d => d.Code, opt => opt.MapFrom(s => s.AcUserId))
+                .ForMember(d => d.Dept, opt => opt.MapFrom(s => s.AcDept))
+                .ForMember(d => d.Worker, opt => opt.MapFrom(s => s.AcWorker))
+                .ForMember(d => d.Name, opt => opt.MapFrom(s => s.THeSetSubjContactNavigation == null ? null : s.THeSetSubjContactNavigation.AcSubject))
+                .ForMember(d => d.SubjectId, opt => opt.Ignore());
+
         }
     }
 }
