@@ -4,6 +4,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
 
 namespace LanreVex.WebApi
 {
@@ -101,6 +102,22 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Worker, opt => opt.MapFrom(s => s.AcWorker))
                 .ForMember(d => d.Name, opt => opt.MapFrom(s => s.THeSetSubjContactNavigation == null ? null : s.THeSetSubjContactNavigation.AcSubject))
                 .ForMember(d => d.SubjectId, opt => opt.Ignore());
+
+            // The document metadata map of AutoMapperConfiguration.cs.cs (out), which TaskController,
+            // TaskV2Service, DocumentV2Controller and CaseDocumentService call, under the names
+            // PaTaskMetadata has; VarName and ClassificationMetaQId from the columns that carry them.
+            CreateMap<VMnDocumentMetaData, PaTaskMetadata>()
+                .ForMember(d => d.MetadataId, opt => opt.MapFrom(s => s.AnQid))
+                .ForMember(d => d.Message, opt => opt.MapFrom(s => s.AcHint))
+                .ForMember(d => d.Obligatory, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcMandatory)))
+                .ForMember(d => d.Setter, opt => opt.MapFrom(s => s.AcSetter))
+                .ForMember(d => d.OutputName, opt => opt.MapFrom(s => s.AcDisplayName))
+                .ForMember(d => d.Type, opt => opt.MapFrom(s => s.AcSetterDataType))
+                .ForMember(d => d.Value, opt => opt.MapFrom(s => s.AcValue))
+                .ForMember(d => d.VarName, opt => opt.MapFrom(s => s.AcVarName))
+                .ForMember(d => d.ClassificationMetaQId, opt => opt.MapFrom(s => s.AnClassificationMetaQid))
+                .ForMember(d => d.InputName, opt => opt.Ignore())
+                .ForMember(d => d.Display, opt => opt.Ignore());
 
         }
     }

@@ -20,5 +20,13 @@ namespace LanreVex.Tests
             row.THeSetSubjContactNavigation = new THeSetSubjContact { AcSubject = "Ana d.o.o." };
             Assert.Equal("Ana d.o.o.", Mapper.Map<PaSysUser>(row).Name);
         }
+
+        [Fact]
+        public void ADocumentMetadataRowKeepsItsKeyValueAndMandatoryFlag()
+        {
+            var row = new LanreVex.WebApiDomain.Models.DocumentSystem.VMnDocumentMetaData { AnQid = 9, AnClassificationMetaQid = 3, AcVarName = "DATE", AcValue = "1.1.2026", AcMandatory = "T", AcHint = "h" };
+            var metadata = Mapper.Map<PaTaskMetadata>(row);
+            Assert.Equal((9, 3, "DATE", "1.1.2026", true, "h"), (metadata.MetadataId, metadata.ClassificationMetaQId, metadata.VarName, metadata.Value, metadata.Obligatory, metadata.Message));
+        }
     }
 }
