@@ -5,6 +5,7 @@ using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Services;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
+using LanreVex.WebApiDomain.ProcedureModels;
 
 namespace LanreVex.WebApi
 {
@@ -118,6 +119,39 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.ClassificationMetaQId, opt => opt.MapFrom(s => s.AnClassificationMetaQid))
                 .ForMember(d => d.InputName, opt => opt.Ignore())
                 .ForMember(d => d.Display, opt => opt.Ignore());
+
+            // The task list map of AutoMapperConfiguration.cs.cs (out), which TaskController and
+            // TaskV2Controller project the task list with, under the names PaTask has; the key,
+            // title, content and document key from the columns that carry them; the members no column
+            // carries are ignored.
+            // IsTaskCompleted is true for any positive AnTaskComplete, not just 1.
+            CreateMap<TPaTask, PaTask>()
+               .ForMember(d => d.IsTaskCompleted, opt => opt.MapFrom(s => s.AnTaskComplete > 0))
+                 .ForMember(d => d.WorkInstId, opt => opt.MapFrom(s => s.AnWorkInstId))
+                 .ForMember(d => d.InsertDate, opt => opt.MapFrom(s => s.AdTimeIns))
+               .ForMember(d => d.SetOf, opt => opt.MapFrom(s => s.AcDocSetOf))
+               .ForMember(d => d.Type, opt => opt.MapFrom(s => s.AcDocumentType))
+                .ForMember(d => d.TypeOfDoc, opt => opt.MapFrom(s => s.AcDocTypeOfDoc))
+                .ForMember(d => d.IsDoc, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcDocIsDoc)))
+                .ForMember(d => d.IsInternal, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcDocIsInternal)))
+                .ForMember(d => d.TaskOwner, opt => opt.MapFrom(s => s.AcOwnedBy))
+                .ForMember(d => d.Subject, opt => opt.MapFrom(s => s.AcSubject))
+                .ForMember(d => d.SubjectName, opt => opt.MapFrom(s => s.AcSubjectName))
+                .ForMember(d => d.TaskType, opt => opt.MapFrom(x => x.AcTaskType))
+                .ForMember(d => d.AssignedTo, opt => opt.MapFrom(x => x.AcAssignedTo))
+                .ForMember(d => d.Priority, opt => opt.MapFrom(x => x.AnPriority))
+                .ForMember(d => d.PriorityName, opt => opt.MapFrom(x => x.AcPriority))
+                .ForMember(d => d.DateEnd, opt => opt.MapFrom(x => x.AdDateEnd))
+                .ForMember(d => d.Icon, opt => opt.MapFrom(x => x.AcIcon))
+                .ForMember(d => d.CalendarName, opt => opt.MapFrom(x => x.AcCalendarName))
+                .ForMember(d => d.Id, opt => opt.MapFrom(s => s.AnQId))
+                .ForMember(d => d.Name, opt => opt.MapFrom(s => s.AcTaskTitle))
+                .ForMember(d => d.TaskDescription, opt => opt.MapFrom(s => s.AcTaskContent))
+                .ForMember(d => d.DocumentKey, opt => opt.MapFrom(s => s.AcKey))
+                .ForMember(d => d.DocumentKeyView, opt => opt.MapFrom(s => s.AcKeyView))
+                .ForMember(d => d.DocumentQId, opt => opt.MapFrom(s => s.AnDocumentQId))
+                .IgnoreAllNonExisting()
+                    .ReverseMap();
 
         }
     }

@@ -28,5 +28,13 @@ namespace LanreVex.Tests
             var metadata = Mapper.Map<PaTaskMetadata>(row);
             Assert.Equal((9, 3, "DATE", "1.1.2026", true, "h"), (metadata.MetadataId, metadata.ClassificationMetaQId, metadata.VarName, metadata.Value, metadata.Obligatory, metadata.Message));
         }
+
+        [Fact]
+        public void AListedTaskIsCompleteForAnyPositiveCountAndKeepsItsDocumentFlags()
+        {
+            var task = Mapper.Map<PaTask>(new LanreVex.WebApiDomain.ProcedureModels.TPaTask { AnQId = 5, AnTaskComplete = 2, AcDocIsDoc = "T", AcDocIsInternal = "F", AcOwnedBy = "ANA", AcKey = "K1" });
+            Assert.Equal((5, true, true, false, "ANA", "K1"), (task.Id, task.IsTaskCompleted, task.IsDoc, task.IsInternal, task.TaskOwner, task.DocumentKey));
+            Assert.False(Mapper.Map<PaTask>(new LanreVex.WebApiDomain.ProcedureModels.TPaTask { AnTaskComplete = 0 }).IsTaskCompleted);
+        }
     }
 }
