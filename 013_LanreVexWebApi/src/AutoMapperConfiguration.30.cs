@@ -153,6 +153,226 @@ namespace LanreVex.WebApi
                 .IgnoreAllNonExisting()
                     .ReverseMap();
 
+            // The subject map of AutoMapperConfiguration.16.cs (out), which SubjectV2Controller's
+            // GetById calls, under the names Subject has (as .17 reads the same columns); the post
+            // labels (Address1Full, Address2Full) are dropped, as Subject has no member for them.
+            // The key, name, address and the other members .17 fills come from the columns that
+            // carry them; the members no column carries are ignored.
+            CreateMap<VHeSetSubj, Contracts.v2.Subject>()
+                .ForMember(
+                    s => s.PaymentMethodId,
+                    opt =>
+                        opt.MapFrom(s => !string.IsNullOrEmpty(s.AcPayMethod) ? s.AcPayMethod.Trim() : string.Empty))
+                .ForMember(
+                    s => s.PaymentMethod,
+                    opt =>
+                        opt.MapFrom(
+                            s => s.AcPayMethodNavigation != null && !string.IsNullOrEmpty(s.AcPayMethodNavigation.AcName)
+                                ? s.AcPayMethodNavigation.AcName.Trim()
+                                : string.Empty))
+                .ForMember(
+                    s => s.DaysForPayment,
+                    opt =>
+                        opt.MapFrom(s => s.AnDaysForPayment))
+                .ForMember(
+                    s => s.DaysForPaymentSupplier,
+                    opt =>
+                        opt.MapFrom(s => s.AnSuppPayDays))
+                .ForMember(
+                    s => s.Code,
+                    opt =>
+                        opt.MapFrom(s => !string.IsNullOrEmpty(s.AcCode) ? s.AcCode.Trim() : string.Empty))
+                .ForMember(
+                    s => s.VATPrefix,
+                    opt =>
+                        opt.MapFrom(
+                            s => !string.IsNullOrWhiteSpace(s.AcVatcodePrefix) ? s.AcVatcodePrefix.Trim() : string.Empty))
+               
+               .ForMember(
+                    s => s.Pin,
+                    opt =>
+                        opt.MapFrom(s => !string.IsNullOrEmpty(s.AcPin) ? s.AcPin.Trim() : string.Empty))
+               
+               .ForMember(
+                    s => s.PinPrefix,
+                    opt =>
+                        opt.MapFrom(
+                            s => !string.IsNullOrWhiteSpace(s.AcPincodePrefix) ? s.AcPincodePrefix.Trim() : string.Empty))
+               
+               .ForMember(
+                    s => s.Jib,
+                    opt =>
+                        opt.MapFrom(
+                            s => !string.IsNullOrWhiteSpace(s.AcJibcode) ? s.AcJibcode.Trim() : string.Empty))
+
+                .ForMember(
+                    s => s.IsActive,
+                    opt =>
+                        opt.MapFrom(s => s.AcActive))
+                .ForMember(
+                    s => s.IsBuyer,
+                    opt =>
+                        opt.MapFrom(s => s.AcBuyer))
+                .ForMember(
+                    s => s.IsSupplier,
+                    opt =>
+                        opt.MapFrom(s => s.AcSupplier))
+                .ForMember(
+                    s => s.IsWarehouse,
+                    opt =>
+                        opt.MapFrom(s => s.AcWarehouse))
+                .ForMember(
+                    s => s.IsDepartment,
+                    opt =>
+                        opt.MapFrom(s => s.AcDept))
+                .ForMember(
+                    s => s.IsBank,
+                    opt =>
+                        opt.MapFrom(s => s.AcBank))
+                .ForMember(
+                    s => s.IsMunicipality,
+                    opt =>
+                        opt.MapFrom(s => s.AcMunicipality))
+                .ForMember(
+                    s => s.IsInstitution,
+                    opt =>
+                        opt.MapFrom(s => s.AcInstitution))
+                .ForMember(
+                    s => s.IsEmployee,
+                    opt =>
+                        opt.MapFrom(s => s.AcWorker))
+                .ForMember(
+                    s => s.Rabate,
+                    opt =>
+                        opt.MapFrom(s => s.AnRebate))
+                .ForMember(
+                    s => s.Gln,
+                    opt =>
+                        opt.MapFrom(s => s.AcGln))
+                .ForMember(
+                    s => s.WayOfSale,
+                    opt =>
+                        opt.MapFrom(
+                            s => !string.IsNullOrEmpty(s.AcWayOfSale) ? s.AcWayOfSale.Trim() : string.Empty))
+                .ForMember(
+                    s => s.XmlDocType,
+                    opt =>
+                        opt.MapFrom(s => s.AcXmldocType))
+                .ForMember(
+                    s => s.WayOfSaleSupplier,
+                    opt =>
+                        opt.MapFrom(s => s.AcSuppSaleMet))
+                .ForMember(
+                    s => s.RabateSupplier,
+                    opt =>
+                        opt.MapFrom(s => s.AnSuppDiscount))
+              .ForMember(
+                    s => s.PaymentMethodIdSupplier,
+                    opt =>
+                        opt.MapFrom(s => s.AcSuppPayMet))
+              .ForMember(
+                    s => s.RegNo,
+                    opt =>
+                        opt.MapFrom(s => s.AcRegNo.Trim()))
+              .ForMember(
+                    s => s.Statement,
+                    opt =>
+                        opt.MapFrom(
+                            s =>
+                                s.AcStatement))
+              .ForMember(
+                    s => s.BankAccountNumbers,
+                    opt =>
+                        opt.MapFrom(
+                            s =>
+                                s.THeSetSubjBank != null
+                                    ? string.Join(", ", s.THeSetSubjBank.Select(x => x.AcBnkAcctNo1))
+                                    : string.Empty))
+                .ForMember(
+                    s => s.CreatePayOrder,
+                    opt =>
+                        opt.MapFrom(s => s.AcCreatePayOrd))
+                .ForMember(
+                    s => s.StatementSupplier,
+                    opt =>
+                        opt.MapFrom(s => s.AcSuppStatement))
+                .ForMember(
+                    s => s.Km,
+                    opt =>
+                        opt.MapFrom(s => s.AnKm))
+                .ForMember(
+                    s => s.BankAccountRefCode,
+                    opt =>
+                        opt.MapFrom(
+                            s =>
+                                s.THeSetSubjBank != null &&
+                                s.THeSetSubjBank.Any(x => x.AcDefault == "T")
+                                    ? s.THeSetSubjBank.FirstOrDefault(x => x.AcDefault == "T").AcBnkAcctNo2
+                                    : "99"))          
+                .ForMember(
+                    s => s.Phone,
+                    opt =>
+                        opt.MapFrom(
+                            s =>
+                                s.AcPhone.Trim()))
+               .ForMember(
+                    s => s.Url,
+                    opt =>
+                        opt.MapFrom(s => s.AcHttppath.Trim()))
+               .ForMember(
+                    s => s.Fax,
+                    opt =>
+                        opt.MapFrom(s => s.AcFax.Trim()))
+               .ForMember(
+                    s => s.Delivery,
+                    opt =>
+                        opt.MapFrom(s => s.AcDelivery))
+               .ForMember(
+                    s => s.SuppDelivery,
+                    opt =>
+                         opt.MapFrom(s => s.AcSuppDelivery))
+                .ForMember(
+                     s => s.ParityPost,
+                     opt =>
+                        opt.MapFrom(s => s.AcParityPost))
+                .ForMember(
+                    s => s.SuppParityPost,
+                    opt =>
+                         opt.MapFrom(s => s.AcSuppParityPost))
+                .ForMember(opt => opt.PriceRate, s => s.MapFrom(s => s.AcPriceRate))
+                .ForMember(opt => opt.StockManage, s => s.MapFrom(s => s.AcStockManage == "R"))
+                .ForMember(opt => opt.AllowStockInMinus, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcStockInMinus)))
+                .ForMember(opt => opt.WarehouseStockNotInQty, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcWarehouseStockNotInQty)))
+                .ForMember(opt => opt.StockValue, s => s.MapFrom(s => s.AcStockValue))
+                .ForMember(opt => opt.Currency, s => s.MapFrom(s => s.AcCurrency))
+                .ForMember(opt => opt.Consignee, s => s.MapFrom(s => s.AcConsignee))
+                .ForMember(opt => opt.Payer, s => s.MapFrom(s => s.AcPayer))
+                .ForMember(opt => opt.PayerName, s => s.MapFrom(s => s.AcPayerNavigation != null ? s.AcPayerNavigation.AcName2 : string.Empty))
+                .ForMember(opt => opt.IdentList, s => s.MapFrom(s => s.AcIdentList))
+                .ForMember(opt => opt.SuppCurrency, s => s.MapFrom(s => s.AcSuppCurr))
+                .ForMember(opt => opt.PermitLumpCompen, s => s.MapFrom(s => s.AcPermitLumpCompen))
+                .ForMember(opt => opt.DateInventory, s => s.MapFrom(s => s.AdDateInvent))
+                .ForMember(opt => opt.BudgedUser, s => s.MapFrom(s => s.AcBudgetUser.Trim()))
+                .ForMember(opt => opt.RotationNumber, s => s.MapFrom(s => s.AcRotationNumber))
+                .ForMember(opt => opt.Clerk, s => s.MapFrom(s => s.AnClerk))
+                .ForMember(opt => opt.ClerkSupp, s => s.MapFrom(s => s.AnSuppClerk))
+                .ForMember(opt => opt.ClerkWorker, s => s.MapFrom(s => s.AnClerkNavigation != null ? s.AnClerkNavigation.AcWorker : string.Empty))
+                .ForMember(opt => opt.JBKJS, s => s.MapFrom(s => s.AcJBKJS))
+                .ForMember(opt => opt.SwiftCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcSwiftcode) ? s.AcSwiftcode.Trim() : string.Empty))
+                .ForMember(opt => opt.BankCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcBankCode) ? s.AcBankCode.Trim() : string.Empty))
+                .ForMember(opt => opt.SeparSaleCalc, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSeparSaleCalc)))
+                .ForMember(opt => opt.Id, s => s.MapFrom(s => s.AcSubject))
+                .ForMember(opt => opt.Name, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcName2) ? s.AcName2.Trim() : string.Empty))
+                .ForMember(opt => opt.Address, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcAddress) ? s.AcAddress.Trim() : string.Empty))
+                .ForMember(opt => opt.ZipCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcPost) ? s.AcPost.Trim() : string.Empty))
+                .ForMember(opt => opt.Country, s => s.MapFrom(s => s.AcCountry))
+                .ForMember(opt => opt.Region, s => s.MapFrom(s => s.AcRegion))
+                .ForMember(opt => opt.City, s => s.MapFrom(s => s.AcCity))
+                .ForMember(opt => opt.FiscalNumber, s => s.MapFrom(s => s.AcFiscalNo))
+                .ForMember(opt => opt.ActivityCode, s => s.MapFrom(s => s.AcActivityCode))
+                .ForMember(opt => opt.Note, s => s.MapFrom(s => s.AcNote))
+                .IgnoreAllNonExisting();
+
         }
     }
 }

@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using AutoMapper;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Contracts;
@@ -35,6 +36,17 @@ namespace LanreVex.Tests
             var task = Mapper.Map<PaTask>(new LanreVex.WebApiDomain.ProcedureModels.TPaTask { AnQId = 5, AnTaskComplete = 2, AcDocIsDoc = "T", AcDocIsInternal = "F", AcOwnedBy = "ANA", AcKey = "K1" });
             Assert.Equal((5, true, true, false, "ANA", "K1"), (task.Id, task.IsTaskCompleted, task.IsDoc, task.IsInternal, task.TaskOwner, task.DocumentKey));
             Assert.False(Mapper.Map<PaTask>(new LanreVex.WebApiDomain.ProcedureModels.TPaTask { AnTaskComplete = 0 }).IsTaskCompleted);
+        }
+
+        [Fact]
+        public void ASubjectListsItsAccountsAndTakesTheReferenceOfItsDefaultBankElse99()
+        {
+            var row = new VHeSetSubj { AcSubject = "S1", AcRegNo = "R ", AcPhone = "", AcHttppath = "", AcFax = "", THeSetSubjBank = new List<THeSetSubjBank> { new() { AcBnkAcctNo1 = "A1", AcBnkAcctNo2 = "00" }, new() { AcBnkAcctNo1 = "A2", AcBnkAcctNo2 = "12", AcDefault = "T" } } };
+            var subject = Mapper.Map<LanreVex.WebApi.Contracts.v2.Subject>(row);
+            Assert.Equal(("S1", "R", "A1, A2", "12"), (subject.Id, subject.RegNo, subject.BankAccountNumbers, subject.BankAccountRefCode));
+
+            row.THeSetSubjBank = new List<THeSetSubjBank>();
+            Assert.Equal("99", Mapper.Map<LanreVex.WebApi.Contracts.v2.Subject>(row).BankAccountRefCode);
         }
     }
 }
