@@ -192,10 +192,9 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.DocMoveConnections, s => s.Ignore())
                 .ReverseMap();
 
-            // Excise lines keep their names; the duty behind AcSetOfTax is left out, as the
-            // THeSetDuty to PaDuty map stands in a piece not built yet.
-            CreateMap<THeMoveItemExciseOut, PaMoveItemExciseOut>()
-                .ForMember(dest => dest.AcSetOfTaxNavigation, s => s.Ignore());
+            // Excise lines keep their names; the duty behind AcSetOfTax goes through the
+            // THeSetDuty to PaDuty map (.31's, written in .33).
+            CreateMap<THeMoveItemExciseOut, PaMoveItemExciseOut>();
         }
     }
 }

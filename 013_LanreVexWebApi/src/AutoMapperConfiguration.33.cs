@@ -1,6 +1,7 @@
 using AutoMapper;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.ProcedureModels;
 using LanreVex.WebApi.Helpers;
 using System;
 
@@ -153,6 +154,67 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.IsBuyerRMA, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsBuyerRma)))
                 .ForMember(dest => dest.IsSupplRMA, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsSupplRma)))
                 .ForMember(dest => dest.MaximumCashAmount, opt => opt.Ignore());
+
+            #region Maps of AutoMapperConfiguration.31.cs (and .32.cs) that built controllers call (those pieces stay out)
+
+            // The excise bases of the procedure row go to the contract's members of the same meaning.
+            CreateMap<Excise, ItemExcises>()
+              .ForMember(s => s.IncBase, opt => opt.MapFrom(s => s.AnIncBase))
+              .ForMember(s => s.NotIncBase, opt => opt.MapFrom(s => s.AnNotIncBase))
+              .ForMember(s => s.IncBaseP, opt => opt.MapFrom(s => s.AnIncBaseP))
+              .ForMember(s => s.NotIncBaseP, opt => opt.MapFrom(s => s.AnNotIncBaseP))
+              .ReverseMap();
+
+            // Duty is filled from the AcSetOfTaxNavigation navigation, which must be loaded in the
+            // query for Duty to carry data. The nested value is mapped through the THeSetDuty to
+            // PaDuty map below.
+            CreateMap<THeSetCustTariffSaleEx, PaCustTariffSaleEx>()
+                .ForMember(d => d.Duty, opt => opt.MapFrom(s => s.AcSetOfTaxNavigation))
+                .ReverseMap();
+            // The duty flags are stored as flag values on the entity and exposed as booleans on
+            // the contract, so each direction needs its own explicit conversion. The reverse block
+            // must list every flag again with BooleanToFlag, and it also names the plain members
+            // explicitly.
+            CreateMap<THeSetDuty, PaDuty>()
+              .ForMember(d => d.AcIncBase, (opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIncBase))))
+              .ForMember(d => d.AcIncStockValue, (opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIncStockValue))))
+              .ForMember(d => d.AcInCalcRvc, (opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcInCalcRvc))))
+              .ForMember(d => d.AcHrspendTax, (opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcHrspendTax))))
+              .ForMember(d => d.AcIncSuppForPay, (opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIncSuppForPay))))
+              .ForMember(d => d.AcHrdeposit, (opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcHrdeposit))))
+              .ForMember(d => d.AdTimeIns, opt => opt.Ignore())
+              .ForMember(d => d.AnUserIns, opt => opt.Ignore())
+              .ReverseMap()
+              .ForMember(d => d.AcIncBase, (opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AcIncBase))))
+              .ForMember(d => d.AcIncStockValue, (opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AcIncStockValue))))
+              .ForMember(d => d.AcInCalcRvc, (opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AcInCalcRvc))))
+              .ForMember(d => d.AcHrspendTax, (opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AcHrspendTax))))
+              .ForMember(d => d.AcIncSuppForPay, (opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AcIncSuppForPay))))
+              .ForMember(d => d.AcHrdeposit, (opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AcHrdeposit))))
+              .ForMember(d => d.AcDutyType, (opt => opt.MapFrom(s => s.AcDutyType)))
+              .ForMember(d => d.AcHrsubType, (opt => opt.MapFrom(s => s.AcHrsubType)))
+              .ForMember(d => d.AnQid, (opt => opt.MapFrom(s => s.AnQid)))
+              .ForMember(d => d.AcName, (opt => opt.MapFrom(s => s.AcName)))
+              .ForMember(d => d.AcSetOfTax, (opt => opt.MapFrom(s => s.AcSetOfTax)))
+            ;
+
+            // From AutoMapperConfiguration.32.cs: of its lines only the two formatted keys name
+            // members these classes have; the other members are read from the columns that carry them.
+            CreateMap<VRwInventoryLink, PaInventoryLink>()
+                .ForMember(dest => dest.AcKeyDisplay, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKey)))
+                .ForMember(dest => dest.DocType, opt => opt.MapFrom(s => s.AcDocType))
+                .ForMember(dest => dest.DocTypeName, opt => opt.MapFrom(s => s.AcDocTypeNavigation.AcName))
+                .ForMember(dest => dest.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
+                .ForMember(dest => dest.Date, opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(dest => dest.VerifyStatus, opt => opt.MapFrom(s => s.AcVerifyStatus))
+                .ForMember(dest => dest.StatusDisplay, opt => opt.MapFrom(s => s.AcVerifyStatusNavigation.AcName))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(dest => dest.AcKeyMDisplay, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyM)))
+                .ForMember(dest => dest.AcKeyVDisplay, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKeyV)))
+                .ForMember(dest => dest.TotalInventoryValue, opt => opt.MapFrom(s => s.AcKeyNavigation.AnTotalInventoryValue))
+                .ReverseMap();
+
+            #endregion
         }
     }
 }
