@@ -198,6 +198,25 @@ namespace LanreVex.WebApi
               .ForMember(d => d.AcSetOfTax, (opt => opt.MapFrom(s => s.AcSetOfTax)))
             ;
 
+            // Only a forward map is declared (MoveItemController's price-change items). The
+            // members read under the names PaMoveItem has; its other members are left unset.
+            CreateMap<VHeMoveItemChgPrice, PaMoveItem>()
+                .ForMember(s => s.WSPrice2P, opt => opt.MapFrom(s => s.AnWsprice2P))
+                .ForMember(s => s.DiffPriceWS1, opt => opt.MapFrom(s => s.AnDiffPriceWs1))
+                .ForMember(s => s.ProcDiffWS1, opt => opt.MapFrom(s => s.AnProcDiffWs1))
+                .ForMember(s => s.MarginWS1, opt => opt.MapFrom(s => s.AnMarginWs1))
+                .ForMember(s => s.IncTax, opt => opt.MapFrom(s => s.AnIncTax))
+                .ForMember(s => s.Transport, opt => opt.MapFrom(s => s.AnTransport))
+                .ForMember(s => s.DiffPriceWS2, opt => opt.MapFrom(s => s.AnDiffPriceWs2))
+                .ForMember(s => s.ProcDiffWS2, opt => opt.MapFrom(s => s.AnProcDiffWs2))
+                .ForMember(s => s.MarginWS2, opt => opt.MapFrom(s => s.AnMarginWs2))
+                .ForMember(s => s.DiffPriceAss, opt => opt.MapFrom(s => s.AnDiffPriceAss))
+                .ForMember(s => s.ProcDiffAss, opt => opt.MapFrom(s => s.AnProcDiffAss))
+                .ForMember(s => s.MarginAss, opt => opt.MapFrom(s => s.AnMarginAss))
+                .ForMember(s => s.DirectCost, opt => opt.MapFrom(s => s.AnDirectCost))
+                .IgnoreAllNonExisting()
+            ;
+
             // From AutoMapperConfiguration.32.cs: of its lines only the two formatted keys name
             // members these classes have; the other members are read from the columns that carry them.
             CreateMap<VRwInventoryLink, PaInventoryLink>()

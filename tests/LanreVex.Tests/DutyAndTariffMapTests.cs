@@ -39,6 +39,14 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void APriceChangeItemCarriesItsPriceDifferences()
+        {
+            var item = Mapper.Map<PaMoveItem>(new VHeMoveItemChgPrice { AcKey = "K", AnNo = 2, AnWsprice2P = 1.5, AnMarginAss = 3, AnDirectCost = 4 });
+
+            Assert.Equal(("K", 2, 1.5m, 3m, 4m), (item.AcKey, item.AnNo, item.WSPrice2P, item.MarginAss, item.DirectCost));
+        }
+
+        [Fact]
         public void AnInventoryLinkShowsItsKeysFormattedAndItsInventoryValue()
         {
             var link = Mapper.Map<PaInventoryLink>(new VRwInventoryLink { AcKey = "2600000000002", AcKeyM = "26000", AcDocType = "I1", AcReceiver = "W1",
