@@ -48,5 +48,20 @@ namespace LanreVex.Tests
             row.THeSetSubjBank = new List<THeSetSubjBank>();
             Assert.Equal("99", Mapper.Map<LanreVex.WebApi.Contracts.v2.Subject>(row).BankAccountRefCode);
         }
+
+        [Fact]
+        public void AnOrderListsOnlyItsFullyTaxedLinesAndTakesTheFirstRefundWithItsTime()
+        {
+            THeSetTax Tax(string active) => new() { AcVatcode = "S", AcIsVatcalc = "T", AcIsVatcount = "T", AcVatcalcReceiver = "T", AcActive = active };
+            var row = new VHeOrder
+            {
+                THeOrderItem = new List<VHeOrderItem> { new() { AcIdent = "A", AcVatCodeNavigation = Tax("T"), AnPvvat = 2 }, new() { AcIdent = "B", AcVatCodeNavigation = Tax("F"), AnPvvat = 3 } },
+                THeRefund = new List<THeRefund> { new() { AcRelatedDoc = "R1", AdDocDate = new System.DateTime(2026, 1, 2), AdDocTime = new System.TimeSpan(10, 30, 0) }, new() { AcRelatedDoc = "R2" } }
+            };
+            var order = Mapper.Map<PaOrder>(row);
+            Assert.Equal("A", Assert.Single(order.Items).Ident);
+            Assert.Equal(5m, Assert.Single(order.Taxes).TaxAmount);
+            Assert.Equal(("R1", new System.DateTime(2026, 1, 2, 10, 30, 0)), (order.RefundRelatedDoc, order.RefundRelatedDocDate.Value));
+        }
     }
 }
