@@ -1,4 +1,6 @@
+using System.Linq;
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 
 using LanreVex.WebApiDomain.Models;
 
@@ -11,40 +13,26 @@ namespace LanreVex.WebApi
 
         partial void ConfigMappingSubjects()
         {
-            // Mapping for Subject to SubjectDTO
+            // Mapping for Subject to SubjectDTO, under the names Subject has (as .17 reads the same
+            // columns); the members no column carries are ignored.
             CreateMap<VHeSetSubj, Contracts.v2.Subject>()
                 .ForMember(
-                    s => s.Address1Full,
-                    opt =>
-                        opt.MapFrom(
-                            s => s.AcPostNavigation != null && !string.IsNullOrWhiteSpace(s.AcPostNavigation.AcPost)
-                                 && !string.IsNullOrWhiteSpace(s.AcPostNavigation.AcName)
-                                ? s.AcPostNavigation.AcPost.Trim() + " - " + s.AcPostNavigation.AcName.Trim()
-                                : string.Empty))
-                .ForMember(
-                    s => s.Address2Full,
-                    opt =>
-                        opt.MapFrom(
-                            s => s.AcPostNavigation != null && !string.IsNullOrWhiteSpace(s.AcPostNavigation.AcName)
-                                ? s.AcPostNavigation.AcName.Trim()
-                                : string.Empty))
-                .ForMember(
-                    s => s.PayMethod,
+                    s => s.PaymentMethodId,
                     opt =>
                         opt.MapFrom(s => !string.IsNullOrEmpty(s.AcPayMethod) ? s.AcPayMethod.Trim() : string.Empty))
                 .ForMember(
-                    s => s.PayMethodName,
+                    s => s.PaymentMethod,
                     opt =>
                         opt.MapFrom(
                             s => s.AcPayMethodNavigation != null && !string.IsNullOrEmpty(s.AcPayMethodNavigation.AcName)
                                 ? s.AcPayMethodNavigation.AcName.Trim()
                                 : string.Empty))
                 .ForMember(
-                    s => s.AnDaysForPayment,
+                    s => s.DaysForPayment,
                     opt =>
                         opt.MapFrom(s => s.AnDaysForPayment))
                 .ForMember(
-                    s => s.AnSuppPayDays,
+                    s => s.DaysForPaymentSupplier,
                     opt =>
                         opt.MapFrom(s => s.AnSuppPayDays))
                 .ForMember(
@@ -52,7 +40,7 @@ namespace LanreVex.WebApi
                     opt =>
                         opt.MapFrom(s => !string.IsNullOrEmpty(s.AcCode) ? s.AcCode.Trim() : string.Empty))
                 .ForMember(
-                    s => s.FisproVatcodePrefix,
+                    s => s.VATPrefix,
                     opt =>
                         opt.MapFrom(
                             s => !string.IsNullOrWhiteSpace(s.AcVatcodePrefix) ? s.AcVatcodePrefix.Trim() : string.Empty))
@@ -63,80 +51,80 @@ namespace LanreVex.WebApi
                         opt.MapFrom(s => !string.IsNullOrEmpty(s.AcPin) ? s.AcPin.Trim() : string.Empty))
                
                .ForMember(
-                    s => s.FisproPincodePrefix,
+                    s => s.PinPrefix,
                     opt =>
                         opt.MapFrom(
                             s => !string.IsNullOrWhiteSpace(s.AcPincodePrefix) ? s.AcPincodePrefix.Trim() : string.Empty))
                
                .ForMember(
-                    s => s.JifFisproCode,
+                    s => s.Jib,
                     opt =>
                         opt.MapFrom(
                             s => !string.IsNullOrWhiteSpace(s.AcJibcode) ? s.AcJibcode.Trim() : string.Empty))
 
                 .ForMember(
-                    s => s.FisproActive,
+                    s => s.IsActive,
                     opt =>
                         opt.MapFrom(s => s.AcActive))
                 .ForMember(
-                    s => s.FisproBuyer,
+                    s => s.IsBuyer,
                     opt =>
                         opt.MapFrom(s => s.AcBuyer))
                 .ForMember(
-                    s => s.FisproSupplier,
+                    s => s.IsSupplier,
                     opt =>
                         opt.MapFrom(s => s.AcSupplier))
                 .ForMember(
-                    s => s.FisproWarehouse,
+                    s => s.IsWarehouse,
                     opt =>
                         opt.MapFrom(s => s.AcWarehouse))
                 .ForMember(
-                    s => s.Department,
+                    s => s.IsDepartment,
                     opt =>
                         opt.MapFrom(s => s.AcDept))
                 .ForMember(
-                    s => s.Bank,
+                    s => s.IsBank,
                     opt =>
                         opt.MapFrom(s => s.AcBank))
                 .ForMember(
-                    s => s.Municipality,
+                    s => s.IsMunicipality,
                     opt =>
                         opt.MapFrom(s => s.AcMunicipality))
                 .ForMember(
-                    s => s.Institution,
+                    s => s.IsInstitution,
                     opt =>
                         opt.MapFrom(s => s.AcInstitution))
                 .ForMember(
-                    s => s.Worker,
+                    s => s.IsEmployee,
                     opt =>
                         opt.MapFrom(s => s.AcWorker))
                 .ForMember(
-                    s => s.Rebate,
+                    s => s.Rabate,
                     opt =>
                         opt.MapFrom(s => s.AnRebate))
                 .ForMember(
-                    s => s.GlnFisproCode,
+                    s => s.Gln,
                     opt =>
                         opt.MapFrom(s => s.AcGln))
                 .ForMember(
-                    s => s.FisproWayOfSale,
+                    s => s.WayOfSale,
                     opt =>
                         opt.MapFrom(
                             s => !string.IsNullOrEmpty(s.AcWayOfSale) ? s.AcWayOfSale.Trim() : string.Empty))
                 .ForMember(
-                    s => s.XmldocType,
+                    s => s.XmlDocType,
                     opt =>
                         opt.MapFrom(s => s.AcXmldocType))
                 .ForMember(
-                    s => s.FisproSaleMethod,
+                    s => s.WayOfSaleSupplier,
                     opt =>
                         opt.MapFrom(s => s.AcSuppSaleMet))
                 .ForMember(
-                    s => s.Discount,
+                    s => s.RabateSupplier,
                     opt =>
                         opt.MapFrom(s => s.AnSuppDiscount))
               .ForMember(
-                    s => s.FisproPaymentMethod,
+                    s => s.PaymentMethodIdSupplier,
                     opt =>
                         opt.MapFrom(s => s.AcSuppPayMet))
               .ForMember(
@@ -144,13 +132,13 @@ namespace LanreVex.WebApi
                     opt =>
                         opt.MapFrom(s => s.AcRegNo.Trim()))
               .ForMember(
-                    s => s.FisproStatement,
+                    s => s.Statement,
                     opt =>
                         opt.MapFrom(
                             s =>
                                 s.AcStatement))
               .ForMember(
-                    s => s.FisproBank1AccountNo,
+                    s => s.BankAccountNumbers,
                     opt =>
                         opt.MapFrom(
                             s =>
@@ -158,19 +146,19 @@ namespace LanreVex.WebApi
                                     ? string.Join(", ", s.THeSetSubjBank.Select(x => x.AcBnkAcctNo1))
                                     : string.Empty))
                 .ForMember(
-                    s => s.CreatePayOrd,
+                    s => s.CreatePayOrder,
                     opt =>
                         opt.MapFrom(s => s.AcCreatePayOrd))
                 .ForMember(
-                    s => s.FisproSuppStatement,
+                    s => s.StatementSupplier,
                     opt =>
                         opt.MapFrom(s => s.AcSuppStatement))
                 .ForMember(
-                    s => s.FisproKm,
+                    s => s.Km,
                     opt =>
                         opt.MapFrom(s => s.AnKm))
                 .ForMember(
-                    s => s.Bank2AccountNo,
+                    s => s.BankAccountRefCode,
                     opt =>
                         opt.MapFrom(
                             s =>
@@ -185,7 +173,7 @@ namespace LanreVex.WebApi
                             s =>
                                 s.AcPhone.Trim()))
                .ForMember(
-                    s => s.HttppathDnn,
+                    s => s.Url,
                     opt =>
                         opt.MapFrom(s => s.AcHttppath.Trim()))
                .ForMember(
@@ -193,43 +181,54 @@ namespace LanreVex.WebApi
                     opt =>
                         opt.MapFrom(s => s.AcFax.Trim()))
                .ForMember(
-                    s => s.FisproDelivery,
+                    s => s.Delivery,
                     opt =>
                         opt.MapFrom(s => s.AcDelivery))
                .ForMember(
-                    s => s.SuppFisproDelivery,
+                    s => s.SuppDelivery,
                     opt =>
                          opt.MapFrom(s => s.AcSuppDelivery))
                 .ForMember(
-                     s => s.FisproParityPost,
+                     s => s.ParityPost,
                      opt =>
                         opt.MapFrom(s => s.AcParityPost))
                 .ForMember(
-                    s => s.SuppFisproParityPost,
+                    s => s.SuppParityPost,
                     opt =>
                          opt.MapFrom(s => s.AcSuppParityPost))
                 .ForMember(opt => opt.PriceRate, s => s.MapFrom(s => s.AcPriceRate))
                 .ForMember(opt => opt.StockManage, s => s.MapFrom(s => s.AcStockManage == "R"))
-                .ForMember(opt => opt.StockInMinus, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcStockInMinus)))
+                .ForMember(opt => opt.AllowStockInMinus, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcStockInMinus)))
                 .ForMember(opt => opt.WarehouseStockNotInQty, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcWarehouseStockNotInQty)))
                 .ForMember(opt => opt.StockValue, s => s.MapFrom(s => s.AcStockValue))
                 .ForMember(opt => opt.Currency, s => s.MapFrom(s => s.AcCurrency))
                 .ForMember(opt => opt.Consignee, s => s.MapFrom(s => s.AcConsignee))
                 .ForMember(opt => opt.Payer, s => s.MapFrom(s => s.AcPayer))
                 .ForMember(opt => opt.PayerName, s => s.MapFrom(s => s.AcPayerNavigation != null ? s.AcPayerNavigation.AcName2 : string.Empty))
-                .ForMember(opt => opt.IdentificationNumber, s => s.MapFrom(s => s.AcIdentList))
-                .ForMember(opt => opt.SupCurr, s => s.MapFrom(s => s.AcSuppCurr))
+                .ForMember(opt => opt.IdentList, s => s.MapFrom(s => s.AcIdentList))
+                .ForMember(opt => opt.SuppCurrency, s => s.MapFrom(s => s.AcSuppCurr))
                 .ForMember(opt => opt.PermitLumpCompen, s => s.MapFrom(s => s.AcPermitLumpCompen))
-                .ForMember(opt => opt.DateInvent, s => s.MapFrom(s => s.AdDateInvent))
-                .ForMember(opt => opt.BudgetUser, s => s.MapFrom(s => s.AcBudgetUser.Trim()))
+                .ForMember(opt => opt.DateInventory, s => s.MapFrom(s => s.AdDateInvent))
+                .ForMember(opt => opt.BudgedUser, s => s.MapFrom(s => s.AcBudgetUser.Trim()))
                 .ForMember(opt => opt.RotationNumber, s => s.MapFrom(s => s.AcRotationNumber))
                 .ForMember(opt => opt.Clerk, s => s.MapFrom(s => s.AnClerk))
-                .ForMember(opt => opt.SuppClerk, s => s.MapFrom(s => s.AnSuppClerk))
-                .ForMember(opt => opt.ClerkName, s => s.MapFrom(s => s.AnClerkNavigation != null ? s.AnClerkNavigation.AcWorker : string.Empty))
+                .ForMember(opt => opt.ClerkSupp, s => s.MapFrom(s => s.AnSuppClerk))
+                .ForMember(opt => opt.ClerkWorker, s => s.MapFrom(s => s.AnClerkNavigation != null ? s.AnClerkNavigation.AcWorker : string.Empty))
                 .ForMember(opt => opt.JBKJS, s => s.MapFrom(s => s.AcJBKJS))
                 .ForMember(opt => opt.SwiftCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcSwiftcode) ? s.AcSwiftcode.Trim() : string.Empty))
                 .ForMember(opt => opt.BankCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcBankCode) ? s.AcBankCode.Trim() : string.Empty))
-                .ForMember(opt => opt.SeparateSalesCalc, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSeparSaleCalc)));
+                .ForMember(opt => opt.SeparSaleCalc, s => s.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSeparSaleCalc)))
+                .ForMember(opt => opt.Id, s => s.MapFrom(s => s.AcSubject))
+                .ForMember(opt => opt.Name, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcName2) ? s.AcName2.Trim() : string.Empty))
+                .ForMember(opt => opt.Address, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcAddress) ? s.AcAddress.Trim() : string.Empty))
+                .ForMember(opt => opt.ZipCode, s => s.MapFrom(s => !string.IsNullOrEmpty(s.AcPost) ? s.AcPost.Trim() : string.Empty))
+                .ForMember(opt => opt.Country, s => s.MapFrom(s => s.AcCountry))
+                .ForMember(opt => opt.Region, s => s.MapFrom(s => s.AcRegion))
+                .ForMember(opt => opt.City, s => s.MapFrom(s => s.AcCity))
+                .ForMember(opt => opt.FiscalNumber, s => s.MapFrom(s => s.AcFiscalNo))
+                .ForMember(opt => opt.ActivityCode, s => s.MapFrom(s => s.AcActivityCode))
+                .ForMember(opt => opt.Note, s => s.MapFrom(s => s.AcNote))
+                .IgnoreAllNonExisting();
         }
         #pragma warning restore CS0162
     }
