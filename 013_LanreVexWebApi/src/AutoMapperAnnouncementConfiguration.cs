@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApiDomain.MasterModels;
 using LanreVex.WebApiDomain.ProcedureModels;
@@ -19,12 +20,7 @@ namespace LanreVex.WebApi
         .ForMember(d => d.StartDate, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AdStartDate : null))
         .ForMember(d => d.IsRead, opt => opt.MapFrom(s => s.AdReadDate != null))
         .ForMember(d => d.Country, opt => opt.MapFrom(s => s.AcAnnouncementU != null ? s.AcAnnouncementU.AcCountry : string.Empty))
-        .ForMember(d => d.TaskId, opt => opt.Ignore())
-        .ForMember(d => d.DateString, opt => opt.Ignore())
-        .ForMember(d => d.Date, opt => opt.Ignore())
-        .ForMember(d => d.EndDate, opt => opt.Ignore())
-        .ForMember(d => d.Severity, opt => opt.Ignore())
-        .ForMember(d => d.Url, opt => opt.Ignore());
+        .IgnoreAllNonExisting();
 
       // Tasks fill only Id, Title, Date and Url; Text, Type, StartDate and IsRead keep their
       // defaults.
@@ -34,14 +30,7 @@ namespace LanreVex.WebApi
         .ForMember(d => d.Date, opt => opt.MapFrom(s => s.AdTimeIns))
         .ForMember(d => d.Url, opt => opt.MapFrom(s => "/:taskUrl?id=" + s.AnQId))
         .ForMember(d => d.TaskId, opt => opt.MapFrom(s => s.AnQId))
-        .ForMember(d => d.Text, opt => opt.Ignore())
-        .ForMember(d => d.DateString, opt => opt.Ignore())
-        .ForMember(d => d.EndDate, opt => opt.Ignore())
-        .ForMember(d => d.Severity, opt => opt.Ignore())
-        .ForMember(d => d.Country, opt => opt.Ignore())
-        .ForMember(d => d.IsRead, opt => opt.Ignore())
-        .ForMember(d => d.Type, opt => opt.Ignore())
-        .ForMember(d => d.StartDate, opt => opt.Ignore());
+        .IgnoreAllNonExisting();
     }
   }
 }

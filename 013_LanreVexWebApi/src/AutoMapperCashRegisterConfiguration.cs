@@ -199,14 +199,7 @@ namespace LanreVex.WebApi
             .ForMember(m => m.AcPayMethod, opt => opt.MapFrom(x => x.PaymentMethodId))
             .ForMember(m => m.Amount, opt => opt.MapFrom(x => x.value))
             .ForMember(m => m.Name, opt => opt.MapFrom(x => x.PaymentMethodDisplay))
-            .ForMember(m => m.AmountCurr, opt => opt.Ignore())
-            .ForMember(m => m.Code, opt => opt.Ignore())
-            .ForMember(m => m.IsRefund, opt => opt.Ignore())
-            .ForMember(m => m.FiscalGroup, opt => opt.Ignore())
-            .ForMember(m => m.Currency, opt => opt.Ignore())
-            .ForMember(m => m.FiscalGroupCyrillic, opt => opt.Ignore())
-            .ForMember(m => m.Acpaymentdimen, opt => opt.Ignore())
-            .ForMember(m => m.Paid, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
             // Maps a stored cash payment row to the contract. It is used for the invoice's
             // PaymentMethods list.

@@ -30,14 +30,7 @@ public class AutoMapperClassificationConfiguration : Profile
             .ForMember(v => v.WorkflowName, opt => opt.MapFrom(s => s.AnWorkflowNavigation != null ? s.AnWorkflowNavigation.acName.Trim() : string.Empty))
             .ForMember(v => v.StorageName, opt => opt.MapFrom(s => s.TMnStorageNavigation != null ? s.TMnStorageNavigation.AcDescription.Trim() : string.Empty))
             .ForMember(v => v.TopName, opt => opt.MapFrom(s => s.AnTop != null ? s.AnTop.AcTypeDesc.Trim() : string.Empty))
-            .ForMember(v => v.ValidTypeText, opt => opt.Ignore())
-            .ForMember(v => v.DocKindText, opt => opt.Ignore())
-            .ForMember(v => v.AcMarked, opt => opt.Ignore())
-            .ForMember(v => v.Level, opt => opt.Ignore())
-            .ForMember(v => v.GroupId, opt => opt.Ignore())
-            .ForMember(v => v.IsGroup, opt => opt.Ignore())
-            .ForMember(v => v.PermissionSelect, opt => opt.Ignore())
-            .ForMember(v => v.PermissionUpdate, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
         // The reverse map writes the key fields AnClerk, AnWorkflowId, AnTopId and AnStorageQid.
         // It does not write the display names that the forward map derives, so related records
@@ -56,19 +49,7 @@ public class AutoMapperClassificationConfiguration : Profile
             .ForMember(v => v.AnEscalation, opt => opt.MapFrom(s => s.AnEscalation))
             .ForMember(v => v.AnStorageQid, opt => opt.MapFrom(s => s.AnStorageQid))
             .ForMember(v => v.AnQid, opt => opt.MapFrom(s => s.AnQid))
-            .ForMember(v => v.AnClerkNavigation, opt => opt.Ignore())
-            .ForMember(v => v.AnCbid, opt => opt.Ignore())
-            .ForMember(v => v.AnCbtopId, opt => opt.Ignore())
-            .ForMember(v => v.AnWorkflowNavigation, opt => opt.Ignore())
-            .ForMember(v => v.AnWorkflowElapsedId, opt => opt.Ignore())
-            .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
-            .ForMember(v => v.AnUserIns, opt => opt.Ignore())
-            .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
-            .ForMember(v => v.AnUserChg, opt => opt.Ignore())
-            .ForMember(v => v.TMnStorageNavigation, opt => opt.Ignore())
-            .ForMember(v => v.AnTop, opt => opt.Ignore())
-            .ForMember(v => v.InverseAnTop, opt => opt.Ignore())
-            .ForMember(v => v.TPaSetDocType, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
         //ClassificationLookup
 
@@ -88,10 +69,7 @@ public class AutoMapperClassificationConfiguration : Profile
             .ForMember(v => v.Type, opt => opt.MapFrom(s => s.AcSetterDataType))
             .ForMember(v => v.ClassificationMetaQId, opt => opt.MapFrom(s => s.AnQid))
             .ForMember(v => v.VarName, opt => opt.MapFrom(s => s.AcVarName))
-            .ForMember(v => v.MetadataId, opt => opt.Ignore())
-            .ForMember(v => v.InputName, opt => opt.Ignore())
-            .ForMember(v => v.Value, opt => opt.Ignore())
-            .ForMember(v => v.Display, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
         // DocumentKey, DocumentKeyView, DocumentQId, DocumentSubject, DocumentDate and
         // DocumentDocTypeWarehouse all come from the last linked document. MailId instead comes
@@ -122,35 +100,7 @@ public class AutoMapperClassificationConfiguration : Profile
             .ForMember(v => v.WorkflowInstanceKey, opt => opt.MapFrom(s => s.AnWorkflowInstanceKey))
             .ForMember(v => v.WorkInstId, opt => opt.MapFrom(s => s.AnWorkflowInstanceKey))
             .ForMember(v => v.UserIdInsert, opt => opt.MapFrom(s => s.AnUserIns))
-            .ForMember(v => v.DocType, opt => opt.Ignore())
-            .ForMember(v => v.Warehouse, opt => opt.Ignore())
-            .ForMember(v => v.Value, opt => opt.Ignore())
-            .ForMember(v => v.ExpirationDate, opt => opt.Ignore())
-            .ForMember(v => v.Actions, opt => opt.Ignore())
-            .ForMember(v => v.Metadata, opt => opt.Ignore())
-            .ForMember(v => v.Variables, opt => opt.Ignore())
-            .ForMember(v => v.WorkflowVariables, opt => opt.Ignore())
-            .ForMember(v => v.IsRedirectTask, opt => opt.Ignore())
-            .ForMember(v => v.TaskOwner, opt => opt.Ignore())
-            .ForMember(v => v.Subject, opt => opt.Ignore())
-            .ForMember(v => v.SubjectName, opt => opt.Ignore())
-            .ForMember(v => v.TaskType, opt => opt.Ignore())
-            .ForMember(v => v.CalendarName, opt => opt.Ignore())
-            .ForMember(v => v.AssignedTo, opt => opt.Ignore())
-            .ForMember(v => v.Icon, opt => opt.Ignore())
-            .ForMember(v => v.Priority, opt => opt.Ignore())
-            .ForMember(v => v.PriorityName, opt => opt.Ignore())
-            .ForMember(v => v.DateEnd, opt => opt.Ignore())
-            .ForMember(v => v.SetOf, opt => opt.Ignore())
-            .ForMember(v => v.Type, opt => opt.Ignore())
-            .ForMember(v => v.TypeOfDoc, opt => opt.Ignore())
-            .ForMember(v => v.IsDoc, opt => opt.Ignore())
-            .ForMember(v => v.IsInternal, opt => opt.Ignore())
-            .ForMember(v => v.LinkedInvoice, opt => opt.Ignore())
-            .ForMember(v => v.DocTypeSetOf, opt => opt.Ignore())
-            .ForMember(v => v.TypeOfDocument, opt => opt.Ignore())
-            .ForMember(v => v.LinkedDocumentType, opt => opt.Ignore())
-            .ForMember(v => v.Files, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
         // Only category and name are mapped for product category entries.
         CreateMap<THeSetClassProdByAct, ClasifKPD>()

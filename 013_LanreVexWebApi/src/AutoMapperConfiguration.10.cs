@@ -1,5 +1,6 @@
 using System.Linq;
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiLibs.Extensions;
@@ -84,29 +85,7 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.MonthDue, opt => opt.MapFrom(s => s.AnMonthDue))
                 .ForMember(x => x.SellingPrice, opt => opt.MapFrom(s => s.AnSalePrice))
                 .ForMember(x => x.DateDue, opt => opt.MapFrom(s => s.AcDateDue == "T"))
-                .ForMember(x => x.MaxRebate, opt => opt.Ignore())
-                .ForMember(x => x.ContractPrice, opt => opt.Ignore())
-                .ForMember(x => x.ContractPriceRT, opt => opt.Ignore())
-                .ForMember(x => x.ContractPriceRabate, opt => opt.Ignore())
-                .ForMember(x => x.VATFiscalCode, opt => opt.Ignore())
-                .ForMember(x => x.IsArso, opt => opt.Ignore())
-                .ForMember(x => x.VATGroup, opt => opt.Ignore())
-                .ForMember(x => x.VATGroupTR, opt => opt.Ignore())
-                .ForMember(x => x.CardboardWeight, opt => opt.Ignore())
-                .ForMember(x => x.PlasticWeight, opt => opt.Ignore())
-                .ForMember(x => x.GlassWeight, opt => opt.Ignore())
-                .ForMember(x => x.MetalWeight, opt => opt.Ignore())
-                .ForMember(x => x.WoodWeight, opt => opt.Ignore())
-                .ForMember(x => x.OtherWeight, opt => opt.Ignore())
-                .ForMember(x => x.GenerItemNoLen, opt => opt.Ignore())
-                .ForMember(x => x.GenerItemNoFieldLen, opt => opt.Ignore())
-                .ForMember(x => x.GenerItemNoConst, opt => opt.Ignore())
-                .ForMember(x => x.GenerItemNoField, opt => opt.Ignore())
-                .ForMember(x => x.ErrorGeneratingId, opt => opt.Ignore())
-                .ForMember(x => x.ErrorGeneratingValue, opt => opt.Ignore())
-                .ForMember(x => x.ErrorGeneratingProperty, opt => opt.Ignore())
-                .ForMember(x => x.GoodsAsService, opt => opt.Ignore())
-                .ForMember(x => x.ServiceAsGoods, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
         }
         #endregion //Ctor
     }

@@ -1,5 +1,6 @@
 using System.Linq;
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using System;
@@ -110,31 +111,7 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.AcSerialnoDueType, opt => opt.MapFrom(s => s.SerialnoDueType))
                 .ForMember(x => x.AcDateDue, opt => opt.MapFrom(s => s.DateDue ? "T" : "F"))
                 .ForMember(x => x.AnMonthDue, opt => opt.MapFrom(s => s.MonthDue))
-                .ForMember(x => x.AcDescr, opt => opt.Ignore())
-                .ForMember(x => x.CategoryNavigation, opt => opt.Ignore())
-                .ForMember(x => x.SecondaryCategoryNavigation, opt => opt.Ignore())
-                .ForMember(x => x.VatCodeNavigation, opt => opt.Ignore())
-                .ForMember(x => x.AdTimeChg, opt => opt.Ignore())
-                .ForMember(x => x.AnUserChg, opt => opt.Ignore())
-                .ForMember(x => x.AnBuyPrice, opt => opt.Ignore())
-                .ForMember(x => x.AcVatcodeLow, opt => opt.Ignore())
-                .ForMember(x => x.AnWspriceP, opt => opt.Ignore())
-                .ForMember(x => x.AnWsprice2P, opt => opt.Ignore())
-                .ForMember(x => x.AnPrStPriceP, opt => opt.Ignore())
-                .ForMember(x => x.AnRtpriceP, opt => opt.Ignore())
-                .ForMember(x => x.AcPurchCurr, opt => opt.Ignore())
-                .ForMember(x => x.AnPrStDailyQty, opt => opt.Ignore())
-                .ForMember(x => x.AnUnionDeadline, opt => opt.Ignore())
-                .ForMember(x => x.AnDeliveryDeadline, opt => opt.Ignore())
-                .ForMember(x => x.AcTechProcedure, opt => opt.Ignore())
-                .ForMember(x => x.AcDescrRtf, opt => opt.Ignore())
-                .ForMember(x => x.AcTechProcedureRtf, opt => opt.Ignore())
-                .ForMember(x => x.AnPlucode2, opt => opt.Ignore())
-                .ForMember(x => x.AnPackWeight, opt => opt.Ignore())
-                .ForMember(x => x.AnPackWasteWeight, opt => opt.Ignore())
-                .ForMember(x => x.AnMinStock, opt => opt.Ignore())
-                .ForMember(x => x.AnMaxStock, opt => opt.Ignore())
-                .ForMember(x => x.AnOptStock, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
         }
     }
 }

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using System;
@@ -57,10 +58,7 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(dest => dest.Address, opt => opt.MapFrom(s => s.AcAddress))
             .ForMember(dest => dest.ZipCode, opt => opt.MapFrom(s => s.AcZipcode))
             .ForMember(dest => dest.PaymentMethodId, opt => opt.MapFrom(s => s.AcPaymentMethodId))
-            .ForMember(dest => dest.PaymentMethod, opt => opt.Ignore())
-            .ForMember(dest => dest.PaymentMethodFiscalGroup, opt => opt.Ignore())
-            .ForMember(dest => dest.PaymentMethodFiscalGroupMn, opt => opt.Ignore())
-            .ForMember(dest => dest.PaymentMethodSetOf, opt => opt.Ignore())
+            .IgnoreAllNonExisting()
             .ForMember(dest => dest.DaysForPayment, opt => opt.MapFrom(s => s.AnDaysForPayment))
             .ForMember(dest => dest.DaysForPaymentSupplier, opt => opt.MapFrom(s => s.AnSuppPayDays))
             .ForMember(dest => dest.IsActive, opt => opt.MapFrom(s => s.AcActive))

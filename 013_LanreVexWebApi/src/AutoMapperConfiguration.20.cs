@@ -23,18 +23,7 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.Name))
                 .ForMember(s => s.AcVerified, opt => opt.MapFrom(s => s.Verified))
                 .ForMember(s => s.AcStatus, opt => opt.MapFrom(s => s.Status))
-                .ForMember(s => s.AcDocTypeNavigation, opt => opt.Ignore())
-                .ForMember(s => s.AcFreeStock, opt => opt.Ignore())
-                .ForMember(s => s.AcLimitControl, opt => opt.Ignore())
-                .ForMember(s => s.AcIsIssueAllowdOpenBills, opt => opt.Ignore())
-                .ForMember(s => s.AcFinished, opt => opt.Ignore())
-                .ForMember(s => s.AdTimeIns, opt => opt.Ignore())
-                .ForMember(s => s.AdTimeChg, opt => opt.Ignore())
-                .ForMember(s => s.AnUserChg, opt => opt.Ignore())
-                .ForMember(s => s.AnUserIns, opt => opt.Ignore())
-                .ForMember(s => s.AnQid, opt => opt.Ignore())
-                .ForMember(s => s.AcAcctDebit, opt => opt.Ignore())
-                .ForMember(s => s.AcAcctCredit, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
             #endregion
 
             #region DocumentItemCategory
@@ -68,14 +57,7 @@ namespace LanreVex.WebApi
                 // null or lowercase "t", maps to Success = false.
                 CreateMap<InvoiceProcedureResponse, InvoiceCreateDataResponse>()
                     .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"))
-                    .ForMember(x => x.QId, opt => opt.Ignore())
-                    .ForMember(x => x.Reference, opt => opt.Ignore())
-                    .ForMember(x => x.OrderForm, opt => opt.Ignore())
-                    .ForMember(x => x.ReceiverId, opt => opt.Ignore())
-                    .ForMember(x => x.IssuerId, opt => opt.Ignore())
-                    .ForMember(x => x.InvoiceDate, opt => opt.Ignore())
-                    .ForMember(x => x.FiscalSalesBookExists, opt => opt.Ignore())
-                    .ForMember(x => x.ItemsCreateResponse, opt => opt.Ignore());
+                    .IgnoreAllNonExisting();
                 CreateMap<InvoiceProcedureResponse, InvoiceUpdateResponseData>()
                     .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"))
                     .ForMember(x => x.ItemsCreateResponse, opt => opt.Ignore());

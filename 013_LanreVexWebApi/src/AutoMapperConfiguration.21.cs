@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
@@ -50,25 +51,7 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.Errors, opt => opt.MapFrom(s => new List<string>() { s.FiscErrors, s.ErrorMessage }.Where(message => !string.IsNullOrEmpty(message))))
                 .ForMember(opt => opt.Warnings, opt => opt.MapFrom(s => s.FiscWarnings))
                 .ForMember(opt => opt.Success, opt => opt.MapFrom(s => String.IsNullOrEmpty(s.FiscErrors) && String.IsNullOrEmpty(s.ErrorMessage)))
-                .ForMember(opt => opt.Qid, opt => opt.Ignore())
-                .ForMember(opt => opt.Dll, opt => opt.Ignore())
-                .ForMember(opt => opt.AcKey, opt => opt.Ignore())
-                .ForMember(opt => opt.AcKeyDisplay, opt => opt.Ignore())
-                .ForMember(opt => opt.Reference, opt => opt.Ignore())
-                .ForMember(opt => opt.HasIdentCreateErrors, opt => opt.Ignore())
-                .ForMember(opt => opt.IgnoreError, opt => opt.Ignore())
-                .ForMember(opt => opt.FiscalPrinter, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFR, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRJson, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRServer, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRCheckServer, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRTaxServer, opt => opt.Ignore())
-                .ForMember(opt => opt.Timeout, opt => opt.Ignore())
-                .ForMember(opt => opt.Protocol, opt => opt.Ignore())
-                .ForMember(opt => opt.FiscStatus, opt => opt.Ignore())
-                .ForMember(opt => opt.MediaResponses, opt => opt.Ignore())
-                .ForMember(opt => opt.MediaRequests, opt => opt.Ignore())
-                .ForMember(opt => opt.ItemsCreateResponse, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
 
             // Errors is null, not an empty list, when both Errors and Error are empty.
             // Otherwise it holds one joined string: Errors "A" and Error "B" give ["A B"].
@@ -80,25 +63,7 @@ namespace LanreVex.WebApi
                .ForMember(opt => opt.Success, opt => opt.MapFrom(s => s.Result))
                .ForMember(opt => opt.FiscControlCode, opt => opt.MapFrom(s => s.ControlCode))
                .ForMember(opt => opt.FiscRetControlCode, opt => opt.MapFrom(s => s.RetControlCode))
-               .ForMember(opt => opt.Qid, opt => opt.Ignore())
-               .ForMember(opt => opt.Dll, opt => opt.Ignore())
-               .ForMember(opt => opt.AcKey, opt => opt.Ignore())
-               .ForMember(opt => opt.AcKeyDisplay, opt => opt.Ignore())
-               .ForMember(opt => opt.Reference, opt => opt.Ignore())
-               .ForMember(opt => opt.HasIdentCreateErrors, opt => opt.Ignore())
-               .ForMember(opt => opt.IgnoreError, opt => opt.Ignore())
-               .ForMember(opt => opt.FiscalPrinter, opt => opt.Ignore())
-               .ForMember(opt => opt.LPFR, opt => opt.Ignore())
-               .ForMember(opt => opt.LPFRJson, opt => opt.Ignore())
-               .ForMember(opt => opt.LPFRServer, opt => opt.Ignore())
-               .ForMember(opt => opt.LPFRCheckServer, opt => opt.Ignore())
-               .ForMember(opt => opt.LPFRTaxServer, opt => opt.Ignore())
-               .ForMember(opt => opt.Timeout, opt => opt.Ignore())
-               .ForMember(opt => opt.Protocol, opt => opt.Ignore())
-               .ForMember(opt => opt.FiscStatus, opt => opt.Ignore())
-               .ForMember(opt => opt.MediaResponses, opt => opt.Ignore())
-               .ForMember(opt => opt.MediaRequests, opt => opt.Ignore())
-               .ForMember(opt => opt.ItemsCreateResponse, opt => opt.Ignore());
+               .IgnoreAllNonExisting();
 
             // Uses the same error and success rules as the FiscalizationResponse map, so change
             // both together to keep the two responses consistent.
@@ -106,23 +71,7 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.Errors, opt => opt.MapFrom(s => new List<string>() { s.FiscErrors, s.ErrorMessage }.Where(message => !string.IsNullOrEmpty(message))))
                 .ForMember(opt => opt.Warnings, opt => opt.MapFrom(s => s.FiscWarnings))
                 .ForMember(opt => opt.Success, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.FiscErrors) && string.IsNullOrEmpty(s.ErrorMessage)))
-                .ForMember(opt => opt.Qid, opt => opt.Ignore())
-                .ForMember(opt => opt.AcKey, opt => opt.Ignore())
-                .ForMember(opt => opt.AcKeyDisplay, opt => opt.Ignore())
-                .ForMember(opt => opt.Reference, opt => opt.Ignore())
-                .ForMember(opt => opt.FiscControlCode, opt => opt.Ignore())
-                .ForMember(opt => opt.FiscRetControlCode, opt => opt.Ignore())
-                .ForMember(opt => opt.HasIdentCreateErrors, opt => opt.Ignore())
-                .ForMember(opt => opt.IgnoreError, opt => opt.Ignore())
-                .ForMember(opt => opt.FiscalPrinter, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFR, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRJson, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRServer, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRCheckServer, opt => opt.Ignore())
-                .ForMember(opt => opt.LPFRTaxServer, opt => opt.Ignore())
-                .ForMember(opt => opt.Protocol, opt => opt.Ignore())
-                .ForMember(opt => opt.FiscStatus, opt => opt.Ignore())
-                .ForMember(opt => opt.ItemsCreateResponse, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
         }
     }
 }

@@ -175,13 +175,7 @@ namespace LanreVex.WebApi
 					s => s.AcTCRCode,
 					opt => opt.MapFrom(s => s.TCRCode ?? string.Empty)
 				)
-				.ForMember(d => d.AcMunicipNavigation, o => o.Ignore())
-				.ForMember(d => d.AdDateVat, o => o.Ignore())
-				.ForMember(d => d.AcInternalDoc, o => o.Ignore())
-				.ForMember(d => d.AdTimeIns, o => o.Ignore())
-				.ForMember(d => d.AnUserIns, o => o.Ignore())
-				.ForMember(d => d.AdTimeChg, o => o.Ignore())
-				.ForMember(d => d.AnUserChg, o => o.Ignore())
+				.IgnoreAllNonExisting()
 				.ForMember(d => d.AdCloseDate, o => o.MapFrom(s => s.CloseDate))
 				.ForMember(d => d.ClerkNavigation, o => o.Ignore())
 				.ForMember(d => d.AcName, o => o.Ignore());

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using Newtonsoft.Json.Linq;
 using SELTATIX.Contracts.Enums;
 using LanreVex.WebApi.Contracts;
@@ -45,12 +46,7 @@ namespace LanreVex.WebApi
                   .ForMember(dest => dest.Type, opt => opt.MapFrom(s => s.AcType))
                   .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.AcKeyNavigation != null ? s.AcKeyNavigation.AnForPay : 0))
                   .ForMember(dest => dest.BaseAmount, opt => opt.MapFrom(s => s.AcLnkKeyNavigation != null ? s.AcLnkKeyNavigation.AnForPay : 0))
-                  .ForMember(dest => dest.LinkValue, opt => opt.Ignore())
-                  .ForMember(dest => dest.FieldNA, opt => opt.Ignore())
-                  .ForMember(dest => dest.FieldNB, opt => opt.Ignore())
-                  .ForMember(dest => dest.FiscalizationCode, opt => opt.Ignore())
-                  .ForMember(dest => dest.SDCTime, opt => opt.Ignore())
-                  .ForMember(dest => dest.DateTimeIns, opt => opt.Ignore())
+                  .IgnoreAllNonExisting()
                 ;
 
         }

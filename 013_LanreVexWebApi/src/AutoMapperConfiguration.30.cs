@@ -25,11 +25,7 @@ namespace LanreVex.WebApi
                                         .ForMember(d => d.Username, s => s.MapFrom(c => c.AcUserId))
                                         .ForMember(d => d.Language, s => s.MapFrom(c => c.AcLangId))
                                         .ForMember(d => d.PaWeb, s => s.MapFrom(c => BooleanHelper.FlagToBoolean(c.AcWeb)))
-                                        .ForMember(d => d.UserAnQId, s => s.Ignore())
-                                        .ForMember(d => d.DomainName, s => s.Ignore())
-                                        .ForMember(d => d.IsFirstUser, s => s.Ignore())
-                                        .ForMember(d => d.IsAdmin, s => s.Ignore())
-                                        .ForMember(d => d.FullName, s => s.Ignore());
+                                        .IgnoreAllNonExisting();
 
             // Granules is guarded explicitly, so a contact without a loaded or existing
             // system-user row yields null instead of a dereference. Email is ignored and keeps

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiLibs.Extensions;
@@ -56,28 +57,7 @@ namespace LanreVex.WebApi
                 .ForMember(s=>s.DateStart, c=>c.MapFrom(s=>s.AdDateStart))
                 .ForMember(s=>s.DateEnd, c=>c.MapFrom(s=>s.AdDateEnd))
                 .ForMember(s=>s.CalendarId, c=>c.MapFrom(s=>s.AcCalendarID))
-                .ForMember(s => s.FirstName, c => c.Ignore())
-                .ForMember(s => s.LastName, c => c.Ignore())
-                .ForMember(s => s.WorkerDept, c => c.Ignore())
-                .ForMember(s => s.CalendarDept, c => c.Ignore())
-                .ForMember(s => s.CostDrv, c => c.Ignore())
-                .ForMember(s => s.TypeCode, c => c.Ignore())
-                .ForMember(s => s.TypeName, c => c.Ignore())
-                .ForMember(s => s.Note, c => c.Ignore())
-                .ForMember(s => s.BackgroundColor, c => c.Ignore())
-                .ForMember(s => s.IconName, c => c.Ignore())
-                .ForMember(s => s.IconBinary, c => c.Ignore())
-                .ForMember(s => s.ActualTimeMin, c => c.Ignore())
-                .ForMember(s => s.PlannedForDayTimeMin, c => c.Ignore())
-                .ForMember(s => s.ConsideredTimeMin, c => c.Ignore())
-                .ForMember(s => s.Saldo, c => c.Ignore())
-                .ForMember(s => s.IsAbsence, c => c.Ignore())
-                .ForMember(s => s.CurrentStatusCode, c => c.Ignore())
-                .ForMember(s => s.CurrentStatusName, c => c.Ignore())
-                .ForMember(s => s.DateStartPlan, c => c.Ignore())
-                .ForMember(s => s.DateEndPlan, c => c.Ignore())
-                .ForMember(s => s.RowInDay, c => c.Ignore())
-                .ForMember(s => s.Job, c => c.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(s => s.ET, c => c.MapFrom(x => x.AcET))
                 .ForMember(s => s.Location, c => c.Ignore());
             
@@ -127,15 +107,7 @@ namespace LanreVex.WebApi
             CreateMap<VHeViewDocAdvance, PaConnectionData>()
                 .ForMember(s=>s.Acvalue, c=>c.MapFrom(s => s.AnForPay.ToString()))
                 .ForMember(s=>s.Type, c=>c.MapFrom(s=>s.AcType))
-                .ForMember(s => s.Aclnkkey, c => c.Ignore())
-                .ForMember(s => s.AclnkkeyView, c => c.Ignore())
-                .ForMember(s => s.OrderType, c => c.Ignore())
-                .ForMember(s => s.FiscError, c => c.Ignore())
-                .ForMember(s => s.Success, c => c.Ignore())
-                .ForMember(s => s.LPFR, c => c.Ignore())
-                .ForMember(s => s.LPFRJson, c => c.Ignore())
-                .ForMember(s => s.LPFRServer, c => c.Ignore())
-                .ForMember(s => s.LPFRCheckServer, c => c.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(s => s.Date, c => c.MapFrom(x => x.AdDate))
                 .ForMember(s => s.DocTypeNavigation, c => c.Ignore())
                 .ForMember(s => s.DocumentAcKey, c => c.Ignore())

@@ -33,10 +33,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Report, o => o.MapFrom(d => d.AcReport))
                 .ForMember(d => d.Name, o => o.MapFrom(d => d.AcName))
                 .ForMember(d => d.FormName, o => o.MapFrom(d => d.AcFormName))
-                .ForMember(d => d.Id, o => o.Ignore())
-                .ForMember(d => d.Level, o => o.Ignore())
-                .ForMember(d => d.Description, o => o.Ignore())
-                .ForMember(d => d.SignReport, o => o.Ignore())
+                .IgnoreAllNonExisting()
                 .ReverseMap();
 
             // Cost centre codes are only read, never written back, because there is no reverse
@@ -64,13 +61,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.CostDrvTmCustomers, o => o.MapFrom(d => d.CostDrvTmSubj.Where(x => x.AcSubjType == "C").Select(x => x.AcSubject).ToList()))
                 .ForMember(d => d.CostDrvTmParticipants, o => o.MapFrom(d => d.CostDrvTmSubj.Where(x => x.AcSubjType == "P").Select(x => x.AcSubject).ToList()))
                 .ForMember(d => d.ResponsiblePersonId, o => o.MapFrom(d => d.AnClerk))
-                .ForMember(d => d.StatusName, o => o.Ignore())
-                .ForMember(d => d.ResponsiblePerson, o => o.Ignore())
-                .ForMember(d => d.Witness, o => o.Ignore())
-                .ForMember(d => d.Expert, o => o.Ignore())
-                .ForMember(d => d.CostDrvTmAdditionalFields, o => o.Ignore())
-                .ForMember(d => d.CostDrvTmOppositeParties, o => o.Ignore())
-                .ForMember(d => d.CostDrvTmRepresentatives, o => o.Ignore());
+                .IgnoreAllNonExisting();
 
             CreateMap<THeSetParam, PaSetParam>()
                 .ForMember(d => d.FillDeptFromCostDrv, o => o.MapFrom(d => d.AcFillDeptFromCostDrv.FlagToBoolean()))

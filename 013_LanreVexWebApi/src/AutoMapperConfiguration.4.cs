@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using AutoMapper.Execution;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
@@ -57,16 +58,7 @@ namespace LanreVex.WebApi
 				.ForMember(d => d.ThirdPartyName, s => s.MapFrom(s => s.AcPrsn3Navigation != null ? s.AcPrsn3Navigation.AcName2 != null ? s.AcPrsn3Navigation.AcName2.Trim() : string.Empty : string.Empty))
 				.ForMember(d => d.Date, s => s.MapFrom(s => s.AdDate))
 				.ForMember(d => d.InvoiceDate, s => s.MapFrom(s => s.AdDateInv))
-				.ForMember(d => d.PaymentDate, s => s.Ignore())
-				.ForMember(d => d.CanceledInvoice, s => s.Ignore())
-				.ForMember(d => d.CanFiscalize, s => s.Ignore())
-				.ForMember(d => d.DocTypeUrl, s => s.Ignore())
-				.ForMember(d => d.DocTypeSetOf, s => s.Ignore())
-				.ForMember(d => d.DocTypeType, s => s.Ignore())
-				.ForMember(d => d.DocTypeTypeOfDoc, s => s.Ignore())
-				.ForMember(d => d.DocTypeIsDoc, s => s.Ignore())
-				.ForMember(d => d.DocTypeIsInternal, s => s.Ignore())
-				.ForMember(d => d.HasCancelledInvoice, s => s.Ignore());
+				.IgnoreAllNonExisting();
 		}
 	}
 }

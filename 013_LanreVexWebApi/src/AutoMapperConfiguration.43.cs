@@ -91,10 +91,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.anPriceAbove, o => o.MapFrom(s => s.PriceAbove))
                 .ForMember(d => d.acDailyAllow, o => o.MapFrom(s => s.DailyAllow))
                 .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency))
-                .ForMember(d => d.adTimeIns, o => o.Ignore())
-                .ForMember(d => d.adTimeChg, o => o.Ignore())
-                .ForMember(d => d.anUserChg, o => o.Ignore())
-                .ForMember(d => d.anUserIns, o => o.Ignore());
+                .IgnoreAllNonExisting();
 
             CreateMap<THrSetTrvlKm, Mileage>()
                 .ForMember(d => d.QId, o => o.MapFrom(s => s.anQId))
@@ -114,11 +111,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.anKm, o => o.MapFrom(s => s.Km))
                 .ForMember(d => d.anPriceAbove, o => o.MapFrom(s => s.PriceAbove))
                 .ForMember(d => d.acCurrency, o => o.MapFrom(s => s.Currency))
-                .ForMember(d => d.acDailyAllow, o => o.Ignore())
-                .ForMember(d => d.adTimeChg, o => o.Ignore())
-                .ForMember(d => d.adTimeIns, o => o.Ignore())
-                .ForMember(d => d.anUserChg, o => o.Ignore())
-                .ForMember(d => d.anUserIns, o => o.Ignore());
+                .IgnoreAllNonExisting();
 
         }
         #endregion

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using AuMo = LanreVex.WebApiDomain.Models;
 using AuWa = LanreVex.WFApi.Contracts;
@@ -78,10 +79,7 @@ namespace LanreVex.WebApi
             CreateMap<AuMo.THrSetTrvl, DailyWage>().
                     ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.acName))
                 .ForMember(d => d.DailyAllow, o => o.MapFrom(s => s.acDailyAllow))
-                .ForMember(d => d.Date, o => o.Ignore())
-                .ForMember(d => d.PriceTo, o => o.Ignore())
-                .ForMember(d => d.PriceAbove, o => o.Ignore())
-                .ForMember(d => d.Currency, o => o.Ignore());
+                .IgnoreAllNonExisting();
 
             // Each column is paired with its contract name, with no null replacement. A null
             // reference or date therefore stays null in both directions through ReverseMap.

@@ -1,6 +1,7 @@
 namespace LanreVex.WebApi;
 
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using DomainModels = WebApiDomain.Models;
 using ContractModels = Contracts;
 
@@ -30,16 +31,7 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(s => s.Ident, opt => opt.MapFrom(s => s.AcIdent))
             .ForMember(s => s.TimeChg, opt => opt.MapFrom(s => s.AdTimeChg))
             .ForMember(s => s.UserChg, opt => opt.MapFrom(s => s.AnUserChg))
-            .ForMember(s => s.IdentChild, opt => opt.Ignore())
-            .ForMember(s => s.Name, opt => opt.Ignore())
-            .ForMember(s => s.Qty, opt => opt.Ignore())
-            .ForMember(s => s.Um, opt => opt.Ignore())
-            .ForMember(s => s.Rebate, opt => opt.Ignore())
-            .ForMember(s => s.Note, opt => opt.Ignore())
-            .ForMember(s => s.TimeIns, opt => opt.Ignore())
-            .ForMember(s => s.UserIns, opt => opt.Ignore())
-            .ForMember(s => s.WasteQty, opt => opt.Ignore())
-            .ForMember(s => s.PrcValue, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
         this.CreateMap<DomainModels.THeMoveItemPrSt, ContractModels.MoveItemPrSt>()
             .ForMember(w => w.Ident, opt => opt.MapFrom(s => s.AcIdent))
             .ForMember(w => w.Name, opt => opt.MapFrom(s => s.AcName))

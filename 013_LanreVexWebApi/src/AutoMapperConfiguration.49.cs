@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Cases;
 using LanreVex.WebApiDomain.Models;
@@ -70,11 +71,7 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.AnSequence, opt => opt.MapFrom(s => s.ICalSequence))
                 .ForMember(dest => dest.AcCase, opt => opt.MapFrom(s => s.Case))
                 .ForMember(dest => dest.AnCalendarQid, opt => opt.MapFrom(s => s.CalendarQId))
-                .ForMember(dest => dest.AnUserIns, opt => opt.Ignore())
-                .ForMember(dest => dest.AcCostDrv, opt => opt.Ignore())
-                .ForMember(dest => dest.AnUserId, opt => opt.Ignore())
-                .ForMember(dest => dest.AdTimeChg, opt => opt.Ignore())
-                .ForMember(dest => dest.AnUserChg, opt => opt.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(dest => dest.AnQid, opt => opt.MapFrom(s => s.Id))
                 .ForMember(dest => dest.AdTimeIns, opt => opt.Ignore())
                 .ForMember(dest => dest.TPACalendar, opt => opt.Ignore());

@@ -1,6 +1,7 @@
 using System;
 using System.Net.Mail;
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Cases;
 using LanreVex.WebApiDomain.Models;
@@ -39,22 +40,7 @@ namespace LanreVex.WebApi
             .ForMember(dest => dest.Location, opt => opt.MapFrom(s => s.AcLocation))
             .ForMember(dest => dest.Description, opt => opt.MapFrom(s => s.TPACalendar.AcNote))
             .ForMember(dest => dest.OrganizerId, opt => opt.MapFrom(s => s.AnOrganizerId))
-            .ForMember(dest => dest.Text, opt => opt.Ignore())
-            .ForMember(dest => dest.CaseId, opt => opt.Ignore())
-            .ForMember(dest => dest.Organizer, opt => opt.Ignore())
-            .ForMember(dest => dest.ParticipantIds, opt => opt.Ignore())
-            .ForMember(dest => dest.Participants, opt => opt.Ignore())
-            .ForMember(dest => dest.CalendarCode, opt => opt.Ignore())
-            .ForMember(dest => dest.CalendarTaskCode, opt => opt.Ignore())
-            .ForMember(dest => dest.CalendarEntryTypeName, opt => opt.Ignore())
-            .ForMember(dest => dest.Color, opt => opt.Ignore())
-            .ForMember(dest => dest.TaskItemIdent, opt => opt.Ignore())
-            .ForMember(dest => dest.TaskItemName, opt => opt.Ignore())
-            .ForMember(dest => dest.Status, opt => opt.Ignore())
-            .ForMember(dest => dest.StatusCode, opt => opt.Ignore())
-            .ForMember(dest => dest.IsFinished, opt => opt.Ignore())
-            .ForMember(dest => dest.DocumentQid, opt => opt.Ignore())
-            .ForMember(dest => dest.UsedTime, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
             // Member names differ between the view and the contract, so each one is listed
             // explicitly. Status stays null when the item has no linked move-out record.
@@ -83,14 +69,7 @@ namespace LanreVex.WebApi
                 .ForMember(f => f.CaseClient, opt => opt.MapFrom(d => d.AcConsignee))
                 .ForMember(f => f.ParentCase, opt => opt.MapFrom(d => d.AcSuprCostDrv))
                 .ForMember(f=> f.DateStart, opt=> opt.MapFrom(d=> d.AdDateStart.ToString()))
-                .ForMember(f => f.CaseStatus, opt => opt.Ignore())
-                .ForMember(f => f.CompanyImage, opt => opt.Ignore())
-                .ForMember(f => f.CompanyPrtTextA, opt => opt.Ignore())
-                .ForMember(f => f.PostCodeName, opt => opt.Ignore())
-                .ForMember(f => f.Court, opt => opt.Ignore())
-                .ForMember(f => f.SubjectP, opt => opt.Ignore())
-                .ForMember(f => f.SubjectC, opt => opt.Ignore())
-                .ForMember(f => f.CompanySubject, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
 
             // Maps an incoming contract onto an entity. A null CostDrv becomes an empty string and
             // every other field is copied as it comes.

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 
@@ -55,10 +56,7 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(opt => opt.RabateRetail, src => src.MapFrom(src => (decimal)src.AnRebate))
             .ForMember(opt => opt.SalePrice, src => src.MapFrom(src => (decimal)src.AnSalePrice))
             .ForMember(opt => opt.AllowedShortage, src => src.MapFrom(src => (decimal)src.AnAllowedInvShort))
-            .ForMember(opt => opt.BasisForTax, src => src.Ignore())
-            .ForMember(opt => opt.NewRetailPrice, src => src.Ignore())
-            .ForMember(opt => opt.NewSalePrice, src => src.Ignore())
-            .ForMember(opt => opt.AllowedShortagePercent, src => src.Ignore())
+            .IgnoreAllNonExisting()
             .ForMember(opt => opt.UmtoUm2, src => src.MapFrom(s => s.AnUmtoUm2))
             .ReverseMap();
     }

@@ -47,20 +47,7 @@ public partial class AutoMapperConfiguration : Profile
           .ForMember(dest => dest.CostDrv, opt => opt.MapFrom(s => s.AcCostDrv))
           .ForMember(dest => dest.RefNo, opt => opt.MapFrom(s => s.AcRefNo))
           .ForMember(dest => dest.Guid, opt => opt.MapFrom(s => s.AcGuid))
-          .ForMember(dest => dest.Clerk, opt => opt.Ignore())
-          .ForMember(dest => dest.Files, opt => opt.Ignore())
-          .ForMember(dest => dest.Metadata, opt => opt.Ignore())
-          .ForMember(dest => dest.PackageTitle, opt => opt.Ignore())
-          .ForMember(dest => dest.HasTasks, opt => opt.Ignore())
-          .ForMember(dest => dest.DocTypeDMS, opt => opt.Ignore())
-          .ForMember(dest => dest.Case, opt => opt.Ignore())
-          .ForMember(dest => dest.DocumentStorage, opt => opt.Ignore())
-          .ForMember(dest => dest.RequiresAction, opt => opt.Ignore())
-          .ForMember(dest => dest.AcLFTask, opt => opt.Ignore())
-          .ForMember(dest => dest.AcUsedTime, opt => opt.Ignore())
-          .ForMember(dest => dest.Permission, opt => opt.Ignore())
-          .ForMember(dest => dest.StorageName, opt => opt.Ignore())
-          .ForMember(dest => dest.MailBoxName, opt => opt.Ignore());
+          .IgnoreAllNonExisting();
 
         // The same map from the document read with the caller's permission (the list and detail
         // calls read it so); storage and mailbox names come by their names.
@@ -86,17 +73,7 @@ public partial class AutoMapperConfiguration : Profile
           .ForMember(dest => dest.CostDrv, opt => opt.MapFrom(s => s.AcCostDrv))
           .ForMember(dest => dest.RefNo, opt => opt.MapFrom(s => s.AcRefNo))
           .ForMember(dest => dest.Guid, opt => opt.MapFrom(s => s.AcGuid))
-          .ForMember(dest => dest.Clerk, opt => opt.Ignore())
-          .ForMember(dest => dest.Files, opt => opt.Ignore())
-          .ForMember(dest => dest.Metadata, opt => opt.Ignore())
-          .ForMember(dest => dest.PackageTitle, opt => opt.Ignore())
-          .ForMember(dest => dest.HasTasks, opt => opt.Ignore())
-          .ForMember(dest => dest.DocTypeDMS, opt => opt.Ignore())
-          .ForMember(dest => dest.Case, opt => opt.Ignore())
-          .ForMember(dest => dest.DocumentStorage, opt => opt.Ignore())
-          .ForMember(dest => dest.RequiresAction, opt => opt.Ignore())
-          .ForMember(dest => dest.AcLFTask, opt => opt.Ignore())
-          .ForMember(dest => dest.AcUsedTime, opt => opt.Ignore())
+          .IgnoreAllNonExisting()
           .ForMember(dest => dest.Permission, opt => opt.MapFrom(s => s.AcPermission));
 
 
@@ -141,23 +118,7 @@ public partial class AutoMapperConfiguration : Profile
         .ForMember(dest => dest.PrstTime, opt => opt.MapFrom(src => src.AnPrstTime))
         .ForMember(dest => dest.PrstUMTime, opt => opt.MapFrom(src => src.AcPrstUMTime))
         .ForMember(dest => dest.DocType, opt => opt.MapFrom(src => src.AcDocType))
-        .ForMember(dest => dest.MaxRebate, opt => opt.Ignore())
-        .ForMember(dest => dest.Classif, opt => opt.Ignore())
-        .ForMember(dest => dest.SetItemQtySeries, opt => opt.Ignore())
-        .ForMember(dest => dest.SetItemRTPrice, opt => opt.Ignore())
-        .ForMember(dest => dest.SetItemWSPrice, opt => opt.Ignore())
-        .ForMember(dest => dest.SetItemWSPrice2, opt => opt.Ignore())
-        .ForMember(dest => dest.SetItemPrStPrice, opt => opt.Ignore())
-        .ForMember(dest => dest.SetItemContractPrice, opt => opt.Ignore())
-        .ForMember(dest => dest.FixedAssetName, opt => opt.Ignore())
-        .ForMember(dest => dest.Date, opt => opt.Ignore())
-        .ForMember(dest => dest.DateValid, opt => opt.Ignore())
-        .ForMember(dest => dest.Customer, opt => opt.Ignore())
-        .ForMember(dest => dest.SetOfItemType, opt => opt.Ignore())
-        .ForMember(dest => dest.SerialNo, opt => opt.Ignore())
-        .ForMember(dest => dest.IsMadeByCalendar, opt => opt.Ignore())
-        .ForMember(dest => dest.DateDue, opt => opt.Ignore())
-        .ForMember(dest => dest.NotCreatePckg, opt => opt.Ignore());
+        .IgnoreAllNonExisting();
 
          
         #endregion
@@ -226,10 +187,7 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(opt => opt.AmountAcq, s => s.MapFrom(s => s.AnAmountAcq))
             .ForMember(opt => opt.DateOfAcq, s => s.MapFrom(s => s.AdDateOfAcq))
             .ForMember(opt => opt.DateOfActivation, s => s.MapFrom(s => s.AdDateOfActivat))
-            .ForMember(opt => opt.TypeSpecName, s => s.Ignore())
-            .ForMember(opt => opt.AmountAcqTxt, s => s.Ignore())
-            .ForMember(opt => opt.DateOfAcqString, s => s.Ignore())
-            .ForMember(opt => opt.DateOfActivationString, s => s.Ignore());
+            .IgnoreAllNonExisting();
 
         // TimeChg and TimeIns come from the Ad timestamp columns.
         CreateMap<TPaCertificates, PaCertificate>()

@@ -32,10 +32,7 @@ namespace LanreVex.WebApi
 				.ForMember(t => t.Clerk2, s => s.MapFrom(x => x.AnClerk2))
 				.ForMember(t => t.Clerk3, s => s.MapFrom(x => x.AnClerk3))
 				.ForMember(t => t.Status, s => s.MapFrom(x => x.AcLocked.FlagToBoolean() ? "P" : "N"))
-				.ForMember(t => t.DocTypeName, s => s.Ignore())
-				.ForMember(t => t.ClerkName1, s => s.Ignore())
-				.ForMember(t => t.ClerkName2, s => s.Ignore())
-				.ForMember(t => t.ClerkName3, s => s.Ignore());
+				.IgnoreAllNonExisting();
 		}
 
 		private void InventoryFixedAssetsItem()

@@ -50,13 +50,7 @@ namespace LanreVex.WebApi
           .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => NameFormatterHelper.GetFullName(s.AcWorker, s.AcSurname, s.AcName, s.AcPatronymic)))
           .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
           .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
-          .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
-          .ForMember(v => v.OccupName, opt => opt.Ignore())
-          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
-          .ForMember(v => v.Department, opt => opt.Ignore())
-          .ForMember(v => v.Note, opt => opt.Ignore())
-          .ForMember(v => v.Code, opt => opt.Ignore())
-          .ForMember(v => v.SetOf, opt => opt.Ignore());
+          .IgnoreAllNonExisting();
 
 
       // This has exactly the same member rules as the VHrPrsnFuncKnow map, applied to the view
@@ -86,13 +80,7 @@ namespace LanreVex.WebApi
           .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => NameFormatterHelper.GetFullName(s.AcWorker, s.AcSurname, s.AcName, s.AcPatronymic)))
           .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
           .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
-          .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
-          .ForMember(v => v.OccupName, opt => opt.Ignore())
-          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
-          .ForMember(v => v.Department, opt => opt.Ignore())
-          .ForMember(v => v.Note, opt => opt.Ignore())
-          .ForMember(v => v.Code, opt => opt.Ignore())
-          .ForMember(v => v.SetOf, opt => opt.Ignore());
+          .IgnoreAllNonExisting();
 
       // This is the write map for a worker's attendance record. AcUnit is configured twice, and
       // AutoMapper keeps the last configuration for a member, so a null Unit is stored as an empty
@@ -115,10 +103,7 @@ namespace LanreVex.WebApi
           .ForMember(v => v.AnPeriodical, opt => opt.MapFrom(s => s.Periodical))
           .ForMember(v => v.AdNextIDate, opt => opt.MapFrom(s => s.NextDate))
           .ForMember(v => v.AcOccup, opt => opt.MapFrom(s => s.Occup))
-          .ForMember(v => v.AnUserIns, opt => opt.Ignore())
-          .ForMember(v => v.AnUserChg, opt => opt.Ignore())
-          .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
-          .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+          .IgnoreAllNonExisting()
           .ForMember(v => v.AcRating, opt => opt.MapFrom(s => s.Rating))
           .ForMember(v => v.AcUrl, opt => opt.MapFrom(s => s.Url))
           .ForMember(v => v.AnQId, opt => opt.MapFrom(s => s.QId))
@@ -201,28 +186,7 @@ namespace LanreVex.WebApi
           .ForMember(v => v.Note, opt => opt.MapFrom(s => s.AcNote))
           .ForMember(v => v.QId, opt => opt.MapFrom(s => s.AnQid))
           .ForMember(v => v.Department, opt => opt.MapFrom(s => s.AcDept))
-          .ForMember(v => v.Worker, opt => opt.Ignore())
-          .ForMember(v => v.Id, opt => opt.Ignore())
-          .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
-          .ForMember(v => v.PassedTest, opt => opt.Ignore())
-          .ForMember(v => v.DateStart, opt => opt.Ignore())
-          .ForMember(v => v.DateEnd, opt => opt.Ignore())
-          .ForMember(v => v.Fee, opt => opt.Ignore())
-          .ForMember(v => v.Duration, opt => opt.Ignore())
-          .ForMember(v => v.NextDate, opt => opt.Ignore())
-          .ForMember(v => v.Occup, opt => opt.Ignore())
-          .ForMember(v => v.OccupName, opt => opt.Ignore())
-          .ForMember(v => v.Unit, opt => opt.Ignore())
-          .ForMember(v => v.Description, opt => opt.Ignore())
-          .ForMember(v => v.Rating, opt => opt.Ignore())
-          .ForMember(v => v.Url, opt => opt.Ignore())
-          .ForMember(v => v.TypeValue, opt => opt.Ignore())
-          .ForMember(v => v.PrimCurrency, opt => opt.Ignore())
-          .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
-          .ForMember(v => v.WorkerFullName, opt => opt.Ignore())
-          .ForMember(v => v.ProfilePhoto, opt => opt.Ignore())
-          .ForMember(v => v.Avatar, opt => opt.Ignore())
-          .ForMember(v => v.Code, opt => opt.Ignore());
+          .IgnoreAllNonExisting();
 
 
       // This is the v2 read contract. It adds DateStartTime, From and To alongside the date
@@ -256,13 +220,7 @@ namespace LanreVex.WebApi
       .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => NameFormatterHelper.GetFullName(s.AcWorker, s.AcSurname, s.AcName, s.AcPatronymic)))
       .ForMember(v => v.ProfilePhoto, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
       .ForMember(v => v.Avatar, opt => opt.MapFrom(s => ImageHelper.GetWorkerLetterAvatar(s.AcWorker, s.AcName, s.AcSurname)))
-      .ForMember(v => v.FuncKnowValue, opt => opt.Ignore())
-      .ForMember(v => v.OccupName, opt => opt.Ignore())
-      .ForMember(v => v.MaxNoRegistered, opt => opt.Ignore())
-      .ForMember(v => v.Department, opt => opt.Ignore())
-      .ForMember(v => v.Note, opt => opt.Ignore())
-      .ForMember(v => v.Code, opt => opt.Ignore())
-      .ForMember(v => v.SetOf, opt => opt.Ignore());
+      .IgnoreAllNonExisting();
 
       // This is the same write rules as the Education to THrPrsnFuncKnow map, applied to the v2
       // EducationDto. Keep the two maps in step when a column changes. The second AcUnit mapping
@@ -283,10 +241,7 @@ namespace LanreVex.WebApi
         .ForMember(v => v.AnPeriodical, opt => opt.MapFrom(s => s.Periodical))
         .ForMember(v => v.AdNextIDate, opt => opt.MapFrom(s => s.NextDate))
         .ForMember(v => v.AcOccup, opt => opt.MapFrom(s => s.Occup))
-        .ForMember(v => v.AnUserIns, opt => opt.Ignore())
-        .ForMember(v => v.AnUserChg, opt => opt.Ignore())
-        .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
-        .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
+        .IgnoreAllNonExisting()
         .ForMember(v => v.AcRating, opt => opt.MapFrom(s => s.Rating))
         .ForMember(v => v.AcUrl, opt => opt.MapFrom(s => s.EducationUrl))
         .ForMember(v => v.AnQId, opt => opt.MapFrom(s => s.QId))

@@ -27,10 +27,7 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.AcIssuer, d => d.MapFrom(s => s.Issuer))
                 .ForMember(opt => opt.AcCityIssue, d => d.MapFrom(s => s.CityIssue))
                 .ForMember(opt => opt.AcNote, d => d.MapFrom(s => s.Note))
-                .ForMember(opt => opt.AnUserIns, d => d.Ignore())
-                .ForMember(opt => opt.AnUserChg, d => d.Ignore())
-                .ForMember(opt => opt.AdTimeIns, d => d.Ignore())
-                .ForMember(opt => opt.AdTimeChg, d => d.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(opt => opt.AcInsuredNo, d => d.MapFrom(s => s.InsuredNo))
                 .ForMember(opt => opt.AnQid, d => d.MapFrom(s => s.Qid));
         }

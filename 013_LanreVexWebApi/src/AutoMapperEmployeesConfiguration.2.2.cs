@@ -94,10 +94,7 @@ namespace LanreVex.WebApi
                 .ForMember(destination => destination.AcDiseaseCode, opt => opt.MapFrom(src => src.DiseaseCode ?? string.Empty))
                 .ForMember(destination => destination.AcFoundation, opt => opt.MapFrom(src => src.Foundation))
                 .ForMember(destination => destination.AcResidualAbilityWork, opt => opt.MapFrom(src => src.ResidualAbilityWork))
-                .ForMember(destination => destination.AnUserIns, opt => opt.Ignore())
-                .ForMember(destination => destination.AnUserChg, opt => opt.Ignore())
-                .ForMember(destination => destination.AdTimeIns, opt => opt.Ignore())
-                .ForMember(destination => destination.AdTimeChg, opt => opt.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(destination => destination.AnQid, opt => opt.MapFrom(s => s.QId));
         }
     }

@@ -51,20 +51,7 @@ namespace LanreVex.WebApi
                 .ForMember(p => p.CodeSrv, opt => opt.MapFrom(p => p.SetKlasiusSrvNavigation.AcName))
                 .ForMember(p => p.ProfQualiLvlCode, opt => opt.MapFrom(p => p.SetProfQualiLvlNavigation.AcCode))
                 .ForMember(p => p.ProfQualiLvlName, opt => opt.MapFrom(p => p.SetProfQualiLvlNavigation.AcName))
-                .ForMember(p => p.Id, opt => opt.Ignore())
-                .ForMember(p => p.DateFinished, opt => opt.Ignore())
-                .ForMember(p => p.Performer, opt => opt.Ignore())
-                .ForMember(p => p.Note, opt => opt.Ignore())
-                .ForMember(p => p.CodePName, opt => opt.Ignore())
-                .ForMember(p => p.CodeSrvName, opt => opt.Ignore())
-                .ForMember(p => p.Qid, opt => opt.Ignore())
-                .ForMember(p => p.CalcFinishedSchool, opt => opt.Ignore())
-                .ForMember(p => p.CalcPoklicnaziv, opt => opt.Ignore())
-                .ForMember(p => p.ProfEducLvl, opt => opt.Ignore())
-                .ForMember(p => p.ProfEducLvlName, opt => opt.Ignore())
-                .ForMember(p => p.ProfQualLvl, opt => opt.Ignore())
-                .ForMember(p => p.ProfQualLvlName, opt => opt.Ignore())
-                .ForMember(p => p.TreineeYrName, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
 
 
             // The caller must supply context.Items["userId"] through the Map options. Mapping
@@ -129,12 +116,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Localization, opt => opt.MapFrom(s => s.AcLocalization))
                 .ForMember(d => d.FullName, opt => opt.Ignore())
                 .ForMember(d => d.Id, opt => opt.MapFrom(s => s.AnQid))
-                .ForMember(d => d.Leaders, opt => opt.Ignore())
-                .ForMember(d => d.GradeStatus, opt => opt.Ignore())
-                .ForMember(d => d.Grade, opt => opt.Ignore())
-                .ForMember(d => d.CostDrv, opt => opt.Ignore())
-                .ForMember(d => d.ChangeUserStatus, opt => opt.Ignore())
-                .ForMember(d => d.Begin, opt => opt.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(d => d.HolidayLoc, opt => opt.MapFrom(s => s.AcHolidayLoc))
                 .ForMember(d => d.Religion, opt => opt.MapFrom(s => s.AcReligion))
                 .ForMember(d => d.SubjectContact, opt => opt.Ignore())

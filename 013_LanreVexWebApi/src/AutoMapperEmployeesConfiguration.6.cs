@@ -61,23 +61,7 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.TaxIdPrefix, VATCodeMap)
                 .ForMember(opt => opt.IdentificationNumber, UCNMap)
                 .ForMember(opt => opt.CountryCitizenship, opt => opt.MapFrom(s => s.AcCountryCitizenship))
-                .ForMember(opt => opt.Town, opt => opt.Ignore())
-                .ForMember(opt => opt.JobDescription, opt => opt.Ignore())
-                .ForMember(opt => opt.Status, opt => opt.Ignore())
-                .ForMember(opt => opt.JobId, opt => opt.Ignore())
-                .ForMember(opt => opt.BirthCity, opt => opt.Ignore())
-                .ForMember(opt => opt.PostFullName, opt => opt.Ignore())
-                .ForMember(opt => opt.FullName, opt => opt.Ignore())
-                .ForMember(opt => opt.Leaders, opt => opt.Ignore())
-                .ForMember(opt => opt.GradeStatus, opt => opt.Ignore())
-                .ForMember(opt => opt.Grade, opt => opt.Ignore())
-                .ForMember(opt => opt.ChangeUserStatus, opt => opt.Ignore())
-                .ForMember(opt => opt.Begin, opt => opt.Ignore())
-                .ForMember(opt => opt.SubjectContact, opt => opt.Ignore())
-                .ForMember(opt => opt.Residences, opt => opt.Ignore())
-                .ForMember(opt => opt.ContactAddresses, opt => opt.Ignore())
-                .ForMember(opt => opt.FamilyMembers, opt => opt.Ignore())
-                .ForMember(opt => opt.EmploymentStatuses, opt => opt.Ignore());
+                .IgnoreAllNonExisting();
 
             // The record is written only in the columns listed: optional inputs fall back to
             // string.Empty through ??. Active goes back through BooleanToFlag, pairing with

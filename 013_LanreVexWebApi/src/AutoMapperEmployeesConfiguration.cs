@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Helpers;
 using Contracts = LanreVex.WebApi.Contracts;
 using Models = LanreVex.WebApiDomain.Models;
@@ -39,11 +40,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(dest => dest.WorkPermitType, opt => opt.MapFrom(s => s.AcWorkPermitType))
             .ForMember(dest => dest.WorkPerTo, opt => opt.MapFrom(s => s.AdWorkPerTo))
             .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)))
-            .ForMember(dest => dest.WorkPermitShortName, opt => opt.Ignore())
-            .ForMember(dest => dest.WorkPerIssuName, opt => opt.Ignore())
-            .ForMember(dest => dest.CountryResidency, opt => opt.Ignore())
-            .ForMember(dest => dest.VisaUnLtd, opt => opt.Ignore())
-            .ForMember(dest => dest.IsTaxReduct, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
         // employees model
         CreateMap<Models.THrPrsn, Contracts.Foreigner>()
@@ -64,10 +61,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(dest => dest.WorkPermitType, opt => opt.MapFrom(s => (string.IsNullOrWhiteSpace(s.AcWorkPermitType) ? string.Empty : s.AcWorkPermitType)))
             .ForMember(dest => dest.WorkPerTo, opt => opt.MapFrom(s => s.AdWorkPerTo))
             .ForMember(dest => dest.WorkPerToUnLtd, opt => opt.MapFrom(s => SqlDataConverter.ToBool(s.AcWorkPerToUnLtd)))
-            .ForMember(dest => dest.Qid, opt => opt.Ignore())
-            .ForMember(dest => dest.WorkPermitShortName, opt => opt.Ignore())
-            .ForMember(dest => dest.WorkPerIssuName, opt => opt.Ignore())
-            .ForMember(dest => dest.IsTaxReduct, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
 
         // Reverse map from the contract back to the employee record. Several text columns get
         // string.Empty in place of null, so a missing contract value is stored as an empty text

@@ -1,4 +1,5 @@
 using AutoMapper;
+using LanreVex.WebApi.Helpers;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Helpers;
@@ -54,30 +55,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.SumHours, o => o.MapFrom(s => SqlDataConverter.ToBool(s.AcSumHours)))
                 .ForMember(d => d.VehicleDisplay, o => o.Ignore())
                 .ForMember(d => d.Finished, o => o.MapFrom(s => s.AcFinished))
-                .ForMember(d => d.Totals, o => o.Ignore())
-                .ForMember(d => d.WorkerFullName, o => o.Ignore())
-                .ForMember(d => d.ApprovedByFullName, o => o.Ignore())
-                .ForMember(d => d.ShowDocType, o => o.Ignore())
-                .ForMember(d => d.Abscence, o => o.Ignore())
-                .ForMember(d => d.PriceKmRate, o => o.Ignore())
-                .ForMember(d => d.GoogleApiKey, o => o.Ignore())
-                .ForMember(d => d.WorkerLegislation, o => o.Ignore())
-                .ForMember(d => d.PrevAcKey, o => o.Ignore())
-                .ForMember(d => d.NextAcKey, o => o.Ignore())
-                .ForMember(d => d.IsPrintOpt, o => o.Ignore())
-                .ForMember(d => d.IsObligDept, o => o.Ignore())
-                .ForMember(d => d.IsObligCostDrv, o => o.Ignore())
-                .ForMember(d => d.ClassificationId, o => o.Ignore())
-                .ForMember(d => d.DocTypeDMS, o => o.Ignore())
-                .ForMember(d => d.IsWFClassification, o => o.Ignore())
-                .ForMember(d => d.SelectedLeader, o => o.Ignore())
-                .ForMember(d => d.AttachmentLinkData, o => o.Ignore())
-                .ForMember(d => d.Employees, o => o.Ignore())
-                .ForMember(d => d.Leaders, o => o.Ignore())
-                .ForMember(d => d.ReportTree, o => o.Ignore())
-                .ForMember(d => d.ActiveTask, o => o.Ignore())
-                .ForMember(d => d.ProfilePhoto, o => o.Ignore())
-                .ForMember(d => d.Avatar, o => o.Ignore())
+                .IgnoreAllNonExisting()
                 .ReverseMap();
 
             // This maps employees from the employment view into the worker lookup response.
@@ -207,13 +185,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.anPriceFieldBonus, o => o.MapFrom(s => s.CalcPriceFieldBonus))
                 .ForMember(d => d.anFxRate, o => o.MapFrom(s => s.anFxRate))
                 .ForMember(d => d.DailyAllowOrdinalNumber, o => o.MapFrom(s => s.AnNo))
-                .ForMember(d => d.CZakonodaja, o => o.Ignore())
-                .ForMember(d => d.lIsInstallGE, o => o.Ignore())
-                .ForMember(d => d.TotalHours, o => o.Ignore())
-                .ForMember(d => d.AddManual, o => o.Ignore())
-                .ForMember(d => d.IsDomestic, o => o.Ignore())
-                .ForMember(d => d.IsFromSixToEight, o => o.Ignore())
-                .ForMember(d => d.Deleted, o => o.Ignore())
+                .IgnoreAllNonExisting()
                 .ReverseMap();
 
             // PriceCurrency is exposed twice: as the raw value and as PriceCurrencyString,
@@ -262,17 +234,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.acSubject, o => o.MapFrom(s => s.acSubject))
                 .ForMember(d => d.CostDrv, o => o.MapFrom(s => s.acCostDrv))
                 .ForMember(d => d.Dept, o => o.MapFrom(s => s.acDept))
-                .ForMember(d => d.Currency, o => o.Ignore())
-                .ForMember(d => d.NotInCurrency, o => o.Ignore())
-                .ForMember(d => d.KmString, o => o.Ignore())
-                .ForMember(d => d.KMCounterBeforeString, o => o.Ignore())
-                .ForMember(d => d.KMCounterAfterString, o => o.Ignore())
-                .ForMember(d => d.Deleted, o => o.Ignore())
-                .ForMember(d => d.IsDomestic, o => o.Ignore())
-                .ForMember(d => d.DisplayNode, o => o.Ignore())
-                .ForMember(d => d.TravelPurposes, o => o.Ignore())
-                .ForMember(d => d.SelectedPurpose, o => o.Ignore())
-                .ForMember(d => d.ZeroMileage, o => o.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(d => d.CarRegNo, o => o.MapFrom(s => s.AcCarRegNo))
                 .ForMember(d => d.Viacle, o => o.Ignore())
                 .ForMember(d => d.SuppCarRegNo, o => o.Ignore())

@@ -137,15 +137,7 @@ public partial class AutoMapperV2Configuration : Profile
                 .MapFrom(s => s.Reserved))
             .ForMember(v => v.AcSerialNo, opt => opt
                 .MapFrom(s => s.SerialNo))
-            .ForMember(v => v.AcKey, opt => opt.Ignore())
-            .ForMember(v => v.AnNo, opt => opt.Ignore())
-            .ForMember(v => v.AcType, opt => opt.Ignore())
-            .ForMember(v => v.AcSnwotype, opt => opt.Ignore())
-            .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
-            .ForMember(v => v.AnUserIns, opt => opt.Ignore())
-            .ForMember(v => v.AnUserChg, opt => opt.Ignore())
-            .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
-            .ForMember(v => v.AnQid, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
         
         // No reservation members are mapped here, so moves carry only identity, package, quantity
         // and due date of each serial number.
@@ -162,18 +154,7 @@ public partial class AutoMapperV2Configuration : Profile
                 .MapFrom(s => s.Qty))
             .ForMember(v => v.AcSerialNo, opt => opt
                 .MapFrom(s => s.SerialNo))
-            .ForMember(v => v.AcKey, opt => opt.Ignore())
-            .ForMember(v => v.AnNo, opt => opt.Ignore())
-            .ForMember(v => v.AcType, opt => opt.Ignore())
-            .ForMember(v => v.AdTimeIns, opt => opt.Ignore())
-            .ForMember(v => v.AnUserIns, opt => opt.Ignore())
-            .ForMember(v => v.AnUserChg, opt => opt.Ignore())
-            .ForMember(v => v.AdTimeChg, opt => opt.Ignore())
-            .ForMember(v => v.AcSnwotype, opt => opt.Ignore())
-            .ForMember(v => v.AnQid, opt => opt.Ignore())
-            .ForMember(v => v.AnStockPrice, opt => opt.Ignore())
-            .ForMember(v => v.THeMoveOutNavigation, opt => opt.Ignore())
-            .ForMember(v => v.AcIdentNavigation, opt => opt.Ignore());
+            .IgnoreAllNonExisting();
         
         // Every serial number is presented as a new quantity: QuantityOld is always 0 and
         // QuantityNew equals AnQty, so one row with AnQty 5 yields Quantity 5, QuantityOld 0,
@@ -203,10 +184,7 @@ public partial class AutoMapperV2Configuration : Profile
                 .MapFrom(s => s.AnPackQty ?? 0))
             .ForMember(v => v.Type, opt => opt
                 .MapFrom(s => s.AcType))
-            .ForMember(v => v.Receiver, opt => opt.Ignore())
-            .ForMember(v => v.Issuer, opt => opt.Ignore())
-            .ForMember(v => v.InvoiceType, opt => opt.Ignore())
-            .ForMember(v => v.DocType, opt => opt.Ignore())
+            .IgnoreAllNonExisting()
             .ForMember(v => v.DateDue, opt => opt.MapFrom(s => s.AdDateDue))
             .ForMember(v => v.Date, opt => opt.Ignore())
             .ForMember(v => v.SNType, opt => opt.Ignore());
@@ -292,13 +270,7 @@ public partial class AutoMapperV2Configuration : Profile
         // aligned.
         CreateMap<THrSetWorkShift, SetWorkShift>()
                 .ForMember(d => d.AcName, o => o.Ignore())
-                .ForMember(d => d.AdTimeIns, o => o.Ignore())
-                .ForMember(d => d.AnUserIns, o => o.Ignore())
-                .ForMember(d => d.AdTimeChg, o => o.Ignore())
-                .ForMember(d => d.AnUserChg, o => o.Ignore())
-                .ForMember(d => d.AnColor, o => o.Ignore())
-                .ForMember(d => d.AcEt, o => o.Ignore())
-                .ForMember(d => d.AcHolidayEt, o => o.Ignore())
+                .IgnoreAllNonExisting()
                 .ReverseMap();
     }
 }

@@ -62,12 +62,7 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.CalcSkupajFree_NEW, opt => opt.Ignore())
                 .ForMember(v => v.CalcSkupaj_NEW, opt => opt.Ignore())
                 //Calculated ToDays Levels
-                .ForMember(v => v.CalcDopLanskiAll_Days, opt => opt.Ignore())
-                .ForMember(v => v.CalcDopLanskiFree_Days, opt => opt.Ignore())
-                .ForMember(v => v.CalcDopustAll_Days, opt => opt.Ignore())
-                .ForMember(v => v.CalcDopustFree_Days, opt => opt.Ignore())
-                .ForMember(v => v.CalcSkupajFree_Days, opt => opt.Ignore())
-                .ForMember(v => v.CalcSkupaj_Days, opt => opt.Ignore())
+                .IgnoreAllNonExisting()
                 .ForMember(v => v.Calculated, opt => opt.MapFrom(s => CalculateVacationHelper.Calculate(s)))
                 //Additional Fields
                 .ForMember(v => v.WorkerFullName, opt => opt.MapFrom(s => s.AcWorkerName + " " + s.AcSurname))
