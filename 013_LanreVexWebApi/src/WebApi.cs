@@ -437,7 +437,7 @@ namespace LanreVex.WebApi
                 }
             );
 
-            services.AddDbContext<MasterContext>();
+            services.AddDbContext<MasterContext>(options => options.UseSqlServer(Configuration.GetConnectionString("RaMasterConnection")));
             services.AddScoped<Controllers.TaskController>(); // other controllers take it
 
             #region Authentication
@@ -454,7 +454,7 @@ namespace LanreVex.WebApi
 
             services.AddDbContext<NinjaPantheonDbContext>(options => options.UseSqlServer(masterConnectionString));
             services.AddScoped<PantheonDbContext>(s => s.GetRequiredService<NinjaPantheonDbContext>());
-            services.AddDbContext<SuperUserDbContext>();
+            services.AddScoped(s => new SuperUserDbContext(new DbContextOptionsBuilder<PantheonDbContext>().UseSqlServer(masterConnectionString).Options));
 
             var appSettings = appSettingsSection.Get<AppSettings>();
             var key = System.Text.Encoding.ASCII.GetBytes(appSettings.Secret);

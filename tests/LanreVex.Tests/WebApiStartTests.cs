@@ -1,10 +1,18 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading.Tasks;
 using LanreVex.WebApi;
+using LanreVex.WebApiDomain.Models;
+using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
@@ -13,10 +21,10 @@ namespace LanreVex.Tests
 {
     public class WebApiStartTests
     {
-        private static IWebHost BuildHost()
+        private static IWebHost BuildHost(params string[] args)
         {
             var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
-            return Program.CreateWebHostBuilder(new string[0]).UseContentRoot(root)
+            return Program.CreateWebHostBuilder(args).UseContentRoot(root)
                 .ConfigureAppConfiguration((context, config) => config.AddJsonFile("Pantheon.json", optional: false, reloadOnChange: false))
                 .Build();
         }
@@ -49,6 +57,44 @@ namespace LanreVex.Tests
         {
             using var host = BuildHost();
             host.Services.GetRequiredService<AutoMapper.IConfigurationProvider>().AssertConfigurationIsValid();
+        }
+    
+        // appsettings.json names SQL Server at 127.0.0.1,1433: a listener there sees each connection attempt.
+        [Fact]
+        public async Task LoginsAndTheSuperUserContextGoAsFarAsTheSqlServerConnection()
+        {
+            var sqlServer = new TcpListener(IPAddress.Loopback, 1433);
+            sqlServer.Start();
+            var attempts = 0;
+            _ = Task.Run(async () => { while (true) { using var client = await sqlServer.AcceptTcpClientAsync(); attempts++; } });
+            try
+            {
+                using var host = BuildHost("--urls", "http://127.0.0.1:0");
+                host.Start();
+                using var http = new HttpClient { BaseAddress = new Uri(host.ServerFeatures.Get<IServerAddressesFeature>().Addresses.First()) };
+                var body = "{\"username\":\"ana\",\"password\":\"secret\",\"domain\":\"demo\"}";
+
+                var login = await http.PostAsync("api/Authentication/Login", new StringContent(body, Encoding.UTF8, "application/json"));
+                Assert.Equal(HttpStatusCode.InternalServerError, login.StatusCode);
+                Assert.True(attempts > 0);
+
+                // A failed pool answers with its last error for a while; cleared, it tries again.
+                Microsoft.Data.SqlClient.SqlConnection.ClearAllPools();
+                var before = attempts;
+                var loginV2 = await http.PostAsync("api/v2/auth/login", new StringContent(body, Encoding.UTF8, "application/json"));
+                Assert.Contains("Domain 'demo' does not exist.", await loginV2.Content.ReadAsStringAsync());
+                Assert.True(attempts > before);
+
+                Microsoft.Data.SqlClient.SqlConnection.ClearAllPools();
+                before = attempts;
+                using var scope = host.Services.CreateScope();
+                Assert.ThrowsAny<Microsoft.Data.SqlClient.SqlException>(() => scope.ServiceProvider.GetRequiredService<SuperUserDbContext>().Database.OpenConnection());
+                Assert.True(attempts > before);
+            }
+            finally
+            {
+                sqlServer.Stop();
+            }
         }
     }
 }

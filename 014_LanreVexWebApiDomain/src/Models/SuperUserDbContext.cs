@@ -14,5 +14,10 @@ namespace LanreVex.WebApiDomain.Models
         public SuperUserDbContext()
         {
         }
+
+        public SuperUserDbContext(DbContextOptions<PantheonDbContext> options)
+            : base(options)
+        {
+        }
     }
 }
