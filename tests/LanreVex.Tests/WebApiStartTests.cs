@@ -15,6 +15,9 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Helpers;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -95,6 +98,24 @@ namespace LanreVex.Tests
             {
                 sqlServer.Stop();
             }
+        }
+    
+        [Fact]
+        public void ALogRecordIsWrittenWithItsMembers()
+        {
+            using var host = BuildHost();
+            host.Services.GetRequiredService<ILogger<GlobalExceptionFilters>>().Log(new LogModelOut
+            {
+                Action = "Login", Domain = "demo", UserName = "ana", Message = "Site does not exist", LogLevel = (int)LogLevel.Warning,
+            });
+            NLog.LogManager.Flush();
+
+            var line = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log"))
+                .Last(l => l.Contains("Site does not exist"));
+            Assert.Contains("WARN|LanreVex.WebApi.GlobalExceptionFilters|", line);
+            Assert.Contains("\"Action\":\"Login\"", line);
+            Assert.Contains("\"Domain\":\"demo\"", line);
+            Assert.Contains("\"UserName\":\"ana\"", line);
         }
     }
 }
