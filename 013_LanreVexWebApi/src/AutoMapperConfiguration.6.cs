@@ -8,8 +8,8 @@ using LanreVex.WebApi.Helpers;
 namespace LanreVex.WebApi;
 
 /// <summary>
-/// Holds only one-way maps from the stored order entities to the contract types the service
-/// returns. No ReverseMap is configured, so these maps cannot turn a contract back into an entity.
+/// Maps from the stored order and document entities to the contract types the service returns,
+/// and back onto the entity where a caller writes a contract to the row.
 /// </summary>
 public partial class AutoMapperConfiguration : Profile
 {
@@ -76,6 +76,29 @@ public partial class AutoMapperConfiguration : Profile
           .IgnoreAllNonExisting()
           .ForMember(dest => dest.Permission, opt => opt.MapFrom(s => s.AcPermission));
 
+        // Back onto the document row (DocumentV2Controller's create and update): the columns the
+        // map above reads; the keys, the GUID and the insert user stay as stored.
+        CreateMap<PaDocument, TMnDocuments>()
+          .ForMember(dest => dest.AcDocType, opt => opt.MapFrom(s => s.DocType))
+          .ForMember(dest => dest.AcTitle, opt => opt.MapFrom(s => s.Title))
+          .ForMember(dest => dest.AdDate, opt => opt.MapFrom(s => s.Date))
+          .ForMember(dest => dest.AdDateDue, opt => opt.MapFrom(s => s.DateDue))
+          .ForMember(dest => dest.AcStatus, opt => opt.MapFrom(s => s.Status))
+          .ForMember(dest => dest.AcNote, opt => opt.MapFrom(s => s.Note))
+          .ForMember(dest => dest.AcSubject, opt => opt.MapFrom(s => s.Subject))
+          .ForMember(dest => dest.AnClerk, opt => opt.MapFrom(s => s.ClerkId))
+          .ForMember(dest => dest.AnClassificationQid, opt => opt.MapFrom(s => s.ClassificationId))
+          .ForMember(dest => dest.AcDeleted, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.IsDeleted)))
+          .ForMember(dest => dest.AcDept, opt => opt.MapFrom(s => s.Department))
+          .ForMember(dest => dest.AcCostDrv, opt => opt.MapFrom(s => s.CostDrv))
+          .ForMember(dest => dest.AcRefNo, opt => opt.MapFrom(s => s.RefNo))
+          .ForMember(dest => dest.AnQid, opt => opt.Ignore())
+          .ForMember(dest => dest.AcKey, opt => opt.Ignore())
+          .ForMember(dest => dest.AcKeyView, opt => opt.Ignore())
+          .ForMember(dest => dest.AcGuid, opt => opt.Ignore())
+          .ForMember(dest => dest.AnUserIns, opt => opt.Ignore())
+          .IgnoreAllNonExisting();
+
 
 
         // Map from VHeOrderItem to PaOrderItem
@@ -118,6 +141,45 @@ public partial class AutoMapperConfiguration : Profile
         .ForMember(dest => dest.PrstTime, opt => opt.MapFrom(src => src.AnPrstTime))
         .ForMember(dest => dest.PrstUMTime, opt => opt.MapFrom(src => src.AcPrstUMTime))
         .ForMember(dest => dest.DocType, opt => opt.MapFrom(src => src.AcDocType))
+        .IgnoreAllNonExisting();
+
+        // Back onto the order line (OrderV2Controller.UpdateItem, a new line or the stored one):
+        // the members the map above fills; the colour is set by the caller from its name.
+        CreateMap<PaOrderItem, VHeOrderItem>()
+        .ForMember(dest => dest.AnQid, opt => opt.MapFrom(src => src.Qid))
+        .ForMember(dest => dest.AcIdent, opt => opt.MapFrom(src => src.Ident))
+        .ForMember(dest => dest.AcName, opt => opt.MapFrom(src => src.Name))
+        .ForMember(dest => dest.AnQty, opt => opt.MapFrom(src => src.Quantity))
+        .ForMember(dest => dest.AnPrice, opt => opt.MapFrom(src => src.Price))
+        .ForMember(dest => dest.AnValue, opt => opt.MapFrom(src => src.Value))
+        .ForMember(dest => dest.AnVat, opt => opt.MapFrom(src => src.VAT))
+        .ForMember(dest => dest.AnForPay, opt => opt.MapFrom(src => src.TotalPrice))
+        .ForMember(dest => dest.AnRebate, opt => opt.MapFrom(src => src.Rabate))
+        .ForMember(dest => dest.AcUm, opt => opt.MapFrom(src => src.UM))
+        .ForMember(dest => dest.AcNote, opt => opt.MapFrom(src => src.Note))
+        .ForMember(dest => dest.AnRebate1, opt => opt.MapFrom(src => src.Rabate1))
+        .ForMember(dest => dest.AnRebate2, opt => opt.MapFrom(src => src.Rabate2))
+        .ForMember(dest => dest.AnRebate3, opt => opt.MapFrom(src => src.Rabate3))
+        .ForMember(dest => dest.AcVatcode, opt => opt.MapFrom(src => src.VATCode))
+        .ForMember(dest => dest.AnRetailPrice, opt => opt.MapFrom(src => src.RetailPrice))
+        .ForMember(dest => dest.AnLastPrice, opt => opt.MapFrom(src => src.LastPrice))
+        .ForMember(dest => dest.AnQtyDispDoc, opt => opt.MapFrom(src => src.QtyDispDoc))
+        .ForMember(dest => dest.AnPackQty, opt => opt.MapFrom(src => src.PackQty))
+        .ForMember(dest => dest.AdDeliveryDeadline, opt => opt.MapFrom(src => src.DeliveryDeadline))
+        .ForMember(dest => dest.AnExciseInc, opt => opt.MapFrom(src => src.ExciseInc))
+        .ForMember(dest => dest.AnExciseNotInc, opt => opt.MapFrom(src => src.ExciseNotInc))
+        .ForMember(dest => dest.AnExciseIncP, opt => opt.MapFrom(src => src.ExciseIncP))
+        .ForMember(dest => dest.AnExciseNotIncP, opt => opt.MapFrom(src => src.ExciseNotIncP))
+        .ForMember(dest => dest.AcCostDrv, opt => opt.MapFrom(src => src.CostDrv))
+        .ForMember(dest => dest.AcDept, opt => opt.MapFrom(src => src.Department))
+        .ForMember(dest => dest.AcWorker, opt => opt.MapFrom(src => src.Worker))
+        .ForMember(dest => dest.AcFixedAsset, opt => opt.MapFrom(src => src.FixedAsset))
+        .ForMember(dest => dest.AdStartTime, opt => opt.MapFrom(src => src.StartTime))
+        .ForMember(dest => dest.AdEndTime, opt => opt.MapFrom(src => src.EndTime))
+        .ForMember(dest => dest.AnPrstTime, opt => opt.MapFrom(src => src.PrstTime))
+        .ForMember(dest => dest.AcPrstUMTime, opt => opt.MapFrom(src => src.PrstUMTime))
+        .ForMember(dest => dest.AcDocType, opt => opt.MapFrom(src => src.DocType))
+        .ForMember(dest => dest.AnColorCode, opt => opt.Ignore())
         .IgnoreAllNonExisting();
 
          

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
@@ -6,6 +7,7 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Enums;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
+using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -21,6 +23,17 @@ namespace LanreVex.Tests
             Assert.Equal((7, "M01", "1", true, Permissions.DocumentPermission.Delete), (document.Id, document.DocType, document.Status, document.IsDeleted, document.Permission));
             Assert.Equal(("0521", "Contracts"), (document.ClassificationType, document.Classification));
             Assert.Empty(Mapper.ProjectTo<PaDocument>(Enumerable.Empty<TMnDocuments>().AsQueryable()).ToList());
+        }
+
+        [Fact]
+        public void ADocumentWrittenBackFillsTheRowsColumnsAndKeepsItsKeys()
+        {
+            using var host = WebApiStartTests.BuildHost();
+            var guid = Guid.NewGuid();
+            var row = new TMnDocuments { AnQid = 7, AcKey = "2600000000001", AcGuid = guid };
+            host.Services.GetRequiredService<IMapper>().Map(new PaDocument { DocType = "M01", Title = "Contract", Subject = "S1", ClassificationId = 3, IsDeleted = true, Department = "D1" }, row);
+            Assert.Equal(("M01", "Contract", "S1", 3, "T", "D1"), (row.AcDocType, row.AcTitle, row.AcSubject, row.AnClassificationQid, row.AcDeleted, row.AcDept));
+            Assert.Equal((7, "2600000000001", guid), (row.AnQid, row.AcKey, row.AcGuid));
         }
 
         [Fact]

@@ -1,7 +1,15 @@
+using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
 using LanreVex.WebApi.Contracts.v2;
+using LanreVex.WebApi.Contracts.v2.Email;
+using LanreVex.WebApi.Controllers.Email;
 using LanreVex.WebApi.Controllers.v2.Documentation;
+using LanreVex.WebApi.Services.v2.Implementations;
+using LanreVex.WebApiDomain.Managers.v2;
+using LanreVex.WebApiDomain.Models;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -15,6 +23,18 @@ namespace LanreVex.Tests
 
             Assert.False(response.Success);
             Assert.Empty(response.DocumentIds);
+        }
+
+        [Fact]
+        public async Task SendingAFormReadsTheMailSettingsFromTheDatabase()
+        {
+            var options = new DbContextOptionsBuilder<PantheonDbContext>()
+                .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
+                .Options;
+            using var context = new PantheonDbContext(options);
+            var controller = new EmailV2Controller(null, new EmailSettingsService(new SettingsV2Manager(context)), null);
+
+            await Assert.ThrowsAsync<SqlException>(() => controller.Send(new SendEmailFormRequest { To = new List<string> { "a@example.com" } }));
         }
     }
 }

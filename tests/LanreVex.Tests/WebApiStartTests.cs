@@ -13,7 +13,7 @@ namespace LanreVex.Tests
 {
     public class WebApiStartTests
     {
-        private static IWebHost BuildHost()
+        internal static IWebHost BuildHost()
         {
             var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
             return Program.CreateWebHostBuilder(new string[0]).UseContentRoot(root)

@@ -24,7 +24,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             var mailSettings = MailServerMapper.Map(dict);
             // When mapping yields nothing or the password is missing, an empty string is passed to
             // the decoder.
-            string decryptedPassword = PasswordDecoder.DecryptMailPassword(mailSettings?.SmtpPassword ?? string.Empty);
+            string decryptedPassword = PasswordEncrypt.Decrypt(mailSettings?.SmtpPassword ?? string.Empty);
 
             return new EmailSettings
             {
@@ -43,7 +43,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             var dict = _settingsManager.GetMailSettings();
             var mailSettings = MailServerMapper.Map(dict);
 
-            string decryptedPassword = PasswordDecoder.DecryptMailPassword(mailSettings?.ImapPassword ?? string.Empty);
+            string decryptedPassword = PasswordEncrypt.Decrypt(mailSettings?.ImapPassword ?? string.Empty);
 
             // The sender address and name come from the same fields as in the SMTP settings.
             return new EmailSettings
