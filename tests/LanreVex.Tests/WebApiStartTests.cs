@@ -24,7 +24,7 @@ namespace LanreVex.Tests
 {
     public class WebApiStartTests
     {
-        private static IWebHost BuildHost(params string[] args)
+        internal static IWebHost BuildHost(params string[] args)
         {
             var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
             return Program.CreateWebHostBuilder(args).UseContentRoot(root)
