@@ -2,6 +2,7 @@
 // are not served here: only the members LanreVex.BackOffice calls, with the application cookie
 // (claims kept in a cookie protected by the machine key) that its sign-in relies on.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
 using System.Security.Claims;
@@ -88,8 +89,20 @@ namespace Microsoft.Owin.Security
             {
                 using (var writer = new BinaryWriter(new DeflateStream(buffer, CompressionMode.Compress)))
                 {
+                    // The claims are written one by one: Mono's ClaimsIdentity.WriteTo writes what its
+                    // reader cannot read back.
+                    ClaimsIdentity identity = identities[0];
                     writer.Write(expires.UtcTicks);
-                    identities[0].WriteTo(writer);
+                    writer.Write(identity.AuthenticationType ?? string.Empty);
+                    writer.Write(identity.NameClaimType);
+                    writer.Write(identity.RoleClaimType);
+                    var claims = new List<Claim>(identity.Claims);
+                    writer.Write(claims.Count);
+                    foreach (Claim claim in claims)
+                    {
+                        writer.Write(claim.Type);
+                        writer.Write(claim.Value);
+                    }
                 }
                 data = buffer.ToArray();
             }
@@ -118,7 +131,11 @@ namespace Microsoft.Owin.Security
                 {
                     if (new DateTimeOffset(reader.ReadInt64(), TimeSpan.Zero) < DateTimeOffset.UtcNow)
                         return null;
-                    return new ClaimsIdentity(reader);
+                    string authenticationType = reader.ReadString(), nameType = reader.ReadString(), roleType = reader.ReadString();
+                    var claims = new List<Claim>();
+                    for (int count = reader.ReadInt32(); count > 0; count--)
+                        claims.Add(new Claim(reader.ReadString(), reader.ReadString()));
+                    return new ClaimsIdentity(claims, authenticationType, nameType, roleType);
                 }
             }
             catch (Exception)

@@ -32,6 +32,7 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPost]
         public async Task<ActionResult> LogIn(LoginViewModel loginModel)
         {
+            this.Validate(loginModel);
             if (!ModelState.IsValid)
             {
                 return View(loginModel);

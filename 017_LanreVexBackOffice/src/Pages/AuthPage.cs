@@ -1,4 +1,5 @@
 using System.Web.Mvc;
+using System.Web.WebPages;
 using LanreVex.BackOffice.Authorization;
 using Unity;
 
@@ -12,6 +13,16 @@ namespace LanreVex.BackOffice.Pages
     {
         [Dependency]
         public IAuthInfo _authInfo { get; set; }
+
+        /// <summary>
+        /// A layout page is made by the view that renders it, not by the container, so Unity fills
+        /// its properties here.
+        /// </summary>
+        protected override void ConfigurePage(WebPageBase parentPage)
+        {
+            base.ConfigurePage(parentPage);
+            UnityConfig.Container.BuildUp(GetType(), this);
+        }
 
         /// <summary>
         /// Execute is left empty here; Razor-compiled views supply their own Execute body.

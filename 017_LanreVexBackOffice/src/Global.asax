@@ -1,0 +1,1 @@
+<%@ Application Inherits="LanreVex.BackOffice.MvcApplication" Language="C#" %>
