@@ -209,6 +209,8 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("DateFrom", search.DateFrom.Date)
                 .WithParameter("DateTo", search.DateTo.Date)
                 .ExecuteScript<CashReportDb>()
+                .ToList()
+                .AsQueryable()
                 .ToReportResponseModels(search.DDW)
                 .Where(q => string.IsNullOrEmpty(search.Keywords) ||
                             q.SubjectOrPaymentMethod != null &&

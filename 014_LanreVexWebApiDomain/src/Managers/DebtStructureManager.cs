@@ -42,6 +42,7 @@ namespace LanreVex.WebApiDomain.Managers
                   .WithParameter("Period4Days", debtRequest.Period4Days)
                   .WithParameter("Period5Days", debtRequest.Period5Days)
                   .ExecuteScript<PDeGLDebtStructureResult>()
+                  .AsEnumerable()
                   .Where(q => string.IsNullOrEmpty(debtRequest.Keywords) ||
                               q.AcSubject.Contains(debtRequest.Keywords, StringComparison.OrdinalIgnoreCase) ||
                               !string.IsNullOrEmpty(keywordsNumber) && q.Due.ToStringNumber().StartsWith(keywordsNumber) ||

@@ -56,9 +56,9 @@ public class GLAccountCardManager : BaseManager<GLAccountCard>, IGLAccountCardMa
             .WithParameter("SelectedAccounts", search.SelectedAccounts.ToSqlString())
             .WithParameter("DateFrom", search.DateFrom)
             .WithParameter("DateTo", search.DateTo)
-            .WithParameter("SubjectId", search.SubjectId.DefaultIfEmpty())
-            .WithParameter("Department", search.Department.DefaultIfEmpty())
-            .WithParameter("CostDrv", search.CostDrv.DefaultIfEmpty())
+            .WithParameter("SubjectId", search.SubjectId.DefaultIfEmpty("%"))
+            .WithParameter("Department", search.Department.DefaultIfEmpty("%"))
+            .WithParameter("CostDrv", search.CostDrv.DefaultIfEmpty("%"))
             .ExecuteScript<GLAccountCard>();
 
         // The keyword match runs on the client after the script has returned every row for the

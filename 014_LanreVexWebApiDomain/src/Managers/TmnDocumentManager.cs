@@ -802,6 +802,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("cWarningUM", "H")
                 .WithParameter("nQId", model.AnQId)
                 .ExecuteScript<SpExecCalendarResult>()
+                .AsEnumerable()
                 .FirstOrDefault()
                 .AnQId;
         }
@@ -837,6 +838,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("cWarningUM", "H")
                 .WithParameter("nQId", model.AnQId)
                 .ExecuteScript<SpExecCalendarResult>()
+                .AsEnumerable()
                 .FirstOrDefault()
                 .AnQId;
         }

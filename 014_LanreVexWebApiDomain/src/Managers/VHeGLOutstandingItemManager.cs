@@ -88,9 +88,9 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("Date", search.Date.Date)
                 .WithParameter("DateExpire", search.Date.Date)
                 .WithParameter("Type", subjectType)
-                .WithParameter("SubjectId", search.SubjectId.DefaultIfEmpty())
-                .WithParameter("Department", search.Department.DefaultIfEmpty())
-                .WithParameter("CostDrv", search.CostDrv.DefaultIfEmpty())
+                .WithParameter("SubjectId", search.SubjectId.DefaultIfEmpty("%"))
+                .WithParameter("Department", search.Department.DefaultIfEmpty("%"))
+                .WithParameter("CostDrv", search.CostDrv.DefaultIfEmpty("%"))
                 .WithParameter("Currency", search.Currency)
                 .ExecuteScript<PHeCallResult>()
                 .ToList();
@@ -104,6 +104,8 @@ namespace LanreVex.WebApiDomain.Managers
             // The keyword match runs in memory; numeric fields are compared by prefix in the
             // number format of the keyword, and dates use the same DateFormat as the request.
             return result.Where(q => q.Anpackage == packageId)
+                    .ToList()
+                    .AsQueryable()
                     .Where(q =>
                            string.IsNullOrEmpty(search.Keywords) ||
                            q.AcFormatedKey.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) ||

@@ -157,6 +157,9 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<Manufacturing.ResourceMaintenanceTypeLookupQuery>().HasNoKey().ToView(null);
             modelBuilder.Entity<Manufacturing.ResourceMaintenanceLookupQuery>().HasNoKey().ToView(null);
             modelBuilder.Entity<DocumentIdResult>().HasNoKey().ToView(null);
+            // Rows of the employee checks' scripts (VAT number, citizen number), read through raw SQL only.
+            modelBuilder.Entity<VATValidCheck>().HasNoKey().ToView(null);
+            modelBuilder.Entity<IdentificationNumberValidMessage>().HasNoKey().ToView(null);
             // Results of the work order procedures that the v2 work order managers read.
             foreach (var result in new[] { typeof(LanreVex.WebApi.Contracts.ServiceWoPosition), typeof(LhfWoExMateTemp), typeof(LhfWoExOperTemp), typeof(LhfWoExtSideProductTemp), typeof(LhfWoExItemSeTemp), typeof(WoExReceiving), typeof(WoExLinkedDocuments) })
                 modelBuilder.Entity(result).HasNoKey().ToView(null);

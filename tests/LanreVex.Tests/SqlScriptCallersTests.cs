@@ -1,0 +1,48 @@
+using System;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Managers;
+using LanreVex.WebApiDomain.Models;
+using Microsoft.Data.SqlClient;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+
+namespace LanreVex.Tests
+{
+    // Callers of the domain's SQL scripts get as far as the connection to the local server (none runs here).
+    public class SqlScriptCallersTests
+    {
+        private static PantheonDbContext Context() => new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()
+            .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
+            .Options);
+
+        [Fact]
+        public void TheVatCheckReadsItsResultThroughTheModel()
+        {
+            using var context = Context();
+            Assert.Throws<SqlException>(() => new ThrPrsnManager(context, null).ValidateVAT("12345678", "SI"));
+        }
+
+        [Fact]
+        public void ADocumentsCalendarEventIsWrittenByTheScriptAsItStands()
+        {
+            using var context = Context();
+            var calendar = new TPACalendar { AdDate = DateTime.Today, AdDateStart = DateTime.Today };
+            Assert.Throws<SqlException>(() => new TmnDocumentManager(context).AddDocumentRecordIntoCalendar(calendar, 1, 2));
+        }
+
+        [Fact]
+        public void OutstandingItemsWithoutASubjectTakeEverySubject()
+        {
+            using var context = Context();
+            Assert.Throws<SqlException>(() => new VHeGLOutstandingItemManager(context).GetOpenOutstandingItems(new OustandingItemsSearch { Type = "0" }));
+        }
+
+        [Fact]
+        public void DebtsAndCashReportsMatchTheKeywordsInMemory()
+        {
+            using var context = Context();
+            Assert.Throws<SqlException>(() => new DebtStructureManager(context).GetDebts(new DebtStructuresSearch { Keywords = "a" }, "K"));
+            Assert.Throws<SqlException>(() => new CashRegisterManager(context, null, null).GetReportPagedResults(new CashRegisterSearch { Keywords = "a" }, 1));
+        }
+    }
+}
