@@ -3,8 +3,9 @@
 -- date, the opening and closing balances, the debit (BR) and credit (DB) totals and the number of
 -- entries, one row per statement. The Pantheon side of the import (document type, journal,
 -- marking) stands in no table the model maps and comes back null.
--- An XML declaration is dropped first: its UTF-8 encoding cannot be read from text.
-DECLARE @Text nvarchar(max) = LTRIM(@XmlData);
+-- A byte order mark and the XML declaration, whose UTF-8 encoding cannot be read from text, are
+-- dropped first.
+DECLARE @Text nvarchar(max) = LTRIM(REPLACE(@XmlData, NCHAR(65279), ''));
 IF LEFT(@Text, 5) = '<?xml'
     SET @Text = STUFF(@Text, 1, CHARINDEX('?>', @Text) + 1, '');
 
