@@ -1,7 +1,7 @@
--- The next document key of @DocType on @Date in the table @Table (the caller puts the table name
--- in place of @Table): the prefix pPA_SysParamKeyGet gives, then the key after the highest key
--- with that prefix (pHE_GetNewKeyParse), or the prefix and 1 padded to 13 characters when the
--- table has none yet, as CashRegisterManager builds a cash register key.
+-- The next document key of @DocType on @Date in the table the caller writes in at FROM below: the
+-- prefix pPA_SysParamKeyGet gives, then the key after the highest key with that prefix
+-- (pHE_GetNewKeyParse), or the prefix and 1 padded to 13 characters when the table has none yet,
+-- as CashRegisterManager builds a cash register key.
 SET NOCOUNT ON;
 
 DECLARE @cPrefix nvarchar(13);
@@ -20,4 +20,5 @@ IF @cKljucSelect IS NOT NULL
 ELSE IF LEN(ISNULL(@cPrefix, N'')) < 13
     SET @cKljuc = ISNULL(@cPrefix, N'') + RIGHT(REPLICATE(N'0', 13) + N'1', 13 - LEN(ISNULL(@cPrefix, N'')));
 
-SELECT @cKljuc AS AcKey;
+SELECT @cKljuc AS AcKey
+WHERE @cKljuc IS NOT NULL;
