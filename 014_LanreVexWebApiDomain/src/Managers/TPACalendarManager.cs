@@ -348,6 +348,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("cLocation", model.Location ?? string.Empty)
                 .WithParameter("nQId", model.AnQId)
                 .ExecuteScript<SpExecCalendarResult>()
+                .AsEnumerable()
                 .FirstOrDefault()
                 .AnQId;
         }
