@@ -1,0 +1,17 @@
+-- The costs of travel order @acKey with the daily allowance days of the leg they belong to.
+SELECT NEWID() AS Id,
+       E.acKey,
+       E.anNo,
+       E.anCostNo,
+       E.anType,
+       E.acNote,
+       CAST(E.anPriceCurrency AS FLOAT) AS anPriceCurrency,
+       E.acCurrency,
+       CAST(E.anFXRate AS FLOAT) AS anFXRate,
+       E.acNotInCurrency,
+       E.acName,
+       CAST(I.anDayAllowNo AS FLOAT) AS anDayAllowNo,
+       E.acNotForPayment
+FROM vRW_TrvlItemExp E
+JOIN tHR_TrvlItem I ON I.acKey = E.acKey AND I.anNo = E.anNo
+WHERE E.acKey = @acKey

@@ -1,0 +1,5 @@
+-- The overnight costs (travel type 2) of travel order @acKey for its report.
+SELECT NEWID() AS Id, C.*
+FROM vHR_TrvlOtherCostItemValue C
+WHERE C.acKey = @acKey
+  AND C.anTrvlType = 2
