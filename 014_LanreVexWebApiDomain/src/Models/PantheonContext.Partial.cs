@@ -163,6 +163,9 @@ namespace LanreVex.WebApiDomain.Models
             // Results of the work order procedures that the v2 work order managers read.
             foreach (var result in new[] { typeof(LanreVex.WebApi.Contracts.ServiceWoPosition), typeof(LhfWoExMateTemp), typeof(LhfWoExOperTemp), typeof(LhfWoExtSideProductTemp), typeof(LhfWoExItemSeTemp), typeof(WoExReceiving), typeof(WoExLinkedDocuments) })
                 modelBuilder.Entity(result).HasNoKey().ToView(null);
+            // Rows of the domain's SQL scripts (Resources/*.sql), read through raw SQL only.
+            foreach (var result in new[] { typeof(TravelOrders.VHrTrvlTransferItem), typeof(ProcedureModels.CheckMaxDailyAllowResult), typeof(LanreVex.WebApi.Contracts.WOCloseCheckingsResponse), typeof(LanreVex.WebApi.Contracts.ReportPermissionsResponse), typeof(LanreVex.WebApi.Contracts.WoExOperWorkResult), typeof(THeFaQuery), typeof(VHeSetSubjPriceItemExtToday), typeof(SetItemSerialNumberStock), typeof(SpVacationProportional), typeof(FPaSettingsDataRead) })
+                modelBuilder.Entity(result).HasNoKey().ToView(null);
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");
