@@ -42,7 +42,7 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPost]
         public async Task<ActionResult> CreateWorkExperience(EmployeeWorkExperience model)
         {
-            // A non-null return is the name of a view to show instead of saving; the first list
+            // A non-null return is the result to show instead of saving; the first list
             // holds the permissions for the user's own workbook and the second those for other
             // workers.
             var permissionViewName = HandlePermissions(model.Worker,
@@ -54,7 +54,7 @@ namespace LanreVex.BackOffice.Controllers
             
             if (permissionViewName != null)
             {
-                return PartialView(permissionViewName);
+                return permissionViewName;
             }
             
             var result = await _workBookService.CreateWorkExperience(model);
