@@ -156,6 +156,8 @@ public static partial class Loc {
     public static string InventaryNumberShort => GetTranslation("inventarynumbershort");
     public static string SmallInventory => GetTranslation("smallinventory");
     public static string InventoryFixedAssetsShort => GetTranslation("inventoryfixedassetsshort");
+    public static string FixedAssetOrStorage => GetTranslation("fixedassetorstorage");
+    public static string InvEquipmentSsifra => GetTranslation("invequipmentssifra");
     public static string HostUpgradeLinkLabel => GetTranslation("hostupgradelinklabel");
     public static string ContentExpiredTitle => GetTranslation("contentexpiredtitle");
     public static string ContentExpiredDesc => GetTranslation("contentexpireddesc");
