@@ -69,9 +69,10 @@ public static class ViewCompiler
                     provider.GenerateCodeFromCompileUnit(result.GeneratedCode, writer, new CodeGeneratorOptions());
             }
 
-            // The framework assemblies of the root web.config's <compilation> (Mono's), then bin/.
+            // The assemblies of <compilation> in Mono's root web.config and the application's, then bin/.
             var rootWebConfig = Path.Combine(Path.GetDirectoryName(RuntimeEnvironment.SystemConfigurationFile), "web.config");
-            var references = XDocument.Load(rootWebConfig).Descendants("compilation").Elements("assemblies").Elements("add")
+            var references = new[] { rootWebConfig, Path.Combine(app, "Web.config") }
+                .SelectMany(c => XDocument.Load(c).Descendants("compilation").Elements("assemblies").Elements("add"))
                 .Select(a => (string)a.Attribute("assembly")).Where(a => a != "*")
                 .Select(a => Assembly.Load(a).Location)
                 .Concat(Directory.GetFiles(bin, "*.dll")).ToArray();
