@@ -9,15 +9,17 @@ using System.Net.Http;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Claims;
+using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Xml.Linq;
 using LanreVex.BackOffice.Authorization;
 using LanreVex.BackOffice.Enums;
 using LanreVex.BackOffice.Helpers;
+using LanreVex.WebApi.Contracts;
 using Xunit;
 
-public class BackOfficeAppTests
+public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
 {
     // A user who holds the given functions and no granule; every other rule answers false.
     public class Auth : DispatchProxy
@@ -46,69 +48,92 @@ public class BackOfficeAppTests
         Assert.Equal(MainNavigationItemId.Reports, MainNavigationHelper.GetFirstAuthItem(tree).Id);
     }
 
-    // The back office started as the README says (Mono's fastcgi server behind nginx), with a
-    // listener on the WebApi address of its Web.config that refuses as the WebApi with no database.
-    [Fact]
-    public async Task LogIn_UnderMono_ShowsTheFormRefusesAnEmptyUserNameAndPostsTheCredentialsToTheWebApi()
+    // The back office started as the README says (Mono's fastcgi server behind nginx), once for
+    // the tests of this class, with a listener on the WebApi address of its Web.config. The
+    // listener answers as the WebApi (its contracts, System.Text.Json in camel case) for the user
+    // "ivo" of DEMO: the login, the user, the system and password parameters, the permissions
+    // (SIFDASH for the dashboard, PROMETZAL for the stock report), no granules and one dashboard;
+    // every other request, and the login of anyone else, fails as the WebApi with no database.
+    public sealed class BackOffice : IDisposable
     {
-        var app = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice"));
-        var apiUrl = XDocument.Load(Path.Combine(app, "src/Web.config")).Descendants("add")
-            .Single(a => (string)a.Attribute("key") == "PantheonWebApiUrl").Attribute("value").Value;
-        var received = new ConcurrentQueue<string>();
-        using var api = new HttpListener();
-        api.Prefixes.Add(new Uri(new Uri(apiUrl), "/").ToString());
-        api.Start();
-        _ = Task.Run(async () =>
-        {
-            while (api.IsListening)
-            {
-                var context = await api.GetContextAsync();
-                received.Enqueue(context.Request.HttpMethod + " " + context.Request.Url.AbsolutePath + " " + new StreamReader(context.Request.InputStream).ReadToEnd());
-                context.Response.StatusCode = 500;
-                context.Response.Close();
-            }
-        });
+        public readonly ConcurrentQueue<string> Received = new ConcurrentQueue<string>();
+        public readonly int Port;
+        public readonly string StartFailure;
+        readonly HttpListener api = new HttpListener();
+        readonly Process server;
 
-        var tcp = new TcpListener(IPAddress.Loopback, 0);
-        tcp.Start();
-        var port = ((IPEndPoint)tcp.LocalEndpoint).Port;
-        tcp.Stop();
-        var start = new ProcessStartInfo("bash", $"{app}/run.sh {port}") { RedirectStandardOutput = true, RedirectStandardError = true };
-        using var server = Process.Start(start);
-        var log = server.StandardOutput.ReadToEndAsync();
-        var errors = server.StandardError.ReadToEndAsync();
-        using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri($"http://127.0.0.1:{port}/"), Timeout = TimeSpan.FromMinutes(2) };
-        try
+        public BackOffice()
         {
-            string form = null;
-            for (var tries = 0; form == null && tries < 120 && !server.HasExited; tries++)
+            var app = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice"));
+            var apiUrl = XDocument.Load(Path.Combine(app, "src/Web.config")).Descendants("add")
+                .Single(a => (string)a.Attribute("key") == "PantheonWebApiUrl").Attribute("value").Value;
+            api.Prefixes.Add(new Uri(new Uri(apiUrl), "/").ToString());
+            api.Start();
+            _ = Task.Run(async () =>
+            {
+                while (api.IsListening)
+                {
+                    var context = await api.GetContextAsync();
+                    var request = context.Request.HttpMethod + " " + context.Request.Url.PathAndQuery + " " + new StreamReader(context.Request.InputStream).ReadToEnd();
+                    Received.Enqueue(request);
+                    var answer = Answer(request);
+                    context.Response.StatusCode = answer == null ? 500 : 200;
+                    if (answer != null)
+                    {
+                        context.Response.ContentType = "application/json; charset=utf-8";
+                        JsonSerializer.Serialize(context.Response.OutputStream, answer, new JsonSerializerOptions(JsonSerializerDefaults.Web));
+                    }
+                    context.Response.Close();
+                }
+            });
+
+            var tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            Port = ((IPEndPoint)tcp.LocalEndpoint).Port;
+            tcp.Stop();
+            server = Process.Start(new ProcessStartInfo("bash", $"{app}/run.sh {Port}") { RedirectStandardOutput = true, RedirectStandardError = true });
+            var log = server.StandardOutput.ReadToEndAsync();
+            var errors = server.StandardError.ReadToEndAsync();
+            using var http = Client();
+            for (var tries = 0; tries < 120 && !server.HasExited; tries++)
             {
                 try
                 {
-                    var response = await http.GetAsync("Account/LogIn");
-                    if (response.StatusCode == HttpStatusCode.OK)
-                        form = await response.Content.ReadAsStringAsync();
+                    if (http.GetAsync("Account/LogIn").Result.StatusCode == HttpStatusCode.OK)
+                        return;
                 }
-                catch (HttpRequestException) { }
-                if (form == null)
-                    await Task.Delay(1000);
+                catch (AggregateException) { }
+                Thread.Sleep(1000);
             }
-            Assert.True(form != null, "the back office did not serve /Account/LogIn: " + (server.HasExited ? await log + await errors : "no answer"));
-            Assert.Contains("<form action=\"/Account/LogIn\" method=\"post\">", form);
-            Assert.Contains("name=\"Username\"", form);
-            Assert.Contains("name=\"Password\" type=\"password\"", form);
-
-            var refused = await (await http.PostAsync("Account/LogIn", new FormUrlEncodedContent(new Dictionary<string, string> { ["DomainName"] = "DEMO", ["Username"] = "", ["Password"] = "secret" }))).Content.ReadAsStringAsync();
-            Assert.Contains("<span class=\"field-validation-error\">Required input</span>", refused);
-            Assert.DoesNotContain(received, r => r.Contains("/Authentication/"));
-
-            var failed = await (await http.PostAsync("Account/LogIn", new FormUrlEncodedContent(new Dictionary<string, string> { ["DomainName"] = "DEMO", ["Username"] = "ana", ["Password"] = "secret" }))).Content.ReadAsStringAsync();
-            var login = Assert.Single(received, r => r.StartsWith("POST /api/Authentication/Login "));
-            Assert.Contains("\"Domain\":\"DEMO\"", login);
-            Assert.Contains("\"Username\":\"ana\"", login);
-            Assert.Contains("Invalid login", failed);
+            StartFailure = "the back office did not serve /Account/LogIn: " + (server.HasExited ? log.Result + errors.Result : "no answer");
         }
-        finally
+
+        static object Answer(string request)
+        {
+            var route = request.Substring(0, request.IndexOf(' ', request.IndexOf(' ') + 1));
+            return route switch
+            {
+                "POST /api/Authentication/Login" => request.Contains("\"Username\":\"ivo\"") ? new AuthenticationResult { Success = true, Token = "ivo-token" } : null,
+                "GET /api/Authentication/GetUser" => new PaUser { UserId = 7, UserAnQId = 7, Username = "ivo", DisplayName = "Ivo", DomainName = "DEMO", Language = "EN" },
+                "GET /api/SysParam" => new PaSysParams { CompanyCountryCode = "SI" },
+                "GET /api/Company/PasswordSysParamFields/" => new PasswordSysParamFields { MinLength = 6 },
+                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL" }.Select(f => new PaUserAuthentication { Function = f, CanSelect = true }),
+                "GET /api/Granules/7" => new PaGranule[0],
+                "GET /api/Granules/Update/False" => true,
+                "GET /api/dashboard?localization=EU" => new[] { new LookupItemResponse(3, "Sales") },
+                "GET /api/dashboard/3?localization=EU" => new ZDashboard
+                {
+                    DashId = 3, DashName = "Sales", Panels = new[] { new ZDashPanel { Title = "Top items", Type = "T", FilterValuesList = new List<string>(),
+                        DataTable = new ZDashTableData { Columns = new List<string> { "Item", "Amount" }, Data = new Dictionary<string, List<List<ZRowCellData>>> { ["All"] = new List<List<ZRowCellData>> { new List<ZRowCellData> {
+                            new ZRowCellData { Column = "Item", DataType = "varchar", Value = "Bread" }, new ZRowCellData { Column = "Amount", DataType = "decimal", Value = 1234m } } } } } } }
+                },
+                _ => null,
+            };
+        }
+
+        public HttpClient Client() => new HttpClient(new HttpClientHandler { AllowAutoRedirect = false }) { BaseAddress = new Uri($"http://127.0.0.1:{Port}/"), Timeout = TimeSpan.FromMinutes(2) };
+
+        public void Dispose()
         {
             if (!server.HasExited)
                 Process.Start("kill", server.Id.ToString()).WaitForExit();
@@ -116,5 +141,54 @@ public class BackOfficeAppTests
                 server.Kill(true);
             api.Stop();
         }
+    }
+
+    readonly BackOffice backOffice;
+
+    public BackOfficeAppTests(BackOffice backOffice)
+    {
+        this.backOffice = backOffice;
+        Assert.True(backOffice.StartFailure == null, backOffice.StartFailure);
+        backOffice.Received.Clear();
+    }
+
+    [Fact]
+    public async Task LogIn_UnderMono_ShowsTheFormRefusesAnEmptyUserNameAndPostsTheCredentialsToTheWebApi()
+    {
+        using var http = backOffice.Client();
+        var received = backOffice.Received;
+
+        var form = await http.GetStringAsync("Account/LogIn");
+        Assert.Contains("<form action=\"/Account/LogIn\" method=\"post\">", form);
+        Assert.Contains("name=\"Username\"", form);
+        Assert.Contains("name=\"Password\" type=\"password\"", form);
+
+        var refused = await (await http.PostAsync("Account/LogIn", new FormUrlEncodedContent(new Dictionary<string, string> { ["DomainName"] = "DEMO", ["Username"] = "", ["Password"] = "secret" }))).Content.ReadAsStringAsync();
+        Assert.Contains("<span class=\"field-validation-error\">Required input</span>", refused);
+        Assert.DoesNotContain(received, r => r.Contains("/Authentication/"));
+
+        var failed = await (await http.PostAsync("Account/LogIn", new FormUrlEncodedContent(new Dictionary<string, string> { ["DomainName"] = "DEMO", ["Username"] = "ana", ["Password"] = "secret" }))).Content.ReadAsStringAsync();
+        var login = Assert.Single(received, r => r.StartsWith("POST /api/Authentication/Login "));
+        Assert.Contains("\"Domain\":\"DEMO\"", login);
+        Assert.Contains("\"Username\":\"ana\"", login);
+        Assert.Contains("Invalid login", failed);
+    }
+
+    // Signed in, the user lands on the dashboard, whose layout shows the main menu of the user's
+    // permissions as nested links.
+    [Fact]
+    public async Task SignIn_OpensTheDashboardWithTheMainMenu()
+    {
+        using var http = backOffice.Client();
+
+        var signIn = await http.PostAsync("Account/LogIn", new FormUrlEncodedContent(new Dictionary<string, string> { ["DomainName"] = "DEMO", ["Username"] = "ivo", ["Password"] = "secret7" }));
+        Assert.Equal(HttpStatusCode.Found, signIn.StatusCode);
+        var dashboard = await http.GetAsync(signIn.Headers.Location);
+        var page = await dashboard.Content.ReadAsStringAsync();
+
+        Assert.True(dashboard.StatusCode == HttpStatusCode.OK, page);
+        Assert.Contains("<h1>Sales</h1>", page);
+        Assert.Contains("<td>1.234,00</td>", page);
+        Assert.Matches("<nav>.*<li><a href=\"/Reports/Stock\">[^<]+</a>\\s*<ul>\\s*<li><a href=\"/Reports/Stock\">", page.Replace("\n", " "));
     }
 }
