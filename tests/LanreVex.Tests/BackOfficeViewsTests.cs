@@ -32,7 +32,7 @@ public class BackOfficeViewsTests
     // Views/Shared/. A call in an action of a base controller counts for every controller that
     // derives from it. The calls are bound by Roslyn against the built back office and Mono's
     // reference assemblies, so View(string name) and View(object model) are told apart.
-    [Fact(Skip = "issue 18: red until the views written on h-v1, h-v2 and h-v3 are merged; then drop this Skip")]
+    [Fact]
     public void EveryViewThatAControllerReturns_Exists()
     {
         var trees = Directory.GetFiles(Path.Combine(App, "Controllers"), "*.cs", SearchOption.AllDirectories)
