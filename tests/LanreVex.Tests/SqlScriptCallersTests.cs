@@ -44,5 +44,25 @@ namespace LanreVex.Tests
             Assert.Throws<SqlException>(() => new DebtStructureManager(context).GetDebts(new DebtStructuresSearch { Keywords = "a" }, "K"));
             Assert.Throws<SqlException>(() => new CashRegisterManager(context, null, null).GetReportPagedResults(new CashRegisterSearch { Keywords = "a" }, 1));
         }
+
+        [Fact]
+        public void TimeAttendanceScriptsWhoseRowsHaveNoKeyGetAsFarAsTheConnection()
+        {
+            using var context = Context();
+            var manager = new TPACalendarManager(context);
+
+            Assert.Throws<SqlException>(() => manager.GetHolidays(new LanreVex.WebApi.Contracts.WorkHours.HolidaysFilterRequest()));
+            Assert.Throws<SqlException>(() => manager.GetCalendarEntryTypeKLookup());
+            Assert.Throws<SqlException>(() => manager.GetPlannedWorkHours("0001", null, null));
+        }
+
+        [Fact]
+        public void AnAbsenceUpdateGetsAsFarAsTheConnection()
+        {
+            using var context = Context();
+            var record = new LanreVex.WebApi.Contracts.TimeRecord { Worker = "0001", Type = "BOL", AnQId = 5 };
+
+            Assert.Throws<SqlException>(() => new TPACalendarManager(context).UpdateAbsence(record));
+        }
     }
 }

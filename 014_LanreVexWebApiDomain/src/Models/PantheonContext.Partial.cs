@@ -164,7 +164,7 @@ namespace LanreVex.WebApiDomain.Models
             foreach (var result in new[] { typeof(LanreVex.WebApi.Contracts.ServiceWoPosition), typeof(LhfWoExMateTemp), typeof(LhfWoExOperTemp), typeof(LhfWoExtSideProductTemp), typeof(LhfWoExItemSeTemp), typeof(WoExReceiving), typeof(WoExLinkedDocuments) })
                 modelBuilder.Entity(result).HasNoKey().ToView(null);
             // Rows of the domain's SQL scripts (Resources/*.sql), read through raw SQL only.
-            foreach (var result in new[] { typeof(TravelOrders.VHrTrvlTransferItem), typeof(ProcedureModels.CheckMaxDailyAllowResult), typeof(LanreVex.WebApi.Contracts.WOCloseCheckingsResponse), typeof(LanreVex.WebApi.Contracts.ReportPermissionsResponse), typeof(LanreVex.WebApi.Contracts.WoExOperWorkResult), typeof(THeFaQuery), typeof(VHeSetSubjPriceItemExtToday), typeof(SetItemSerialNumberStock), typeof(SpVacationProportional), typeof(FPaSettingsDataRead) })
+            foreach (var result in new[] { typeof(TravelOrders.VHrTrvlTransferItem), typeof(ProcedureModels.CheckMaxDailyAllowResult), typeof(LanreVex.WebApi.Contracts.WOCloseCheckingsResponse), typeof(LanreVex.WebApi.Contracts.ReportPermissionsResponse), typeof(LanreVex.WebApi.Contracts.WoExOperWorkResult), typeof(THeFaQuery), typeof(VHeSetSubjPriceItemExtToday), typeof(SetItemSerialNumberStock), typeof(SpVacationProportional), typeof(FPaSettingsDataRead), typeof(TimePlannedQuery), typeof(WorkHours.HolidayQuery), typeof(WorkHours.CalendarEntryTypeKLookupQuery), typeof(DecimalResult) })
                 modelBuilder.Entity(result).HasNoKey().ToView(null);
             // The vehicles a travel order leg may name, read only.
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");

@@ -161,27 +161,6 @@ namespace LanreVex.WebApiDomain.Models
                 // one tracked row.
                 entity.HasKey(e => e.Worker);
             });
-
-            // Rows of the time attendance scripts that have no key; they are only read.
-            modelBuilder.Entity<TimePlannedQuery>(entity =>
-            {
-                entity.HasNoKey();
-            });
-
-            modelBuilder.Entity<WorkHours.HolidayQuery>(entity =>
-            {
-                entity.HasNoKey();
-            });
-
-            modelBuilder.Entity<WorkHours.CalendarEntryTypeKLookupQuery>(entity =>
-            {
-                entity.HasNoKey();
-            });
-
-            modelBuilder.Entity<DecimalResult>(entity =>
-            {
-                entity.HasNoKey();
-            });
         }
 
         #endregion
