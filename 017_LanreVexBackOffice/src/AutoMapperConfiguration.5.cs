@@ -21,6 +21,8 @@ namespace LanreVex.BackOffice
             // re-initializes the global configuration.
             Mapper.Initialize(cfg =>
             {
+                // Pairs without a CreateMap get an inline map at their first call, which maps the members that match by name.
+                cfg.ValidateInlineMaps = false;
                 Init(cfg);
                 Configure(cfg);
                 AConfig(cfg);
