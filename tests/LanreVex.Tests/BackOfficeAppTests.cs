@@ -108,6 +108,9 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
             StartFailure = "the back office did not serve /Account/LogIn: " + (server.HasExited ? log.Result + errors.Result : "no answer");
         }
 
+        // Lists the case form loads, answered empty.
+        static readonly string[] Lists = { "GET /api/DocumentType/GetPerformedTasksDocTypes ", "GET /api/v1/performed-tasks/GetServiceItems ", "GET /api/Country/Get ", "GET /api/Currency " };
+
         static object Answer(string request)
         {
             var route = request.Substring(0, request.IndexOf(' ', request.IndexOf(' ') + 1));
@@ -127,7 +130,9 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
                         DataTable = new ZDashTableData { Columns = new List<string> { "Item", "Amount" }, Data = new Dictionary<string, List<List<ZRowCellData>>> { ["All"] = new List<List<ZRowCellData>> { new List<ZRowCellData> {
                             new ZRowCellData { Column = "Item", DataType = "varchar", Value = "Bread" }, new ZRowCellData { Column = "Amount", DataType = "decimal", Value = 1234m } } } } } } }
                 },
-                _ => null,
+                "GET /api/v1/product-price-items/prim-currency" => new LookupItemResponse("EUR", "Euro"),
+                "GET /api/CostDrv/get-statuses" => new[] { new CostDrvStatus { Status = "O", Name = "Open", AcActive = "T" } },
+                _ => Lists.Any(request.StartsWith) ? new object[0] : null,
             };
         }
 
@@ -190,5 +195,41 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         Assert.Contains("<h1>Sales</h1>", page);
         Assert.Contains("<td>1.234,00</td>", page);
         Assert.Matches("<nav>.*<li><a href=\"/Reports/Stock\">[^<]+</a>\\s*<ul>\\s*<li><a href=\"/Reports/Stock\">", page.Replace("\n", " "));
+    }
+
+    static async Task SignIn(HttpClient http) =>
+        Assert.Equal(HttpStatusCode.Found, (await http.PostAsync("Account/LogIn", new FormUrlEncodedContent(new Dictionary<string, string> { ["DomainName"] = "DEMO", ["Username"] = "ivo", ["Password"] = "secret7" }))).StatusCode);
+
+    // The taxes tab needs SIFDENARTARST, which the signed-in user lacks.
+    [Fact]
+    public async Task AScreenOfARoleTheUserLacks_ShowsTheMissingPermissionTab()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+
+        var taxes = await http.GetAsync("Taxes/");
+        var page = await taxes.Content.ReadAsStringAsync();
+
+        Assert.True(taxes.StatusCode == HttpStatusCode.OK, page);
+        Assert.Contains("<h1>Missing permission</h1>", page);
+        Assert.Contains("<p>SIFDENARTARST</p>", page);
+        Assert.DoesNotContain("<nav>", page);
+    }
+
+    // GET /Cases/Create is the case form (the wholesale create action of the same name answers no GET).
+    [Fact]
+    public async Task TheCaseForm_AsksTheWebApiForItsLists()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+        backOffice.Received.Clear();
+
+        var form = await http.GetAsync("Cases/Create");
+        var page = await form.Content.ReadAsStringAsync();
+
+        Assert.True(form.StatusCode == HttpStatusCode.OK, page);
+        Assert.Contains("<form action=\"/Cases/Create\" method=\"post\">", page);
+        foreach (var list in new[] { "Country/Get", "Currency", "PaymentMethod/GetFiltered/", "v1/Employees/get-all-paEmployees", "Users/GetTPaUsers" })
+            Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/" + list));
     }
 }

@@ -117,5 +117,23 @@ namespace LanreVex.Tests
             Assert.Contains("\"Domain\":\"demo\"", line);
             Assert.Contains("\"UserName\":\"ana\"", line);
         }
+
+        // The back office sends each step of its login as a record to PUT /api/Log/.
+        [Fact]
+        public async Task ALogRecordPutToTheLogRouteIsWritten()
+        {
+            using var host = BuildHost("--urls", "http://127.0.0.1:0");
+            host.Start();
+            using var http = new HttpClient { BaseAddress = new Uri(host.ServerFeatures.Get<IServerAddressesFeature>().Addresses.First()) };
+            var message = "Login Start " + Guid.NewGuid();
+            var body = "{\"UserName\":\"ivo\",\"Domain\":\"DEMO\",\"Area\":0,\"Action\":\"Login\",\"LogLevel\":2,\"Status\":3,\"Message\":\"" + message + "\",\"Request\":\"{}\"}";
+
+            var put = await http.PutAsync("api/Log/", new StringContent(body, Encoding.UTF8, "application/json"));
+            NLog.LogManager.Flush();
+
+            Assert.Equal(HttpStatusCode.OK, put.StatusCode);
+            var line = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log")).Single(l => l.Contains(message));
+            Assert.Contains("\"UserName\":\"ivo\"", line);
+        }
     }
 }

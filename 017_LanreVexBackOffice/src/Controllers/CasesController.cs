@@ -120,6 +120,7 @@ namespace LanreVex.BackOffice.Controllers
             return View(model);
         }
 
+        [HttpGet]
         public async Task<ActionResult> Create(string parentCase = null)
         {
             // Loads the price labels and the user's API token state before the form is built;
