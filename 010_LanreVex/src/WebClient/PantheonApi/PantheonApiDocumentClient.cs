@@ -11,9 +11,9 @@ using System.Threading.Tasks;
 namespace LanreVex.WebClient.PantheonApi
 {
 	/// <summary>
-	/// Typed client for the document endpoints under ApiUrl + "/Document". Each method sets the
-	/// caller's token before sending, so every request carries the access token passed in for that
-	/// call.
+	/// Typed client for the document endpoints under ApiUrl + "/Document", and under "/CaseDocuments"
+	/// and "/v2/documentation" where the WebApi holds them. Each method sets the caller's token before
+	/// sending, so every request carries the access token passed in for that call.
 	/// </summary>
 	public class PantheonApiDocumentClient : PantheonApiBaseClient, IPantheonApiDocumentClient
 	{
@@ -52,7 +52,7 @@ namespace LanreVex.WebClient.PantheonApi
 			try
 			{
 				SetToken(token);
-				var response = await GetAsync($"{ApiUrl}/Document/GetByQId/{qId}");
+				var response = await GetAsync($"{ApiUrl}/CaseDocuments/GetByQId/{qId}");
 				var doc = await response.Content.ReadAsAsync<PaDocument>();
 				return doc;
 			}
@@ -65,7 +65,7 @@ namespace LanreVex.WebClient.PantheonApi
 		public async Task<List<PaFile>> GetAttachmentsForDocumentAsync(string token, int qid)
 		{
 			SetToken(token);
-			var response = await GetAsync($"{ApiUrl}/Document/GetAttachmentsForDocument/{qid}");
+			var response = await GetAsync($"{ApiUrl}/v2/documentation/document-attachment/list/{qid}");
 			var attachments = await response.Content.ReadAsAsync<List<PaFile>>();
 			return attachments;
 		}
@@ -86,7 +86,7 @@ namespace LanreVex.WebClient.PantheonApi
 		public async Task<DeleteResponse> DeleteDocument(string token, int docId)
 		{
 			SetToken(token);
-			var response = await GetAsync($"{ApiUrl}/Document/Delete/{docId}");
+			var response = await GetAsync($"{ApiUrl}/CaseDocuments/Delete/{docId}");
 			var data = await response.Content.ReadAsAsync<DeleteResponse>();
 			return data;
 		}
@@ -102,7 +102,7 @@ namespace LanreVex.WebClient.PantheonApi
 		public async Task<bool> DeleteParams(string token, DeleteDocumentsParam data)
 		{
 			SetToken(token);
-			var response = await this.PostAsJsonAsync(ApiUrl + "/Document/DeleteParams", data);
+			var response = await this.PostAsJsonAsync(ApiUrl + "/CaseDocuments/DeleteParams", data);
 			return response.IsSuccessStatusCode;
 		}
 
@@ -149,7 +149,7 @@ namespace LanreVex.WebClient.PantheonApi
 		public async Task<bool> DeleteAttachmentAsync(string token, int docKey, int attachId)
 		{
 			SetToken(token);
-			var response = await GetAsync($"{ApiUrl}/Document/DeleteAttachment/{docKey}/{attachId}");
+			var response = await DeleteAsync($"{ApiUrl}/v2/documentation/document-attachment/{docKey}/{attachId}");
 			// The body must deserialize to a JSON boolean. The status code is not consulted.
 			var searchResult = await response.Content.ReadAsAsync<bool>();
 
@@ -196,7 +196,7 @@ namespace LanreVex.WebClient.PantheonApi
 		{
 			SetToken(token);
 			// The bool is formatted into the path as "True" or "False".
-			var response = await GetAsync($"{ApiUrl}/Document/GetDocumentConnections/{acKey}/{searchByLnkKey}");
+			var response = await GetAsync($"{ApiUrl}/v2/documentation/document-connection/document-connections/{acKey}/{searchByLnkKey}");
 			var data = await response.Content.ReadAsAsync<List<DocumentConnection>>();
 			return data;
 		}
@@ -204,7 +204,7 @@ namespace LanreVex.WebClient.PantheonApi
 		public async Task<bool> AddDocumentConnections(string token, AddDocumentConnection doc)
 		{
 			SetToken(token);
-			var response = await this.PostAsJsonAsync(ApiUrl + "/Document/AddDocumentConnection", doc);
+			var response = await this.PostAsJsonAsync(ApiUrl + "/CaseDocuments/AddDocumentConnection", doc);
 			// The result reflects the HTTP status only, not any outcome reported in the body.
 			return response.IsSuccessStatusCode;
 		}
@@ -221,7 +221,7 @@ namespace LanreVex.WebClient.PantheonApi
 			SetToken(token);
 			// filter is placed into the path unescaped, so it has the same path-safety requirement
 			// as acKey below.
-			var response = await GetAsync(ApiUrl + "/Document/GetAvailableDocumentLinks/" + filter);
+			var response = await GetAsync(ApiUrl + "/v2/documentation/document-connection/available-document-links/" + filter);
 			var data = await response.Content.ReadAsAsync<List<DocumentToLink>>();
 			return data;
 		}
@@ -229,7 +229,7 @@ namespace LanreVex.WebClient.PantheonApi
 		public async Task<bool> CreateDocumentAndAddConnection(string token, CreateDocumentAndConnection data)
 		{
 			SetToken(token);
-			var response = await this.PostAsJsonAsync(ApiUrl + "/Document/CreateDocumentAndAddConnection", data);
+			var response = await this.PostAsJsonAsync(ApiUrl + "/v2/documentation/document/create-document-and-add-connection", data);
 
 			return response.IsSuccessStatusCode;
 		}
@@ -317,7 +317,7 @@ namespace LanreVex.WebClient.PantheonApi
 				setterType,
 				find
 			};
-			var response = await GetAsync(ApiUrl + "/Document/MetaDataSetterLookup" + PropertyHelper.GenerateProperties(properties));
+			var response = await GetAsync(ApiUrl + "/v2/documentation/document/meta-data-setter-lookup" + PropertyHelper.GenerateProperties(properties));
 			var searchResult = await response.Content.ReadAsAsync<DocumentMetaDataLookupResult>();
 
 			return searchResult;

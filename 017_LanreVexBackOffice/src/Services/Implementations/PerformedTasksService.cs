@@ -8,7 +8,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 {
     /// <summary>
     /// Delegates every call to the performed-tasks API client, always passing the current user's
-    /// token and the "/v1/performed-tasks" route.
+    /// token and the "/v1/performed-tasks" route, except service items, which "/CostSheet" holds.
     /// </summary>
     public class PerformedTasksService : IPerformedTasksService
     {
@@ -33,7 +33,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 
         public async Task<List<PerformedTaskItemModel>> GetServiceItems()
         {
-            return await _pantheonApiPerformedTasksService.GetServiceItemsAsync(CurrentUser.PantheonWebApiToken, "/v1/performed-tasks");
+            return await _pantheonApiPerformedTasksService.GetServiceItemsAsync(CurrentUser.PantheonWebApiToken, "/CostSheet");
         }
 
         public async Task<PerformedTaskItemModel> GetPerformedTaskItemByIdent(string ident)

@@ -59,9 +59,8 @@ namespace LanreVex.BackOffice.Services.Implementations
                 SaveExpenses = false,
                 SaveAttachments = false
             };
-            // The order key goes into the route as well as the body. An empty key still produces a
-            // valid URL that ends in a slash.
-            var uri = string.Format(TO_API_URL, travelOrderAllData.Header.AcKey);
+            // The order key goes in the body only: the WebApi's POST all-data route takes no key.
+            var uri = "/v1/travel-orders/all-data";
             var result = await _pantheonApiHelper.PostAsync<TravelOrderSaveStatus>(CurrentUser.PantheonWebApiToken, uri, travelOrderAllData);
             return result;
         }
