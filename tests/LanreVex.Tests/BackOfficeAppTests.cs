@@ -109,7 +109,7 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         }
 
         // Lists the case form loads, answered empty.
-        static readonly string[] Lists = { "GET /api/DocumentType/GetPerformedTasksDocTypes ", "GET /api/v1/performed-tasks/GetServiceItems ", "GET /api/Country/Get ", "GET /api/Currency " };
+        static readonly string[] Lists = { "GET /api/DocumentType/GetPerformedTasksDocTypes ", "GET /api/CostSheet/GetServiceItems ", "GET /api/Country/Get ", "GET /api/Currency " };
 
         static object Answer(string request)
         {
@@ -216,7 +216,8 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         Assert.DoesNotContain("<nav>", page);
     }
 
-    // GET /Cases/Create is the case form (the wholesale create action of the same name answers no GET).
+    // GET /Cases/Create is the case form (the wholesale create action of the same name answers no GET);
+    // its service items come from the WebApi's CostSheet route.
     [Fact]
     public async Task TheCaseForm_AsksTheWebApiForItsLists()
     {
@@ -229,7 +230,7 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
 
         Assert.True(form.StatusCode == HttpStatusCode.OK, page);
         Assert.Contains("<form action=\"/Cases/Create\" method=\"post\">", page);
-        foreach (var list in new[] { "Country/Get", "Currency", "PaymentMethod/GetFiltered/", "v1/Employees/get-all-paEmployees", "Users/GetTPaUsers" })
+        foreach (var list in new[] { "CostSheet/GetServiceItems", "Country/Get", "Currency", "PaymentMethod/GetFiltered/", "v1/Employees/get-all-paEmployees", "Users/GetTPaUsers" })
             Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/" + list));
     }
 }

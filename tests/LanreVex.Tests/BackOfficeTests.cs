@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Reflection;
 using System.Security.Claims;
 using System.Threading;
@@ -35,5 +37,25 @@ public class BackOfficeTests
         Assert.False(authInfo.TimeRecordsUpdateRecordInline(DateTime.Today.AddDays(-4), "W1"));
         Assert.False(authInfo.TimeRecordsUpdateRecordInline(DateTime.Today, "W2"));
         Assert.True(authInfo.TimeRecordsAccessOthers());
+    }
+
+    // The back office's AutoMapper 8 needs .NET Framework: Mono's C# shell configures the static
+    // Mapper as Application_Start does and maps a pair that has no CreateMap.
+    [Fact]
+    public void TheBackOfficesMapper_MapsAPairWithoutACreateMapByName()
+    {
+        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
+        var script = Path.GetTempFileName();
+        File.WriteAllText(script, @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
+            var docTypes = new[] { new LanreVex.WebApi.Contracts.DocumentType { DocType = ""3000"", Name = ""Invoice"", Warehouse = ""MP"", CanFiscalize = true } };
+            foreach (var d in AutoMapper.Mapper.Map<System.Collections.Generic.List<LanreVex.BackOffice.Models.DocTypeViewModel>>(docTypes))
+                System.Console.WriteLine(d.Name + ""|"" + d.Warehouse + ""|"" + d.CanFiscalize);");
+        var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
+        shell.Environment["MONO_PATH"] = bin;
+        using var run = Process.Start(shell);
+        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
+        run.WaitForExit();
+
+        Assert.Equal("Invoice|MP|True", output.Trim());
     }
 }
