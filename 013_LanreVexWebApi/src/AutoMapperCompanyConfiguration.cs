@@ -18,6 +18,13 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.CompanyPrtTextB, o => o.MapFrom(s => s.AcCompanyPrtTextB))
                 .ForMember(d => d.FiscalServer, o => o.MapFrom(s => s.AcFiscalServer))
                 .ForMember(d => d.FiscalDate, o => o.MapFrom(s => s.AdFiscalDate));
+
+            // CompanyInfoSettings hands the company on to CompanyManager.Update, which takes only
+            // the sale method: derived from the VAT flag and the country code, as
+            // CompanySettingsV2Service does.
+            CreateMap<CompanySettings, THeSetSubj>(MemberList.None)
+                .ForMember(d => d.AcSuppSaleMet, o => o.MapFrom(s => WebApiDomain.Helpers.SaleMetHelper.GetSaleMet(s.IsVATObligee,
+                    s.CountryCode != null ? SELTATIX.Contracts.Enums.Localization.Parse(s.CountryCode) : default)));
         }
     }
 }

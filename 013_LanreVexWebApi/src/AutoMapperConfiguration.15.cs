@@ -136,5 +136,61 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(dest => dest.AcPinprefix, opt => opt.MapFrom(s => s.PinPrefix !=null ? s.PinPrefix : string.Empty))
             .ForMember(dest => dest.AcPaymentMethodId, opt => opt.MapFrom(s => s.PaymentMethodId != null? s.PaymentMethodId: string.Empty))
             .ForMember(dest => dest.AcPaymentMethodIdSupplier, opt => opt.MapFrom(s => s.PaymentMethodIdSupplier != null ? s.PaymentMethodIdSupplier : string.Empty));
+
+        // Imported partner row to entity (SubjectController and SubjectV2Controller import), with
+        // the member helpers of .35; the other columns go by name.
+        CreateMap<ImportSubject, THeSetSubj>(MemberList.None)
+            .ForMember(dest => dest.AcPin, MapImportPin)
+            .ForMember(dest => dest.AcPincodePrefix, MapImportPincodePrefix)
+            .ForMember(dest => dest.AcCode, MapImportCode)
+            .ForMember(dest => dest.AcVatcodePrefix, MapImportVatCodePrefix)
+            .ForMember(dest => dest.AcName2, MapImportName2)
+            .ForMember(dest => dest.AcAddress, MapImportAddress)
+            .ForMember(dest => dest.AcPost, MapImportPost)
+            .ForMember(dest => dest.AcCountry, MapImportCountry)
+            .ForMember(dest => dest.AcWayOfSale, MapImportWayOfSale)
+            .ForMember(dest => dest.AcSuppSaleMet, MapImportSuppSaleMet)
+            .ForMember(dest => dest.AcRegNo, MapImportRegNo)
+            .ForMember(dest => dest.AcPhone, MapImportPhone)
+            .ForMember(dest => dest.AcFax, MapImportFax);
+
+        // Excel row to import row: the same names. AcActive keeps its default "T".
+        CreateMap<ExcelImportSubjectData, ImportSubject>()
+            .IgnoreAllNonExisting();
+
+        // View row to table row for the updates that write the view's columns back. The related
+        // rows the view was read with are not written with it.
+        CreateMap<VHeSetSubj, THeSetSubj>(MemberList.None)
+            .ForMember(dest => dest.AcPostNavigation, opt => opt.Ignore())
+            .ForMember(dest => dest.AcPayerNavigation, opt => opt.Ignore())
+            .ForMember(dest => dest.AcPayMethodNavigation, opt => opt.Ignore());
+
+        // Bank accounts of a partner, from the table and from the view, with the member helpers of
+        // .35 (flags to bool; the view's names of the IBAN and UPN columns).
+        CreateMap<THeSetSubjBank, SubjectBank>()
+            .ForMember(dest => dest.AcActive, MapBankActive)
+            .ForMember(dest => dest.AcDefault, MapBankDefault)
+            .ForMember(dest => dest.AcBlocked, MapBankBlocked)
+            .IgnoreAllNonExisting();
+
+        CreateMap<VHeSetSubjBank, SubjectBank>()
+            .ForMember(dest => dest.AcActive, IgnoreViewBankFlag)
+            .ForMember(dest => dest.AcDefault, MapViewBankDefault)
+            .ForMember(dest => dest.AcBlocked, MapViewBankBlocked)
+            .ForMember(dest => dest.AcIbanPrefix, MapViewBankIbanPrefix)
+            .ForMember(dest => dest.AcIban, MapViewBankIban)
+            .ForMember(dest => dest.AcUpnreference, MapViewBankUpnReference)
+            .ForMember(dest => dest.AcUpnRfcode, MapViewBankUpnRfCode)
+            .IgnoreAllNonExisting();
+
+        // Lump contracts, under the names SubjectV2Controller writes them back with.
+        CreateMap<THeSetSubjBc, SubjectLumpContract>()
+            .ForMember(dest => dest.Contract, opt => opt.MapFrom(s => s.AcContractNo))
+            .ForMember(dest => dest.DateFrom, opt => opt.MapFrom(s => s.AdDateFrom))
+            .ForMember(dest => dest.DateTo, opt => opt.MapFrom(s => s.AdDateTo));
+
+        CreateMap<THeSetSubjCis, PaSubjectCis>();
+
+        CreateMap<THeSetSubjNace, PaSubjectNace>();
     }
 }

@@ -75,6 +75,11 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Surname, s => s.MapFrom(c => c.AcSurname))
                 .ForMember(d => d.DisplayName, s => s.MapFrom(c => c.AcAdditPersonMark));
 
+            // The contact as it stands, under its own names (SubjectContactController,
+            // EmployeeController's worker contact).
+            CreateMap<THeSetSubjContact, PaSubjectContact>()
+                .IgnoreAllNonExisting();
+
             // Items are mapped element by element, using the map registered for the element
             // types. The supplier's bill number goes to the document-1 number (Order).
             CreateMap<ReceivedBillUpdateData, InvoiceUpdateData>(MemberList.None)

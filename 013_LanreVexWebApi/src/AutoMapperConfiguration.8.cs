@@ -133,6 +133,26 @@ namespace LanreVex.WebApi
 					opt => opt.Ignore()
 				);
 
+			// The header's sums after a change of the order or of its lines (OrderV2Controller), under
+			// the names PaOrder has above.
+			CreateMap<VHeOrder, OrderChangeResponse>()
+				.ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.AnValue))
+				.ForMember(dest => dest.ForPay, opt => opt.MapFrom(s => s.AnForPay))
+				.ForMember(dest => dest.Discount, opt => opt.MapFrom(s => s.AnDiscount))
+				.ForMember(dest => dest.DiscountPercent, opt => opt.MapFrom(s => s.AnCalcDiscPrc))
+				.ForMember(dest => dest.VAT, opt => opt.MapFrom(s => s.AnVat))
+				.ForMember(dest => dest.CalcSum, opt => opt.MapFrom(s => s.AnCalcSum))
+				.ForMember(dest => dest.CurrencyValue, opt => opt.MapFrom(s => s.AnCurrValue))
+				.ForMember(dest => dest.CanFiscalize, opt => opt.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcFiscalDocs == "T" : false))
+				.IgnoreAllNonExisting();
+
+			// The result of creating a document from an order, with the member helpers of .35.
+			CreateMap<WebApiDomain.ProcedureModels.OrderCreateDocumentProcedureResponse, OrderCreateDocumentResponseData>()
+				.ForMember(dest => dest.Items, MapOrderCreateItems)
+				.ForMember(dest => dest.Success, MapOrderCreateSuccess)
+				.IgnoreAllNonExisting();
+			CreateMap<TransferStatistic, PaTransferStatistic>();
+
         }
     }
 }

@@ -29,6 +29,12 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Label, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.AcName2) ? s.AcSubject : s.AcName2.Trim()))
                 .ForMember(d => d.FormattedValue, opt => opt.Ignore());
 
+            // The same for the invoice form's lists of departments and warehouses.
+            CreateMap<VHeSetSubj, Contracts.v2.Move.MoveValueLabelDto<string>>()
+                .ForMember(d => d.Value, opt => opt.MapFrom(s => s.AcSubject))
+                .ForMember(d => d.Label, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.AcName2) ? s.AcSubject : s.AcName2.Trim()))
+                .ForMember(d => d.FormattedValue, opt => opt.Ignore());
+
             // Units of measure and cost drivers have no separate description, so the code serves
             // as both value and label.
             CreateMap<THeSetUm, ValueLabelDto>()

@@ -40,6 +40,28 @@ namespace LanreVex.WebApi
                                 s.AckeyNavigation.AcDocTypeNavigation.AcIsDoc.Trim(),
                                 s.AckeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt.Trim()) : null));
 
+            // Links between order lines (OrderV2Controller.GetOrderLinks), as the map above; the
+            // document type only where the linked order's type is loaded.
+            CreateMap<WebApiDomain.Models.THeLinkOrderItemOrderItem, PaConnectionDataPoc>()
+                .ForMember(opt => opt.AclnkkeyView, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcLnkKey)))
+                .ForMember(opt => opt.AckeyView, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.AcKey)))
+                .ForMember(opt => opt.Date, opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(opt => opt.TypeOfDocument, opt => opt.MapFrom(s =>
+                    s.AcLnkKeyNavigation != null && s.AcLnkKeyNavigation.AcDocTypeNavigation != null ?
+                        TypeOfDocumentHelper.GetTypeOfDocument(
+                            s.AcLnkKeyNavigation.AcDocTypeNavigation.AcSetOf.Trim(),
+                            s.AcLnkKeyNavigation.AcDocTypeNavigation.AcType.Trim(),
+                            s.AcLnkKeyNavigation.AcDocTypeNavigation.AcTypeOfDoc.Trim(),
+                            s.AcLnkKeyNavigation.AcDocTypeNavigation.AcIsDoc.Trim(),
+                            s.AcLnkKeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt.Trim()) :
+                        s.AcKeyNavigation != null && s.AcKeyNavigation.AcDocTypeNavigation != null ?
+                            TypeOfDocumentHelper.GetTypeOfDocument(
+                                s.AcKeyNavigation.AcDocTypeNavigation.AcSetOf.Trim(),
+                                s.AcKeyNavigation.AcDocTypeNavigation.AcType.Trim(),
+                                s.AcKeyNavigation.AcDocTypeNavigation.AcTypeOfDoc.Trim(),
+                                s.AcKeyNavigation.AcDocTypeNavigation.AcIsDoc.Trim(),
+                                s.AcKeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt.Trim()) : null));
+
             // Ackey and AckeyView are copied here without FormatAcKey, so keys from THeMove keep
             // their stored form, unlike the other two connection maps.
             CreateMap<WebApiDomain.Models.THeMove, PaConnectionDataPoc>()

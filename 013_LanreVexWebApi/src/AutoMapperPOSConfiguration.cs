@@ -62,6 +62,12 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.Isocitizenship, opt => opt.MapFrom(s => s.AcIsocitizenship))
                 .ReverseMap();
 
+            // The country look-ups (CountryV2Contoller), under the names of the PaCountry map above.
+            CreateMap<VHeSetCountry, CountryLookupItems>()
+                .ForMember(v => v.Country, opt => opt.MapFrom(s => s.AcCountry))
+                .ForMember(v => v.ISOCode, opt => opt.MapFrom(s => s.AcIsocode))
+                .ForMember(v => v.Citizenship, opt => opt.MapFrom(s => s.AcCitizenship));
+
 
             CreateMap<VHeSetCurrency, PaCurrency>()
                 .ForMember(v => v.Name, opt => opt.MapFrom(s => s.AcName))
