@@ -80,6 +80,13 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.AcSingleParent, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.SingleParent)));
             #endregion
             #endregion
+            // The daily plan's worker list (projected): the icon goes out as the record map above
+            // gives the profile photo, and as the work registration's worker lists give it.
+            CreateMap<THrPrsn, WorkersListResponse>()
+                .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcWorker))
+                .ForMember(dest => dest.RegNo, opt => opt.MapFrom(s => s.AcRegNo))
+                .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
+                .IgnoreAllNonExisting();
             // One-way map from the authorised personnel view, so no save path goes through it.
             // Unlike the record map, Citizenship here takes AcCountryCitizenship rather than
             // AcCitizenship, and Name is the first name only. Members not listed are left to AutoMapper's

@@ -43,6 +43,14 @@ namespace LanreVex.WebApi
                 .ForMember(p => p.RegistryBook, opt => opt.MapFrom(s => s.AcRegistryBook))
                 .ForMember(p => p.Type, opt => opt.MapFrom(s => s.AcType))
                 .ForAllMembers(opt => opt.Condition((s, d, m) => (m != null)));
+            // Municipalities from the table and from the view, under the names the municipality
+            // helpers of .35 pair them with.
+            CreateMap<THrSetMunicip, Contracts.PaMunicip>()
+                .ForMember(p => p.MunicipCode, opt => opt.MapFrom(s => s.AcMunicipCode))
+                .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName));
+            CreateMap<VHrSetMunicip, Contracts.PaMunicip>()
+                .ForMember(p => p.MunicipCode, opt => opt.MapFrom(s => s.AcMunicipCode))
+                .ForMember(p => p.Name, opt => opt.MapFrom(s => s.AcName));
 
 
             // Every field here resolves to non-null text because each is either coalesced to empty

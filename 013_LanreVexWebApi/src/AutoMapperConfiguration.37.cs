@@ -163,6 +163,16 @@ public partial class AutoMapperConfiguration : Profile
 		.ForMember(m => m.Value, opt => opt.MapFrom(s => s.AcPhone))
 		.ForMember(m => m.Note, opt => opt.MapFrom(s => s.AcNote))
 		.ForMember(m => m.Type, opt => opt.MapFrom(s => s.AcType));
+
+		// Back onto the contact row (the employee contact saves): the columns the map above reads.
+		_ = CreateMap<SubjectContactAddress, THeSetSubjContactAddress>(MemberList.None)
+		.ForMember(m => m.AnQid, opt => opt.MapFrom(s => s.AnQid))
+		.ForMember(m => m.AcSubject, opt => opt.MapFrom(s => s.Subject))
+		.ForMember(m => m.AnNo, opt => opt.MapFrom(s => s.AnNo))
+		.ForMember(m => m.AnSubNo, opt => opt.MapFrom(s => s.AnSubNo))
+		.ForMember(m => m.AcPhone, opt => opt.MapFrom(s => s.Value))
+		.ForMember(m => m.AcNote, opt => opt.MapFrom(s => s.Note))
+		.ForMember(m => m.AcType, opt => opt.MapFrom(s => s.Type));
 	}
 	#endregion
 

@@ -63,6 +63,24 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.ResponsiblePersonId, o => o.MapFrom(d => d.AnClerk))
                 .IgnoreAllNonExisting();
 
+            // The active cost centres of the time records' drop-down: the columns the view has,
+            // paired and shown as in the table map above.
+            CreateMap<VHeCostDrvActive, PaCostDrv>()
+                .ForMember(d => d.CostDrv, o => o.MapFrom(d => d.acCostDrv))
+                .ForMember(d => d.CostDrvView, o => o.MapFrom(d =>
+                    d.acCostDrv.Length == 13
+                        ? d.acCostDrv.Substring(0, 2) + "-"
+                          + d.acCostDrv.Substring(2, 4) + "-"
+                          + d.acCostDrv.Substring(6, 5) + "-"
+                          + d.acCostDrv.Substring(11, 2)
+                        : d.acCostDrv))
+                .ForMember(d => d.Name, o => o.MapFrom(d => d.acName))
+                .ForMember(d => d.Department, o => o.MapFrom(d => d.acDept))
+                .ForMember(d => d.Classif, o => o.MapFrom(d => d.acClassif))
+                .ForMember(d => d.Status, o => o.MapFrom(d => d.acStatus))
+                .ForMember(d => d.SuprCostDrv, o => o.MapFrom(d => d.acSuprCostDrv))
+                .IgnoreAllNonExisting();
+
             CreateMap<THeSetParam, PaSetParam>()
                 .ForMember(d => d.FillDeptFromCostDrv, o => o.MapFrom(d => d.AcFillDeptFromCostDrv.FlagToBoolean()))
                 .ForMember(d => d.FilterDeptForCostDrv, o => o.MapFrom(d => d.AcFilterDeptForCostDrv.FlagToBoolean()))

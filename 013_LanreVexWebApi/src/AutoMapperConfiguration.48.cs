@@ -63,6 +63,16 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(w => w.IsSaturday, opt => opt.MapFrom(w => w.AbSaturday))
             .ForMember(w => w.IsSunday, opt => opt.MapFrom(w => w.AbSunday))
             .ForMember(w => w.IsNightWork, opt => opt.MapFrom(w => w.AbNightWork));
+        // Back onto the view row that SaveWorkEntryTypeException checks and saves.
+        this.CreateMap<ContractModels.CalendarWorkEntryTypeException, DomainModels.VHrSetWorkEntryTypeForException>(MemberList.None)
+            .ForMember(w => w.AcSetOf, opt => opt.MapFrom(w => w.SetOf))
+            .ForMember(w => w.AcName, opt => opt.MapFrom(w => w.Name))
+            .ForMember(w => w.AnSetCalendarEntryTypeQid, opt => opt.MapFrom(w => w.SetCalendarEntryTypeQid))
+            .ForMember(w => w.AnQid, opt => opt.MapFrom(w => w.QId))
+            .ForMember(w => w.AbHoliday, opt => opt.MapFrom(w => w.IsHoliday))
+            .ForMember(w => w.AbSaturday, opt => opt.MapFrom(w => w.IsSaturday))
+            .ForMember(w => w.AbSunday, opt => opt.MapFrom(w => w.IsSunday))
+            .ForMember(w => w.AbNightWork, opt => opt.MapFrom(w => w.IsNightWork));
         // Only the GUID and the joined fields differ from a plain copy. The GUID goes out as a
         // string, and both document keys come from the related document, so AnDocument must be
         // loaded or the keys are empty. AnQid gives both Id and

@@ -110,8 +110,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.AcInsuredNo, opt => opt.MapFrom(s => s.InsuredNo))
             .ForMember(opt => opt.AcTypeName, opt => opt.MapFrom(s => s.TypeName));
 
-		// A one-way map: employment records are only read into EmployeeWorkExperience here, with
-		// no reverse map back to THrPrsnEmplRec.
+		// Employment records are read into EmployeeWorkExperience; the map below writes them back.
 		CreateMap<THrPrsnEmplRec, EmployeeWorkExperience>()
             .ForMember(opt => opt.Worker, opt => opt.MapFrom(p => p.AcWorker))
             .ForMember(opt => opt.Id, opt => opt.MapFrom(p => p.AnId))
@@ -133,5 +132,24 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.AddJobPosition, opt => opt.Ignore())
             .ForMember(opt => opt.AddTaxReduction, opt => opt.Ignore())
             .ForMember(opt => opt.SkipLosCalculation, opt => opt.Ignore());
+
+        // Back onto the employment record (WorkBook create, update and the service calculation):
+        // the columns the map above reads.
+        CreateMap<EmployeeWorkExperience, THrPrsnEmplRec>()
+            .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.Worker))
+            .ForMember(opt => opt.AnId, opt => opt.MapFrom(s => s.Id))
+            .ForMember(opt => opt.AnQId, opt => opt.MapFrom(s => s.QId))
+            .ForMember(opt => opt.AdBegin, opt => opt.MapFrom(s => s.Begin))
+            .ForMember(opt => opt.AdEnd, opt => opt.MapFrom(s => s.End))
+            .ForMember(opt => opt.AdTrialPeriodEnd, opt => opt.MapFrom(s => s.TrialPeriodEnd))
+            .ForMember(opt => opt.AcLOSType, opt => opt.MapFrom(s => s.LOSType))
+            .ForMember(opt => opt.AcLOS, opt => opt.MapFrom(s => s.LOS))
+            .ForMember(opt => opt.AcNote, opt => opt.MapFrom(s => s.Note))
+            .ForMember(opt => opt.AnStatus, opt => opt.MapFrom(s => s.Status))
+            .ForMember(opt => opt.AcBeneLOS, opt => opt.MapFrom(s => s.BeneLOS))
+            .ForMember(opt => opt.AcBeneLOSInc, opt => opt.MapFrom(s => s.BeneLOSInc))
+            .ForMember(opt => opt.AcEntranceCause, opt => opt.MapFrom(s => s.EntranceCause))
+            .ForMember(opt => opt.AcCeaseCause, opt => opt.MapFrom(s => s.CeaseCause))
+            .IgnoreAllNonExisting();
     }
 }

@@ -29,6 +29,32 @@ namespace LanreVex.WebApi
                 .ForMember(p => p.AnId, opt => opt.MapFrom(s => s.Id))
                 .ForMember(p => p.AcFinishedSchool, opt => opt.MapFrom(s => s.FinishedSchool));
 
+            // The history row back to the contract (EditEducationsHistory): the columns the map
+            // above writes.
+            CreateMap<WebApiDomain.Models.THrPrsnEduc, Contracts.EmployeeEducation>()
+                .ForMember(p => p.SchoolEducation, opt => opt.MapFrom(p => p.AcSchoolEducation))
+                .ForMember(p => p.ProfEduc, opt => opt.MapFrom(p => p.AcProfEduc))
+                .ForMember(p => p.ProfQual, opt => opt.MapFrom(p => p.AcProfQual))
+                .ForMember(p => p.DateFinished, opt => opt.MapFrom(p => p.AdDateFinished))
+                .ForMember(p => p.Performer, opt => opt.MapFrom(p => p.AcPerformer))
+                .ForMember(p => p.Note, opt => opt.MapFrom(p => p.AcNote))
+                .ForMember(p => p.Occup, opt => opt.MapFrom(p => p.AcOccup))
+                .ForMember(p => p.CodeP, opt => opt.MapFrom(p => p.AcCodeP))
+                .ForMember(p => p.CodeSrv, opt => opt.MapFrom(p => p.AcCodeSrv))
+                .ForMember(p => p.Qid, opt => opt.MapFrom(p => p.AnQid))
+                .ForMember(p => p.Worker, opt => opt.MapFrom(p => p.AcWorker))
+                .ForMember(p => p.Id, opt => opt.MapFrom(p => p.AnId))
+                .ForMember(p => p.FinishedSchool, opt => opt.MapFrom(p => p.AcFinishedSchool))
+                .IgnoreAllNonExisting();
+
+            // The education history view (projected): it carries only these columns.
+            CreateMap<WebApiDomain.Models.VHrPrsnEduc, Contracts.EmployeeEducation>()
+                .ForMember(p => p.ProfEduc, opt => opt.MapFrom(p => p.AcProfEduc))
+                .ForMember(p => p.Qid, opt => opt.MapFrom(p => p.AnQid))
+                .ForMember(p => p.Worker, opt => opt.MapFrom(p => p.AcWorker))
+                .ForMember(p => p.Id, opt => opt.MapFrom(p => p.AnId))
+                .IgnoreAllNonExisting();
+
             // Occup, ProfEduc, CodeP and CodeSrv are each mapped twice here. In AutoMapper the
             // later ForMember for a member replaces the earlier one, so the navigation names win
             // over the raw codes. If a navigation is not loaded, the expression yields null rather
@@ -129,6 +155,50 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.ContactAddresses, opt => opt.Ignore())
                 .ForMember(d => d.FamilyMembers, opt => opt.Ignore())
                 .ForMember(d => d.EmploymentStatuses, opt => opt.Ignore());
+
+            // Back onto a new employee row (EmployeeV2Controller.Create): the columns the map above
+            // reads, the flags through BooleanToFlag.
+            CreateMap<Contracts.v2.Employee, WebApiDomain.Models.THrPrsn>(MemberList.None)
+                .ForMember(d => d.AcWorker, opt => opt.MapFrom(s => s.Worker))
+                .ForMember(d => d.AcName, opt => opt.MapFrom(s => s.Name))
+                .ForMember(d => d.AcSurname, opt => opt.MapFrom(s => s.Surname))
+                .ForMember(d => d.AcBirthSurname, opt => opt.MapFrom(s => s.BirthSurname))
+                .ForMember(d => d.AcPost, opt => opt.MapFrom(s => s.Post))
+                .ForMember(d => d.AcStreet, opt => opt.MapFrom(s => s.Address))
+                .ForMember(d => d.AcCountry, opt => opt.MapFrom(s => s.Country))
+                .ForMember(d => d.AcRegNo, opt => opt.MapFrom(s => s.RegNo))
+                .ForMember(d => d.AcTaxId, opt => opt.MapFrom(s => s.TaxId))
+                .ForMember(d => d.AcVatcodePrefix, opt => opt.MapFrom(s => s.TaxIdPrefix))
+                .ForMember(d => d.AcUcn, opt => opt.MapFrom(s => s.IdentificationNumber))
+                .ForMember(d => d.AcEmploymentType, opt => opt.MapFrom(s => s.EmploymentType))
+                .ForMember(d => d.AcMiddleName, opt => opt.MapFrom(s => s.MiddleName))
+                .ForMember(d => d.AcPrefix, opt => opt.MapFrom(s => s.Prefix))
+                .ForMember(d => d.AcCity, opt => opt.MapFrom(s => s.Town))
+                .ForMember(d => d.AcCitizenship, opt => opt.MapFrom(s => s.Citizenship))
+                .ForMember(d => d.AcCountryCitizenship, opt => opt.MapFrom(s => s.CountryCitizenship))
+                .ForMember(d => d.AcSex, opt => opt.MapFrom(s => s.Gender))
+                .ForMember(d => d.AcDept, opt => opt.MapFrom(s => s.Department))
+                .ForMember(d => d.AcJob, opt => opt.MapFrom(s => s.Job))
+                .ForMember(d => d.AcBirthPost, opt => opt.MapFrom(s => s.BirthPlace))
+                .ForMember(d => d.AcCountryBirth, opt => opt.MapFrom(s => s.BirthCountry))
+                .ForMember(d => d.AdDateBirth, opt => opt.MapFrom(s => s.Birth))
+                .ForMember(d => d.AdDateEnter, opt => opt.MapFrom(s => s.Enter))
+                .ForMember(d => d.AdDateExit, opt => opt.MapFrom(s => s.Exit))
+                .ForMember(d => d.AcEmail, opt => opt.MapFrom(s => s.Email))
+                .ForMember(d => d.AcStatus, opt => opt.MapFrom(s => s.Status))
+                .ForMember(d => d.AcActive, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.Active)))
+                .ForMember(d => d.AcCarRegNo, opt => opt.MapFrom(s => s.VehicleRegistrationNumber))
+                .ForMember(d => d.AcCompanyCar, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.IsCompanyVehicle)))
+                .ForMember(d => d.AcCityBirth, opt => opt.MapFrom(s => s.BirthCity))
+                .ForMember(d => d.AcLocalization, opt => opt.MapFrom(s => s.Localization))
+                .ForMember(d => d.AnQid, opt => opt.MapFrom(s => s.Id))
+                .ForMember(d => d.AcHolidayLoc, opt => opt.MapFrom(s => s.HolidayLoc))
+                .ForMember(d => d.AcReligion, opt => opt.MapFrom(s => s.Religion))
+                .ForMember(d => d.AcZzzsnumber, opt => opt.MapFrom(s => s.Zzzsnumber))
+                .ForMember(d => d.AcSingleParent, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.SingleParent)))
+                .ForMember(d => d.AcMaritalStatus, opt => opt.MapFrom(s => s.MaritalStatus))
+                .ForMember(d => d.AdMaritalDate, opt => opt.MapFrom(s => s.MaritalDate))
+                .ForMember(d => d.AcNote, opt => opt.MapFrom(s => s.Note));
 
         }
     }

@@ -31,6 +31,12 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.DonePcs, opt => opt.MapFrom(s => (s.AnWoExItem != null && s.AnWoExItem.THfWoexItemWorks != null)? (decimal)s.AnWoExItem.THfWoexItemWorks.Where(x => x.AcResursId.Trim() == s.AcResursId.Trim()).Sum(p => p.AnQty)  : 0))
                 .ForMember(dest => dest.AcWorkers, opt => opt.MapFrom(s => s.VHfDailyPlanItems.Where(x => x.AcWokey == s.AnWoExItem.AcKey).Select(x => x.AcWorker).ToList()));
 
+            // WorkOrderOperation (Contract) - VHfDailyPlanItem (domain), projected: the view's
+            // columns without their prefixes.
+            CreateMap<VHfDailyPlanItem, WorkOrderOperation>(MemberList.None)
+                .ForMember(dest => dest.Qid, opt => opt.MapFrom(s => (int)(s.AnQid ?? 0)))
+                .ForMember(dest => dest.PlanTime, opt => opt.MapFrom(s => (decimal)s.AnPlanTime));
+
         }
     }
 }

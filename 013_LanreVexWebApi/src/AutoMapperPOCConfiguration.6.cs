@@ -22,6 +22,10 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Label, opt => opt.MapFrom(s => string.IsNullOrEmpty(s.AcName2) ? string.Empty : s.AcName2.Trim()))
                 .ForMember(d => d.FormattedValue, opt => opt.Ignore());
 
+            // The department lists of the v1 controllers: the view's columns under the same names.
+            CreateMap<VHeSubjDeptLook, Contracts.PaDepartment>()
+                .IgnoreAllNonExisting();
+
             // An empty or null AcName2 makes the label repeat AcSubject, so the list never shows a
             // blank entry.
             CreateMap<VHeSetSubj, ValueLabelDto>()

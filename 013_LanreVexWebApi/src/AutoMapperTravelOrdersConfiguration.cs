@@ -248,6 +248,9 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Name, o => o.MapFrom(s => s.AcName))
                 .ForMember(d => d.Note, o => o.MapFrom(s => s.AcNote))
                 .ReverseMap();
+
+            // The report position of the 3CC report: the view's columns under the same names.
+            CreateMap<VHrTrvlReportPoz, TravelReportPosition>();
         }
     }
 }

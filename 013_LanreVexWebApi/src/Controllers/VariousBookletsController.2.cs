@@ -49,7 +49,7 @@ namespace LanreVex.WebApi.Controllers
                 var tHrPrsnAddDoc = _tHrPrsnAddDocManager.Add(_mapper.Map<THrPrsnAddDoc>(model));
                 _unitOfWork.Save();
 
-                return _mapper.Map<EmployeeVariousBookletData>(_vHrPrsnAddDocManager.Get(tHrPrsnAddDoc.AcWorker, tHrPrsnAddDoc.AnQid));
+                return _mapper.Map<EmployeeVariousBookletData>(_vHrPrsnAddDocManager.Get(tHrPrsnAddDoc.AcWorker, tHrPrsnAddDoc.AnQid).FirstOrDefault());
             }
             catch (Exception)
             {

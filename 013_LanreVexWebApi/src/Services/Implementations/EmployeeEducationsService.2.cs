@@ -126,7 +126,7 @@ namespace LanreVex.WebApi.Services.Implementations
 
             // The employee is re-read by Worker after the update, so the response shows the stored
             // state rather than the input.
-            var updatedEducation = _mapper.Map<EmployeeEducation>(_tHRPrsnManager.GetById(education.Worker));
+            var updatedEducation = _mapper.ProjectTo<EmployeeEducation>(_tHRPrsnManager.GetById(education.Worker)).FirstOrDefault();
 
             return StatusResponse.Ok(updatedEducation);
         }
