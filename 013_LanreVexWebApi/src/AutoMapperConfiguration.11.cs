@@ -18,6 +18,13 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.AcPacking, opt => opt.MapFrom(s => s.AcPacking))
                 .ForMember(x => x.Count, opt => opt.MapFrom(s => s.AnQty));
 
+            // AssPackController.Create: the item, the packaging and its quantity go to the
+            // columns the SetAssPackCount map reads them from; Name has no column here.
+            CreateMap<PaAssPack, THeSetAssPack>(MemberList.None)
+                .ForMember(x => x.AcIdent, opt => opt.MapFrom(s => s.Ident))
+                .ForMember(x => x.AcPacking, opt => opt.MapFrom(s => s.Packing))
+                .ForMember(x => x.AnQty, opt => opt.MapFrom(s => s.Quantity));
+
             // Each packaging field takes the Count of the first AssPacks entry whose AcPacking
             // equals the given literal exactly; matching is case-sensitive, and duplicates after
             // the first are ignored. Inside a mapping expression AutoMapper treats a missing entry
@@ -111,6 +118,18 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.AcSerialnoDueType, opt => opt.MapFrom(s => s.SerialnoDueType))
                 .ForMember(x => x.AcDateDue, opt => opt.MapFrom(s => s.DateDue ? "T" : "F"))
                 .ForMember(x => x.AnMonthDue, opt => opt.MapFrom(s => s.MonthDue))
+                .IgnoreAllNonExisting();
+
+            // The product import (SetItemV2Controller.ProcessedProducts reads the Excel rows,
+            // SetItemController.ImportProducts writes them): the members carry the item's column
+            // names, so they map by name.
+            CreateMap<ExcelImportProductData, ImportProduct>()
+                .IgnoreAllNonExisting();
+            CreateMap<ImportProduct, THeSetItem>(MemberList.None);
+            CreateMap<ExcelImportProductContractPricesData, ImportProductContractPrice>()
+                .IgnoreAllNonExisting();
+
+            CreateMap<THeSetItemSnt, SetItemSnt>()
                 .IgnoreAllNonExisting();
         }
     }

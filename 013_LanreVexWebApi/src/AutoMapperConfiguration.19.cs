@@ -23,6 +23,14 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(s => s.InterCode, opt => opt.MapFrom(s => s.AcInterUm))
             ;
 
+        // MeasurementUnitController.Create writes the unit back under the columns the map above
+        // reads.
+        CreateMap<PaMeasurementUnit, THeSetUm>(MemberList.None)
+            .ForMember(s => s.AcUm, opt => opt.MapFrom(s => s.Id))
+            .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.Name))
+            .ForMember(s => s.AcInterUm, opt => opt.MapFrom(s => s.InterCode))
+            ;
+
         // The item-type code feeds both Id and the composite Name.
         CreateMap<THeSetItemType, PaSetItemType>()
             .ForMember(s => s.Id, opt => opt.MapFrom(s => s.AcSetOfItem))
@@ -30,6 +38,17 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(s => s.Type, opt => opt.MapFrom(s => s.AcType))
             .ForMember(s => s.FullView, opt => opt.Ignore())
             ;
+
+        // SetItemTypeController.Create: Name is the plain name here, as Update stores it.
+        CreateMap<PaSetItemType, THeSetItemType>(MemberList.None)
+            .ForMember(s => s.AcSetOfItem, opt => opt.MapFrom(s => s.Id))
+            .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.Name))
+            .ForMember(s => s.AcType, opt => opt.MapFrom(s => s.Type))
+            ;
+
+        // Customs tariffs: contract and table share the column names.
+        CreateMap<THeSetCustTariff, PaCustTariff>()
+            .ReverseMap();
 
     }
 }

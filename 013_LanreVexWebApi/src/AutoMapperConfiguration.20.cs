@@ -24,6 +24,9 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.AcVerified, opt => opt.MapFrom(s => s.Verified))
                 .ForMember(s => s.AcStatus, opt => opt.MapFrom(s => s.Status))
                 .IgnoreAllNonExisting();
+
+            // The price-change settings of a document type share the table's column names.
+            CreateMap<TPaSetDocTypePrCh, PaSetDocTypePrCh>();
             #endregion
 
             #region DocumentItemCategory
@@ -50,6 +53,17 @@ namespace LanreVex.WebApi
             .ForMember(s => s.FiscalCode, opt => opt.MapFrom(s => (!string.IsNullOrEmpty(s.AcFiscalCode) ? s.AcFiscalCode.Trim() : string.Empty)))
             .ForMember(s => s.Active, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)))
             .ForMember(s => s.NameFisk, opt => opt.MapFrom(s => s.AcNameFisk));
+
+            CreateMap<PaTax, THeSetTax>(MemberList.None)
+            .ForMember(s => s.AcVatcode, opt => opt.MapFrom(s => s.VATCode))
+            .ForMember(s => s.AnVat, opt => opt.MapFrom(s => s.VAT))
+            .ForMember(s => s.AcName, opt => opt.MapFrom(s => s.Name))
+            .ForMember(s => s.AcEDocument, opt => opt.MapFrom(s => s.EDocument))
+            .ForMember(s => s.AcStatement, opt => opt.MapFrom(s => s.Statement))
+            .ForMember(s => s.AcVatcalcReceiver, opt => opt.MapFrom(s => s.VatcalcReceiver))
+            .ForMember(s => s.AcFiscalCode, opt => opt.MapFrom(s => s.FiscalCode))
+            .ForMember(s => s.AcActive, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.Active.GetValueOrDefault())))
+            .ForMember(s => s.AcNameFisk, opt => opt.MapFrom(s => s.NameFisk));
             #endregion
             
             #region Invoice 

@@ -49,6 +49,12 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Name, memberMaps.MapGranuleName)
                 .ForMember(d => d.UserId, memberMaps.MapGranuleUserId)
                 .ForMember(d => d.AnQid, s => s.Ignore());
+
+            // The balance report types (BalancesController.GetBalanceTypes), by the member maps of
+            // the report record.
+            CreateMap<THeFinReport, PaFinReport>()
+                .ForMember(d => d.Id, memberMaps.MapFinReportBalanceOfAcct)
+                .ForMember(d => d.Name, memberMaps.MapFinReportName);
             // A null TaxNumber is stored as an empty string rather than null, so the tax column
             // always gets a value. AcActive and AcPaWeb go through BooleanHelper, so their stored
             // form is whatever flag format that helper produces. Keep it in step with

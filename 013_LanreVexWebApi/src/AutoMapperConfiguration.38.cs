@@ -101,6 +101,28 @@ namespace LanreVex.WebApi
                     ? s.AcMunicipCodeNavigation.AcName 
                     : string.Empty));
 
+            // The post code row itself, as the lookup view's map reads it (PostV2Controller.Create);
+            // the region is the row's own column, the municipality name comes from its navigation.
+            CreateMap<THeSetPostCode, PaPost>()
+                .ForMember(s=>s.Post, c=>c.MapFrom(s=>
+                    !String.IsNullOrEmpty(s.AcPost) 
+                        ? s.AcPost.Trim() 
+                        : String.Empty))
+                .ForMember(s=>s.Name, c=>c.MapFrom(s=>
+                    !String.IsNullOrEmpty(s.AcName) 
+                        ? s.AcName.Trim() 
+                        : String.Empty))
+                .ForMember(s=>s.Region, c=>c.MapFrom(s=>s.AcRegion))
+                .ForMember(s=>s.MunicipId, c=>c.MapFrom(s=>s.AcMunicipCode))
+                .ForMember(s=>s.Municip, c=>c.MapFrom(s=>s.AcMunicipCodeNavigation != null 
+                    ? s.AcMunicipCodeNavigation.AcName 
+                    : string.Empty));
+            CreateMap<PaPost, THeSetPostCode>(MemberList.None)
+                .ForMember(s=>s.AcPost, c=>c.MapFrom(s=>s.Post))
+                .ForMember(s=>s.AcName, c=>c.MapFrom(s=>s.Name))
+                .ForMember(s=>s.AcRegion, c=>c.MapFrom(s=>s.Region))
+                .ForMember(s=>s.AcMunicipCode, c=>c.MapFrom(s=>s.MunicipId));
+
             // Acvalue is sent as text built with ToString() under the current culture, so the
             // decimal separator follows the server culture; changing the target type or culture
             // changes the transmitted format. AcType becomes Type.

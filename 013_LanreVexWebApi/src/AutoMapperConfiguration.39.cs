@@ -72,6 +72,11 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.CalcPackQty, o => o.MapFrom(d => d.AcCalcPackQty.FlagToBoolean()))
                 .ReverseMap();
 
+            // The second parameter row and the sales-fill row share the contracts' member names.
+            CreateMap<THeSetParam2, PaSetParam2>();
+            CreateMap<THeSetFillSales, PaFillSales>()
+                .IgnoreAllNonExisting();
+
             // A missing or empty second name or superior name is returned as an empty string
             // rather than null.
             CreateMap<WebApiDomain.Models.ThrJob, Job>()

@@ -272,5 +272,11 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(opt => opt.UserId, s => s.MapFrom(s => s.AnUserId));
 
         #endregion
+
+        // Fixed asset types (FixedAssetsController.GetFixedAssetStatusTypes): the type row holds
+        // only its code, read as the THeFa map reads AcSetOf.
+        CreateMap<THeSetFatypes, FixedAssetStatusType>()
+            .ForMember(opt => opt.SetOf, s => s.MapFrom(s => s.AcSetOf))
+            .IgnoreAllNonExisting();
     }
 }

@@ -55,6 +55,12 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.Label, MemberMaps.Instance.MapPayRefTemplateLabel)
                 .ForMember(dest => dest.FormattedValue, opt => opt.Ignore());
 
+            // The same pair for MoveController's form filters.
+            CreateMap<VHeSetPayRefTemplate, Contracts.v2.Move.MoveValueLabelDto<string>>()
+                .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.AcCode))
+                .ForMember(dest => dest.Label, opt => opt.MapFrom(src => src.AcCode.Trim()))
+                .ForMember(dest => dest.FormattedValue, opt => opt.Ignore());
+
 
             CreateMap<VHeSetSubj, ReceivedBillDriverDto>()
                 .ForMember(s => s.DriverName, opt => opt.MapFrom(x => x.AcSubject))
@@ -69,6 +75,25 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.Acstatement))
                 .ForMember(dest => dest.FormattedValue, opt => opt.Ignore())
                 .ReverseMap();
+
+            CreateMap<THeSetDocText, Contracts.v2.Move.MoveValueLabelDto<string>>()
+                .ForMember(dest => dest.Label, opt => opt.MapFrom(src => src.Acname))
+                .ForMember(dest => dest.Value, opt => opt.MapFrom(src => src.Acstatement))
+                .ForMember(dest => dest.FormattedValue, opt => opt.Ignore());
+
+            // DocTextController: the members under the columns its Update writes them to. A
+            // document type's text link carries only the statement code.
+            CreateMap<THeSetDocText, PaDocText>()
+                .ForMember(dest => dest.Statement, opt => opt.MapFrom(src => src.Acstatement))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(src => src.Acname))
+                .ForMember(dest => dest.Description, opt => opt.MapFrom(src => src.AcDesc))
+                .ForMember(dest => dest.Active, opt => opt.MapFrom(src => src.AcActive))
+                .ReverseMap();
+            CreateMap<TPaSetDocTypeText, PaDocText>()
+                .ForMember(dest => dest.Statement, opt => opt.MapFrom(src => src.AcStatement))
+                .ForMember(dest => dest.Name, opt => opt.Ignore())
+                .ForMember(dest => dest.Description, opt => opt.Ignore())
+                .ForMember(dest => dest.Active, opt => opt.Ignore());
 
 
 
@@ -113,6 +138,10 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AcDelivery))
                 .ForMember(d => d.Label, opt => opt.MapFrom((src, dest) => src.AcDelivery))
                 .ForMember(d => d.FormattedValue, opt => opt.Ignore());
+
+            // Delivery methods: contract and table share the column names.
+            CreateMap<THeSetDelMet, PaDeliveryType>()
+                .ReverseMap();
 
             CreateMap<VPaSysUsersSelect, ValueLabelDto<string>>()
                 .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AnUserId.ToString()))

@@ -35,6 +35,10 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Value, opt => opt.MapFrom(s => s.AcUm))
                 .ForMember(d => d.Label, opt => opt.MapFrom(s => s.AcUm))
                 .ForMember(d => d.FormattedValue, opt => opt.Ignore());
+            CreateMap<THeSetUm, Contracts.v2.Move.MoveValueLabelDto<string>>()
+                .ForMember(d => d.Value, opt => opt.MapFrom(s => s.AcUm))
+                .ForMember(d => d.Label, opt => opt.MapFrom(s => s.AcUm))
+                .ForMember(d => d.FormattedValue, opt => opt.Ignore());
 
             CreateMap<THeCostDrv, ValueLabelDto>()
                 .ForMember(d => d.Value, opt => opt.MapFrom(s => s.AcCostDrv))

@@ -68,6 +68,30 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.SlipType, opt => opt.MapFrom(s => s.AcSlipType))
                 .ForMember(opt => opt.Icon, opt => opt.MapFrom(s => s.AcIcon));
 
+            // PaymentMethodV2Controller and DocumentTypeController: the members of the map above,
+            // and the active flag, both ways.
+            CreateMap<WebApiDomain.Models.VHeSetPayMet, PaPaymentMethod>()
+                .ForMember(opt => opt.PaymentMethod, opt => opt.MapFrom(s => s.AcPayMethod))
+                .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(opt => opt.SetOf, opt => opt.MapFrom(s => s.AcSetOf))
+                .ForMember(opt => opt.FiscalGroupMn, opt => opt.MapFrom(s => s.AcFiscalGroupMn))
+                .ForMember(opt => opt.FiscalGroup, opt => opt.MapFrom(s => s.AcFiscalGroup))
+                .ForMember(opt => opt.PaymentType, opt => opt.MapFrom(s => s.AcPaymentType))
+                .ForMember(opt => opt.SlipType, opt => opt.MapFrom(s => s.AcSlipType))
+                .ForMember(opt => opt.Icon, opt => opt.MapFrom(s => s.AcIcon))
+                .ForMember(opt => opt.Active, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcActive)))
+                .IgnoreAllNonExisting();
+            CreateMap<PaPaymentMethod, WebApiDomain.Models.VHeSetPayMet>(MemberList.None)
+                .ForMember(opt => opt.AcPayMethod, opt => opt.MapFrom(s => s.PaymentMethod))
+                .ForMember(opt => opt.AcName, opt => opt.MapFrom(s => s.Name))
+                .ForMember(opt => opt.AcSetOf, opt => opt.MapFrom(s => s.SetOf))
+                .ForMember(opt => opt.AcFiscalGroupMn, opt => opt.MapFrom(s => s.FiscalGroupMn))
+                .ForMember(opt => opt.AcFiscalGroup, opt => opt.MapFrom(s => s.FiscalGroup))
+                .ForMember(opt => opt.AcPaymentType, opt => opt.MapFrom(s => s.PaymentType))
+                .ForMember(opt => opt.AcSlipType, opt => opt.MapFrom(s => s.SlipType))
+                .ForMember(opt => opt.AcIcon, opt => opt.MapFrom(s => s.Icon))
+                .ForMember(opt => opt.AcActive, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.Active)));
+
             // Only the description is trimmed; statement code and name are copied as stored. A
             // null AcDesc throws.
             CreateMap<WebApiDomain.Models.THeSetDocText, StatementDto>()

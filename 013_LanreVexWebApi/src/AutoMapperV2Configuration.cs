@@ -227,6 +227,12 @@ public partial class AutoMapperV2Configuration : Profile
 
         CreateMap<ProdStTreeViewModel, ProdStTree>()
             .ReverseMap();
+
+        // A line of the product structure (SetProdStController.Create) under the table's names;
+        // the tree's computed members have no column.
+        CreateMap<THeSetProdSt, ProdStTree>()
+            .IgnoreAllNonExisting()
+            .ReverseMap();
     }
 
     private void CompanySettings()

@@ -24,13 +24,13 @@ namespace LanreVex.WebApi.Controllers.Poc.Tax
 
         [HttpGet]
         [Route("list")]
-        public List<TaxBasicDto> TaxList()
+        public List<Contracts.v2.Tax.TaxBasicDto> TaxList()
         {
             // The manager receives only whether the user's localization is Croatian, so every
             // other country gets the same tax list.
             var taxList = _taxManager.Get(UserClaimsHelper.Localization(User) == Localization.Code.HR);
 
-            return _mapper.ProjectTo<TaxBasicDto>(taxList).ToList();
+            return _mapper.ProjectTo<Contracts.v2.Tax.TaxBasicDto>(taxList).ToList();
         }
     }
 
