@@ -118,6 +118,16 @@ namespace LanreVex.Tests
             Assert.Contains("\"UserName\":\"ana\"", line);
         }
 
+        // TaxController.Create stores the contract it is sent as the tax's row.
+        [Fact]
+        public void ACreateRouteMapsItsContractOntoTheEntity()
+        {
+            using var host = BuildHost();
+            var tax = host.Services.GetRequiredService<AutoMapper.IMapper>().Map<THeSetTax>(new PaTax { VATCode = "S", VAT = 22, Name = "Standard", FiscalCode = "A", Active = true });
+
+            Assert.Equal(("S", 22m, "Standard", "A", "T"), (tax.AcVatcode, tax.AnVat, tax.AcName, tax.AcFiscalCode, tax.AcActive));
+        }
+
         // The back office sends each step of its login as a record to PUT /api/Log/.
         [Fact]
         public async Task ALogRecordPutToTheLogRouteIsWritten()
