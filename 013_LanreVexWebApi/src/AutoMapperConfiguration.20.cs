@@ -94,6 +94,25 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.ClassificationId, opt => opt.MapFrom(s => s.ClassificationId))
                 .ForMember(s => s.documentSubject, opt => opt.MapFrom(s => s.Worker))
                 .ForMember(s => s.DocumentMetaData, opt => opt.Ignore());
+            // Onto the document row PAAS made from the request above (ManageAttachments of the
+            // travel order controllers): the members that request sends, under the columns
+            // PaDocument->TMnDocuments writes them to; the row's key stays as stored.
+            CreateMap<TravelOrder, WebApiDomain.Models.DocumentSystem.TMnDocuments>()
+                .ForMember(s => s.AcDocType, opt => opt.MapFrom(s => s.DocTypeDMS))
+                .ForMember(s => s.AnClassificationQid, opt => opt.MapFrom(s => s.ClassificationId))
+                .ForMember(s => s.AcSubject, opt => opt.MapFrom(s => s.Worker))
+                .ForMember(s => s.AdDate, opt => opt.MapFrom(s => s.Date))
+                .ForMember(s => s.AcKey, opt => opt.Ignore())
+                .IgnoreAllNonExisting();
+            CreateMap<CreateAttachmentPaasError, CreateAttachmentError>();
+            // The database name is passed to RunWorkflowForDocuments on its own.
+            CreateMap<SelectedDocumentationDocument, WorkflowForDocumentItems>()
+                .IgnoreAllNonExisting();
+            // A workflow run by its identifier answers with one instance key, which
+            // RunDocumentWorkflow reads from WorkflowInstanceKeys.
+            CreateMap<SendEInvoiceResponse, WorkflowForDocumentResponse>()
+                .ForMember(s => s.WorkflowInstanceKeys, opt => opt.MapFrom(s => s.WorkflowInstanceKey))
+                .IgnoreAllNonExisting();
             #endregion
 
             #region CashRegJournal

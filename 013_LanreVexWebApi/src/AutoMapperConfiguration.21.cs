@@ -44,6 +44,10 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.AcName))
                 .ForMember(opt => opt.PayMethod, opt => opt.MapFrom(s => s.AcPayMethod));
 
+            // The journal for print of one cash register, its header by the map above.
+            CreateMap<JournalForPrint, JournalForPrintResult>();
+            CreateMap<JournalItem, JournalItemResult>();
+
             // Empty or null messages are dropped, so Errors is empty exactly when
             // Success is true. For example, FiscErrors "x" with a null ErrorMessage gives ["x"]
             // and Success false.

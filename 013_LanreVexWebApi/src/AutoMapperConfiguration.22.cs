@@ -35,6 +35,12 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.DocType, s => s.Ignore());
             CreateMap<MediaResponse, FiscalPrinterMediaResponse>();
             CreateMap<MediaRequest, FiscalPrinterMediaRequest>();
+            CreateMap<FiscalPrinterMediaResponse, MediaResponse>();
+            CreateMap<InvoiceFiscalizationPrintersResponsesRequest, FiscalPrintersResponsesRequest>();
+            CreateMap<FiscalPrintersResponsesResponse, InvoiceFiscalizationPrintersResponsesResponse>();
+            // The printer's supported methods are the names of its commands.
+            CreateMap<DocTypeSupportedMethodsResponse, DocTypeSupportedMethods>()
+                .ForMember(opt => opt.SupportedMethods, s => s.MapFrom(s => s.Commands.Select(c => c.CommandName)));
             CreateMap<CertificateRequest, UploadCertificateRequest>()
                 .ForMember(opt => opt.Content, s => s.MapFrom(s => s.File));
             // Here Errors is always built by concatenation, so with no errors it is a single space
@@ -53,6 +59,7 @@ namespace LanreVex.WebApi
             CreateMap<RegisterWorkplaceCashResponse, WorkPlaceCashResponse>()
                 .ForMember(opt => opt.IsSuccessful, s => s.MapFrom(s => s.Result))
                 .ForMember(opt => opt.Errors, s => s.MapFrom(s => s.Result ? null : s.Warnings + " " + s.Error));
+            CreateMap<WorkPlaceCashRequest, RegisterWorkPlaceCashRequest>();
 
             //fiscal work places
             CreateMap<THeFiscalWorkPlace, PaFiscalWorkPlace>()

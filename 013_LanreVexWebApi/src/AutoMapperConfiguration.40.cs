@@ -59,6 +59,21 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.InvoiceNumber, opt => opt.Ignore())
                 .ForMember(opt => opt.InvoiceDate, opt => opt.Ignore());
 
+            // The invoice lines of the performed tasks, under the columns SaveChronosItems writes
+            // them to; no column carries the invoice date.
+            _ = CreateProjection<THeChronosItem, PerformedTaskChronosItemModel>()
+                .ForMember(opt => opt.PerformedTaskChronosItemId,
+                        opt => opt.MapFrom(s => s.AnId))
+                .ForMember(opt => opt.InvoiceId,
+                        opt => opt.MapFrom(s => s.AcLinkDoc))
+                .ForMember(opt => opt.InvoiceTotalAmount,
+                        opt => opt.MapFrom(s => s.AnBalance ?? 0))
+                .ForMember(opt => opt.UserId,
+                        opt => opt.MapFrom(s => s.AnUserIns ?? 0))
+                .ForMember(opt => opt.ParticipantId,
+                        opt => opt.MapFrom(s => s.AnIdToDo))
+                .ForMember(opt => opt.InvoiceDate, opt => opt.Ignore());
+
             // Status codes are exposed together with their display names.
             _ = CreateProjection<THeCostDrvStatus, CostDrvStatus>()
                 .ForMember(opt => opt.Status,

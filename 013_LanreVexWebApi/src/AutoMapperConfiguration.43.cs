@@ -27,6 +27,14 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.AcSubject, o => o.MapFrom(s => s.Subject))
                 .ForMember(d => d.AcIcon, o => o.MapFrom(s => s.Icon));
 
+            // The mailboxes to import, through the member maps AutoMapperConfiguration holds for them.
+            var memberMaps = new MemberMaps();
+            CreateMap<LanreVex.WFApi.Contracts.ImportMailbox, ImportMailboxData>()
+                .ForMember(d => d.Marked, memberMaps.MapImportMarked)
+                .ForMember(d => d.Name, memberMaps.MapImportName)
+                .ForMember(d => d.Subject, memberMaps.MapImportSubject)
+                .ForMember(d => d.Icon, memberMaps.MapImportIcon);
+
             // This map and the next are hand-written mirrors; a field renamed on one side must be
             // changed in both, since convention mapping cannot pair the prefixed names like AcName
             // with Name.
@@ -55,6 +63,30 @@ namespace LanreVex.WebApi
             CreateMap < LanreVex.WFApi.Contracts.GetImportWorkDefinitionResponse, ImportWorkDefinitionResponse> ()
            .ForMember(d => d.WorkflowDefinitionGroup, o => o.MapFrom(s => s.TbWorkflowDefinitionGroup))
            .ForMember(d => d.Localization, o => o.MapFrom(s => s.TbLocalization));
+
+            CreateMap<LanreVex.WFApi.Contracts.GetImportClassificationResponse, ImportClassificationResponse>()
+                .ForMember(d => d.ClassificationGroup, o => o.MapFrom(s => s.TbClassificationGroup))
+                .ForMember(d => d.Localization, o => o.MapFrom(s => s.TbLocalization));
+
+            CreateMap<LanreVex.WFApi.Contracts.ImportClassificationGroup, ClassificationGroup>();
+
+            CreateMap<ClassificationImport, Classification>()
+                .IgnoreAllNonExisting();
+
+            CreateMap<Classification, ClassificationImport>();
+
+            CreateMap<TPaWorkflowDefinition, PaWorkflowDefinition>()
+                .ForMember(d => d.Id, memberMaps.MapWorkflowDefinitionId)
+                .ForMember(d => d.Workflow, memberMaps.MapWorkflowDefinitionWorkflow)
+                .ForMember(d => d.Name, memberMaps.MapWorkflowDefinitionName)
+                .ForMember(d => d.Note, memberMaps.MapWorkflowDefinitionNote)
+                .ForMember(d => d.Identify, memberMaps.MapWorkflowDefinitionIdentify);
+
+            CreateMap<TPaWorkflowDefinition, WorkflowDefinitionListItem>()
+                .ForMember(d => d.Id, memberMaps.MapWorkflowListItemId)
+                .ForMember(d => d.Name, memberMaps.MapWorkflowListItemName)
+                .ForMember(d => d.Note, memberMaps.MapWorkflowListItemNote)
+                .ForMember(d => d.Identify, memberMaps.MapWorkflowListItemIdentify);
 
             // Value is filled from AnPriceTo only; there is no AnPriceAbove mapping in this pair.
             CreateMap<ImportDailyWage, ImportDailyWageData>()

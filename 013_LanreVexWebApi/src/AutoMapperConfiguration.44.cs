@@ -71,6 +71,10 @@ namespace LanreVex.WebApi
                 ForMember(dest => dest.ParallelCurrency, opt => opt.MapFrom(s => s.AcParallelCurr)).
                 ForMember(dest => dest.ParallelPaymentMethod, opt => opt.MapFrom(s => s.AcPayMetInParallelCurr)).
                 ReverseMap();
+
+            CreateMap<PreparePantheonModel, AuWa.PreparePantheonRequest>();
+
+            CreateMap<LogModel, LogModelOut>();
             #endregion
             #region Contracts <--> AuMo
 
@@ -98,6 +102,30 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.BnkAcctNo, opt => opt.MapFrom(s => s.AcBnkAcctNo))
                 .ForMember(dest => dest.DespatchDocRef, opt => opt.MapFrom(s => s.AcDespatchDocRef))
                 .ReverseMap();
+
+            CreateMap<AuMo.TPaSetFiscalCounter, FiscalCounterModel>()
+                .ForMember(dest => dest.Year, opt => opt.MapFrom(s => s.AnYear))
+                .ForMember(dest => dest.Type, opt => opt.MapFrom(s => s.AnType))
+                .ForMember(dest => dest.StartFrom, opt => opt.MapFrom(s => s.AnStartFrom))
+                .ReverseMap();
+
+            // The settings are saved by name and document type (SettingsController), so the row's
+            // id stays as stored when a setting is written onto it.
+            CreateMap<AuMo.TRwComConfiguration, SELTATIXSetting>()
+                .ForMember(dest => dest.ConfigurationId, opt => opt.MapFrom(s => s.anConfiguration_id))
+                .ForMember(dest => dest.DocType, opt => opt.MapFrom(s => s.acDocType))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.acName))
+                .ForMember(dest => dest.TextValue, opt => opt.MapFrom(s => s.acText_value))
+                .ForMember(dest => dest.VersionUts, opt => opt.MapFrom(s => s.adVersion_uts))
+                .ReverseMap()
+                .ForMember(dest => dest.anConfiguration_id, opt => opt.Ignore());
+
+            CreateMap<AuMo.TPaUserTemplate, UserTemplateData>();
+
+            // VMnDefault declares no column yet; the members take the view's columns of the same
+            // names once it does.
+            CreateMap<AuMo.VMnDefault, Defaults>()
+                .IgnoreAllNonExisting();
 
             #endregion
         }

@@ -98,6 +98,29 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.acValue, opt => opt.MapFrom(s => s.Value))
                 .ForMember(opt => opt.acWfVariable, opt => opt.MapFrom(s => s.WfVariable))
                 .IgnoreAllNonExisting();
+
+            // Back from the WF API: the "ac" members as above, the order and importance from
+            // their "an" members.
+            CreateMap<TaskTypeVariables, PaTaskVariable>()
+                .ForMember(opt => opt.Data, opt => opt.MapFrom(s => s.acData))
+                .ForMember(opt => opt.Group, opt => opt.MapFrom(s => s.acGroup))
+                .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.acName))
+                .ForMember(opt => opt.Source, opt => opt.MapFrom(s => s.acSource))
+                .ForMember(opt => opt.Value, opt => opt.MapFrom(s => s.acValue))
+                .ForMember(opt => opt.WfVariable, opt => opt.MapFrom(s => s.acWfVariable))
+                .ForMember(opt => opt.Order, opt => opt.MapFrom(s => s.anOrder))
+                .ForMember(opt => opt.Importance, opt => opt.MapFrom(s => s.anImportance))
+                .IgnoreAllNonExisting();
+
+            CreateMap<WorkflowVariables, PaWorkflowVariables>();
+
+            // The calendar entry types are read by GetAbsenceTaskVariables itself.
+            CreateMap<TaskVariablesResponse, AbsenceTaskVariablesResponse>()
+                .IgnoreAllNonExisting();
+            CreateMap<TaskVariables, AbsenceTaskVariables>();
+
+            CreateMap<AbsenceForm, AbsencePAASForm>();
+            CreateMap<AbsenceFormDataset, AbsencePAASFormDataset>();
         }
     }
 }

@@ -42,6 +42,19 @@ namespace LanreVex.WebApi
             .ForMember(dest => dest.OrganizerId, opt => opt.MapFrom(s => s.AnOrganizerId))
             .IgnoreAllNonExisting();
 
+            // The rows of pTM_GetCalendar and pTM_GetDocumentCalendar (CaseEventService): Text from
+            // Name and the participants from their semicolon-separated lists (none gives an empty
+            // list), as TTmCalendarManager's readers take them.
+            CreateMap<SpEventItem, EventItem>()
+            .ForMember(dest => dest.Text, opt => opt.MapFrom(s => s.Name))
+            .ForMember(dest => dest.ParticipantIds, opt => opt.MapFrom(s => s.ParticipantIds == null ? new List<int>() : s.ParticipantIds.Split(';', StringSplitOptions.RemoveEmptyEntries).Select(id => int.Parse(id)).ToList()))
+            .ForMember(dest => dest.Participants, opt => opt.MapFrom(s => s.Participants == null ? new List<string>() : s.Participants.Split(';', StringSplitOptions.RemoveEmptyEntries).ToList()))
+            .IgnoreAllNonExisting();
+
+            CreateMap<SpDocumentEventItem, EventItem>()
+            .ForMember(dest => dest.Text, opt => opt.MapFrom(s => s.Name))
+            .IgnoreAllNonExisting();
+
             // Member names differ between the view and the contract, so each one is listed
             // explicitly. Status stays null when the item has no linked move-out record.
             CreateMap<VHeCostDrvMoveIssueItem, FinancialReview>()

@@ -87,6 +87,16 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.DocumentAcKey, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AcKey : string.Empty))
                 .ForMember(opt => opt.User, opt => opt.MapFrom(x => x.AnDocument != null && x.AnDocument.AnClerkUser != null ? x.AnDocument.AnClerkUser.AcTitle : string.Empty));
 
+            // The same for the documents linked to an order; MoveQid takes the order's id.
+            CreateMap<WebApiDomain.Models.TMnLinkMnemoOrder, InvoiceDocument>()
+                .ForMember(opt => opt.AcKey, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AcKey : string.Empty))
+                .ForMember(opt => opt.AcKeyView, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AcKeyView : string.Empty))
+                .ForMember(opt => opt.Date, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AdTimeIns : null))
+                .ForMember(opt => opt.MoveQid, opt => opt.MapFrom(x => x.AnOrderQid))
+                .ForMember(opt => opt.DocumentQid, opt => opt.MapFrom(x => x.AnDocumentQid))
+                .ForMember(opt => opt.DocumentAcKey, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AcKey : string.Empty))
+                .ForMember(opt => opt.User, opt => opt.MapFrom(x => x.AnDocument != null && x.AnDocument.AnClerkUser != null ? x.AnDocument.AnClerkUser.AcTitle : string.Empty));
+
             // The three flags are true only for the exact string "T"; null, "F", lowercase "t" or
             // "T" with padding all map to false.
             CreateMap<PaMoveAdvancePaymentLinksResponse, AdvancePaymentLink>()

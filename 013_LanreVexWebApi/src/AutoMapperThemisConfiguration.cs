@@ -30,6 +30,16 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.LoginsQid, maps.MapMailboxLoginsQid)
                 .ForMember(d => d.LoginName, maps.MapMailboxLoginName)
                 .ForMember(d => d.Identify, maps.MapMailboxIdentify);
+
+            // The mailbox logins of LoginsController, through the member maps of the same classes.
+            CreateMap<WebApiDomain.ProcedureModels.PpaLoginsReadResult, PaMailboxLogin>()
+                .ForMember(d => d.AnQid, maps.MapLoginReadQid)
+                .ForMember(d => d.UserName, maps.MapLoginReadUserName)
+                .ForMember(d => d.Password, maps.MapLoginReadPassword)
+                .ForMember(d => d.AnUserId, maps.MapLoginReadUserId);
+            // The password is saved through the WF API (UpdateLoginPassword), not onto the row.
+            CreateMap<PaMailboxLogin, TPaLogins>(MemberList.None)
+                .ForMember(d => d.AcUserName, o => o.MapFrom(s => s.UserName));
         }
     }
 }

@@ -58,6 +58,21 @@ public partial class AutoMapperV2Configuration : Profile
                         }
                         : default));
 
+        // PocSysController's settings: its members from the columns SysParamDto's members of the
+        // same names read.
+        CreateMap<VpaSysParam, Controllers.Poc.Sys.PocSysDto>()
+            .ForMember(m => m.DefaultDecimalPlacesPrice, opt => opt.MapFrom(x => x.AnDecPlacesPrice))
+            .ForMember(m => m.DefaultDecimalPlacesQuantity, opt => opt.MapFrom(x => x.AnDecPlacesQty))
+            .ForMember(m => m.DefaultDecimalPlacesValue, opt => opt.MapFrom(x => x.AnDecPlacesValue))
+            .ForMember(
+                m => m.IsVATObligee,
+                opt => opt.MapFrom(x => SaleMetHelper.IsVATObligee(
+                    x.AcOurCompanyNavigation.AcSuppSaleMet,
+                    x.AcOurCompanyNavigation.AcCountryNavigation != null
+                        ? Localization.Parse(x.AcOurCompanyNavigation.AcCountryNavigation.AcIsocode)
+                        : default)))
+            .ForMember(m => m.PrimCurrency, opt => opt.MapFrom(x => x.AcPrimCurrency));
+
         // ReverseMap relies on matching member names in both directions; a renamed member on
         // either type is silently left unmapped.
         CreateMap<InvoiceProcedureResponse, CashRegCreFromMoveResponse>()
