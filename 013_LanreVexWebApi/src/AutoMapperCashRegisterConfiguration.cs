@@ -228,6 +228,34 @@ namespace LanreVex.WebApi
                 .ForMember (m => m.DocTypeStatuses, opt => opt.Ignore())
                 .ForMember (v => v.DocTypeCancel, opt => opt.MapFrom(s => s.AcDocTypeStorno));
 
+                // The invoice form's document types (MoveController.GetFormFilters): each member
+                // reads the column the VPaSetDocType to DocumentType map reads for its namesake
+                // (Id the document type, Doc1/Doc2 the link document names).
+                CreateProjection<VPaSetDocType, InvoiceDocType>()
+                .ForMember (m => m.Id, opt => opt.MapFrom(x => x.AcDocType))
+                .ForMember (m => m.DocTypeView, opt => opt.MapFrom(x => x.AcDocTypeView))
+                .ForMember (m => m.Name, opt => opt.MapFrom(x => x.AcDocTypeView + (string.IsNullOrEmpty(x.AcName) ? "" : " - " + x.AcName)))
+                .ForMember (m => m.Receiver, opt => opt.MapFrom(x => x.AcReceiver))
+                .ForMember (m => m.PayMethod, opt => opt.MapFrom(x => x.AcPayMethod))
+                .ForMember (m => m.Doc1, opt => opt.MapFrom(x => x.AcLinkDocName1))
+                .ForMember (m => m.Doc2, opt => opt.MapFrom(x => x.AcLinkDocName2))
+                .ForMember (m => m.Department, opt => opt.MapFrom(x => x.AcDept))
+                .ForMember (m => m.ISObligDept, opt => opt.MapFrom(x => x.AcIsObligDept == "T"))
+                .ForMember (m => m.IsInternal, opt => opt.MapFrom(x => x.AcIsInternalMovmnt == "T"))
+                .ForMember (m => m.IsObligCostDrv, opt => opt.MapFrom(x => x.AcIsObligCostDrv == "T"))
+                .ForMember (m => m.AllowZeroTotal, opt => opt.MapFrom(x => x.AcAllowZeroTotal == "T"))
+                .ForMember (m => m.CheckPositionPriceQty, opt => opt.MapFrom(x => x.AcChkPosPriceQty == "T"))
+                .ForMember (m => m.DocTypeDms, opt => opt.MapFrom(x => x.AcDocTypeDms))
+                .ForMember (m => m.Classification, opt => opt.MapFrom(x => x.AnClassificationId))
+                .ForMember (m => m.CheckIdentDpl, opt => opt.MapFrom(x => x.AcChkIdentDpl == "T"))
+                .ForMember (m => m.RoundT, opt => opt.MapFrom(x => x.AnRoundT))
+                .ForMember (m => m.RoundValue, opt => opt.MapFrom(x => x.AnRoundValue))
+                .ForMember (m => m.RoundPrice, opt => opt.MapFrom(x => x.AnRoundPrice))
+                .ForMember (m => m.RoundTfc, opt => opt.MapFrom(x => x.AnRoundTfc))
+                .ForMember (m => m.RoundValueOc, opt => opt.MapFrom(x => x.AnRoundValueOc))
+                .ForMember (m => m.Issuer, opt => opt.MapFrom(x => x.AcIssuer))
+                .ForMember (m => m.DisplayProtocol, opt => opt.Ignore());
+
             // The form's options (CashRegisterV2Controller.GetFormFilters): document types, statements
             // and departments as value/label pairs, like the received-bill lookups.
             CreateMap<VPaSetDocType, Contracts.v2.ValueLabelDtoV2<string>>()

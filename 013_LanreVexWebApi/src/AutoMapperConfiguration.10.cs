@@ -86,6 +86,20 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.SellingPrice, opt => opt.MapFrom(s => s.AnSalePrice))
                 .ForMember(x => x.DateDue, opt => opt.MapFrom(s => s.AcDateDue == "T"))
                 .IgnoreAllNonExisting();
+
+            // The stock, stock card and serial-number stock rows SetItemController projects: the
+            // contracts keep the result columns' names, the stock row's float prices cast to
+            // decimal. The stock row's reserved quantity and department come from no column.
+            CreateMap<MovePrtActStockPrt, PaMovePrtActStockPrt>()
+                .ForMember(x => x.AnBuyPrice, opt => opt.MapFrom(s => (decimal?)s.AnBuyPrice))
+                .ForMember(x => x.AnLastPrice, opt => opt.MapFrom(s => (decimal?)s.AnLastPrice))
+                .ForMember(x => x.AnValue, opt => opt.MapFrom(s => (decimal?)s.AnValue))
+                .ForMember(x => x.AnWSPrice, opt => opt.MapFrom(s => (decimal?)s.AnWSPrice))
+                .ForMember(x => x.AnWSPrice2, opt => opt.MapFrom(s => (decimal?)s.AnWSPrice2))
+                .ForMember(x => x.AnRetailPrice, opt => opt.MapFrom(s => (decimal?)s.AnRetailPrice))
+                .IgnoreAllNonExisting();
+            CreateMap<MoveStorJournalPrt, PaMoveStorJournalPrt>();
+            CreateMap<SetItemSerialNumberStock, PaStockSerialNumbers>();
         }
         #endregion //Ctor
     }

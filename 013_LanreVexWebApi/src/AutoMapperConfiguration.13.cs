@@ -153,6 +153,34 @@ namespace LanreVex.WebApi
             // Excise lines keep their names; the duty behind AcSetOfTax goes through the
             // THeSetDuty to PaDuty map (.31's, written in .33).
             CreateMap<THeMoveItemExciseOut, PaMoveItemExciseOut>();
+
+            // The issued bills by copies (MoveController projects them): net, value with VAT and
+            // VAT as the report's totals read them; the buyer as the wholesale grid reads the
+            // receiver; the times of the fiscal prints. FiscalNum, the copy and the formatted dates
+            // are the caller's. The HR and outgoing fiscal numbers stay unset: their views hang on
+            // required navigations, which the query would join as inner joins, losing bills.
+            CreateMap<THeMove, PaBillsChronologicallyByCopiesInt>()
+                .ForMember(dest => dest.NetPrice, s => s.MapFrom(s => s.AnValue))
+                .ForMember(dest => dest.Price, s => s.MapFrom(s => s.AnForPay))
+                .ForMember(dest => dest.VAT, s => s.MapFrom(s => s.AnVat))
+                .ForMember(dest => dest.Buyer, s => s.MapFrom(s => s.AcReceiver))
+                .ForMember(dest => dest.BuyerName, s => s.MapFrom(s => s.AcReceiverNavigation != null ? s.AcReceiverNavigation.AcName2 : string.Empty))
+                .ForMember(dest => dest.Date, s => s.MapFrom(s => s.AdDate))
+                .ForMember(dest => dest.FiscalPrintCopies, s => s.MapFrom(s => s.THeMoveFiscalPrints.Select(p => p.AdTime)))
+                .IgnoreAllNonExisting();
+
+            // The unconfirmed bills page: the page and its totals as they are, the rows by their
+            // names (BillDate is the caller's formatting).
+            CreateMap(typeof(PagedResultIssuedBills<>), typeof(PagedResultIssuedBills<>));
+            CreateMap<UnconfirmedIssuedBills, PaUnconfirmedBills>()
+                .IgnoreAllNonExisting();
+
+            // The documents offered for cancellation (MoveController's and, from the POS view,
+            // CashRegController's): the contract keeps the column names; no column holds a consignee.
+            CreateMap<THeMove, PaCancelInvoiceData>()
+                .IgnoreAllNonExisting();
+            CreateMap<VPxPosxstorno, PaCancelInvoiceData>()
+                .IgnoreAllNonExisting();
         }
     }
 }

@@ -66,6 +66,11 @@ namespace LanreVex.WebApi
                     .ForMember(x => x.AcKeyCopy, opt => opt.Ignore());
                 CreateMap<InvoiceProcedureResponse, WholesaleRemoveResponseData>()
                     .ForMember(x => x.Success, opt => opt.MapFrom(s => s.Status == "T"));
+                // The update responses given back as create responses (MoveController's invoice,
+                // received bill and transfer): the members of the same names.
+                CreateMap<InvoiceItemUpdateDataResponse, InvoiceItemCreateDataResponse>();
+                CreateMap<InvoiceUpdateResponseData, InvoiceCreateDataResponse>()
+                    .IgnoreAllNonExisting();
             #endregion
 
             #region DmsDocumentIntegration

@@ -120,6 +120,23 @@ namespace LanreVex.WebApi
                .ForMember(dest => dest.MunicipId, m => m.Ignore())
                .ForMember(dest => dest.Currency, m => m.Ignore())
                .ForMember(dest => dest.Name, m => m.MapFrom(s => s.AcName));
+
+            // Fiscal devices, templates, workplace cash entries and tip fiscalisations: the
+            // contracts of the first three keep the column names; the device's template name is
+            // its template's (null when the template is not loaded). Projected by the fiscal
+            // device, template and workplace controllers.
+            CreateMap<THeFiscDevice, PaFiscDevice>()
+               .ForMember(dest => dest.TemplateName, m => m.MapFrom(s => s.AnTemplateQidNavigation.AcTemplateName));
+            CreateMap<THeFiscTemplate, PaFiscTemplate>();
+            CreateMap<THeFiscalWorkPlaceCash, PaFiscalWorkPlaceCash>();
+            CreateMap<THeMoveTipFiscalisation, MoveTipFiscalization>()
+               .ForMember(dest => dest.MoveQid, m => m.MapFrom(s => s.AnMoveQid))
+               .ForMember(dest => dest.Value, m => m.MapFrom(s => s.AnValue))
+               .ForMember(dest => dest.Error, m => m.MapFrom(s => s.AcError))
+               .ForMember(dest => dest.Fiscalised, m => m.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFiscalised)))
+               .ForMember(dest => dest.PayMethod, m => m.MapFrom(s => s.AcPayMethod))
+               .ForMember(dest => dest.Type, m => m.MapFrom(s => s.AcType))
+               .ForMember(dest => dest.Percent, m => m.MapFrom(s => s.AnPercent));
         }
     }
 }

@@ -180,6 +180,19 @@ namespace LanreVex.WebApi
 				.ForMember(d => d.ClerkNavigation, o => o.Ignore())
 				.ForMember(d => d.AcName, o => o.Ignore());
 
+			// The fiscal device's and the tip fiscalisation's records, written from their contracts
+			// (FiscalDeviceController's and MoveTipFiscalizationController's create and update): the
+			// columns the contracts carry, as the maps back read them.
+			CreateMap<Contracts.PaFiscDevice, THeFiscDevice>(MemberList.None);
+			CreateMap<Contracts.MoveTipFiscalization, THeMoveTipFiscalisation>(MemberList.None)
+				.ForMember(d => d.AnMoveQid, o => o.MapFrom(s => s.MoveQid))
+				.ForMember(d => d.AnValue, o => o.MapFrom(s => s.Value))
+				.ForMember(d => d.AcError, o => o.MapFrom(s => s.Error))
+				.ForMember(d => d.AcFiscalised, o => o.MapFrom(s => BooleanHelper.BooleanToFlag(s.Fiscalised)))
+				.ForMember(d => d.AcPayMethod, o => o.MapFrom(s => s.PayMethod))
+				.ForMember(d => d.AcType, o => o.MapFrom(s => s.Type))
+				.ForMember(d => d.AnPercent, o => o.MapFrom(s => s.Percent));
+
 			// TaskId is the AnTaskInstId of the last item in LinkDocumentsWF, taken in
 			// the collection's own enumeration order. A null or empty collection gives null rather
 			// than throwing, so callers must accept a result with no workflow instance.

@@ -105,5 +105,9 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(s => s.RTPrice, opt => opt.MapFrom(s => s.AnRtprice))
             .ForMember(s => s.ExemptFromVATSType, opt => opt.MapFrom(s => s.AcExemptFromVATSType))
             .ForMember(s => s.Duty, opt => opt.MapFrom(s => s.AnDuty));
+
+        // The line's key and number, for removing the lines an invoice or received bill update
+        // leaves out.
+        this.CreateMap<WebApiDomain.Models.THeMoveItem, InvoiceItemRemoveData>();
     }
 }

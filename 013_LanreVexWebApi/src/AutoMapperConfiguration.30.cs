@@ -148,6 +148,62 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.DocumentQId, opt => opt.MapFrom(s => s.AnDocumentQId))
                 .IgnoreAllNonExisting()
                     .ReverseMap();
+
+            // The document map of AutoMapperConfiguration.cs.cs (out), which MoveController,
+            // InventoryController, CashTransactionsController, WholesaleV2Controller and
+            // PriceChangeV2Controller (a projection) call, under the names PaMove has: WorkId → Qid,
+            // CreatorId → ClerkId, DateCreate → Date, DateContract → DateDue, DateApply →
+            // InvoiceDate, DateCreateTo → AdvancePaymentDate, TypeName → DocType, DocumentType →
+            // DocTypeDisplay; its DateExpire and Comment, which PaMove lacks, dropped. The other
+            // members read the columns the VHeMove to PaMove map and the THeMove to PaMoveInvoice
+            // and WholesaleGridData maps read for them; navigations to other contracts are left
+            // unset.
+            CreateMap<THeMove, PaMove>()
+                .ForMember(d => d.Qid, opt => opt.MapFrom(s => s.AnQid))
+                .ForMember(d => d.ClerkId, opt => opt.MapFrom(s => s.AnClerk))
+                .ForMember(d => d.Date, opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(d => d.DateDue, opt => opt.MapFrom(s => s.AdDateDue))
+                .ForMember(d => d.InvoiceDate, opt => opt.MapFrom(s => s.AdDateInv))
+                .ForMember(d => d.AdvancePaymentDate, opt => opt.MapFrom(s => s.AdAdvancePayment))
+               .ForMember(d => d.Department, opt => opt.MapFrom(s => s.AcDept))
+               .ForMember(d => d.DocType, opt => opt.MapFrom(s => s.AcDocType))
+               .ForMember(d => d.DocTypeDisplay, opt => opt.MapFrom(s => s.AcDocTypeNavigation == null ? null : s.AcDocTypeNavigation.AcDocTypeView + " - " + s.AcDocTypeNavigation.AcName + " (" + s.AcDocType + ")"))
+               .ForMember(d => d.Reference, opt => opt.MapFrom(s => s.AcDoc1))
+                .ForMember(d => d.IssuerId, opt => opt.MapFrom(s => s.AcIssuer))
+                .ForMember(d => d.ReceiverId, opt => opt.MapFrom(s => s.AcReceiver))
+                .ForMember(d => d.ThirdPartyId, opt => opt.MapFrom(s => s.AcPrsn3))
+                .ForMember(d => d.DateVAT, opt => opt.MapFrom(s => s.AdDateVat))
+                .ForMember(d => d.VAT, opt => opt.MapFrom(s => s.AnVat))
+                .ForMember(d => d.PriceWithVAT, opt => opt.MapFrom(s => s.AnForPay))
+                .ForMember(d => d.Price, opt => opt.MapFrom(s => s.AnValue))
+                .ForMember(d => d.CurrencyValue, opt => opt.MapFrom(s => s.AnCurrValue))
+                .ForMember(d => d.Currency, opt => opt.MapFrom(s => s.AcCurrency))
+                .ForMember(d => d.FxRate, opt => opt.MapFrom(s => s.AnFxrate))
+                .ForMember(d => d.WayOfSale, opt => opt.MapFrom(s => s.AcWayOfSale))
+                .ForMember(d => d.PaymentMethodId, opt => opt.MapFrom(s => s.AcPayMethod))
+                .ForMember(d => d.Order, opt => opt.MapFrom(s => s.AcDoc1))
+                .ForMember(d => d.OrderForm, opt => opt.MapFrom(s => s.AcDoc2))
+                .ForMember(d => d.IssueDate, opt => opt.MapFrom(s => s.AdDateDoc1))
+                .ForMember(d => d.OrderFormDate, opt => opt.MapFrom(s => s.AdDateDoc2))
+                .ForMember(d => d.Note, opt => opt.MapFrom(s => s.AcNote))
+                .ForMember(d => d.Status, opt => opt.MapFrom(s => s.AcVerifyStatus))
+                .ForMember(d => d.StatusDisplay, opt => opt.MapFrom(s => s.AcVerifyStatusNavigation != null ? s.AcVerifyStatusNavigation.AcName : null))
+                .ForMember(d => d.Protocol, opt => opt.MapFrom(s => s.AcProtocol))
+                .ForMember(d => d.FiscalStatus, opt => opt.MapFrom(s => s.AcFiscStatus))
+                .ForMember(d => d.FiscalDate, opt => opt.MapFrom(s => s.THeMoveFiscalisation != null ? s.THeMoveFiscalisation.AdFiscalDate : null))
+                .ForMember(d => d.CanFiscalize, opt => opt.MapFrom(s => s.AcDocTypeNavigation != null ? s.AcDocTypeNavigation.AcFiscalDocs == "T" : false))
+                .ForMember(d => d.FiscSalesBookDocNo, opt => opt.MapFrom(s => s.AcFiscSalesBookDocNo))
+                .ForMember(d => d.FiscSalesBookSerNo, opt => opt.MapFrom(s => s.AcFiscSalesBookSerNo))
+                .ForMember(d => d.FiscSalesBookSetNo, opt => opt.MapFrom(s => s.AcFiscSalesBookSetNo))
+                .ForMember(d => d.RoundT, opt => opt.MapFrom(s => s.AnRoundItem))
+                .ForMember(d => d.CorrType, opt => opt.MapFrom(s => s.AcCorrType))
+                .ForMember(d => d.BuyerCostCenterId, opt => opt.MapFrom(s => s.AcBuyerCostCenterId))
+                .ForMember(d => d.BuyerCostCenterIdDef, opt => opt.MapFrom(s => s.AnBuyerCostCenterIdDef))
+                .ForMember(d => d.BuyerID, opt => opt.MapFrom(s => s.AcBuyerID))
+                .ForMember(d => d.BuyerIdDef, opt => opt.MapFrom(s => s.AnBuyerIdDef))
+                .ForMember(d => d.SpecPayment, opt => opt.MapFrom(s => s.AcSpecPayment))
+                .IgnoreAllNonExisting()
+                .ReverseMap();
         }
     }
 }

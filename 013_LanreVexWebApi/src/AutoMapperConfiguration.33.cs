@@ -212,6 +212,77 @@ namespace LanreVex.WebApi
                 .ForMember(s => s.DirectCost, opt => opt.MapFrom(s => s.AnDirectCost))
                 .IgnoreAllNonExisting()
             ;
+            // The same for the v2 item row (PriceChangeV2Controller.AddNewIdent).
+            CreateMap<VHeMoveItemChgPrice, Contracts.v2.MoveItem.InvoiceItemDto>()
+                .ForMember(s => s.WSPrice2P, opt => opt.MapFrom(s => s.AnWsprice2P))
+                .ForMember(s => s.DiffPriceWS1, opt => opt.MapFrom(s => s.AnDiffPriceWs1))
+                .ForMember(s => s.ProcDiffWS1, opt => opt.MapFrom(s => s.AnProcDiffWs1))
+                .ForMember(s => s.MarginWS1, opt => opt.MapFrom(s => s.AnMarginWs1))
+                .ForMember(s => s.IncTax, opt => opt.MapFrom(s => s.AnIncTax))
+                .ForMember(s => s.Transport, opt => opt.MapFrom(s => s.AnTransport))
+                .ForMember(s => s.DiffPriceWS2, opt => opt.MapFrom(s => s.AnDiffPriceWs2))
+                .ForMember(s => s.ProcDiffWS2, opt => opt.MapFrom(s => s.AnProcDiffWs2))
+                .ForMember(s => s.MarginWS2, opt => opt.MapFrom(s => s.AnMarginWs2))
+                .ForMember(s => s.DiffPriceAss, opt => opt.MapFrom(s => s.AnDiffPriceAss))
+                .ForMember(s => s.ProcDiffAss, opt => opt.MapFrom(s => s.AnProcDiffAss))
+                .ForMember(s => s.MarginAss, opt => opt.MapFrom(s => s.AnMarginAss))
+                .ForMember(s => s.DirectCost, opt => opt.MapFrom(s => s.AnDirectCost))
+                .IgnoreAllNonExisting()
+            ;
+
+            // From AutoMapperConfiguration.32.cs (CashTransactionsController's linked travel
+            // orders): of its lines those whose column the view has, under the names PaMove has
+            // (DocTypeIdent the document type, Value the Price the VHeMove map reads from AnValue);
+            // the department as the VHeMove map reads it.
+            CreateMap<VRwTrvl, PaMove>()
+                .ForMember(dest => dest.Date, opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(dest => dest.DocType, opt => opt.MapFrom(s => s.AcDocType))
+                .ForMember(dest => dest.Currency, opt => opt.MapFrom(s => s.AcCurrency))
+                .ForMember(dest => dest.Price, opt => opt.MapFrom(s => s.AnValue))
+                .ForMember(dest => dest.Department, opt => opt.MapFrom(s => s.AcDept))
+                .IgnoreAllNonExisting();
+
+            // From AutoMapperConfiguration.32.cs (MoveItemController's inventory items): its lines
+            // under the names PaMoveItem has, as the POS profile's THeMoveItem map reads the same
+            // columns (Rebate → Rabate, TaxValue → VAT, UnitMeasureMainIdent/Value →
+            // MeasurementUnit/Unit, VatOut/InCode → VATCode/VATCodeTR, StockPrice → PriceForValue,
+            // ActionsPrice → WSPrice, SuggestedRetailPrice(Tax) → RTPrice/RTPriceP, TradeRebate →
+            // RabateRetail, CostDriverIdent → CostDrv, TurnoverQty → TurnoverQuantity,
+            // IsActiveIdent → IsActive, IsUsesDueDate → DateDue, SerialNoOrBatch → SerialNo); its
+            // ID (the stock row's AnID), which PaMoveItem lacks, dropped. The three item flags fall
+            // back to false, false and an empty string when AcIdentNavigation is null.
+            CreateMap<VHeMoveItemIsSerialNo, PaMoveItem>()
+                .ForMember(dest => dest.Ident, opt => opt.MapFrom(s => s.AcIdent))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(dest => dest.Quantity, opt => opt.MapFrom(s => s.AnQty))
+                .ForMember(dest => dest.Price, opt => opt.MapFrom(s => s.AnPrice))
+                .ForMember(dest => dest.Department, opt => opt.MapFrom(s => s.AcDept))
+                .ForMember(dest => dest.Rabate, opt => opt.MapFrom(s => s.AnRebate))
+                .ForMember(dest => dest.Note, opt => opt.MapFrom(s => s.AcNote))
+                .ForMember(dest => dest.VAT, opt => opt.MapFrom(s => s.AnVat))
+                .ForMember(dest => dest.MeasurementUnit, opt => opt.MapFrom(s => s.AcUm))
+                .ForMember(dest => dest.VATCode, opt => opt.MapFrom(s => s.AcVatcode))
+                .ForMember(dest => dest.Unit, opt => opt.MapFrom(s => s.AcUm))
+                .ForMember(dest => dest.PriceForValue, opt => opt.MapFrom(s => s.AnStockPrice))
+                .ForMember(dest => dest.VATCodeTR, opt => opt.MapFrom(s => s.AcVatcodeTr))
+                .ForMember(dest => dest.WSPrice, opt => opt.MapFrom(s => s.AnWsprice))
+                .ForMember(dest => dest.RTPrice, opt => opt.MapFrom(s => s.AnRtprice))
+                .ForMember(dest => dest.RabateRetail, opt => opt.MapFrom(s => s.AnRebate))
+                .ForMember(dest => dest.SalePrice, opt => opt.MapFrom(s => s.AnSalePrice))
+                .ForMember(dest => dest.RTPriceP, opt => opt.MapFrom(s => s.AnRtpriceP))
+                .ForMember(dest => dest.PriceCurrency, opt => opt.MapFrom(s => s.AnPriceCurrency))
+                .ForMember(dest => dest.DirectCost, opt => opt.MapFrom(s => s.AnDirectCost))
+                .ForMember(dest => dest.CostDrv, opt => opt.MapFrom(s => s.AcCostDrv))
+                .ForMember(dest => dest.Duty, opt => opt.MapFrom(s => s.AnDuty))
+                .ForMember(dest => dest.Value, opt => opt.MapFrom(s => s.AnWarehouseValue))
+                .ForMember(dest => dest.AllowedShortage, opt => opt.MapFrom(s => s.AnAllowedShortage))
+                .ForMember(dest => dest.AllowedShortagePercent, opt => opt.MapFrom(s => s.AnAllowedShortagePercent))
+                .ForMember(dest => dest.TurnoverQuantity, opt => opt.MapFrom(s => s.AnTurnoverQty))
+                .ForMember(dest => dest.IsSerialNo, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcIsSerialNo)))
+                .ForMember(dest => dest.IsActive, opt => opt.MapFrom(s => s.AcIdentNavigation != null ? BooleanHelper.FlagToBoolean(s.AcIdentNavigation.AcActive) : false))
+                .ForMember(dest => dest.DateDue, opt => opt.MapFrom(s => s.AcIdentNavigation != null ? BooleanHelper.FlagToBoolean(s.AcIdentNavigation.AcDateDue) : false))
+                .ForMember(dest => dest.SerialNo, opt => opt.MapFrom(s => s.AcIdentNavigation != null ? s.AcIdentNavigation.AcSerialNo : string.Empty))
+                .IgnoreAllNonExisting();
 
             // From AutoMapperConfiguration.32.cs: of its lines only the two formatted keys name
             // members these classes have; the other members are read from the columns that carry them.

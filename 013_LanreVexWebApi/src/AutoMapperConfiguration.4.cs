@@ -30,6 +30,14 @@ namespace LanreVex.WebApi
 				.ForMember(d => d.VAT, s => s.MapFrom(s => s.AnVat))
 				.ForMember(d => d.PriceWithVAT, s => s.MapFrom(s => s.AnForPay))
 				.ForMember(d => d.Price, s => s.MapFrom(s => s.AnValue));
+			// A cash document linked to another (CashTransactionsController): the members of the
+			// same names and the document type; its clerk and payment method are names, not the
+			// user and method PaMove holds.
+			CreateMap<CashRegDocument, PaMove>()
+				.ForMember(d => d.DocType, s => s.MapFrom(s => s.DocumentType))
+				.ForMember(d => d.Clerk, s => s.Ignore())
+				.ForMember(d => d.PaymentMethod, s => s.Ignore())
+				.IgnoreAllNonExisting();
 			// IsFiscalized is true only when the document type is loaded and its AcFiscalDocs
 			// equals "T" exactly; a missing type or any other value gives false. ReceiverName
 			// falls back to an empty string when the receiver is missing, while StatusDisplay

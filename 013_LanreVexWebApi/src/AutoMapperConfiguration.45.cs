@@ -88,6 +88,21 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.Snwotype, opt => opt.MapFrom(s => s.AcSnwotype))
                 .IgnoreAllNonExisting();
 
+            // A warehouse's serial numbers with their stock, reserved and free quantities
+            // (SerialNoController's free serial numbers and stock on a day); the view has no AnQid.
+            CreateMap<VHeSerialNoFree, ProductSerialNoFree>()
+                .ForMember(opt => opt.Warehouse, opt => opt.MapFrom(s => s.AcWarehouse))
+                .ForMember(opt => opt.Ident, opt => opt.MapFrom(s => s.AcIdent))
+                .ForMember(opt => opt.SerialNo, opt => opt.MapFrom(s => s.AcSerialNo))
+                .ForMember(opt => opt.IsFree, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcFree)))
+                .ForMember(opt => opt.Stock, opt => opt.MapFrom(s => s.AnStock))
+                .ForMember(opt => opt.Reserved, opt => opt.MapFrom(s => s.AnReserved))
+                .ForMember(opt => opt.Free, opt => opt.MapFrom(s => s.AnFree))
+                .ForMember(opt => opt.TimeChg, opt => opt.MapFrom(s => s.AdTimeChg))
+                .ForMember(opt => opt.SeqNo, opt => opt.MapFrom(s => s.AnSeqNo))
+                .ForMember(opt => opt.DateDue, opt => opt.MapFrom(s => s.AdDateDue))
+                .IgnoreAllNonExisting();
+
             // The WF API's variable carries each member under an "ac" prefix; the field list is
             // kept visible in one place.
             CreateMap<PaTaskVariable, TaskTypeVariables>()

@@ -54,6 +54,16 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(w => w.Um, opt => opt.MapFrom(s => s.AcUm))
             .ForMember(w => w.SubNo, opt => opt.MapFrom(s => s.AnSubNo))
             .ForMember(w => w.MoveItemQid, opt => opt.MapFrom(s => s.AnMoveItemQid));
+        // The new component line written from the update form (MovePrStController.Create): the
+        // columns the form carries, as the map above reads them.
+        this.CreateMap<ContractModels.UpdateMoveItemPrSt, DomainModels.THeMoveItemPrSt>(MemberList.None)
+            .ForMember(w => w.AcIdent, opt => opt.MapFrom(s => s.Ident))
+            .ForMember(w => w.AcName, opt => opt.MapFrom(s => s.Name))
+            .ForMember(w => w.AcIdentChild, opt => opt.MapFrom(s => s.IdentChild))
+            .ForMember(w => w.AnQty, opt => opt.MapFrom(s => s.Qty))
+            .ForMember(w => w.AcUm, opt => opt.MapFrom(s => s.Um))
+            .ForMember(w => w.AnSubNo, opt => opt.MapFrom(s => s.SubNo))
+            .ForMember(w => w.AnMoveItemQid, opt => opt.MapFrom(s => s.MoveItemQid));
         this.CreateMap<DomainModels.VHrSetWorkEntryTypeForException, ContractModels.CalendarWorkEntryTypeException>()
             .ForMember(w => w.SetOf, opt => opt.MapFrom(w => w.AcSetOf))
             .ForMember(w => w.Name, opt => opt.MapFrom(w => w.AcName))

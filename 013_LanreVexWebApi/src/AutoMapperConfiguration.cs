@@ -286,5 +286,61 @@ public partial class AutoMapperConfiguration : Profile
             .ForMember(opt => opt.HasSupplierCounterPart, opt => opt.Ignore())
             .ForMember(opt => opt.HasBuyerCounterPart, opt => opt.Ignore());
 
+        // The cash register document types (DocumentTypeController projects them): each member
+        // reads the column the map above reads for its DocumentType namesake (CashRegAcDocType the
+        // cash register type, FiscalRounding the fiscal rounding flag, WorkPlaceId the fiscal
+        // workplace); flags compare with "T" so that the projection stays in SQL.
+        CreateMap<VPaSetDocType, CashRegisterDevice>()
+            .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.AcDocTypeView + (string.IsNullOrEmpty(s.AcName) ? "" : " - " + s.AcName)))
+            .ForMember(opt => opt.CashRegAcDocType, opt => opt.MapFrom(s => s.AcDocTypeCashReg))
+            .ForMember(opt => opt.CanFiscalize, opt => opt.MapFrom(s => s.AcFiscalDocs == "T"))
+            .ForMember(opt => opt.FiscTraining, opt => opt.MapFrom(s => s.AcFiscTraining == "T"))
+            .ForMember(opt => opt.PayMethod, opt => opt.MapFrom(s => s.AcPayMethod))
+            .ForMember(opt => opt.IssuerId, opt => opt.MapFrom(s => s.AcIssuer))
+            .ForMember(opt => opt.FiscalRounding, opt => opt.MapFrom(s => s.AcUseFiscalRounding == "T"))
+            .ForMember(opt => opt.Department, opt => opt.MapFrom(s => s.AcDept))
+            .ForMember(opt => opt.CustomerRabatAllowed, opt => opt.MapFrom(s => s.AcCustomerRabatAllowed == "T"))
+            .ForMember(opt => opt.AllowZeroTotal, opt => opt.MapFrom(s => s.AcAllowZeroTotal == "T"))
+            .ForMember(opt => opt.CheckPositionPriceQty, opt => opt.MapFrom(s => s.AcChkPosPriceQty == "T"))
+            .ForMember(opt => opt.WorkPlaceId, opt => opt.MapFrom(s => s.AcWorkPlace))
+            .ForMember(opt => opt.DefaultReport, opt => opt.MapFrom(s => s.AcDefaultReport))
+            .ForMember(opt => opt.Note, opt => opt.MapFrom(s => s.AcDocTypeView))
+            .ForMember(opt => opt.DocTypeAdvancePymnt, opt => opt.MapFrom(s => s.AcDocTypeAdvancePymnt))
+            .ForMember(opt => opt.DocTypeDms, opt => opt.MapFrom(s => s.AcDocTypeDms))
+            .IgnoreAllNonExisting();
+
+        // The same members for the POS device of a document type (RefPosDeviceController), read
+        // through the device's document type, which DeviceByDocType loads, from the columns the
+        // TPaSetDocType to DocumentType map reads for them (Name and Note there read AcName and AcNote).
+        CreateMap<TRwRefPosDevice, CashRegisterDevice>()
+            .ForMember(opt => opt.AnQid, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AnQid : 0))
+            .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcName : null))
+            .ForMember(opt => opt.CashRegAcDocType, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcDocTypeCashReg : null))
+            .ForMember(opt => opt.CanFiscalize, opt => opt.MapFrom(s => s.TPaSetDocType != null && BooleanHelper.FlagToBoolean(s.TPaSetDocType.AcFiscalDocs)))
+            .ForMember(opt => opt.FiscTraining, opt => opt.MapFrom(s => s.TPaSetDocType != null && BooleanHelper.FlagToBoolean(s.TPaSetDocType.AcFiscTraining)))
+            .ForMember(opt => opt.PayMethod, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcPayMethod : null))
+            .ForMember(opt => opt.IssuerId, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcIssuer : null))
+            .ForMember(opt => opt.Department, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcDept : null))
+            .ForMember(opt => opt.CustomerRabatAllowed, opt => opt.MapFrom(s => s.TPaSetDocType != null && BooleanHelper.FlagToBoolean(s.TPaSetDocType.AcCustomerRabatAllowed)))
+            .ForMember(opt => opt.AllowZeroTotal, opt => opt.MapFrom(s => s.TPaSetDocType != null && BooleanHelper.FlagToBoolean(s.TPaSetDocType.AcAllowZeroTotal)))
+            .ForMember(opt => opt.CheckPositionPriceQty, opt => opt.MapFrom(s => s.TPaSetDocType != null && BooleanHelper.FlagToBoolean(s.TPaSetDocType.AcChkPosPriceQty)))
+            .ForMember(opt => opt.WorkPlaceId, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcWorkPlace : null))
+            .ForMember(opt => opt.DefaultReport, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcDefaultReport : null))
+            .ForMember(opt => opt.Note, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcNote : null))
+            .ForMember(opt => opt.DocTypeDms, opt => opt.MapFrom(s => s.TPaSetDocType != null ? s.TPaSetDocType.AcDocTypeDms : null))
+            .IgnoreAllNonExisting();
+
+        // A document type's movement settings (DocumentTypeMoveController): the view's columns
+        // under their names without the prefix.
+        CreateMap<VPaSetDocTypeMove, DocumentTypeMove>()
+            .ForMember(opt => opt.SetOfItem, opt => opt.MapFrom(s => s.AcSetOfItem))
+            .ForMember(opt => opt.DocTypeMovement, opt => opt.MapFrom(s => s.AcDocTypeMovement))
+            .ForMember(opt => opt.Formula, opt => opt.MapFrom(s => s.AcFormula))
+            .ForMember(opt => opt.DocType, opt => opt.MapFrom(s => s.AcDocType))
+            .ForMember(opt => opt.Type, opt => opt.MapFrom(s => s.AcType))
+            .ForMember(opt => opt.Name, opt => opt.MapFrom(s => s.AcName))
+            .ForMember(opt => opt.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
+            .ForMember(opt => opt.Issuer, opt => opt.MapFrom(s => s.AcIssuer));
+
     }
 }

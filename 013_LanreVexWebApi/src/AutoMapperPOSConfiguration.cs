@@ -37,6 +37,31 @@ namespace LanreVex.WebApi
                 .IgnoreAllNonExisting()
                 .ReverseMap();
 
+            // The device lists of RefPosDeviceController: the key, and the enabled and activated
+            // flags ("Y"/"N") as booleans. No column holds a site.
+            CreateMap<TRwRefPosDevice, PaRefPosDevice>()
+                .ForMember(v => v.Id, opt => opt.MapFrom(s => s.DeviceId))
+                .ForMember(v => v.Enabled, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.IsEnabled)))
+                .ForMember(v => v.Activated, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.IsActivated)))
+                .IgnoreAllNonExisting();
+
+            // A POS setting of a document type, projected and then looked up by DocType and Setting.
+            CreateMap<THePosSetting, PosSetting>()
+                .ForMember(v => v.DocType, opt => opt.MapFrom(s => s.AcDocType))
+                .ForMember(v => v.SettingGroup, opt => opt.MapFrom(s => s.AcSettingGroup))
+                .ForMember(v => v.Setting, opt => opt.MapFrom(s => s.AcSetting))
+                .ForMember(v => v.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(v => v.Value, opt => opt.MapFrom(s => s.AcValue));
+
+            // The POS receipt list: Amount is the amount for payment, as the list's SumAmount;
+            // ChangeTime is the back office's formatting of Date, and no column holds the user.
+            CreateMap<VHePosmoveReceipt, PosMoveReceiptListResponse>()
+                .ForMember(v => v.Amount, opt => opt.MapFrom(s => s.AnForPay))
+                .ForMember(v => v.Receiver, opt => opt.MapFrom(s => s.AcReceiver))
+                .ForMember(v => v.Date, opt => opt.MapFrom(s => s.AdDate))
+                .ForMember(v => v.IsPayment, opt => opt.MapFrom(s => s.AnIsPayment))
+                .IgnoreAllNonExisting();
+
             // FullName is always name and surname joined by one space, so a missing part leaves a
             // leading or trailing space; for example "Ana" with a null surname gives "Ana ". When
             // AnUser is null, PaWeb is given the flag "N" instead of reading AcWeb, so that user

@@ -59,7 +59,7 @@ namespace LanreVex.WebApi.Controllers
             var device = _refPosDeviceManager.GetMasterDeviceByType(siteId, type);
             if (device != null)
             {
-                return _mapper.Map<List<PaRefPosDevice>>(device);
+                return _mapper.Map<List<PaRefPosDevice>>(new[] { device });
             }
             return NotFound();
         }
