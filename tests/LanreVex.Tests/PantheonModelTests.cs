@@ -7,6 +7,7 @@ using Xunit;
 
 namespace LanreVex.Tests
 {
+    [Collection("Port 1433")]
     public class PantheonModelTests
     {
         [Fact]

@@ -9,6 +9,7 @@ using Xunit;
 namespace LanreVex.Tests
 {
     // Callers of the domain's SQL scripts get as far as the connection to the local server (none runs here).
+    [Collection("Port 1433")]
     public class SqlScriptCallersTests
     {
         private static PantheonDbContext Context() => new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()

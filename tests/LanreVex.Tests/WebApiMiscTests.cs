@@ -14,6 +14,7 @@ using Xunit;
 
 namespace LanreVex.Tests
 {
+    [Collection("Port 1433")]
     public class WebApiMiscTests
     {
         [Fact]

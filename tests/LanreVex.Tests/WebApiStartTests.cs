@@ -22,6 +22,8 @@ using Xunit;
 
 namespace LanreVex.Tests
 {
+    // Tests that connect to 127.0.0.1,1433 share this collection: WebApiStartTests listens there for a while.
+    [Collection("Port 1433")]
     public class WebApiStartTests
     {
         internal static IWebHost BuildHost(params string[] args)
