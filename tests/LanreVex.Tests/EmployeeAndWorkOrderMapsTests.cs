@@ -1,10 +1,7 @@
 using System;
-using System.IO;
 using AutoMapper;
 using LanreVex.WebApi;
 using LanreVex.WebApiDomain.Models;
-using Microsoft.AspNetCore.Hosting;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
@@ -12,18 +9,10 @@ namespace LanreVex.Tests
 {
     public class EmployeeAndWorkOrderMapsTests
     {
-        private static IWebHost BuildHost()
-        {
-            var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
-            return Program.CreateWebHostBuilder(new string[0]).UseContentRoot(root)
-                .ConfigureAppConfiguration((context, config) => config.AddJsonFile("Pantheon.json", optional: false, reloadOnChange: false))
-                .Build();
-        }
-
         [Fact]
         public void AWorkOrderCardCarriesThePrefixedColumnsAndCountsFinishedAndExportedRegistrations()
         {
-            using var host = BuildHost();
+            using var host = WebApiStartTests.BuildHost();
             var row = new VHfWoexSetsItem { AcKey = "26-0001", AcIdent = "P1", AnPlanQty = 5 };
             foreach (var f in new[] { "F", "T", "F" }) row.AnWOExRegOper.Add(new THfWoexRegOper { AcFinished = f });
             row.AnWOExRegOperExp.Add(new THfWoexRegOperExp { AcExported = "F" });
@@ -39,7 +28,7 @@ namespace LanreVex.Tests
         [Fact]
         public void AJobRowMapsOntoTheV2ContractNames()
         {
-            using var host = BuildHost();
+            using var host = WebApiStartTests.BuildHost();
             var row = new VHrPrsnjobView { AcWorker = "0001", AnWrk01 = 2, AcFieldSh = "E1", AcFirstEmp = "T", AdDateDetached = new DateTime(2026, 3, 1) };
 
             var job = host.Services.GetRequiredService<IMapper>().Map<LanreVex.WebApi.Contracts.v2.EmployeeJob>(row);

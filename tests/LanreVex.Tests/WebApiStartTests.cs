@@ -15,9 +15,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Helpers;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -102,24 +100,6 @@ namespace LanreVex.Tests
             }
         }
     
-        [Fact]
-        public void ALogRecordIsWrittenWithItsMembers()
-        {
-            using var host = BuildHost();
-            host.Services.GetRequiredService<ILogger<GlobalExceptionFilters>>().Log(new LogModelOut
-            {
-                Action = "Login", Domain = "demo", UserName = "ana", Message = "Site does not exist", LogLevel = (int)LogLevel.Warning,
-            });
-            NLog.LogManager.Flush();
-
-            var line = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log"))
-                .Last(l => l.Contains("Site does not exist"));
-            Assert.Contains("WARN|LanreVex.WebApi.GlobalExceptionFilters|", line);
-            Assert.Contains("\"Action\":\"Login\"", line);
-            Assert.Contains("\"Domain\":\"demo\"", line);
-            Assert.Contains("\"UserName\":\"ana\"", line);
-        }
-
         // TaxController.Create stores the contract it is sent as the tax's row.
         [Fact]
         public void ACreateRouteMapsItsContractOntoTheEntity()
@@ -146,6 +126,8 @@ namespace LanreVex.Tests
             Assert.Equal(HttpStatusCode.OK, put.StatusCode);
             var line = File.ReadLines(Path.Combine(AppContext.BaseDirectory, "logs", DateTime.Now.ToString("yyyy-MM-dd") + ".log")).Single(l => l.Contains(message));
             Assert.Contains("\"UserName\":\"ivo\"", line);
+            Assert.Contains("\"Domain\":\"DEMO\"", line);
+            Assert.Contains("\"Action\":\"Login\"", line);
         }
     }
 }
