@@ -275,7 +275,7 @@ public class WorkOrderItemsV2Manager : BaseManager<THfWoexItem>, IWorkOrderItems
         // The step comes from the first settings row. With no row or a null value it is 1.
         var prStNoStep = Context.THfSetParam.Select(x => x.AnPrStNoStep).FirstOrDefault() ?? 1;
 
-        // Max over the nullable column yields null when the order has no items yet, so numbering
+        // Max over the column as int? yields null when the order has no items yet, so numbering
         // then starts at the step. With a step of 10, an order whose highest item is 30 gets 40,
         // and an empty order gets 10.
         return (DbEntitySet.Where(x => x.AcKey == key).Select(x => (int?)x.AnNo).Max() ?? 0) + prStNoStep;

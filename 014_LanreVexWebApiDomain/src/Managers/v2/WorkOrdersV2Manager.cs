@@ -248,7 +248,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var dbConnection = dbContext.GetDbConnection();
             // The procedure works with these temp tables, so they must exist on this connection
             // before it is called. Keep this step ahead of the procedure call.
-            string script = StockProceduresHelper.GetScript(dbConnection, "ppa_temp_tables_create_text", "lHF_WOExtSideProducts;lHF_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;");
+            string script = StockProceduresHelper.GetScript(dbConnection, commandText: "ppa_temp_tables_create_text", tableName: "lHF_WOExtSideProducts;lHF_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;");
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
 
             StockProceduresHelper.ExecuteSqlQueryScript(dbConnection, script);
@@ -272,8 +272,8 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var dbContext = Context.Database;
             var dbConnection = dbContext.GetDbConnection();
             string script = StockProceduresHelper.GetScript(dbConnection,
-                    "ppa_temp_tables_create_text",
-                    "lhf_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;lHF_WOExtSideProducts;lHF_WOExMate;lHF_WOExMateS;lHF_WOExError;lWT_WOExItemCustomData");
+                    commandText: "ppa_temp_tables_create_text",
+                    tableName: "lhf_WOExProd;lHF_WOExMateTemp;lHF_WOExDeptTemp;lHF_WOExtSideProducts;lHF_WOExMate;lHF_WOExMateS;lHF_WOExError;lWT_WOExItemCustomData");
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
 
             StockProceduresHelper.ExecuteSqlQueryScript(dbConnection, script);
@@ -306,8 +306,8 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var dbContext = Context.Database;
             var dbConnection = dbContext.GetDbConnection();
             string script = StockProceduresHelper.GetScript(dbConnection,
-                    "ppa_temp_tables_create_text",
-                    "lHF_WOExDeptTemp;lHF_WOExMateTemp;lHF_WOExtSideProducts");
+                    commandText: "ppa_temp_tables_create_text",
+                    tableName: "lHF_WOExDeptTemp;lHF_WOExMateTemp;lHF_WOExtSideProducts");
 
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
 
@@ -344,7 +344,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
         {
             var dbContext = Context.Database;
             var dbConnection = dbContext.GetDbConnection();
-            string script = StockProceduresHelper.GetScript(dbConnection, "ppa_temp_tables_create_text", "lHF_WOCreatePrstCheck;lHF_WOProtocol1;lHF_WOCreate");
+            string script = StockProceduresHelper.GetScript(dbConnection, commandText: "ppa_temp_tables_create_text", tableName: "lHF_WOCreatePrstCheck;lHF_WOProtocol1;lHF_WOCreate");
             script = script.Replace(System.Environment.NewLine, string.Empty).Replace("\t", string.Empty);
             StockProceduresHelper.ExecuteSqlQueryScript(dbConnection, script);
 
