@@ -922,9 +922,11 @@ namespace LanreVex.WebApiDomain.Managers
         /// </summary>
         public IEnumerable<int> MapSearchResultToDocumentIds(string searchResult)
         {
+            string script = LanreVex.WebApiDomain.Resources.SqlResourceHelper.GetResourceContent(LanreVex.WebApiDomain.Resources.ResourceName.MapSearchResultToDocumentIds);
+
             return SpCall
                 .WithContext(Context)
-                .WithSql(LanreVex.WebApiDomain.Resources.SqlResourceHelper.GetResourceContent(LanreVex.WebApiDomain.Resources.ResourceName.MapSearchResultToDocumentIds))
+                .WithSql(script)
                 .WithParameter("SearchResult", searchResult)
                 .ExecuteScript<DocumentIdResult>()
                 .Select(x => x.AnDocumentQid);

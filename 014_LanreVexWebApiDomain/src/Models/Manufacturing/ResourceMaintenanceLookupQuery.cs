@@ -1,16 +1,6 @@
 namespace LanreVex.WebApiDomain.Models.Manufacturing;
 
 /// <summary>
-/// A row of the script Manufacturing.GetResourceMaintenanceType: a maintenance type of a resource.
-/// </summary>
-public class ResourceMaintenanceTypeLookupQuery
-{
-    public int Key { get; set; }
-    public string Designation { get; set; }
-    public string Name { get; set; }
-}
-
-/// <summary>
 /// A row of the script Manufacturing.GetResourceMaintenance: a maintenance of the given type.
 /// </summary>
 public class ResourceMaintenanceLookupQuery
