@@ -14,9 +14,9 @@ using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
 using System.Collections.Generic;
-using Localization = SELTATIX.Contracts.Enums.Localization;
 using System.Linq;
 using System.Threading.Tasks;
+using Localization = SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -329,7 +329,7 @@ namespace LanreVex.WebApi.Controllers
                             // the remote fiscalization call, not the value loaded before it.
                             _theMoveManager.Reload(invoice);
 
-                            // IgnoreError is set only for status "2" or "3", and never for the mn
+                            // IgnoreError is set only for status "2" or "3", and never for the ME
                             // localization.
                             response.IgnoreError = invoice != null && UserClaimsHelper.Localization(User) != Code.ME
                                     && (invoice.AcFiscStatus == "2" || invoice.AcFiscStatus == "3") ? true : false;

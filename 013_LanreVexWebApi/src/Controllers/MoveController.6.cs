@@ -26,8 +26,8 @@ using SELTATIX.ObvoVo.Contracts;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Localization = SELTATIX.Contracts.Enums.Localization;
 
+using Localization = SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApi.Controllers
 {

@@ -80,7 +80,7 @@ namespace LanreVex.WebApi.Contracts
         public System.Nullable<System.DateTime> Date { get; set; }
 
         public DocumentType DocTypeNavigation { get; set; }
-
+        
         /// <summary>
         /// The linked document (for order connections, the order) and its linked lines.
         /// </summary>

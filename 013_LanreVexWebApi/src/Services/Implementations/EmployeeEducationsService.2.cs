@@ -133,8 +133,7 @@ namespace LanreVex.WebApi.Services.Implementations
 
         public void Delete(string worker, int educationId)
         {
-            // The result of Delete is discarded: Save runs and the method returns normally whether
-            // or not a row was removed.
+            // Save runs and the method returns normally whether or not a row was removed.
             _tHRPrsnEducManager.Delete(worker, educationId);
             _unitOfWork.Save();
         }

@@ -229,7 +229,7 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
             }
 
             // Only document types that are also offered in the form filters are looked up here,
-            // with the same removeDeleted and doNotDisplay flags.
+            // with the same flags.
             var docType = _documentTypeManager.GetReceivedBillsDocTypes(true, true, true)
                                 .Where(x => x.AcDocType == docTypeId)
                                 .Select(x => new
