@@ -131,9 +131,7 @@ namespace LanreVex.WebApi
                 .ForMember(s=>s.Type, c=>c.MapFrom(s=>s.AcType))
                 .IgnoreAllNonExisting()
                 .ForMember(s => s.Date, c => c.MapFrom(x => x.AdDate))
-                .ForMember(s => s.DocTypeNavigation, c => c.Ignore())
-                .ForMember(s => s.DocumentAcKey, c => c.Ignore())
-                .ForMember(s => s.Items, c => c.Ignore());
+                .ForMember(s => s.DocTypeNavigation, c => c.Ignore());
             
         }    
     }
