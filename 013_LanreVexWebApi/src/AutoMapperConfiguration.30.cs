@@ -14,6 +14,8 @@ namespace LanreVex.WebApi
     /// contact maps below. Destination members not named in ForMember are filled by AutoMapper's
     /// same-name convention. Renaming a property on either side can silently stop a value from
     /// being copied.
+    /// The task and document maps at the end, written from AutoMapperConfiguration.cs.cs, read back
+    /// through ReverseMap instead.
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {

@@ -10,9 +10,10 @@ namespace LanreVex.WebApi
     public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
-        /// Every map here but the evaluation map (which EvaluationController also maps in memory)
-        /// is made with CreateProjection, so it serves query projection only and not in-memory Map
-        /// calls. Each MapFrom expression therefore becomes part of the database query.
+        /// Every map here but the evaluation and cost centre write-back maps (which
+        /// EvaluationController and CostDrvService map in memory) is made with CreateProjection, so
+        /// it serves query projection only and not in-memory Map calls. Each MapFrom expression
+        /// therefore becomes part of the database query.
         /// </summary>
         partial void Maps40()
         {
@@ -137,7 +138,7 @@ namespace LanreVex.WebApi
             // A cost centre is written back from the contract (CostDrvService's create and update):
             // each member to the column the forward map (.39) reads it from. A null SuprCostDrv is
             // written as an empty string.
-            CreateMap<PaCostDrv, THeCostDrv>(MemberList.None)
+            _ = CreateMap<PaCostDrv, THeCostDrv>(MemberList.None)
                 .ForMember(opt => opt.AcCostDrv,
                         opt => opt.MapFrom(d => d.CostDrv))
                 .ForMember(opt => opt.AcName,
