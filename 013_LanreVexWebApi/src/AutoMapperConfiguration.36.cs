@@ -94,8 +94,8 @@ namespace LanreVex.WebApi
               ;
             // Only acTempResid is configured explicitly; it turns the boolean back into the stored
             // flag. Every other member is left to AutoMapper's name matching, and the response
-            // names (AnQid, Street, City) differ from the column names (anQId, acStreet,
-            // acCity).
+            // names (Street, City) differ from the column names (acStreet, acCity); only AnQid,
+            // matched without regard to case, fills anQId.
             CreateMap<PersonResidence, ThrPrsnResid>(MemberList.None)
               .ForMember(s => s.acTempResid, opt => opt.MapFrom(s => s.TempResid.BooleanToFlag()))
               ;
