@@ -14,7 +14,7 @@ namespace LanreVex.WebApi
     {
         partial void Maps49()
         {
-            // Only these four members have different names. Any other Storage member maps by
+            // Only these six members have different names. Any other Storage member maps by
             // matching name or stays at its default.
             CreateMap<TMnStorage, Storage>()
                 .ForMember(dest => dest.Url, opt => opt.MapFrom(s => s.AcUrl))
