@@ -57,7 +57,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.AcJob,            src => src.MapFrom(src => src.Job ?? string.Empty))
             .ForMember(opt => opt.AcDept,           src => src.MapFrom(src => src.Dept ?? string.Empty));
 
-        // Spells out the table-row-to-contract direction field by field. The ReverseMap above can
+        // Spells out the table-row-to-contract direction field by field. A ReverseMap could
         // only invert plain member paths. The FlagToBoolean conversions for AcPassed and AcDecree
         // therefore have to be written here, or those booleans would not be filled from the flags.
         // Any field added to the save map needs a matching line here.
@@ -77,7 +77,6 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.MedExamSugMeasure,src => src.MapFrom(src => src.AcSugMeasure))
             .ForMember(opt => opt.Responsable,      src => src.MapFrom(src => src.AcResponsable))
             .ForMember(opt => opt.Job,              src => src.MapFrom(src => src.AcJob))
-            .ForMember(opt => opt.Dept,             src => src.MapFrom(src => src.AcDept))
-            .ForMember(dest => dest.Dept, opt => opt.MapFrom(src => src.AcDept));
+            .ForMember(opt => opt.Dept,             src => src.MapFrom(src => src.AcDept));
     }
 }
