@@ -44,8 +44,8 @@ namespace LanreVex.WebApi
                 .ForMember(destination => destination.anUserIns, opt => opt.MapFrom(s => s.UserIns))
                 .ForMember(destination => destination.anUserChg, opt => opt.MapFrom(s => s.UserChg))
                 .ForMember(destination => destination.acBeneLOSInc, opt => opt.MapFrom(s => s.BeneLosinc))
-                .ForMember(destination => destination.acWorkingSaturday, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.WorkingSaturday)))
-                .ForMember(destination => destination.acWorkingSunday, opt => opt.MapFrom(s => Helpers.BooleanHelper.BooleanToFlag(s.WorkingSunday)));
+                .ForMember(destination => destination.acWorkingSaturday, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.WorkingSaturday)))
+                .ForMember(destination => destination.acWorkingSunday, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.WorkingSunday)));
 
             // Copies the VHrPrsnHealth view row into the public EmployeeHealth shape, including
             // AnQId as QId, and DiseaseName, which the write map does not send back.

@@ -17,7 +17,8 @@ public partial class AutoMapperEmployeesConfiguration : Profile
         // The view already holds AcUpheld as a boolean, so it is copied as it is.
         CreateMap<VHrPrsnFamilyMember, EmployeeFamilyMember>()
             .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld))
-            .IgnoreAllNonExisting();
+            .IgnoreAllNonExisting()
+            ;
 
         // The reverse map copies AcUpheld back; the other members copy by matching name.
         CreateMap<EmployeeFamilyMember, VHrPrsnFamilyMember>()
@@ -26,16 +27,18 @@ public partial class AutoMapperEmployeesConfiguration : Profile
 
         CreateMap<THrPrsnFamilyMember, EmployeeFamilyMember>()
             .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld.FlagToBoolean()))
-            .ForMember(opt => opt.CalcZSVarPre, opt => opt.Ignore());
+            .ForMember(opt => opt.CalcZSVarPre, opt => opt.Ignore())
+            ;
 
         // Only these two text fields are coalesced to empty, so a null from the client is never
         // written to AcBirthPost or AcCountryCitizenship; other null strings pass through
         // unchanged.
         CreateMap<EmployeeFamilyMember, THrPrsnFamilyMember>()
-            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.AcUpheld)))
+            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => d.AcUpheld.BooleanToFlag()))
             .ForMember(opt => opt.AcBirthPost, opt => opt.MapFrom(d => d.AcBirthPost ?? string.Empty))
             .ForMember(opt => opt.AcCountryCitizenship, opt => opt.MapFrom(d => d.AcCountryCitizenship ?? string.Empty))
-            .IgnoreAllNonExisting();
+            .IgnoreAllNonExisting()
+            ;
 
         // Each column is paired with its contract name; Active is converted from the AcActive flag.
         CreateMap<THrPrsnAddDoc, EmployeeVariousBookletData>()
@@ -53,12 +56,13 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.Note, opt => opt.MapFrom(s => s.AcNote))
             .ForMember(opt => opt.InsuredNo, opt => opt.MapFrom(s => s.AcInsuredNo))
             .ForMember(opt => opt.Qid, opt => opt.MapFrom(s => s.AnQid))
-            .ForMember(opt => opt.TypeName, opt => opt.Ignore());
+            .ForMember(opt => opt.TypeName, opt => opt.Ignore())
+            ;
 
         // Active must be converted back to the flag form stored in AcActive; the other members
         // are paired with their columns.
         CreateMap<EmployeeVariousBookletData, THrPrsnAddDoc>()
-            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
+            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => d.Active.BooleanToFlag()))
             .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.Worker))
             .ForMember(opt => opt.AnId, opt => opt.MapFrom(s => s.Id))
             .ForMember(opt => opt.AcType, opt => opt.MapFrom(s => s.Type))
@@ -94,7 +98,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             ;
 
         CreateMap<EmployeeVariousBookletData, VHrPrsnAddDoc>()
-            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => BooleanHelper.BooleanToFlag(d.Active)))
+            .ForMember(opt => opt.AcActive, opt => opt.MapFrom(d => d.Active.BooleanToFlag()))
             .ForMember(opt => opt.AnQid, opt => opt.MapFrom(s => s.Qid))
             .ForMember(opt => opt.AcWorker, opt => opt.MapFrom(s => s.Worker))
             .ForMember(opt => opt.AcCategory, opt => opt.MapFrom(s => s.Category))
@@ -108,7 +112,8 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.AdDateValid, opt => opt.MapFrom(s => s.DateValid))
             .ForMember(opt => opt.AcNote, opt => opt.MapFrom(s => s.Note))
             .ForMember(opt => opt.AcInsuredNo, opt => opt.MapFrom(s => s.InsuredNo))
-            .ForMember(opt => opt.AcTypeName, opt => opt.MapFrom(s => s.TypeName));
+            .ForMember(opt => opt.AcTypeName, opt => opt.MapFrom(s => s.TypeName))
+            ;
 
 		// Employment records are read into EmployeeWorkExperience; the map below writes them back.
 		CreateMap<THrPrsnEmplRec, EmployeeWorkExperience>()
@@ -131,7 +136,8 @@ public partial class AutoMapperEmployeesConfiguration : Profile
             .ForMember(opt => opt.BeneLOSMonths, opt => opt.Ignore())
             .ForMember(opt => opt.AddJobPosition, opt => opt.Ignore())
             .ForMember(opt => opt.AddTaxReduction, opt => opt.Ignore())
-            .ForMember(opt => opt.SkipLosCalculation, opt => opt.Ignore());
+            .ForMember(opt => opt.SkipLosCalculation, opt => opt.Ignore())
+			;
 
         // Back onto the employment record (WorkBook create, update and the service calculation):
         // the columns the map above reads.
