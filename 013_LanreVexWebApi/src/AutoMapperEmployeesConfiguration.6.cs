@@ -68,8 +68,8 @@ namespace LanreVex.WebApi
             // FlagToBoolean in the read map. Name is written to AcName as it stands, so a null
             // name stays null here. On the read side Name is built as surname, a space, then given
             // name, so "Novak" and "Ana" become "Novak Ana", and a null part leaves only the space
-            // on that side. The avatar fields come from two image helpers: AccountIcon from the
-            // stored icon through GetOptimalSizeImage, and AccountIconBase64 from the worker code
+            // on that side. The avatar fields come from two image helpers: ProfilePhoto from the
+            // stored icon through GetOptimalSizeImage, and Avatar from the worker code
             // and both name parts through GetWorkerLetterAvatar.
             CreateMap<Employee, THeSetSubj>(MemberList.None) // Employee v2
                 .ForMember(opt => opt.AcSubject, opt => opt.MapFrom(s => s.Worker))

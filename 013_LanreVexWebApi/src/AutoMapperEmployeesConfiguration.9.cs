@@ -30,7 +30,7 @@ namespace LanreVex.WebApi
             // Listing them with lambdas means that renaming or removing a view property breaks the
             // build here, rather than quietly leaving the contract field at its default.
             // Destination members not listed here are still filled by name matching. Any with no
-            // source match stay at their default and are reported by configuration validation.
+            // source match stay at their default (IgnoreAllNonExisting below).
             // Five flags (AcDetached, AcPublicWork, AcOverTime, AcSecondEmployer, AcFromNet) go
             // through BooleanHelper.FlagToBoolean to become true/false values. A new flag column
             // needs the same treatment. Mapping it directly would send the raw flag value to
