@@ -95,22 +95,10 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.Description, opt => opt.Ignore())
                 .ForMember(dest => dest.Active, opt => opt.Ignore());
 
-
-
-
-
-
-
-
-
-
-
             CreateMap<THeSetItem, ReceivedBilIdentResultDto>()
                 .ForMember(d => d.AcIdent, opt => opt.MapFrom(s => s.AcIdent))
                 .ForMember(d => d.AcName, opt => opt.MapFrom(s => s.AcName))
                 .ForMember(d => d.AnPrice, opt => opt.MapFrom(s => s.AnPrice));
-
-
 
             // Several sources map into PaConnectionDataPoc so that links of different origins
             // share one shape.
@@ -122,12 +110,6 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.Acvalue, opt => opt.MapFrom(m => m.AmountDoc))
                 .ForMember(v => v.AnQid, opt => opt.Ignore())
                 .ForMember(v => v.TypeOfDocument, opt => opt.Ignore());
-
-
-
-
-
-
 
             CreateMap<VHeSetCurrency, ValueLabelDto<string>>()
                 .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AcCurrency))
@@ -147,8 +129,6 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AnUserId.ToString()))
                 .ForMember(d => d.Label, opt => opt.MapFrom((src, dest) => src.AcUserId))
                 .ForMember(d => d.FormattedValue, opt => opt.Ignore());
-
-
 
         }
     }

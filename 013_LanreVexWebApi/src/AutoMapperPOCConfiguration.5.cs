@@ -22,12 +22,12 @@ namespace LanreVex.WebApi
 
             // Исходящие счета
             CreateMap<VPaSetDocType, DocumentsDocType>()
-                .ForMember(m => m.Id, opt => opt.MapFrom(s => s.AcDocType))
-                .ForMember(m => m.DocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
-                .ForMember(m => m.Name, opt => opt.MapFrom(s => s.AcName))
-                .ForMember(m => m.Classification, opt => opt.MapFrom(s => s.AnClassificationId))
-                .ForMember(m => m.ClassificationName, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcTypeDesc.Trim() : string.Empty))
-                .ForMember(m => m.ClassificationType, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcType.Trim() : string.Empty));
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(s => s.AcDocType))
+                .ForMember(dest => dest.DocTypeView, opt => opt.MapFrom(s => s.AcDocTypeView))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(s => s.AcName))
+                .ForMember(dest => dest.Classification, opt => opt.MapFrom(s => s.AnClassificationId))
+                .ForMember(dest => dest.ClassificationName, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcTypeDesc.Trim() : string.Empty))
+                .ForMember(dest => dest.ClassificationType, opt => opt.MapFrom(s => s.AnClassificationIdNavigation != null ? s.AnClassificationIdNavigation.AcType.Trim() : string.Empty));
 
 				#endregion
 

@@ -65,9 +65,6 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Status, opt => opt.MapFrom(s => s.AcStatus))
                 .ForMember(d => d.Files, opt => opt.Ignore());
 
-
-
-
             // A link row is oriented so that whichever side has a loaded AcKeyNavigation becomes
             // AcKey, and the other key becomes AcLnkKey. When AcKeyNavigation is null, Ackey and
             // Aclnkkey are swapped in the output, so the view fields must follow the same test to

@@ -19,11 +19,15 @@ namespace LanreVex.WebApi
         partial void Maps7()
         {
 
-            // The view keys are the formatted keys.
+            // AclnkkeyView and AckeyView are each configured twice; AutoMapper keeps the later ForMember
+            // for a member, so the formatted keys are what gets mapped.
             CreateMap<WebApiDomain.Models.THeLinkMoveItemOrderItem, PaConnectionDataPoc>()
+                .ForMember(opt => opt.AclnkkeyView, opt => opt.MapFrom(s => s.Aclnkkey))
                 .ForMember(opt => opt.AclnkkeyView, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.Aclnkkey)))
+                .ForMember(opt => opt.AckeyView, opt => opt.MapFrom(s => s.Ackey))
                 .ForMember(opt => opt.AckeyView, opt => opt.MapFrom(s => InvoiceHelper.FormatAcKey(s.Ackey)))
                 .ForMember(opt => opt.Date, opt => opt.MapFrom(s => s.Addate))
+                .ForMember(opt => opt.Acvalue, opt => opt.MapFrom(s => s.Acvalue))
                 .ForMember(opt => opt.TypeOfDocument, opt => opt.MapFrom(s =>
                     s.AclnkkeyNavigation != null ?
                         TypeOfDocumentHelper.GetTypeOfDocument(
@@ -119,11 +123,12 @@ namespace LanreVex.WebApi
             CreateMap<WebApiDomain.Models.THeSetDocText, StatementDto>()
                 .ForMember(opt => opt.Statement, opt => opt.MapFrom(x => x.Acstatement))
                 .ForMember(opt => opt.Name, opt => opt.MapFrom(x => x.Acname))
-                .ForMember(opt => opt.Description, opt => opt.MapFrom(x => x.AcDesc.Trim()));
+                .ForMember(opt => opt.Description, opt => opt.MapFrom(x => x.AcDesc.Trim()))
+                ;
 
-            // When AnDocument is null, the keys and the user fall back to an empty string and the
-            // date to its default, while both ids still map. AcKey and DocumentAcKey both take the
-            // document's AcKey.
+            // When AnDocument is null, the key, view key and clerk title fall back to an empty
+            // string and the date to its default, while both ids still map. AcKey and DocumentAcKey
+            // both take the raw AcKey.
             CreateMap<WebApiDomain.Models.DocumentSystem.TMnLinkMnemoMove, InvoiceDocument>()
                 .ForMember(opt => opt.AcKey, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AcKey : string.Empty))
                 .ForMember(opt => opt.AcKeyView, opt => opt.MapFrom(x => x.AnDocument != null ? x.AnDocument.AcKeyView : string.Empty))

@@ -19,11 +19,10 @@ namespace LanreVex.WebApi
   /// </summary>
   public partial class AutoMapperPOCConfiguration : Profile
   {
-      partial void Maps2(); partial void Maps4(); partial void Maps5(); partial void Maps6(); partial void Maps7();
+    partial void Maps2(); partial void Maps4(); partial void Maps5(); partial void Maps6(); partial void Maps7();
     public AutoMapperPOCConfiguration()
     {
-        Maps2(); Maps4(); Maps5(); Maps6(); Maps7();
-
+      Maps2(); Maps4(); Maps5(); Maps6(); Maps7();
 
       // Value carries the raw type code, FormattedValue its display form, and Label the name.
       this.CreateMap<VPaSetDocType, ValueLabelDto<string>>()
@@ -82,8 +81,6 @@ namespace LanreVex.WebApi
           .ForMember(s => s.AnUserInsName, opt => opt.MapFrom(x => x.AnUserInsNavigation != null ? x.AnUserInsNavigation.AcWorker : string.Empty))
           .ReverseMap();
 
-
-
       // One document-type row feeds three destinations: value/label pairs, the full received-bill
       // document-type settings and the document-system type. Renaming a view column affects all
       // three maps.
@@ -119,8 +116,6 @@ namespace LanreVex.WebApi
           .ForMember(m => m.DisplayProtocol, opt => opt.Ignore())
           .ReverseMap();
 
-
-
       // Item lines map the tax code, not a rate. The rate comes from the THeSetTax to TaxBasicDto
       // map, keyed by the same code.
       this.CreateMap<MoveItemWithExcise, ReceivedBillIdentDto>()
@@ -142,16 +137,9 @@ namespace LanreVex.WebApi
           .ForMember(d => d.AcSerialNo, opt => opt.MapFrom(s => s.TheSetItemNavigationAcSerialNo))
           .ForMember(d=>d.AcNote, opt => opt.MapFrom(s=> s.AcNote));
 
-
-
-
-
-
-
-
-
-
-
+      // Maps a document view row to the connection DTO. When AcKeyNavigation is null,
+      // TypeOfDocument stays null; when it is set, AcDocTypeNavigation and all five type
+      // fields must be non-null, or the Trim calls throw.
       this.CreateMap<VHeViewDocMove, PaConnectionDataPoc>()
           .ForMember(v => v.Ackey, opt => opt.MapFrom(m => m.AcKeyValue))
           .ForMember(v => v.AckeyView, opt => opt.MapFrom(m => m.AcKeyView))
@@ -168,15 +156,6 @@ namespace LanreVex.WebApi
                             s.AcKeyNavigation.AcDocTypeNavigation.AcTypeOfDoc.Trim(),
                             s.AcKeyNavigation.AcDocTypeNavigation.AcIsDoc.Trim(),
                             s.AcKeyNavigation.AcDocTypeNavigation.AcIsInternalMovmnt.Trim()) : null));
-
-
-
-
-
-
-
-
-
     }
 
 
