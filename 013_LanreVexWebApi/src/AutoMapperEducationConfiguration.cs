@@ -19,8 +19,6 @@ namespace LanreVex.WebApi
     /// </summary>
     public AutoMapperEducationConfiguration()
     {
-        
-
       // This is the read map from the attendance view. DateEnd is not stored; it is computed from
       // AdDate and the AcDuration text. Type is the display label looked up from the raw AcType
       // code, and TypeValue keeps the code itself. Both fall back to an empty string, so an

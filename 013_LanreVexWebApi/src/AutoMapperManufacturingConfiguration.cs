@@ -18,7 +18,7 @@ namespace LanreVex.WebApi
         {
             // The entity columns carry the Ac/An/Ad prefixes that the contract members are named without.
             RecognizePrefixes("Ac", "An", "Ad");
-        Maps2();
+            Maps2();
 
             // Counts only operation registrations whose AcFinished flag is "F". Example: flags F,
             // T, F give 2.
@@ -28,6 +28,9 @@ namespace LanreVex.WebApi
 
             // Adds export rows flagged "F" to operation rows flagged "F". Example: 1 export row
             // and 2 operation rows give 3.
+            // Lists one entry per daily plan row, so a worker planned on two rows appears twice.
+            // Removes repeated view keys before joining them with ", ". An item with no plan rows
+            // gets an empty string.
             CreateMap<VHfWoexSetsItem, WorkOrderCardItem>()
                 .ForMember(x => x.WoExOperRegCount, x => x.MapFrom(s => s.AnWOExRegOperExp.Count(x => x.AcExported == "F") + s.AnWOExRegOper.Count(x => x.AcFinished == "F")))
                 .ForMember(x => x.AcWorkers, x => x.MapFrom(s => s.VHfDailyPlanItem.Select(x => x.AcWorker).ToList()))
@@ -35,9 +38,6 @@ namespace LanreVex.WebApi
                 .ForMember(x => x.ProdType, x => x.Ignore())
                 .ForMember(x => x.Picture, x => x.Ignore())
                 .ForMember(x => x.Address, x => x.Ignore());
-
-
-
 
             CreateMap<LanreVex.WebApiDomain.Models.Manufacturing.TWtWoExItemsCustomData, PaWoExItemsCustomData>();
             CreateMap<LanreVex.WebApiDomain.Models.Manufacturing.TWtWoExItemsCustomDataTemplate, PaWoExItemsCustomDataTemplate>()
@@ -77,17 +77,9 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.AnWoexItemQid, x => x.MapFrom(s => s.WoexItemQid))
                 .ForMember(opt => opt.AnMultiIssueId, x => x.MapFrom(s => s.MultiIssueId));
 
-
-
-
-
-
-
-
-
-
-
-
+            // The Any check only handles an order with no side products. The first row of type "W"
+            // supplies the serial number through its ident navigation.
+            // An order with no side products gets 0.
             CreateMap<THfWoex, PaWoEx>(MemberList.None)
               .ForMember(opt => opt.SerialNoScrapIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "S").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
                 .ForMember(opt => opt.SerialNoWasteIdent, x => x.MapFrom(s => s.THfWoexSideProducts.Any() ? s.THfWoexSideProducts.Where(x => x.AcType == "W").FirstOrDefault().AcIdentNavigation.AcSerialNo : string.Empty))
