@@ -4,8 +4,8 @@ using AutoMapper;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApi.Contracts.v2.Move;
 using LanreVex.WebApi.Contracts.v2.CashRegister;
+using LanreVex.WebApi.Contracts.v2.Move;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApi.Contracts.Enums;
 
@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
     /// InvoiceSumDto and THeMoveCash maps declared in this same profile for its InvoiceSum and
     /// PaymentMethods members.
     /// </summary>
-    public partial class AutoMapperCashRegisterConfiguration : Profile
+    public class AutoMapperCashRegisterConfiguration : Profile
     {
         /// <summary>
         /// Inside the invoice projection, InvoiceSum maps the whole record through the

@@ -5,7 +5,7 @@ using LanreVex.WebApiDomain.Models;
 
 namespace LanreVex.WebApi
 {
-	public partial class AutoMapperConfigurationInventoryFixedAssetsV2 : Profile
+	public class AutoMapperConfigurationInventoryFixedAssetsV2 : Profile
 	{
 		/// <summary>
 		/// Both maps are registered when the profile is built. Each member is mapped explicitly

@@ -9,7 +9,7 @@ namespace LanreVex.WebApi
     /// <summary>
     /// Konfiguracija za automapper 
     /// </summary>
-    public partial class AutoMapperPOSConfiguration : Profile
+    public class AutoMapperPOSConfiguration : Profile
     {
         /// <summary>
         /// Kreiranje automapper konfiguracije 

@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
     /// and the service contracts. It is picked up together with the other profiles when AutoMapper
     /// is configured.
     /// </summary>
-    public partial class AutoMapperTravelOrdersConfiguration : Profile
+    public class AutoMapperTravelOrdersConfiguration : Profile
     {
         public AutoMapperTravelOrdersConfiguration() {
             // This map converts the travel order header between the view and the API model.
@@ -56,7 +56,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.VehicleDisplay, o => o.Ignore())
                 .ForMember(d => d.Finished, o => o.MapFrom(s => s.AcFinished))
                 .IgnoreAllNonExisting()
-                .ReverseMap();
+               .ReverseMap();
 
             // This maps employees from the employment view into the worker lookup response.
             // QIdGDPRLogP passes the view's log id through unchanged.
@@ -155,7 +155,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.BytesBase64, o => o.Ignore())
                 .ForMember(d => d.Deleted, o => o.Ignore())
                 .ForMember(d => d.FileExtension, o => o.Ignore())
-                .ReverseMap();
+            .ReverseMap();
 
             // The daily allowance map carries the per-day prices: reduced, half and full. It also
             // carries the meal flags (breakfast, lunch, dinner), the calculation factor, the field

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi;
 /// AutoMapper profile for the v2 contracts; its maps are registered once from the constructor, so a
 /// map added elsewhere in this class is active only when called from there.
 /// </summary>
-public partial class AutoMapperV2Configuration : Profile
+public class AutoMapperV2Configuration : Profile
 {
     public AutoMapperV2Configuration()
     {
@@ -290,8 +290,8 @@ public partial class AutoMapperV2Configuration : Profile
         // Mapped both ways by member name alone, so the contract and entity names must stay
         // aligned.
         CreateMap<THrSetWorkShift, SetWorkShift>()
-                .ForMember(d => d.AcName, o => o.Ignore())
-                .IgnoreAllNonExisting()
-                .ReverseMap();
+            .ForMember(d => d.AcName, o => o.Ignore())
+            .IgnoreAllNonExisting()
+            .ReverseMap();
     }
 }

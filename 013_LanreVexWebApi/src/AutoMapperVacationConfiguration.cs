@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
     /// configuration. They are built once at that point, so the profile keeps no per-request state,
     /// and each conversion runs on already loaded objects.
     /// </summary>
-    public partial class AutoMapperVacationConfiguration : Profile
+    public class AutoMapperVacationConfiguration : Profile
     {
         public AutoMapperVacationConfiguration()
         {
