@@ -37,6 +37,9 @@ namespace LanreVex.WebApi
 
 		private void InventoryFixedAssetsItem()
 		{
+			// LocationName falls back to an empty string when LocationNavigation is null, so an
+			// item without a loaded or matching location never yields a null name. The navigation
+			// must be loaded or projected for a name to appear.
 			CreateMap<THeFacountItem, InventoryFixedAssetsItemV2>()
 				.ForMember(t => t.QId, s => s.MapFrom(x => x.AnQid))
 				.ForMember(t => t.AcKey, s => s.MapFrom(x => x.AcKey))
@@ -46,7 +49,7 @@ namespace LanreVex.WebApi
 				.ForMember(t => t.Qty, s => s.MapFrom(x => x.AnQty))
 				.ForMember(t => t.Note, s => s.MapFrom(x => x.AcNote))
 				.ForMember(t => t.LocationId, s => s.MapFrom(x => x.AcLocId))
-				.ForMember(t => t.LocationName, s => s.Ignore())
+				.ForMember(t => t.LocationName, s => s.MapFrom(x => x.LocationNavigation != null ? x.LocationNavigation.AcName : string.Empty))
 				.ForMember(t => t.Register, s => s.MapFrom(x => x.AcRegister.FlagToBoolean()))
 				.ForMember(t => t.DeprecGrp, s => s.MapFrom(x => x.AcDeprecGrp))
 				.ForMember(t => t.Classif, s => s.MapFrom(x => x.AcClassif))

@@ -114,7 +114,7 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.VAT, opt => opt.MapFrom(s => s.AnVat))
                 .ForMember(v => v.VATPrice, opt => opt.MapFrom(s => s.AnPvvat))
                 .ForMember(v => v.Unit, opt => opt.MapFrom(s => s.AcUm))
-                .ForMember(v => v.PaMove, opt => opt.Ignore())
+                .ForMember(v => v.PaMove, opt => opt.MapFrom(s => s.AcKeyNavigation))
                 .ForMember(v => v.FiscalNum, opt => opt.MapFrom((s, dest, destMember, context) => InvoiceHelper.FormatInvoiceNumber(s.AcKeyNavigation, (SELTATIX.Contracts.Enums.Localization.Code)context.Items[LanreVex.WebApiDomain.Enums.AutomapperOptVariables.Localization])))
                 .ForMember(v => v.FiscalCode, opt => opt.MapFrom(s => (s.AcKeyNavigation != null && s.AcKeyNavigation.THeMoveFiscalisation != null) ? s.AcKeyNavigation.THeMoveFiscalisation.AcJir : string.Empty))
                 .ForMember(v => v.Discount, opt => opt.MapFrom(s => s.AnPvdiscount))
