@@ -6,13 +6,13 @@ using LanreVex.WebApiDomain.Models;
 namespace LanreVex.WebApi
 {
     /// <summary>
-    /// AutoMapper profile mapping both the partner view and the partner table onto the same Subject
-    /// contract. Members not configured in a map fall back to AutoMapper's name matching.
+    /// AutoMapper profile mapping the partner table onto the Subject contract; the partner view's
+    /// map stands in .16. Members not configured in a map fall back to AutoMapper's name matching.
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
         /// <summary>
-        /// Registers both maps once, when the profile is loaded.
+        /// Registers the map once, when the profile is loaded.
         /// </summary>
         partial void Maps17()
         {

@@ -10,8 +10,8 @@ namespace LanreVex.WebApi;
 public partial class AutoMapperConfiguration : Profile
 {
     /// <summary>
-    /// Two mappings into PaEmployee, one from each HR view. Only the first is reversible, so a
-    /// PaEmployee can be written back to VHrPrsnAutho but never to VHrPrsnTrvlAutho.
+    /// Two mappings into PaEmployee, one from each HR view (the first stands in .24). Only the first
+    /// is reversible, so a PaEmployee can be written back to VHrPrsnAutho but never to VHrPrsnTrvlAutho.
     /// </summary>
     partial void Maps25()
     {
