@@ -42,7 +42,8 @@ namespace LanreVex.WebApi
               .ForMember(dest => dest.AcDocType, opt => opt.MapFrom(s => s.DocType))
               .ForMember(dest => dest.AcName, opt => opt.MapFrom(s => s.Name ?? string.Empty));
 
-            // Writes the web object onto the view record. Name2 goes to the matching column.
+            // Writes the web object onto the view record. Name goes to AcName, and Name2 goes to the
+            // matching column.
             CreateMap<DocumentType, VPaSetDocType>(MemberList.None)
               .ForMember(dest => dest.AcDocTypeCompGds, opt => opt.MapFrom(s => s.DocTypeCompGds))
               .ForMember(dest => dest.AnClassificationId, opt => opt.MapFrom(s => s.Classification))
@@ -51,15 +52,19 @@ namespace LanreVex.WebApi
               .ForMember(dest => dest.AcDocTypeEslog, opt => opt.MapFrom(s => s.DocTypeESLOG))
               .ForMember(dest => dest.AcProdWotype, opt => opt.MapFrom(s => s.ProdWOType))
               .ForMember(dest => dest.AcWotype, opt => opt.MapFrom(s => s.WOType))
+              .ForMember(dest => dest.AcName, opt => opt.MapFrom(s => s.Name))
               .ForMember(dest => dest.AcName2, opt => opt.MapFrom(s => s.Name2))
               .ForMember(dest => dest.AcEInvoiceExportType2, opt => opt.MapFrom(s => s.EInvoiceExportType2));
 
             CreateMap<DocumentTypeCreate, VPaSetDocType>(MemberList.None)
               .ForMember(dest => dest.AcDocTypeCompGds, opt => opt.MapFrom(s => s.DocTypeCompGds))
               .ForMember(dest => dest.AcDefaultReport, opt => opt.MapFrom(s => s.DefaultReport))
+              .ForMember(dest => dest.AcName3, opt => opt.MapFrom(s => s.Name3))
               .ForMember(dest => dest.AcReceiverName, opt => opt.MapFrom(s => s.ReceiverName))
+              .ForMember(dest => dest.AcFiscalAll, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.FiscAll)))
               .ForMember(dest => dest.AcIsInternalMovmnt, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.IsInternalMovmnt)))
               .ForMember(dest => dest.AcAllowZeroTotal, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.AllowZeroTotal)))
+              .ForMember(dest => dest.AcChkPosPriceQty, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.CheckPositionPriceQty)))
               .ForMember(dest => dest.AcIsObligCostDrv, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.IsObligCostDrv)))
               .ForMember(dest => dest.AnClassificationId, opt => opt.MapFrom(s => s.Classification))
               .ForMember(dest => dest.AcFiscTraining, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.CheckIdentDpl)))

@@ -129,11 +129,12 @@ namespace LanreVex.WebApi
                .ForMember(dest => dest.Name, m => m.MapFrom(s => s.AcName));
 
             // Fiscal devices, templates, workplace cash entries and tip fiscalisations: the
-            // contracts of the first three keep the column names; the device's template name is
-            // its template's (null when the template is not loaded). Projected by the fiscal
-            // device, template and workplace controllers.
+            // contracts of the first three keep the column names; the device's template name and
+            // backup flag as .35's member maps give them. Projected by the fiscal device, template
+            // and workplace controllers.
             CreateMap<THeFiscDevice, PaFiscDevice>()
-               .ForMember(dest => dest.TemplateName, m => m.MapFrom(s => s.AnTemplateQidNavigation.AcTemplateName));
+               .ForMember(dest => dest.TemplateName, MapFiscDeviceTemplateName)
+               .ForMember(dest => dest.AbBackup, MapFiscDeviceBackup);
             CreateMap<THeFiscTemplate, PaFiscTemplate>();
             CreateMap<THeFiscalWorkPlaceCash, PaFiscalWorkPlaceCash>();
             CreateMap<THeMoveTipFiscalisation, MoveTipFiscalization>()

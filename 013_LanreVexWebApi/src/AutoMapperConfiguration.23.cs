@@ -182,8 +182,12 @@ namespace LanreVex.WebApi
 
 			// The fiscal device's and the tip fiscalisation's records, written from their contracts
 			// (FiscalDeviceController's and MoveTipFiscalizationController's create and update): the
-			// columns the contracts carry, as the maps back read them.
-			CreateMap<Contracts.PaFiscDevice, THeFiscDevice>(MemberList.None);
+			// columns the contracts carry, as the maps back read them (the device's directories as
+			// .35's member maps write them).
+			CreateMap<Contracts.PaFiscDevice, THeFiscDevice>(MemberList.None)
+				.ForMember(d => d.AcBackupDir, MapFiscDeviceBackupDir)
+				.ForMember(d => d.AcInputDir, MapFiscDeviceInputDir)
+				.ForMember(d => d.AcOutputDir, MapFiscDeviceOutputDir);
 			CreateMap<Contracts.MoveTipFiscalization, THeMoveTipFiscalisation>(MemberList.None)
 				.ForMember(d => d.AnMoveQid, o => o.MapFrom(s => s.MoveQid))
 				.ForMember(d => d.AnValue, o => o.MapFrom(s => s.Value))

@@ -87,7 +87,7 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.RegNo, opt => opt.MapFrom(s => s.AcRegNo))
                 .ForMember(dest => dest.Icon, opt => opt.MapFrom(s => ImageHelper.GetOptimalSizeImage(s.AcIcon)))
                 .IgnoreAllNonExisting();
-            // One-way map from the authorised personnel view, so no save path goes through it.
+            // Map from the authorised personnel view (read back as .25 had it); no save path goes through it.
             // Unlike the record map, Citizenship here takes AcCountryCitizenship rather than
             // AcCitizenship, and Name is the first name only. Members not listed are left to AutoMapper's
             // same-name matching. The car and rental flags are converted to booleans with the same
@@ -139,7 +139,8 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.JobDescription, opt => opt.Ignore())
                 .ForMember(dest => dest.Email, opt => opt.MapFrom(s => s.AcEmail))
                 .IgnoreAllNonExisting()
-                .ReverseMap();
+                .ReverseMap()
+                .ForMember(dest => dest.AcSingleParent, opt => opt.MapFrom(s => BooleanHelper.BooleanToFlag(s.SingleParent)));
         }
     }
 }
