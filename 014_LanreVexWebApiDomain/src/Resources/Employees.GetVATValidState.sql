@@ -45,14 +45,15 @@ CROSS APPLY (SELECT t.Vat,
                     + 2 * TRY_CAST(SUBSTRING(n.Code, 7, 1) AS int) AS Sum8,
                     TRY_CAST(SUBSTRING(n.Code, 8, 1) AS int) AS d8,
                     TRY_CAST(SUBSTRING(n.Code, 11, 1) AS int) AS d11) v
--- ISO 7064 (11, 10) over the first ten digits, for HR: s = ((s + d) mod 10, 10 for 0) * 2 mod 11.
-CROSS APPLY (SELECT (CASE WHEN (10 + TRY_CAST(SUBSTRING(v.Code, 1, 1) AS int)) % 10 = 0 THEN 10 ELSE (10 + TRY_CAST(SUBSTRING(v.Code, 1, 1) AS int)) % 10 END) * 2 % 11 AS s) h1
-CROSS APPLY (SELECT (CASE WHEN (h1.s + TRY_CAST(SUBSTRING(v.Code, 2, 1) AS int)) % 10 = 0 THEN 10 ELSE (h1.s + TRY_CAST(SUBSTRING(v.Code, 2, 1) AS int)) % 10 END) * 2 % 11 AS s) h2
-CROSS APPLY (SELECT (CASE WHEN (h2.s + TRY_CAST(SUBSTRING(v.Code, 3, 1) AS int)) % 10 = 0 THEN 10 ELSE (h2.s + TRY_CAST(SUBSTRING(v.Code, 3, 1) AS int)) % 10 END) * 2 % 11 AS s) h3
-CROSS APPLY (SELECT (CASE WHEN (h3.s + TRY_CAST(SUBSTRING(v.Code, 4, 1) AS int)) % 10 = 0 THEN 10 ELSE (h3.s + TRY_CAST(SUBSTRING(v.Code, 4, 1) AS int)) % 10 END) * 2 % 11 AS s) h4
-CROSS APPLY (SELECT (CASE WHEN (h4.s + TRY_CAST(SUBSTRING(v.Code, 5, 1) AS int)) % 10 = 0 THEN 10 ELSE (h4.s + TRY_CAST(SUBSTRING(v.Code, 5, 1) AS int)) % 10 END) * 2 % 11 AS s) h5
-CROSS APPLY (SELECT (CASE WHEN (h5.s + TRY_CAST(SUBSTRING(v.Code, 6, 1) AS int)) % 10 = 0 THEN 10 ELSE (h5.s + TRY_CAST(SUBSTRING(v.Code, 6, 1) AS int)) % 10 END) * 2 % 11 AS s) h6
-CROSS APPLY (SELECT (CASE WHEN (h6.s + TRY_CAST(SUBSTRING(v.Code, 7, 1) AS int)) % 10 = 0 THEN 10 ELSE (h6.s + TRY_CAST(SUBSTRING(v.Code, 7, 1) AS int)) % 10 END) * 2 % 11 AS s) h7
-CROSS APPLY (SELECT (CASE WHEN (h7.s + TRY_CAST(SUBSTRING(v.Code, 8, 1) AS int)) % 10 = 0 THEN 10 ELSE (h7.s + TRY_CAST(SUBSTRING(v.Code, 8, 1) AS int)) % 10 END) * 2 % 11 AS s) h8
-CROSS APPLY (SELECT (CASE WHEN (h8.s + TRY_CAST(SUBSTRING(v.Code, 9, 1) AS int)) % 10 = 0 THEN 10 ELSE (h8.s + TRY_CAST(SUBSTRING(v.Code, 9, 1) AS int)) % 10 END) * 2 % 11 AS s) h9
-CROSS APPLY (SELECT (CASE WHEN (h9.s + TRY_CAST(SUBSTRING(v.Code, 10, 1) AS int)) % 10 = 0 THEN 10 ELSE (h9.s + TRY_CAST(SUBSTRING(v.Code, 10, 1) AS int)) % 10 END) * 2 % 11 AS s10) h
+-- ISO 7064 (11, 10) over the first ten digits, for HR: s = ((s + d) mod 10, 10 for 0) * 2 mod 11,
+-- written ((s + d - 1) mod 10 + 1) * 2 mod 11 (s is never 0).
+CROSS APPLY (SELECT ((10 + TRY_CAST(SUBSTRING(v.Code, 1, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h1
+CROSS APPLY (SELECT ((h1.s + TRY_CAST(SUBSTRING(v.Code, 2, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h2
+CROSS APPLY (SELECT ((h2.s + TRY_CAST(SUBSTRING(v.Code, 3, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h3
+CROSS APPLY (SELECT ((h3.s + TRY_CAST(SUBSTRING(v.Code, 4, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h4
+CROSS APPLY (SELECT ((h4.s + TRY_CAST(SUBSTRING(v.Code, 5, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h5
+CROSS APPLY (SELECT ((h5.s + TRY_CAST(SUBSTRING(v.Code, 6, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h6
+CROSS APPLY (SELECT ((h6.s + TRY_CAST(SUBSTRING(v.Code, 7, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h7
+CROSS APPLY (SELECT ((h7.s + TRY_CAST(SUBSTRING(v.Code, 8, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h8
+CROSS APPLY (SELECT ((h8.s + TRY_CAST(SUBSTRING(v.Code, 9, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s) h9
+CROSS APPLY (SELECT ((h9.s + TRY_CAST(SUBSTRING(v.Code, 10, 1) AS int) - 1) % 10 + 1) * 2 % 11 AS s10) h
