@@ -1,7 +1,7 @@
--- The documents that the document @AcKey may still be linked to: those received from the supplier @SubjectId (the issuer),
--- with the third party @ThirdPartyId when one is given, dated from @DateFrom to @DateTo, other
--- than @AcKey and not linked to it yet (tHE_LinkMoveMove), as TheMoveManager.DocumentsLinkHeaderWiz
--- offers them.
+-- The documents that the document @AcKey may still be linked to: those received from the supplier
+-- @SubjectId (the issuer), with the third party @ThirdPartyId when one is given, dated from
+-- @DateFrom to @DateTo, other than @AcKey and not linked to it yet (tHE_LinkMoveMove), as
+-- TheMoveManager.DocumentsLinkHeaderWiz offers them.
 SELECT m.acKey AS AcKey,
        m.acKeyView AS AcKeyView,
        m.adDate AS AdDate,
