@@ -41,7 +41,7 @@ FROM tHE_AcctTransItem i
 LEFT JOIN vHE_SetAccount a ON a.acAcct = i.acAcct
 LEFT JOIN tHE_SetSubj s ON s.acSubject = i.acSubject
 LEFT JOIN tPA_SetDocType d ON d.acDocType = SUBSTRING(i.acKey, 3, 4)
-OUTER APPLY (SELECT TOP (1) acPrimCurrency FROM tPA_SysParam) p
+OUTER APPLY (SELECT TOP 1 acPrimCurrency FROM tPA_SysParam) p
 WHERE ';' + @SelectedAccounts + ';' LIKE '%;' + RTRIM(i.acAcct) + ';%'
   AND (@DateFrom IS NULL OR i.adDateDoc >= @DateFrom)
   AND (@DateTo IS NULL OR i.adDateDoc < DATEADD(day, 1, @DateTo))

@@ -23,7 +23,7 @@ SELECT CASE
            ELSE 'T'
        END AS IsVatValid
 FROM (SELECT LTRIM(RTRIM(@cVATCode)) AS Vat) t
-OUTER APPLY (SELECT TOP (1) c.Code
+OUTER APPLY (SELECT TOP 1 c.Code
              FROM (VALUES (1, 'AT'), (2, 'ATU'), (3, 'BE'), (4, 'BG'), (5, 'HR'), (6, 'CY'), (7, 'CZ'), (8, 'DK'),
                           (9, 'EE'), (10, 'FI'), (11, 'FR'), (12, 'DE'), (13, 'EL'), (14, 'HU'), (15, 'IE'), (16, 'IT'),
                           (17, 'LV'), (18, 'LT'), (19, 'LU'), (20, 'MT'), (21, 'NL'), (22, 'PL'), (23, 'PT'), (24, 'RO'),

@@ -6,4 +6,4 @@ SELECT anQId AS AnQid, acType AS AcType, acEt AS AcEt, acWorkFromHome AS AcWorkF
        anUserChg AS AnUserChg, adTimeChg AS AdTimeChg, anOrder AS AnOrder, acActive AS AcActive
 FROM tPA_SetCalendarEntryType
 WHERE (@type IS NULL OR @type = '' OR acType = @type)
-ORDER BY anOrder, acSetOf;
+ORDER BY anOrder, acSetOf

@@ -10,4 +10,4 @@ WHERE (@type IS NULL OR acType = @type)
   AND (@acSetOf IS NULL OR acSetOf = @acSetOf)
   AND (@acSetOfStart IS NULL OR acSetOf LIKE @acSetOfStart + '%')
   AND (@acActive IS NULL OR acActive = @acActive)
-ORDER BY anOrder, acSetOf;
+ORDER BY anOrder, acSetOf

@@ -4,4 +4,4 @@ SELECT acSetOf AS SetOf, acName AS Name, anQId AS QId,
        CASE WHEN acType IN ('0', '2', '6') THEN acType END AS AbsenceType
 FROM tPA_SetCalendarEntryType
 WHERE acActive = 'T' AND ISNULL(acSetOf, '') <> ''
-ORDER BY acSetOf;
+ORDER BY acSetOf

@@ -9,4 +9,4 @@ WHERE c.acHolidays = 'T'
   AND (@Country = '' OR c.acHolidayLoc = @Country)
   AND (@Legislation = '' OR c.acCanton = @Legislation)
   AND (@Religion = '' OR c.acReligion = @Religion)
-ORDER BY c.adDate;
+ORDER BY c.adDate

@@ -10,4 +10,4 @@ WHERE c.adDateEnd IS NULL
   AND c.adDateStart >= @DateStart
   AND c.adDateStart < @DateEnd
   AND (@Workers = '' OR CHARINDEX(';' + c.acWorker + ';', ';' + @Workers + ';') > 0)
-ORDER BY c.acWorker, c.adDateStart;
+ORDER BY c.acWorker, c.adDateStart

@@ -16,17 +16,17 @@ FROM tHR_Prsn p
 CROSS APPLY (
     SELECT MIN(CASE WHEN s.acCalendarId = '200' THEN c.adDateStart END) AS dStartPlan,
            MAX(CASE WHEN s.acCalendarId = '200' THEN c.adDateEnd END) AS dEndPlan,
-           ISNULL(SUM(CASE WHEN s.acCalendarId = '200' THEN DATEDIFF(MINUTE, c.adDateStart, c.adDateEnd) END), 0) AS nPlan,
-           ISNULL(SUM(CASE WHEN s.acCalendarId = '202' THEN DATEDIFF(MINUTE, c.adDateStart, c.adDateEnd) END), 0) AS nActual,
-           ISNULL(SUM(CASE WHEN s.acCalendarId = '201' THEN DATEDIFF(MINUTE, c.adDateStart, c.adDateEnd) END), 0) AS nAbsence
+           ISNULL(SUM(CASE WHEN s.acCalendarId = '200' THEN DATEDIFF(minute, c.adDateStart, c.adDateEnd) END), 0) AS nPlan,
+           ISNULL(SUM(CASE WHEN s.acCalendarId = '202' THEN DATEDIFF(minute, c.adDateStart, c.adDateEnd) END), 0) AS nActual,
+           ISNULL(SUM(CASE WHEN s.acCalendarId = '201' THEN DATEDIFF(minute, c.adDateStart, c.adDateEnd) END), 0) AS nAbsence
     FROM tPA_Calendar c
     JOIN tPA_SetCalendar s ON s.anQId = c.anCalendarQId
     WHERE c.acWorker = p.acWorker
       AND c.adDateStart >= @dDateFrom
-      AND c.adDateStart < DATEADD(DAY, 1, @dDateTo)
+      AND c.adDateStart < DATEADD(day, 1, @dDateTo)
       AND c.adDateEnd IS NOT NULL) t
 CROSS APPLY (
     SELECT t.nActual + t.nAbsence AS nTotal,
            t.nActual + t.nAbsence - t.nPlan AS nSaldo,
            CASE WHEN t.nActual + t.nAbsence > t.nPlan THEN t.nActual + t.nAbsence - t.nPlan ELSE 0 END AS nOvertime) n
-WHERE p.acWorker = @cWorker;
+WHERE p.acWorker = @cWorker

@@ -8,10 +8,10 @@ SELECT NEWID() AS ID, pc.anQId AS AnQId, pc.ACCODE AS AcWorker, a.acName AS AcFi
        pc.ACTYPE2 AS AcTypeCode, et.acName AS AcTypeName, pc.ADDATESTART AS AdDateStart,
        pc.ADDATEEND AS AdDateEnd, pc.acNote AS AcNote, ISNULL(et.anColorBack, -1) AS anColorBack,
        et.acIconName AS acIconName,
-       ISNULL(DATEDIFF(MINUTE, pc.ADDATESTART, pc.ADDATEEND), 0) AS AnActualTimeMin,
+       ISNULL(DATEDIFF(minute, pc.ADDATESTART, pc.ADDATEEND), 0) AS AnActualTimeMin,
        ISNULL(pl.nMin, 0) AS AnPlannedForDayTimeMin,
-       ISNULL(DATEDIFF(MINUTE, pc.ADDATESTART, pc.ADDATEEND), 0) AS AnConsideredTimeMin,
-       ISNULL(DATEDIFF(MINUTE, pc.ADDATESTART, pc.ADDATEEND), 0) - ISNULL(pl.nMin, 0) AS AnSaldo,
+       ISNULL(DATEDIFF(minute, pc.ADDATESTART, pc.ADDATEEND), 0) AS AnConsideredTimeMin,
+       ISNULL(DATEDIFF(minute, pc.ADDATESTART, pc.ADDATEEND), 0) - ISNULL(pl.nMin, 0) AS AnSaldo,
        cur.ACTYPE2 AS AcCurrentStatusCode, curEt.acName AS AcCurrentStatusName, et.acEt AS AcET,
        pl.dStart AS AdDateStartPlan, pl.dEnd AS AdDateEndPlan,
        ROW_NUMBER() OVER (PARTITION BY pc.ACCODE, CAST(pc.ADDATESTART AS date) ORDER BY pc.ADDATESTART) AS AnRowInDay,
@@ -20,12 +20,12 @@ FROM THr_PrsnCalendar pc
 JOIN vHR_PrsnCalendarAutho a ON a.acWorker = pc.ACCODE
 LEFT JOIN tPA_SetCalendarEntryType et ON et.acSetOf = pc.ACTYPE2
 OUTER APPLY (
-    SELECT SUM(DATEDIFF(MINUTE, p.ADDATESTART, p.ADDATEEND)) AS nMin, MIN(p.ADDATESTART) AS dStart, MAX(p.ADDATEEND) AS dEnd
+    SELECT SUM(DATEDIFF(minute, p.ADDATESTART, p.ADDATEEND)) AS nMin, MIN(p.ADDATESTART) AS dStart, MAX(p.ADDATEEND) AS dEnd
     FROM THr_PrsnCalendar p
     WHERE p.ACCODE = pc.ACCODE AND p.ACCALENDARID = '200'
       AND CAST(p.ADDATESTART AS date) = CAST(pc.ADDATESTART AS date)) pl
 OUTER APPLY (
-    SELECT TOP (1) o.ACTYPE2
+    SELECT TOP 1 o.ACTYPE2
     FROM THr_PrsnCalendar o
     WHERE o.ACCODE = pc.ACCODE AND o.ADDATESTART IS NOT NULL AND o.ADDATEEND IS NULL
     ORDER BY o.ADDATESTART DESC) cur

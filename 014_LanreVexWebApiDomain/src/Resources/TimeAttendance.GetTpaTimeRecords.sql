@@ -15,4 +15,4 @@ WHERE (@Worker IS NULL OR @Worker = '' OR c.acWorker = @Worker)
   AND (@Workers = '' OR CHARINDEX(';' + c.acWorker + ';', ';' + @Workers + ';') > 0)
   AND (@StartDate IS NULL OR c.adDateStart >= @StartDate)
   AND (@EndDate IS NULL OR c.adDateStart <= @EndDate)
-ORDER BY c.adDateStart DESC;
+ORDER BY c.adDateStart DESC

@@ -4,6 +4,6 @@ FROM tPA_Calendar c
 JOIN tPA_SetCalendar s ON s.anQId = c.anCalendarQId
 WHERE s.acCalendarId = '202'
   AND c.adDateStart >= @Date
-  AND c.adDateStart < DATEADD(DAY, 1, @Date)
+  AND c.adDateStart < DATEADD(day, 1, @Date)
   AND c.adDateEnd IS NOT NULL
-ORDER BY c.acWorker, c.adDateStart;
+ORDER BY c.acWorker, c.adDateStart

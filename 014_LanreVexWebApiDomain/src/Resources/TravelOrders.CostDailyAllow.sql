@@ -5,12 +5,12 @@ SELECT NEWID() AS Id,
        E.anCostNo,
        E.anType,
        E.acNote,
-       CAST(E.anPriceCurrency AS FLOAT) AS anPriceCurrency,
+       CAST(E.anPriceCurrency AS float) AS anPriceCurrency,
        E.acCurrency,
-       CAST(E.anFXRate AS FLOAT) AS anFXRate,
+       CAST(E.anFXRate AS float) AS anFXRate,
        E.acNotInCurrency,
        E.acName,
-       CAST(I.anDayAllowNo AS FLOAT) AS anDayAllowNo,
+       CAST(I.anDayAllowNo AS float) AS anDayAllowNo,
        E.acNotForPayment
 FROM vRW_TrvlItemExp E
 JOIN tHR_TrvlItem I ON I.acKey = E.acKey AND I.anNo = E.anNo

@@ -4,7 +4,7 @@ SELECT TOP 1 D.anQId,
        D.acDailyAllow,
        D.adDate,
        D.anPriceTo,
-       CAST(NULL AS INT) AS anKm,
+       CAST(NULL AS int) AS anKm,
        D.anPriceAbove,
        D.acCurrency
 FROM tHR_SetTrvlDa D

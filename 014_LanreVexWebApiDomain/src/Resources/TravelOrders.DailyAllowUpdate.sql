@@ -19,6 +19,6 @@ SET acCountry = @cCountry,
     adTimeChg = GETDATE()
 WHERE acKey = @cKey AND anNo = @nNo AND anId = @nID;
 
-SELECT acKey AS AcCode, anNo AS AnNo, anQId AS AnQId, 'T' AS Status, CAST(NULL AS NVARCHAR(4000)) AS Error
+SELECT acKey AS AcCode, anNo AS AnNo, anQId AS AnQId, 'T' AS Status, CAST(NULL AS nvarchar(4000)) AS Error
 FROM vRW_TrvlItemDailyAllow
 WHERE acKey = @cKey AND anNo = @nNo AND anId = @nID;

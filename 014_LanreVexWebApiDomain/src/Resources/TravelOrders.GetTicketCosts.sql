@@ -7,7 +7,7 @@ SELECT NEWID() AS ID,
        E.anType,
        I.acCarRegNo,
        I.acViacle,
-       CAST(E.anValue AS FLOAT) AS anValue
+       CAST(E.anValue AS float) AS anValue
 FROM vRW_TrvlItemExp E
 JOIN tHR_TrvlItem I ON I.acKey = E.acKey AND I.anNo = E.anNo
 JOIN tHR_Trvl T ON T.acKey = E.acKey

@@ -4,17 +4,17 @@ SET NOCOUNT ON;
 
 IF OBJECT_ID('tempdb..#lHR_TrvlCashRegItem') IS NULL
     CREATE TABLE #lHR_TrvlCashRegItem (
-        anID INT,
-        acKey NVARCHAR(13),
-        acSelected CHAR(1),
-        acTrvlType NVARCHAR(10),
-        anTypeExp INT,
-        anValue MONEY,
-        anPayedCRAll MONEY,
-        anValueForPay MONEY
+        anID int,
+        acKey nvarchar(13),
+        acSelected char(1),
+        acTrvlType nvarchar(10),
+        anTypeExp int,
+        anValue money,
+        anPayedCRAll money,
+        anValueForPay money
     );
 
-EXECUTE pHR_TrvlCashRegItemPrep
+EXEC pHR_TrvlCashRegItemPrep
     @cKey = @cKey,
     @cCurrency = @cCurrency,
     @nPayOrderValue = @nPayOrderValue,
