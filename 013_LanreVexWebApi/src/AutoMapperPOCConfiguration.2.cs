@@ -111,24 +111,9 @@ namespace LanreVex.WebApi
                 .ForMember(v => v.AnQid, opt => opt.Ignore())
                 .ForMember(v => v.TypeOfDocument, opt => opt.Ignore());
 
-            CreateMap<VHeSetCurrency, ValueLabelDto<string>>()
-                .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AcCurrency))
-                .ForMember(d => d.Label, opt => opt.MapFrom((src, dest) => src.AcCode))
-                .ForMember(d => d.FormattedValue, opt => opt.Ignore());
-
-            CreateMap<THeSetDelMet, ValueLabelDto<string>>()
-                .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AcDelivery))
-                .ForMember(d => d.Label, opt => opt.MapFrom((src, dest) => src.AcDelivery))
-                .ForMember(d => d.FormattedValue, opt => opt.Ignore());
-
             // Delivery methods: contract and table share the column names.
             CreateMap<THeSetDelMet, PaDeliveryType>()
                 .ReverseMap();
-
-            CreateMap<VPaSysUsersSelect, ValueLabelDto<string>>()
-                .ForMember(d => d.Value, opt => opt.MapFrom((src, dest) => src.AnUserId.ToString()))
-                .ForMember(d => d.Label, opt => opt.MapFrom((src, dest) => src.AcUserId))
-                .ForMember(d => d.FormattedValue, opt => opt.Ignore());
 
         }
     }

@@ -94,6 +94,26 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.SlipType, opt => opt.MapFrom(s => s.AcSlipType))
                 .ForMember(opt => opt.Icon, opt => opt.MapFrom(s => s.AcIcon));
 
+            // The label is trimmed but the currency code is passed through unchanged, so a padded
+            // code stays padded. A null AcName throws.
+            CreateMap<WebApiDomain.Models.VHeSetCurrency, ValueLabelDto<string>>()
+                .ForMember(opt => opt.Value, opt => opt.MapFrom(x => x.AcCurrency))
+                .ForMember(opt => opt.Label, opt => opt.MapFrom(x => x.AcName.Trim()))
+                .ForMember(opt => opt.FormattedValue, opt => opt.Ignore());
+
+            // As with currencies, only the label is trimmed; a null AcName throws.
+            CreateMap<WebApiDomain.Models.THeSetDelMet, ValueLabelDto<string>>()
+                .ForMember(opt => opt.Value, opt => opt.MapFrom(x => x.AcDelivery))
+                .ForMember(opt => opt.Label, opt => opt.MapFrom(x => x.AcName.Trim()))
+                .ForMember(opt => opt.FormattedValue, opt => opt.Ignore());
+
+
+            // The user id becomes the value, and a null AcWorker throws on Trim.
+            CreateMap<WebApiDomain.Models.VPaSysUsersSelect, ValueLabelDto<string>>()
+                .ForMember(opt => opt.Value, opt => opt.MapFrom(x => x.AnUserId))
+                .ForMember(opt => opt.Label, opt => opt.MapFrom(x => x.AcWorker.Trim()))
+                .ForMember(opt => opt.FormattedValue, opt => opt.Ignore());
+
             // PaymentMethodV2Controller and DocumentTypeController: the members of the map above,
             // and the active flag, both ways.
             CreateMap<WebApiDomain.Models.VHeSetPayMet, PaPaymentMethod>()
