@@ -14,15 +14,16 @@ public partial class AutoMapperEmployeesConfiguration : Profile
 {
     partial void Maps2()
     {
-        // The view already holds AcUpheld as a boolean, so it is copied as it is.
+        // AcUpheld exists on both sides with different types, so it needs FlagToBoolean instead of
+        // a plain copy.
         CreateMap<VHrPrsnFamilyMember, EmployeeFamilyMember>()
-            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld))
+            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(s => s.AcUpheld.FlagToBoolean()))
             .IgnoreAllNonExisting()
             ;
 
-        // The reverse map copies AcUpheld back; the other members copy by matching name.
+        // The reverse map writes the flag form; members other than AcUpheld copy by matching name.
         CreateMap<EmployeeFamilyMember, VHrPrsnFamilyMember>()
-            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => d.AcUpheld))
+            .ForMember(opt => opt.AcUpheld, opt => opt.MapFrom(d => d.AcUpheld.BooleanToFlag()))
             ;
 
         CreateMap<THrPrsnFamilyMember, EmployeeFamilyMember>()

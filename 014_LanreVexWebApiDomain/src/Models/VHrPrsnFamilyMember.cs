@@ -6,7 +6,7 @@ namespace LanreVex.WebApiDomain.Models
     public partial class VHrPrsnFamilyMember
     {
         public int AnId { get; set; }
-        public bool AcUpheld { get; set; }
+        public string AcUpheld { get; set; }
         public string AcWorker { get; set; }
     }
 }

@@ -1,7 +1,7 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Models;
 
-namespace LanreVex.WebApiDomain.Managers.Interfaces
+namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
 {
     public interface IPocReceivedBillManager
     {

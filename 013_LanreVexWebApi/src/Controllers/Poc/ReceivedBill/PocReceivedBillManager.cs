@@ -1,8 +1,8 @@
 using LanreVex.WebApi.Contracts;
-using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
 
-namespace LanreVex.WebApiDomain.Managers
+namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
 {
     /// <summary>
     /// Received bills of the POC screens: the received-bill list of TheMoveManager (receipt
