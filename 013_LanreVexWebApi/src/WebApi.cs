@@ -419,6 +419,9 @@ namespace LanreVex.WebApi
 
     public class Startup
     {
+        // Once per process, as the back office's Application_Start: Localizations/*.ini beside LanreVex_Data.dll.
+        static Startup() => LanreVex_Data.Localizations.Localizer.Loc.LoadTranslations();
+
         public Startup(IConfiguration configuration)
         {
             Configuration = configuration;

@@ -35,7 +35,8 @@ namespace LanreVex.Tests
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", config);
         }
 
-        public TranslationsFixture() => Localizer.Loc.LoadTranslations();
+        // The WebApi's start loads them, once per process (LoadTranslations throws when run twice).
+        public TranslationsFixture() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LanreVex.WebApi.Startup).TypeHandle);
     }
 
     [CollectionDefinition("Translations")]
@@ -59,7 +60,7 @@ namespace LanreVex.Tests
             Assert.Equal("Šifra", Localizer.Loc.Code);
             Assert.Equal("dodaj=više", Localizer.Loc.GetTranslation("ADD", Lang.Code.HR));
             Assert.Equal("NoSuchKey", Localizer.Loc.GetTranslation("NoSuchKey"));
-            Assert.Throws<Exception>(() => Localizer.Loc.GetTranslation("code", Lang.Code.EN));
+            Assert.Throws<Exception>(() => Localizer.Loc.GetTranslation("code", Lang.Code.DE));
             Assert.StartsWith("var Loc = {\"Confirm\":\"Potvrdi \\\"da\\\"\",\"ConfirmDeleteItemMessage\":", Localizer.Loc.GetClientLocalization());
         }
 

@@ -3,10 +3,16 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
+using System.Net.Http.Headers;
+using System.IdentityModel.Tokens.Jwt;
+using System.Security.Claims;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading.Tasks;
 using LanreVex.WebApi;
+using LanreVex.WebApi.Enums;
+using LanreVex_Data.Localizations;
+using SELTATIX.Contracts.Enums;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Hosting;
@@ -15,6 +21,8 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Options;
+using Microsoft.IdentityModel.Tokens;
 using LanreVex.WebApi.Contracts;
 using Xunit;
 
@@ -128,6 +136,39 @@ namespace LanreVex.Tests
             Assert.Contains("\"UserName\":\"ivo\"", line);
             Assert.Contains("\"Domain\":\"DEMO\"", line);
             Assert.Contains("\"Action\":\"Login\"", line);
+        }
+
+        // The program's start loads the translations shipped beside LanreVex_Data.dll.
+        [Fact]
+        public void TheProgramsStartLoadsTheTranslations()
+        {
+            using var host = BuildHost();
+            Assert.Equal("EN", Localizer.Loc.GetTranslation("CountryCode", Lang.Code.EN));
+        }
+
+        // An SI user, with a token as the login makes it, downloads the product import template; its importer reads no rows.
+        [Fact]
+        public async Task TheProductImportTemplateDownloadsAndReadsBackEmpty()
+        {
+            using var host = BuildHost("--urls", "http://127.0.0.1:0");
+            host.Start();
+            var settings = host.Services.GetRequiredService<IOptions<AppSettings>>().Value;
+            var token = new JwtSecurityTokenHandler().CreateEncodedJwt(new SecurityTokenDescriptor
+            {
+                Subject = new ClaimsIdentity(new[] { new Claim(CustomClaimTypes.Localization, "SI") }),
+                Expires = DateTime.UtcNow.AddHours(1),
+                SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Encoding.ASCII.GetBytes(settings.Secret)), SecurityAlgorithms.HmacSha256Signature),
+                Issuer = settings.Issuer,
+                Audience = settings.Issuer
+            });
+            using var http = new HttpClient { BaseAddress = new Uri(host.ServerFeatures.Get<IServerAddressesFeature>().Addresses.First()) };
+            http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+            var file = Path.GetTempFileName();
+            File.WriteAllBytes(file, await http.GetByteArrayAsync("api/v2/set-item/DownloadImportTemplate"));
+
+            var read = typeof(Startup).Assembly.GetType("LanreVex.WebApi.Helpers.ExcelProductsHelper").GetMethod("GetImportProductsDataFromExcelFile").Invoke(null, new object[] { file });
+            File.Delete(file);
+            Assert.Empty((System.Collections.IEnumerable)read);
         }
     }
 }

@@ -24,10 +24,10 @@ namespace LanreVex.WebApi.Services.Implementations
         public string GetTranslationsJson(string localization)
         {
             var fileName = $"{localization}.ini";
-            // The files are looked up one level above the content root, in the LanreVex.Data
-            // folder next to it.
+            // The files are looked up one level above the content root, in LanreVex_Data's folder
+            // next to it.
             var executableLocation = Path.GetDirectoryName(_hostEnvironment.ContentRootPath);
-            var localizationsDirectory = Path.GetFullPath(Path.Combine(executableLocation, @"LanreVex.Data\Localizations"));
+            var localizationsDirectory = Path.GetFullPath(Path.Combine(executableLocation, "011_LanreVexData", "Localizations"));
             var filePath = Path.GetFullPath(Path.Combine(localizationsDirectory, fileName));
             // Rejects a localization name that resolves outside the Localizations directory, such
             // as one containing "..\". The trailing separator is appended so that a sibling folder
