@@ -88,11 +88,27 @@ namespace LanreVex.BackOffice
                 .ForMember(x => x.Name,
                     opt => opt.MapFrom(x => !string.IsNullOrEmpty(x.DocTypeView) ? x.DocTypeView : InvoiceHelper.FormatDocType(x.DocType)));
 
+            // Id is the raw DocType code, as in the maps above. Value is the text of the
+            // document-type lookup, "view code | name".
+            cfg.CreateMap<DocumentType, DocTypeViewModel>()
+                .ForMember(x => x.Id,
+                    opt => opt.MapFrom(x => x.DocType))
+                .ForMember(x => x.Value,
+                    opt => opt.MapFrom(x => x.DocTypeView + " | " + x.Name));
+
+            cfg.CreateMap<DocumentType, DropdownModel>()
+                .ForMember(x => x.Id,
+                    opt => opt.MapFrom(x => x.DocType));
+
             // Same "formatted code - name" pattern as the document-type select list, so devices
             // and document types read alike in lists.
             cfg.CreateMap<CashRegisterDevice, CashRegisterDeviceListViewModel>()
                 .ForMember(x => x.AcDocType, opt => opt.MapFrom(x => x.AcDocType))
                 .ForMember(x => x.Name, opt => opt.MapFrom(x => InvoiceHelper.FormatDocType(x.AcDocType) + " - " + x.Name));
+
+            // A device's Id is its document type code, as the register's selected device is built.
+            cfg.CreateMap<CashRegisterDevice, DocTypeViewModel>()
+                .ForMember(x => x.Id, opt => opt.MapFrom(x => x.AcDocType));
 
             //DocType
             cfg.CreateMap<DocTypeViewModel, DocType>()

@@ -24,6 +24,10 @@ namespace LanreVex.BackOffice
             cfg.CreateMap<PaSubjectNace, SubjectNaceFilterModel>()
                 .ForMember(dest => dest.Name, opt =>
                     opt.MapFrom(x => x.AcName));
+
+            cfg.CreateMap<PaSubjectNace, DropdownModel>()
+                .ForMember(dest => dest.Name, opt =>
+                    opt.MapFrom(x => x.AcName));
             #endregion
 
             #region Post
@@ -34,6 +38,11 @@ namespace LanreVex.BackOffice
             cfg.CreateMap<PaPost, SelectListItem>()
                 .ForMember(dest => dest.Text, opt =>
                     opt.MapFrom(x => x.Post + (string.IsNullOrEmpty(x.Name) ? string.Empty : " - " + x.Name)));
+
+            // The post lookups send the code as the value.
+            cfg.CreateMap<PaPost, PostCreateViewModel>()
+                .ForMember(dest => dest.Id, opt =>
+                    opt.MapFrom(x => x.Post));
             #endregion
 
             #region PaDeliveryType
@@ -62,6 +71,18 @@ namespace LanreVex.BackOffice
             cfg.CreateMap<WebApi.Contracts.Classification, ClassificationItem>()
                .ForMember(dest => dest.Name, opt =>
                     opt.MapFrom(x => !string.IsNullOrEmpty(x.AcDescription) ? x.AcDescription.Substring(0, Math.Min(x.AcDescription.Length, 50)) : x.AcType));
+            cfg.CreateMap<WebApi.Contracts.Classification, DropdownModel>()
+                .ForMember(dest => dest.Id, opt =>
+                    opt.MapFrom(x => x.AnQid))
+                .ForMember(dest => dest.Name, opt =>
+                    opt.MapFrom(x => !string.IsNullOrEmpty(x.AcDescription) ? x.AcDescription.Substring(0, Math.Min(x.AcDescription.Length, 50)) : x.AcType));
+
+            // As the classification lookup items are built: the Qid, and "description | type".
+            cfg.CreateMap<ClassificationLookupItemsResult, DropdownModel>()
+                .ForMember(dest => dest.Id, opt =>
+                    opt.MapFrom(x => x.Qid))
+                .ForMember(dest => dest.Name, opt =>
+                    opt.MapFrom(x => x.TypeDesc + " | " + x.Type));
             #endregion
             
             #region PaEmployee
@@ -168,6 +189,35 @@ namespace LanreVex.BackOffice
 
             cfg.CreateMap<PaDepartment, PaDepartment>()
                 .ForMember(dest => dest.Name, opt => opt.MapFrom(x => x.AcSubject));
+
+            // The department lookups send the subject code as the value.
+            cfg.CreateMap<PaDepartment, DropdownModel>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.AcSubject));
+            #endregion
+
+            #region PaCountry
+            // The prefix list shows the ISO code and sends it as the value.
+            cfg.CreateMap<PaCountry, DropdownModel>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.ISOCode))
+                .ForMember(dest => dest.Name, opt => opt.MapFrom(x => x.ISOCode));
+            #endregion
+
+            #region PaCurrency
+            cfg.CreateMap<PaCurrency, DropdownModel>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.Currency));
+            #endregion
+
+            #region PaCostDrv
+            cfg.CreateMap<PaCostDrv, DropdownModel>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.CostDrv));
+
+            cfg.CreateMap<PaCostDrv, Models.Typeahead.CostDrvTypeaheadViewModel>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.CostDrv));
+            #endregion
+
+            #region PaPaymentMethod
+            cfg.CreateMap<PaPaymentMethod, DropdownModel>()
+                .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.PaymentMethod));
             #endregion
 
             #region PaOperators
@@ -201,6 +251,17 @@ namespace LanreVex.BackOffice
               opt => opt.MapFrom(x => x.LastChangeTime.ToString(Localizer.Loc.DateFormat)))
             .ForMember(dest => dest.LastSyncDate,
               opt => opt.MapFrom(x => x.LastSync.HasValue ? x.LastSync.Value.ToString(Localizer.Loc.DateFormat) : string.Empty));
+
+            #endregion
+
+            #region SELTATIXSetting
+
+            // A device setting row keeps its raw key as DisplayName until the grid translates it.
+            cfg.CreateMap<SELTATIXSetting, DeviceSettingsGridItemData>()
+             .ForMember(dest => dest.DisplayName,
+              opt => opt.MapFrom(x => x.Name))
+             .ForMember(dest => dest.Value,
+              opt => opt.MapFrom(x => x.TextValue));
 
             #endregion
 

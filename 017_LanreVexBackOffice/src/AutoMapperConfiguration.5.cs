@@ -151,6 +151,10 @@ namespace LanreVex.BackOffice
                     .ForMember(dest => dest.DiscountBegin, opt => opt.MapFrom(x => x.DiscountBegin.HasValue ? x.DiscountBegin.Value.ToString("yyyy-MM-dd") : string.Empty))
                     .ForMember(dest => dest.DiscountEnd, opt => opt.MapFrom(x => x.DiscountEnd.HasValue ? x.DiscountEnd.Value.ToString("yyyy-MM-dd") : string.Empty));
 
+                // A product's Id is its ident, as the product lookup builds it.
+                cfg.CreateMap<PaSetItem, SetItemEditViewModel>()
+                    .ForMember(dest => dest.Id, opt => opt.MapFrom(x => x.Ident));
+
                 // AcKey is configured twice with the same expression, and the later configuration
                 // takes effect; Date is blank when missing, and Clerk is blank when there is no
                 // clerk.

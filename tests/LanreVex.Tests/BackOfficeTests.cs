@@ -40,22 +40,22 @@ public class BackOfficeTests
     }
 
     // The back office's AutoMapper 8 needs .NET Framework: Mono's C# shell configures the static
-    // Mapper as Application_Start does and maps a pair that has no CreateMap.
+    // Mapper as Application_Start does and maps document types onto the lists' view model.
     [Fact]
-    public void TheBackOfficesMapper_MapsAPairWithoutACreateMapByName()
+    public void TheBackOfficesMapper_MapsDocumentTypesWithTheirCodeAsId()
     {
         var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
         var script = Path.GetTempFileName();
         File.WriteAllText(script, @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
             var docTypes = new[] { new LanreVex.WebApi.Contracts.DocumentType { DocType = ""3000"", Name = ""Invoice"", Warehouse = ""MP"", CanFiscalize = true } };
             foreach (var d in AutoMapper.Mapper.Map<System.Collections.Generic.List<LanreVex.BackOffice.Models.DocTypeViewModel>>(docTypes))
-                System.Console.WriteLine(d.Name + ""|"" + d.Warehouse + ""|"" + d.CanFiscalize);");
+                System.Console.WriteLine(d.Id + ""|"" + d.Name + ""|"" + d.Warehouse + ""|"" + d.CanFiscalize);");
         var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
         shell.Environment["MONO_PATH"] = bin;
         using var run = Process.Start(shell);
         var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
         run.WaitForExit();
 
-        Assert.Equal("Invoice|MP|True", output.Trim());
+        Assert.Equal("3000|Invoice|MP|True", output.Trim());
     }
 }
