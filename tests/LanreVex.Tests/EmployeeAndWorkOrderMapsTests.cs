@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using AutoMapper;
+using AutoMapper.QueryableExtensions;
 using LanreVex.WebApi;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.Extensions.DependencyInjection;
@@ -34,6 +36,20 @@ namespace LanreVex.Tests
             var job = host.Services.GetRequiredService<IMapper>().Map<LanreVex.WebApi.Contracts.v2.EmployeeJob>(row);
 
             Assert.Equal(("0001", 2m, "E1", true, new DateTime(2026, 3, 1)), (job.Worker, job.Wrk01.Value, job.FieldSh, job.FirstEmp, job.DateDetached.Value));
+        }
+
+        [Fact]
+        public void TheItemBookletVacationAndJobProjectionsBuild()
+        {
+            using var host = WebApiStartTests.BuildHost();
+            var config = host.Services.GetRequiredService<IConfigurationProvider>();
+            void Project<TSource, TDestination>() => Assert.Empty(Enumerable.Empty<TSource>().AsQueryable().ProjectTo<TDestination>(config));
+
+            Project<THeSetItem, LanreVex.WebApi.Contracts.PaSetItemInt>();
+            Project<VHrPrsnAddDoc, LanreVex.WebApi.Contracts.EmployeeVariousBookletData>();
+            Project<VHrPrsnAddDoc, LanreVex.WebApi.Contracts.v2.EmployeeVariousBooklet>();
+            Project<VHrPrsnVacation, LanreVex.WebApi.Contracts.PrsnVacation>();
+            Project<VHrPrsnjobView, LanreVex.WebApi.Contracts.v2.EmployeeJob>();
         }
     }
 }

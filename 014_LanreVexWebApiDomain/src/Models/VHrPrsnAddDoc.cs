@@ -15,7 +15,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcSerialNo { get; set; }
         public string AcIssuer { get; set; }
         public string AcCityIssue { get; set; }
-        public string AdDateIssue { get; set; }
+        public DateTime? AdDateIssue { get; set; }
         public DateTime? AdDateValid { get; set; }
         public string AcNote { get; set; }
         public string AcInsuredNo { get; set; }

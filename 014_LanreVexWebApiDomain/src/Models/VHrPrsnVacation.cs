@@ -7,17 +7,17 @@ namespace LanreVex.WebApiDomain.Models
     {
         public string AcWorker { get; set; }
         public int AnYear { get; set; }
-        public decimal? AnVacationLOS { get; set; }
-        public decimal? AnVacationjob { get; set; }
-        public decimal? AnVacationCircum { get; set; }
-        public decimal? AnVacationAdditional { get; set; }
+        public int? AnVacationLOS { get; set; }
+        public int? AnVacationjob { get; set; }
+        public int? AnVacationCircum { get; set; }
+        public int? AnVacationAdditional { get; set; }
         public decimal? AnVacationLastYr { get; set; }
-        public decimal? AnVacationKids { get; set; }
-        public decimal? AnVacationDisab { get; set; }
-        public decimal? AnVacationFormula { get; set; }
+        public int? AnVacationKids { get; set; }
+        public int? AnVacationDisab { get; set; }
+        public int? AnVacationFormula { get; set; }
         public string AcVacationCalcType { get; set; }
         public string AcName { get; set; }
-        public decimal? AnVacationCorr { get; set; }
+        public int? AnVacationCorr { get; set; }
         public string AcSendedByEMail { get; set; }
         public string AcEMailPayroll { get; set; }
         public decimal? AnVacationLYUnused { get; set; }
@@ -25,13 +25,13 @@ namespace LanreVex.WebApiDomain.Models
         public DateTime? AdVacationLastYr { get; set; }
         public int AnQId { get; set; }
         public DateTime? AdEMailSend { get; set; }
-        public decimal? AnVacationF1 { get; set; }
-        public decimal? AnVacationF2 { get; set; }
-        public decimal? AnVacationF3 { get; set; }
+        public int? AnVacationF1 { get; set; }
+        public int? AnVacationF2 { get; set; }
+        public int? AnVacationF3 { get; set; }
         public string AcEMailReport { get; set; }
-        public decimal? AnVacationPayed { get; set; }
+        public int? AnVacationPayed { get; set; }
         public decimal? AnDiff { get; set; }
-        public decimal? AnSkupajFree_NEW { get; set; }
+        public int? AnSkupajFree_NEW { get; set; }
         public decimal? AnSkupaj_NEW { get; set; }
         public decimal? AnSkupajFreeAll_Tmp { get; set; }
         public string AcLocalization { get; set; }

@@ -48,7 +48,7 @@ namespace LanreVex.WebApiDomain.Models
         public decimal? AnPzo { get; set; }
         public decimal? AnMzo { get; set; }
         public decimal? AnOzz { get; set; }
-        public decimal? AnPpppdid { get; set; }
+        public int? AnPpppdid { get; set; }
         public string AcBenIntAgree { get; set; }
         public string AcBenIntAgreeNum { get; set; }
         public string AcRelatedComp { get; set; }
@@ -61,7 +61,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcMinSalaryReduc { get; set; }
         public string AcZdoh245 { get; set; }
         public DateTime? AdDetachedFirst { get; set; }
-        public decimal? AnDetachedCount { get; set; }
+        public int? AnDetachedCount { get; set; }
         public string AcDetachedDescr { get; set; }
         public string AcPayRollLangId { get; set; }
         public string AcInsertedFrom { get; set; }
@@ -130,10 +130,10 @@ namespace LanreVex.WebApiDomain.Models
         public decimal? AnInv11 { get; set; }
         public string AcSlryByCa { get; set; }
         public int? AnBnkAcctNo { get; set; }
-        public byte? AnWorkingHours { get; set; }
-        public decimal? AnWorkingHoursSett { get; set; }
-        public decimal? AnWorkingDaysInWeek { get; set; }
-        public decimal? AnWorkingDaysInWeekSett { get; set; }
+        public double? AnWorkingHours { get; set; }
+        public double? AnWorkingHoursSett { get; set; }
+        public int? AnWorkingDaysInWeek { get; set; }
+        public double? AnWorkingDaysInWeekSett { get; set; }
         public string AcShiftType { get; set; }
         public string AcBnkAcctType { get; set; }
         public string AcBeneLosinc { get; set; }
