@@ -296,8 +296,8 @@ namespace LanreVex.WebApi.Controllers
                 item.AcForSubject = paSetItem.ForSubject ?? string.Empty;
                 item.AnWsprice = (double)paSetItem.WSPrice;
                 item.AnWsprice2 = (double)paSetItem.WSPrice2;
-                item.AnDimWeight = paSetItem.WeightNet.HasValue ? (double)paSetItem.WeightNet.Value : 0;
-                item.AnDimWeightBrutto = paSetItem.WeightGross.HasValue ? (double)paSetItem.WeightGross.Value : 0;
+                item.AnDimWeight = paSetItem.WeightNet.HasValue ? paSetItem.WeightNet.Value : 0;
+                item.AnDimWeightBrutto = paSetItem.WeightGross.HasValue ? paSetItem.WeightGross.Value : 0;
                 item.AnPrstTime = paSetItem.PrstTime;
                 item.AcPrstUmtime = paSetItem.PrstUMTime;
                 item.AnColorCode = paSetItem.ColorCode.ToPaColor();
@@ -1444,7 +1444,7 @@ namespace LanreVex.WebApi.Controllers
                 // stay as stored.
                 var oldOne = _setItemManager.Get().Single(i => i.AcIdent == paSetItem.Ident);
                 oldOne.AnQtySeries = paSetItem.QtySeries;
-                oldOne.AnWasteQty = (double)paSetItem.WasteQty;
+                oldOne.AnWasteQty = paSetItem.WasteQty;
                 oldOne.AcUm = paSetItem.Unit;
                 oldOne.AcDocTypeProd = paSetItem.DocTypeProd;
                 oldOne.AcOrderTransInMf = paSetItem.OrderTransInMF;

@@ -24,8 +24,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcDept { get; set; }
         public string AcCostDrv { get; set; }
         public string AcCustTariff { get; set; }
-        public double AnDimWeight { get; set; }
-        public double AnDimWeightBrutto { get; set; }
+        public decimal AnDimWeight { get; set; }
+        public decimal AnDimWeightBrutto { get; set; }
         public int? AnColorCode { get; set; }
         public ICollection<THeSetAssPack> THeSetAssPack { get; set; }
         public string AcUm { get; set; }
@@ -37,7 +37,7 @@ namespace LanreVex.WebApiDomain.Models
         public string AcNote { get; set; }
         public double AnExcise { get; set; }
         public double AnExciseP { get; set; }
-        public double AnWasteQty { get; set; }
+        public decimal AnWasteQty { get; set; }
         public string AcDocTypeProd { get; set; }
         public string AcOrderTransInMf { get; set; }
         public decimal? AnPrStOptimalQty { get; set; }
