@@ -290,6 +290,8 @@ namespace LanreVex.WebApi
             try
             {
                 logger.Debug("init main");
+                // As the back office's Application_Start: Localizations/*.ini beside LanreVex_Data.dll.
+                LanreVex_Data.Localizations.Localizer.Loc.LoadTranslations();
 
                 CreateWebHostBuilder(args)
                     .ConfigureAppConfiguration((hostingContext, config) =>
@@ -419,9 +421,6 @@ namespace LanreVex.WebApi
 
     public class Startup
     {
-        // Once per process, as the back office's Application_Start: Localizations/*.ini beside LanreVex_Data.dll.
-        static Startup() => LanreVex_Data.Localizations.Localizer.Loc.LoadTranslations();
-
         public Startup(IConfiguration configuration)
         {
             Configuration = configuration;

@@ -35,8 +35,7 @@ namespace LanreVex.Tests
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", config);
         }
 
-        // The WebApi's start loads them, once per process (LoadTranslations throws when run twice).
-        public TranslationsFixture() => System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(LanreVex.WebApi.Startup).TypeHandle);
+        public TranslationsFixture() => Localizer.Loc.LoadTranslations();
     }
 
     [CollectionDefinition("Translations")]

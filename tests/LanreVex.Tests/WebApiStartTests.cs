@@ -11,8 +11,6 @@ using System.Text;
 using System.Threading.Tasks;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Enums;
-using LanreVex_Data.Localizations;
-using SELTATIX.Contracts.Enums;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.AspNetCore.Hosting.Server.Features;
 using Microsoft.AspNetCore.Hosting;
@@ -138,12 +136,25 @@ namespace LanreVex.Tests
             Assert.Contains("\"Action\":\"Login\"", line);
         }
 
-        // The program's start loads the translations shipped beside LanreVex_Data.dll.
+        // The program, started as the README says, loads the translations shipped beside LanreVex_Data.dll: its about text answers.
         [Fact]
-        public void TheProgramsStartLoadsTheTranslations()
+        public async Task TheProgramsStartLoadsTheTranslations()
         {
-            using var host = BuildHost();
-            Assert.Equal("EN", Localizer.Loc.GetTranslation("CountryCode", Lang.Code.EN));
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
+            using var program = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"bin/LanreVex.WebApi/Debug/net10.0/LanreVex.WebApi.dll --urls http://127.0.0.1:{port}") { WorkingDirectory = root, RedirectStandardOutput = true });
+            using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
+            try
+            {
+                HttpResponseMessage about = null;
+                for (var i = 0; i < 120 && about == null; i++)
+                    try { about = await http.GetAsync("api/v1/loc/about"); } catch (HttpRequestException) { await Task.Delay(500); }
+                Assert.Equal(HttpStatusCode.OK, about.StatusCode);
+            }
+            finally { program.Kill(); }
         }
 
         // An SI user, with a token as the login makes it, downloads the product import template; its importer reads no rows.
