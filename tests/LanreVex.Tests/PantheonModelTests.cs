@@ -3,6 +3,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
+using System.Linq;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -21,6 +22,18 @@ namespace LanreVex.Tests
 
             Assert.NotNull(context.Model.FindEntityType(typeof(THeMove)));
             Assert.Throws<SqlException>(() => manager.GetByAcLnkKey("2600000000001"));
+        }
+
+        [Fact]
+        public void TheTravelOrderWorkersFunctionAndTheEmploymentRecordsReachTheConnection()
+        {
+            var options = new DbContextOptionsBuilder<PantheonDbContext>()
+                .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
+                .Options;
+            using var context = new PantheonDbContext(options);
+
+            Assert.Throws<SqlException>(() => new VhrPrsnManager(context).GetTrvlAutho().ToList());
+            Assert.Throws<SqlException>(() => new THrPrsnEmplRecManager(context).Get("0001"));
         }
     }
 }

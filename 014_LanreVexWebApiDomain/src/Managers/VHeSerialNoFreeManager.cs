@@ -37,9 +37,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// </summary>
         public IQueryable<VHeSerialNoFree> GetFreeSerialNumbers(string ident, string warehouse, string search, bool? searchSerialNoDueDate)
         {
-            // Round-trips today's date through a "dd-MM-yyyy" string; parsing depends on the
-            // current culture reading that format.
-            var dateNow = DateTime.Parse(DateTime.Now.Date.ToString("dd-MM-yyyy"));
+            var dateNow = DateTime.Now.Date;
             return DbEntitySet
                 .Where(q => q.AcIdent == ident
                 && q.AcFree == "Y"

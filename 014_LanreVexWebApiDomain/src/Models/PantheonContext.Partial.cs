@@ -170,8 +170,27 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHrSetTrvlVehicle>().HasNoKey().ToView("vHR_SetTrvlVehicle");
             modelBuilder.Entity<VHrSetTrvlSuppVehicle>().HasNoKey().ToView("vHR_SetTrvlSuppVehicle");
             modelBuilder.Entity<VHeSetDocAttachM2>().HasNoKey().ToView("vHE_SetDocAttachM2");
-            // This class holds no key column, and nothing reads it through this navigation.
-            modelBuilder.Entity<THfWoex>().Ignore(e => e.THfWoexSideProducts);
+            // Tables and views the managers query, from the left-out .8.2 under the names their classes
+            // have: its F…FID keys are their anQId (keyed below) or the code they are read by, the
+            // Related… navigations they lack stay out, and so does ToView(null) on views read by LINQ.
+            foreach (var entity in new[] { typeof(THrPrsnEmplRec), typeof(THeSetItemExtItemSubj), typeof(THeSetSubjPriceItem), typeof(THeSetSubjTypePriceItem), typeof(THeSetSubjPriceCateg), typeof(VHeSetItem), typeof(VHrSetProfQualiLvl), typeof(VHeCostDrvLook), typeof(VHeBuyerTypeLookup) })
+                modelBuilder.Entity(entity);
+            modelBuilder.Entity<THeSetItemFormula>().HasKey(e => e.AcCode);
+            modelBuilder.Entity<TPaSysLicence>().HasKey(e => e.AnId);
+            modelBuilder.Entity<VHrTrvlValueFormPrimCurrency>().HasKey(e => e.AcKey);
+            modelBuilder.Entity<VHrPrsnTrvlAutho>().ToView(null).HasKey(e => e.AnQid);
+            modelBuilder.Entity<VPaSetEExchange>().HasNoKey();
+            // Rows of the task, calendar, salary, attachment, product structure and travel order value
+            // procedures and scripts, and of the table-valued functions below, read only through them.
+            foreach (var result in new[] { typeof(ProcedureModels.TPaTask), typeof(LanreVex.WebApi.Contracts.TaskChatLog), typeof(SpEventItem), typeof(SpDocumentEventItem), typeof(SpEmployeeSalaryCustomData), typeof(LanreVex.WebApi.Contracts.AttachmentLinkData), typeof(LanreVex.WebApi.Contracts.ProdStTree), typeof(TravelOrders.VHrTrvlValue), typeof(TravelOrders.VHrTrvlValueRet),
+                typeof(FHeFinReportSecurity), typeof(SetItemCategSecurity), typeof(LanreVex.WebApi.Contracts.FHrLosWorker), typeof(LanreVex.WebApi.Contracts.FHrCalendarOverlapCheck202), typeof(OrderPrStTree), typeof(SubjectNameResult), typeof(LanreVex.WebApi.Contracts.FHeGetItemStockOnDay) })
+                modelBuilder.Entity(result).HasNoKey().ToView(null);
+            // The context's table-valued functions that the managers call, so that EF translates
+            // their FromExpression wrappers instead of running them.
+            foreach (var function in new[] { nameof(fPA_SetDoctypeSecurity), nameof(fHE_FinReportSecurity), nameof(fHE_SetItemCategSecurity), nameof(fHR_LOSWorker), nameof(fHR_CalendarOverlapCheck202), nameof(fHE_OrderPrstTree), nameof(fHR_GetSubjectName2_ITF), nameof(FHrPrsnTrvlAutho), nameof(fHE_GetItemStockOnDay_ITF) })
+                modelBuilder.HasDbFunction(typeof(PantheonDbContext).GetMethod(function)!);
+            // A work order's side products (keyed by their anQId, as .8.2 keys them) hang on its acKey.
+            modelBuilder.Entity<THfWoex>().HasMany(e => e.THfWoexSideProducts).WithOne().HasForeignKey(p => p.AcKey).HasPrincipalKey(w => w.AcKey);
             modelBuilder.Entity<VRwInventoryLink>().Ignore(e => e.AcKeyNavigation).HasKey(e => e.AcKey);
             // Each entity property maps by hand to a column whose casing differs from the C# name
             // (for example AcUmconverted to "acUMConverted"). A renamed property or column has to

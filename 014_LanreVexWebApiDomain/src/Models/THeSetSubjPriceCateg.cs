@@ -5,5 +5,6 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THeSetSubjPriceCateg
     {
+        public int AnQId { get; set; }
     }
 }

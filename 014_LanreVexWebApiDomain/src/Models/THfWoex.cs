@@ -23,7 +23,8 @@ namespace LanreVex.WebApiDomain.Models
         public string AcReceiver { get; set; }
         [System.ComponentModel.DataAnnotations.Schema.ForeignKeyAttribute("AcReceiver")]
         public VHeSetSubj AcReceiverNavigation { get; set; }
-        public string AcScrapIdentNavigation { get; set; }
+        public string AcScrapIdent { get; set; }
+        public THeSetItem AcScrapIdentNavigation { get; set; }
         public DateTime? AdDate { get; set; }
         public decimal? AnQtySeries { get; set; }
         public string AcDept { get; set; }

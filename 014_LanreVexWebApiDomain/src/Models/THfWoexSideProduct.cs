@@ -5,6 +5,8 @@ namespace LanreVex.WebApiDomain.Models
     /// </summary>
     public partial class THfWoexSideProduct
     {
+        public int AnQid { get; set; }
+        public string AcKey { get; set; }
         public string AcType { get; set; }
         public string AcIdent { get; set; }
         public double AnPlanQty { get; set; }

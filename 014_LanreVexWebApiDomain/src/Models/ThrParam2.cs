@@ -1,10 +1,11 @@
 namespace LanreVex.WebApiDomain.Models
 {
     /// <summary>
-    /// A row of the ThrParam2 result set, with the fields the context and its callers use.
+    /// A row of the parameter table ThrParam2, keyed by its anQId, with the fields the context and its callers use.
     /// </summary>
     public partial class ThrParam2
     {
+        public int AnQid { get; set; }
         public string AcGeofenceRestrict { get; set; }
         public string AcLookupSB { get; set; }
         public string AcHourWorkPlan { get; set; }
