@@ -11,13 +11,14 @@ namespace LanreVex.Tests
     [Collection("Port 1433")]
     public class PantheonModelTests
     {
+        static PantheonDbContext LocalContext() => new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()
+            .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
+            .Options);
+
         [Fact]
         public void AQueryBuildsTheModelAndFailsAtTheConnectionToTheLocalServer()
         {
-            var options = new DbContextOptionsBuilder<PantheonDbContext>()
-                .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
-                .Options;
-            using var context = new PantheonDbContext(options);
+            using var context = LocalContext();
             IVMnLinkMnemoOrderManager manager = new VMnLinkMnemoOrderManager(context);
 
             Assert.NotNull(context.Model.FindEntityType(typeof(THeMove)));
@@ -27,10 +28,7 @@ namespace LanreVex.Tests
         [Fact]
         public void TheTravelOrderWorkersFunctionAndTheEmploymentRecordsReachTheConnection()
         {
-            var options = new DbContextOptionsBuilder<PantheonDbContext>()
-                .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
-                .Options;
-            using var context = new PantheonDbContext(options);
+            using var context = LocalContext();
 
             Assert.Throws<SqlException>(() => new VhrPrsnManager(context).GetTrvlAutho().ToList());
             Assert.Throws<SqlException>(() => new THrPrsnEmplRecManager(context).Get("0001"));
