@@ -81,6 +81,32 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void WorkHoursExcelExportListsEachWorkerWithTheShippedDateFormat()
+        {
+            Localizer.Loc.SetLanguage(Lang.Code.EN);
+            var bytes = new WorkHoursExcelExportService().GenerateExcel(new WorkHoursExcelExportRequest
+            {
+                FilterRequest = new ExportFilterRequest { DateStart = new DateTime(2026, 12, 1), DateEnd = new DateTime(2026, 12, 31) },
+                TimeAttendances = new[]
+                {
+                    new ExportTimeRecordResponse { Worker = "0001", FirstName = "Ana", LastName = "Novak", DateStart = new DateTime(2026, 12, 1, 8, 0, 0), ActualTimeMin = 480, ConsideredTimeMin = 480 },
+                    new ExportTimeRecordResponse { Worker = "0002", FirstName = "Ivo", LastName = "Kranjc", DateStart = new DateTime(2026, 12, 2, 8, 0, 0), ActualTimeMin = 240, ConsideredTimeMin = 240 }
+                },
+                PlannedTimeRecords = new ExportTimeRecordResponse[0],
+                CompanyInfo = "ACME d.o.o."
+            });
+
+            using var package = new OfficeOpenXml.ExcelPackage(new MemoryStream(bytes));
+            var sheet = package.Workbook.Worksheets["Sheet1"];
+            var texts = sheet.Cells[sheet.Dimension.Address].Select(c => c.Text).ToList();
+            Assert.Contains(texts, t => t.Contains("Ana Novak"));
+            Assert.Contains(texts, t => t.Contains("Ivo Kranjc"));
+            Assert.Contains("08:00", texts);
+            Assert.Contains("04:00", texts);
+            Assert.Matches("01\\.12\\.2026 .* 31\\.12\\.2026$", sheet.Cells["I4"].Text);
+        }
+
+        [Fact]
         public void LanguageAndLocalizationCodesParseFromTheirTexts()
         {
             Assert.Equal(Lang.Code.SL, Lang.Parse(" si "));
