@@ -25,7 +25,7 @@ namespace LanreVex.WebApi.Contracts.Enums
         /// <summary>
         /// North Macedonia
         /// </summary>
-        public const string MK = "МК";
+        public const string MK = "MK";
         /// <summary>
         /// Montenegro
         /// </summary>
@@ -43,9 +43,11 @@ namespace LanreVex.WebApi.Contracts.Enums
         public static bool IsInFiscalPrinterLocalization(string localization)
         {
             // Only RS, MK and BA count as fiscal printer localizations. The comparison is exact
-            // and case-sensitive, so any other value, null included, gives false.
+            // and case-sensitive, so any other value, null included, gives false. MK is also
+            // taken in Cyrillic letters, the spelling that AcLocalization can hold.
             return localization == RS
                 || localization == MK
+                || localization == "МК"
                 || localization == BA;
         }
 
