@@ -68,10 +68,11 @@ namespace LanreVex.WebApi.Contracts.Helpers
                 return value;
             }
 
-            // The current culture's separators are changed to a dot, but the parse itself uses the
-            // current culture. So the result is correct only where the dot is that culture's
-            // decimal separator.
-            double.TryParse(stringValue.Replace(numberFormat.NumberGroupSeparator, "").Replace(numberFormat.NumberDecimalSeparator, "."), out value);
+            // The current culture's group separators are removed and its decimal separator is
+            // changed to a dot, and the result is parsed in the invariant culture.
+            double.TryParse(stringValue.Replace(numberFormat.NumberGroupSeparator, "").Replace(numberFormat.NumberDecimalSeparator, "."),
+                    System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands,
+                    System.Globalization.CultureInfo.InvariantCulture, out value);
             return value;
         }
 
