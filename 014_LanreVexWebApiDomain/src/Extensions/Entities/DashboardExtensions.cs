@@ -66,7 +66,7 @@ public static class DashboardExtensions
             Colors = allPanelResults.Where(q => q.Qid == panelResult.Qid).Where(q => !string.IsNullOrWhiteSpace(q.ColorRgb)).Where(q => q.ColorRgb?.Length > 1).Select(q => q.ColorRgb.ToHexColor()).ToList(),
             Filters = ToFiltersList(tableData, panelResult.FilterColumn, panelResult.FilterSort),
             Labels = tableData.GroupBy(g => g.GetCellData(panelResult.FilterColumn)?.Value?.ToString() ?? guidKey).ToDictionary(g => g.Key, g => g.Select(q => q.GetCellData(panelResult.ColLabel)?.Value?.ToString()).ToList()),
-            Values = tableData.GroupBy(g => g.GetCellData(panelResult.FilterColumn)?.Value?.ToString() ?? guidKey).ToDictionary(g => g.Key, g => valueColumns.Select(v => g.Select(q => decimal.Parse(q.GetCellData(v)?.Value?.ToString()!)).ToList()).ToList()),
+            Values = tableData.GroupBy(g => g.GetCellData(panelResult.FilterColumn)?.Value?.ToString() ?? guidKey).ToDictionary(g => g.Key, g => valueColumns.Select(v => g.Select(q => decimal.TryParse(q.GetCellData(v)?.Value?.ToString(), out var value) ? value : 0).ToList()).ToList()),
         };
     }
 

@@ -56,7 +56,7 @@ namespace LanreVex.WebApiDomain.Extensions.Entities
                 Colors = allPanelResults.Where(q => q.Qid == panelResult.Qid).Where(q => !string.IsNullOrWhiteSpace(q.ColorRgb)).Where(q => q.ColorRgb?.Length > 1).Select(q => q.ColorRgb.ToHexColor()).ToList(),
                 Filters = ToFiltersList(tableData, panelResult.FilterColumn, panelResult.FilterSort),
                 Labels = tableData.GroupBy(g => GetCellData(g, panelResult.FilterColumn)?.Value?.ToString() ?? guidKey).ToDictionary(g => g.Key, g => g.Select(q => GetCellData(q, panelResult.ColLabel)?.Value?.ToString()).ToList()),
-                Values = tableData.GroupBy(g => GetCellData(g, panelResult.FilterColumn)?.Value?.ToString() ?? guidKey).ToDictionary(g => g.Key, g => valueColumns.Select(v => g.Select(q => decimal.Parse(GetCellData(q, v)?.Value?.ToString())).ToList()).ToList()),
+                Values = tableData.GroupBy(g => GetCellData(g, panelResult.FilterColumn)?.Value?.ToString() ?? guidKey).ToDictionary(g => g.Key, g => valueColumns.Select(v => g.Select(q => decimal.TryParse(GetCellData(q, v)?.Value?.ToString(), out var value) ? value : 0).ToList()).ToList()),
             };
         }
 
@@ -146,7 +146,7 @@ namespace LanreVex.WebApiDomain.Extensions.Entities
                 var row = tableData[ix];
 
                 // Empty or unparsable values count as 0, so the list always has one entry per row,
-                // unlike ToGraphModels which throws.
+                // as in ToGraphModels.
                 _ = decimal.TryParse(GetCellData(row, valueColumn)?.Value?.ToString(), out var value);
                 models.Add(value);
             }
