@@ -227,6 +227,7 @@ namespace LanreVex.WebApiDomain.Helpers
             }
             catch (Exception)
             {
+                throw;
             }
 
             return dataResult;

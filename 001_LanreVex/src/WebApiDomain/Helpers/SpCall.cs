@@ -170,6 +170,7 @@ namespace LanreVex.WebApiDomain.Helpers
             }
             catch (Exception)
             {
+                throw;
             }
 
             return tableData;
