@@ -23,9 +23,8 @@ namespace LanreVex.WebApiDomain.Helpers
                 command.CommandType = System.Data.CommandType.StoredProcedure;
 
                 command.Parameters.Add(new SqlParameter("@p_table_names", tableName));
-                // Only the SQL type is set here and no value, so the parameter goes to the server
-                // as NULL.
-                command.Parameters.Add(new SqlParameter("@p_type", System.Data.SqlDbType.BigInt));
+                // The type argument is passed to the server as a BigInt value.
+                command.Parameters.Add(new SqlParameter("@p_type", System.Data.SqlDbType.BigInt) { Value = (long)type });
 
                 // The connection is opened only when closed. An already open connection is reused
                 // as it stands, along with any pending transaction state.
