@@ -192,6 +192,18 @@ namespace LanreVex.WebApiDomain.Managers
         {
             var report = this.GetArsoReport(data);
 
+            if (report.Packaging == null)
+            {
+                if (!report.Success)
+                    throw new Exception(report.Error);
+
+                return new PagedResult<PaPackaging>
+                {
+                    TotalItems = 0,
+                    Items = new List<PaPackaging>()
+                };
+            }
+
             var sumDomestic = report.Packaging.PaperDomestic +
                report.Packaging.MetalDomestic +
                report.Packaging.GlassDomestic +

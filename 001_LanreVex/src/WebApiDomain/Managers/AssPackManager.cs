@@ -236,12 +236,24 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Builds six material rows plus a "Skupaj" total row from the report. If the report failed
-        /// and Packaging was never set, this throws on the first access.
+        /// Builds six material rows plus a "Skupaj" total row from the report. If the report failed,
+        /// its error is thrown; if it returned no rows, no rows are returned.
         /// </summary>
         PagedResult<PaPackaging> IAssPackManager.GetArso(ArsoReportRequest data)
         {
             var packagingDetail = GetArsoReport(data);
+
+            if (packagingDetail.Packaging == null)
+            {
+                if (!packagingDetail.Success)
+                    throw new Exception(packagingDetail.Error);
+
+                return new PagedResult<PaPackaging>
+                {
+                    TotalItems = 0,
+                    Items = new List<PaPackaging>()
+                };
+            }
 
             // Domestic total across all six materials, despite the variable name.
             var paperTotal = packagingDetail.Packaging.PaperDomestic + packagingDetail.Packaging.MetalDomestic +
