@@ -92,7 +92,7 @@ namespace LanreVex.WebApiDomain.Managers
                 foreach (var item in items)
                 {
                     var itemResult = execAction(item, currentUserId);
-                    if (itemResult.Status != result.Status)
+                    if (itemResult.Status != "T")
                     {
                         result = itemResult;
                     }

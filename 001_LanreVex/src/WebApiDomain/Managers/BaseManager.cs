@@ -81,7 +81,7 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Starts as "T" and is replaced by any item result whose status differs, so the last
+        /// Starts as "T" and is replaced by any item result whose status is not "T", so the last
         /// non-"T" result wins; with no items the result stays "T". Any exception from an item
         /// returns null instead of a partial result.
         /// </summary>
@@ -96,7 +96,7 @@ namespace LanreVex.WebApiDomain.Managers
                 {
 
                     var itemResult = execAction(item, currentUserId);
-                    if (itemResult.Status != resultColor.Status)
+                    if (itemResult.Status != "T")
                         resultColor = itemResult;
 
                 }
