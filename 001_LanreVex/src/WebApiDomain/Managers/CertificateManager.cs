@@ -21,10 +21,10 @@ namespace LanreVex.WebApiDomain.Managers
 
         public TPaCertificates GetLastCertificateData(bool checkDefault = false)
         {
-            // "Last" follows the set's natural order, as no ordering is applied. Validity is
+            // "Last" means the matching row with the highest AnQid. Validity is
             // compared against local DateTime.Now.
-            if (checkDefault) return DbEntitySet.LastOrDefault(x => (x.AcIsDefault == "T" && x.AdDateValidTo >= DateTime.Now && x.AnGroup == 100));
-            return DbEntitySet.LastOrDefault(x => (x.AdDateValidTo >= DateTime.Now && x.AnGroup == 100));
+            if (checkDefault) return DbEntitySet.OrderByDescending(o => o.AnQid).FirstOrDefault(x => (x.AcIsDefault == "T" && x.AdDateValidTo >= DateTime.Now && x.AnGroup == 100));
+            return DbEntitySet.OrderByDescending(o => o.AnQid).FirstOrDefault(x => (x.AdDateValidTo >= DateTime.Now && x.AnGroup == 100));
         }
 
         public PagedResult<TPaCertificates> GetCertificates(PagedRequest data)
