@@ -98,8 +98,8 @@ namespace LanreVex.WebApiDomain.Managers
                 command.Parameters.Add(new SqlParameter("@p_cCreateBackup", (object)"T"));
                 // The output VarChar parameters are given empty string values. The ToString calls
                 // below would throw if the procedure left them null.
-                command.Parameters.Add(new SqlParameter("@p_cStatus", System.Data.SqlDbType.VarChar) { Direction = ParameterDirection.Output });
-                command.Parameters.Add(new SqlParameter("@p_cError", System.Data.SqlDbType.VarChar) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cStatus", System.Data.SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cError", System.Data.SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
 
                 command.Parameters["@p_cStatus"].Value = "";
                 command.Parameters["@p_cError"].Value = "";
@@ -130,8 +130,8 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 command.CommandText = "pPA_SetItemChangeTaxRevert";
                 command.CommandType = CommandType.StoredProcedure;
-                command.Parameters.Add(new SqlParameter("@p_cStatus", System.Data.SqlDbType.VarChar) { Direction = ParameterDirection.Output });
-                command.Parameters.Add(new SqlParameter("@p_cError", System.Data.SqlDbType.VarChar) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cStatus", System.Data.SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cError", System.Data.SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
 
                 command.Parameters["@p_cStatus"].Value = "";
                 command.Parameters["@p_cError"].Value = "";
@@ -199,8 +199,8 @@ namespace LanreVex.WebApiDomain.Managers
                 command.CommandType = CommandType.StoredProcedure;
                 // The backup flag is sent as "T" or "F".
                 command.Parameters.Add(new SqlParameter("@p_cCreateBackup", (object)(backup ? "T" : "F")));
-                command.Parameters.Add(new SqlParameter("@p_cStatus", System.Data.SqlDbType.VarChar) { Direction = ParameterDirection.Output });
-                command.Parameters.Add(new SqlParameter("@p_cError", System.Data.SqlDbType.VarChar) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cStatus", System.Data.SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cError", System.Data.SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
 
                 command.Parameters["@p_cStatus"].Value = "";
                 command.Parameters["@p_cError"].Value = "";

@@ -47,9 +47,8 @@ namespace LanreVex.WebApiDomain.Managers
                     command.Parameters.Add(new SqlParameter("@nWOExItemQId", request.WoExItemQId));
                     command.Parameters.Add(new SqlParameter("@nWOExItemResourceQId", request.WoExItemResourceQId));
 
-                    // No size given, so the output length follows from the empty string value set
-                    // below.
-                    var paramStatus = new SqlParameter("@cStatus", SqlDbType.VarChar) { Direction = ParameterDirection.Output };
+                    // The maximum size, so the status length is limited only by the procedure.
+                    var paramStatus = new SqlParameter("@cStatus", SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output };
                     command.Parameters.Add(paramStatus);
 
                     // Error text from the procedure is cut off at 1024 characters.

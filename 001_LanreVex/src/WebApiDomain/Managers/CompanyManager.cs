@@ -87,13 +87,13 @@ namespace LanreVex.WebApiDomain.Managers
 
                 // Define the parameters
                 command.Parameters.Add(new SqlParameter("@p_cCreateBackup", "T")); // input parameter
-                // No size is set for the VarChar output parameters, so the returned text length
-                // depends on the provider's handling.
-                var sParam = new SqlParameter("@p_cStatus", SqlDbType.VarChar);
+                // The VarChar output parameters use the maximum size, so the returned text length
+                // is limited only by the procedure's declaration.
+                var sParam = new SqlParameter("@p_cStatus", SqlDbType.VarChar, -1);
                 sParam.Direction = ParameterDirection.Output;
                 command.Parameters.Add(sParam); // output parameter
 
-                sParam = new SqlParameter("@p_cError", SqlDbType.VarChar);
+                sParam = new SqlParameter("@p_cError", SqlDbType.VarChar, -1);
                 sParam.Direction = ParameterDirection.Output;
                 command.Parameters.Add(sParam); // output parameter
 
@@ -126,11 +126,11 @@ namespace LanreVex.WebApiDomain.Managers
 
                 // Same output contract as ChangeCompanyTax, but the revert procedure takes no
                 // backup flag.
-                var sParam = new SqlParameter("@p_cStatus", SqlDbType.VarChar);
+                var sParam = new SqlParameter("@p_cStatus", SqlDbType.VarChar, -1);
                 sParam.Direction = ParameterDirection.Output;
                 command.Parameters.Add(sParam); // output parameter
 
-                sParam = new SqlParameter("@p_cError", SqlDbType.VarChar);
+                sParam = new SqlParameter("@p_cError", SqlDbType.VarChar, -1);
                 sParam.Direction = ParameterDirection.Output;
                 command.Parameters.Add(sParam); // output parameter
 

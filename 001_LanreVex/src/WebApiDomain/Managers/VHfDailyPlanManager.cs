@@ -37,9 +37,8 @@ namespace LanreVex.WebApiDomain.Managers
                     command.Parameters.Add(new SqlParameter("@nWOExQId", request.WoExQId));
                     command.Parameters.Add(new SqlParameter("@nWOExItemQId", request.WoExItemQId));
                     command.Parameters.Add(new SqlParameter("@nWOExItemResourceQId", request.WoExItemResourceQId));
-                    // No size is given for @cStatus, unlike @cError, which allows up to 1024
-                    // characters of message.
-                    command.Parameters.Add(new SqlParameter("@cStatus", SqlDbType.VarChar) { Direction = ParameterDirection.Output });
+                    // The maximum size for @cStatus, so its length is limited only by the procedure.
+                    command.Parameters.Add(new SqlParameter("@cStatus", SqlDbType.VarChar, -1) { Direction = ParameterDirection.Output });
                     command.Parameters.Add(new SqlParameter("@cError", SqlDbType.VarChar, 1024) { Direction = ParameterDirection.Output });
 
                     command.Parameters["@cStatus"].Value = string.Empty;
