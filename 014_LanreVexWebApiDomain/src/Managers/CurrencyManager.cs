@@ -159,9 +159,7 @@ namespace LanreVex.WebApiDomain.Managers
         #region ICurrencyManager - STORED PROCEDURES
         public List<CurrencyChangePrintCalcResponse> GetCurrencyChangePrintCalc(string currency, decimal toPay, DateTime date)
         {
-            // Disposing this connection also closes the one the EF context holds.
-            using (DbConnection connection = Context.Database.GetDbConnection())
-            {
+            DbConnection connection = Context.Database.GetDbConnection();
                 using (var cmd = connection.CreateCommand())
                 {
                     // The 'T' literal is a fixed flag passed to the function on every call.
@@ -198,7 +196,6 @@ namespace LanreVex.WebApiDomain.Managers
 
                     return returnedData;
                 }
-            }
         }
         #endregion
     }

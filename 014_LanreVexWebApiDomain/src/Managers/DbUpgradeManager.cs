@@ -30,8 +30,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// </summary>
         public bool IsDatabaseInSingleUserMode(string db)
         {
-            // Disposing this connection also closes the super-user context's connection.
-            using (var connection = _context.Database.GetDbConnection())
+            var connection = _context.Database.GetDbConnection();
             {
                 string query = @"SELECT user_access_desc FROM sys.databases WHERE name = @databaseName";
 

@@ -18,9 +18,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public bool HasRole(string user, string role)
         {
-            // Disposing here disposes the context's own connection, so later use of this context
-            // must open it again.
-            using (var connection = Context.Database.GetDbConnection())
+            var connection = Context.Database.GetDbConnection();
             {
                 // create stored procedure command
                 using (var command = connection.CreateCommand())

@@ -56,7 +56,7 @@ namespace LanreVex.WebApiDomain.Managers
             // The leading # makes this a session-local SQL Server temp table, so creating it,
             // filling it and reading it must all happen on the same connection.
             string tempTableName = "#lDE_FAInventLoc";
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             // An empty string is returned both when setup fails and when there are no locations,
             // so callers cannot tell the two apart.
@@ -90,7 +90,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public string BasicImport(THeFacount ifa, List<string> newLocations, List<string> newAssets, List<string> assets)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             // The three temp tables are filled before the import command, which reads them on the
             // same connection.
@@ -103,14 +103,14 @@ namespace LanreVex.WebApiDomain.Managers
 
         public bool AdvancedImport(THeFacount ifa, List<string> newLocations, List<string> newAssets)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             return true;
         }
 
         public bool Fill(THeFacount ifa, int userId)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             // Fills the count identified by AcKey; the true flag and the user id are passed
             // straight to the helper.
@@ -119,14 +119,14 @@ namespace LanreVex.WebApiDomain.Managers
 
         public bool MoveToRegister(THeFacount ifa, string inventNumFirst, string inventNumLast)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             return InventoryFixedAssetsCmdHelper.FaNewFromInv(connection, ifa.AcType, ifa.AcKey, inventNumFirst, inventNumLast);
         }
 
         public bool FillFAFromInventory(THeFacount ifa)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             // The two flags select the variant: (false,false) plain fill, (true,false) also
             // carries department and cost driver, (false,true) deletes the count.
@@ -135,14 +135,14 @@ namespace LanreVex.WebApiDomain.Managers
 
         public bool FillFAFromInventoryWithDeptCostDrv(THeFacount ifa)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             return InventoryFixedAssetsCmdHelper.FAMoveFromCountFill(connection, ifa.AcType, ifa.AcKey, true, false);
         }
 
         public bool DeleteInventory(THeFacount ifa)
         {
-            using DbConnection connection = Context.Database.GetDbConnection();
+            DbConnection connection = Context.Database.GetDbConnection();
 
             return InventoryFixedAssetsCmdHelper.FAMoveFromCountFill(connection, ifa.AcType, ifa.AcKey, false, true);
         }

@@ -39,9 +39,7 @@ public class TPaWorkflowDefinitionManager : BaseManager<TPaWorkflowDefinition>,
 	{
 		var result = new List<WorkflowIntegrateToForm>();
 
-		// Disposing here disposes the context's own connection, so later use of the context must
-		// reopen it.
-		using (DbConnection cn = Context.Database.GetDbConnection())
+		DbConnection cn = Context.Database.GetDbConnection();
 		{
 			using (DbCommand cmd = cn.CreateCommand())
 			{

@@ -79,9 +79,6 @@ namespace LanreVex.WebApiDomain.Managers
 
         public bool CalcEvaluation(string workerCode, int jobId, string period, bool sumPoints = false)
         {
-            // Disposing the context's connection ends this using block, so later work on this
-            // context must be able to reopen it.
-            using (Context.Database.GetDbConnection())
             {
                 try
                 {

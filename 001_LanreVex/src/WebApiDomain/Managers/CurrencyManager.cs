@@ -157,7 +157,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// </summary>
         public List<CurrencyChangePrintCalcResponse> GetCurrencyChangePrintCalc(string currency, decimal toPay, DateTime date)
         {
-            using (var context = Context.Database.GetDbConnection())
+            var context = Context.Database.GetDbConnection();
                 using (var command = context.CreateCommand())
                 {
                     command.CommandText = "select * from [dbo].[fPA_CurrencyChangePrintCalc](@currency, @date, 'T', @toPay)";
