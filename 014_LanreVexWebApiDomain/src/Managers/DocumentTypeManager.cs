@@ -595,11 +595,12 @@ namespace LanreVex.WebApiDomain.Managers
 
 		public IQueryable<VPaSetDocType> GetKEPDocTypes()
 		{
-			// A type is kept when its set is F, G or C, except a C-set type with AcTypeOfDoc "Z",
-			// an F-set inventory type ("N"), or any advance-payment type ("A").
+			// A type is kept when its set is F, G or C, except a C-set type with AcTypeOfDoc "Z" or
+			// with AcType "I" and AcTypeOfDoc "M", an F-set inventory type ("N"), or any
+			// advance-payment type ("A").
 			var getQuery = GetAuthorizedDocTypeSecurity()
 				.Where(x => x.AcEvidence == "F"
-				&& ((x.AcSetOf == "F" || x.AcSetOf == "G" || x.AcSetOf == "C") && !(x.AcSetOf == "C" && (x.AcTypeOfDoc == "Z" || (x.AcSetOf == "I" && x.AcTypeOfDoc == "M")))
+				&& ((x.AcSetOf == "F" || x.AcSetOf == "G" || x.AcSetOf == "C") && !(x.AcSetOf == "C" && (x.AcTypeOfDoc == "Z" || (x.AcType == "I" && x.AcTypeOfDoc == "M")))
 				&& !(x.AcSetOf == "F" && x.AcType == "N") && x.AcTypeOfDoc != "A"))
 				.OrderBy(o => o.AcDocTypeView);
 

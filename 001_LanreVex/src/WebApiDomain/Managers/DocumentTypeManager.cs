@@ -388,7 +388,7 @@ namespace LanreVex.WebApiDomain.Managers
             return DocTypeSecurityHelper.GetAuthorizedDocTypeSecurity(Context)
                 .Where(x => x.AcEvidence == "F"
                 && ((x.AcSetOf == "F" || x.AcSetOf == "G" || x.AcSetOf == "C")
-                && !(x.AcSetOf == "C" && (x.AcTypeOfDoc == "Z" || x.AcSetOf == "I" && x.AcTypeOfDoc == "M")) && !(x.AcSetOf == "F" && x.AcType == "N")
+                && !(x.AcSetOf == "C" && (x.AcTypeOfDoc == "Z" || x.AcType == "I" && x.AcTypeOfDoc == "M")) && !(x.AcSetOf == "F" && x.AcType == "N")
                 && x.AcTypeOfDoc != "A"))
                 .OrderBy(o => o.AcDocTypeView);
         }
