@@ -43,9 +43,14 @@ namespace LanreVex.WebApiDomain.Managers
 
         VPaSetDocTypeMove IDocumentTypeMoveManager.GetByAcDocTypeAcTypeAcIdent(string AcDocType, string AcType, string AcIdent)
         {
-            // The item's set of items is looked up first; an unknown ident yields null here and
-            // dereferencing it throws.
-            string _setOfItem = Context.THeSetItem.FirstOrDefault(x => x.AcIdent == AcIdent).AcSetOfItem;
+            // The item's set of items is looked up first; an unknown ident returns no match.
+            var _setItem = Context.THeSetItem.FirstOrDefault(x => x.AcIdent == AcIdent);
+            if (_setItem == null)
+            {
+                return null;
+            }
+
+            string _setOfItem = _setItem.AcSetOfItem;
             VPaSetDocTypeMove documentTypeMove = DbEntitySet.FirstOrDefault(x => x.AcDocType == AcDocType && x.AcType == AcType && x.AcSetOfItem == _setOfItem);
             return documentTypeMove;
         }

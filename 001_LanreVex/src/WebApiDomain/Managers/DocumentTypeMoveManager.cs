@@ -57,8 +57,14 @@ namespace LanreVex.WebApiDomain.Managers
         VPaSetDocTypeMove IDocumentTypeMoveManager.GetByAcDocTypeAcTypeAcIdent(string AcDocType, string AcType, string AcIdent)
         {
             // Resolves the set of items from the identifier first; if no set item has that
-            // identifier, FirstOrDefault yields null and reading AcSetOfItem throws.
-            string _setOfItem = Context.THeSetItem.FirstOrDefault(x => x.AcIdent == AcIdent).AcSetOfItem;
+            // identifier, no match is returned.
+            var _setItem = Context.THeSetItem.FirstOrDefault(x => x.AcIdent == AcIdent);
+            if (_setItem == null)
+            {
+                return null;
+            }
+
+            string _setOfItem = _setItem.AcSetOfItem;
             return DbEntitySet.FirstOrDefault(x => x.AcDocType == AcDocType &&
                 x.AcType == AcType &&
                 x.AcSetOfItem == _setOfItem);
