@@ -42,11 +42,12 @@ namespace LanreVex.WebApiDomain.Managers
         THeFiscalWorkPlaceCash IFiscalWorkPlaceCashManager.GetWorkPlaceInitialToday(string workPlaceId)
         {
             // Picks the last initial ("I") record for the work place dated today in server local
-            // time; rows without a date never match. No explicit ordering is applied before
-            // LastOrDefault.
+            // time; rows without a date never match. Rows are ordered by date and time, latest
+            // first.
             return Context.THeFiscalWorkPlaceCash
                 .Where(x => x.AcWorkPlace == workPlaceId && (x.AdDateTime.HasValue ? x.AdDateTime.Value.Date == System.DateTime.Now.Date : false) && x.AcOperation == "I")
-                .LastOrDefault();
+                .OrderByDescending(x => x.AdDateTime)
+                .FirstOrDefault();
         }
     }
 }
