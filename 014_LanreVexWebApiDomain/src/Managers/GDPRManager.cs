@@ -72,17 +72,17 @@ namespace LanreVex.WebApiDomain.Managers
         }
         public void RecordEvent(string parameters, string values)
         {
-            // Params and values are cut at 1000 chars rather than Trunc's 999, and the other
-            // fields are logged uncut.
+            // Params and values are cut at 1000 chars rather than Trunc's 999; the other fields
+            // are cut as in Get.
             _context.TPAsysLogEvent.Add(new TPAsysLogEvent
             {
                 anUserId = _context.GetUserAuthId(),
                 acAppl = "PW",
                 acParams = parameters != null ? (parameters.Length > 1000 ? parameters.Substring(0, 1000) : parameters) : string.Empty,
                 acValue = values != null ? (values.Length > 1000 ? values.Substring(0, 1000) : values) : string.Empty,
-                acSetOf = typeof(TEntity).Name.ToString(),
-                acDatabaseName = _context.Database.GetDbConnection().Database,
-                acDatasetName = typeof(TEntity).ToString(),
+                acSetOf = Trunc(typeof(TEntity).Name.ToString(), 15, true),
+                acDatabaseName = Trunc(_context.Database.GetDbConnection().Database, 30),
+                acDatasetName = Trunc(typeof(TEntity).ToString(), 100, true),
                 adTime = DateTime.Now
             }); ;
             _context.SaveChanges();

@@ -98,17 +98,17 @@ namespace LanreVex.WebApiDomain.Managers
         /// <param name="values">Datos devueltos por la función en texto, idealmente pasarlos por la función JsonConvert.SerializeObject</param>
         public void RecordEvent(string parameters, string values)
         {
-            // Unlike Get, the set, database and dataset names are not truncated here, and params
-            // and values are cut to exactly 1000 characters.
+            // As in Get, the set, database and dataset names are cut to fit their columns; unlike
+            // Get, params and values are cut to exactly 1000 characters.
             _context.TPAsysLogEvent.Add(new TPAsysLogEvent
             {
                 anUserId = _context.AuthUserID,
                 acAppl = "PW",
                 acParams = parameters != null ? parameters.Length > 1000 ? parameters.Substring(0, 1000) : parameters : string.Empty,
                 acValue = values != null ? values.Length > 1000 ? values.Substring(0, 1000) : values : string.Empty,
-                acSetOf = typeof(TEntity).Name.ToString(),
-                acDatabaseName = _context.Database.GetDbConnection().Database,
-                acDatasetName = typeof(TEntity).ToString(),
+                acSetOf = Trunc(typeof(TEntity).Name.ToString(), 15, true),
+                acDatabaseName = Trunc(_context.Database.GetDbConnection().Database, 30),
+                acDatasetName = Trunc(typeof(TEntity).ToString(), 100, true),
                 adTime = DateTime.Now
             });
             _context.SaveChanges();
