@@ -60,10 +60,13 @@ namespace LanreVex.WebApiDomain.Managers
         Delete(
             int anQid)
         {
-            // If no row has this id, SingleOrDefault yields null, and Remove receives null.
+            // If no row has this id, SingleOrDefault yields null, and nothing is removed.
+            var login = DbEntitySet.SingleOrDefault(
+                    x => x.AnQid == anQid);
+            if (login == null)
+                return;
             DbEntitySet
-                .Remove(DbEntitySet.SingleOrDefault(
-                    x => x.AnQid == anQid));
+                .Remove(login);
         }
     }
 }
