@@ -14,9 +14,11 @@ namespace LanreVex.WebApiDomain.Managers
 
         TPaSerialDocNoBgnew ISerialDocNoBgnewManager.GetByDocType(string docType)
         {
-            return (from x in DbEntitySet
-                    where x.AcDocType == docType || x.AcDocType.Contains(docType)
-                    select x).FirstOrDefault();
+            // An exact type match is preferred. A containment match is used only when no exact
+            // match exists, taking the shortest, then alphabetically first, matching type.
+            return DbEntitySet.FirstOrDefault(x => x.AcDocType == docType)
+                ?? DbEntitySet.Where(x => x.AcDocType.Contains(docType))
+                    .OrderBy(x => x.AcDocType.Length).ThenBy(x => x.AcDocType).FirstOrDefault();
         }
     }
 }

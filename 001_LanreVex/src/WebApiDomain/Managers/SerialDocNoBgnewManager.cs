@@ -14,10 +14,11 @@ namespace LanreVex.WebApiDomain.Managers
 
         TPaSerialDocNoBgnew ISerialDocNoBgnewManager.GetByDocType(string docType)
         {
-            // Either condition is satisfied by a containment match, so "IN" can also return a
-            // series whose type is "XINV". FirstOrDefault has no ordering, so the chosen row is
-            // undefined when several rows match.
-            return DbEntitySet.FirstOrDefault(x => x.AcDocType == docType || x.AcDocType.Contains(docType));
+            // An exact type match is preferred. A containment match is used only when no exact
+            // match exists, taking the shortest, then alphabetically first, matching type.
+            return DbEntitySet.FirstOrDefault(x => x.AcDocType == docType)
+                ?? DbEntitySet.Where(x => x.AcDocType.Contains(docType))
+                    .OrderBy(x => x.AcDocType.Length).ThenBy(x => x.AcDocType).FirstOrDefault();
         }
     }
 }
