@@ -171,11 +171,11 @@ namespace LanreVex.WebApiDomain.Managers
             // subject and user whose AnQid is not in the submitted list is deleted. An empty list
             // therefore deletes all of that user's entries.
             var recordsToDelete = DbEntitySet.Where(s => s.AcSubject == subjContact.AcSubject && s.AnNo == subjContact.AnNo && !existingQIds.Contains(s.AnQid));
-            var userNo = data.Select(q => q.AnNo).FirstOrDefault();
+            var userNo = subjContact.AnNo;
             // The numbering base is read before the removal. New items continue after the highest
-            // AnSubNo, even if that row is about to be deleted. The user number comes from the
-            // first submitted item, and 0 starts numbering at 1.
-            var count = userNo == 0 ? 0 : GetAddressCount(userNo);
+            // AnSubNo of this subject and user number, even if that row is about to be deleted;
+            // 0 starts numbering at 1.
+            var count = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AcSubject == subjContact.AcSubject && q.AnNo == userNo).Select(q => (int?)q.AnSubNo).Max() ?? 0;
 
             Remove(recordsToDelete);
 

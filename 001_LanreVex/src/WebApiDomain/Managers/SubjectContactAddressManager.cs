@@ -100,11 +100,11 @@ namespace LanreVex.WebApiDomain.Managers
             // Stored entries of this contact whose AnQid is absent from the incoming list are the
             // ones removed below.
             var diffAddress = DbEntitySet.Where(s => s.AcSubject == subjContact.AcSubject && s.AnNo == subjContact.AnNo && !anQIds.Contains(s.AnQid));
-            var userNo = data.Select(q => q.AnNo).FirstOrDefault();
-            // The next AnSubNo continues from the highest stored one for that AnNo, e.g. a max of
-            // 3 gives 4 and 5 to two new entries. Max throws if no row has that AnNo, and an empty
-            // list gives 0.
-            var anSubNo = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AnNo == userNo).Max(q => q.AnSubNo);
+            var userNo = subjContact.AnNo;
+            // The next AnSubNo continues from the highest stored one for that subject and AnNo, e.g.
+            // a max of 3 gives 4 and 5 to two new entries. With no stored row numbering starts
+            // from 0.
+            var anSubNo = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AcSubject == subjContact.AcSubject && q.AnNo == userNo).Select(q => (int?)q.AnSubNo).Max() ?? 0;
             Remove(diffAddress);
             foreach (var item in data)
             {

@@ -31,10 +31,10 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var toDelete = DbEntitySet.Where(s => s.AcSubject == subjContact.AcSubject && s.AnNo == subjContact.AnNo
                                                                                     && !anQIds.Contains(s.AnQid));
             var userNo = data.Where(q => q.AnQid > 0).Select(q => q.AnNo).FirstOrDefault();
-            // Numbering goes on from the highest AnSubNo under the AnNo of the first existing
-            // item, e.g. max 3 gives new entries 4, 5. With no existing item it starts at 0, so
-            // new entries get 1, 2.
-            var anSubNo = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AnNo == userNo).Max(q => q.AnSubNo);
+            // Numbering goes on from this subject's highest AnSubNo under the AnNo of the first
+            // existing item, e.g. max 3 gives new entries 4, 5. With no existing item it starts
+            // at 0, so new entries get 1, 2.
+            var anSubNo = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AcSubject == subjContact.AcSubject && q.AnNo == userNo).Select(q => (int?)q.AnSubNo).Max() ?? 0;
 
             Remove(toDelete);
 

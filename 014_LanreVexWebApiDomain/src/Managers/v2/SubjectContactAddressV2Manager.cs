@@ -46,7 +46,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
             // With no existing items incoming, every stored row is removed, so numbering restarts
             // at 0 and new items get 1, 2, …
             var userNo = data.Where(q => q.AnQid > 0).Select(q => q.AnNo).FirstOrDefault();
-            var anSubNo = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AnNo == userNo).Max(q => q.AnSubNo);
+            var anSubNo = userNo == 0 ? 0 : DbEntitySet.Where(q => q.AcSubject == subjContact.AcSubject && q.AnNo == userNo).Select(q => (int?)q.AnSubNo).Max() ?? 0;
 
             Remove(todelete);
 
