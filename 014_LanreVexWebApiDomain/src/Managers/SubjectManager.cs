@@ -130,8 +130,7 @@ public class SubjectManager : GDPRManager<VHeSetSubj>, ISubjectManager
                 },
                 null,
                 null)
-            .Filter(new List<string> { nameof(VHeSetSubj.AcSubject), nameof(VHeSetSubj.AcName2) }, search)
-            .Take(TypeaheadHelper.MaxFilterTake);
+            .Filter(new List<string> { nameof(VHeSetSubj.AcSubject), nameof(VHeSetSubj.AcName2) }, search);
 
         // When the limiting subject has a semicolon-separated AcConsignee list, results are
         // narrowed to those subject keys; an unknown subject or empty list leaves the buyer list
@@ -146,14 +145,13 @@ public class SubjectManager : GDPRManager<VHeSetSubj>, ISubjectManager
 
                 if (limiters != null && limiters.Any())
                 {
-                    // Applied after Take, so it filters the already truncated typeahead page and
-                    // can return fewer rows than exist.
+                    // Applied before Take, so the typeahead cap counts only allowed buyers.
                     filter = filter.Where(x => limiters.Any(limiter => limiter == x.AcSubject));
                 }
             }
         }
 
-        return filter;
+        return filter.Take(TypeaheadHelper.MaxFilterTake);
     }
 
     public IQueryable<VHeSetSubj> GetFilteredSuppliers(string search)

@@ -121,8 +121,7 @@ namespace LanreVex.WebApiDomain.Managers
             var result =  Get(out int _, out int _, filter : filter,
                 orderBy: o => o.OrderBy(s => s.AcSubject),
                 includeProperties: new Expression<Func<VHeSetSubj, object>>[] { i => i.AcPayMethodNavigation, i => i.THeSetSubjBank, i=> i.AnClerkNavigation })
-                .Filter(new List<string> { "AcSubject", "AcName2" }, search)
-                .Take(TypeaheadHelper.MaxFilterTake);
+                .Filter(new List<string> { "AcSubject", "AcName2" }, search);
 
             // Extra operation for limiting buyers on given subject 
             if (!string.IsNullOrEmpty(limitToSubjectId))
@@ -140,14 +139,13 @@ namespace LanreVex.WebApiDomain.Managers
                     if (limiters != null && limiters.Any())
                     {
                         // The limiter list is captured client-side and translated into an IN-style
-                        // match, applied after Take, so it only narrows the already capped
-                        // typeahead page and can leave fewer rows than the cap.
+                        // match, applied before Take, so the typeahead cap counts only allowed buyers.
                         result = result.Where(x => limiters.Any(limiter => limiter == x.AcSubject));
                     }
                 }
             }
 
-            return result;
+            return result.Take(TypeaheadHelper.MaxFilterTake);
         }
 
         public IQueryable<VHeSetSubj> GetFilteredSuppliers(string search)
