@@ -105,6 +105,7 @@ namespace LanreVex.WebApiDomain.Managers
                         .WithParameter("NewCode", model.AcCode)
                         .ExecuteCommand();
                     entity = DbEntitySet.FirstOrDefault(q=>q.AnQid==model.AnQid);
+                    entity.AcCode = model.AcCode;
                 }
                 entity.AcShiftType = model.ShiftType;
                 entity.AcEtBefore = model.EtBefore;
