@@ -30,12 +30,11 @@ namespace LanreVex.WebApiDomain.Managers
         {
             int userId;
             int no;
-            // The next user id is one above the highest across all contacts; on an empty table Max
-            // over a non-nullable int throws rather than starting at 1.
-            userId = DbEntitySet.Max(e => e.AnUserId) + 1;
-            // AnNo numbers contacts within one subject, so the first contact of a subject has no
-            // rows to take Max over and this throws the same way.
-            no = DbEntitySet.Where(e => e.AcSubject == contact.AcSubject).Max(e => e.AnNo) + 1;
+            // The next user id is one above the highest across all contacts; an empty table starts
+            // at 1.
+            userId = (DbEntitySet.Max(e => (int?)e.AnUserId) ?? 0) + 1;
+            // AnNo numbers contacts within one subject, so the first contact of a subject gets 1.
+            no = (DbEntitySet.Where(e => e.AcSubject == contact.AcSubject).Max(e => (int?)e.AnNo) ?? 0) + 1;
             contact.AnUserId = userId;
             contact.AnNo = no;
             return DbEntitySet.Add(contact).Entity;

@@ -24,8 +24,8 @@ namespace LanreVex.WebApiDomain.Managers
             // The new user id is one above the current maximum across all contacts, and AnNo is
             // one above the maximum within the same subject. Neither value is reserved, so two
             // concurrent creates can compute the same numbers.
-            int anUserId = DbEntitySet.Max(e => e.AnUserId) + 1;
-            int anNo = DbEntitySet.Where(e => e.AcSubject == contact.AcSubject).Max(e => e.AnNo) + 1;
+            int anUserId = (DbEntitySet.Max(e => (int?)e.AnUserId) ?? 0) + 1;
+            int anNo = (DbEntitySet.Where(e => e.AcSubject == contact.AcSubject).Max(e => (int?)e.AnNo) ?? 0) + 1;
             contact.AnUserId = anUserId;
             contact.AnNo = anNo;
 
