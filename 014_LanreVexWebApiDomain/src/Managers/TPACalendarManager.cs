@@ -374,7 +374,7 @@ namespace LanreVex.WebApiDomain.Managers
                     // the original record, the last index starts a new record on the final day,
                     // and the indexes between fill the whole days. For example, an open record
                     // from 10 Mar 08:00 finished on 12 Mar gives three records: 10 Mar until
-                    // 23:59:59, 11 Mar 00:00 to 23:59:59, and 12 Mar starting at 00:00.
+                    // 23:59:59, 11 Mar 00:00 to 23:59:59, and 12 Mar from 00:00 to dateTimeEnd.
                     for (var i = 0; i <= dateDiff; i++)
                     {
                         if (i == 0)
@@ -392,6 +392,7 @@ namespace LanreVex.WebApiDomain.Managers
                                 .AddDays(i);
 
                             model.DateStart = dateTime;
+                            model.DateEnd = dateTimeEnd;
 
                             Add(model);
                         }
@@ -574,9 +575,11 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 var startDate = model.DateStart.Value.Date;
                 var endDate = model.DateEnd.Value.Date;
+                var startTimeOfDay = model.DateStart.Value.TimeOfDay;
+                var endTimeOfDay = model.DateEnd.Value.TimeOfDay;
 
                 // The same model instance is reused for each worker. Worker and the dates are
-                // overwritten in place on every pass.
+                // overwritten in place on every pass, so the times of day are read once above.
                 foreach (var worker in model.Workers)
                 {
                     model.Worker = worker;
@@ -595,8 +598,8 @@ namespace LanreVex.WebApiDomain.Managers
                     else if (startDate != endDate && endDate > startDate)
                     {
                         var diffDays = (int)endDate.Subtract(startDate).TotalDays;
-                        var startTime = model.DateStart.Value.TimeOfDay;
-                        var endTime = model.DateEnd.Value.TimeOfDay;
+                        var startTime = startTimeOfDay;
+                        var endTime = endTimeOfDay;
                         var endTimeSave = endTime;
 
                         // An entry that spans exactly one midnight, with a start time later than
@@ -648,11 +651,8 @@ namespace LanreVex.WebApiDomain.Managers
         {
             var recordIds = GetTPATimeRecords(null, null, model)
                 .Where(q => model.Workers.Contains(q.AcWorker) &&
-                    q.AdDateStart.Value.Date >= model.DateStart.Value.Date && q.AdDateStart.Value.Hour >= model.DateStart.Value.Hour &&
-                    q.AdDateStart.Value.Minute >= model.DateStart.Value.Minute &&
-                    (q.AdDateEnd.HasValue && q.AdDateEnd.Value.Date <= model.DateEnd.Value.Date &&
-                    q.AdDateEnd.HasValue && q.AdDateEnd.Value.Hour <= model.DateEnd.Value.Hour &&
-                    q.AdDateEnd.HasValue && q.AdDateEnd.Value.Minute <= model.DateEnd.Value.Minute && q.AcType2 == model.Type))
+                    q.AdDateStart.Value >= model.DateStart.Value.AddTicks(-(model.DateStart.Value.Ticks % TimeSpan.TicksPerMinute)) &&
+                    (q.AdDateEnd.HasValue && q.AdDateEnd.Value < model.DateEnd.Value.AddTicks(-(model.DateEnd.Value.Ticks % TimeSpan.TicksPerMinute)).AddMinutes(1) && q.AcType2 == model.Type))
                 .Select(q => q.AnQId)
                 .ToList();
 

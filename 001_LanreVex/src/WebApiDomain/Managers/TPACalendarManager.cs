@@ -273,6 +273,7 @@ namespace LanreVex.WebApiDomain.Managers
                                 {
                                     DateTime timeStartEnd = new DateTime(dateStart.Year, dateStart.Month, dateStart.Day, 00, 00, 00).AddDays(i);
                                     model.DateStart = timeStartEnd;
+                                    model.DateEnd = dateTimeEnd;
                                     Add(model);
                                 }
                                 else if (i > 0 && i != totalDays)
@@ -424,6 +425,8 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 DateTime dateStart = model.DateStart.Value.Date;
                 DateTime dateEnd = model.DateEnd.Value.Date;
+                var originalTimeStart = model.DateStart.Value.TimeOfDay;
+                var originalTimeEnd = model.DateEnd.Value.TimeOfDay;
                 foreach (var worker in model.Workers)
                 {
                     model.Worker = worker;
@@ -442,8 +445,8 @@ namespace LanreVex.WebApiDomain.Managers
                     if (dateStart != dateEnd && dateEnd > dateStart)
                     {
                         int totalDays = (int)dateEnd.Subtract(dateStart).TotalDays;
-                        var timeStart = model.DateStart.Value.TimeOfDay;
-                        var timeEnd = model.DateEnd.Value.TimeOfDay;
+                        var timeStart = originalTimeStart;
+                        var timeEnd = originalTimeEnd;
                         TimeSpan newTimeEnd = timeEnd;
                         if (totalDays == 1 && timeStart > timeEnd)
                         {
@@ -482,13 +485,9 @@ namespace LanreVex.WebApiDomain.Managers
             var records = GetTPATimeRecords(null, null, model)
                 .Where(q =>
                 model.Workers.Contains(q.AcWorker) &&
-                q.AdDateStart.Value.Date >= model.DateStart.Value.Date &&
-                q.AdDateStart.Value.Hour >= model.DateStart.Value.Hour &&
-                q.AdDateStart.Value.Minute >= model.DateStart.Value.Minute &&
+                q.AdDateStart.Value >= model.DateStart.Value.AddTicks(-(model.DateStart.Value.Ticks % TimeSpan.TicksPerMinute)) &&
                 q.AdDateEnd.HasValue &&
-                q.AdDateEnd.Value.Date <= model.DateEnd.Value.Date &&
-                q.AdDateEnd.Value.Hour <= model.DateEnd.Value.Hour &&
-                q.AdDateEnd.Value.Minute <= model.DateEnd.Value.Minute &&
+                q.AdDateEnd.Value < model.DateEnd.Value.AddTicks(-(model.DateEnd.Value.Ticks % TimeSpan.TicksPerMinute)).AddMinutes(1) &&
                 q.AcType2 == model.Type
                 ).Select(q => q.AnQId).ToList();
 
