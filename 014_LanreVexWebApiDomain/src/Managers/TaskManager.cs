@@ -21,7 +21,8 @@ public class TaskManager:BaseManager<TPaTask>,ITaskManager
 
 	public TPaTaskList GetTasks(PaTaskListRequest data, int userId) 
 	{
-		using (var cmd = this.Context.Database.GetDbConnection()) 
+		// The context's own connection; the context disposes it.
+		var cmd = this.Context.Database.GetDbConnection();
 		{
 			// The gather procedure expects its temporary tables on this same connection, so the
 			// create script must run before the procedure call.
@@ -50,7 +51,7 @@ public class TaskManager:BaseManager<TPaTask>,ITaskManager
 				// The free-text match only runs when the raw search value holds no wildcard; the
 				// keywords are lower-cased and stripped of '%' first, so every field is compared
 				// case-insensitively against plain text.
-				var baseQuery = (!string.IsNullOrEmpty(data.Keywords) && !searchValue.Contains("%")
+				var filteredQuery = (!string.IsNullOrEmpty(data.Keywords) && !searchValue.Contains("%")
 						? tasksQuery.Where(x =>
 							x.AcTaskTitle.ToLower().Contains(data.Keywords)
 							|| x.AcKey.ToLower().StartsWith(data.Keywords)
@@ -59,13 +60,13 @@ public class TaskManager:BaseManager<TPaTask>,ITaskManager
 							|| x.AcSubjectName.ToLower().StartsWith(data.Keywords))
 						: tasksQuery)
 					.Filter(data)
-					.Filter(new List<string> { "AcSubject", "AcKey", "AcKeyView" }, searchValue)
-					.Sort(data).Paginate(data);
+					.Filter(new List<string> { "AcSubject", "AcKey", "AcKeyView" }, searchValue);
+				var baseQuery = filteredQuery.Sort(data).Paginate(data);
 
 				return new TPaTaskList
 				{
 					Tasks = baseQuery,
-					TotalCount = baseQuery.ToList().Count
+					TotalCount = filteredQuery.Count()
 				};
 			}
 		}
@@ -270,11 +271,11 @@ public class TaskManager:BaseManager<TPaTask>,ITaskManager
 			param.Direction = System.Data.ParameterDirection.Output;
 			cmd.Parameters.Add(param);
 
-			param = new Microsoft.Data.SqlClient.SqlParameter("@p_cStatus", System.Data.SqlDbType.NVarChar);
+			param = new Microsoft.Data.SqlClient.SqlParameter("@p_cStatus", System.Data.SqlDbType.NVarChar, -1);
 			param.Direction = System.Data.ParameterDirection.Output;
 			cmd.Parameters.Add(param);
 
-			param = new Microsoft.Data.SqlClient.SqlParameter("@p_cError", System.Data.SqlDbType.NVarChar);
+			param = new Microsoft.Data.SqlClient.SqlParameter("@p_cError", System.Data.SqlDbType.NVarChar, -1);
 			param.Direction = System.Data.ParameterDirection.Output;
 			cmd.Parameters.Add(param);
 

@@ -25,9 +25,9 @@ namespace LanreVex.WebApiDomain.Managers
         public PagedResult<TPaTask> GetTasks(PaTaskListRequest data, int userId)
         {
             var taskList = new List<TPaTask>();
-            // Disposing this connection closes the one the context itself uses, so the context
-            // should not run further queries after this method returns.
-            using (DbConnection con = _context.Database.GetDbConnection())
+            // This is the connection the context itself uses, so it is left to the context to
+            // dispose.
+            DbConnection con = _context.Database.GetDbConnection();
             {
                 // The gather procedure reads temp tables that must exist on this same connection,
                 // so the creation script has to run first on the connection used by the command
@@ -96,7 +96,8 @@ namespace LanreVex.WebApiDomain.Managers
                     var queryableList = string.IsNullOrEmpty(data.Keywords) || searchValue.Contains("%")
                         ? taskList.AsQueryable()
                         : taskList.Where(x => x.acTaskInstName.ToLower().Contains(data.Keywords)).AsQueryable();
-                    var taskListResult = queryableList.Filter(data).Filter(new List<string> { "acTaskInstName", "acKey", "acKeyView" }, searchValue)
+                    var filteredList = queryableList.Filter(data).Filter(new List<string> { "acTaskInstName", "acKey", "acKeyView" }, searchValue);
+                    var taskListResult = filteredList
                         .Sort(data).Paginate(data);
                     // Runs two lookups per task on the returned page only, so a page of 20 tasks
                     // costs 40 extra queries; a key missing from either table leaves that
@@ -107,10 +108,9 @@ namespace LanreVex.WebApiDomain.Managers
                         item.TMnDocumentsNavigation = _context.TMnDocument.Include(i => i.AcDocTypeNavigation).FirstOrDefault(x => x.AcKey == item.acKey);
                     }
 
-                    // TotalItems counts every row the procedure returned, before any keyword
-                    // filtering or paging, so it can be larger than the number of filtered
-                    // matches.
-                    return new PagedResult<TPaTask> { TotalItems = taskList.Count, Items = taskListResult };
+                    // TotalItems counts the rows left after keyword and field filtering, before
+                    // paging.
+                    return new PagedResult<TPaTask> { TotalItems = filteredList.Count(), Items = taskListResult };
                 }
             }
         }
@@ -249,8 +249,8 @@ namespace LanreVex.WebApiDomain.Managers
                 // The key output is limited to 13 characters; status and error are read back but
                 // only the key is returned.
                 command.Parameters.Add(new SqlParameter("@p_cKey", SqlDbType.NVarChar, 13) { Direction = ParameterDirection.Output });
-                command.Parameters.Add(new SqlParameter("@p_cStatus", SqlDbType.NVarChar) { Direction = ParameterDirection.Output });
-                command.Parameters.Add(new SqlParameter("@p_cError", SqlDbType.NVarChar) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cStatus", SqlDbType.NVarChar, -1) { Direction = ParameterDirection.Output });
+                command.Parameters.Add(new SqlParameter("@p_cError", SqlDbType.NVarChar, -1) { Direction = ParameterDirection.Output });
 
                 command.Parameters["@p_cKey"].Value = "";
                 command.Parameters["@p_cStatus"].Value = "";
