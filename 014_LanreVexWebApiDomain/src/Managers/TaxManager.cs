@@ -100,7 +100,7 @@ namespace LanreVex.WebApiDomain.Managers
 
             // Skipped when the value is already equal, which avoids a needless database round
             // trip.
-            if (taxToUpdate.AcFiscalCode != fiscalCode)
+            if (taxToUpdate != null && taxToUpdate.AcFiscalCode != fiscalCode)
             {
                 // The command uses the context's own connection and is opened here only if EF has
                 // not already opened it.

@@ -77,7 +77,7 @@ namespace LanreVex.WebApiDomain.Managers
             // Read without tracking, so the raw SQL update below does not conflict with a tracked
             // copy.
             var tax = DbEntitySet.AsNoTracking().FirstOrDefault(x => x.AcVatcode == vatCode);
-            if (tax.AcFiscalCode != fiscalCode)
+            if (tax != null && tax.AcFiscalCode != fiscalCode)
             {
                 using (var command = Context.Database.GetDbConnection().CreateCommand())
                 {
@@ -106,7 +106,7 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 // Returns 1 when any VAT percentage is paired with more than one distinct
                 // non-empty rate type.
-                command.CommandText = "select 1 from (select anVat, acTypeOfVatRate from tHE_SetTax where IsNull(acTypeOfVatRate,'''') <> '''' group by anVat, acTypeOfVatRate) a group by a.anVat having count(*) > 1";
+                command.CommandText = "select 1 from (select anVat, acTypeOfVatRate from tHE_SetTax where IsNull(acTypeOfVatRate,'') <> '' group by anVat, acTypeOfVatRate) a group by a.anVat having count(*) > 1";
                 if (command.Connection.State != ConnectionState.Open)
                 {
                     command.Connection.Open();
