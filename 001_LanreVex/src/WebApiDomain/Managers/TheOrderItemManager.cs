@@ -198,14 +198,14 @@ namespace LanreVex.WebApiDomain.Managers
                 model.AcUm = string.IsNullOrEmpty(model.AcUm) ? scalarProcedure.Parameters["@cUM"].Value.ToString() : model.AcUm;
                 model.AnPrice = model.AnPrice;
                 model.AnRebate = model.AnRebate;
-                model.AcVatcode = string.IsNullOrEmpty(model.AcVatcode) ? scalarProcedure.Parameters["@cVATCode"].Value.ToString() : model.AcVatcode;
                 // A negative VAT rate, or an empty VAT code, means the rate comes from the
                 // procedure. Any rate of zero or more is kept.
                 model.AnVat = model.AnVat < 0 || string.IsNullOrEmpty(model.AcVatcode) ? (double)scalarProcedure.Parameters["@nVAT"].Value : model.AnVat;
+                model.AcVatcode = string.IsNullOrEmpty(model.AcVatcode) ? scalarProcedure.Parameters["@cVATCode"].Value.ToString() : model.AcVatcode;
                 // The direct casts throw InvalidCastException if the procedure returns NULL for
                 // that output.
                 model.AnExcise = (double)scalarProcedure.Parameters["@nExcise"].Value;
-                model.AnExciseIncP = (double)scalarProcedure.Parameters["@nExciseP"].Value;
+                model.AnExciseP = (double)scalarProcedure.Parameters["@nExciseP"].Value;
                 model.AnSalePrice = (decimal)scalarProcedure.Parameters["@nSalePrice"].Value;
                 model.AdDeliveryDeadline = !model.AdDeliveryDeadline.HasValue ? ProcedureHelper.GetParameterData<DateTime?>(scalarProcedure, "@dDeliveryDeadline") : model.AdDeliveryDeadline;
                 model.AcDept = string.IsNullOrEmpty(model.AcDept) ? scalarProcedure.Parameters["@cDept"].Value.ToString() : model.AcDept;
