@@ -131,6 +131,11 @@ namespace LanreVex.WebApiDomain.Managers
                     .Where(x => x.AnNo == int.Parse(data.No))
                     .FirstOrDefault();
 
+                if (woexItem == null)
+                {
+                    return null;
+                }
+
                 item = new THfWoexRegOper()
                 {
                     AcKey = woexItem.AcKey,
