@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Reflection;
@@ -176,7 +177,7 @@ namespace LanreVex.WebApiDomain.Managers
                     command.Connection.Open();
                 }
 
-                var reader = command.ExecuteReader();
+                using var reader = command.ExecuteReader();
                 // The result sets must be read in procedure order: header, earnings,
                 // contributions, then account. Each NextResult advances exactly one set.
                 if (reader.HasRows)
@@ -420,11 +421,8 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 prsn.AcPicture = model.Photo;
                 prsn.AcIcon = model.Photo;
-                prsn.AdTimeIns = DateTime.Now;
                 prsn.AdTimeChg = DateTime.Now;
-                prsn.AnUserIns = userId;
                 prsn.AnUserChg = userId;
-                // Besides the change stamps, the photo save also overwrites the insert stamps.
                 DbEntitySet.Update(prsn).Property(x => x.AnQid).IsModified = false; // because trigger is not preventing the change
             }
         }
@@ -597,6 +595,12 @@ namespace LanreVex.WebApiDomain.Managers
                 return false;
             }
 
+            // The birth date GetBirthday reads from the number must exist.
+            if (!DateTime.TryParseExact(uin.Substring(0, 4) + (1000 + int.Parse(uin.Substring(4, 3))), "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
+            {
+                return false;
+            }
+
             var digits = uin.Select(q => q - '0').ToList();
 
             // Checksum over the 13-digit number: weights 7..2 apply to digit pairs (0,6), (1,7) …
@@ -608,9 +612,8 @@ namespace LanreVex.WebApiDomain.Managers
                 3 * (digits[4] + digits[10]) +
                 2 * (digits[5] + digits[11])) % 11;
 
-            // k of 0 gives control 0, otherwise 11 - k. With k = 1 the control would be 10, which
-            // can never equal a single digit, so such numbers always fail.
-            int control = k > 0 ? 11 - k : 0;
+            // k of 0 or 1 gives control 0 (11 - k would be 11 or 10), otherwise 11 - k.
+            int control = k > 1 ? 11 - k : 0;
 
             return control == digits[12];
         }
@@ -620,7 +623,7 @@ namespace LanreVex.WebApiDomain.Managers
             int month = int.Parse(uin.Substring(2, 2));
             // Only three year digits are stored, and the thousands digit is fixed at 1, so
             // "1234567..." gives day 12, month 34 and year 1567. Month or day values out of range
-            // make the DateTime constructor throw even after the checksum has passed.
+            // are rejected earlier by IsValidUin.
             int year = 1000 + int.Parse(uin.Substring(4, 3));
 
             return new DateTime(year, month, day);

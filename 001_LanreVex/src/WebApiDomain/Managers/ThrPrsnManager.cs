@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Globalization;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Text;
@@ -159,6 +160,8 @@ namespace LanreVex.WebApiDomain.Managers
                 }
 
                 var reader = command.ExecuteReader();
+                try
+                {
 
                 // With no employee rows, the earnings, contributions and account result sets are
                 // never read, and the custom data is not fetched.
@@ -366,6 +369,11 @@ namespace LanreVex.WebApiDomain.Managers
                     reader.Close();
                     empData.EmployeeCustomData = GetSalaryReportCustomData(data);
                 }
+                }
+                finally
+                {
+                    reader.Close();
+                }
             }
 
             // The read is recorded even when no rows came back.
@@ -440,10 +448,8 @@ namespace LanreVex.WebApiDomain.Managers
                 // The same photo data is stored as both the picture and the icon.
                 employee.AcPicture = model.Photo;
                 employee.AcIcon = model.Photo;
-                // Saving a photo also overwrites the insert timestamp and insert user.
-                employee.AdTimeIns = DateTime.Now;
+                // Saving a photo updates the change timestamp and change user.
                 employee.AdTimeChg = DateTime.Now;
-                employee.AnUserIns = userId;
                 employee.AnUserChg = userId;
 
                 DbEntitySet.Update(employee).Property(x => x.AnQid).IsModified = false;
@@ -525,19 +531,23 @@ namespace LanreVex.WebApiDomain.Managers
             if (string.IsNullOrEmpty(uin) || !long.TryParse(uin, out long number) || uin.Length != 13)
                 return false;
 
+            int yearDigits = int.Parse(uin.Substring(4, 3));
+            if (!DateTime.TryParseExact(uin.Substring(0, 4) + ((yearDigits < 800 ? 2000 : 1000) + yearDigits), "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
+                return false;
+
             var digits = uin.Select(q => q - '0').ToList();
             // Weights run 7 down to 2 and are applied to digit pairs (0,6), (1,7) … (5,11); digit
             // 12 is the check digit. For example, a weighted sum of 100 leaves remainder 1, so the
-            // check digit must be 11 - 1 = 10.
+            // check digit must be 0.
             var sum = 7 * (digits[0] + digits[6])
                 + 6 * (digits[1] + digits[7])
                 + 5 * (digits[2] + digits[8])
                 + 4 * (digits[3] + digits[9])
                 + 3 * (digits[4] + digits[10])
                 + 2 * (digits[5] + digits[11]);
-            // A remainder of 0 or 1 yields 11 or 10, which no single digit equals, so those
-            // numbers are always rejected.
-            return (11 - (sum % 11)) == digits[12];
+            // A remainder of 0 or 1 yields 11 or 10, for which the check digit is 0.
+            var check = 11 - (sum % 11);
+            return (check > 9 ? 0 : check) == digits[12];
         }
 
         private DateTime GetBirthday(string uin)
@@ -548,8 +558,8 @@ namespace LanreVex.WebApiDomain.Managers
             // The first three digits of the year are stored. Below 800 means 2000s (for example
             // "005" gives 2005); otherwise 1000s (for example "985" gives 1985).
             int year = (yearDigits < 800 ? 2000 : 1000) + yearDigits;
-            // An impossible day or month, such as 31 in month 02, throws here, because IsValidUin
-            // checks only the checksum.
+            // An impossible day or month, such as 31 in month 02, is rejected earlier by
+            // IsValidUin.
             return new DateTime(year, month, day);
         }
 

@@ -4,6 +4,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Models;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 
 namespace LanreVex.WebApiDomain.Managers.v2
@@ -60,14 +61,20 @@ namespace LanreVex.WebApiDomain.Managers.v2
                 return false;
             }
 
+            // The birth date GetBirthday reads from the number must exist.
+            var yearLastDigits = int.Parse(uin.Substring(4, 3));
+            if (!DateTime.TryParseExact(uin.Substring(0, 4) + (yearLastDigits <= 99 ? 2000 + yearLastDigits : 1000 + yearLastDigits), "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
+            {
+                return false;
+            }
+
             List<int> digits = uin.Select(q => q - '0').ToList();
             // Weights 7..2 are applied twice over the first twelve digits, mod 11. The check digit
-            // is 11 minus the remainder, or 0 when the remainder is 0. A remainder of 1 would
-            // require a check digit of 10, so it never validates.
+            // is 11 minus the remainder, or 0 when the remainder is 0 or 1.
             double controlNumber = (7 * (digits[0] + digits[6]) + 6 * (digits[1] + digits[7]) + 5 * (digits[2] + digits[8])
                 + 4 * (digits[3] + digits[9]) + 3 * (digits[4] + digits[10]) + 2 * (digits[5] + digits[11])) % 11;
 
-            return (controlNumber > 0 ? 11 - controlNumber : 0) == digits[12];
+            return (controlNumber > 1 ? 11 - controlNumber : 0) == digits[12];
         }
 
         private DateTime GetBirthday(string uin)
@@ -77,7 +84,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
             var yearLastDigits = int.Parse(uin.Substring(4, 3));
 
             // The three year digits 000-099 map to 2000-2099, and others to 1000+, e.g. 985 gives
-            // 1985. An impossible day or month makes new DateTime throw.
+            // 1985. An impossible day or month is rejected earlier by IsValidUin.
             var year = yearLastDigits >= 0 && yearLastDigits <= 99 ? 2000 + yearLastDigits : 1000 + yearLastDigits;
             return new DateTime(year, month, day);
         }
