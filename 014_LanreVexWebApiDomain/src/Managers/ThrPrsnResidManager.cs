@@ -26,9 +26,9 @@ public class ThrPrsnResidManager(PantheonDbContext context) : BaseManager<ThrPrs
         var permanentResidencesList = new List<bool>();
         foreach (var item in model.Residences)
         {
-            // Looked up by AnQid alone, not by worker, and for a new item (AnQid 0) this normally
-            // finds nothing.
-            var residence = DbEntitySet.Where(s => s.anQId == item.AnQid).FirstOrDefault();
+            // Looked up by AnQid among this worker's residences; for a new item (AnQid 0) this
+            // normally finds nothing.
+            var residence = DbEntitySet.Where(s => s.anQId == item.AnQid && s.acWorker == model.WorkerCodeId).FirstOrDefault();
             // An open-ended residence, one with no end date, starts out active.
             string acActive = item.DateTo == null ? "T" : "F";
             if (residence != null)
@@ -86,7 +86,7 @@ public class ThrPrsnResidManager(PantheonDbContext context) : BaseManager<ThrPrs
             }
             // Each active residence copies its address onto the person record, so when several are
             // active the last one in the model wins.
-            if (residence.acActive == "T")
+            if (residence != null && residence.acActive == "T")
             {
                 var person = Context.THrPrsn.Find(residence.acWorker);
                 person.AcStreet = residence.acStreet;

@@ -103,7 +103,7 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 // A model entry with AnQid 0 matches no stored row here and is handled by the add
                 // branch below.
-                var personResidence = DbEntitySet.Where(s => s.anQId == newResidence.AnQid).FirstOrDefault();
+                var personResidence = DbEntitySet.Where(s => s.anQId == newResidence.AnQid && s.acWorker == model.WorkerCodeId).FirstOrDefault();
 
                 // A residence with no end date starts out active ("T"); one with an end date
                 // starts inactive ("F").
@@ -180,7 +180,7 @@ namespace LanreVex.WebApiDomain.Managers
                 }
 
                 // if the residence is active, copy its address to the person
-                if (personResidence.acActive == "T")
+                if (personResidence != null && personResidence.acActive == "T")
                 {
                     // update person table for street / post
                     var person = Context.THrPrsn.Find(personResidence.acWorker);

@@ -86,7 +86,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
             List<bool> isMainResidenceActive = new List<bool>();
             foreach (var item in model.Residences)
             {
-                var referenceResidence = DbEntitySet.Where(s => s.anQId == item.AnQid).FirstOrDefault();
+                var referenceResidence = DbEntitySet.Where(s => s.anQId == item.AnQid && s.acWorker == model.WorkerCodeId).FirstOrDefault();
                 var active = item.Active;
 
                 if (referenceResidence != null)
