@@ -66,10 +66,10 @@ namespace LanreVex.WebApiDomain.Managers
             var dtFrom = DateTime.Parse(dateFrom, System.Globalization.CultureInfo.InvariantCulture);
             var dtTo = DateTime.Parse(dateTo, System.Globalization.CultureInfo.InvariantCulture);
 
-            // One entry per month from the start date while not past the end date; from 2024-01-15
-            // to 2024-03-10 gives "2024-01;2024-02;", since 2024-03-15 is past the end. A start
-            // after the end gives an empty string, which disables the filter.
-            for (var dt = dtFrom; dt <= dtTo; dt = dt.AddMonths(1))
+            // One entry per month from the start month to the end month; from 2024-01-15 to
+            // 2024-03-10 gives "2024-01;2024-02;2024-03;". A start after the end gives an empty
+            // string, which disables the filter.
+            for (var dt = new DateTime(dtFrom.Year, dtFrom.Month, 1); dtFrom <= dtTo && dt <= dtTo; dt = dt.AddMonths(1))
             {
                 periodsString += dt.ToString("yyyy-MM") + ";";
             }

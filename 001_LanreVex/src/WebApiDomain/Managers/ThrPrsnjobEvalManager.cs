@@ -88,7 +88,9 @@ namespace LanreVex.WebApiDomain.Managers
             // to 2020-01-05 gives "2019-11;2019-12;2020-01;". If dateTo is earlier than dateFrom
             // the result is empty, which disables the filter. Unparsable dates throw
             // FormatException.
-            for (DateTime i = DateTime.Parse(dateFrom, CultureInfo.InvariantCulture); i <= DateTime.Parse(dateTo, CultureInfo.InvariantCulture); i = i.AddMonths(1))
+            DateTime from = DateTime.Parse(dateFrom, CultureInfo.InvariantCulture);
+            DateTime to = DateTime.Parse(dateTo, CultureInfo.InvariantCulture);
+            for (DateTime i = new DateTime(from.Year, from.Month, 1); from <= to && i <= to; i = i.AddMonths(1))
             {
                 result += i.ToString("yyyy-MM") + ";";
             }

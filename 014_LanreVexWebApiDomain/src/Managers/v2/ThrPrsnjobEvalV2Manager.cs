@@ -64,9 +64,8 @@ namespace LanreVex.WebApiDomain.Managers.v2
 
         /// <summary>
         /// Builds one "yyyy-MM;" entry per month from dateFrom to dateTo inclusive, e.g. 2024-01-15
-        /// to 2024-03-01 gives "2024-01;2024-02;". March is missed because the loop keeps the start
-        /// day. Parse throws on unreadable dates, and a reversed range gives an empty string, which
-        /// then matches every period.
+        /// to 2024-03-01 gives "2024-01;2024-02;2024-03;". Parse throws on unreadable dates, and a
+        /// reversed range gives an empty string, which then matches every period.
         /// </summary>
         private string StringMaker(string dateFrom, string dateTo)
         {
@@ -74,10 +73,9 @@ namespace LanreVex.WebApiDomain.Managers.v2
             DateTime intervalDateFrom = DateTime.Parse(dateFrom,
                      CultureInfo.InvariantCulture);
             DateTime intervalDateTo = DateTime.Parse(dateTo, CultureInfo.InvariantCulture);
-            while (intervalDateFrom <= intervalDateTo)
+            for (var dt = new DateTime(intervalDateFrom.Year, intervalDateFrom.Month, 1); intervalDateFrom <= intervalDateTo && dt <= intervalDateTo; dt = dt.AddMonths(1))
             {
-                periodsString += intervalDateFrom.ToString("yyyy-MM") + ";";
-                intervalDateFrom = intervalDateFrom.AddMonths(1);
+                periodsString += dt.ToString("yyyy-MM") + ";";
             }
 
             return periodsString;
