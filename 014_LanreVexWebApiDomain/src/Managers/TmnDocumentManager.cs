@@ -26,7 +26,7 @@ namespace LanreVex.WebApiDomain.Managers
         [Obsolete]
         public PagedResult<TMnDocuments> GetDocuments(DocumentsListRequest data)
         {
-            using (var dbconnection = Context.Database.GetDbConnection())
+            var dbconnection = Context.Database.GetDbConnection();
             {
                 var temporary = StockProceduresHelper.GetScript(dbconnection, "ppa_temp_tables_create_text", "lMN_Documents");
                 temporary = temporary.Replace(Environment.NewLine, string.Empty).Replace("\t", string.Empty);
@@ -394,7 +394,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         private string CreateNewAcKey(string documentType)
         {
-            var lastTMnDoc = DbEntitySet.Where(x => x.AcKey != null && x.AcDocType == documentType)
+            var lastTMnDoc = DbEntitySet.Where(x => !string.IsNullOrEmpty(x.AcKey) && x.AcDocType == documentType)
                                         .OrderByDescending(o => o.AnQid)
                                         .FirstOrDefault(x => x.AcDocType == documentType);
 
@@ -715,7 +715,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public string GetNeighbour(string acKey, string docType, bool isPrevious)
         {
-            using (var dbconnection = Context.Database.GetDbConnection())
+            var dbconnection = Context.Database.GetDbConnection();
             {
                 return NavigationHelper.DocumentKeySelect(dbconnection, "TMn_Documents", "acKey", acKey, "acDocType", docType, isPrevious);
             }
@@ -724,7 +724,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public int GetNeighbourId(string acKey, string docType, bool isPrevious)
         {
-            using (var dbconnection = Context.Database.GetDbConnection())
+            var dbconnection = Context.Database.GetDbConnection();
             {
                 string neighbourKey = NavigationHelper.DocumentKeySelect(dbconnection, "TMn_Documents", "acKey", acKey, "acDocType", docType, isPrevious);
                 var dbset = Context.Set<TMnDocuments>();
@@ -741,7 +741,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public int GetNeighbourDocumentId(string acKey, string docType, bool isPrevious)
         {
-            using (var dbconnection = Context.Database.GetDbConnection())
+            var dbconnection = Context.Database.GetDbConnection();
             {
                 string neighbourKey = NavigationHelper.DocumentKeySelect(dbconnection, "TMn_Documents", "acKey", acKey, "acDocType", docType, isPrevious);
 
@@ -845,7 +845,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public DocumentMetaDataLookupResultModel MetaDataLookup(GetMetaData metaData, List<Helpers.MetaDataCriteriaHelper.CriteriaParam> parameters)
         {
-            using (var dbconnection = Context.Database.GetDbConnection())
+            var dbconnection = Context.Database.GetDbConnection();
             {
                 try
                 {

@@ -31,7 +31,7 @@ namespace LanreVex.WebApiDomain.Managers
             // Table name used both to fetch the create script and, with a '#' prefix, in the
             // select below; the two must stay in step.
             string tableName = "lMN_Documents";
-            using (var conn = Context.Database.GetDbConnection())
+            var conn = Context.Database.GetDbConnection();
             {
                 // Line breaks and tabs are stripped before the script runs. The temp table has to
                 // exist before pMN_GatherDocuments is executed.
@@ -202,7 +202,7 @@ namespace LanreVex.WebApiDomain.Managers
         {
             // "Latest" means highest AnQid among keyed documents of the same type, not highest
             // key.
-            var last = DbEntitySet.Where(x => x.AcKey != null && x.AcDocType == documentType).OrderByDescending(o => o.AnQid).FirstOrDefault();
+            var last = DbEntitySet.Where(x => !string.IsNullOrEmpty(x.AcKey) && x.AcDocType == documentType).OrderByDescending(o => o.AnQid).FirstOrDefault();
             if (last == null)
                 return "";
             var key = last.AcKey;
@@ -482,7 +482,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// </summary>
         public string GetNeighbour(string acKey, string docType, bool isPrevious)
         {
-            using (var conn = Context.Database.GetDbConnection())
+            var conn = Context.Database.GetDbConnection();
             {
                 return conn.DocumentKeySelect("TMn_Documents", "acKey", acKey, "acDocType", docType, isPrevious, null);
             }
