@@ -68,27 +68,37 @@ public class TravelOrderAttachmentManager : BaseManager<THrTrvlAttach>,
 		}
 		else
 		{
-			// A deleted item with id 0 falls into both the deleted and added sets, so it is
-			// deleted by id 0 and then inserted.
-			IEnumerable<TravelOrderAttachment> deleted = attachments.Where(x => x.Deleted);
-			IEnumerable<TravelOrderAttachment> added = attachments.Where(x => x.QId == 0);
+			// A deleted item with id 0 was never stored, so it is neither deleted nor inserted.
+			IEnumerable<TravelOrderAttachment> deleted = attachments.Where(x => x.Deleted && x.QId != 0);
+			IEnumerable<TravelOrderAttachment> added = attachments.Where(x => x.Deleted == false && x.QId == 0);
 			IEnumerable<TravelOrderAttachment> updated = attachments.Where(x => x.Deleted == false && x.QId != 0);
 
-			// Procedure results are ignored, so the call reports "T" even if individual writes
-			// fail.
+			// The first procedure result whose status is not "T" is returned.
 			foreach (var item in deleted)
 			{
-				Delete(item.QId, currentUserId);
+				var result = Delete(item.QId, currentUserId);
+				if (result != null && result.Status != "T")
+				{
+					return result;
+				}
 			}
 
 			foreach (var item in added)
 			{
-				Add(item, currentUserId);
+				var result = Add(item, currentUserId);
+				if (result != null && result.Status != "T")
+				{
+					return result;
+				}
 			}
 
 			foreach (var item in updated)
 			{
-				Update(item, currentUserId);
+				var result = Update(item, currentUserId);
+				if (result != null && result.Status != "T")
+				{
+					return result;
+				}
 			}
 
 			return new SpExecResult() { Status = "T" };

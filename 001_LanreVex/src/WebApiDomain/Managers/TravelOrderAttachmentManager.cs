@@ -66,26 +66,38 @@ namespace LanreVex.WebApiDomain.Managers
             }
 
             // These queries are lazy and run again in each loop below. A deleted item with QId 0
-            // falls into both the delete set and the add set.
-            var deletedRecords = attachments.Where(x => x.Deleted);
-            var addingRecords = attachments.Where(x => x.QId == 0);
+            // was never stored, so it falls into none of the sets.
+            var deletedRecords = attachments.Where(x => x.Deleted && x.QId != 0);
+            var addingRecords = attachments.Where(x => !x.Deleted && x.QId == 0);
             var updatingRecords = attachments.Where(x => !x.Deleted && x.QId != 0);
 
-            // Deletes run before adds and updates. Results from the individual procedure calls are
-            // not checked, so the batch always reports "T".
+            // Deletes run before adds and updates. The first individual result whose status is not
+            // "T" is returned; otherwise the batch reports "T".
             foreach (TravelOrderAttachment attachment in deletedRecords)
             {
-                Delete(attachment.QId, currentUserId);
+                var result = Delete(attachment.QId, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (TravelOrderAttachment attachment in addingRecords)
             {
-                Add(attachment, currentUserId);
+                var result = Add(attachment, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (TravelOrderAttachment attachment in updatingRecords)
             {
-                Update(attachment, currentUserId);
+                var result = Update(attachment, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             return new SpExecResult { Status = "T" };
