@@ -143,7 +143,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         /// <summary>
         /// Inserts through pRW_TrvlItemDailyAllowInsert with no exchange rate and a zero field
-        /// bonus. Unlike AddManual, the meal flags are passed unconverted.
+        /// bonus.
         /// </summary>
         public SpExecResult AddDefault(TravelOrderDailyAllow dailyAllow, int userId)
         {
@@ -157,9 +157,9 @@ namespace LanreVex.WebApiDomain.Managers
                        .WithParameter("@cCountry", dailyAllow.Country)
                        .WithParameter("@cDailyAllow", dailyAllow.DailyAllow)
                        .WithParameter("@nDayAllowNo", dailyAllow.AnNo)
-                       .WithParameter("@cBreakfast", dailyAllow.IsBreakfastIncluded)
-                       .WithParameter("@cLunch", dailyAllow.IsLunchIncluded)
-                       .WithParameter("@cDinner", dailyAllow.IsDinnerIncluded)
+                       .WithParameter("@cBreakfast", SqlDataConverter.ToString(dailyAllow.IsBreakfastIncluded))
+                       .WithParameter("@cLunch", SqlDataConverter.ToString(dailyAllow.IsLunchIncluded))
+                       .WithParameter("@cDinner", SqlDataConverter.ToString(dailyAllow.IsDinnerIncluded))
                        .WithParameter("@dDateHourFrom", dailyAllow.DateHourFrom)
                        .WithParameter("@dDateHourTo", dailyAllow.DateHourTo)
                        .WithParameter("@cCurrency", dailyAllow.Currency)
@@ -212,7 +212,7 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Only entries with QId 0 are inserted, each through AddManual or Add depending on its
+        /// Only entries with QId 0 not marked Deleted are inserted, each through AddManual or Add depending on its
         /// AddManual flag. Entries with any other QId are left unchanged. Null input, an empty list
         /// or an empty key on the first entry returns SpExecResult.Empty.
         /// </summary>
@@ -225,7 +225,7 @@ namespace LanreVex.WebApiDomain.Managers
                 return SpExecResult.Empty;
             }
 
-            foreach (var dailyAllow in dailyAllows.Where(x => x.QId == 0))
+            foreach (var dailyAllow in dailyAllows.Where(x => !x.Deleted && x.QId == 0))
             {
                 if (dailyAllow.AddManual)
                 {

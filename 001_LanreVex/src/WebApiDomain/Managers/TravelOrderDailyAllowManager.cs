@@ -163,9 +163,9 @@ namespace LanreVex.WebApiDomain.Managers
                         .WithParameter("@cCountry", dailyAllow.Country)
                         .WithParameter("@cDailyAllow", dailyAllow.DailyAllow)
                         .WithParameter("@nDayAllowNo", dailyAllow.AnNo)
-                        .WithParameter("@cBreakfast", dailyAllow.IsBreakfastIncluded)
-                        .WithParameter("@cLunch", dailyAllow.IsLunchIncluded)
-                        .WithParameter("@cDinner", dailyAllow.IsDinnerIncluded)
+                        .WithParameter("@cBreakfast", SqlDataConverter.ToString(dailyAllow.IsBreakfastIncluded))
+                        .WithParameter("@cLunch", SqlDataConverter.ToString(dailyAllow.IsLunchIncluded))
+                        .WithParameter("@cDinner", SqlDataConverter.ToString(dailyAllow.IsDinnerIncluded))
                         .WithParameter("@dDateHourFrom", dailyAllow.DateHourFrom)
                         .WithParameter("@dDateHourTo", dailyAllow.DateHourTo)
                         .WithParameter("@cCurrency", dailyAllow.Currency)
@@ -233,7 +233,7 @@ namespace LanreVex.WebApiDomain.Managers
             // These are deferred LINQ queries, so each filter is re-evaluated when its loop
             // enumerates it.
             var dailyAllowsForDelete = dailyAllows.Where(x => x.Deleted);
-            var dailyAllowsForAdd = dailyAllows.Where(x => x.QId == 0);
+            var dailyAllowsForAdd = dailyAllows.Where(x => !x.Deleted && x.QId == 0);
             var dailyAllowsForUpdate = dailyAllows.Where(x => !x.Deleted && x.QId != 0);
             
             // Deletes run first, so removed rows cannot collide with the rows inserted or refilled
