@@ -131,7 +131,7 @@ namespace LanreVex.WebApiDomain.Managers
             var placeholders = distances.Where(x => x.OrdinalNumber == null);
             // Deleted legs with a null ordinal number also fall into the placeholder set; since
             // deletes run first, such a leg is still inserted afterwards.
-            var deleted = distances.Where(x => x.Deleted == true && x.OrdinalNumber != 0);
+            var deleted = distances.Where(x => x.Deleted == true && x.OrdinalNumber != null && x.OrdinalNumber != 0);
             // Ordinal number 0 is left out of both the delete and update sets, so such a leg is
             // never sent to either procedure.
             var updated = distances.Where(x => x.Deleted == false && x.OrdinalNumber != null && x.OrdinalNumber != 0);
