@@ -93,29 +93,41 @@ namespace LanreVex.WebApiDomain.Managers
             }
 
             // These are lazy queries over the input, evaluated when each loop runs.
-            var deleted = expenses.Where(x => x.Deleted);
+            var deleted = expenses.Where(x => x.Deleted && x.QId != 0);
 
-            // A row with QId 0 that is also flagged Deleted falls in both sets: Delete runs with
-            // QId 0, then the row is still inserted.
-            var added = expenses.Where(x => x.QId == 0);
+            // A row with QId 0 that is also flagged Deleted was never stored, so it is neither
+            // deleted nor inserted.
+            var added = expenses.Where(x => !x.Deleted && x.QId == 0);
 
             var items = expenses.Where(x => !x.Deleted && x.QId != 0);
 
-            // Deletes run before inserts and updates; individual results are not checked and the
-            // batch always reports "T".
+            // Deletes run before inserts and updates; the first result that is not "T" is
+            // returned.
             foreach (var item in deleted)
             {
-                Delete(item.QId, currentUserId);
+                var result = Delete(item.QId, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (var item in added)
             {
-                Add(item, currentUserId);
+                var result = Add(item, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (var item in items)
             {
-                Update(item, currentUserId);
+                var result = Update(item, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             return new SpExecResult() { Status = "T" };

@@ -94,29 +94,40 @@ namespace LanreVex.WebApiDomain.Managers
                 return SpExecResult.Empty;
             }
 
-            var deleted = expenses.Where(x => x.Deleted == true);
-            // QId 0 marks an unsaved expense; a deleted one with QId 0 is sent to Delete with 0
-            // and then still inserted by Add.
-            var placeholders = expenses.Where(x => x.QId == 0);
+            var deleted = expenses.Where(x => x.Deleted == true && x.QId != 0);
+            // QId 0 marks an unsaved expense; a deleted one with QId 0 is neither deleted nor
+            // inserted.
+            var placeholders = expenses.Where(x => x.QId == 0 && x.Deleted != true);
             // Only saved, non-deleted expenses are updated, so an expense is never both deleted
             // and updated in the same batch.
             var updated = expenses.Where(x => x.Deleted == false && x.QId != 0);
 
-            // Deletes run first and per-call results are ignored; the batch reports "T"
-            // regardless.
+            // Deletes run first; the first per-call result that is not "T" is returned.
             foreach (var delete in deleted)
             {
-                Delete(delete.QId, currentUserId);
+                var result = Delete(delete.QId, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (var placeholder in placeholders)
             {
-                Add(placeholder, currentUserId);
+                var result = Add(placeholder, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (var update in updated)
             {
-                Update(update, currentUserId);
+                var result = Update(update, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             return new SpExecResult { Status = "T" };
