@@ -34,9 +34,8 @@ namespace LanreVex.WebApiDomain.Managers.TravelOrders
                 DbEntitySet.Remove(expense);
             }
 
-            // The first element is never updated or added, so callers must send it in the leading
-            // position for a reason outside this method.
-            foreach (var expense in expenses.Skip(1))
+            // Every element is updated or added.
+            foreach (var expense in expenses)
             {
                 // Lookup is by AnQId alone, not document type; an item with AnQId 0 finds no row
                 // and is added.

@@ -24,8 +24,8 @@ namespace LanreVex.WebApiDomain.Managers.TravelOrders
             {
                 DbEntitySet.Remove(entity);
             }
-            // The first element is not written; only the elements after it are updated or added.
-            foreach (var expense in expenses.Skip(1))
+            // Every element is updated or added.
+            foreach (var expense in expenses)
             {
                 var entity = DbEntitySet.Where(s => s.AnQId == expense.AnQId).FirstOrDefault();
 
