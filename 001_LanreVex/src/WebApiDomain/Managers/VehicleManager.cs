@@ -140,10 +140,10 @@ namespace LanreVex.WebApiDomain.Managers
         {
             var validator = new ModelValidator(vehicle);
 
-            // CarRegNo is trimmed without a null check, so a null registration throws here before
-            // the Required rule can report it.
+            // Both keys are trimmed when present, so a null registration is left for the
+            // Required rule to report.
             vehicle.InventNum = vehicle.InventNum?.Trim();
-            vehicle.CarRegNo = vehicle.CarRegNo.Trim();
+            vehicle.CarRegNo = vehicle.CarRegNo?.Trim();
 
             validator.Required(nameof(vehicle.CarRegNo));
             validator.MinLength(nameof(vehicle.Name), 5);
