@@ -82,7 +82,7 @@ namespace LanreVex.WebApiDomain.Managers
             // other lookups.
             var workers = SpCall.WithContext(Context).WithSql(sql).WithParameter("worker", worker).WithParameter("userId", userId).ExecuteScript<VhrPrsn>()
                                 .Where(x => string.IsNullOrEmpty(searchTerm) || x.acWorker.ToLower().StartsWith(searchTerm.ToLower()) ||
-                                            (x.acName.ToLower() + " " + x.acSurname.ToLower()).StartsWith(searchTerm.ToLower()));
+                                            ((x.acName ?? "").ToLower() + " " + (x.acSurname ?? "").ToLower()).StartsWith(searchTerm.ToLower()));
             return workers.Select(x => new
             {
                 Key = x.acWorker,
