@@ -59,7 +59,7 @@ namespace LanreVex.WebApiDomain.Managers
         THeFiskSettingsRs IVpaSysParamManager.GetRsParamsByDocType(string docType)
         {
             // With several rows for one document type, the last one matched wins.
-            return Context.THeFiskSettingsRs.LastOrDefault(x => x.AcDocType == docType);
+            return Context.THeFiskSettingsRs.OrderByDescending(x => x.AnQId).FirstOrDefault(x => x.AcDocType == docType);
         }
 
         void IVpaSysParamManager.UpdateRsParams(THeFiskSettingsRs fiskSettings)
