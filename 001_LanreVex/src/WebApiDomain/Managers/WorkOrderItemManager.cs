@@ -125,18 +125,15 @@ namespace LanreVex.WebApiDomain.Managers
         PagedResult<THfWoexItem> IWorkOrderItemManager.GetWOOperationsWithResources(WorkOrderListRequest data)
         {
             var items =
-                Context.THfWoexItemResources
-                .Include(x => x.AcResurs)
-                .Include(x => x.AnWoExItem)
-                .ThenInclude(x => x.AcIdentNavigation)
-                .Include(x => x.AnWoExItem)
-                .ThenInclude(x => x.AcKeyNavigation)
+                DbEntitySet
+                .Include(x => x.THfWoexItemResources).ThenInclude(p => p.AcResurs)
+                .Include(x => x.AcIdentNavigation)
+                .Include(x => x.AcKeyNavigation)
                 .Where(x =>
                     (data.Resources.Count == 1 && data.Resources.Contains(string.Empty)) 
                     || (data.ProductionType != "MF")
-                    || data.Resources.Contains(x.AcResursId)                
+                    || x.THfWoexItemResources.Any(r => data.Resources.Contains(r.AcResursId))
                 )
-                .Select(x=>x.AnWoExItem)
                 .Where(x=>x.AcKey == data.Key)
                 .OrderBy(x => x.AnNo);
 
