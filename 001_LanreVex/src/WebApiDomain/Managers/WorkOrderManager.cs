@@ -43,7 +43,7 @@ namespace LanreVex.WebApiDomain.Managers
             var keyByResources = Context.THfWoexItemResources
                 .Where(x => data.ProductionType == "MF")
                 .Where(x => !data.DateFrom.HasValue || x.AnWoExItem.AcKeyNavigation.AdDate >= data.DateFrom.Value)
-                .Where(x => !data.DateFrom.HasValue || x.AnWoExItem.AcKeyNavigation.AdDate <= data.DateTo.Value)
+                .Where(x => !data.DateTo.HasValue || x.AnWoExItem.AcKeyNavigation.AdDate <= data.DateTo.Value)
                 .Where(x => !data.Resources.Any() || data.Resources.Contains(x.AcResursId))
                 .Select(x => x.AnWoExItem.AcKey)
                 .Distinct();
@@ -54,7 +54,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .Where(x => x.AcProdWOType == "X" || x.AcProdWOType == (data.ProductionType == "MF" ? "M" : "S"))
                 .Where(x => data.DocTypes.Count == 0 || data.DocTypes.Contains(x.AcDocType))
                 .Where(x => !data.DateFrom.HasValue || data.DataFromDailyPlan || x.AdDate >= data.DateFrom.Value)
-                .Where(x => !data.DateFrom.HasValue || data.DataFromDailyPlan || x.AdDate <= data.DateTo.Value)
+                .Where(x => !data.DateTo.HasValue || data.DataFromDailyPlan || x.AdDate <= data.DateTo.Value)
                 .Where(x => !data.DataFromDailyPlan || Context.VHfDailyPlanItems.Any(p => p.AcWokey == x.AcKey && (p.AcSuperior == data.Worker || p.AcWorker.Contains(data.Worker)) && p.AdDate >= data.DateFrom.Value && p.AdDate <= data.DateTo.Value))
                 .Where(x => !data.Resources.Any() || (keyByResources.Any() && keyByResources.Contains(x.AcKey)))
                 .Where(x => string.IsNullOrEmpty(data.Keywords) || x.AcKey.Contains(data.Keywords) || x.AcKeyView.Contains(data.Keywords) || x.AcLnkKey.Contains(data.Keywords) || x.AcLnkKeyView.Contains(data.Keywords) || x.AcParentWO.Contains(data.Keywords) || x.AcParentWOView.Contains(data.Keywords) || x.AcIdent.Contains(data.Keywords) || x.AcName.Contains(data.Keywords) || x.AcReceiver.Contains(data.Keywords))
