@@ -216,8 +216,7 @@ namespace LanreVex.WebApiDomain.Models
             modelBuilder.Entity<VHeGLOutstandingItem>(entity =>
             {
                 entity.ToTable("vHE_GLOutstandingItems");
-                entity.HasKey(e => e.AcKey);
-                entity.HasKey(e => e.AnNo);
+                entity.HasKey(e => new { e.AcKey, e.AnNo });
             });
 
             // EF requires a key or HasNoKey on every entity type. With a key, a tracking query

@@ -267,8 +267,7 @@ namespace LanreVex.WebApiDomain.Models
                 // This maps to a view rather than a table. Rows are meant for reading, and saving
                 // changes depends on the view being updatable in the database.
                 entity.ToTable("vHE_GLOutstandingItems");
-                entity.HasKey(e => e.AcKey);
-                entity.HasKey(e => e.AnNo);
+                entity.HasKey(e => new { e.AcKey, e.AnNo });
             });
 
             modelBuilder.Entity<PDeGLDebtStructureResult>(entity =>
