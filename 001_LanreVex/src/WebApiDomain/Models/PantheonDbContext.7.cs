@@ -129,9 +129,9 @@ namespace LanreVex.WebApiDomain.Models
                 entity =>
                     {
                         entity.HasKey(e => e.AcKey);
-                        // The key is AnNo alone. Rows that share AnNo but differ in AcKey collapse
-                        // to one tracked entity.
-                        entity.HasKey(e => e.AnNo);
+                        // The key is AcKey together with AnNo, so rows that share AnNo but differ
+                        // in AcKey stay distinct tracked entities.
+                        entity.HasKey(e => new { e.AcKey, e.AnNo });
 
                         entity.ToTable("vRW_TrvlItem");
                     });
