@@ -321,9 +321,10 @@ namespace LanreVex.DataModel.BusinessEntities
                 take = take != null ? take.Value : 10;
                 // When skip is given, the query is wrapped in ROW_NUMBER() paging and rows with
                 // RowNum in (skip, skip + take] are returned. Example: skip 20 and take 10 return
-                // rows 21 to 30. The ordering string is used twice, once inside OVER to number the
-                // rows and once at the end to order the page.
-                query = "SELECT RowConstrainedResult.* FROM ( SELECT ROW_NUMBER() OVER (" + orderByString + ") as RowNum,f.* FROM (" + query + ") AS f) as RowConstrainedResult WHERE RowNum > @parSkip AND RowNum <= @parSkip + @parTake " + orderByString;
+                // rows 21 to 30. The ordering string is used inside OVER to number the rows, with an
+                // arbitrary order when none is given, and again at the end to order the page.
+                string overOrderString = orderByString.Trim().Length == 0 ? " ORDER BY (SELECT NULL)" : orderByString;
+                query = "SELECT RowConstrainedResult.* FROM ( SELECT ROW_NUMBER() OVER (" + overOrderString + ") as RowNum,f.* FROM (" + query + ") AS f) as RowConstrainedResult WHERE RowNum > @parSkip AND RowNum <= @parSkip + @parTake " + orderByString;
 
                 // These parameters are added to the caller's list, so the same list must be passed
                 // to the query that runs the rewritten SQL.
@@ -438,7 +439,7 @@ namespace LanreVex.DataModel.BusinessEntities
                                                 " AND m.invoice_type <> 'Z'" +
                                                 "and m.invoice_uts >= @parDateFrom" +
                                                 " and m.invoice_uts <= @parDateTill" +
-                                                " AND m.device_id = ANY (SELECT anDevice_id FROM tRA_SetDocType d where d.acType = 'M' and (@parAcDocType is null or d.acDocType = @parAcDocType))" +
+                                                " AND m.device_id = ANY (SELECT anDevice_id FROM tRA_SetDocType d where d.acType = 'M' and d.site_id = @parSiteId and (@parAcDocType is null or d.acDocType = @parAcDocType))" +
                                                 " where (@parCashierId is null or ca.user_id = @parCashierId)" +
                                                  " AND (SELECT group_id from tRA_UserGroup WHERE group_name = '" + GROUP_REGISTER + "') = ANY (SELECT group_id FROM tRA_SetUserGroup WHERE user_id = ca.user_id)" +
                                                 " group by ca.user_id";
