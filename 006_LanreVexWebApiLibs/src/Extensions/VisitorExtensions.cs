@@ -153,7 +153,12 @@ public class MemberVisitor : VisitorExtensions
 
     public override string Visit()
     {
-        // A static member has no target expression, which reaches CreateFromExpression as null.
+        // A static member has no target expression, so its current value is serialised instead.
+        if (node.Expression == null)
+        {
+            return JsonConvert.SerializeObject(Expression.Lambda(node).Compile().DynamicInvoke());
+        }
+
         var expr = VisitorExtensions.CreateFromExpression(node.Expression);
         return expr.Visit();
     }
