@@ -86,12 +86,12 @@ namespace SELTATIX.Exports.Services
                             // too.
                             int plannedTime = request.TimeAttendances.Where(s => s.Worker == worker && s.DateStart != null).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault()?.PlannedForDayTimeMin ?? 0).Sum(s => s);
                             // Adds the planned minutes of days on which timeAttendances holds no
-                            // entry, again once per day. Neither PlannedTimeRecords nor the day
-                            // check is filtered by worker here.
-                            plannedTime += request.PlannedTimeRecords.Where(s => s.DateStart != null && !timeAttendances.Where(x => x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
+                            // entry, again once per day. Both PlannedTimeRecords and the day check
+                            // are limited to this worker.
+                            plannedTime += request.PlannedTimeRecords.Where(s => s.Worker == worker && s.DateStart != null && !timeAttendances.Where(x => x.Worker == worker && x.DateStart != null && x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
 
                             // Entries without a worker are appended to every worker's table.
-                            var items = timeAttendances.Where(s => s.Worker == worker && s.DateStart != null).Concat(timeAttendances.Where(s => s.Worker == null));
+                            var items = timeAttendances.Where(s => s.Worker == worker && s.DateStart != null).Concat(timeAttendances.Where(s => s.Worker == null && s.DateStart != null));
                             this.SetTable(worker, items, plannedTime);
                         }
                     }
@@ -285,10 +285,10 @@ namespace SELTATIX.Exports.Services
             {
                 widths = new float[] { 1, 9 };
             }
-            // Each entry takes 15% of the width, e.g. 4 entries → 60%, and the inner table is
+            // Each entry takes 15% of the width, capped at 100%, e.g. 4 entries → 60%, and the inner table is
             // right-aligned so the totals end under the last columns. Above 10 entries it spans
             // the full width and the empty left column shrinks from 4/10 to 1/10.
-            var percentTotal = 15 * count;
+            var percentTotal = Math.Min(15 * count, 100);
             if (count > 10)
             {
                 percentTotal = 100;
