@@ -68,7 +68,7 @@ namespace SELTATIX.Exports.Services
                 plannedTime += request.PlannedTimeRecords
                     .Where(s => s.Worker == worker
                         && s.DateStart.HasValue
-                        && !items.Where(x => x.DateStart.Value.Date == s.DateStart.Value.Date).Any())
+                        && !items.Where(x => x.Worker == worker && x.DateStart.HasValue && x.DateStart.Value.Date == s.DateStart.Value.Date).Any())
                     .GroupBy(s => s.DateStart.Value.Date)
                     .Select(s => s.FirstOrDefault().PlannedForDayTimeMin)
                     .Sum(s => s);
@@ -76,7 +76,7 @@ namespace SELTATIX.Exports.Services
 
                 // Entries with no worker are appended to every worker's table.
                 var timeRecords = items.Where(s => s.Worker == worker && s.DateStart.HasValue)
-                    .Concat(items.Where(s => s.Worker == null))
+                    .Concat(items.Where(s => s.Worker == null && s.DateStart.HasValue))
                     .OrderBy(x => x.DateStart);
 
                 // SetTable returns the row where the next table starts.
@@ -107,11 +107,11 @@ namespace SELTATIX.Exports.Services
             // 40-character address gets 24 spaces. A longer address gets a single space.
             int addressSpace = address.Length > 64 ? 1 : 64 - address.Length;
 
-            // Pads label, two spaces and name to 84 characters. PadRight throws when that total is
-            // over 84.
-            string spaceCompany = string.Empty.PadRight(84 - Loc.Company.Length - 2 - name.Length, ' ');
+            // Pads label, two spaces and name to 84 characters. A longer total gets a single
+            // space.
+            string spaceCompany = string.Empty.PadRight(Math.Max(1, 84 - Loc.Company.Length - 2 - name.Length), ' ');
             string spaceAddress = string.Empty.PadRight(addressSpace);
-            string spaceUser = string.Empty.PadRight(84 - Loc.User.Length - 2 - (request.UserDisplayName ?? string.Empty).Length, ' ');
+            string spaceUser = string.Empty.PadRight(Math.Max(1, 84 - Loc.User.Length - 2 - (request.UserDisplayName ?? string.Empty).Length), ' ');
             // Row 4 has no left-hand part, so plain spaces push Display type toward the right-hand
             // labels of the rows above.
             string spaceObligation = string.Empty.PadRight(108);

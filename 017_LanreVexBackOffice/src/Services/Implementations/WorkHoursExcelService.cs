@@ -55,13 +55,13 @@ namespace LanreVex.BackOffice.Services.Implementations
                     // of each day, because every record of a day carries the same daily plan.
                     int plannedTime = timeRecordsVM.TimeAttendances.Where(s => s.Worker == item && s.DateStart.HasValue).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
                     // Adds the plan for days that only appear in the planned list; a day is
-                    // skipped if any listed record of any worker falls on it.
-                    plannedTime += timeRecordsVM.PlannedTimeRecords.Where(s => s.Worker == item && s.DateStart.HasValue && !items.Where(x => x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
+                    // skipped if a listed record of this worker falls on it.
+                    plannedTime += timeRecordsVM.PlannedTimeRecords.Where(s => s.Worker == item && s.DateStart.HasValue && !items.Where(x => x.Worker == item && x.DateStart.HasValue && x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
 
                     // Records with no worker are appended to every worker's block, and sorting by
                     // start date mixes them in by time.
                     var worketItems = items.Where(s => s.Worker == item && s.DateStart.HasValue)
-                        .Concat(items.Where(s => s.Worker == null)).OrderBy(x => x.DateStart);
+                        .Concat(items.Where(s => s.Worker == null && s.DateStart.HasValue)).OrderBy(x => x.DateStart);
 
                     row = SetTable(worksheet, item, worketItems, row, plannedTime);
                 }
@@ -95,11 +95,11 @@ namespace LanreVex.BackOffice.Services.Implementations
             // employees label lines up.
             var spaces = (line2A.Length > 64) ? 1 : 64 - line2A.Length;
 
-            // Pads to 84 characters after the label, two spaces and value; a longer value makes
-            // the count negative and PadRight throws.
-            var line2Spaces = string.Empty.PadRight(84 - Localizer.Loc.Company.Length - 2 - line1A.Length, ' ');
+            // Pads to 84 characters after the label, two spaces and value; a longer value gets a
+            // single space.
+            var line2Spaces = string.Empty.PadRight(Math.Max(1, 84 - Localizer.Loc.Company.Length - 2 - line1A.Length), ' ');
             var line3Spaces = string.Empty.PadRight(spaces, ' ');
-            var line4Spaces = string.Empty.PadRight(84 - Localizer.Loc.User.Length - 2 - _authInfo.DisplayName().Length, ' ');
+            var line4Spaces = string.Empty.PadRight(Math.Max(1, 84 - Localizer.Loc.User.Length - 2 - _authInfo.DisplayName().Length), ' ');
             var displaySpaces = string.Empty.PadRight(108, ' ');
 
             var FilterStart = "A2"; //Id for first cell (row, column)
