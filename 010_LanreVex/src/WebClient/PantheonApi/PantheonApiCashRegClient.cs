@@ -45,7 +45,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaCancelInvoiceData>> GetFilteredCancelInvoicesAsync(string token, string search)
         {
             SetToken(token);
-            var response = await GetAsync($"{ApiUrl}/CashReg/GetFilteredCancelInvoices/{search}");
+            var response = await GetAsync($"{ApiUrl}/CashReg/GetFilteredCancelInvoices/{System.Uri.EscapeDataString(search ?? string.Empty)}");
             return await response.Content.ReadAsAsync<List<PaCancelInvoiceData>>();
         }
 

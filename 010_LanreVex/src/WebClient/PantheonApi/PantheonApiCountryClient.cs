@@ -16,7 +16,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaCountry>> GetCountryAsync(string token, string search)
         {
             SetToken(token);
-            var response = await base.GetAsync(ApiUrl + "/Country/GetFiltered/" + search);
+            var response = await base.GetAsync(ApiUrl + "/Country/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaCountry>>();
         }
 

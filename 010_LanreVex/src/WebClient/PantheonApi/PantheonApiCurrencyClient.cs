@@ -16,7 +16,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaCurrency>> GetCurrencyAsync(string token, string search)
         {
             SetToken(token);
-            var response = await base.GetAsync(ApiUrl + "/Currency/GetFiltered/" + search);
+            var response = await base.GetAsync(ApiUrl + "/Currency/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaCurrency>>();
         }
 

@@ -75,7 +75,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            var response = await GetAsync($"{ApiUrl}/CustTariff/GetFiltered/{search}");
+            var response = await GetAsync($"{ApiUrl}/CustTariff/GetFiltered/{System.Uri.EscapeDataString(search ?? string.Empty)}");
 			// An empty search makes the path end in "GetFiltered/", which may route differently.
 			// Failures return null.
 			if (!response.IsSuccessStatusCode)

@@ -16,7 +16,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaDepartment>> GetFilteredDepartmentsAsync(string token, string search)
         {
             SetToken(token);
-            var response = await base.GetAsync(ApiUrl + "/Department/GetFiltered/" + search);
+            var response = await base.GetAsync(ApiUrl + "/Department/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaDepartment>>();
         }
 

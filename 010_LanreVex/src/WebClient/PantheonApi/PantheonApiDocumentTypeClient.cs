@@ -29,9 +29,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<System.Collections.Generic.List<WebApi.Contracts.DocumentType>> GetAll(string token, string search)
         {
             SetToken(token);
-            // search is inserted into the path without encoding. Characters such as '/', '?' or
-            // '#' change the route or query.
-            return await (await GetAsync($"{ApiUrl}/DocumentType/GetAll/{search}")).Content.ReadAsAsync<System.Collections.Generic.List<WebApi.Contracts.DocumentType>>();
+            return await (await GetAsync($"{ApiUrl}/DocumentType/GetAll/{System.Uri.EscapeDataString(search ?? string.Empty)}")).Content.ReadAsAsync<System.Collections.Generic.List<WebApi.Contracts.DocumentType>>();
         }
 
         public async Task<WebApi.Contracts.PagedResult<WebApi.Contracts.DocumentType>> GetListAsync(string token, WebApi.Contracts.DocumentTypeListRequest data)
@@ -57,7 +55,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<System.Collections.Generic.List<WebApi.Contracts.DocumentType>> GetBillsDocTypes(string token, string search)
         {
             SetToken(token);
-            return await (await GetAsync($"{ApiUrl}/DocumentType/GetBillsDocTypes/{search}")).Content.ReadAsAsync<System.Collections.Generic.List<WebApi.Contracts.DocumentType>>();
+            return await (await GetAsync($"{ApiUrl}/DocumentType/GetBillsDocTypes/{System.Uri.EscapeDataString(search ?? string.Empty)}")).Content.ReadAsAsync<System.Collections.Generic.List<WebApi.Contracts.DocumentType>>();
         }
 
         public async Task<System.Collections.Generic.List<WebApi.Contracts.CashRegisterDevice>> GetCashRegisterDocumentTypes(string token)
@@ -287,7 +285,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
             // An empty searchTerm produces a trailing slash in the route.
-            return await (await GetAsync($"{ApiUrl}/DocumentType/TravelOrdersAuthDocumentTypes/{searchTerm}")).Content.ReadAsAsync<System.Collections.Generic.List<WebApi.Contracts.LookupItemResponse>>();
+            return await (await GetAsync($"{ApiUrl}/DocumentType/TravelOrdersAuthDocumentTypes/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<System.Collections.Generic.List<WebApi.Contracts.LookupItemResponse>>();
         }
 
         public async Task<System.Collections.Generic.List<WebApi.Contracts.DocTypeSecurityModel>> GetAuthDocumentTypes(string token)
@@ -316,7 +314,7 @@ namespace LanreVex.WebClient.PantheonApi
             // joins DocTypeView and Name with " | ". For example, view "3000" and name "Invoice"
             // display as "3000 | Invoice". The Select is deferred, so the mapping runs only when
             // the caller enumerates the result.
-            return (await (await GetAsync($"{ApiUrl}/DocumentType/lookup-items/{setOf}/{type}/{searchTerm}")).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<WebApi.Contracts.DocumentTypeLookupItems>>()
+            return (await (await GetAsync($"{ApiUrl}/DocumentType/lookup-items/{setOf}/{type}/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<WebApi.Contracts.DocumentTypeLookupItems>>()
                                                                                                                                     ).Select(x => new WebApi.Contracts.Common.Select2Response()
                                                                                                                                     {
                                                                                                                                         Key = x.DocType,
@@ -330,7 +328,7 @@ namespace LanreVex.WebClient.PantheonApi
             // With the default empty searchTerm the request goes to "lookup-items/" with nothing
             // after the slash. That differs from the three-segment route used by
             // DocumentTypeDropDownValues.
-            return (await (await GetAsync($"{ApiUrl}/DocumentType/lookup-items/{searchTerm}")).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<WebApi.Contracts.DocumentTypeLookupItems>>()
+            return (await (await GetAsync($"{ApiUrl}/DocumentType/lookup-items/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<WebApi.Contracts.DocumentTypeLookupItems>>()
                                                                                                                                      ).Select(x => new WebApi.Contracts.Common.Select2Response()
                                                                                                                                      {
                                                                                                                                          Key = x.DocType,
@@ -343,7 +341,7 @@ namespace LanreVex.WebClient.PantheonApi
             SetToken(token);
             // This uses the same display format as the other lookups, but it maps to
             // LookupItemResponse and puts the combined text in Designation, not Value.
-            return (await (await GetAsync($"{ApiUrl}/DocumentType/POS-lookup-items/{searchTerm}")).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<WebApi.Contracts.DocumentTypeLookupItems>>()
+            return (await (await GetAsync($"{ApiUrl}/DocumentType/POS-lookup-items/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<WebApi.Contracts.DocumentTypeLookupItems>>()
                                                                                                                                                    ).Select(x => new WebApi.Contracts.LookupItemResponse()
                                                                                                                                                    {
                                                                                                                                                        Key = x.DocType,

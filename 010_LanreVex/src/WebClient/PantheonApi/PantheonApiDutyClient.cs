@@ -74,7 +74,7 @@ namespace LanreVex.WebClient.PantheonApi
 
 			// Here search is a path segment, not a query value as in the municipality client, so
 			// an empty search yields a trailing slash.
-			var response = await GetAsync($"{ApiUrl}/Duty/GetFiltered/{search}");
+			var response = await GetAsync($"{ApiUrl}/Duty/GetFiltered/{System.Uri.EscapeDataString(search ?? string.Empty)}");
 
 			return await response.Content.ReadAsAsync<List<PaDuty>>();
 		}

@@ -175,7 +175,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            var response = await GetAsync(ApiUrl + "/v1/Employees/GetJobs?searchTerm=" + searchTerm);
+            var response = await GetAsync(ApiUrl + "/v1/Employees/GetJobs?searchTerm=" + System.Uri.EscapeDataString(searchTerm ?? string.Empty));
             return await response.Content.ReadAsAsync<IEnumerable<ThrJob>>();
         }
 

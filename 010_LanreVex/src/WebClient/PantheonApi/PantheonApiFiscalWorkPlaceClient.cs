@@ -58,7 +58,7 @@ namespace LanreVex.WebClient.PantheonApi
 
             // The search text becomes a path segment, so an empty search yields a URL ending in a
             // slash and targets a different route.
-            var response = await GetAsync(ApiUrl + "/FiscalWorkPlace/GetFiltered/" + search);
+            var response = await GetAsync(ApiUrl + "/FiscalWorkPlace/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaFiscalWorkPlace>>();
         }
         /// <summary>
@@ -108,7 +108,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaCertificate>> GetFilteredCertificates(string token, string search)
         {
             SetToken(token);
-            var response = await GetAsync(ApiUrl + "/FiscalWorkPlace/GetFilteredCertificates/" + search);
+            var response = await GetAsync(ApiUrl + "/FiscalWorkPlace/GetFilteredCertificates/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaCertificate>>();
         }
         /// <summary>

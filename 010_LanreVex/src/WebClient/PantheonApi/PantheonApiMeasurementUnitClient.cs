@@ -23,7 +23,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaMeasurementUnit>> GetFilteredAsync(string token, string search)
         {
             SetToken(token);
-            var response = await base.GetAsync(ApiUrl + "/MeasurementUnit/GetFiltered/" + search);
+            var response = await base.GetAsync(ApiUrl + "/MeasurementUnit/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaMeasurementUnit>>();
         }
 

@@ -31,10 +31,8 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaMunicip>> GetFilteredAsync(string token, string search = "")
         {
             SetToken(token);
-            // The search text is placed in the query string as given, with no escaping, so
-            // characters such as '&', '#' or '+' change which query the server receives. The
-            // default empty string sends "search=" with no value.
-            var response = await GetAsync($"{ApiUrl}/Municip/GetFiltered?search={search}");
+            // The default empty string sends "search=" with no value.
+            var response = await GetAsync($"{ApiUrl}/Municip/GetFiltered?search={System.Uri.EscapeDataString(search ?? string.Empty)}");
             // Every status is read as a list of PaMunicip, so an error response body goes to the
             // JSON reader as if it were data.
             return await response.Content.ReadAsAsync<List<PaMunicip>>();

@@ -24,7 +24,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaPaymentMethod>> GetPaymentMethodsAsync(string token, string search, bool checkFiscalization = false)
         {
             SetToken(token);
-            var response = await base.GetAsync(ApiUrl + "/PaymentMethod/GetFiltered/" + search + "?checkFiscalization=" + checkFiscalization);
+            var response = await base.GetAsync(ApiUrl + "/PaymentMethod/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty) + "?checkFiscalization=" + checkFiscalization);
             return await response.Content.ReadAsAsync<List<PaPaymentMethod>>();
         }
 

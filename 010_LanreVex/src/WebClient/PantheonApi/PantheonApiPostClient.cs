@@ -26,9 +26,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaPost>> GetPostsLookupAsync(string pantheonWebApiToken, string search)
         {
             SetToken(pantheonWebApiToken);
-            // The search is concatenated into the query string without URL encoding, so "&" or "#"
-            // in it splits or cuts the parameter.
-            var url = ApiUrl + "/Post/GetPostLookupItems?search=" + search;
+            var url = ApiUrl + "/Post/GetPostLookupItems?search=" + System.Uri.EscapeDataString(search ?? string.Empty);
             HttpResponseMessage s = await GetAsync(url);
             var d = await s.Content.ReadAsAsync<List<PaPost>>();
             return d;

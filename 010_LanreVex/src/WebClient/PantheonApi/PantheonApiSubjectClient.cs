@@ -165,7 +165,7 @@ namespace LanreVex.WebClient.PantheonApi {
         public async Task<List<PaSubject>> GetWarehouses(string token, bool stockManageOnly = false, string searchTerm = "") {
             SetToken(token);
             // Send to client and read the server response
-            var response = await this.GetAsync($"{this.ApiUrl}/Subject/GetWarehouses/{stockManageOnly}/{searchTerm}");
+            var response = await this.GetAsync($"{this.ApiUrl}/Subject/GetWarehouses/{stockManageOnly}/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}");
             return await response.Content.ReadAsAsync<List<PaSubject>>();
         }
 

@@ -42,9 +42,9 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaTax>> GetFilteredAsync(string token, string search)
         {
             SetToken(token);
-            // The search text goes into the path unescaped; an empty search gives "/Tax/Get/",
+            // An empty search gives "/Tax/Get/",
             // which may hit a different route than GetAsync.
-            var url = ApiUrl + "/Tax/Get/" + search;
+            var url = ApiUrl + "/Tax/Get/" + System.Uri.EscapeDataString(search ?? string.Empty);
             HttpResponseMessage s = await base.GetAsync(url);
             var d = await s.Content.ReadAsAsync<List<PaTax>>();
             return d;

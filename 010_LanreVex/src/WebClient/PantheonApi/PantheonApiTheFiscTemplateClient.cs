@@ -23,7 +23,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaFiscTemplate>> GetFilteredAsync(string token, string search = null)
         {
             SetToken(token);
-            var response = await base.GetAsync(ApiUrl + "/FiscalTemplate/" + search);
+            var response = await base.GetAsync(ApiUrl + "/FiscalTemplate/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaFiscTemplate>>();
         }
     }

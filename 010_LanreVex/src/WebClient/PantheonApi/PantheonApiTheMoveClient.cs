@@ -44,7 +44,7 @@ namespace LanreVex.WebClient.PantheonApi
 
         /// <summary>
         /// acKey is placed straight into the path without escaping. A key containing '/', '?' or
-        /// '#' changes the route. The same applies to every path segment built from a string below.
+        /// '#' changes the route. The same applies to every path segment built from a string below, except the search text.
         /// </summary>
         public async Task<PaMove> GetByIdAsync(string token, string acKey)
         {
@@ -139,7 +139,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            var response = await GetAsync($"{ApiUrl}/Move/GetFilteredMovesForDocType/{docType}/{search}");
+            var response = await GetAsync($"{ApiUrl}/Move/GetFilteredMovesForDocType/{docType}/{System.Uri.EscapeDataString(search ?? string.Empty)}");
             var result = await response.Content.ReadAsAsync<List<PaMove>>();
 
             return result;
@@ -734,7 +734,7 @@ namespace LanreVex.WebClient.PantheonApi
             SetToken(token);
 
             // The segment order is moveType and then search, the reverse of the parameter order.
-            var response = await GetAsync($"{ApiUrl}/Move/GetFilteredCancelInvoices/{moveType}/{search}");
+            var response = await GetAsync($"{ApiUrl}/Move/GetFilteredCancelInvoices/{moveType}/{System.Uri.EscapeDataString(search ?? string.Empty)}");
             var result = await response.Content.ReadAsAsync<List<PaCancelInvoiceData>>();
 
             return result;
@@ -744,7 +744,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            var response = await GetAsync($"{ApiUrl}/Move/GetFiltered/{search}");
+            var response = await GetAsync($"{ApiUrl}/Move/GetFiltered/{System.Uri.EscapeDataString(search ?? string.Empty)}");
             var result = await response.Content.ReadAsAsync<List<PaMove>>();
 
             return result;
@@ -1049,7 +1049,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            var response = await GetAsync($"{ApiUrl}/Move/GetBuyerTypeLookup/{search}");
+            var response = await GetAsync($"{ApiUrl}/Move/GetBuyerTypeLookup/{System.Uri.EscapeDataString(search ?? string.Empty)}");
             var result = await response.Content.ReadAsAsync<List<BuyerTypeLookup>>();
 
             return result;
@@ -1059,7 +1059,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            var response = await GetAsync($"{ApiUrl}/Move/GetBuyerCostCenterTypeLookup/{search}");
+            var response = await GetAsync($"{ApiUrl}/Move/GetBuyerCostCenterTypeLookup/{System.Uri.EscapeDataString(search ?? string.Empty)}");
             var result = await response.Content.ReadAsAsync<List<BuyerTypeLookup>>();
 
             return result;

@@ -48,9 +48,7 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaMoveItem>> GetFilteredAsync(string token, string search)
         {
             SetToken(token);
-            // The search text is added to the path as is, with no escaping, so a slash, question
-            // mark or hash in it changes which route or query the server receives.
-            var response = await GetAsync(ApiUrl + "/MoveItem/GetFiltered/" + search);
+            var response = await GetAsync(ApiUrl + "/MoveItem/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty));
             return await response.Content.ReadAsAsync<List<PaMoveItem>>();
         }
 

@@ -210,7 +210,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
             // orderType comes before search in the path; an empty search leaves a trailing slash.
-            var response = await GetAsync($"{ApiUrl}/Order/GetFilteredCancelOrders/{orderType}/{search}");
+            var response = await GetAsync($"{ApiUrl}/Order/GetFilteredCancelOrders/{orderType}/{System.Uri.EscapeDataString(search ?? string.Empty)}");
 
             return await response.Content.ReadAsAsync<List<PaCancelInvoiceData>>();
         }
@@ -275,7 +275,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
             // The search term is a path segment, so an empty term yields a trailing slash.
-            var response = await GetAsync($"{ApiUrl}/Order/get-fixed-assets-lookup/{searchTerm}");
+            var response = await GetAsync($"{ApiUrl}/Order/get-fixed-assets-lookup/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}");
             var lookupItems = await response.Content.ReadAsAsync<IEnumerable<FixedAssetLookupItems>>();
 
             // Key is the inventory number; Value shows it with the name, for example "A12 -

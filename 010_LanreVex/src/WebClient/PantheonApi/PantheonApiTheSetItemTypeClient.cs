@@ -37,9 +37,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            // The search text is appended to the path as given, so characters such as slash,
-            // question mark or hash change the route or query instead of being searched for.
-            return await (await base.GetAsync($"{ApiUrl}/SetItemType/GetFiltered/" + search)).Content.ReadAsAsync<List<PaSetItemType>>();
+            return await (await base.GetAsync($"{ApiUrl}/SetItemType/GetFiltered/" + System.Uri.EscapeDataString(search ?? string.Empty))).Content.ReadAsAsync<List<PaSetItemType>>();
         }
 
         public async Task<PaSetItemType> CreateAsync(string token, PaSetItemType itemType)

@@ -79,9 +79,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            // The search text is concatenated into the query string unencoded, so an ampersand or
-            // hash in it cuts or alters the query.
-            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/daily-allows/countries?search=" + search)).Content.ReadAsAsync<IEnumerable<PaCountry>>();
+            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/daily-allows/countries?search=" + System.Uri.EscapeDataString(search ?? string.Empty))).Content.ReadAsAsync<IEnumerable<PaCountry>>();
         }
 
         public async Task<TravelOrderDistancePriceKm> GetDistancePriceKm(string token, string acKey, int ordinalNumber)

@@ -53,7 +53,7 @@ namespace LanreVex.WebClient.PantheonApi
             SetToken(token);
 
             // An empty or null searchTerm still sends the parameter, as searchTerm= with no value.
-            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/daily-allows/types?searchTerm={searchTerm}")).Content.ReadAsAsync<IEnumerable<TravelOrderDailyAllowTypeResponse>>();
+            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/daily-allows/types?searchTerm={System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<IEnumerable<TravelOrderDailyAllowTypeResponse>>();
         }
     }
 }

@@ -73,18 +73,18 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            // The search term is a path segment; an empty term or one holding a slash reaches a
-            // different route than intended.
-            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/expenses/currencies-lookupitems/{searchTerm}")).Content.ReadAsAsync<IEnumerable<CurrenciesLookupItems>>();
+            // The search term is a path segment; an empty term reaches a different route than
+            // intended.
+            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/expenses/currencies-lookupitems/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<IEnumerable<CurrenciesLookupItems>>();
         }
 
         public async Task<IEnumerable<TravelOrderExpenseTypeResponse>> GetExpenseTypeDropDownValues(string token, string docType, string searchTerm)
         {
             SetToken(token);
 
-            // Both docType and searchTerm are path segments, so both must be non-empty and free of
-            // slashes for the route to match.
-            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/expenses/types-lookupitems/{docType}/{searchTerm}")).Content.ReadAsAsync<IEnumerable<TravelOrderExpenseTypeResponse>>();
+            // Both docType and searchTerm are path segments, so both must be non-empty, and docType
+            // free of slashes, for the route to match.
+            return await (await GetAsync($"{ApiUrl}/v1/travel-orders/expenses/types-lookupitems/{docType}/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}")).Content.ReadAsAsync<IEnumerable<TravelOrderExpenseTypeResponse>>();
         }
 
         public async Task<StatusResponse> CopyExpenseToTravelOrder(string token, CopyTravelOrderExpense data)

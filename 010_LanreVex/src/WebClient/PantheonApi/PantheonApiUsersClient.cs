@@ -76,8 +76,8 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            // Both parameters are joined into the query string without escaping.
-            var response = await GetAsync(ApiUrl + "/Users/ContactList?subject=" + subject + "&searchTerm=" + searchTerm);
+            // The subject code is joined into the query string without escaping.
+            var response = await GetAsync(ApiUrl + "/Users/ContactList?subject=" + subject + "&searchTerm=" + System.Uri.EscapeDataString(searchTerm ?? string.Empty));
 
             // Read as object, so the caller gets an untyped deserialised value.
             return await response.Content.ReadAsAsync<object>();

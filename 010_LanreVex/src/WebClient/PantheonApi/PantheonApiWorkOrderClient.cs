@@ -156,7 +156,7 @@ namespace LanreVex.WebClient.PantheonApi
             SetToken(token);
             // With the default empty search term the URL ends in a trailing slash, so the route
             // must accept an empty last segment.
-            var response = await GetAsync($"{ApiUrl}/WorkOrder/GetWarehouseStockItems/{ident}/{searchTerm}");
+            var response = await GetAsync($"{ApiUrl}/WorkOrder/GetWarehouseStockItems/{ident}/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}");
             return await response.Content.ReadAsAsync<IEnumerable<WorkOrderWarehouseStockItem>>();
         }
 

@@ -20,7 +20,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
         public PantheonApiTravelOrdersClient(IApiUrlProvider apiUrlProvider) : base(apiUrlProvider) { }
 
         /// <summary>
-        /// The account key and search term go into the query string as they are, without escaping.
+        /// The account key goes into the query string as it is, without escaping.
         /// An empty search term is still sent, as an empty parameter.
         /// </summary>
         public async Task<IEnumerable<Select2Response>> GetTravelNotes(string token, string acKey, string searchTerm = "")
@@ -28,7 +28,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
             SetToken(token);
             // Most reads here do not check the status code. They hand the body straight to the
             // reader, so an error body is deserialized as if it were the expected type.
-            var response = await GetAsync($"{ApiUrl}/v1/travel-orders/notes?acKey={acKey}&searchTerm={searchTerm}");
+            var response = await GetAsync($"{ApiUrl}/v1/travel-orders/notes?acKey={acKey}&searchTerm={System.Uri.EscapeDataString(searchTerm ?? string.Empty)}");
             return await response.Content.ReadAsAsync<IEnumerable<Select2Response>>();
         }
 
@@ -179,14 +179,14 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
         public async Task<IEnumerable<StatusLookupItems>> GetStatusDropdownValues(string token, string docType, string searchTerm)
         {
             SetToken(token);
-            var response = await GetAsync($"{ApiUrl}/v1/travel-orders/statuses-lookupitems/{docType}/{searchTerm}");
+            var response = await GetAsync($"{ApiUrl}/v1/travel-orders/statuses-lookupitems/{docType}/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}");
             return await response.Content.ReadAsAsync<IEnumerable<StatusLookupItems>>();
         }
 
         public async Task<IEnumerable<ApproversLookupItems>> GetApproversDropdownValues(string token, string searchTerm)
         {
             SetToken(token);
-            var response = await GetAsync($"{ApiUrl}/v1/travel-orders/approvers-lookupitems/{searchTerm}");
+            var response = await GetAsync($"{ApiUrl}/v1/travel-orders/approvers-lookupitems/{System.Uri.EscapeDataString(searchTerm ?? string.Empty)}");
             return await response.Content.ReadAsAsync<IEnumerable<ApproversLookupItems>>();
         }
 
