@@ -57,11 +57,10 @@ namespace LanreVex.WebClient.PantheonApi
 
             var response = await GetAsync(ApiUrl + "/Company/GetCurrencyExchangeRate/" + currency);
             
-            // The rate is read as a plain decimal, so a null body yields zero rather than null,
-            // and the result is then wrapped as a nullable that always has a value.
-            decimal x = await response.Content.ReadAsAsync<decimal>();
+            // The rate is read as a nullable decimal, so a null body yields null rather than zero.
+            decimal? x = await response.Content.ReadAsAsync<decimal?>();
 
-            return new decimal?(x);
+            return x;
         }
 
         public async Task<PaasVersionModel> GetPaasInfo(string token)
