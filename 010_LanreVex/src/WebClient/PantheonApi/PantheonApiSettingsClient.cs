@@ -57,10 +57,10 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<bool> CreateDefaultSettings(string token, int deviceId)
         {
             SetToken(token);
-            // The response is ignored, so true is returned whatever status the server sends back,
-            // except 401 and 403, which throw.
-            await GetAsync($"{ApiUrl}/Settings/DefaultDeviceSettings/{deviceId}");
-            return true;
+            // True is returned only when the server sends back a success status; 401 and 403
+            // throw.
+            var response = await GetAsync($"{ApiUrl}/Settings/DefaultDeviceSettings/{deviceId}");
+            return response.IsSuccessStatusCode;
         }
 
         public async Task<List<string>> GetPrinterSettings(string token, CashRegisterDevice device)
