@@ -77,26 +77,25 @@ namespace LanreVex.WebClient.PantheonApi {
         }
 
         /// <summary>
-        /// The result is always true whatever the server answers, so a failed redirect is not
-        /// reported to callers.
+        /// The result is true only when the server answers with a success status.
         /// </summary>
         public async Task<bool> RedirectTaskAsync(string token, RedirectTaskRequest data) {
             SetToken(token);
 
             var response = await this.PostAsJsonAsync($"{this.ApiUrl}/Task/RedirectTask/", data);
 
-            return true;
+            return response.IsSuccessStatusCode;
         }
 
         /// <summary>
-        /// Like RedirectTaskAsync, this returns true regardless of the response status.
+        /// Like RedirectTaskAsync, this returns true only when the response status is a success.
         /// </summary>
         public async Task<bool> UpdateMetadata(string token, PaTask data) {
             SetToken(token);
 
             var response = await this.PostAsJsonAsync($"{this.ApiUrl}/Task/Metadata/", data);
 
-            return true;
+            return response.IsSuccessStatusCode;
         }
 
         public async Task<PagedResult<PaTask>> GetDocumentTasksAsync(string token, DocumentTaskListRequest data) {
@@ -108,8 +107,8 @@ namespace LanreVex.WebClient.PantheonApi {
 
         public async Task<System.Collections.Generic.IEnumerable<Select2Response>> UserDropDownValues(string token, string searchTerm) {
             SetToken(token);
-            // The search term is appended unencoded. If it is empty, the URL ends in a slash.
-            var users = await (await GetAsync($"{this.ApiUrl}/Task/get-users-lookup/" + searchTerm)).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<UserLookupItems>>();
+            // The search term is escaped. If it is empty, the URL ends in a slash.
+            var users = await (await GetAsync($"{this.ApiUrl}/Task/get-users-lookup/" + System.Uri.EscapeDataString(searchTerm ?? string.Empty))).Content.ReadAsAsync<System.Collections.Generic.IEnumerable<UserLookupItems>>();
 
             // Builds a label such as "Worker | 05.03.2024" from the worker name and task end date.
             // When there is no end date, the label ends in "| ".
