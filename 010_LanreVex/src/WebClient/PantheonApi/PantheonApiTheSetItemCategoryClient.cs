@@ -1,5 +1,6 @@
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebClient.PantheonApi.Interfaces;
+using System;
 using System.Collections.Generic;
 using System.Net;
 using System.Net.Http;
@@ -37,9 +38,8 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<PaSetItemCategory>> GetFilteredAsync(string token, string search)
         {
             SetToken(token);
-            // search is placed in the path unencoded; characters such as '/' or '?' would change
-            // the route.
-            var response = await base.GetAsync($"{ApiUrl}/SetItemCategory/GetFiltered/{search}");
+            // search is escaped, so characters such as '/' or '?' stay within the path segment.
+            var response = await base.GetAsync($"{ApiUrl}/SetItemCategory/GetFiltered/{Uri.EscapeDataString(search ?? string.Empty)}");
 
             return await response.Content.ReadAsAsync<List<PaSetItemCategory>>();
         }
@@ -47,9 +47,8 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<bool> CheckIfCategoryExistsAsync(string token, string name)
         {
             SetToken(token);
-            // The same path rule applies to name, so a name containing '/' reaches a different
-            // route.
-            var response = await base.GetAsync($"{ApiUrl}/SetItemCategory/CheckIfCategoryExists/{name}");
+            // name is escaped, so characters such as '/' or '?' stay within the path segment.
+            var response = await base.GetAsync($"{ApiUrl}/SetItemCategory/CheckIfCategoryExists/{Uri.EscapeDataString(name)}");
 
             return await response.Content.ReadAsAsync<bool>();
         }
