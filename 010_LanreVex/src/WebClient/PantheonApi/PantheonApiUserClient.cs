@@ -145,9 +145,9 @@ namespace LanreVex.WebClient.PantheonApi
         /// </summary>
         public async Task ValidateSession(string webApiUrl, string token)
         {
-            // Blocks synchronously; setting the token and sending the check happen as one step, so
+            // Waits asynchronously; setting the token and sending the check happen as one step, so
             // no other instance can change the token in between.
-            _semaphore.Wait();
+            await _semaphore.WaitAsync();
             try
             {
                 SetToken(token);
