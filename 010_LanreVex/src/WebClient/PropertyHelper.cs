@@ -67,9 +67,8 @@ namespace LanreVex.WebClient
                 }
                 else
                 {
-                    // Values other than list entries are not URL-encoded, so text containing & or
-                    // = splits into extra parameters; null gives "Name=".
-                    queryParams += p.Name + "=" + (value != null ? value.ToString() : null);
+                    // Values other than list entries are URL-encoded as well; null gives "Name=".
+                    queryParams += p.Name + "=" + (value != null ? HttpUtility.UrlEncode(value.ToString()) : null);
                 }
             }
 
