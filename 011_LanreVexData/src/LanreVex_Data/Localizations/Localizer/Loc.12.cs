@@ -76,7 +76,7 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
                 // This key is passed exactly as written, including every character inside the
                 // quotes. Keep it character-for-character identical to the key in the translation
                 // data.
-                return GetTranslation("successworkmsg ");
+                return GetTranslation("successworkmsg");
             }
         }
 
