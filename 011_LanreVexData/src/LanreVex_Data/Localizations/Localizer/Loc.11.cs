@@ -131,12 +131,7 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
         public static string ProductMenuPackagingTitle { get { return GetTranslation("productmenupackagingtitle"); } }
         public static string ProductMenuPackagingDescription { get { return GetTranslation("productmenupackagingdescription"); } }
         public static string IdBuyer { get { return GetTranslation("idbuyer"); } } 
-        /// <summary>
-        /// The key string is passed exactly as written, character for character, including the
-        /// space before the closing quote. Matching this entry in the translation data depends on
-        /// that exact string.
-        /// </summary>
-        public static string OptionalBuyerField { get { return GetTranslation("optionalbuyerfield "); } } 
+        public static string OptionalBuyerField { get { return GetTranslation("optionalbuyerfield"); } } 
 
         public static string GtinIdent { get { return GetTranslation("gtinident"); } }
 
@@ -248,18 +243,13 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
         public static string XmlDocTypeP { get { return GetTranslation("xmldoctypep"); } }
         public static string XmlDocTypeK { get { return GetTranslation("xmldoctypek"); } }
         public static string XmlDocTypeE { get { return GetTranslation("xmldoctypee"); } }
-        /// <summary>
-        /// Several keys from here on contain a space before the closing quote. The lookup receives
-        /// the string with that space, so the translation entry must carry the identical key for
-        /// the text to be found.
-        /// </summary>
-        public static string WOOperationTsu { get { return GetTranslation("wooperationtsu "); } }
-        public static string WOOperationTpr { get { return GetTranslation("wooperationtpr "); } }
-        public static string WOOperationGoodPcs { get { return GetTranslation("wooperationgoodpcs "); } }
-        public static string WOOperationRepairPcs { get { return GetTranslation("wooperationrepairpcs "); } }
-        public static string WOOperationScrapPcs { get { return GetTranslation("wooperationscrappcs "); } }
-        public static string WOOperationHoldUps { get { return GetTranslation("wooperationholdups "); } }
-        public static string WOResource { get { return GetTranslation("woresource "); } }
+        public static string WOOperationTsu { get { return GetTranslation("wooperationtsu"); } }
+        public static string WOOperationTpr { get { return GetTranslation("wooperationtpr"); } }
+        public static string WOOperationGoodPcs { get { return GetTranslation("wooperationgoodpcs"); } }
+        public static string WOOperationRepairPcs { get { return GetTranslation("wooperationrepairpcs"); } }
+        public static string WOOperationScrapPcs { get { return GetTranslation("wooperationscrappcs"); } }
+        public static string WOOperationHoldUps { get { return GetTranslation("wooperationholdups"); } }
+        public static string WOResource { get { return GetTranslation("woresource"); } }
         public static string CalendarDisplay { get { return GetTranslation("calendardisplay"); } }
         public static string YourOrderIsEmpty { get { return GetTranslation("yourorderisempty"); } }
         public static string CalendarUrlHelp { get { return GetTranslation("calendarurlhelp"); } }
@@ -288,29 +278,24 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
         public static string DocumentNumberFull { get { return GetTranslation("documentnumberfull"); } }
 
 
-        /// <summary>
-        /// The keys in this group end in a space inside the quotes, like those of the operation and
-        /// resource properties above. Keep the string identical when the key is copied to other
-        /// lookups or to the translation data.
-        /// </summary>
-        public static string WOResourceID { get { return GetTranslation("woresourceid "); } }
-        public static string WOResources { get { return GetTranslation("woresources "); } }
-        public static string WOEditOperation { get { return GetTranslation("woeditoperation "); } }
-        public static string TotalTime { get { return GetTranslation("totaltime "); } }
-        public static string IssuedQty { get { return GetTranslation("issuedqty "); } }
-        public static string IssuedTime { get { return GetTranslation("issuedtime "); } }
-        public static string RemainingQty { get { return GetTranslation("remainingqty "); } }
-        public static string RemainingTime { get { return GetTranslation("remainingtime "); } }
-        public static string UsedQty { get { return GetTranslation("usedqty "); } }
-        public static string UsedTime { get { return GetTranslation("usedtime "); } }
-        public static string AddWork { get { return GetTranslation("addwork "); } }
-        public static string AddWorker { get { return GetTranslation("addworker "); } }
+        public static string WOResourceID { get { return GetTranslation("woresourceid"); } }
+        public static string WOResources { get { return GetTranslation("woresources"); } }
+        public static string WOEditOperation { get { return GetTranslation("woeditoperation"); } }
+        public static string TotalTime { get { return GetTranslation("totaltime"); } }
+        public static string IssuedQty { get { return GetTranslation("issuedqty"); } }
+        public static string IssuedTime { get { return GetTranslation("issuedtime"); } }
+        public static string RemainingQty { get { return GetTranslation("remainingqty"); } }
+        public static string RemainingTime { get { return GetTranslation("remainingtime"); } }
+        public static string UsedQty { get { return GetTranslation("usedqty"); } }
+        public static string UsedTime { get { return GetTranslation("usedtime"); } }
+        public static string AddWork { get { return GetTranslation("addwork"); } }
+        public static string AddWorker { get { return GetTranslation("addworker"); } }
 
         public static string CannotCreateInvoiceIfUnfiscalizedExists { get { return GetTranslation("cannotcreateinvoiceifunfiscalizedexists"); } }
         public static string IdentIsRequired { get { return GetTranslation("identisrequired"); } }
 
-        public static string DateOfAcq { get { return GetTranslation("dateofacq "); } }
-        public static string DateOfActivation { get { return GetTranslation("dateofactivation "); } }
+        public static string DateOfAcq { get { return GetTranslation("dateofacq"); } }
+        public static string DateOfActivation { get { return GetTranslation("dateofactivation"); } }
         
         /// <summary>
         /// These statuses use keys separate from the WOStatus_ group above, so the same word, such
@@ -323,8 +308,8 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
         public static string WorkOrdersSE { get { return GetTranslation("workordersse"); } }
         public static string WorkOrdersMF { get { return GetTranslation("workordersmf"); } }
 
-        public static string SuccessReceiveMsg { get { return GetTranslation("successreceivemsg "); } }
-        public static string SuccessIssueMsg { get { return GetTranslation("successissuemsg "); } }
+        public static string SuccessReceiveMsg { get { return GetTranslation("successreceivemsg"); } }
+        public static string SuccessIssueMsg { get { return GetTranslation("successissuemsg"); } }
 
         public static string FaInventNumber { get { return GetTranslation("fainventnumber"); } }
         public static string AddFixedAsset { get { return GetTranslation("addfixedasset"); } }

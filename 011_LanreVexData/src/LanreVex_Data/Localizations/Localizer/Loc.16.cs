@@ -137,7 +137,7 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
         public static string PoaLoginDescription  =>  GetTranslation("poalogindescription");
         public static string MfaPaymentRequiredLogin  =>  GetTranslation("mfapaymentrequiredlogin");
 
-        public static string Alternative => GetTranslation ("alternative ");
+        public static string Alternative => GetTranslation ("alternative");
 
         public static string ShortCaseDescription  =>  GetTranslation("shortcasedescription");
 

@@ -1354,7 +1354,7 @@ namespace LanreVex_Data.Localizations { public static partial class Localizer
         /// <summary>
         /// Enter
         /// </summary>
-        public static string Enter => GetTranslation("enter ");
+        public static string Enter => GetTranslation("enter");
 
         /// <summary>
         /// Enter certificate password
