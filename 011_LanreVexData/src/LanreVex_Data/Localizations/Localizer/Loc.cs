@@ -31,7 +31,7 @@ namespace LanreVex_Data.Localizations
 					{
 						return Localization.Parse((string)HttpContext.Current.Items["CurrentLocalization"]);
 					}
-					else if (HttpContext.Current.Session["CurrentLocalization"] != null)
+					else if (HttpContext.Current.Session != null && HttpContext.Current.Session["CurrentLocalization"] != null)
 					{
 						return Localization.Parse((string)HttpContext.Current.Session["CurrentLocalization"]);
 					}
