@@ -22,11 +22,16 @@ namespace LanreVex_Data.ModelValidation
         }
 
         /// <summary>
-        /// A null compare value with a non-null value fails early. If both are null, the Equals
-        /// call on the next check throws.
+        /// A null compare value with a non-null value fails early. If both are null, the values
+        /// are treated as equal.
         /// </summary>
         public override string Validate<valueType>(object value)
         {
+            if(_compareValue == null && value == null)
+            {
+                return null;
+            }
+
             if(_compareValue == null && value != null)
             {
                 return GetErrorMessage();
