@@ -34,13 +34,12 @@ namespace LanreVex_Data.ModelValidation
                 _defaultValue = default(valueType);
             }
 
-            if(_defaultValue == null && value == null)
+            if(value == null)
             {
                 return GetErrorMessage();
             }
 
-            // A null value with a non-null default throws here, because Equals is called on the
-            // null value.
+            // Equals is called on the value, which is known to be non-null here.
             if(value.Equals(_defaultValue))
             {
                 return GetErrorMessage();
