@@ -64,12 +64,13 @@ namespace LanreVex_Data.ModelValidation
             this.ValidationState.AddObject(vObject);
 
             bool isValid = true;
-            // This is not reset between validators, so for a dotted path each later pass starts
-            // walking from the object reached by the previous one.
+            // This is reset for each validator, so for a dotted path every pass starts
+            // walking from this object.
             object defaultObject = this;
             
             foreach (ValidationValidatorBase validator in validators)
             {
+                defaultObject = this;
                 // For "A.B.C" the loop walks A to B, then the block below reads C from B's value.
                 string[] properties = property.Split('.');
                 PropertyInfo prop = type.GetProperty(properties[0], BindingFlags.Instance | BindingFlags.Public);
@@ -78,7 +79,8 @@ namespace LanreVex_Data.ModelValidation
                 {
                     if(prop != null)
                     {
-                        defaultObject = prop.GetValue(defaultObject);
+                        if (defaultObject != null)
+                            defaultObject = prop.GetValue(defaultObject);
                         prop = prop.PropertyType.GetProperty(properties[i], BindingFlags.Instance | BindingFlags.Public);
                     }
                 }
@@ -86,7 +88,8 @@ namespace LanreVex_Data.ModelValidation
                 // Throws if any step of the path is missing, because prop is null here.
                 if (properties.Length > 1)
                 {
-                    defaultObject = prop.GetValue(defaultObject);
+                    if (defaultObject != null)
+                        defaultObject = prop.GetValue(defaultObject);
                     prop = prop.PropertyType.GetProperty(properties[properties.Length - 1], BindingFlags.Instance | BindingFlags.Public);
                 }
 
