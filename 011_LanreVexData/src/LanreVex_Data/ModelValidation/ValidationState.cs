@@ -112,12 +112,22 @@ namespace LanreVex_Data.ModelValidation
                 string errorMessage = "";
                 string validatorType = "";
 
-                // Only the first validator's type and message are sent for each property, and that
-                // message may be empty even when a later validator failed.
+                // Only one validator's type and message are sent for each property: the first one
+                // with a message, or the first validator when none has a message.
                 if (o.Validators.Count > 0)
                 {
                     errorMessage = o.Validators[0].ErrorMessage;
                     validatorType = o.Validators[0].GetType().Name;
+
+                    foreach (ValidationValidatorBase v in o.Validators)
+                    {
+                        if (!String.IsNullOrEmpty(v.ErrorMessage))
+                        {
+                            errorMessage = v.ErrorMessage;
+                            validatorType = v.GetType().Name;
+                            break;
+                        }
+                    }
                 }
 
                 // Values are joined into single-quoted script text without escaping, so a quote in
