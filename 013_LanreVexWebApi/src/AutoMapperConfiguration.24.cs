@@ -49,7 +49,7 @@ namespace LanreVex.WebApi
                 .ForMember(dest => dest.IsPersonalVehicle, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcPrivatCar)))
                 .ForMember(dest => dest.IsCompanyVehicle, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcCompanyCar)))
                 .ForMember(dest => dest.VehicleRegistrationNumber, opt => opt.MapFrom(s => s.AcCarRegNo))
-                .ForMember(dest => dest.BirthSurname, opt => opt.MapFrom(s => s.AcBirthPost))
+                .ForMember(dest => dest.BirthSurname, opt => opt.MapFrom(s => s.AcBirthSurname))
                 .ForMember(dest => dest.SingleParent, opt => opt.MapFrom(s => BooleanHelper.FlagToBoolean(s.AcSingleParent)))
                 .ForMember(dest => dest.Worker, opt => opt.MapFrom(s => s.AcWorker))
                 .ForMember(dest => dest.Post, opt => opt.MapFrom(s => s.AcPost))
