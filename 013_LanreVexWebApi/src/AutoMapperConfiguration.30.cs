@@ -65,7 +65,7 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.AcActive, s => s.MapFrom(c => BooleanHelper.BooleanToFlag(c.IsActive)))
                 .ForMember(d => d.AcName, s => s.MapFrom(c => c.Name))
                 .ForMember(d => d.AcSurname, s => s.MapFrom(c => c.Surname))
-                .ForMember(d => d.AcMiddle, s => s.MapFrom(c => c.DisplayName))
+                .ForMember(d => d.AcAdditPersonMark, s => s.MapFrom(c => c.DisplayName))
                 .ForMember(d => d.AcTaxIdentificationIdTr, s => s.MapFrom(c => c.TaxNumber ?? string.Empty))
                 .ForMember(d => d.AcPaWeb, s => s.MapFrom(c => BooleanHelper.BooleanToFlag(c.PaWeb)))
                 .ForMember(d => d.AcCode, s => s.MapFrom(c => c.UserName))
@@ -73,9 +73,9 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.AnQid, s => s.MapFrom(c => c.ContactQId))
                 .ForMember(d => d.AcComment, s => s.MapFrom(c => c.Contact))
                 .ForMember(d => d.AcUserLicence, s => s.MapFrom(c => c.UserLicence));
-            // Reading back is not the mirror of the write map above. DisplayName comes from
-            // AcAdditPersonMark here, but it is written into AcMiddle. A value saved and then read
-            // back can therefore differ. Only these four members are set explicitly; any other
+            // Reading back sets fewer members than the write map above. DisplayName comes from
+            // AcAdditPersonMark here, the same column it is written into (as ppa_user_save and
+            // UsersController write it). Only these four members are set explicitly; any other
             // member is filled only where names match.
             CreateMap<THeSetSubjContact, SELTATIXUserCreate>(MemberList.None)
                 .ForMember(d => d.IsActive, s => s.MapFrom(c => BooleanHelper.FlagToBoolean(c.AcActive)))
