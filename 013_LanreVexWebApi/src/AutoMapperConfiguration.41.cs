@@ -30,7 +30,7 @@ namespace LanreVex.WebApi
                 .ForMember(opt => opt.AcPrsnmail, s => s.MapFrom(s => s.AcPrsnmail))
                 .ForMember(opt => opt.AnRefCategory, s => s.MapFrom(s => s.AnRefCategory))
                 .ForMember(opt => opt.AnRefCategoryD, s => s.MapFrom(s => s.AnRefCategoryD))
-                .ForMember(opt => opt.AnRefCategoryD, s => s.MapFrom(s => s.AcRefCategoryD));
+                .ForMember(opt => opt.AcRefCategoryD, s => s.MapFrom(s => s.AcRefCategoryD));
 
             // AdTaxrateLastUpdate loses its Ad prefix in the contract. The other parameters map by
             // name.
