@@ -26,9 +26,9 @@ namespace LanreVex.WebApi
             #region Akt 
 
             // Act header from a movement record. Unlike the received bill map, the organization,
-            // client, manager and creator navigations are read without null checks, so each must
-            // be loaded (for example with Include) before mapping. Side 1 is shown as "Расход", -1
-            // as "Приход", any other value as an empty string.
+            // client and manager navigations are read without null checks, so each must be loaded
+            // (for example with Include) before mapping; a missing creator gives an empty name.
+            // Side 1 is shown as "Расход", -1 as "Приход", any other value as an empty string.
             CreateMap<THeMove, CabAktHeaderDto>()
 
                 .ForMember(d => d.OrganizationDto, o => o.MapFrom(s => new AktOrganizationDto
@@ -71,10 +71,9 @@ namespace LanreVex.WebApi
 
                .AfterMap((s, d) =>
                {
-                   // Repeats the UserIns member mapping; both read AnUserInsNavigation without a
-                   // null check, so a header loaded without that navigation throws here instead of
-                   // yielding an empty name.
-                   d.UserIns = s.AnUserInsNavigation.AcWorker;
+                   // Repeats the UserIns member mapping; a header loaded without that navigation
+                   // yields an empty name.
+                   d.UserIns = s.AnUserInsNavigation?.AcWorker ?? string.Empty;
                    // Built from the destination after member mapping, so it shows the mapped Side,
                    // Status and CloseMonthId, e.g. "Сторона = 1; Текущее состояние = 2; Закрытый
                    // месяц = 0".
