@@ -65,7 +65,18 @@ public class AssPackController : ControllerBase
         }
         catch (Exception e)
         {
-            return BadRequest(e);
+            _logger.LogError(new LogModelOut
+            {
+                Action = "AssPack.Create",
+                Area = (int)LogAreaType.API,
+                Domain = UserClaimsHelper.Domain(User),
+                LogLevel = (int)LogLevel.Error,
+                Message = e.Message,
+                Request = JsonConvert.SerializeObject(PaAssPack),
+                Status = (int)LogStatusType.Error,
+                UserName = UserClaimsHelper.Username(User)
+            });
+            return BadRequest();
         }
     }
 
