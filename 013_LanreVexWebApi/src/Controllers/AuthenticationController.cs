@@ -322,7 +322,7 @@ namespace LanreVex.WebApi.Controllers
         [Route("AuthenticateCashierByPassword")]
         public ActionResult<AuthenticationResult> AuthenticateCashierByPassword(AuthenticationRequest data)
         {
-            var password = User.FindFirst("PantheonWebApiClaim/DatabasePassword").Value;
+            var password = UserClaimsHelper.WFApiData(User, _sessionCache).PlainPassword;
 
             var result = new AuthenticationResult() { Success = password == data.Password };
 
