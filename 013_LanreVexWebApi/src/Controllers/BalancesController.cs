@@ -141,7 +141,7 @@ namespace LanreVex.WebApi.Controllers
                 _tPaLogManager.InsertLog(guid, "Response received (Printing TGKBilancaIzpis " + data.ReportType + ")", "SeltatixRS", "", UserClaimsHelper.Id(User), _appSettings.LogPaas);
 
                 // The temporary template is removed only after a successful print; if anything
-                // above throws, the catch block returns without removing it.
+                // above throws, the catch block rethrows without removing it.
                 _tPaUserTemplateManager.Remove(createTemplateModel);
                 _unitOfWork.Save();
 
@@ -150,7 +150,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 // Every failure, including a failed print call, is logged with the serialized
-                // request and reported to the caller as a null result rather than an error status.
+                // request and rethrown so the caller receives an error status.
                 _logger.LogError(new LogModelOut()
                 {
                     Action = nameof(BalancePrint),
@@ -163,7 +163,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return null;
+                throw;
             }
         }
     }
