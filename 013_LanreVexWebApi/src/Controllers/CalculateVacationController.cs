@@ -604,7 +604,8 @@ namespace LanreVex.WebApi.Controllers
             var workers = _vhrPrsnCalendarAuthoManager.GetWorkersForVacation();
             List<LanreVex.WebApiDomain.Models.VHrPrsnCalendarAutho> calculationWorkers = new List<LanreVex.WebApiDomain.Models.VHrPrsnCalendarAutho>();
 
-            if (request.Employees == null || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault())))
+            bool noEmployeesSelected = request.Employees == null || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault()));
+            if (noEmployeesSelected)
             {
                 string currentWorkerCode = GetWorkerCode();
                 calculationWorkers = workers.Where(x => (x.AcWorker == currentWorkerCode && request.CanUpdateOwn) || (x.AcWorker != currentWorkerCode && request.CanUpdateOthers)).ToList();
@@ -621,8 +622,15 @@ namespace LanreVex.WebApi.Controllers
                     (request.WorkingPlaces == null || request.WorkingPlaces.Contains(x.AcJob)) &&
                     (request.WorkingStatuses == null || request.WorkingStatuses.Contains(x.AcActive))).ToList();
 
-                calculationWorkers.AddRange(workersToAdd);
-                calculationWorkers = calculationWorkers.Distinct().ToList();
+                if (noEmployeesSelected)
+                {
+                    calculationWorkers = calculationWorkers.Where(x => workersToAdd.Any(w => w.AcWorker == x.AcWorker)).ToList();
+                }
+                else
+                {
+                    calculationWorkers.AddRange(workersToAdd);
+                    calculationWorkers = calculationWorkers.Distinct().ToList();
+                }
             }
 
             return calculationWorkers;
