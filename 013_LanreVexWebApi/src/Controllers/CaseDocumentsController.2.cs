@@ -79,6 +79,7 @@ namespace LanreVex.WebApi.Controllers
                     Area = (int)LogAreaType.API,
                     Status = 0
                 });
+                Response.StatusCode = StatusCodes.Status500InternalServerError;
                 return null;
             }
 
@@ -112,7 +113,7 @@ namespace LanreVex.WebApi.Controllers
                     Area = (int)LogAreaType.API,
                     Status = 0
                 });
-                return BadRequest(ex);
+                return BadRequest();
             }
 
         }

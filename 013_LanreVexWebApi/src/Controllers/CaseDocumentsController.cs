@@ -81,6 +81,7 @@ public class CaseDocumentsController : ControllerBase
                 Status = LogCode.NoError,
                 UserName = UserClaimsHelper.Username(User)
             });
+            Response.StatusCode = StatusCodes.Status500InternalServerError;
             return null!;
         }
     }
@@ -110,7 +111,7 @@ public class CaseDocumentsController : ControllerBase
                 Status = LogCode.NoError,
                 UserName = UserClaimsHelper.Username(User)
             });
-            return BadRequest(ex);
+            return BadRequest();
         }
     }
 
