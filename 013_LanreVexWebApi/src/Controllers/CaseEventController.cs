@@ -99,6 +99,9 @@ namespace LanreVex.WebApi.Controllers
         [Route("GetEventById/{eventId}")]
         public EventItem GetEventById(int eventId)
         {
+            if (!_userAuthService.CanRead("HRKOLEDARPOD"))
+                return null;
+
             var ev = _tTmCalendarManager.GetEventById(eventId).FirstOrDefault();
             if (ev == null)
                 return null;
@@ -255,6 +258,10 @@ namespace LanreVex.WebApi.Controllers
         [Route("UpdateEvent")]
         public async Task<EventItemResponse> UpdateEvent(EventItem item)
         {
+            if (!_userAuthService.CanRead("HRKOLEDARPOD"))
+            {
+                return new EventItemResponse { IsEventCreated = false, IsEmailSent = false };
+            }
             try
             {
                 var eventToUpdate = _tTmCalendarManager.GetEventById(item.Id).FirstOrDefault();
@@ -325,6 +332,10 @@ namespace LanreVex.WebApi.Controllers
         [Route("DeleteEvent/{calendarQId:int}")]
         public async Task<EventItemResponse> DeleteEvent(int calendarQId)
         {
+            if (!_userAuthService.CanRead("HRKOLEDARPOD"))
+            {
+                return new EventItemResponse { IsEventDeleted = false, IsEmailSent = false };
+            }
             try
             {
                 var response = new EventItemResponse { IsEmailSent = false, IsEventDeleted = false };
