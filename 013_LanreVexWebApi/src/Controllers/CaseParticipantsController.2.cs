@@ -50,7 +50,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("CaseParticipants.Add", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
-                return null;
+                throw;
             }
         }
 
@@ -64,7 +64,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("CaseParticipants.Edit", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
-                return null;
+                throw;
             }
         }
 
@@ -107,7 +107,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("CaseParticipants.UpdateShareOfCosts", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
-                return null;
+                return StatusCode(500, "Failed to update share of costs");
             }
         }
 

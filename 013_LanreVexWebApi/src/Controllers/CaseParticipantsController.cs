@@ -49,8 +49,8 @@ namespace LanreVex.WebApi.Controllers
       catch (Exception ex)
       {
         LogError("CaseParticipants.Add", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+        throw;
       }
-      return null;
     }
 
     [HttpPatch]
@@ -63,8 +63,8 @@ namespace LanreVex.WebApi.Controllers
       catch (Exception ex)
       {
         LogError("CaseParticipants.Edit", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
+        throw;
       }
-      return null;
     }
 
     [HttpDelete]
@@ -106,7 +106,7 @@ namespace LanreVex.WebApi.Controllers
       catch (Exception ex)
       {
         LogError("CaseParticipants.UpdateShareOfCosts", ex.Message.Length > 1000 ? ex.Message.Substring(0, 1000) : ex.Message);
-        return null;
+        return StatusCode(500, "Failed to update share of costs");
       }
     }
 
