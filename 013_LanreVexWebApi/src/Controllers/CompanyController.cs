@@ -412,7 +412,7 @@ namespace LanreVex.WebApi.Controllers
         }
 
         [HttpGet, Route("KillPaas")]
-        public async void KillPaas()
+        public async Task KillPaas()
         {
             await _companyClient.KillPaas(UserClaimsHelper.WFApiData(this.User, _sessionCache), force: true);
         }
