@@ -81,9 +81,8 @@ namespace LanreVex.WebApi.Controllers
                 // Messages are cut to their first 1000 characters before logging.
                 LogError("CostDrv.GetCases", e.Message.Length > 1000 ? e.Message.Substring(0, 1000) : e.Message);
 
-                // On failure the action returns null, which ASP.NET Core writes as 204 No Content
-                // rather than an error status.
-                return null;
+                // On failure the action returns an error status.
+                return StatusCode(500);
             }
         }
 
@@ -112,7 +111,7 @@ namespace LanreVex.WebApi.Controllers
             {
                 LogError("CostDrv.CreateCase", e.Message.Length > 1000 ? e.Message.Substring(0, 1000) : e.Message);
 
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -146,7 +145,7 @@ namespace LanreVex.WebApi.Controllers
             {
                 LogError("CostDrv.UpdateCase", e.Message.Length > 1000 ? e.Message.Substring(0, 1000) : e.Message);
 
-                return null;
+                return StatusCode(500);
             }
         }
 
