@@ -74,11 +74,11 @@ public class TimeRecordsV2Controller : ControllerBase
     {
         try
         {
-            var calendarApproveRequests = _timeRecordsV2Service.GetCalendarApproveRequests(request,  UserClaimsHelper.Id(User));
+            var calendarApproveRequests = _timeRecordsV2Service.GetCalendarApproveRequests(request,  UserClaimsHelper.Id(User)).AsQueryable().Filter(request);
             return new PagedResult<CalendarApproveDto>
             {
                 TotalItems = calendarApproveRequests.Count(),
-                Items = calendarApproveRequests.AsQueryable().Filter(request).Sort(request).Paginate(request)
+                Items = calendarApproveRequests.Sort(request).Paginate(request)
             };
         }
         catch (Exception ex)
