@@ -151,7 +151,7 @@ public class DeliveryTypeController : ControllerBase
         try
         {
             bool isDeleted = _theSetDelMetManager.Delete(model.Id);
-            response.IsDeleted = true;
+            response.IsDeleted = isDeleted;
         }
         catch (Exception ex)
         {

@@ -108,7 +108,7 @@ namespace LanreVex.WebApi.Controllers
                 // Any exception from the delete is logged and turned into IsDeleted false, so the
                 // client always gets a 200 response body rather than an error status.
                 var deleted = _fixedAssetsManager.Delete(model.Id);
-                result.IsDeleted = true;
+                result.IsDeleted = deleted;
             }
             catch (System.Exception ex)
             {

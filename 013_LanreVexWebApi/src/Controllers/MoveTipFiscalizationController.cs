@@ -108,7 +108,7 @@ namespace LanreVex.WebApi.Controllers
       {
         // No save is called here, so the delete only persists if the manager commits it itself.
         var test = _tHeMoveTipFiscalisationManager.Delete(qId);
-        toReturn.IsDeleted = true;
+        toReturn.IsDeleted = test;
       }
       catch (Exception e)
       {

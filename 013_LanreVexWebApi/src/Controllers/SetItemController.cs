@@ -430,7 +430,7 @@ namespace LanreVex.WebApi.Controllers
                 // A delete that fails, for example on referencing rows, is reported in the
                 // response body. No error status code is returned.
                 var deleted = _setItemManager.Delete(model.Id);
-                result.IsDeleted = true;
+                result.IsDeleted = deleted;
             }
             catch (Exception ex)
             {
@@ -1359,7 +1359,7 @@ namespace LanreVex.WebApi.Controllers
             try
             {
                 var deleted = _setItemPriceForWrhManager.Delete(id);
-                result.IsDeleted = true;
+                result.IsDeleted = deleted;
             }
             catch (Exception ex)
             {

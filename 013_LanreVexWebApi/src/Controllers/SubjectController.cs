@@ -133,7 +133,7 @@ namespace LanreVex.WebApi.Controllers
         /// <summary>
         /// Deletion failures are reported in DeleteResponse, not as an HTTP error. The inner
         /// exception message is preferred because it usually holds the database constraint text.
-        /// IsDeleted is set to true whenever Delete does not throw, whatever value it returns.
+        /// Delete returns whether the subject still exists, so IsDeleted is its negation.
         /// </summary>
         [HttpPost]
         [Route("Remove")]
@@ -144,7 +144,7 @@ namespace LanreVex.WebApi.Controllers
             try
             {
                 bool is_deleted = _theSubjectManager.Delete(model.Id);
-                returnModel.IsDeleted = true;
+                returnModel.IsDeleted = !is_deleted;
             }
             catch (Exception e)
             {

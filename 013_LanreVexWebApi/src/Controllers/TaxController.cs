@@ -415,9 +415,7 @@ namespace LanreVex.WebApi.Controllers
             try
             {
                 var deleteResult = _taxManager.Delete(model.Id);
-                // IsDeleted is set only when Delete does not throw. The value Delete returns is
-                // not checked.
-                result.IsDeleted = true;
+                result.IsDeleted = deleteResult;
             }
             catch (Exception ex)
             {
