@@ -179,7 +179,7 @@ public class DocTextController : ControllerBase
         try
         {
             bool isDeleted = _docTextManager.Delete(model.Id);
-            response.IsDeleted = true;
+            response.IsDeleted = isDeleted;
         }
         catch (Exception ex)
         {
