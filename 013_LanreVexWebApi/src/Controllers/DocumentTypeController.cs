@@ -431,6 +431,10 @@ namespace LanreVex.WebApi.Controllers
             }
 
             var result = _mapper.ProjectTo<CashRegisterDevice>(_documentTypeManager.Get()).FirstOrDefault(x => x.AcDocType == docType);
+            if (result == null)
+            {
+                return null;
+            }
             // CanFiscalize is forced true in fiscal-printer localizations. Otherwise it keeps the
             // value mapped from the type.
             result.CanFiscalize = Localization.IsInFiscalPrinterLocalization(UserClaimsHelper.Localization(User), UserClaimsHelper.IsInServerFiscalization(User))
@@ -499,7 +503,7 @@ namespace LanreVex.WebApi.Controllers
             return _mapper.ProjectTo<DocumentType>(_documentTypeManager.GetWorkflowDocTypes()).ToList();
         }
 
-        [HttpGet, Route("GetByTypeOfDocument/{typeOfDocument}/{keywords?}")]
+        [HttpGet, Route("GetByTypeOfDocument/{docType}/{keywords?}")]
         public ActionResult<IEnumerable<DocumentType>> GetMoveDocTypeByTypeOfDocument(DocTypeEnum docType, string keywords)
         {
             return _mapper.ProjectTo<DocumentType>(_documentTypeManager.GetList(
@@ -636,9 +640,10 @@ namespace LanreVex.WebApi.Controllers
                 newDocType.AcEnterSno = docType.SelectedSerialNumbers?.Any(q => q == "O") ?? false ? "T" : "F";
 
                 _docTypeManager.Create(newDocType, UserClaimsHelper.Id(User));
-                _docTypeWorkingPlaceManager.UpdateDefaultReportByDocTypeQid(docType.AnQid, docType.DefaultReport);
                 // The document type row is saved before its authorizations and its HE, DE and Vet
                 // rows are written. Those later calls refer to the type by its code.
+                _unitOfWork.Save();
+                _docTypeWorkingPlaceManager.UpdateDefaultReportByDocTypeQid(newDocType.AnQid, docType.DefaultReport);
                 _unitOfWork.Save();
 
                 _docTypeManager.SetDocTypeAuthorizations(newDocType.AcDocType);
@@ -1260,8 +1265,7 @@ namespace LanreVex.WebApi.Controllers
             var result = new DeleteResponse();
             try
             {
-                _docTypeManager.Delete(model.Id);
-                result.IsDeleted = true;
+                result.IsDeleted = _docTypeManager.Delete(model.Id);
             }
             catch (Exception ex)
             {
