@@ -615,7 +615,7 @@ namespace LanreVex.WebApi.Controllers
             var data1 = _vhrPrsnManager.GetEmployeesSideContent(data);
             var result = new PagedResult<PaEmployee>
             {
-                TotalItems = data1.Count(),
+                TotalItems = data1.Filter(data).Count(),
                 Items = _mapper.ProjectTo<PaEmployee>(data1.Filter(data).Sort(data).Paginate(data))
             };
             return result;
