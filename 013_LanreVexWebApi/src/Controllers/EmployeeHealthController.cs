@@ -67,7 +67,7 @@ public class EmployeeHealthController : ControllerBase
         {
             LogError("EmployeeHealth.AddEmployeeHealth", ex.Message);
 
-            return null;
+            return StatusCode(500);
         }
     }
 
@@ -137,7 +137,7 @@ public class EmployeeHealthController : ControllerBase
         {
             LogError("EmployeeHealth.AddEmployeeDisability", ex.Message);
 
-            return null;
+            return StatusCode(500);
         }
     }
 
