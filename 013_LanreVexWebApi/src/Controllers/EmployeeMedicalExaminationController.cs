@@ -44,7 +44,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("MedicalExamination.GetByWorker", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -63,7 +63,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("MedicalExamination.Create", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -82,7 +82,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("MedicalExamination.Update", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
