@@ -52,7 +52,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                return null;
+                return StatusCode(500);
             }
         }
 
