@@ -46,7 +46,7 @@ namespace LanreVex.WebApi.Controllers
             return new PagedResult<Contracts.PaFiscDevice>()
             {
                 TotalItems =  result.Count(),
-                Items = _mapper.ProjectTo<Contracts.PaFiscDevice>(result.Paginate(data).Sort(data))
+                Items = _mapper.ProjectTo<Contracts.PaFiscDevice>(result.Sort(data).Paginate(data))
             };
             
         }
@@ -78,7 +78,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }      
         } 
               
@@ -95,7 +95,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }            
         }
 
