@@ -35,7 +35,7 @@ namespace LanreVex.WebApi.Controllers
             return new PagedResult<PaFiscTemplate>()
             {
                 TotalItems = result.Count(),
-                Items = _mapper.ProjectTo<PaFiscTemplate>(result.Paginate(data).Sort(data))
+                Items = _mapper.ProjectTo<PaFiscTemplate>(result.Sort(data).Paginate(data))
             };
         }
 
