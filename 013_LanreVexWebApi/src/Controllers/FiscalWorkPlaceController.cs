@@ -193,7 +193,7 @@ namespace LanreVex.WebApi.Controllers
             {
                 var result = _fiscalWorkPlaceManager.Delete(model.Id);
 
-                response.IsDeleted = true;
+                response.IsDeleted = result;
             }
             catch (Exception err)
             {
@@ -208,7 +208,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                response.Error = err.InnerException.Message;
+                response.Error = err.InnerException?.Message ?? err.Message;
                 response.IsDeleted = false;
             }
 
