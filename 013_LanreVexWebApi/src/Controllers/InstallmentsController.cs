@@ -1,4 +1,5 @@
 using AutoMapper;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
@@ -11,6 +12,7 @@ using LanreVex.WFClient.Interfaces;
 
 namespace LanreVex.WebApi.Controllers;
 
+[Authorize]
 [Route("api/[controller]")]
 [ApiController]
 public class InstallmentsController : ControllerBase
