@@ -127,6 +127,10 @@ namespace LanreVex.WebApi.Controllers
             }
 
             var result = _theMoveManager.GetById(acKey);
+            if (result == null)
+            {
+                return NotFound();
+            }
 
             // The localization is passed to AutoMapper so that mapped texts follow the caller's
             // language.
