@@ -302,6 +302,7 @@ namespace LanreVex.WebApi.Controllers
             }
 
             var exportedFile = new InventoryFixedAssetsExportResponse();
+            exportedFile.Success = true;
             // The export holds the location data first and the count data second, and clients
             // depend on this order. Nothing in it depends on whether the count is locked.
             exportedFile.ExportContent = new List<string>() { _tHeSetFalocationManager.ExportContent(), _theFaCountManager.ExportContent(ifa, dto.ExportLiquidatedFA)};
