@@ -7,6 +7,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WFApi.Contracts;
 using LanreVex.WFClient.Interfaces;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
@@ -22,6 +23,7 @@ namespace LanreVex.WebApi.Controllers
     /// Endpoints for listing, editing and importing mailboxes, and for choosing the login a mailbox
     /// uses by default.
     /// </summary>
+    [Authorize]
     [Route("api/[controller]")]
     [ApiController]
     public class MailboxController : ControllerBase
