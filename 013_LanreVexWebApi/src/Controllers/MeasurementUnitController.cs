@@ -78,7 +78,7 @@ public class MeasurementUnitController : ControllerBase
     public ActionResult<PaMeasurementUnit> Create(PaMeasurementUnit paSetItem)
     {
         // Create and Save share one try block, so a failure in mapping, creation or the save all
-        // become a 400 carrying the exception.
+        // become a 400 carrying the exception's message.
         try
         {
             var model = _mapper.Map<THeSetUm>(paSetItem);
@@ -91,7 +91,7 @@ public class MeasurementUnitController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
     
@@ -114,7 +114,7 @@ public class MeasurementUnitController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
     
