@@ -278,11 +278,10 @@ namespace LanreVex.WebApi.Controllers
                 if (orderConnections != null)
                 {
                     invoice.OrderConnections = _mapper.Map<List<PaConnectionData>>(orderConnections);
-                    // ForEach with an async lambda does not await it; the loop returns after each
-                    // lambda reaches its first await, so task numbers and statuses may be filled
-                    // after the invoice is returned, and exceptions from these lambdas are not
+                    // Each connection's task lookup is awaited in turn, so task numbers and statuses
+                    // are filled before the invoice is returned, and exceptions from these calls are
                     // caught by the surrounding catch.
-                    invoice.OrderConnections.ForEach(async r =>
+                    foreach (var r in invoice.OrderConnections)
                     {
                         var result = await _pAASApiTaskClient.GetTaskByDocumentKey(UserClaimsHelper.WFApiData(User, _sessionCache), new TaskByDocumentKeyRequest() { RelatedDocumentKey = r.Id });
                         if (result != null && result.Data != null && result.Data.TaskKey > 0)
@@ -303,7 +302,7 @@ namespace LanreVex.WebApi.Controllers
                                 r.TaskStatus = taskStatusData.TaskStatus.Id == 0 ? null : taskStatusData.TaskStatus.Name;
                             }
                         }
-                    });
+                    }
                 }
 
                 // Documents already listed as cancel links in either direction are excluded here
