@@ -369,7 +369,7 @@ namespace LanreVex.WebApi.Controllers
                                 }
                             }
                         }
-                        itemsInDb.ForEach((x) => { _theMoveItemManager.RemoveInvoiceItem(_mapper.Map<InvoiceItemRemoveData>(x) ); });
+                        itemsInDb.Where(x => !data.InvoiceItems.Any(i => i.AnNo == x.AnNo && x.AcIdent.Trim() == i.Ident.Trim())).ToList().ForEach((x) => { _theMoveItemManager.RemoveInvoiceItem(_mapper.Map<InvoiceItemRemoveData>(x) ); });
                     }
                 }
 
