@@ -367,7 +367,7 @@ namespace LanreVex.WebApi.Controllers
                                         updateResponse.Error = updateResponse.Error + "\n" + itemUpdateDataResponse.Error;
                                     }
                                     updateResponse.Success = false;
-                                    break;
+                                    continue;
                                 }
 
                                 updateResponse.ItemsCreateResponse.Add(_mapper.Map<InvoiceItemCreateDataResponse>(itemUpdateDataResponse));
