@@ -1,6 +1,7 @@
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Helpers;
 using LanreVex.WebApiDomain;
@@ -290,11 +291,10 @@ namespace LanreVex.WebApi.Controllers
 
             var result = _theMoveItemManager.UpdateInvoiceItem(data, theMove, WebApi.Helpers.UserClaimsHelper.Id(this.User), false);
             // The document head value is rewritten only when the item update reports status "T".
-            // It is set to this item's new duty times its stock price, for example 4 × 12.5 = 50,
-            // and is not summed over the other items.
+            // It is set to the sum of duty times stock price over all items of the document.
             if (result.Status == "T")
             {
-                theMove.AnValue = data.Duty * (decimal)item.AnStockPrice;
+                theMove.AnValue = (decimal)_theMoveItemManager.GetByAcKey(data.AcKey).AsNoTracking().ToList().Sum(x => x.AnDuty * (decimal)x.AnStockPrice);
                 _unitOfWork.Save();
             }
 
