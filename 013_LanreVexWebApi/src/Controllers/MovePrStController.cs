@@ -89,7 +89,7 @@ namespace LanreVex.WebApi.Controllers
           Area      = 1,
           Status    = 0
         });
-        return BadRequest(e);
+        return BadRequest(e.Message);
       }
     }
 
@@ -128,7 +128,7 @@ namespace LanreVex.WebApi.Controllers
           Area      = 1,
           Status    = 0
         });
-        return BadRequest(e);
+        return BadRequest(e.Message);
       }
     }
 
@@ -157,7 +157,7 @@ namespace LanreVex.WebApi.Controllers
           Area      = 1,
           Status    = 0
         });
-        return BadRequest(e);
+        return BadRequest(e.Message);
       }
     }
   }
