@@ -274,19 +274,20 @@ namespace LanreVex.WebApi.Controllers
                         UserClaimsHelper.Id(User),
                         _appSettings.LogPaas);
 
-                    // This replaces the insert response, so when both calls run the caller sees
-                    // only the update result and an insert failure is lost.
-                    response = _vHeSetSubjPriceItemExtTodayManager.ImportProductsContractPrices(
+                    // The update result is returned unless the insert call already failed.
+                    var updateResponse = _vHeSetSubjPriceItemExtTodayManager.ImportProductsContractPrices(
                         new ProductContractPriceImportData
                         {
                             Products = sortedProducts.ProductsToUpdate,
                             ContractPriceSavingType = "U"
                         }, UserClaimsHelper.Id(User));
+                    if (sortedProducts.ProductsToInsert.Count == 0 || response.Status == "T")
+                        response = updateResponse;
 
                     // LOG: UPDATE response received
                     _tPaLogManager.InsertLog(
                         importSessionId,
-                        $"UPDATE Response - Status: {response.Status}, Error: {response.Error}",
+                        $"UPDATE Response - Status: {updateResponse.Status}, Error: {updateResponse.Error}",
                         "SeltatixRS",
                         "",
                         UserClaimsHelper.Id(User),
