@@ -38,9 +38,8 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("SalaryParameters.GetJobsByWorker", ex.Message);
-                // A null return from an ActionResult<T> action yields an empty 204 response, so a
-                // failure here looks to the client like "no jobs" rather than an error.
-                return null;
+                // A failure is reported as 500, so the client can tell it apart from "no jobs".
+                return StatusCode(500);
             }
         }
 
@@ -122,9 +121,8 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("SalaryParameters.GetEmploymentType", ex.Message);
-                // As with the job list, a failure returns null and reaches the client as an empty
-                // success response.
-                return null;
+                // As with the job list, a failure is reported to the client as 500.
+                return StatusCode(500);
             }
         }
 
