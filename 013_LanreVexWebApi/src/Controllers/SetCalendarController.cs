@@ -84,9 +84,8 @@ namespace LanreVex.WebApi.Controllers
             {
                 LogError("SetCalendarController.Save", ex.Message);
             }
-            // On an exception the action result is default, so the caller gets no calendar rather
-            // than an error status.
-            return default;
+            // On an exception the caller gets a server error status rather than a calendar.
+            return StatusCode(500);
         }
 
         [HttpGet("names")]
