@@ -401,8 +401,9 @@ namespace LanreVex.WebApi.Controllers
 
                 var item = _setItemManager.Create(mapped);
 
-                // Packaging uses paSetItem.Ident from the request. It does not use the generated
-                // AcIdent.
+                // Packaging uses paSetItem.Ident, which is set to the item's AcIdent, including a
+                // generated one.
+                paSetItem.Ident = mapped.AcIdent;
                 CreateOrUpdatePackaging(paSetItem);
 
                 // One Save writes the new item and its packaging rows together.
@@ -480,7 +481,14 @@ namespace LanreVex.WebApi.Controllers
                     }
 
                     bool itemExists = _setItemManager.Get().Any(i => i.AcIdent == product.AcIdent);
-                    res.ProductsToUpdate.Add(product);
+                    if (itemExists)
+                    {
+                        res.ProductsToUpdate.Add(product);
+                    }
+                    else
+                    {
+                        res.ProductsToInsert.Add(product);
+                    }
                 }
 
                 // any error in errors list returns false
@@ -536,7 +544,7 @@ namespace LanreVex.WebApi.Controllers
                     if (!string.IsNullOrEmpty(product.AcVatcodeReceive))
                     {
                         var taxSettingReceiveSetting = _taxManager.GetById(product.AcVatcodeReceive);
-                        product.AnVatreceive = taxSettingReceiveSetting.AnVat;
+                        product.AnVatreceive = taxSettingReceiveSetting != null ? taxSettingReceiveSetting.AnVat : 0;
                     }
                     else
                     {
