@@ -83,14 +83,14 @@ namespace LanreVex.WebApi.Controllers
         {
             try { 
                 // The new entity is persisted only by the Save call that follows; if Create or
-                // Save throws, the exception goes back as a 400.
+                // Save throws, the exception message goes back as a 400.
                 var SetItemType = _setItemTypeManager.Create(_mapper.Map<THeSetItemType>(paSetItem));
                 _unitOfWork.Save();
                 return _mapper.Map<PaSetItemType>(SetItemType);
             }
              catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -116,7 +116,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
        
