@@ -776,8 +776,8 @@ namespace LanreVex.WebApi.Controllers
         /// <summary>
         /// Copies the editable fields onto the tracked row and pushes it through the THeSetSubj
         /// manager. Nullable strings become empty strings, so the database never receives null for
-        /// them. Returns null on any error, including when the id does not exist, because GetById
-        /// then yields null and the first assignment throws.
+        /// them. Any error, including when the id does not exist, because GetById then yields null
+        /// and the first assignment throws, is passed on to the caller.
         /// </summary>
         private string UpdateSubject(PaSubject subject, int userId)
         {
@@ -846,7 +846,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 
@@ -1399,9 +1399,8 @@ namespace LanreVex.WebApi.Controllers
         /// <summary>
         /// Prints a partner report to PDF through the printing client. It writes a throwaway user
         /// template named by a fresh GUID, prints with that template and then removes it, so
-        /// concurrent prints by the same user cannot clash on a template name. If printing throws,
-        /// the catch only logs, so the template row and any change to the natural-person flag stay
-        /// tracked but unsaved.
+        /// concurrent prints by the same user cannot clash on a template name. Whether printing
+        /// succeeds or throws, the template is removed and the natural-person flag is put back.
         /// </summary>
         [HttpPost]
         [Route("SubejctsPrint")]
@@ -1449,23 +1448,27 @@ namespace LanreVex.WebApi.Controllers
                 _tPaUserTemplateManager.Create(createTemplateModel);
                 _unitOfWork.Save();
 
-                var res = await _wFApiPrintingClient.GetPrint(UserClaimsHelper.WFApiData(this.User, _sessionCache), new PrintingRequest
+                WFApi.Contracts.PrintingErrorResponse res;
+                try
                 {
-                    FormClassName = "TSifSubjIzpis",
-                    ReportKey = data.ReportType,
-                    ExportExt = ".pdf",
-                    FormTemplateName = templateName
-                });
-
-                _tPaUserTemplateManager.Remove(createTemplateModel);
-                // The original flag is restored only when it was non-empty. If it was null or
-                // empty, the "T" set above stays on the tracked entity and is written by the
-                // following Save.
-                if (subject != null && !string.IsNullOrEmpty(subjectNaturalPerson))
-                {
-                    subject.AcNaturalPerson = subjectNaturalPerson;
+                    res = await _wFApiPrintingClient.GetPrint(UserClaimsHelper.WFApiData(this.User, _sessionCache), new PrintingRequest
+                    {
+                        FormClassName = "TSifSubjIzpis",
+                        ReportKey = data.ReportType,
+                        ExportExt = ".pdf",
+                        FormTemplateName = templateName
+                    });
                 }
-                _unitOfWork.Save();
+                finally
+                {
+                    _tPaUserTemplateManager.Remove(createTemplateModel);
+                    // The original flag is restored and written by the following Save.
+                    if (subject != null)
+                    {
+                        subject.AcNaturalPerson = subjectNaturalPerson;
+                    }
+                    _unitOfWork.Save();
+                }
 
                 return res;
             }
