@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Xml;
 using System.Xml.Serialization;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.Tables;
@@ -11,6 +12,7 @@ using LanreVex.WebApiDomain.Managers.Interfaces;
 
 namespace LanreVex.WebApi.Controllers
 {
+    [Authorize]
     [Route("api/v1/table-grid")]
     [ApiController]
     public class TableGridController : ControllerBase
