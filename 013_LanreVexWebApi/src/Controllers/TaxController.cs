@@ -176,18 +176,24 @@ namespace LanreVex.WebApi.Controllers
                 // The template must be saved before GetPrint, because the print request looks it
                 // up only by FormTemplateName.
                 _unitOfWork.Save();
-                var response = await _wFApiPrintingClient.GetPrint(UserClaimsHelper.WFApiData(User, _sessionCache),
-                    new PrintingRequest
-                    {
-                        FormClassName = "TSifTarSt",
-                        ReportKey = "bPrint",
-                        ExportExt = ".pdf",
-                        FormTemplateName = tempateName
-                    });
-                // The temporary template is removed after printing. If GetPrint throws, the catch
-                // skips this removal and the template row stays.
-                _tPaUserTemplateManager.Remove(createTemplateModel);
-                _unitOfWork.Save();
+                PrintingErrorResponse response;
+                try
+                {
+                    response = await _wFApiPrintingClient.GetPrint(UserClaimsHelper.WFApiData(User, _sessionCache),
+                        new PrintingRequest
+                        {
+                            FormClassName = "TSifTarSt",
+                            ReportKey = "bPrint",
+                            ExportExt = ".pdf",
+                            FormTemplateName = tempateName
+                        });
+                }
+                finally
+                {
+                    // The temporary template is removed after printing, also when GetPrint throws.
+                    _tPaUserTemplateManager.Remove(createTemplateModel);
+                    _unitOfWork.Save();
+                }
                 return response;
             }
             catch (Exception ex)
@@ -203,9 +209,8 @@ namespace LanreVex.WebApi.Controllers
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                // On any failure the caller gets null rather than an error response, and the
-                // exception is only logged.
-                return null;
+                // On any failure the exception is logged and rethrown, so the caller gets an error.
+                throw;
             }
         }
 
@@ -369,13 +374,15 @@ namespace LanreVex.WebApi.Controllers
                         // An item can use this code as its sale VAT, its receive VAT, or both.
                         // Each match is updated on its own.
                         if (setItemModel.AcVatcode == tax.VATCode)
+                        {
                             setItemModel.AnVat = tax.VAT;
+                            // The sale price is recomputed from AnRtprice and the new rate only
+                            // when the sale code matches. Example: AnRtprice 100 at VAT
+                            // 25 gives 100 + 100/100*25 = 125.
+                            setItemModel.AnSalePrice = Convert.ToDecimal(setItemModel.AnRtprice + (setItemModel.AnRtprice / 100 * Convert.ToDouble(tax.VAT)));
+                        }
                         if (setItemModel.AcVatcodeReceive == tax.VATCode)
                             setItemModel.AnVatreceive = tax.VAT;
-                        // The sale price is always recomputed from AnRtprice and the new rate,
-                        // even when only the receive code matches. Example: AnRtprice 100 at VAT
-                        // 25 gives 100 + 100/100*25 = 125.
-                        setItemModel.AnSalePrice = Convert.ToDecimal(setItemModel.AnRtprice + (setItemModel.AnRtprice / 100 * Convert.ToDouble(tax.VAT)));
                         _setItemManager.Update(setItemModel, UserClaimsHelper.Id(User));
                     }
                     // One save commits the rate and every item price together.
