@@ -120,9 +120,9 @@ namespace LanreVex.WebApi.Controllers
                 var acWorker = _travelOrderManager.Get(distance.AcKey).AcWorker;
 
                 _distanceManager.Add(distance, UserClaimsHelper.Id(User), acDocType, acWorker, false, insertPosition);
-                var result = _distanceManager.Get(distance.AcKey).OrderByDescending(x => x.AnNo);
+                var result = _distanceManager.Get(distance.AcKey, insertPosition);
 
-                return _mapper.ProjectTo<TravelOrderDistance>(result).FirstOrDefault();
+                return _mapper.Map<TravelOrderDistance>(result);
             }
             catch (Exception ex)
             {
