@@ -431,6 +431,10 @@ namespace LanreVex.WebApi.Controllers
             }
 
             var status = _travelOrderManager.Update(acKey, travelOrder, UserClaimsHelper.Id(User));
+            if (status.Status == "F")
+            {
+                return BadRequest(status.Error);
+            }
 
             var docType = _documentTypeManager.GetDocumentTypeById(travelOrder.DocumentType);
 
@@ -610,9 +614,12 @@ namespace LanreVex.WebApi.Controllers
 
         private void SetAcKey(string acKey, TravelOrderAllData travelOrder)
         {
-            foreach (var distance in travelOrder.Distances)
+            if (travelOrder.Distances != null)
             {
-                distance.AcKey = acKey;
+                foreach (var distance in travelOrder.Distances)
+                {
+                    distance.AcKey = acKey;
+                }
             }
             if (travelOrder.DailyAllows != null)
             {
@@ -1002,7 +1009,7 @@ namespace LanreVex.WebApi.Controllers
             var authorizations = _authorizationManager.GetClaims(UserClaimsHelper.Id(User), "DefaultPermissions");
             var seeAllDataHere = authorizations.Where(s => s.Function == "DENARPOTNAL").FirstOrDefault();
             var seeOnlyYourDataHere = authorizations.Where(s => s.Function == "DENARPNSS").FirstOrDefault();
-            bool setData = (seeAllDataHere == default || !seeAllDataHere.CanSelect) && seeOnlyYourDataHere.CanSelect;
+            bool setData = (seeAllDataHere == default || !seeAllDataHere.CanSelect) && seeOnlyYourDataHere != default && seeOnlyYourDataHere.CanSelect;
             return setData;
         }
 

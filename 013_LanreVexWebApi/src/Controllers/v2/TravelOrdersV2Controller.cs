@@ -560,6 +560,10 @@ namespace LanreVex.WebApi.Controllers.v2
                 }
 
                 SpExecResult result = _travelOrderManager.Update(acKey, travelOrder, UserClaimsHelper.Id(User));
+                if (result.Status == "F")
+                {
+                    return BadRequest(result.Error);
+                }
 
                 if (oldTravel?.AcCarRegNo != travelOrder.CarRegNo)
                 {
