@@ -93,7 +93,7 @@ namespace LanreVex.WebApi.Controllers
 
 			var data = await _mailboxClient.GetMailData(UserClaimsHelper.WFApiData(User, _sessionCache), service, forCompany);
 
-			if (data != null)
+			if (data != null && senderData != null)
             {
 				data.sender = senderData.sender;
 				data.senderName = senderData.senderName;
