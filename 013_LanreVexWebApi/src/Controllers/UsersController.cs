@@ -263,7 +263,7 @@ namespace LanreVex.WebApi.Controllers
 
             if (user == null)
             {
-                return new JsonResult(NotFound());
+                return NotFound();
             }
 
             var result = _mapper.Map<SELTATIXUserCreate>(user);
@@ -417,6 +417,11 @@ namespace LanreVex.WebApi.Controllers
         [HttpPost("set-user-permissions")]
         public ActionResult<UserSetPermissionsRequest> SetUserPermissions(UserSetPermissionsRequest dto)
         {
+            if (UserClaimsHelper.Username(User) != "AD")
+            {
+                return Forbid();
+            }
+
             if (!dto.UserId.HasValue)
             {
                 return BadRequest();
