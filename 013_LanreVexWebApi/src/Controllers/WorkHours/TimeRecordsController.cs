@@ -672,7 +672,14 @@ namespace LanreVex.WebApi.Controllers.WorkHours
 
                             };
 
-                            Post(timeRecord);
+                            try
+                            {
+                                _tPACalendarManager.Save(timeRecord, worker, UserClaimsHelper.Id(User));
+                                _unitOfWork.Save();
+                            }
+                            catch (Exception)
+                            {
+                            }
                         }
                     }
 
