@@ -90,9 +90,9 @@ public class TimeRecordsExportController : ControllerBase
 		var companyInfo = GetCompanyInfo();
 		var userDisplayName = GetUserDisplayName();
 
-		// Names are looked up from the raw request and not from the validated list. An empty
+		// Names are looked up from the validated list, and only when workers were chosen. An empty
 		// selection therefore shows no names, not the whole permitted set.
-		var workerNames = hasWorkers ? GetWorkerNames(workers) : new List<string>();
+		var workerNames = hasWorkers ? GetWorkerNames(validatedWorkers) : new List<string>();
 
 		var basePath = GetBasePath();
 
