@@ -215,9 +215,8 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                // Any failure from creation or saving turns into 400 with the exception as the
-                // body.
-                return (ActionResult<PaWoExItem>)BadRequest(ex);
+                // Any failure from creation or saving turns into a bare 400.
+                return (ActionResult<PaWoExItem>)BadRequest();
             }
         }
 
