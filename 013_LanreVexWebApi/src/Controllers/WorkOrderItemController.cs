@@ -226,16 +226,16 @@ namespace LanreVex.WebApi.Controllers
             try
             {
                 // The manager only stages the new item. The save here makes it permanent, and any
-                // failure in either step comes back as 400 carrying the exception.
+                // failure in either step comes back as a bare 400.
                 var data = _workOrderItemManager.AddWorkOrderItem(request);
                 _unitOfWork.Save();
 
                 return _mapper.Map<PaWoExItem>(data);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                // The exception object itself is passed as the 400 response body.
-                return BadRequest(ex);
+                // No exception details are returned in the 400 response.
+                return BadRequest();
             }
         }
 
