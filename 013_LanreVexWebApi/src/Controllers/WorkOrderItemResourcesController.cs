@@ -51,14 +51,14 @@ namespace LanreVex.WebApi.Controllers
         }
 
         /// <summary>
-        /// An unknown qId makes FirstOrDefault return null, and reading AcResursId then throws, so
-        /// the client gets a server error instead of an empty result.
+        /// An unknown qId makes FirstOrDefault return null, and the method then returns null, so
+        /// the client gets an empty result.
         /// </summary>
         [HttpGet]
         [Route("GetResourceIdByQId/{qId:int}")]
         public string GetResourceIdByQId(int qId)
         {
-            return _workOrderItemResourceManager.Get().Where(x => x.AnQid == qId).FirstOrDefault().AcResursId;
+            return _workOrderItemResourceManager.Get().Where(x => x.AnQid == qId).FirstOrDefault()?.AcResursId;
         }
     }
 }
