@@ -87,9 +87,8 @@ namespace LanreVex.WebApi.Controllers
 					Status = 0,
 					UserName = UserClaimsHelper.Username(User)
 				});
-				// A thrown exception is also answered with 400, but the exception object itself is
-				// returned to the client.
-				return BadRequest(ex);
+				// A thrown exception is also answered with 400 and no body.
+				return BadRequest();
 			}
 		}
 		
