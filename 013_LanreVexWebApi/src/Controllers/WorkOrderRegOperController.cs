@@ -23,16 +23,13 @@ namespace LanreVex.WebApi.Controllers
 	{
 		private readonly IThfWoExRegOperManager _woExOperRegManager;
 		private readonly IMapper _mapper;
-		/// <summary>
-		/// The constructor never assigns this field, so it stays null and the catch blocks below
-		/// would throw when they try to log.
-		/// </summary>
 		private readonly ILogger<AuthenticationController> _logger;
 
-		public WorkOrderRegOperController(IThfWoExRegOperManager woExOperRegManager, IMapper mapper)
+		public WorkOrderRegOperController(IThfWoExRegOperManager woExOperRegManager, IMapper mapper, ILogger<AuthenticationController> logger)
 		{
 			_woExOperRegManager = woExOperRegManager;
 			_mapper = mapper;
+			_logger = logger;
 		}
 
 		[HttpPost]
