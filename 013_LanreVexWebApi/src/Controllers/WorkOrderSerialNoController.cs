@@ -68,9 +68,8 @@ namespace LanreVex.WebApi.Controllers
 			{
 				var woExSerialNo = _mapper.Map<LanreVex.WebApiDomain.Models.THfWoexSerialNo>(serialNo);
 				var result = _workOrderSerialNoManager.WoExUpdateSerialNo(woExSerialNo, UserClaimsHelper.Id(User));
-				// A false result returns null instead of an action result, so the client does not
-				// get a 400 as it would from the item-level add.
-				return result == true ? Ok() : null;
+				// A false result is answered with 400, as it is from the item-level add.
+				return result == true ? Ok() : (ActionResult)BadRequest();
 			}
 			catch (Exception ex)
 			{
@@ -85,9 +84,8 @@ namespace LanreVex.WebApi.Controllers
 					Status = 0,
 					UserName = UserClaimsHelper.Username(User)
 				});
-				// Exceptions are answered with 400, and the exception object is sent back to the
-				// client.
-				return BadRequest(ex);
+				// Exceptions are answered with 400; the details are only logged.
+				return BadRequest();
 			}
 		}
 
@@ -115,7 +113,7 @@ namespace LanreVex.WebApi.Controllers
 					Status = 0,
 					UserName = UserClaimsHelper.Username(User)
 				});
-				return BadRequest(ex);
+				return BadRequest();
 			}
 		}
 
@@ -144,7 +142,7 @@ namespace LanreVex.WebApi.Controllers
 					Status = 0,
 					UserName = UserClaimsHelper.Username(User)
 				});
-				return BadRequest(ex);
+				return BadRequest();
 			}
 		}
 	}
