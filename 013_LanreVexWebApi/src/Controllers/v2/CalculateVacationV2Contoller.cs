@@ -101,16 +101,17 @@ public class CalculateVacationV2Contoller : PantheonController
     }
 
     [HttpPost("CalculateVacation")]
-    public IEnumerable<string> CalculateVacation(VacationCreateRequest request)
+    public ActionResult<IEnumerable<string>> CalculateVacation(VacationCreateRequest request)
     {
         try
         {
-            // Failures return an empty list and are not logged.
-            return _calculateVacationV2Service.CalculateVacation(request, User.Id());
+            // Failures are logged and return 500.
+            return Ok(_calculateVacationV2Service.CalculateVacation(request, User.Id()));
         }
-        catch (Exception)
+        catch (Exception e)
         {
-            return new List<string>();
+            LogError("CalculateVacationV2.CalculateVacation", e.Message);
+            return StatusCode(500);
         }
     }
 
