@@ -262,9 +262,9 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception ex)
             {
                 LogError("CalendarEntryTypesV2.GetImportHolidays", ex.Message);
-                // Unlike the other endpoints, this response carries the exception message, inner
-                // message and stack trace back to the client.
-                return BadRequest(new { error = ex.Message, innerException = ex.InnerException?.Message, trace = ex.StackTrace });
+                // Unlike the other endpoints, this response carries an error object, without any
+                // exception details.
+                return BadRequest(new { error = "An unexpected error occurred." });
             }
         }
 
