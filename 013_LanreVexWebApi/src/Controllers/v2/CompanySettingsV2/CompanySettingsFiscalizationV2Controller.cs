@@ -111,8 +111,7 @@ namespace LanreVex.WebApi.Controllers.v2.CompanySettingsV2
                 isChange = true;
             }
 
-            // Update and Save failures are logged and swallowed, so the caller gets 200 OK even
-            // when the change was not stored.
+            // Update and Save failures are logged and return 400 with the exception message.
             try
             {
                 if (isChange)
@@ -134,6 +133,7 @@ namespace LanreVex.WebApi.Controllers.v2.CompanySettingsV2
                     UserName = UserClaimsHelper.Username(User),
                     Message = ex.Message
                 });
+                return BadRequest(StatusResponse.NotOk(ex.Message));
             }
             return Ok();
         }
