@@ -76,13 +76,13 @@ namespace LanreVex.WebApi.Controllers.v2
             try
             {
                 // The caller's claim id is passed along with each add or update. A failure is
-                // logged and returns a null value instead of an error status.
+                // logged and returns an error status.
                 return _dailyWagesV2Service.AddDailyWage(dailyWage, UserClaimsHelper.Id(User));
             }
             catch (Exception e)
             {
                 LogError("DailyWagesV2.AddDailyWage", e.Message);
-                return null;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
 
@@ -105,7 +105,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("DailyWagesV2.UpdateDailyWage", e.Message);
-                return null;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
 
@@ -128,7 +128,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("DailyWagesV2.AddDailyWageValue", e.Message);
-                return null;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
 
@@ -151,7 +151,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("DailyWagesV2.UpdateDailyWageValue", e.Message);
-                return null;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
 
@@ -174,7 +174,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("DailyWagesV2.AddMileage", e.Message);
-                return null;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
 
@@ -197,7 +197,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("DailyWagesV2.UpdateMileage", e.Message);
-                return null;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
 
