@@ -125,6 +125,9 @@ namespace LanreVex.WebApi.Controllers.v2.Documentation
         [Route("{docKey}/{attachId}")]
         public async Task<bool> DeleteAttachment(int docKey, int attachId)
         {
+            if (!CanAccess())
+                return false;
+
             var response = await _pAASApiDocumentClient.DeleteDocumentAttachment(UserClaimsHelper.WFApiData(User, _sessionCache), new DocumentPrintingRequest()
             {
                 DocumentKey = docKey,
