@@ -154,6 +154,9 @@ namespace LanreVex.WebApi.Controllers.v2.Documentation
         {
             try
             {
+                if (!this.CanAccess())
+                    return base.Forbid();
+
                 this._documentManager.DeleteLinkMnemoMove(moveQid, docQid);
                 return base.Ok();
             }
