@@ -263,7 +263,7 @@ public class DocumentV2Controller : ControllerBase
         catch (Exception ex)
         {
             _logger.LogError(new LogModelOut { Action = "DocumentV2.Update", Area = 1, Domain = UserClaimsHelper.Domain(User), LogLevel = 4, Message = ex.Message, Request = Newtonsoft.Json.JsonConvert.SerializeObject(dto), Status = 0, UserName = UserClaimsHelper.Username(User) });
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
 
     }
@@ -331,8 +331,11 @@ public class DocumentV2Controller : ControllerBase
                     result.IsDeleted = false;
                     return result;
                 }
+            }
 
-                _documentManager.DeleteByQId(dbDocument.AnQid);
+            foreach (var id in model.Ids)
+            {
+                _documentManager.DeleteByQId(id);
                 _unitOfWork.Save();
                 result.IsDeleted = true;
             }
@@ -435,6 +438,16 @@ public class DocumentV2Controller : ControllerBase
     {
         try
         {
+            if (!data.DocumentKey.HasValue && !CanCreateDocument())
+                return Forbid();
+
+            if (data.DocumentKey.HasValue)
+            {
+                var dbDocument = _documentManager.GetByQIdAuth(data.DocumentKey.Value);
+                if (dbDocument == null || !_userAuthService.CanWriteDocument(_mapper.Map<PaDocument>(dbDocument).Permission) || _userAuthService.HasOnlyGranule(SifConstants.Granules.DocumentTo))
+                    return Forbid();
+            }
+
             var documentKey = data.DocumentKey;
 
             if (!data.DocumentKey.HasValue)
@@ -489,7 +502,7 @@ public class DocumentV2Controller : ControllerBase
         catch (Exception ex)
         {
             _logger.LogError(new LogModelOut { Action = "DocumentV2.CreateDocumentAndAddConnection", Area = 1, Domain = UserClaimsHelper.Domain(User), LogLevel = 4, Message = ex.Message, Request = Newtonsoft.Json.JsonConvert.SerializeObject(data), Status = 0, UserName = UserClaimsHelper.Username(User) });
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 
