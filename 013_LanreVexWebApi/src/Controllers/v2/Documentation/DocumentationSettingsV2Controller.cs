@@ -53,6 +53,9 @@ namespace LanreVex.WebApi.Controllers.v2.Documentation
         [HttpGet("doc-types-lookup")]
         public async Task<ActionResult<List<ValueLabelDtoV2<string>>>> DocTypesLookup(string search)
         {
+            if (!CanAccess())
+                return Forbid();
+
             var docTypes = _documentTypeManager.GetDocumentTypes().AsNoTracking();
 
             if (!string.IsNullOrEmpty(search))
