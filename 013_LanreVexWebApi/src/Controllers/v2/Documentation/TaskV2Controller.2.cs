@@ -184,9 +184,6 @@ public class TaskV2Controller(ITaskManager taskManager
                                 UserClaimsHelper.Id(User) == task?.AnUserId ? task.AnId : null;
                         }
                     }
-                    // With scan data this returns after the first task id, so later ids in the
-                    // list are never processed.
-                    return Ok(taskResponse);
                 }
             }
         }
