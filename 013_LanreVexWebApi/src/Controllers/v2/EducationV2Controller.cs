@@ -76,7 +76,9 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
-                if (!CanUpdate(education.Worker))
+                var stored = _educationV2Service.GetEducation(education.QId);
+
+                if (!CanUpdate(stored.Education.Worker) || !CanUpdate(education.Worker))
                     return Forbid();
 
                 var result = _educationV2Service.UpdateEducation(education);
@@ -96,7 +98,9 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
-                if (!CanUpdate(education.Worker))
+                var stored = _educationV2Service.GetEducation(education.QId);
+
+                if (!CanUpdate(stored.Education.Worker) || !CanUpdate(education.Worker))
                     return Forbid();
 
                 var result = _educationV2Service.UpdateRegisteredWorkerEducation(education);
