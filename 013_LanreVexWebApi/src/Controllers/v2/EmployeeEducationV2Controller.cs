@@ -108,6 +108,9 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
+                if (!CanUpdate(functionalKnowledge.Worker))
+                    return Forbid();
+
                 return _employeeEducationV2Service.CreateFunctionalKnowledgeItem(functionalKnowledge);
             }
             catch (Exception e)
@@ -123,6 +126,9 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
+                if (!CanUpdate(functionalKnowledge.Worker))
+                    return Forbid();
+
                 return _employeeEducationV2Service.EditFunctionalKnowledgeItem(functionalKnowledge);
             }
             catch (Exception e)
