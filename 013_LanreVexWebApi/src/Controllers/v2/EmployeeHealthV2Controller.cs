@@ -79,9 +79,9 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError($"EmployeeHealthV2.{nameof(EmployeeHealthV2Controller.AddEmployeeHealth)}", e.Message);
-                // On failure only the exception message is logged, and a null value is returned in
-                // place of the result.
-                return null;
+                // On failure only the exception message is logged, and a server error status is
+                // returned in place of the result.
+                return StatusCode(500);
             }
         }
 
@@ -102,7 +102,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError($"EmployeeHealthV2.{nameof(EmployeeHealthV2Controller.UpdateEmployeeHealth)}", e.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -123,7 +123,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError($"EmployeeHealthV2.{nameof(EmployeeHealthV2Controller.AddEmployeeDisability)}", e.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -142,7 +142,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError($"EmployeeHealthV2.{nameof(EmployeeHealthV2Controller.UpdateEmployeeDisability)}", e.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
