@@ -288,6 +288,11 @@ namespace LanreVex.WebApi.Controllers.v2
             {
                 var employeeData = _thrPrsnManager.GetWorkerById(employee.Id);
 
+                if (employeeData != null && employeeData.AcWorker != employee.Worker)
+                {
+                    return Forbid();
+                }
+
                 if (hasEmployeeDataPermission)
                 {
                     UpdateEmployeeData(employeeData, employee);
@@ -1358,6 +1363,9 @@ namespace LanreVex.WebApi.Controllers.v2
         [Route("location-restriction/{worker}")]
         public ActionResult SetWorkerLocationRestriction(string worker, [FromBody] bool isRestricted)
         {
+            if (!CanUpdateEmployeeLocations(worker))
+                return StatusCode(StatusCodes.Status403Forbidden);
+
             try
             {
                 _thrPrsnManager.SetWorkerLocationRestriction(worker, isRestricted, UserClaimsHelper.Id(User));
