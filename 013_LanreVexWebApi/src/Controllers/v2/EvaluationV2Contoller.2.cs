@@ -78,6 +78,8 @@ public class EvaluationV2Contoller : PantheonController
     {
         try
         {
+            if (!_userAuthService.CanWrite("HRKEDELAVCIPODATKIOPLACEOCEN") &&
+                !_userAuthService.CanWrite("HRKEDLVCPODATKIOPLACEOCENKRIT")) return Forbid();
             _evaluationV2Service.DeleteEvaluation(qid);
             return NoContent();
         }
