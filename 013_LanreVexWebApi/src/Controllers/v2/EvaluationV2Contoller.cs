@@ -88,6 +88,9 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
+                if (!_userAuthService.CanWrite("HRKEDELAVCIPODATKIOPLACEOCEN") &&
+                    !_userAuthService.CanWrite("HRKEDLVCPODATKIOPLACEOCENKRIT")) return Forbid();
+
                 _evaluationV2Service.DeleteEvaluation(qid);
 
                 return NoContent();
