@@ -16,7 +16,7 @@ namespace LanreVex.WebApi.Controllers
 {
     /// <summary>
     /// Tariff lookups return 404 on null. Create and Update return 400 carrying the exception
-    /// object.
+    /// message.
     /// </summary>
     [Authorize]
     [ApiController]
@@ -87,7 +87,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
         
@@ -111,7 +111,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
     }

@@ -94,7 +94,7 @@ public class DeliveryTypeController : ControllerBase
 
     /// <summary>
     /// The manager only stages the new row; nothing is persisted until Save, and a failure returns
-    /// 400 with the exception.
+    /// 400 with the exception message.
     /// </summary>
     [HttpPost]
     public ActionResult<string> Create(PaDeliveryType delivery)
@@ -108,7 +108,7 @@ public class DeliveryTypeController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 
@@ -135,7 +135,7 @@ public class DeliveryTypeController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 

@@ -109,7 +109,7 @@ public class DocTextController : ControllerBase
 
     /// <summary>
     /// The manager only stages the new row; Save persists it, and any failure returns 400 with the
-    /// exception.
+    /// exception message.
     /// </summary>
     [HttpPost]
     public ActionResult<string> Create(PaDocText docText)
@@ -124,7 +124,7 @@ public class DocTextController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 
@@ -152,7 +152,7 @@ public class DocTextController : ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 

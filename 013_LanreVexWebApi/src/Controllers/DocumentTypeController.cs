@@ -667,9 +667,9 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                // Any failure during create is returned as 400 with the exception as the body.
+                // Any failure during create is returned as 400 with the exception message as the body.
                 // Steps that ran before the failure are not rolled back here.
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -1028,8 +1028,8 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception e)
             {
-                // Any failure returns 400 with the exception as the body.
-                return BadRequest(e);
+                // Any failure returns 400 with the exception message as the body.
+                return BadRequest(e.Message);
             }
         }
 

@@ -156,8 +156,8 @@ namespace LanreVex.WebApi.Controllers
                         UserName = UserClaimsHelper.Username(User),
                     });
 
-                // The exception itself is returned as the 400 body.
-                return BadRequest(ex);
+                // The exception message is returned as the 400 body.
+                return BadRequest(ex.Message);
             }
         }
 

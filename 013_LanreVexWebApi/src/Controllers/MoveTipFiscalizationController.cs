@@ -66,7 +66,7 @@ namespace LanreVex.WebApi.Controllers
        {
           // Unlike Update and Remove in the other controllers, failures here are returned without
           // being logged.
-          return BadRequest(e);
+          return BadRequest(e.Message);
        }
     }
 
@@ -91,7 +91,7 @@ namespace LanreVex.WebApi.Controllers
        }
        catch (Exception e)
        {
-          return BadRequest(e);
+          return BadRequest(e.Message);
        }
     }
   

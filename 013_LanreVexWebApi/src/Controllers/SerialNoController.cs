@@ -77,7 +77,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -257,7 +257,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -284,7 +284,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -317,7 +317,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -998,7 +998,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
     }

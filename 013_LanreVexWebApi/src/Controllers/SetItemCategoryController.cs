@@ -119,9 +119,9 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                // Any failure, mapping included, returns 400 with the exception object itself, and
+                // Any failure, mapping included, returns 400 with the exception message, and
                 // nothing is logged.
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -148,7 +148,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 

@@ -110,7 +110,7 @@ namespace LanreVex.WebApi.Controllers
 
                 });
 
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 
@@ -152,7 +152,7 @@ namespace LanreVex.WebApi.Controllers
 
                 });
 
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 
@@ -192,7 +192,7 @@ namespace LanreVex.WebApi.Controllers
 
                 });
 
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 
@@ -222,7 +222,7 @@ namespace LanreVex.WebApi.Controllers
 
                 });
 
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 
@@ -252,7 +252,7 @@ namespace LanreVex.WebApi.Controllers
 
                 });
 
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 

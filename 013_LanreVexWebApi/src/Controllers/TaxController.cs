@@ -244,7 +244,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -294,7 +294,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -320,7 +320,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -350,7 +350,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -407,7 +407,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
         /// <summary>

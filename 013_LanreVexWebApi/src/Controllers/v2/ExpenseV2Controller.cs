@@ -62,7 +62,7 @@ namespace LanreVex.WebApi.Controllers.v2
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -90,7 +90,7 @@ namespace LanreVex.WebApi.Controllers.v2
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -117,7 +117,7 @@ namespace LanreVex.WebApi.Controllers.v2
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -144,7 +144,7 @@ namespace LanreVex.WebApi.Controllers.v2
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
     }

@@ -99,7 +99,7 @@ namespace LanreVex.WebApi.Controllers.v2
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 
@@ -124,7 +124,7 @@ namespace LanreVex.WebApi.Controllers.v2
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
 

@@ -79,7 +79,7 @@ namespace LanreVex.WebApi.Controllers.v2
             }
             catch (Exception ex)
             {
-                return BadRequest(ex);
+                return BadRequest(ex.Message);
             }
         }
     }
