@@ -350,20 +350,27 @@ namespace LanreVex.WebApi.Controllers
             _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
             _unitOfWork.Save();
 
-            var result = await _printingClient.RegisterWorkplace(
-                UserClaimsHelper.WFApiData(User, _sessionCache),
-                new WFApi.Contracts.RegisterWorkplaceRequest
-                {
-                    FiscOperatorId = UserClaimsHelper.Id(User),
-                    FiscWorkplaceId = workPlace.AnQid,
-                });
-
-            if (result is null || !result.Result)
+            WFApi.Contracts.RegisterWorkplaceResponse result = null;
+            try
             {
-                workPlace.AdCloseDate = null;
-                workPlace.AcCloseType = "F";
-                _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
-                _unitOfWork.Save();
+                result = await _printingClient.RegisterWorkplace(
+                    UserClaimsHelper.WFApiData(User, _sessionCache),
+                    new WFApi.Contracts.RegisterWorkplaceRequest
+                    {
+                        FiscOperatorId = UserClaimsHelper.Id(User),
+                        FiscWorkplaceId = workPlace.AnQid,
+                    });
+            }
+            finally
+            {
+                // Also reached when the call throws (result still null): the close is reverted.
+                if (result is null || !result.Result)
+                {
+                    workPlace.AdCloseDate = null;
+                    workPlace.AcCloseType = "F";
+                    _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
+                    _unitOfWork.Save();
+                }
             }
 
             return _mapper.Map<WorkPlaceRegistrationResponse>(result);

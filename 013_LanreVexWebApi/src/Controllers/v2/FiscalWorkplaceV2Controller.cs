@@ -158,7 +158,7 @@ namespace LanreVex.WebApi.Controllers.v2
             }
             catch (Exception e)
             {
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 
@@ -189,7 +189,7 @@ namespace LanreVex.WebApi.Controllers.v2
             }
             catch (Exception e)
             {
-                return BadRequest(e);
+                return BadRequest(e.Message);
             }
         }
 
@@ -203,7 +203,7 @@ namespace LanreVex.WebApi.Controllers.v2
             try
             {
                 bool IsDeleted = _fiscalWorkPlaceManager.Delete(workPlace.Code);
-                deleteResponse.IsDeleted = true;
+                deleteResponse.IsDeleted = IsDeleted;
             }
             catch (Exception e)
             {
@@ -252,28 +252,39 @@ namespace LanreVex.WebApi.Controllers.v2
                 FiscWorkplaceId = workPlace.AnQid
             };
 
-            var result = await _printingClient.RegisterWorkplace(
-                    UserClaimsHelper.WFApiData(User, _sessionCache),
-                    request
-                );
+            try
+            {
+                var result = await _printingClient.RegisterWorkplace(
+                        UserClaimsHelper.WFApiData(User, _sessionCache),
+                        request
+                    );
 
-            // A null or negative result reverts the close: the date is cleared and the type
-            // becomes "F", not the value it had before the close.
-            if (result is null || !result.Result)
+                // A null or negative result reverts the close: the date is cleared and the type
+                // becomes "F", not the value it had before the close.
+                if (result is null || !result.Result)
+                {
+                    workPlace.AdCloseDate = null;
+                    workPlace.AcCloseType = "F";
+                    _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
+                    _unitOfWork.Save();
+                }
+
+                // When the service gives no error text, the generic failure key is returned, even
+                // alongside a success flag.
+                return new WorkPlaceRegistrationResponse()
+                {
+                    IsSuccessful = result?.Result ?? false,
+                    Errors = result?.Error ?? nameof(Res.WorkplaceRegistrationFailed)
+                };
+            }
+            catch
             {
                 workPlace.AdCloseDate = null;
                 workPlace.AcCloseType = "F";
                 _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
                 _unitOfWork.Save();
+                throw;
             }
-
-            // When the service gives no error text, the generic failure key is returned, even
-            // alongside a success flag.
-            return new WorkPlaceRegistrationResponse()
-            {
-                IsSuccessful = result?.Result ?? false,
-                Errors = result?.Error ?? nameof(Res.WorkplaceRegistrationFailed)
-            };
         }
 
         /// <summary>
