@@ -44,7 +44,7 @@ public class ForeignersV2Controller : ControllerBase
         catch (Exception ex)
         {
             LogError("ForeignersV2.GetForeignersByWorker", ex.Message);
-            return null;
+            return StatusCode(500);
         }
     }
 
@@ -78,7 +78,7 @@ public class ForeignersV2Controller : ControllerBase
         catch (Exception ex)
         {
             LogError("Foreigners.SaveForeignerHistoryNote", ex.Message);
-            return null;
+            return StatusCode(500);
         }
     }
 
