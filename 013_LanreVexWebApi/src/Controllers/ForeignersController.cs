@@ -12,7 +12,8 @@ namespace LanreVex.WebApi.Controllers
 {
     /// <summary>
     /// All actions need an authenticated user, and their failures are reported as null or NotOk
-    /// bodies instead of HTTP error codes.
+    /// bodies instead of HTTP error codes, except GetForeignersByWorker and SaveForeignerHistoryNote,
+    /// which return 500.
     /// </summary>
     [Authorize]
     [ApiController]
@@ -27,12 +28,8 @@ namespace LanreVex.WebApi.Controllers
             _logger = logger;
         }
 
-        /// <summary>
-        /// Any exception is logged and null is returned, so callers cannot tell a failure from a
-        /// worker without foreign-worker data.
-        /// </summary>
         [HttpGet("get-by-worker")]
-        public ForeignerData GetForeignersByWorker(string id)
+        public ActionResult<ForeignerData> GetForeignersByWorker(string id)
         {
             try
             {
@@ -41,7 +38,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("Foreigners.GetForeignersByWorker", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -80,7 +77,7 @@ namespace LanreVex.WebApi.Controllers
         }
 
         [HttpPost("save-history-note")]
-        public ForeignerNote SaveForeignerHistoryNote([FromBody] ForeignerNote note)
+        public ActionResult<ForeignerNote> SaveForeignerHistoryNote([FromBody] ForeignerNote note)
         {
             try
             {
@@ -89,7 +86,7 @@ namespace LanreVex.WebApi.Controllers
             catch (Exception ex)
             {
                 LogError("Foreigners.SaveForeignerHistoryNote", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 

@@ -48,7 +48,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception ex)
             {
                 LogError("ForeignersV2.GetForeignersByWorker", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
@@ -91,7 +91,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception ex)
             {
                 LogError("Foreigners.SaveForeignerHistoryNote", ex.Message);
-                return null;
+                return StatusCode(500);
             }
         }
 
