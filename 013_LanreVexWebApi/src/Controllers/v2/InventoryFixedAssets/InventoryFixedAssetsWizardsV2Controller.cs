@@ -206,11 +206,10 @@ namespace LanreVex.WebApi.Controllers.v2.InventoryFixedAssets
                 return new InventoryFixedAssetsWizardResponse { Success = false, Error = "LOCKED" };
             }
 
-            // The result of Fill is not looked at, so this endpoint reports success whenever the
-            // count exists and is unlocked.
+            // The manager's bool from Fill becomes Success.
             var result = _theFaCountManager.Fill(ifa, UserClaimsHelper.Id(User));
 
-            return new InventoryFixedAssetsWizardResponse { Success = true };
+            return new InventoryFixedAssetsWizardResponse { Success = result };
         }
 
         [HttpPost]
