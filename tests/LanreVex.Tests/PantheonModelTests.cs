@@ -33,5 +33,15 @@ namespace LanreVex.Tests
             Assert.Throws<SqlException>(() => new VhrPrsnManager(context).GetTrvlAutho().ToList());
             Assert.Throws<SqlException>(() => new THrPrsnEmplRecManager(context).Get("0001"));
         }
+
+        [Fact]
+        public void TravelOrderItemsAndOutstandingItemsAreKeyedByDocumentAndNumber()
+        {
+            using var context = LocalContext();
+            string[] Key<T>() => context.Model.FindEntityType(typeof(T)).FindPrimaryKey().Properties.Select(p => p.Name).ToArray();
+
+            Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VRwTrvlItem>());
+            Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VHeGLOutstandingItem>());
+        }
     }
 }
