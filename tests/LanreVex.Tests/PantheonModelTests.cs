@@ -1,6 +1,7 @@
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
@@ -42,6 +43,17 @@ namespace LanreVex.Tests
 
             Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VRwTrvlItem>());
             Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VHeGLOutstandingItem>());
+        }
+
+        [Fact]
+        public void ADocumentNeighbourLeavesTheContextConnectionUsable()
+        {
+            using var context = LocalContext();
+            var manager = new TmnDocumentManager(context);
+
+            Assert.Throws<SqlException>(() => manager.GetNeighbour("2613000000001", "1300", false));
+            Assert.Throws<SqlException>(() => manager.GetNeighbourId("2613000000001", "1300", true));
+            Assert.Throws<SqlException>(() => context.Set<TMnDocuments>().FirstOrDefault());
         }
     }
 }
