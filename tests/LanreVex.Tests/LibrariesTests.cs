@@ -107,6 +107,23 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void WorkHoursExcelExportTakesALongCompanyName()
+        {
+            Localizer.Loc.SetLanguage(Lang.Code.EN);
+            var name = "ACME trgovina, proizvodnja in storitve d.o.o., podruznica Ljubljana, Dunajska cesta 100";
+            var bytes = new WorkHoursExcelExportService().GenerateExcel(new WorkHoursExcelExportRequest
+            {
+                FilterRequest = new ExportFilterRequest { DateStart = new DateTime(2026, 12, 1), DateEnd = new DateTime(2026, 12, 31) },
+                TimeAttendances = new ExportTimeRecordResponse[0],
+                PlannedTimeRecords = new ExportTimeRecordResponse[0],
+                CompanyInfo = name
+            });
+
+            using var package = new OfficeOpenXml.ExcelPackage(new MemoryStream(bytes));
+            Assert.Contains(name, package.Workbook.Worksheets["Sheet1"].Cells["I1"].Text);
+        }
+
+        [Fact]
         public void LanguageAndLocalizationCodesParseFromTheirTexts()
         {
             Assert.Equal(Lang.Code.SL, Lang.Parse(" si "));
