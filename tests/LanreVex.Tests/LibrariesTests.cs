@@ -124,6 +124,28 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void WorkHoursExcelExportPlansTheDaysOnWhichOnlyOthersWorked()
+        {
+            Localizer.Loc.SetLanguage(Lang.Code.EN);
+            var bytes = new WorkHoursExcelExportService().GenerateExcel(new WorkHoursExcelExportRequest
+            {
+                FilterRequest = new ExportFilterRequest { DateStart = new DateTime(2026, 12, 1), DateEnd = new DateTime(2026, 12, 31) },
+                TimeAttendances = new[]
+                {
+                    new ExportTimeRecordResponse { Worker = "0001", DateStart = new DateTime(2026, 12, 1, 8, 0, 0), ActualTimeMin = 480, ConsideredTimeMin = 480, PlannedForDayTimeMin = 480 },
+                    new ExportTimeRecordResponse { Worker = "0002", DateStart = new DateTime(2026, 12, 2, 8, 0, 0), ActualTimeMin = 480, ConsideredTimeMin = 480, PlannedForDayTimeMin = 480 }
+                },
+                PlannedTimeRecords = new[] { new ExportTimeRecordResponse { Worker = "0001", DateStart = new DateTime(2026, 12, 2), PlannedForDayTimeMin = 480 } },
+                CompanyInfo = "ACME d.o.o."
+            });
+
+            using var package = new OfficeOpenXml.ExcelPackage(new MemoryStream(bytes));
+            var sheet = package.Workbook.Worksheets["Sheet1"];
+            // 0001 worked 8 of the 16 hours planned for both days.
+            Assert.Contains(sheet.Cells[sheet.Dimension.Address], c => c.Text.EndsWith("-08:00"));
+        }
+
+        [Fact]
         public void LanguageAndLocalizationCodesParseFromTheirTexts()
         {
             Assert.Equal(Lang.Code.SL, Lang.Parse(" si "));
