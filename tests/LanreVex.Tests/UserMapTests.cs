@@ -23,6 +23,13 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void AUserUpdatedWithADisplayNameReadsItBackAndKeepsTheMiddleName()
+        {
+            var contact = Mapper.Map(new SELTATIXUserCreate { Name = "Ana", Surname = "Novak", DisplayName = "Ana N." }, new THeSetSubjContact { AcMiddle = "M" });
+            Assert.Equal(("Ana N.", "M"), (Mapper.Map<SELTATIXUserCreate>(contact).DisplayName, contact.AcMiddle));
+        }
+
+        [Fact]
         public void ADocumentMetadataRowKeepsItsKeyValueAndMandatoryFlag()
         {
             var row = new LanreVex.WebApiDomain.Models.DocumentSystem.VMnDocumentMetaData { AnQid = 9, AnClassificationMetaQid = 3, AcVarName = "DATE", AcValue = "1.1.2026", AcMandatory = "T", AcHint = "h" };
