@@ -39,6 +39,15 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void AnEmployeeRecordKeepsItsBirthSurnameApartFromItsBirthPlace()
+        {
+            using var host = WebApiStartTests.BuildHost();
+            var employee = host.Services.GetRequiredService<IMapper>().Map<LanreVex.WebApi.Contracts.PaEmployee>(new THrPrsn { AcBirthSurname = "Horvat", AcBirthPost = "Celje" });
+
+            Assert.Equal(("Horvat", "Celje"), (employee.BirthSurname, employee.BirthPlace));
+        }
+
+        [Fact]
         public void TheItemBookletVacationAndJobProjectionsBuild()
         {
             using var host = WebApiStartTests.BuildHost();
