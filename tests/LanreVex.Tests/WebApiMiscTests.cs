@@ -1,15 +1,23 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
+using LanreVex.WebApi.Controllers;
 using LanreVex.WebApi.Contracts.v2.Email;
 using LanreVex.WebApi.Controllers.Email;
 using LanreVex.WebApi.Controllers.v2.Documentation;
+using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.v2.Implementations;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApiDomain.Models;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -17,6 +25,24 @@ namespace LanreVex.Tests
     [Collection("Port 1433")]
     public class WebApiMiscTests
     {
+        // A service whose every call fails.
+        public class FailingService : DispatchProxy
+        {
+            protected override object Invoke(MethodInfo targetMethod, object[] args) => throw new InvalidOperationException("down");
+        }
+
+        [Fact]
+        public void ACaseThatFailsToSaveAnswersWithAnErrorStatus()
+        {
+            var controller = new CostDrvController(DispatchProxy.Create<ICostDrvService, FailingService>(), NullLogger<AuthenticationController>.Instance, null, null, null, null, null, null, null, null, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.Equal(500, Assert.IsType<StatusCodeResult>(controller.Create(new PaCostDrv()).Result).StatusCode);
+            Assert.Equal(500, Assert.IsType<StatusCodeResult>(controller.Update(new PaCostDrv()).Result).StatusCode);
+        }
+
         [Fact]
         public async Task FtsSearchOfBlankContentAnswersWithoutCallingTheService()
         {
