@@ -1,14 +1,68 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Security.Claims;
 using AutoMapper;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Controllers;
+using LanreVex.WebApiDomain;
+using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.Options;
 using Xunit;
 
 namespace LanreVex.Tests
 {
     public class MoveTests
     {
+        // A manager that answers a call by its method's name, else with the return type's default.
+        public class Fake : DispatchProxy
+        {
+            public Dictionary<string, Func<object[], object>> Answers = new();
+            protected override object Invoke(MethodInfo method, object[] args) => Answers.TryGetValue(method.Name, out var answer) ? answer(args)
+                : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
+        }
+
+        private static object Of(Type type, Dictionary<string, Func<object[], object>> answers = null)
+        {
+            var fake = typeof(DispatchProxy).GetMethods().Single(m => m.Name == "Create" && m.IsGenericMethod).MakeGenericMethod(type, typeof(Fake)).Invoke(null, null);
+            ((Fake)fake).Answers = answers ?? new();
+            return fake;
+        }
+
+        private static T Of<T>(Dictionary<string, Func<object[], object>> answers = null) => (T)Of(typeof(T), answers);
+
+        // The controller takes the fakes given for its parameters' types, a fake of every other interface and null else.
+        private static T Controller<T>(params object[] given) where T : ControllerBase
+        {
+            var constructor = typeof(T).GetConstructors().Single();
+            var controller = (T)constructor.Invoke(constructor.GetParameters().Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType)
+                ?? (p.ParameterType == typeof(IOptions<AppSettings>) ? Options.Create(new AppSettings()) : p.ParameterType.IsInterface ? Of(p.ParameterType) : null)).ToArray());
+            controller.ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("PantheonWebApiClaim/Localization", "SI") })) } };
+            return controller;
+        }
+
+        [Fact]
+        public void AnInventoryLineUpdateSetsTheDocumentValueOverAllItsLines()
+        {
+            var move = new THeMove();
+            var items = new[] { new THeMoveItem { AcKey = "K", AnNo = 1, AnDuty = 2, AnStockPrice = 10 }, new THeMoveItem { AcKey = "K", AnNo = 2, AnDuty = 3, AnStockPrice = 5 } };
+            var controller = Controller<MoveItemController>(Of<ITheMoveManager>(new() { ["GetById"] = a => move }), Of<ITheMoveItemManager>(new()
+            {
+                ["GetInventoryItemById"] = a => new VHeMoveItemIsSerialNo { AnStockPrice = 5 },
+                ["UpdateInvoiceItem"] = a => new InvoiceItemUpdateDataResponse { Status = "T" },
+                ["GetByAcKey"] = a => items.AsQueryable()
+            }));
+
+            controller.UpdateInventoryIdent(new InvoiceItemUpdateData { AcKey = "K", AnNo = 2, Duty = 3 });
+
+            Assert.Equal(35m, move.AnValue);
+        }
+
         [Fact]
         public void AnOrderConnectionCarriesTheLinkedOrderLine()
         {
