@@ -10,6 +10,7 @@ using LanreVex.WebApi.Controllers;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.ProcedureModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
@@ -61,6 +62,26 @@ namespace LanreVex.Tests
             controller.UpdateInventoryIdent(new InvoiceItemUpdateData { AcKey = "K", AnNo = 2, Duty = 3 });
 
             Assert.Equal(35m, move.AnValue);
+        }
+
+        [Fact]
+        public void AnInvoiceLineThatCannotBeAddedLeavesTheLinesAfterItOnTheInvoice()
+        {
+            var removed = new List<int>();
+            var controller = Controller<MoveController>(new MapperConfiguration(c => c.AddProfile(new AutoMapperConfiguration())).CreateMapper(),
+                Of<ITheMoveManager>(new() { ["GetById"] = a => new THeMove { AcKey = "K", AcFiscStatus = "0" }, ["UpdateInvoice"] = a => new InvoiceProcedureResponse { AcKey = "K", Status = "T" } }),
+                Of<ITPaSysParamSysManager>(new() { ["Get"] = a => Enumerable.Empty<TPaSysParamSys>().AsQueryable() }),
+                Of<ITheMoveItemManager>(new()
+                {
+                    ["GetByAcKey"] = a => new[] { new THeMoveItem { AcKey = "K", AnNo = 1, AcIdent = "A" } }.AsQueryable(),
+                    ["UpdateInvoiceItem"] = a => (bool)a[3] ? new InvoiceItemUpdateDataResponse { Status = "F", Error = "No stock" } : new InvoiceItemUpdateDataResponse { Status = "T" },
+                    ["RemoveInvoiceItem"] = a => { removed.Add(((InvoiceItemRemoveData)a[0]).AnNo); return null; }
+                }));
+
+            var result = controller.UpdateInvoice(new InvoiceUpdateData { AcKey = "K", Author = "X", InvoiceItems = new List<InvoiceItemUpdateData> { new InvoiceItemUpdateData { Ident = "N" }, new InvoiceItemUpdateData { AnNo = 1, Ident = "A" } } }).Value;
+
+            Assert.Equal((false, "\nNo stock"), (result.Success, result.Error));
+            Assert.Empty(removed);
         }
 
         [Fact]
