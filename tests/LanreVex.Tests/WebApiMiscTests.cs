@@ -8,17 +8,23 @@ using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Contracts.v2;
 using LanreVex.WebApi.Controllers;
+using LanreVex.WebApi.Contracts.v2.CompanySettingsV2;
 using LanreVex.WebApi.Contracts.v2.Email;
 using LanreVex.WebApi.Controllers.Email;
+using LanreVex.WebApi.Controllers.v2.CompanySettingsV2;
 using LanreVex.WebApi.Controllers.v2.Documentation;
 using LanreVex.WebApi.Services.Interfaces;
+using LanreVex.WebApi.Controllers.v2.InventoryFixedAssets;
+using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Implementations;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -30,16 +36,27 @@ namespace LanreVex.Tests
     [Collection("Port 1433")]
     public class WebApiMiscTests
     {
-        // A service whose every call fails.
-        public class FailingService : DispatchProxy
+        // A fake whose calls are answered by the function given, and with the default value of
+        // the return type where its answer is null or of another type.
+        public class Fake : DispatchProxy
         {
-            protected override object Invoke(MethodInfo targetMethod, object[] args) => throw new InvalidOperationException("down");
+            public Func<string, object[], object> Answer;
+            protected override object Invoke(MethodInfo targetMethod, object[] args) =>
+                Answer(targetMethod.Name, args) is var answer && targetMethod.ReturnType.IsInstanceOfType(answer) ? answer
+                    : targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
+        }
+
+        private static T Create<T>(Func<string, object[], object> answer)
+        {
+            var fake = DispatchProxy.Create<T, Fake>();
+            ((Fake)(object)fake).Answer = answer;
+            return fake;
         }
 
         [Fact]
         public void ACaseThatFailsToSaveAnswersWithAnErrorStatus()
         {
-            var controller = new CostDrvController(DispatchProxy.Create<ICostDrvService, FailingService>(), NullLogger<AuthenticationController>.Instance, null, null, null, null, null, null, null, null, null)
+            var controller = new CostDrvController(Create<ICostDrvService>((name, args) => throw new InvalidOperationException("down")), NullLogger<AuthenticationController>.Instance, null, null, null, null, null, null, null, null, null)
             {
                 ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
             };
@@ -48,24 +65,10 @@ namespace LanreVex.Tests
             Assert.Equal(500, Assert.IsType<StatusCodeResult>(controller.Update(new PaCostDrv()).Result).StatusCode);
         }
 
-        // A manager that answers every call with the first given value its return type takes.
-        public class Fake : DispatchProxy
-        {
-            public object[] Answers;
-            protected override object Invoke(MethodInfo targetMethod, object[] args) => Answers.FirstOrDefault(targetMethod.ReturnType.IsInstanceOfType);
-
-            public static T Of<T>(params object[] answers)
-            {
-                var fake = Create<T, Fake>();
-                ((Fake)(object)fake).Answers = answers;
-                return fake;
-            }
-        }
-
         [Fact]
         public void ImportedProductsNotYetInTheItemTableAreSortedForInsert()
         {
-            var controller = new SetItemController(Options.Create(new AppSettings()), Fake.Of<ISetItemManager>(new THeSetItem[0].AsQueryable()),
+            var controller = new SetItemController(Options.Create(new AppSettings()), Create<ISetItemManager>((name, args) => new THeSetItem[0].AsQueryable()),
                 null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
 
             var sorted = controller.SortImportedProducts(new ProductImportData { Products = new List<ImportProduct> { new ImportProduct { AcIdent = "NEW" } } });
@@ -78,8 +81,8 @@ namespace LanreVex.Tests
         public void ChangingTheRateOfAReceiveOnlyTaxCodeKeepsTheItemSalePrice()
         {
             var item = new THeSetItem { AcVatcode = "S", AcVatcodeReceive = "R", AnRtprice = 100, AnVat = 22, AnSalePrice = 122 };
-            var controller = new TaxController(Options.Create(new AppSettings()), Fake.Of<ITaxManager>(new THeSetTax { AcVatcode = "R" }), null, null, null, null, null, null,
-                Fake.Of<ISetItemManager>(new[] { item }.AsQueryable()), Fake.Of<IUnitOfWork>(), null, null)
+            var controller = new TaxController(Options.Create(new AppSettings()), Create<ITaxManager>((name, args) => new THeSetTax { AcVatcode = "R" }), null, null, null, null, null, null,
+                Create<ISetItemManager>((name, args) => new[] { item }.AsQueryable()), Create<IUnitOfWork>((name, args) => null), null, null)
             {
                 ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
             };
@@ -107,6 +110,51 @@ namespace LanreVex.Tests
             var controller = new EmailV2Controller(null, new EmailSettingsService(new SettingsV2Manager(context)), null);
 
             await Assert.ThrowsAsync<SqlException>(() => controller.Send(new SendEmailFormRequest { To = new List<string> { "a@example.com" } }));
+        }
+
+        [Fact]
+        public void DeletingDocumentsDeletesNoneWhenALaterOneLacksFullPermission()
+        {
+            var deleted = new List<int>();
+            var documents = Create<ITmnDocumentManager>((name, args) =>
+            {
+                if (name == "DeleteByQId") deleted.Add((int)args[0]);
+                return name == "GetByQIdAuth" ? new TMnDocumentsAuth { AnQid = (int)args[0], AcPermission = (int)args[0] == 1 ? "3" : "2" } : null;
+            });
+            var userAuth = Create<IUserAuthV2Service>((name, args) => name == "CanDelete" ? true : null);
+            var controller = new DocumentV2Controller(documents, null, null, userAuth, null, null, null, null, null, null, null, Create<IUnitOfWork>((name, args) => null), null, null, null, null, null);
+
+            var result = controller.DeleteDocuments(new LanreVex.WebApi.Contracts.DeleteDocumentsParam { Ids = new List<int> { 1, 2 } }).Value;
+
+            Assert.Equal(("INVALID_PERMISSION", false), (result.Error, result.IsDeleted));
+            Assert.Empty(deleted);
+        }
+
+        [Fact]
+        public void CertificateUpdateThatFailsToSaveAnswersBadRequest()
+        {
+            var certificates = Create<ICertificateManager>((name, args) =>
+                name == "Get" ? new[] { new TPaCertificates { AnQid = 5, AcIsDefault = "F", AcNote = "old" } }.AsQueryable() :
+                name == "Update" ? throw new InvalidOperationException("database unreachable") : null);
+            var controller = new CompanySettingsFiscalizationV2Controller(certificates, Create<IUnitOfWork>((name, args) => null), Microsoft.Extensions.Logging.Abstractions.NullLogger<CompanySettingsFiscalizationV2Controller>.Instance, null, null, null, null, null, null, null, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.IsType<BadRequestObjectResult>(controller.UpdateCertificate(new CompanySettingsFiscalizationUpdateCertificate { QId = 5, Note = "new" }));
+        }
+
+        [Fact]
+        public void FillOfAnInventoryCountReportsTheManagersFailure()
+        {
+            var counts = Create<ITHeFacountManager>((name, args) =>
+                name == "GetByQid" ? new[] { new THeFacount { AcLocked = "F" } }.AsQueryable() : name == "Fill" ? false : null);
+            var controller = new InventoryFixedAssetsWizardsV2Controller(counts, null, null, Create<IInventoryFixedAssetsV2Service>((name, args) => name == "CanAccess" ? true : null))
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.False(controller.Fill(1).Value.Success);
         }
     }
 }
