@@ -17,6 +17,7 @@ namespace LanreVex.Tests
             var failed = BaseManager<string>.Execute(new[] { "T", "F" }, 7, Run);
             Assert.Equal("F", failed.Status);
             Assert.Equal("F7", failed.Error);
+            Assert.Equal("F", BaseManager<string>.Execute(new[] { "T", "F", "T" }, 7, Run).Status);
             Assert.Equal("T", BaseManager<string>.Execute(new[] { "T", "T" }, 7, Run).Status);
             Assert.Null(BaseManager<string>.Execute(new[] { "T", "X" }, 7, Run));
         }
