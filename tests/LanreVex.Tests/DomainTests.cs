@@ -32,6 +32,13 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void DateOutsideFilterKeepsTheDaysBeforeAndAfterTheRange()
+        {
+            var links = Enumerable.Range(1, 5).Select(d => new LanreVex.WebApiDomain.Models.VRwInventoryLink { AdDate = new DateTime(2024, 1, d) }).AsQueryable();
+            Assert.Equal(new[] { 1, 5 }, links.Filter("AdDate", "dateTimeOutside", "2024-01-02", "2024-01-04").Select(l => l.AdDate.Value.Day));
+        }
+
+        [Fact]
         public void SearchNeedsPercentAndPicksMatchFromItsPlace()
         {
             var columns = new List<string> { "AcName" };
