@@ -3,7 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions;
+using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Helpers;
+using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.ProcedureModels;
 using SELTATIX.Contracts.Enums;
 using Xunit;
 
@@ -36,6 +39,15 @@ namespace LanreVex.Tests
         {
             var links = Enumerable.Range(1, 5).Select(d => new LanreVex.WebApiDomain.Models.VRwInventoryLink { AdDate = new DateTime(2024, 1, d) }).AsQueryable();
             Assert.Equal(new[] { 1, 5 }, links.Filter("AdDate", "dateTimeOutside", "2024-01-02", "2024-01-04").Select(l => l.AdDate.Value.Day));
+        }
+
+        [Fact]
+        public void GraphPanelCountsAnEmptyValueCellAsZero()
+        {
+            List<RowCellData> Cells(string label, object amount) => new List<RowCellData> { new RowCellData { Column = "Label", Value = label }, new RowCellData { Column = "Amount", Value = amount } };
+            var panel = new TZePanelResult { Qid = 1, ColLabel = "Label", ColValue = "Amount", FilterSort = "ASC" };
+            var graph = new List<List<RowCellData>> { Cells("Jan", 5m), Cells("Feb", DBNull.Value) }.ToGraphModels(panel, new[] { panel });
+            Assert.Equal(new[] { 5m, 0m }, graph.Values.Single().Value.Single());
         }
 
         [Fact]
