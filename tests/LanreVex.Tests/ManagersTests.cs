@@ -33,5 +33,15 @@ namespace LanreVex.Tests
             manager.Update(item, new InventoryFixedAssetsItemModel { Register = false }, 6);
             Assert.Equal("F", item.AcRegister);
         }
+
+        [Fact]
+        public void AnIdentificationNumberWithCheckDigitZeroIsValidAndOneWithAnImpossibleBirthDateIsNot()
+        {
+            var manager = new ThrPrsnManager(null, null);
+
+            Assert.Equal(new DateTime(1985, 6, 15), manager.GetUinInfo("1506985500007").Birthday);
+            Assert.True(manager.GetUinInfo("1506985500040").IsValidUin);
+            Assert.False(manager.GetUinInfo("3102985500019").IsValidUin);
+        }
     }
 }
