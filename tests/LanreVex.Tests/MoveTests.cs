@@ -20,18 +20,11 @@ namespace LanreVex.Tests
 {
     public class MoveTests
     {
-        // A manager that answers a call by its method's name, else with the return type's default.
-        public class Fake : DispatchProxy
-        {
-            public Dictionary<string, Func<object[], object>> Answers = new();
-            protected override object Invoke(MethodInfo method, object[] args) => Answers.TryGetValue(method.Name, out var answer) ? answer(args)
-                : method.ReturnType.IsValueType && method.ReturnType != typeof(void) ? Activator.CreateInstance(method.ReturnType) : null;
-        }
-
         private static object Of(Type type, Dictionary<string, Func<object[], object>> answers = null)
         {
-            var fake = typeof(DispatchProxy).GetMethods().Single(m => m.Name == "Create" && m.IsGenericMethod).MakeGenericMethod(type, typeof(Fake)).Invoke(null, null);
-            ((Fake)fake).Answers = answers ?? new();
+            // WebApiMiscTests' fake, answering a call by its method's name.
+            var fake = typeof(DispatchProxy).GetMethods().Single(m => m.Name == "Create" && m.IsGenericMethod).MakeGenericMethod(type, typeof(WebApiMiscTests.Fake)).Invoke(null, null);
+            ((WebApiMiscTests.Fake)fake).Answer = (name, args) => answers != null && answers.TryGetValue(name, out var answer) ? answer(args) : null;
             return fake;
         }
 

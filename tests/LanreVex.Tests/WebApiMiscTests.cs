@@ -1,30 +1,30 @@
 using System;
 using System.Collections.Generic;
-using System.Reflection;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
-using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi;
+using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.v2;
-using LanreVex.WebApi.Controllers;
 using LanreVex.WebApi.Contracts.v2.CompanySettingsV2;
 using LanreVex.WebApi.Contracts.v2.Email;
+using LanreVex.WebApi.Controllers;
 using LanreVex.WebApi.Controllers.Email;
 using LanreVex.WebApi.Controllers.v2.CompanySettingsV2;
 using LanreVex.WebApi.Controllers.v2.Documentation;
-using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Controllers.v2.InventoryFixedAssets;
+using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Implementations;
+using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
-using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using LanreVex.WebApiDomain.Models.DocumentSystem;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -136,7 +136,7 @@ namespace LanreVex.Tests
             var certificates = Create<ICertificateManager>((name, args) =>
                 name == "Get" ? new[] { new TPaCertificates { AnQid = 5, AcIsDefault = "F", AcNote = "old" } }.AsQueryable() :
                 name == "Update" ? throw new InvalidOperationException("database unreachable") : null);
-            var controller = new CompanySettingsFiscalizationV2Controller(certificates, Create<IUnitOfWork>((name, args) => null), Microsoft.Extensions.Logging.Abstractions.NullLogger<CompanySettingsFiscalizationV2Controller>.Instance, null, null, null, null, null, null, null, null)
+            var controller = new CompanySettingsFiscalizationV2Controller(certificates, Create<IUnitOfWork>((name, args) => null), NullLogger<CompanySettingsFiscalizationV2Controller>.Instance, null, null, null, null, null, null, null, null)
             {
                 ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
             };
