@@ -61,6 +61,11 @@ namespace LanreVex.WebApi.Controllers.v2
         [HttpGet]
         public ActionResult<IEnumerable<LocationDto>> GetAllLocations([FromQuery] LocationFilterModel filter)
         {
+            var hasAccess = CanAccess();
+            if (!hasAccess)
+            {
+                return StatusCode(403);
+            }
             try
             {
                 var locations = _locationGeoFencingService.GetAllLocations(filter);
