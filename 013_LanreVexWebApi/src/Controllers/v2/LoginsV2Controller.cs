@@ -81,7 +81,7 @@ namespace LanreVex.WebApi.Controllers.v2
             var login = new MailboxLoginDtoV2()
             {
                 Id = ppaLogin.AnQid,
-                Name = "",
+                Name = ppaLogin.AcName,
                 UserName = ppaLogin.AcUserName,
                 UserId = ppaLogin.AnUserId,
                 Password = ppaLogin.AcPassword,
