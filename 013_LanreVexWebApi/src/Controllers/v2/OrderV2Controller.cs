@@ -226,7 +226,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 _unitOfWork.Save();
             }
 
-            if (model.Items != null && string.IsNullOrEmpty(model.AcKey) && string.IsNullOrEmpty(result.Error))
+            if (model.Items != null && model.Items.Any() && string.IsNullOrEmpty(model.AcKey) && string.IsNullOrEmpty(result.Error))
             {
                 model.Items.First().AcKey = result.AcKey;
                 return UpdateItem(model.Items.First());
@@ -406,7 +406,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 var orderConnectionsForAcKey = _tHeLinkOrderItemOrderItemManager.GetByAcKey(acKey).ToList();
                 var orderConnectionsForAcLnkKey = _tHeLinkOrderItemOrderItemManager.GetByAcLnkKey(acKey).ToList();
 
-                allConnections.AddRange(_mapper.Map<List<PaConnectionDataPoc>>(connections));
+                allConnections.AddRange(moveConnections);
                 allConnections.AddRange(_mapper.Map<List<PaConnectionDataPoc>>(orderConnectionsForAcKey));
                 allConnections.AddRange(_mapper.Map<List<PaConnectionDataPoc>>(orderConnectionsForAcLnkKey));
 
@@ -465,12 +465,12 @@ namespace LanreVex.WebApi.Controllers.v2
                 bool? setItmCategSecurity = null;
                 if (anNo.HasValue)
                 {
-                    setItmCategSecurity = _setItemCategoryManager.GetSetItemCategorySecurity().SingleOrDefault(x => x.AcClassif == orderItem.TheSetItemNavigation.AcClassif).AnPermissionDelete;
+                    setItmCategSecurity = _setItemCategoryManager.GetSetItemCategorySecurity().SingleOrDefault(x => x.AcClassif == orderItem.TheSetItemNavigation.AcClassif)?.AnPermissionDelete;
                 }
                 bool? costDrvSecurity = null;
                 if (anNo.HasValue)
                 {
-                    costDrvSecurity = _setItemManager.GetSetItemCostDrvSecurity().FirstOrDefault(x => x.AcCostDrv == orderItem.AcCostDrv).AnPermissionDelete;
+                    costDrvSecurity = _setItemManager.GetSetItemCostDrvSecurity().FirstOrDefault(x => x.AcCostDrv == orderItem.AcCostDrv)?.AnPermissionDelete;
                 }
 
                 if (setSecurity != null && (!setSecurity.AnPermissionDelete || !setSecurity.AnPermissionConfirmedDelete) ||
@@ -573,6 +573,8 @@ namespace LanreVex.WebApi.Controllers.v2
 
                     _unitOfWork.Save();
                 }
+                else
+                    return false;
             }
             catch (Exception ex)
             {
