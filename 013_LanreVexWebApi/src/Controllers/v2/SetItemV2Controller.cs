@@ -87,7 +87,7 @@ namespace LanreVex.WebApi.Controllers.v2
 
             if (ModelState.IsValid)
             {
-                fileName = request.FileName;
+                fileName = Path.GetFileName(request.FileName);
                 try
                 {
                     byte[] fileBytes = Convert.FromBase64String(request.Base64Content);
@@ -133,7 +133,7 @@ namespace LanreVex.WebApi.Controllers.v2
         public async Task<ActionResult<ProductsImportSortedData>> ProcessedProducts(string fileName)
         {
             string importFolderPath = GetImportDirectoryPath();
-            string filePath = Path.Combine(importFolderPath, fileName);
+            string filePath = Path.Combine(importFolderPath, Path.GetFileName(fileName));
 
             var processResponse = new ProductsImportSortedData();
 
