@@ -67,20 +67,22 @@ public class SubjectV2Controller(ISubjectV2Service subjectService,
 
         try
         {
-            // UpdateSubject returns null instead of throwing, so a failed subject update does not
-            // stop the remark, e-mail, bank and contract steps that follow.
+            // UpdateSubject passes its exceptions on, so a failed subject update stops the remark,
+            // e-mail, bank and contract steps that follow.
             subjectResult.SubjectId = UpdateSubject(subject, UserClaimsHelper.Id(User));
 
             tHeSetSubjRemarkManager.Save(UserClaimsHelper.Id(User), subject.Id, subject.Note);
 
-            // The e-mail is also written inside UpdateSubject; this second call runs against the
-            // same unsaved unit of work before the first save.
             CreateOrUpdateSubjectEmail(subject);
 
             subjectResult.Saving = "SUB";
             unitOfWork.Save();
 
-            SubjectBankAccounts(subject);
+            if (!SubjectBankAccounts(subject))
+            {
+                subjectResult.ShowError = true;
+                return subjectResult;
+            }
 
             subjectResult.Saving = "SBA";
             unitOfWork.Save();
@@ -120,8 +122,8 @@ public class SubjectV2Controller(ISubjectV2Service subjectService,
 
     /// <summary>
     /// Copies the request onto the subject view row, maps it to the table entity and updates it.
-    /// Returns the id from the update, or null on any exception, including a subject id that is not
-    /// found.
+    /// Returns the id from the update; any exception, including a subject id that is not found, is
+    /// passed on to the caller.
     /// </summary>
     private string UpdateSubject(Subject subject, int userId)
     {
@@ -187,13 +189,11 @@ public class SubjectV2Controller(ISubjectV2Service subjectService,
             subjx.AcNcc = subject.NationalClearingCode ?? string.Empty;
             var id = theSubjectManager.Update(subjx, userId);
 
-            CreateOrUpdateSubjectEmail(subject);
-
             return id;
         }
         catch (Exception)
         {
-            return null;
+            throw;
         }
     }
 
@@ -321,6 +321,7 @@ public class SubjectV2Controller(ISubjectV2Service subjectService,
         }
         catch (Exception error)
         {
+            LogError("SubjectBankAccounts", error.Message);
             return false;
         }
     }
@@ -506,16 +507,17 @@ public class SubjectV2Controller(ISubjectV2Service subjectService,
             string serialNo = _appSettings.AjpesSerialNo;
 
             var countries = countryManager.Get().ToList();
-            // Country lookup compares the trimmed ISO code exactly with ForCountry. When none
-            // matches, it falls back to the first country row, and zipCodePrefix stays null, so
-            // zip codes come out as "-" followed by the register code.
-            var foundCountry = countries.FirstOrDefault(c => c.AcIsocode != null && c.AcIsocode.Trim() == request.ForCountry);
+            // Country lookup compares the trimmed ISO code exactly with the register country
+            // (ForCountry, or the localization when it is empty). When none matches, it falls back
+            // to the localization's country, then to the first country row, and zipCodePrefix stays
+            // null, so zip codes come out as "-" followed by the register code.
+            var foundCountry = countries.FirstOrDefault(c => c.AcIsocode != null && c.AcIsocode.Trim() == country);
             var defaultCountryID = foundCountry?.AcCountry;
             var zipCodePrefix = foundCountry?.AcIsocode;
             if (string.IsNullOrEmpty(defaultCountryID))
             {
                 defaultCountryID = countries.FirstOrDefault(c =>
-                    c.AcIsocode != null && (c.AcIsocode.Trim() == request.ForCountry)
+                    c.AcIsocode != null && (c.AcIsocode.Trim() == localization)
                 )?.AcCountry;
             }
             if (string.IsNullOrEmpty(defaultCountryID))
