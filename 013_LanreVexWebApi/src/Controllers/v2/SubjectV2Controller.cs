@@ -105,15 +105,20 @@ namespace LanreVex.WebApi.Controllers.v2
             {
                 // The steps are split by stage. After each stage's changes, Saving is set to that
                 // stage's code and then the unit of work is saved. If a Save throws, Saving holds
-                // the code of the stage whose save failed. The helper methods catch their own
-                // exceptions and return a flag that is not checked here. Only failures in the
-                // remark save, a Save or FillSubjLumpField reach the catch below.
+                // the code of the stage whose save failed. The other helper methods catch their own
+                // exceptions and return a flag; only the bank accounts' flag is checked here. Only
+                // failures in UpdateSubject, the remark save, a Save or FillSubjLumpField reach the
+                // catch below.
                 response.SubjectId = UpdateSubject(subject, UserClaimsHelper.Id(User));
                 _tHeSetSubjRemarkManager.Save(UserClaimsHelper.Id(User), subject.Id, subject.Note);
                 CreateOrUpdateSubjectEmail(subject);
                 response.Saving = "SUB";
                 _unitOfWork.Save();
-                SubjectBankAccounts(subject);
+                if (!SubjectBankAccounts(subject))
+                {
+                    response.ShowError = true;
+                    return response;
+                }
                 response.Saving = "SBA";
                 _unitOfWork.Save();
                 SubjectLumpContract(subject);
@@ -147,8 +152,8 @@ namespace LanreVex.WebApi.Controllers.v2
 
         /// <summary>
         /// Copies the request onto the stored subject and writes it through the subject manager.
-        /// Returns the manager's id, or null on any exception. Update carries on with the remaining
-        /// stages even when this returns null.
+        /// Returns the manager's id. Any exception is passed on to Update, which then skips the
+        /// remaining stages.
         /// </summary>
         private string UpdateSubject(Subject subject, int userId)
         {
@@ -217,12 +222,11 @@ namespace LanreVex.WebApi.Controllers.v2
                 // Set after mapping, so this value replaces anything the mapper put into AcNcc.
                 ukupniSubj.AcNcc = subject.NationalClearingCode ?? string.Empty;
                 string id = _theSubjectManager.Update(ukupniSubj, userId);
-                CreateOrUpdateSubjectEmail(subject);
                 return id;
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
 
@@ -351,8 +355,9 @@ namespace LanreVex.WebApi.Controllers.v2
 
                 return true;
             }
-            catch (Exception)
+            catch (Exception e)
             {
+                LogError(nameof(SubjectBankAccounts), e.Message);
                 return false;
             }
         }
@@ -520,7 +525,7 @@ namespace LanreVex.WebApi.Controllers.v2
                 var localization = SELTATIX.Contracts.Enums.Localization.CodeToString(UserClaimsHelper.Localization(User));
                 var AjpesBranch = _appSettings.AjpesBranch;
                 // An empty ForCountry falls back to the user's localization for the register
-                // calls. The country lookup below still compares against request.ForCountry.
+                // calls and for the country lookup below.
                 var forCountry = string.IsNullOrEmpty(request.ForCountry) ? localization : request.ForCountry;
                 var username = _appSettings.AjpesUsername;
                 var password = _appSettings.AjpesPassword;
@@ -528,12 +533,12 @@ namespace LanreVex.WebApi.Controllers.v2
 
                 // Get country lookup for address format
                 var countriesLookup = _countryManager.Get().ToList();
-                var thisCountry = countriesLookup.FirstOrDefault(c => c.AcIsocode != null && c.AcIsocode.Trim() == request.ForCountry);
+                var thisCountry = countriesLookup.FirstOrDefault(c => c.AcIsocode != null && c.AcIsocode.Trim() == forCountry);
                 var defaultCountryID = thisCountry?.AcCountry;
                 string zipCodePrefix = thisCountry?.AcIsocode;
                 if (string.IsNullOrEmpty(defaultCountryID))
                 {
-                    defaultCountryID = countriesLookup.FirstOrDefault(c => c.AcIsocode != null && c.AcIsocode.Trim() == request.ForCountry)?.AcCountry;
+                    defaultCountryID = countriesLookup.FirstOrDefault(c => c.AcIsocode != null && c.AcIsocode.Trim() == localization)?.AcCountry;
                 }
 
                 if (string.IsNullOrEmpty(defaultCountryID))
