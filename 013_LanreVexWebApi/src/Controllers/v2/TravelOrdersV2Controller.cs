@@ -470,6 +470,13 @@ namespace LanreVex.WebApi.Controllers.v2
         [HttpGet("total-data/{acKey}")]
         public ActionResult<TravelOrderTotalsResponse> GetTravelOrderTotals(string acKey)
         {
+            VRwTrvl order = _travelOrderManager.Get(acKey);
+
+            if (order != null && !CanRead(order.AcDocType, order.AcWorker))
+            {
+                return Forbid();
+            }
+
             return GetTotals(acKey);
         }
 
