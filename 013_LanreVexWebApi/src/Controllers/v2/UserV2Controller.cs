@@ -54,7 +54,7 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             var info = await _mailboxClient.GetMailData(User.WFApiData(_sessionCache), "info", forCompany);
             var data = await _mailboxClient.GetMailData(User.WFApiData(_sessionCache), service, forCompany);
-            if (data != null)
+            if (data != null && info != null)
             {
                 data.sender = info.sender;
                 data.senderName = info.senderName;
