@@ -85,7 +85,7 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
-                if (CanUpdateBooklet(model.FirstOrDefault()?.Worker))
+                if (CanUpdateBooklet(model.FirstOrDefault()?.Worker) && model.All(b => CanUpdateBooklet(b?.Worker)))
                 {
                     return _variousBookletsV2Service.SaveBooklets(model, UserClaimsHelper.Id(User));
                 }
