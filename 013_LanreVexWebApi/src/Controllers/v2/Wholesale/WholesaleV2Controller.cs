@@ -355,8 +355,8 @@ namespace LanreVex.WebApi.Controllers.v2.Wholesale
                     Status = 0,
                     UserName = UserClaimsHelper.Username(User)
                 });
-                // After a logged failure this returns null instead of an error result.
-                return null;
+                // Failures while changing the buyer are logged and returned as 400.
+                return BadRequest();
             }
         }
 
