@@ -293,7 +293,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("WorkOrderItemsV2.ConfirmMaterialsIssue", e.Message);
-                return new List<SpExecResult>();
+                return StatusCode(500, "Internal server error");
             }
         }
 
@@ -309,7 +309,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("WorkOrderItemsV2.ConfirmWOOperationsWork", e.Message);
-                return new List<SpExecResult>();
+                return StatusCode(500, "Internal server error");
             }
         }
         
@@ -411,7 +411,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("WorkOrderItemsV2.ConfirmOperationsWorkSE", e.Message);
-                return new List<SpExecResult>();
+                return StatusCode(500, "Internal server error");
             }
         }
 
@@ -426,7 +426,7 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception e)
             {
                 LogError("WorkOrderItemsV2.ConfirmWOMaterialsIssuSE", e.Message);
-                return new List<SpExecResult>();
+                return StatusCode(500, "Internal server error");
             }
         }
 
