@@ -365,8 +365,8 @@ namespace LanreVex.WebApi.Controllers.v2
             catch (Exception ex)
             {
                 LogError("WorkOrderItemsV2.ConfirmWOReceiving", ex.Message);
-                // On failure this still answers 200, with an empty result list.
-                return new List<SpExecResult>();
+                // On failure this answers 500, so the client does not treat it as confirmed.
+                return StatusCode(500);
             }
         }
 
