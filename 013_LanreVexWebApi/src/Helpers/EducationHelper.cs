@@ -49,7 +49,7 @@ namespace LanreVex.WebApi.Helpers
             if (matches.Count >= 3)
                 seconds = int.Parse(matches[2].Value);
 
-            var duration = new TimeSpan(hours, minutes, seconds, 0);
+            var duration = new TimeSpan(hours, minutes, seconds);
 
             var result = adDate.Value.Add(duration);
 
