@@ -167,14 +167,14 @@ internal static class ExcelCasesHelper
             return null;
 
         // Tries the current culture first, then invariant, then invariant with commas turned into
-        // dots. The server culture therefore decides how a text such as "1,5" is read.
-        if (decimal.TryParse(value, System.Globalization.NumberStyles.Any,
+        // dots. Group separators are not accepted in the first two tries, so "1,5" gives 1.5.
+        if (decimal.TryParse(value, System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands,
                              System.Globalization.CultureInfo.CurrentCulture, out var decimalValue))
         {
             return decimalValue;
         }
 
-        if (decimal.TryParse(value, System.Globalization.NumberStyles.Any,
+        if (decimal.TryParse(value, System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands,
                              System.Globalization.CultureInfo.InvariantCulture, out decimalValue))
         {
             return decimalValue;

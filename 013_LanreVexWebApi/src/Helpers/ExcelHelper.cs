@@ -148,12 +148,12 @@ internal static class ExcelCasesHelper
         if (string.IsNullOrWhiteSpace(value)) return null;
 
         // Tries the current culture, then the invariant culture, then the text with commas changed
-        // to dots. The result depends on the server culture: "1,5" parses as 15 under the
-        // invariant culture because the comma is read as a group separator.
-        if (decimal.TryParse(value, NumberStyles.Any, CultureInfo.CurrentCulture, out var d))
+        // to dots. Group separators are not accepted in the first two tries, so "1,5" under the
+        // invariant culture falls through to the third and gives 1.5, not 15.
+        if (decimal.TryParse(value, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out var d))
             return d;
 
-        if (decimal.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out d))
+        if (decimal.TryParse(value, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out d))
             return d;
 
         var replaced = value.Replace(',', '.');

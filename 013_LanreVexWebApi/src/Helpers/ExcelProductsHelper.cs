@@ -154,11 +154,11 @@ namespace LanreVex.WebApi.Helpers
             if (string.IsNullOrWhiteSpace(value)) return 0d;
 
             // We should try current culture first.
-            if (double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.CurrentCulture, out double result))
+            if (double.TryParse(value, System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.CurrentCulture, out double result))
                 return result;
 
             // If current culture fails (e.g. uses ',' but we got '.'), try invariant culture which uses '.'
-            if (double.TryParse(value, System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out result))
+            if (double.TryParse(value, System.Globalization.NumberStyles.Any & ~System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out result))
                 return result;
 
             // Fallback: replace ',' with '.'
