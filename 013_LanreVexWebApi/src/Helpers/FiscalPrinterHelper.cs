@@ -36,9 +36,10 @@ namespace LanreVex.WebApi.Helpers
         /// <remarks>If the end delimiter is not present, the entire string is used.</remarks>
         private static string BetweenStrings(string text, string start, string end)
         {
-            // When start is missing IndexOf gives -1, so pFrom becomes start.Length, never -1, and
-            // the search begins there.
-            int pFrom = text.IndexOf(start) + start.Length;
+            // The last start delimiter is used; when start is missing the result is empty.
+            int startIndex = text.LastIndexOf(start);
+            if (startIndex == -1) return string.Empty;
+            int pFrom = startIndex + start.Length;
             int pTo = text.IndexOf(end, pFrom);
             if (pFrom == -1 || pTo == -1) return text;
             if (end == "") return text.Substring(pFrom); //Rest of string.
