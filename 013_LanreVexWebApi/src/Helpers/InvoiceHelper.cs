@@ -46,7 +46,7 @@ namespace LanreVex.WebApi.Helpers
                 {
                     return $"{move.AcFiscSalesBookDocNo}" +
                             $"{(string.IsNullOrEmpty(move.AcFiscSalesBookSetNo) ? string.Empty : $"-{move.AcFiscSalesBookSetNo}")}" +
-                            $"{(string.IsNullOrEmpty(move.AcFiscSalesBookSerNo) ? string.Empty : $"{move.AcFiscSalesBookSerNo}")}";
+                            $"{(string.IsNullOrEmpty(move.AcFiscSalesBookSerNo) ? string.Empty : $"-{move.AcFiscSalesBookSerNo}")}";
                 }
                 else
                 {
