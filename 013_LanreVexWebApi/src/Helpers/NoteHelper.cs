@@ -16,7 +16,7 @@ namespace LanreVex.WebApi.Helpers
 
             // Osnovno čišćenje
             string result = Regex.Replace(rtf, @"\\par[d]?", "\n");
-            result = Regex.Replace(result, @"\{\\.*?\}", string.Empty);
+            result = Regex.Replace(result, @"\{\\(?!rtf)[^{}]*\}", string.Empty);
             result = Regex.Replace(result, @"\\[a-zA-Z]+\d*", string.Empty);
             result = Regex.Replace(result, @"[{}]", string.Empty);
 
