@@ -397,7 +397,9 @@ namespace LanreVex.WebApi.Services.Implementations
                             int textIndex = 0;
                             foreach (var textElement in textElements)
                             {
-                                int length = textElement.Text.Length;
+                                int length = textElement == textElements[textElements.Count - 1]
+                                    ? Math.Max(textElement.Text.Length, fullParagraphText.Length - textIndex)
+                                    : textElement.Text.Length;
                                 if (textIndex < fullParagraphText.Length)
                                 {
                                     textElement.Text = fullParagraphText.Substring(textIndex, Math.Min(length, fullParagraphText.Length - textIndex));
