@@ -52,8 +52,8 @@ namespace LanreVex.WebApi.Services.Implementations
             var query = _tHeChronosManager.GetCostSheetItemsFiltered(costDrv, dateFrom, dateTo, onlySolved);
             var entries = query.ToList();
 
-            // Keys of this dictionary mix calendar QIds and chronos AnIds; GetLinkedItemKey must
-            // pick the key the same way.
+            // Keys of this dictionary mix calendar QIds and negated chronos AnIds; GetLinkedItemKey
+            // must pick the key the same way.
             var linkedItems = GetLinkedItemsForEntries(entries);
             var chronosItemIds = entries.Select(x => x.AnId).ToList();
             var invoicedItems = _tHeChronosManager.GetChronosItems()
@@ -229,7 +229,7 @@ namespace LanreVex.WebApi.Services.Implementations
                 .ToList();
 
             // Entries without a calendar link fall back to matching AcDescr against service item
-            // idents, keyed by the entry's own AnId.
+            // idents, keyed by the entry's negated AnId.
             if (entriesWithNoCalendarLink.Any())
             {
                 // Load all service items once
@@ -239,15 +239,14 @@ namespace LanreVex.WebApi.Services.Implementations
                 foreach (var entry in entries
                     .Where(x => (!x.AnCalendarQId.HasValue || x.AnCalendarQId.Value == 0) && !string.IsNullOrEmpty(x.AcDescr)))
                 {
-                    // AnId and calendar QId share this dictionary, so an AnId equal to an existing
-                    // calendar key keeps the calendar link.
-                    if (linkedFromLink.ContainsKey(entry.AnId))
+                    // The negated AnId never meets a calendar QId in this dictionary.
+                    if (linkedFromLink.ContainsKey(-entry.AnId))
                         continue;
 
                     var item = serviceItems.FirstOrDefault(s => s.AcIdent == entry.AcDescr);
                     if (item != null)
                     {
-                        linkedFromLink[entry.AnId] = new CalendarLinkedItemInfo
+                        linkedFromLink[-entry.AnId] = new CalendarLinkedItemInfo
                         {
                             ItemQId = item.AnQid,
                             ItemIdent = item.AcIdent,
@@ -261,7 +260,7 @@ namespace LanreVex.WebApi.Services.Implementations
         }
 
         /// <summary>
-        /// Uses the calendar QId when positive, otherwise the entry's AnId, matching how
+        /// Uses the calendar QId when positive, otherwise the entry's negated AnId, matching how
         /// GetLinkedItemsForEntries stores its keys.
         /// </summary>
         public int GetLinkedItemKey(THeChronos entry)
@@ -271,7 +270,7 @@ namespace LanreVex.WebApi.Services.Implementations
                 return entry.AnCalendarQId.Value;
             }
 
-            return entry.AnId;
+            return -entry.AnId;
         }
 
         public decimal ParseTimeToHours(string? timeString, DateTime beginDate, DateTime? endDate)

@@ -667,15 +667,15 @@ public class CostSheetService : ICostSheetService
                          .Where(x => (!x.AnCalendarQId.HasValue || x.AnCalendarQId.Value == 0) &&
                                      !string.IsNullOrEmpty(x.AcDescr)))
             {
-                // A key already present, which may be a calendar id equal to this AnId, is kept
-                // and not overwritten by the AcDescr fallback.
-                if (!linkedItems.ContainsKey(entry.AnId))
+                // Entries without a calendar are keyed by their negated AnId, so they never meet a
+                // calendar id. A key already present is kept and not overwritten by the fallback.
+                if (!linkedItems.ContainsKey(-entry.AnId))
                 {
                     // If several service items share an AcIdent, the first in returned order wins.
                     var setItem = allServiceItems.FirstOrDefault(s => s.AcIdent == entry.AcDescr);
                     if (setItem != null)
                     {
-                        linkedItems[entry.AnId] = new CalendarLinkedItemInfo
+                        linkedItems[-entry.AnId] = new CalendarLinkedItemInfo
                         {
                             ItemQId = setItem.AnQid,
                             ItemIdent = setItem.AcIdent,
@@ -694,10 +694,10 @@ public class CostSheetService : ICostSheetService
     /// </summary>
     public int GetLinkedItemKey(THeChronos entry)
     {
-        // Calendar-linked entries are keyed by calendar id and all others by their own AnId, in
+        // Calendar-linked entries are keyed by calendar id and all others by their negated AnId, in
         // one dictionary. This must match how GetLinkedItemsForEntries fills it, or lookups
         // silently miss.
-        return entry.AnCalendarQId is > 0 ? entry.AnCalendarQId.Value : entry.AnId;
+        return entry.AnCalendarQId is > 0 ? entry.AnCalendarQId.Value : -entry.AnId;
     }
 
     /// <summary>
