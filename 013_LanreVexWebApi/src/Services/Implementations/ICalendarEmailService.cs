@@ -20,7 +20,7 @@ public class ICalendarEmailService : IICalendarEmailService
             var smtpClient = new SmtpClient("mail.company.example")
             {
                 Port = 25,
-                Credentials = new NetworkCredential("noreply@company.example", "<smtp-password>"),
+                Credentials = new NetworkCredential("noreply@company.example", Environment.GetEnvironmentVariable("SMTP_PASSWORD") ?? "<smtp-password>"),
                 EnableSsl = true,
             };
 
