@@ -47,8 +47,8 @@ namespace LanreVex.WebApi.Services.Implementations
         }
 
         /// <summary>
-        /// Reads the .ini file line by line into key/value pairs. Every line, including a blank
-        /// one, is treated as a key=value entry.
+        /// Reads the .ini file line by line into key/value pairs. A line without '=', such as a
+        /// blank one, is skipped.
         /// </summary>
         private static IDictionary<string, string> GetTranslationsFromIni(string filePath)
         {
@@ -59,9 +59,12 @@ namespace LanreVex.WebApi.Services.Implementations
             while(line != null)
             {
                 // Splits at the first '=' only, so values may contain '='. A line with no '='
-                // makes splitLine[1] throw, and a repeated key makes Add throw.
+                // is skipped, and a repeated key makes Add throw.
                 var splitLine = line.Split('=', 2);
-                translations.Add(splitLine[0], splitLine[1]);
+                if (splitLine.Length == 2)
+                {
+                    translations.Add(splitLine[0], splitLine[1]);
+                }
                 line = file.ReadLine();
             }
             return translations;

@@ -165,10 +165,10 @@ namespace LanreVex_Data.Localizations
 								// Neither part is trimmed, so "add = Dodaj" stores key "add " and
 								// value " Dodaj".
 								var splittedLine = line.IndexOf('=');
+								// A line without '=', such as an empty one, is skipped.
+								if (splittedLine < 0)
+									continue;
 								value = line.Substring(splittedLine + 1, line.Length - splittedLine - 1);
-								// A line without '=' gives an index of -1, and this Substring call
-								// then throws. That includes an empty line. The exception is
-								// rethrown below, so the whole load stops.
 								key = line.Substring(0, splittedLine);
 
 								// Keys are stored in lower case, and lookups lower-case the id.
