@@ -288,8 +288,11 @@ namespace LanreVex.WebApi.Services.Implementations
         public UserContacts GetUserContacts(string username)
         {
             var user = _tHeSetSubjContactManager.GetByUsername(username);
-            // Throws if no contact record exists for the username, because user is dereferenced
-            // without a check.
+            // Returns empty contacts if no contact record exists for the username.
+            if (user == null)
+            {
+                return new UserContacts();
+            }
             return _subjectContactAddressManager.GetUserContacts(user.AcSubject, user.AnNo);
         }
 
