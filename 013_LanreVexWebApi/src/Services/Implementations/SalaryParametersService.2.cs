@@ -117,7 +117,7 @@ namespace LanreVex.WebApi.Services.Implementations
                     var leaders = _thrPrsnWorkerGroupV2Manager.GetLeadersByWorkerAndJob(updatedJob.acWorker, updatedJob.anId).ToList();
 
                     // обновление руководителей только при изменении списка
-                    if(!leaders.Select(x => x.acWorkerDest).OrderBy(x => x).SequenceEqual(job.CalcLeaderList.OrderBy(x => x)))
+                    if(job.CalcLeaderList != null && !leaders.Select(x => x.acWorkerDest).OrderBy(x => x).SequenceEqual(job.CalcLeaderList.OrderBy(x => x)))
                     {
                         _thrPrsnWorkerGroupV2Manager.UpdateLeaders(updatedJob.anId, updatedJob.acWorker, leaders, job.CalcLeaderList);
                     }
@@ -245,7 +245,7 @@ namespace LanreVex.WebApi.Services.Implementations
             var leaders = _thrPrsnWorkerGroupV2Manager.GetLeadersByWorkerAndJob(updatedJob.acWorker, updatedJob.anId).ToList();
 
             // обновление руководителей только при изменении списка
-            if (!leaders.Select(x => x.acWorkerDest).OrderBy(x => x).SequenceEqual(job.CalcLeaderList.OrderBy(x => x)))
+            if (job.CalcLeaderList != null && !leaders.Select(x => x.acWorkerDest).OrderBy(x => x).SequenceEqual(job.CalcLeaderList.OrderBy(x => x)))
             {
                 _thrPrsnWorkerGroupV2Manager.UpdateLeaders(updatedJob.anId, updatedJob.acWorker, leaders, job.CalcLeaderList);
             }
