@@ -112,9 +112,9 @@ namespace LanreVex.WebApi.Services.Implementations
 
                     var existingLeaders = _thrPrsnWorkerGroupV2Manager.GetLeadersByWorkerAndJob(updatedJob.acWorker, updatedJob.anId).ToList();
                     var existingLeadersWorkerDest = existingLeaders.Select(x => x.acWorkerDest).OrderBy(x => x);
-                    var newLeaders = job.CalcLeaderList.OrderBy(x => x);
+                    var newLeaders = job.CalcLeaderList?.OrderBy(x => x);
 
-                    if (!existingLeadersWorkerDest.SequenceEqual(newLeaders))
+                    if (newLeaders != null && !existingLeadersWorkerDest.SequenceEqual(newLeaders))
                     {
                         _thrPrsnWorkerGroupV2Manager.UpdateLeaders(updatedJob.anId, updatedJob.acWorker, existingLeaders, job.CalcLeaderList);
                     }
@@ -232,9 +232,9 @@ namespace LanreVex.WebApi.Services.Implementations
 
             var existingLeaders = _thrPrsnWorkerGroupV2Manager.GetLeadersByWorkerAndJob(thrPrsnJob.acWorker, thrPrsnJob.anId).ToList();
             var existingLeadersWorkerDest = existingLeaders.Select(x => x.acWorkerDest).OrderBy(x => x);
-            var newLeaders = job.CalcLeaderList.OrderBy(x => x);
+            var newLeaders = job.CalcLeaderList?.OrderBy(x => x);
 
-            if (!existingLeadersWorkerDest.SequenceEqual(newLeaders))
+            if (newLeaders != null && !existingLeadersWorkerDest.SequenceEqual(newLeaders))
             {
                 _thrPrsnWorkerGroupV2Manager.UpdateLeaders(thrPrsnJob.anId, thrPrsnJob.acWorker, existingLeaders, job.CalcLeaderList);
             }
