@@ -152,12 +152,16 @@ namespace LanreVex.WebApi.Services.Implementations.v2.AuthLoginV2
                 Select(x => x.AcLangId).
                 FirstOrDefaultAsync();
 
-            // A stored id that parses leaves LanguageId untouched. Only a missing or unparsable
+            // A stored id that parses sets LanguageId. Only a missing or unparsable
             // one is replaced by the configured default.
-            if (!Lang.TryParse(langIdStr, out _))
+            if (!Lang.TryParse(langIdStr, out var lang))
             {
                 var defLang = Lang.Parse(_appSettings.DefaultLanguage);
                 candidate.LanguageId = defLang.ToString();
+            }
+            else
+            {
+                candidate.LanguageId = lang.ToString();
             }
         }
 
