@@ -376,7 +376,7 @@ public class TaskController : ControllerBase
         {
             var entity = _taskManager.GetTask(id);
 
-            if (!entity.AnWorkflowInstanceKey.HasValue)
+            if (entity == null || !entity.AnWorkflowInstanceKey.HasValue)
             {
                 return null;
             }

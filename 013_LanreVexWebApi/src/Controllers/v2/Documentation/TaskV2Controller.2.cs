@@ -74,7 +74,7 @@ public class TaskV2Controller(ITaskManager taskManager
         var task = await _taskService.GetTask(id, User);
         // A task id of 0 means the service found no task this user may see, so the answer is
         // Forbid and not NotFound, which keeps it hidden whether the task exists.
-        if (task.Id == 0)
+        if (task?.Id == 0)
         {
             return Forbid();
         }

@@ -79,7 +79,7 @@ namespace LanreVex.WebApi.Controllers.v2.Documentation
             var task = await _taskService.GetTask(id, User);
             // An id of 0 is treated as a task the user may not see, so the answer is Forbid rather
             // than NotFound.
-            if (task.Id == 0)
+            if (task?.Id == 0)
                 return Forbid();
             return task;
         }

@@ -62,7 +62,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
 
                 TPaWorkflowTaskInstance? taskInstance = _taskManager.GetTask(id);
 
-                if (taskInstance.AnWorkflowInstanceKey is null)
+                if (taskInstance?.AnWorkflowInstanceKey is null)
                 {
                     return null;
                 }

@@ -38,7 +38,7 @@ public class TaskV2Service : ITaskV2Service
         {
             var taskModel = _taskManager.GetTask(id);
 
-            if (taskModel.AnWorkflowInstanceKey is null)
+            if (taskModel?.AnWorkflowInstanceKey is null)
                 return null;
 
             var authorizationModel = _taskManager.GetTaskAuth(id, taskModel.AdCreatedOn);
