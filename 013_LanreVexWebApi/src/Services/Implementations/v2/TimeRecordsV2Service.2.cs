@@ -600,7 +600,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
 
                 if (timeRecord.SaveManualRecord == true)
                 {
-                    var getOverlappingItems = _tPACalendarManager.GetCalendarOverlapCheck(timeRecord.AnQId, workerCode, DateTime.Now, DateTime.Today.AddDays(1).AddSeconds(-1)).ToList();
+                    var getOverlappingItems = _tPACalendarManager.GetCalendarOverlapCheck(timeRecord.AnQId, workerCode, timeRecord.DateStart, timeRecord.DateEnd).ToList();
 
                     foreach (var item in getOverlappingItems)
                     {
@@ -1288,7 +1288,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
         public List<EmployeeFilterData> GetEmployeesLookup(string search)
         {
             var result = _thrPrsnManager.GetActiveNoAuth()
-                .Where(x => (!string.IsNullOrWhiteSpace(x.AcWorker)) && (string.IsNullOrWhiteSpace(search) || x.AcName.ToLower().Contains(search.ToLower()) || x.AcSurname.ToLower().Contains(search.ToLower())))
+                .Where(x => (!string.IsNullOrWhiteSpace(x.AcWorker)) && (string.IsNullOrWhiteSpace(search) || (x.AcName ?? string.Empty).ToLower().Contains(search.ToLower()) || (x.AcSurname ?? string.Empty).ToLower().Contains(search.ToLower())))
                 .Select(x => new EmployeeFilterData
                 {
                     WorkerName = string.IsNullOrEmpty(x.AcName) && string.IsNullOrEmpty(x.AcSurname) ? x.AcWorker : $"{x.AcName} {x.AcSurname}",

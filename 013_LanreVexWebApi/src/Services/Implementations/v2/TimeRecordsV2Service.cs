@@ -576,7 +576,7 @@ public class TimeRecordsV2Service : ITimeRecordsV2Service
 
             if (timeRecord.SaveManualRecord)
             {
-                var overlapCheck = _tPACalendarManager.GetCalendarOverlapCheck(timeRecord.AnQId, worker, DateTime.Now, DateTime.Today.AddDays(1).AddSeconds(-1)).ToList();
+                var overlapCheck = _tPACalendarManager.GetCalendarOverlapCheck(timeRecord.AnQId, worker, timeRecord.DateStart, timeRecord.DateEnd).ToList();
 
                 foreach (var record in overlapCheck)
                 {
@@ -1350,7 +1350,7 @@ public class TimeRecordsV2Service : ITimeRecordsV2Service
     {
         return _thrPrsnManager.GetActiveNoAuth()
             .Where(x => !string.IsNullOrWhiteSpace(x.AcWorker)
-                && (string.IsNullOrWhiteSpace(search) || x.AcName.ToLower().Contains(search.ToLower()) || x.AcSurname.ToLower().Contains(search.ToLower())))
+                && (string.IsNullOrWhiteSpace(search) || (x.AcName ?? string.Empty).ToLower().Contains(search.ToLower()) || (x.AcSurname ?? string.Empty).ToLower().Contains(search.ToLower())))
             .Select(x => new EmployeeFilterData
             {
                 WorkerName = string.IsNullOrEmpty(x.AcName) && string.IsNullOrEmpty(x.AcSurname) ? x.AcWorker : string.Format("{0} {1}", x.AcName, x.AcSurname),
