@@ -168,21 +168,21 @@ namespace LanreVex.WebApi.Services.Implementations.v2.UserAccountV2
         }
 
         /// <summary>
-        /// Candidates are filtered by AnQid but ordered by AnUserId. FirstOrDefault on int gives 0,
-        /// not null, when there is no neighbour.
+        /// Candidates are filtered and ordered by AnQid. FirstOrDefault on int? gives null
+        /// when there is no neighbour.
         /// </summary>
         private (int? previousQId, int? nextQId) GetNeighbourIds(int userQId)
         {
             var previousQId = _setSubjContactManager.Get()
                 .Where(x => x.AnQid < userQId)
-                .OrderByDescending(x => x.AnUserId)
-                .Select(x => x.AnQid)
+                .OrderByDescending(x => x.AnQid)
+                .Select(x => (int?)x.AnQid)
                 .FirstOrDefault();
 
             var nextQId = _setSubjContactManager.Get()
                 .Where(x => x.AnQid > userQId)
-                .OrderBy(x => x.AnUserId)
-                .Select(x => x.AnQid)
+                .OrderBy(x => x.AnQid)
+                .Select(x => (int?)x.AnQid)
                 .FirstOrDefault();
 
             return (previousQId, nextQId);
