@@ -314,7 +314,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             }
             catch (Exception)
             {
-                return new List<string>();
+                throw;
             }
         }
         
@@ -335,7 +335,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             }
             catch (Exception)
             {
-                return new List<string>();
+                throw;
             }
         }
 
@@ -345,7 +345,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
 
             var workers = new List<VHrPrsnCalendarAutho>();
             
-            if (request.Employees == null || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault())))
+            if (request.Employees == null || !request.Employees.Any() || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault())))
             {
                 var currentWorkerCode = GetWorkerCode(userId);
                 
@@ -360,7 +360,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
                     .ToList();
             }
             
-            if (request.Employees == null || !request.Employees.Any())
+            if (request.Employees == null || !request.Employees.Any() || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault())))
             {
                 if ((request.Departments != null && request.Departments.Any()) 
                     || (request.WorkingPlaces != null && request.WorkingPlaces.Any()) 
