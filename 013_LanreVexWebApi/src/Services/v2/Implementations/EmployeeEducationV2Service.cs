@@ -90,7 +90,7 @@ public class EmployeeEducationV2Service : IEmployeeEducationV2Service
         .ProjectTo<EmployeeEducation>(_vHRPrsnEducManager.GetEducationsByWorker(worker))
         .ToList();
 
-    if (currentEducation.TreineeYr != null)
+    if (currentEducation?.TreineeYr != null)
     {
       // The trainee-year name is looked up only when a year is set. It stays null when no matching
       // year exists.
