@@ -139,7 +139,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             var workerCode  = _travelOrderManager.Get(distance.AcKey).AcWorker;
             var dr = _distanceManager.Add(distance,userId, docType, workerCode, false, insertPosition);
 
-            var distanceResult = _distanceManager.Get(distance.AcKey).OrderByDescending(x => x.AnNo);
+            var distanceResult = _distanceManager.Get(distance.AcKey).Where(x => x.AnNo == insertPosition);
             return _mapper.ProjectTo<TravelOrderDistance>(distanceResult).FirstOrDefault();
         }
 
@@ -324,7 +324,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
 
             // A node without commas yields one part, so Country becomes the whole trimmed node
             // text and acSubject is set to the untrimmed node below.
-            var nodeParts = node?.Split(',');
+            var nodeParts = node?.Split(',') ?? Array.Empty<string>();
 
             if(nodeParts.Any())
             {
