@@ -331,7 +331,7 @@ public class TravelOrderLookupsV2Service : ITravelOrderLookupsV2Service
         var defaultBank = _context.THeSetSubjBank
             .Where(b => b.AcSubject == worker && b.AcType == "D")
             .Where(b => b.AcCreatePayOrdHr == null || (!b.AcCreatePayOrdHr.Equals("S") && !b.AcCreatePayOrdHr.Equals("Z")))
-            .Where(b => b.AcActive != null && b.AcActive != "F" && b.AcActive.Trim() != "")
+            .Where(b => b.AcDefault != null && b.AcDefault != "F" && b.AcDefault.Trim() != "")
             .OrderBy(b => b.AnNo)
             .FirstOrDefault();
 
