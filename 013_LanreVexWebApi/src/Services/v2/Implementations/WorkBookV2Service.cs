@@ -143,6 +143,10 @@ namespace LanreVex.WebApi.Services.v2.Implementations
                 {
                     thrPrsnEmplRec = _thrPrsnEmplRecManager.Add(_mapper.Map<THrPrsnEmplRec>(experience));
                 }
+                if (!experience.SkipLosCalculation)
+                {
+                    _thrPrsnEmplRecManager.LOSCalculations(thrPrsnEmplRec, experience.Worker);
+                }
 
                 if (experience.AddJobPosition)
                 {
