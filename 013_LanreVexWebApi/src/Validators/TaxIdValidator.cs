@@ -46,7 +46,6 @@ namespace LanreVex.WebApi.Validators
                 case "BA":
                 // "YU" is not in countryCodes, so this case is never reached.
                 case "YU":
-                case "HU":
                 case "ME":
                     // Exactly 8 digits plus the weighted check digit.
                     return IsVATValidGeneric(vat, 8, 8) && ControlNumberCheck8(vat);
@@ -54,8 +53,10 @@ namespace LanreVex.WebApi.Validators
                     return isVATValidMK(vat);
                 case "IT":
                     return IsVATValidGeneric(vat, 11, 11);
+                case "HU":
+                    return IsVATValidGeneric(vat, 8, 8);
                 case "CY":
-                    return IsVATValidGeneric(vat, 9, 9);
+                    return vat.Length == 9 && IsNumeric(vat.Substring(0, 8)) && char.IsLetter(vat[8]);
                 case "BG":
                     return IsVATValidGeneric(vat, 9, 10);
                 case "RO":

@@ -55,15 +55,16 @@ namespace LanreVex.BackOffice.Validators
                 // "YU" is not in the country list and is replaced by "SI" above, so this label is
                 // only reached through that fallback.
                 case "YU": 
-                case "HU":
                 case "ME":
                     return IsVATValidGeneric(vat, 8, 8) && ControlNumberCheck8(vat);
                 case "MK":
                     return isVATValidMK(vat);
                 case "IT":
                     return IsVATValidGeneric(vat, 11, 11);
+                case "HU":
+                    return IsVATValidGeneric(vat, 8, 8);
                 case "CY":
-                    return IsVATValidGeneric(vat, 9, 9);
+                    return vat.Length == 9 && IsNumeric(vat.Substring(0, 8)) && char.IsLetter(vat[8]);
                 case "BG":
                     return IsVATValidGeneric(vat, 9, 10);
                 case "RO":
