@@ -167,7 +167,7 @@ namespace LanreVex.WebApi
             if (!pass_from_session_cache)
             {
                 // Establish the connection
-                SqlConnection dbConn = new SqlConnection(sqlStringBuilder.ToString());
+                using SqlConnection dbConn = new SqlConnection(sqlStringBuilder.ToString());
 
                 try
                 {
