@@ -256,6 +256,11 @@ public class WorkflowDefinitionV2Controller : ControllerBase
     [HttpGet(), Route("workflow-definition-lookup/{filter?}")]
     public List<PaWorkflowDefinition>? Lookup(string filter)
     {
+        if (!CanAccess())
+        {
+            Response.StatusCode = StatusCodes.Status403Forbidden;
+            return null;
+        }
         IQueryable<TPaWorkflowDefinition> workflowDefinitions = _tPaWorkflowDefinitionManager.Get(filter);
 
         if (workflowDefinitions != null)

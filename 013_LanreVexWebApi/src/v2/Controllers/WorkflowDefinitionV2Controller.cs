@@ -1,5 +1,6 @@
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
@@ -253,6 +254,11 @@ namespace LanreVex.WebApi.v2.Controllers
         [HttpGet("workflow-definition-lookup/{filter?}")]
         public List<PaWorkflowDefinition> Lookup(string filter)
         {
+            if (!CanAccess())
+            {
+                Response.StatusCode = StatusCodes.Status403Forbidden;
+                return null;
+            }
             var result = _tPaWorkflowDefinitionManager.Get(filter);
 
             if (result != null)
