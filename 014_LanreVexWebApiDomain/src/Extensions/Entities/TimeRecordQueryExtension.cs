@@ -82,7 +82,7 @@ namespace LanreVex.WebApiDomain.Extensions.Entities
         {
             return records.Select(q => new TimeRecordResponse
             {
-                BackgroundColor = q.anColorBack.ToHexColor(),
+                BackgroundColor = q.anColorBack.ToHexColorSwapped(),
 
                 CalendarId = q.AcCalendarId,
 
