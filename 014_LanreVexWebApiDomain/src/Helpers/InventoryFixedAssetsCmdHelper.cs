@@ -128,7 +128,7 @@ namespace LanreVex.WebApiDomain.Helpers
             if (!ExecCmd(conn, "pDE_FAInventImport", cmdParams, CommandType.StoredProcedure, new List<SqlParameter> { outputParams }))
             {
                 // This only has a value if the procedure set the output before failing.
-                return (string)outputParams.Value;
+                return outputParams.Value as string ?? "pDE_FAInventImport failed";
             }
             return null;
         }
