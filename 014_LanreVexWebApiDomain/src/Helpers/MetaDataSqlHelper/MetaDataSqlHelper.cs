@@ -39,8 +39,8 @@ namespace LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper
                 var param = _criteriaParams[i];
                 string lop = _syntax.LOPSymbol(param.LOP);
                 string op = _syntax.OPSymbol(param.OP);
-                string pv = _syntax.ParamValue(param);
-                // IS_NULL and NOT_NULL still get a "@Field" placeholder after the operator.
+                string pv = param.OP == CriteriaOperator.IS_NULL || param.OP == CriteriaOperator.NOT_NULL ? "" : _syntax.ParamValue(param);
+                // IS_NULL and NOT_NULL get no "@Field" placeholder after the operator.
                 res += $"{(i > 0 && lop != null ? " " + lop + " " : "")}{param.Field} {op} {pv}";
             }
 
@@ -378,7 +378,7 @@ namespace LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper
                 case CriteriaOperator.LIKE_START:
                     return $"%{param.Value}";
                 case CriteriaOperator.LIKE_END:
-                    return $"%{param.Value}%";
+                    return $"{param.Value}%";
                 default:
                     return param.Value;
             }
@@ -521,8 +521,8 @@ namespace LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper
             { CriteriaOperator.IS_NULL, "IS NULL" },
             { CriteriaOperator.NOT_NULL, "IS NOT NULL" },
             { CriteriaOperator.LIKE, "LIKE" },
-            { CriteriaOperator.LIKE_START, "LIKE_START" },
-            { CriteriaOperator.LIKE_END, "LIKE_END" },
+            { CriteriaOperator.LIKE_START, "LIKE" },
+            { CriteriaOperator.LIKE_END, "LIKE" },
         };
 
         public string WS { get;} = " ";
