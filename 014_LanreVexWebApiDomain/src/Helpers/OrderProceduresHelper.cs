@@ -53,7 +53,7 @@ namespace LanreVex.WebApiDomain.Helpers
             }
             catch (Exception)
             {
-                return null!;
+                throw;
             }
         }
     }

@@ -11,8 +11,8 @@ namespace LanreVex.WebApiDomain.Helpers
     internal class OrderProceduresHelper
     {
         /// <summary>
-        /// Runs caller-supplied SQL as plain text. Any failure returns null rather than an empty
-        /// list, so callers must tell these two cases apart.
+        /// Runs caller-supplied SQL as plain text. Any failure is passed on to the caller; no rows
+        /// give an empty list.
         /// </summary>
         public static List<TransferStatistic> GetTransferStatisticItemsWithSelect(DbConnection conn, string script)
         {
@@ -36,7 +36,7 @@ namespace LanreVex.WebApiDomain.Helpers
                             while (dataReader.Read())
                             {
                                 // Every listed column must be present in the result, or GetOrdinal
-                                // throws, and the whole call then returns null. Null text becomes
+                                // throws, which the call passes on. Null text becomes
                                 // empty, null numbers become 0, and null quantities stay null.
                                 items.Add(new TransferStatistic
                                 {
@@ -60,7 +60,7 @@ namespace LanreVex.WebApiDomain.Helpers
             }
             catch (Exception)
             {
-                return null;
+                throw;
             }
         }
     }
