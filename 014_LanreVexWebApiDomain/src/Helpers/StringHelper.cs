@@ -10,8 +10,8 @@ namespace LanreVex.WebApiDomain.Helpers
         {
             if(value == null) return string.Empty;
             if (value.Length < length) return value;
-            if(!fromRight) return value.Substring(0, length - 1);
-            return value.Substring(value.Length - length + 1, length - 1);
+            if(!fromRight) return value.Substring(0, length);
+            return value.Substring(value.Length - length, length);
         }
     }
 }

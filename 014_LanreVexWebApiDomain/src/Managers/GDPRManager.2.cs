@@ -59,9 +59,9 @@ namespace LanreVex.WebApiDomain.Managers
 
         /// <summary>
         /// Shortens value for a column of size length. A null value becomes an empty string. A
-        /// value with length characters or more is cut to length - 1 characters: the start is kept
+        /// value with length characters or more is cut to length characters: the start is kept
         /// by default, the end when fromRight is true. Example: "ABCDEFGH" with length 5 gives
-        /// "ABCD", or "EFGH" from the right.
+        /// "ABCDE", or "DEFGH" from the right.
         /// </summary>
         private static string Trunc(string value, int length, bool fromRight = false)
         {
@@ -75,10 +75,10 @@ namespace LanreVex.WebApiDomain.Managers
             }
             if (!fromRight)
             {
-                return value.Substring(0, length - 1);
+                return value.Substring(0, length);
             }
             // Keeping the end keeps the type name from a long namespace-qualified name.
-            return value.Substring(value.Length - length + 1, length - 1);
+            return value.Substring(value.Length - length, length);
         }
 
         /// <summary>

@@ -54,8 +54,8 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Values of at least length chars are cut to length - 1. A 20-char value with length 15
-        /// keeps chars 0-13, or chars 6-19 with fromRight. Null becomes empty.
+        /// Values of at least length chars are cut to length. A 20-char value with length 15
+        /// keeps chars 0-14, or chars 5-19 with fromRight. Null becomes empty.
         /// </summary>
         private static string Trunc(string value, int length, bool fromRight = false)
         {
@@ -63,7 +63,7 @@ namespace LanreVex.WebApiDomain.Managers
                 return string.Empty;
 
             return value.Length < length ? value : 
-                (!fromRight ? value.Substring(0, length - 1) : value.Substring(value.Length - length + 1, length - 1));
+                (!fromRight ? value.Substring(0, length) : value.Substring(value.Length - length, length));
         }
         public void RecordEvent(object input, object output)
         {

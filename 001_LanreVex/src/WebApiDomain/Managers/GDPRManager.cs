@@ -61,8 +61,8 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// When truncation happens, the result is one character shorter than length. For example, a
-        /// 1000-character value becomes 999 characters. Values shorter than length come back
+        /// When truncation happens, the result is length characters long. For example, a
+        /// 1001-character value becomes 1000 characters. Values shorter than length come back
         /// unchanged.
         /// </summary>
         private static string Trunc(string value, int length, bool fromRight = false)
@@ -75,9 +75,9 @@ namespace LanreVex.WebApiDomain.Managers
 
             // Buscamos extraer el inicio
             if (!fromRight)
-                return value.Substring(0, length - 1);
+                return value.Substring(0, length);
             // Buscamos extraer el final
-            return value.Substring(value.Length - length + 1, length - 1);
+            return value.Substring(value.Length - length, length);
         }
 
         /// <summary>
