@@ -71,9 +71,9 @@ namespace LanreVex.WebApiDomain.Helpers
                 return System.Drawing.Color.Transparent;
 
             // Delphi stores as 0x00BBGGRR, need to convert to 0xAARRGGBB
-            int a = (delphiColor >> 24) & 0xFF;
+            int a = 0xFF;
             // Red sits in the lowest byte and blue in the third. For example, 0x00996633 unpacks
-            // to R=0x33, G=0x66, B=0x99. Alpha is copied from the high byte as it stands.
+            // to R=0x33, G=0x66, B=0x99. Alpha is always fully opaque.
             int r = delphiColor & 0xFF;
             int g = (delphiColor >> 8) & 0xFF;
             int b = (delphiColor >> 16) & 0xFF;
