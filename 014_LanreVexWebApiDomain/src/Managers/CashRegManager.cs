@@ -269,8 +269,8 @@ namespace LanreVex.WebApiDomain.Managers
                     command.Connection.Open();
 
                 // The output parameter is read only after the reader call; the reader itself is
-                // not read or closed here.
-                command.ExecuteReader();
+                // closed unread first.
+                command.ExecuteReader().Close();
                 return command.Parameters["@cZReportKey"].Value.ToString();
             }
         }
