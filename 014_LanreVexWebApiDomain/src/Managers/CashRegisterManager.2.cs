@@ -86,8 +86,8 @@ namespace LanreVex.WebApiDomain.Managers
                 .Where(q =>
                     (!search.OnlyMyDocuments || q.ClerkId == userId) &&
                     (string.IsNullOrEmpty(search.SubjectId) || q.SubjectId == search.SubjectId) &&
-                    (string.IsNullOrEmpty(search.PaymentMethod) || paymentMethods.Contains(q.PaymentMethodId)) &&
-                    (string.IsNullOrEmpty(search.DocumentType) || docTypes.Contains(q.DocumentType)) &&
+                    (paymentMethods.Count == 0 || paymentMethods.Contains(q.PaymentMethodId)) &&
+                    (docTypes.Count == 0 || docTypes.Contains(q.DocumentType)) &&
                     (string.IsNullOrEmpty(search.Currency) || q.Currency == search.Currency) &&
                     (string.IsNullOrEmpty(search.Keywords) || 
                     q.AcKeyView.Contains(search.Keywords)
@@ -1198,7 +1198,7 @@ namespace LanreVex.WebApiDomain.Managers
                         calcCommand.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@tbPotNalVrednostSitanValue", (object?)sitanValue ?? DBNull.Value));
                         calcCommand.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@cCalcValuta", currency));
 
-                        var isovaJePO = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Real) { Direction = System.Data.ParameterDirection.Output };
+                        var isovaJePO = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Float) { Direction = System.Data.ParameterDirection.Output };
                         var isovaJePOResult = new Microsoft.Data.SqlClient.SqlParameter("@lResult", System.Data.SqlDbType.NChar, 1) { Direction = System.Data.ParameterDirection.Output };
                         calcCommand.Parameters.Add(isovaJePO);
                         calcCommand.Parameters.Add(isovaJePOResult);
@@ -1702,7 +1702,7 @@ namespace LanreVex.WebApiDomain.Managers
                     calcCommand.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@tbPotNalVrednostSitanValue", (object?)sitanValue ?? DBNull.Value));
                     calcCommand.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@cCalcValuta", currency));
 
-                    var isovaJePO = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Real) { Direction = System.Data.ParameterDirection.Output };
+                    var isovaJePO = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Float) { Direction = System.Data.ParameterDirection.Output };
                     var isovaJePOResult = new Microsoft.Data.SqlClient.SqlParameter("@lResult", System.Data.SqlDbType.NChar, 1) { Direction = System.Data.ParameterDirection.Output };
                     calcCommand.Parameters.Add(isovaJePO);
                     calcCommand.Parameters.Add(isovaJePOResult);
@@ -2239,7 +2239,7 @@ namespace LanreVex.WebApiDomain.Managers
                 calcCalcValutaParam.Value = travelOrder.AcCurrency ?? "EUR";
                 calcCommand.Parameters.Add(calcCalcValutaParam);
                 
-                var calcNapacIzplacaj = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Real) { Direction = System.Data.ParameterDirection.Output };
+                var calcNapacIzplacaj = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Float) { Direction = System.Data.ParameterDirection.Output };
                 var calcJePOZuzuj = new Microsoft.Data.SqlClient.SqlParameter("@lResult", System.Data.SqlDbType.NChar, 1) { Direction = System.Data.ParameterDirection.Output };
                 calcCommand.Parameters.Add(calcNapacIzplacaj);
                 calcCommand.Parameters.Add(calcJePOZuzuj);
@@ -2473,7 +2473,7 @@ namespace LanreVex.WebApiDomain.Managers
                 calcCalcValutaParam.Value = travelOrder.AcCurrency ?? "EUR";
                 calcCommand.Parameters.Add(calcCalcValutaParam);
                 
-                var calcNapacIzplacaj = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Real) { Direction = System.Data.ParameterDirection.Output };
+                var calcNapacIzplacaj = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", System.Data.SqlDbType.Float) { Direction = System.Data.ParameterDirection.Output };
                 var calcJePOZuzuj = new Microsoft.Data.SqlClient.SqlParameter("@lResult", System.Data.SqlDbType.NChar, 1) { Direction = System.Data.ParameterDirection.Output };
                 calcCommand.Parameters.Add(calcNapacIzplacaj);
                 calcCommand.Parameters.Add(calcJePOZuzuj);
