@@ -91,8 +91,8 @@ namespace LanreVex.WebApiDomain.Managers
             search.DateFrom = search.DateFrom.Date;
             search.DateTo = search.DateTo.Date.AddDays(1);
             var keywordsNumber = search.Keywords.ToNumberFormat();
-            // A comma-separated single field takes priority over the list property. Note that the
-            // filter below tests the single field, so list values alone filter nothing.
+            // A comma-separated single field takes priority over the list property. The filter
+            // below applies whichever list results, and an empty list filters nothing.
             var paymentMethods = !string.IsNullOrEmpty(search.PaymentMethod) 
                 ? search.PaymentMethod.Split(',').ToList()
                 : search.PaymentMethods?.ToList() ?? new List<string>();
@@ -115,8 +115,8 @@ namespace LanreVex.WebApiDomain.Managers
                 .ExecuteScript<CashRegisterResponse>().ToList().AsQueryable()
                 .Where(q => (!search.OnlyMyDocuments || q.ClerkId == userId) &&
                             (string.IsNullOrEmpty(search.SubjectId) || q.SubjectId == search.SubjectId) &&
-                            (string.IsNullOrEmpty(search.PaymentMethod) || paymentMethods.Contains(q.PaymentMethodId)) &&
-                            (string.IsNullOrEmpty(search.DocumentType) || docTypes.Contains(q.DocumentType)) &&
+                            (paymentMethods.Count == 0 || paymentMethods.Contains(q.PaymentMethodId)) &&
+                            (docTypes.Count == 0 || docTypes.Contains(q.DocumentType)) &&
                             (string.IsNullOrEmpty(search.Currency) || q.Currency == search.Currency) &&
                             (string.IsNullOrEmpty(search.Keywords) || q.AcKeyView.Contains(search.Keywords) ||
                              q.Date != null && q.Date.Value.ToString(search.DateFormat).Contains(search.Keywords) ||
@@ -1167,7 +1167,7 @@ namespace LanreVex.WebApiDomain.Managers
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@tbPotNalVrednostSitanValue", (object)sitanValue ?? DBNull.Value));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@cCalcValuta", currency));
                     
-                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Real) { Direction = ParameterDirection.Output };
+                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Float) { Direction = ParameterDirection.Output };
                     var outputParam2 = new Microsoft.Data.SqlClient.SqlParameter("@lResult", SqlDbType.NChar, 1) { Direction = ParameterDirection.Output };
                     cmd.Parameters.Add(outputParam);
                     cmd.Parameters.Add(outputParam2);
@@ -1704,7 +1704,7 @@ namespace LanreVex.WebApiDomain.Managers
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@fValutaPN", travelOrder.AcCurrency ?? string.Empty));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@tbPotNalVrednostSitanValue", (object)sitanValue ?? DBNull.Value));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@cCalcValuta", currency));
-                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Real) { Direction = ParameterDirection.Output };
+                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Float) { Direction = ParameterDirection.Output };
                     var outputParam2 = new Microsoft.Data.SqlClient.SqlParameter("@lResult", SqlDbType.NChar, 1) { Direction = ParameterDirection.Output };
                     cmd.Parameters.Add(outputParam);
                     cmd.Parameters.Add(outputParam2);
@@ -2207,7 +2207,7 @@ namespace LanreVex.WebApiDomain.Managers
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@fValutaPN", primCurrency));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@tbPotNalVrednostSitanValue", (object)sitanValue ?? DBNull.Value));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@cCalcValuta", primCurrency));
-                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Real) { Direction = ParameterDirection.Output };
+                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Float) { Direction = ParameterDirection.Output };
                     var outputParam2 = new Microsoft.Data.SqlClient.SqlParameter("@lResult", SqlDbType.NChar, 1) { Direction = ParameterDirection.Output };
                     cmd.Parameters.Add(outputParam);
                     cmd.Parameters.Add(outputParam2);
@@ -2388,7 +2388,7 @@ namespace LanreVex.WebApiDomain.Managers
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@fValutaPN", primCurrency));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@tbPotNalVrednostSitanValue", (object)sitanValue ?? DBNull.Value));
                     cmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@cCalcValuta", primCurrency));
-                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Real) { Direction = ParameterDirection.Output };
+                    var outputParam = new Microsoft.Data.SqlClient.SqlParameter("@nZaIzplacilo", SqlDbType.Float) { Direction = ParameterDirection.Output };
                     var outputParam2 = new Microsoft.Data.SqlClient.SqlParameter("@lResult", SqlDbType.NChar, 1) { Direction = ParameterDirection.Output };
                     cmd.Parameters.Add(outputParam);
                     cmd.Parameters.Add(outputParam2);
