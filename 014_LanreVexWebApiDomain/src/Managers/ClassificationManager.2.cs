@@ -67,15 +67,14 @@ namespace LanreVex.WebApiDomain.Managers
         {
 
             // Percent signs are stripped for the prefix match, but the original search string
-            // (with any % kept) goes to Filter. A null search throws in the Contains call below,
-            // because search itself is not null-checked there.
+            // (with any % kept) goes to Filter. A null or empty search skips the prefix match.
             string searchValue = search?.Replace("%", string.Empty);
 
             IQueryable<TMnSetClassification> list = DbEntitySet
                 .Filter(new List<string> { "AcTypeDesc", "AcType" }, search);
 
             return
-                list.Where(x => !search.Contains("%")
+                list.Where(x => !string.IsNullOrEmpty(search) && !search.Contains("%")
                     ? x.AcTypeDesc.StartsWith(searchValue) ||
                       x.AcType.StartsWith(searchValue)
                     : true)
@@ -126,14 +125,13 @@ namespace LanreVex.WebApiDomain.Managers
 
         public IQueryable<VMnSetClassificationLook> Lookup(string search)
         {
-            // The same % handling as GetFilteredClassifications, but over the lookup view. A null
-            // search throws in the Contains call below.
+            // The same % handling as GetFilteredClassifications, but over the lookup view.
             string searchValue = search?.Replace("%", string.Empty);
 
             IQueryable<VMnSetClassificationLook> list = GetAuth().Filter(new List<string> { "AcTypeDesc", "AcType" }, search);
 
             return
-                list.Where(x => !search.Contains("%")
+                list.Where(x => !string.IsNullOrEmpty(search) && !search.Contains("%")
                     ? x.AcTypeDesc.StartsWith(searchValue) ||
                       x.AcType.StartsWith(searchValue)
                     : true)

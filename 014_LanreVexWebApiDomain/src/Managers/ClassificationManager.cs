@@ -90,7 +90,7 @@ public class ClassificationManager : BaseManager<TMnSetClassification>, IClassif
         // example, "inv" needs the prefix "inv", while "%inv" leaves matching to Filter.
         return DbEntitySet
             .Filter(new List<string> { nameof(TMnSetClassification.AcTypeDesc), nameof(TMnSetClassification.AcType) }, search)
-            .Where(x => !search.Contains("%") ? x.AcTypeDesc.StartsWith(searchValue) || x.AcType.StartsWith(searchValue) : true)
+            .Where(x => !string.IsNullOrEmpty(search) && !search.Contains("%") ? x.AcTypeDesc.StartsWith(searchValue) || x.AcType.StartsWith(searchValue) : true)
             .OrderBy(o => o.AcType)
             .Take(TypeaheadHelper.MaxFilterTake);
     }
@@ -162,7 +162,7 @@ public class ClassificationManager : BaseManager<TMnSetClassification>, IClassif
         // Same search rules as GetFilteredClassifications, applied to the view.
         return GetAuth()
             .Filter(new List<string> { nameof(VMnSetClassificationLook.AcTypeDesc), nameof(VMnSetClassificationLook.AcType) }, search)
-            .Where(x => !search.Contains("%") ? x.AcTypeDesc.StartsWith(searchValue) || x.AcType.StartsWith(searchValue) : true)
+            .Where(x => !string.IsNullOrEmpty(search) && !search.Contains("%") ? x.AcTypeDesc.StartsWith(searchValue) || x.AcType.StartsWith(searchValue) : true)
             .OrderBy(o => o.AcType)
             .Take(TypeaheadHelper.MaxFilterTake);
     }

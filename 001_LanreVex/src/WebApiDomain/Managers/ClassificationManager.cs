@@ -66,9 +66,9 @@ namespace LanreVex.WebApiDomain.Managers
             IQueryable<TMnSetClassification> baseResults = DbEntitySet.Filter(new List<string> { "AcTypeDesc", "AcType" }, search);
 
             // When the search contains a percent sign the prefix match is skipped and only the
-            // Filter result is used. A null search throws here on Contains.
+            // Filter result is used. A null or empty search skips the prefix match.
             return baseResults
-                .Where(x => !search.Contains("%")
+                .Where(x => !string.IsNullOrEmpty(search) && !search.Contains("%")
                     ? x.AcTypeDesc.StartsWith(searchValue)
                     || x.AcType.StartsWith(searchValue) : true)
                 .OrderBy(o => o.AcType)
