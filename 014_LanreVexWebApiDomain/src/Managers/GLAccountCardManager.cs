@@ -68,14 +68,14 @@ public class GLAccountCardManager : BaseManager<GLAccountCard>, IGLAccountCardMa
                         .AsEnumerable()
                         .Where(q =>
                             string.IsNullOrEmpty(search.Keywords) ||
-                            q.acSubject.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acKey.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acKeyView.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acAcct.StartsWith(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acDoc.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acShortDocName.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acLinkDoc.StartsWith(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
-                            q.acCurrency.StartsWith(search.Keywords, StringComparison.OrdinalIgnoreCase) ||
+                            q.acSubject?.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acKey?.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acKeyView?.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acAcct?.StartsWith(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acDoc?.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acShortDocName?.Contains(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acLinkDoc?.StartsWith(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
+                            q.acCurrency?.StartsWith(search.Keywords, StringComparison.OrdinalIgnoreCase) == true ||
                             (q.adDate.HasValue && q.adDate.Value.ToString(dateFormat).Contains(search.Keywords)) ||
                             (q.adDateDue.HasValue && q.adDateDue.Value.ToString(dateFormat).Contains(search.Keywords)) ||
                             (!string.IsNullOrEmpty(keywordsNumber) && q.anDebit.ToStringNumber().StartsWith(keywordsNumber)) ||
