@@ -117,10 +117,12 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 GetUserGranuleValues(userId.Value).ToList().ForEach(x =>
                 {
-                    // A user value whose granule has an empty code is absent from the lookup, so
-                    // ugs stays null and the next line throws.
-                    granuleSettingsLookup.TryGetValue(x.GranuleId, out UserGranuleSettings ugs);
-                    ugs.UserValue = x.UserValue;
+                    // A user value whose granule has an empty code is absent from the lookup and
+                    // is skipped.
+                    if (x.GranuleId != null && granuleSettingsLookup.TryGetValue(x.GranuleId, out UserGranuleSettings ugs))
+                    {
+                        ugs.UserValue = x.UserValue;
+                    }
                 });
             }
 
