@@ -61,7 +61,7 @@ namespace LanreVex.WebApiDomain.Managers
                     && !string.IsNullOrEmpty(x.AcPayMethod)
                     && ((documentType != null && documentType.AcAllPaymet != "T" 
                             && (includedPayment != null ? includedPayment.Any(a => a.Equals(x.AcPayMethod)) : true)) 
-                        || true)
+                        || documentType == null || documentType.AcAllPaymet == "T")
                     && (checkFiscalization ? ((int)localization == 5 
                                     ? allowedTypes.Contains(x.AcFiscalGroupMn) : !string.IsNullOrEmpty(x.AcFiscalGroup)) : true)
                     && (string.IsNullOrEmpty(search) ? true : x.AcName.StartsWith(search))
