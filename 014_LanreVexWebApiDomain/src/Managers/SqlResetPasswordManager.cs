@@ -25,6 +25,11 @@ public class SqlResetPasswordManager : ISqlResetPasswordManager
             return response;
         }
 
+        if (string.IsNullOrWhiteSpace(response.Email))
+        {
+            return new ForgotPasswordResponse { Success = false, Domain = response.Domain, Username = response.Username };
+        }
+
         var password = PasswordGenerator.Generate(12, 4, true, true, false, true);
         using (var cmd = _context.Database.GetDbConnection().CreateCommand())
         {
