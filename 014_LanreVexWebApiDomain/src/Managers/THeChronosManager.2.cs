@@ -113,7 +113,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         public THeChronos UpdateEvent(EventItem item, int tpaCalendarQId, int organizerId, int userId)
         {
-            var chronos = DbEntitySet.FirstOrDefault(x => x.AnId == tpaCalendarQId);
+            var chronos = DbEntitySet.FirstOrDefault(x => x.AnCalendarQId == tpaCalendarQId);
             if (chronos == null) return null;
 
             DateTime start = item.Start;
