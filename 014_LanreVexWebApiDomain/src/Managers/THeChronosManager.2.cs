@@ -203,16 +203,15 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// This returns the highest stored AnId plus one, or 1 when the table is empty; for
-        /// example, a maximum of 41 gives 42. Entities that are added but not yet saved are not
-        /// counted, so SaveChanges must run before the next create to get a distinct id.
+        /// This returns the highest stored or staged AnId plus one, or 1 when the table is empty;
+        /// for example, a maximum of 41 gives 42. Entities that are added but not yet saved are
+        /// counted, so several creates before one SaveChanges get distinct ids.
         /// </summary>
         public int GetLastId()
         {
             var last = DbEntitySet.OrderByDescending(x => x.AnId).FirstOrDefault();
-            if (last != null)
-                return last.AnId + 1;
-            return 1;
+            var staged = DbEntitySet.Local.Select(x => x.AnId).DefaultIfEmpty(0).Max();
+            return Math.Max(last?.AnId ?? 0, staged) + 1;
         }
 
         public bool SaveChronosItems(List<PerformedTaskChronosItemModel> items)

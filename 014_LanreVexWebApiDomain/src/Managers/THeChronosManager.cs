@@ -144,7 +144,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// <param name="userId">Current user ID - who is updating the event (for AnUserChg)</param>
         public THeChronos UpdateEvent(EventItem item, int tpaCalendarQId, int organizerId, int userId)
         {
-            var exist = DbEntitySet.Where(x => x.AnId == tpaCalendarQId).FirstOrDefault();
+            var exist = DbEntitySet.Where(x => x.AnCalendarQId == tpaCalendarQId).FirstOrDefault();
 
             if (exist != null)
             {
@@ -261,10 +261,11 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Reads the highest stored AnId and adds one, e.g. 41 gives 42; an empty table gives 1.
+        /// Reads the highest stored or staged AnId and adds one, e.g. 41 gives 42; an empty table gives 1.
         /// </summary>
         public int GetLastId() 
-            => DbEntitySet.OrderByDescending(x => x.AnId).FirstOrDefault() is THeChronos item ? item.AnId + 1 : 1;
+            => Math.Max(DbEntitySet.OrderByDescending(x => x.AnId).FirstOrDefault() is THeChronos item ? item.AnId : 0,
+                        DbEntitySet.Local.Select(x => x.AnId).DefaultIfEmpty(0).Max()) + 1;
 
         public bool SaveChronosItems(List<PerformedTaskChronosItemModel> items)
         {
