@@ -89,6 +89,8 @@ namespace LanreVex.WebApi.Controllers
                 fixedAssets = _fixedAssetsManager.Add(fixedAsset, UserClaimsHelper.Id(User));
             else
                 fixedAssets = _fixedAssetsManager.Update(fixedAsset, UserClaimsHelper.Id(User));
+            if (fixedAssets == null)
+                return NotFound();
             // Add and Update only stage changes; nothing is persisted until the unit of work
             // saves.
             _unitOfWork.Save();

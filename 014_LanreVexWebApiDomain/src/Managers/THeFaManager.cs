@@ -53,8 +53,13 @@ namespace LanreVex.WebApiDomain.Managers
 
         public THeFa Update(FixedAsset fixedAsset, int userId)
         {
-            // If no asset has this number, tHeFa is null and the mapping below dereferences it.
+            // If no asset has this number, nothing is updated and null is returned.
             var tHeFa = DbEntitySet.FirstOrDefault(q => q.AcInventNum == fixedAsset.InventNum);
+            if (tHeFa == null)
+            {
+                return null;
+            }
+
             Update(tHeFa, fixedAsset, userId);
 
             DbEntitySet.Update(tHeFa);
