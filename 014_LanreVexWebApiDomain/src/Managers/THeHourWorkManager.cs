@@ -59,12 +59,9 @@ namespace LanreVex.WebApiDomain.Managers
         {
             bool isNewRec = false;
 
-            // Updates only an existing row with the same id that also overlaps the new interval on
-            // the same code and day; otherwise a new row is created.
+            // Updates an existing row with the same id on the same code; otherwise a new row is
+            // created.
             var saveModel = DbEntitySet.FirstOrDefault(q => q.AcCode == model.AcCode
-                                                            && q.AnDelayDays == model.DelayDays
-                                                            && q.AnEnd > model.Begin
-                                                            && q.AnBegin < model.End
                                                             && q.AnQid == model.AnQid);
 
             if (saveModel == null)
@@ -102,6 +99,7 @@ namespace LanreVex.WebApiDomain.Managers
             // Applied to new rows too; it overwrites the same values set in the initializer and
             // also sets the change stamp.
             saveModel.AcShiftType = model.ShiftType ?? DefaultShiftType;
+            saveModel.AnDelayDays = model.DelayDays;
             saveModel.AcEt = !string.IsNullOrEmpty(model.Et) ? model.Et : model.ShiftType;
             saveModel.AnBegin = model.Begin;
             saveModel.AnEnd = model.End;
