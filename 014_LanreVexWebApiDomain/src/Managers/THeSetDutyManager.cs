@@ -56,6 +56,7 @@ namespace LanreVex.WebApiDomain.Managers
         {
             var excise = new Excise();
             var conn = Context.Database.GetDbConnection();
+            var openedHere = false;
             using (var command = conn.CreateCommand())
             {
                 command.CommandText = "select * from dbo.fHE_GetExciseAll(@cIdent, @p_dDate, @p_cKey)";
@@ -70,6 +71,7 @@ namespace LanreVex.WebApiDomain.Managers
                 if (command.Connection.State != System.Data.ConnectionState.Open)
                 {
                     command.Connection.Open();
+                    openedHere = true;
                 }
 
                 var result = command.ExecuteReader();
@@ -88,10 +90,14 @@ namespace LanreVex.WebApiDomain.Managers
                         };
                     }
                 }
+                result.Close();
             }
 
-            // Closes the shared connection once the command has been disposed.
-            conn.Close();
+            // Closes the shared connection, when it was opened here, once the command has been disposed.
+            if (openedHere)
+            {
+                conn.Close();
+            }
 
             return excise;
         }
