@@ -104,11 +104,11 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Changes only the first row found for the worker, which need not be AnId 1.
+        /// Changes only the worker's first record, the one with AnId 1.
         /// </summary>
         public void UpdateBegin(string acWorker, DateTime adBegin)
         {
-            var thrPrsnEmplRec = DbEntitySet.FirstOrDefault(x => x.AcWorker == acWorker);
+            var thrPrsnEmplRec = DbEntitySet.FirstOrDefault(x => x.AcWorker == acWorker && x.AnId == 1);
 
             if (thrPrsnEmplRec != null)
             {
