@@ -83,7 +83,8 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Returns null when another row already uses the trimmed code. On success, returns the
+        /// Returns null when another row already uses the trimmed code, or when a positive id matches
+        /// no existing row. On success, returns the
         /// tracked entity, which is not saved until the context is saved.
         /// </summary>
         public TPaSetCalendar Save(SetWorkHourItem model, int userId)
@@ -106,6 +107,10 @@ namespace LanreVex.WebApiDomain.Managers
                     AnUserIns = userId
                 } :
                 DbEntitySet.FirstOrDefault(q => q.AnQid == model.AnQid);
+            if (currentItem == null)
+            {
+                return null;
+            }
 
             currentItem.AcCalendarId = model.Code?.Trim();
             currentItem.AcName = model.Name?.Trim();
