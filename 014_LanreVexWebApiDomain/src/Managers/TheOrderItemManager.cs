@@ -500,7 +500,7 @@ public class TheOrderItemManager : BaseManager<THeOrderItem>, ITheOrderItemManag
                                                  && ((startDate >= q.AdStartTime && endDate <= q.AdEndTime)
                                                  || (startDate < q.AdStartTime && endDate > q.AdEndTime)
                                                  || (startDate >= q.AdStartTime && startDate < q.AdEndTime)
-                                                 || (startDate < q.AdStartTime && endDate <= q.AdEndTime)))
+                                                 || (startDate < q.AdStartTime && endDate > q.AdStartTime && endDate <= q.AdEndTime)))
             .FirstOrDefault();
         if (item == null)
         {
