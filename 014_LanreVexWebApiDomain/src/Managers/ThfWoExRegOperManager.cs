@@ -262,7 +262,7 @@ namespace LanreVex.WebApiDomain.Managers
             }
             catch (Exception)
             {
-                return new THfWoexRegOperExp();
+                throw;
             }
         }
 
