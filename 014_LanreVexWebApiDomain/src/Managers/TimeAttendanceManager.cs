@@ -50,7 +50,7 @@ namespace LanreVex.WebApiDomain.Managers
                     AcDept = x.FirstOrDefault(s => s.AcWorker == x.Key.AcWorker).AcDept,
                     acCostDrv = x.FirstOrDefault(s => s.AcWorker == x.Key.AcWorker).acCostDrv,
                     Hours = ((int) x.Where(s => s.adDateEnd != null)
-                        .Sum(s => (s.adDateEnd.Value.TimeOfDay - s.adDateStart.Value.TimeOfDay).TotalHours)).ToString(),
+                        .Sum(s => (s.adDateEnd.Value - s.adDateStart.Value).TotalHours)).ToString(),
                     Days = GetDays(x.ToList())
                 })
                 .OrderBy(s => s.AcWorker);
@@ -58,12 +58,11 @@ namespace LanreVex.WebApiDomain.Managers
 
         public string GetDays(List<SalaryImportReportQuery> list)
         {
-            // Only closed records count; each span uses time of day only, so a record crossing
-            // midnight gives a negative span. The total is truncated to whole hours before
-            // dividing.
+            // Only closed records count; each span uses the full start and end date and time.
+            // The total is truncated to whole hours before dividing.
             var sum =
                 (int) list.Where(s => s.adDateEnd != null)
-                    .Sum(s => (s.adDateEnd.Value.TimeOfDay - s.adDateStart.Value.TimeOfDay).TotalHours);
+                    .Sum(s => (s.adDateEnd.Value - s.adDateStart.Value).TotalHours);
             // Any leftover hours round up to one more day, e.g. 17 hours gives 2 remainder 1, so 3
             // days; 16 hours gives exactly 2; 0 hours gives 0.
             var remainder = sum % 8 > 0 ? 1 : 0;
@@ -177,8 +176,8 @@ namespace LanreVex.WebApiDomain.Managers
             foreach (var item in items)
             {
                 if (item.ADDATEEND != null)
-                    totalMinute += (int) item.ADDATEEND.Value.TimeOfDay.Subtract(item.ADDATESTART.Value.TimeOfDay).TotalMinutes;
-                else totalMinute += (int) DateTime.Now.TimeOfDay.Subtract(item.ADDATESTART.Value.TimeOfDay).TotalMinutes;
+                    totalMinute += (int) item.ADDATEEND.Value.Subtract(item.ADDATESTART.Value).TotalMinutes;
+                else totalMinute += (int) DateTime.Now.Subtract(item.ADDATESTART.Value).TotalMinutes;
             }
             var times = new List<TaDisplayColorData>();
             // The percentage share is based on the number of records of each type, not on their
@@ -188,9 +187,9 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 var currentMinutes =
                     (int) items.Where(s => s.acTypeName == item.Key && s.ADDATEEND != null).Sum(s =>
-                        s.ADDATEEND.Value.TimeOfDay.Subtract(s.ADDATESTART.Value.TimeOfDay).TotalMinutes);
+                        s.ADDATEEND.Value.Subtract(s.ADDATESTART.Value).TotalMinutes);
                 var outdatedMinutes = (int) items.Where(s => s.acTypeName == item.Key && s.ADDATEEND == null)
-                    .Sum(s => DateTime.Now.TimeOfDay.Subtract(s.ADDATESTART.Value.TimeOfDay).TotalMinutes);
+                    .Sum(s => DateTime.Now.Subtract(s.ADDATESTART.Value).TotalMinutes);
                 var totalMinutes = currentMinutes + outdatedMinutes;
 
                 var percentage = (System.Convert.ToDouble(100) / System.Convert.ToDouble(total)) * item.Count();
@@ -222,17 +221,17 @@ namespace LanreVex.WebApiDomain.Managers
             foreach (var item in filteredItems)
             {
                 if (item.ADDATEEND != null)
-                    totalMinute += (int) item.ADDATEEND.Value.TimeOfDay.Subtract(item.ADDATESTART.Value.TimeOfDay).TotalMinutes;
-                else totalMinute += (int) DateTime.Now.TimeOfDay.Subtract(item.ADDATESTART.Value.TimeOfDay).TotalMinutes;
+                    totalMinute += (int) item.ADDATEEND.Value.Subtract(item.ADDATESTART.Value).TotalMinutes;
+                else totalMinute += (int) DateTime.Now.Subtract(item.ADDATESTART.Value).TotalMinutes;
             }
             return totalMinute;
         }
 
         private string DisplayTime(int minutes)
         {
-            // Hours keep their sign while minutes use the absolute value, so -90 shows as
-            // "-01:30"; -30 shows as "00:30" because the sign is lost when the hours part is zero.
-            return $"{minutes / 60:D2}:{Math.Abs(minutes % 60):D2}";
+            // A negative value gets a leading sign while hours and minutes use absolute values,
+            // so -90 shows as "-01:30" and -30 shows as "-00:30".
+            return $"{(minutes < 0 ? "-" : "")}{Math.Abs(minutes / 60):D2}:{Math.Abs(minutes % 60):D2}";
         }
     }
 }
