@@ -248,15 +248,26 @@ namespace LanreVex.WebApiDomain.Managers
                 return SpExecResult.Empty;
             }
 
-            // Only rows with QId 0, meaning rows not yet stored, are inserted; rows that already
-            // exist are not updated here.
-            foreach (var dA in dailyAllows.Where(x => x.QId == 0))
+            // Rows with QId 0, meaning rows not yet stored, are inserted; rows that already
+            // exist are updated.
+            foreach (var dA in dailyAllows)
             {
-                if (dA.AddManual)
+                if (dA.QId != 0)
                 {
-                    // The result of each insert is ignored, so the method reports status "T" even
-                    // when an individual insert fails.
-                    AddManual(dA, currentUserId);
+                    var updateResult = Update(dA, currentUserId);
+                    if (updateResult != null && updateResult.Status != "T")
+                    {
+                        return updateResult;
+                    }
+                }
+                else if (dA.AddManual)
+                {
+                    // A failed insert stops the loop and its result is returned to the caller.
+                    var insertResult = AddManual(dA, currentUserId);
+                    if (insertResult != null && insertResult.Status != "T")
+                    {
+                        return insertResult;
+                    }
                 }
                 else
                 {
@@ -276,8 +287,7 @@ namespace LanreVex.WebApiDomain.Managers
         public SpExecResult Delete(int qId, int currentUserId)
         {
             // The row is read before it is deleted, because its key and item number are needed
-            // afterwards for the refill. If no row exists it is null, and the refill below
-            // dereferences it.
+            // afterwards for the refill. If no row exists it is null, and the refill is skipped.
             var dailyAllow = Get(qId);
             // Key, number and ID are sent blank or zero; the procedure finds the row by qId alone.
             var result = SpCall.WithContext(base.Context)
@@ -292,12 +302,15 @@ namespace LanreVex.WebApiDomain.Managers
                .Execute<SpExecResult>().FirstOrDefault();
 
             // After the delete, the remaining daily allows of the same item are refilled.
-            SpCall.WithContext(base.Context)
-               .WithSpName("pHR_TrvlFillDailyAllow")
-               .WithParameter("@cKey", dailyAllow.AcKey)
-               .WithParameter("@nNo", dailyAllow.AnNo)
-               .WithParameter("@cShowIris", 0)
-               .ExecuteCommand();
+            if (dailyAllow != null)
+            {
+                SpCall.WithContext(base.Context)
+                   .WithSpName("pHR_TrvlFillDailyAllow")
+                   .WithParameter("@cKey", dailyAllow.AcKey)
+                   .WithParameter("@nNo", dailyAllow.AnNo)
+                   .WithParameter("@cShowIris", 0)
+                   .ExecuteCommand();
+            }
 
             return result;
         }

@@ -229,7 +229,12 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 if (dailyAllow.AddManual)
                 {
-                    AddManual(dailyAllow, currentUserId);
+                    // A failed insert stops the loop and its result is returned to the caller.
+                    var insertResult = AddManual(dailyAllow, currentUserId);
+                    if (insertResult != null && insertResult.Status != "T")
+                    {
+                        return insertResult;
+                    }
                 }
                 else
                 {
@@ -237,14 +242,12 @@ namespace LanreVex.WebApiDomain.Managers
                 }
             }
 
-            // The results of the single inserts are not read; this status is the same whatever
-            // they returned.
             return new SpExecResult { Status = "T" };
         }
 
         /// <summary>
         /// The row is read before deleting because its AcKey and AnNo are needed afterwards to
-        /// rerun pHR_TrvlFillDailyAllow for that distance.
+        /// rerun pHR_TrvlFillDailyAllow for that distance; with no such row the refill is skipped.
         /// </summary>
         public SpExecResult Delete(int qId, int currentUserId)
         {
@@ -263,12 +266,15 @@ namespace LanreVex.WebApiDomain.Managers
                     .WithParameter("nQId", qId)
                     .Execute<SpExecResult>().FirstOrDefault();
 
-            SpCall.WithContext(Context)
-                    .WithSpName("pHR_TrvlFillDailyAllow")
-                    .WithParameter("@cKey", daliAllow.AcKey)
-                    .WithParameter("@nNo", daliAllow.AnNo)
-                    .WithParameter("@cShowIris", 0)
-                    .ExecuteCommand();
+            if (daliAllow != null)
+            {
+                SpCall.WithContext(Context)
+                        .WithSpName("pHR_TrvlFillDailyAllow")
+                        .WithParameter("@cKey", daliAllow.AcKey)
+                        .WithParameter("@nNo", daliAllow.AnNo)
+                        .WithParameter("@cShowIris", 0)
+                        .ExecuteCommand();
+            }
 
             // This is the delete result, not the refill result.
             return sqlResult;
