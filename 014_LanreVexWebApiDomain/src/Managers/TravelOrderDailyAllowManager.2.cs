@@ -168,8 +168,7 @@ namespace LanreVex.WebApiDomain.Managers
         /// <returns></returns>
         public SpExecResult AddDefault(TravelOrderDailyAllow dailyAllow, int userId)
         {
-            // The item number AnNo is also sent as the day allow number, the FX rate is always
-            // null and the field bonus is always 0.
+            // The FX rate is always null and the field bonus is always 0.
             return
                    SpCall.WithContext(base.Context)
                 .WithSpName("pRW_TrvlItemDailyAllowInsert")
@@ -180,7 +179,7 @@ namespace LanreVex.WebApiDomain.Managers
                 .WithParameter("@nUserId", userId)
                 .WithParameter("@cCountry", dailyAllow.Country)
                 .WithParameter("@cDailyAllow", dailyAllow.DailyAllow)
-                .WithParameter("@nDayAllowNo", dailyAllow.AnNo)
+                .WithParameter("@nDayAllowNo", dailyAllow.anDailyAllowNo)
                 .WithParameter("@cBreakfast", dailyAllow.IsBreakfastIncluded)
                 .WithParameter("@cLunch", dailyAllow.IsLunchIncluded)
                 .WithParameter("@cDinner", dailyAllow.IsDinnerIncluded)

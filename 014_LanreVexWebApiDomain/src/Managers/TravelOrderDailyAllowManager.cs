@@ -156,7 +156,7 @@ namespace LanreVex.WebApiDomain.Managers
                        .WithParameter("@nUserId", userId)
                        .WithParameter("@cCountry", dailyAllow.Country)
                        .WithParameter("@cDailyAllow", dailyAllow.DailyAllow)
-                       .WithParameter("@nDayAllowNo", dailyAllow.AnNo)
+                       .WithParameter("@nDayAllowNo", dailyAllow.anDailyAllowNo)
                        .WithParameter("@cBreakfast", SqlDataConverter.ToString(dailyAllow.IsBreakfastIncluded))
                        .WithParameter("@cLunch", SqlDataConverter.ToString(dailyAllow.IsLunchIncluded))
                        .WithParameter("@cDinner", SqlDataConverter.ToString(dailyAllow.IsDinnerIncluded))

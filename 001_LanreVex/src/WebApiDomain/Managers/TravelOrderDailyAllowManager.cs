@@ -117,7 +117,6 @@ namespace LanreVex.WebApiDomain.Managers
 
             try
             {
-                // AnNo is passed both as the entry number and as the allowance day number.
                 return SpCall
                     .WithContext(Context)
                         .WithSql(sqlScript)
@@ -128,7 +127,7 @@ namespace LanreVex.WebApiDomain.Managers
                             .WithParameter("@nUserId", userId)
                             .WithParameter("@cCountry", dailyAllow.Country)
                             .WithParameter("@cDailyAllow", dailyAllow.DailyAllow)
-                            .WithParameter("@nDayAllowNo", dailyAllow.AnNo)
+                            .WithParameter("@nDayAllowNo", dailyAllow.anDailyAllowNo)
                             .WithParameter("@cBreakfast", SqlDataConverter.ToString(dailyAllow.IsBreakfastIncluded))
                             .WithParameter("@cLunch", SqlDataConverter.ToString(dailyAllow.IsLunchIncluded))
                             .WithParameter("@cDinner", SqlDataConverter.ToString(dailyAllow.IsDinnerIncluded))
@@ -162,7 +161,7 @@ namespace LanreVex.WebApiDomain.Managers
                         .WithParameter("@nUserId", userId)
                         .WithParameter("@cCountry", dailyAllow.Country)
                         .WithParameter("@cDailyAllow", dailyAllow.DailyAllow)
-                        .WithParameter("@nDayAllowNo", dailyAllow.AnNo)
+                        .WithParameter("@nDayAllowNo", dailyAllow.anDailyAllowNo)
                         .WithParameter("@cBreakfast", SqlDataConverter.ToString(dailyAllow.IsBreakfastIncluded))
                         .WithParameter("@cLunch", SqlDataConverter.ToString(dailyAllow.IsLunchIncluded))
                         .WithParameter("@cDinner", SqlDataConverter.ToString(dailyAllow.IsDinnerIncluded))
