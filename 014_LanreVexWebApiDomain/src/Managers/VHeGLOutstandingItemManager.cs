@@ -54,20 +54,21 @@ namespace LanreVex.WebApiDomain.Managers
             }
 
             // Concat is lazy, so Count() below walks both lists again; TotalItems counts the rows
-            // before Filter, while Items is filtered, so a filtered page can report more items
-            // than the filter matched.
+            // after Filter, the same rows that Items is paged from.
             var combinedQuery = queryOpen.Concat(queryDue);
 
-            var queryList = combinedQuery.AsQueryable()
+            var filteredQuery = combinedQuery.AsQueryable()
                                             .Filter(search)
-                                            .Filter(new List<string> { nameof(OutstandingItem.Key), nameof(OutstandingItem.KeyView), nameof(OutstandingItem.SubjectId), nameof(OutstandingItem.Doc), nameof(OutstandingItem.LinkDoc) }, originalString)
+                                            .Filter(new List<string> { nameof(OutstandingItem.Key), nameof(OutstandingItem.KeyView), nameof(OutstandingItem.SubjectId), nameof(OutstandingItem.Doc), nameof(OutstandingItem.LinkDoc) }, originalString);
+
+            var queryList = filteredQuery
                                             .Sort(search)
                                             .Paginate(search)
                                             .ToList();
 
             return new PagedResult<OutstandingItem>
             {
-                TotalItems = combinedQuery.Count(),
+                TotalItems = filteredQuery.Count(),
                 Items = queryList
             };
         }

@@ -60,7 +60,7 @@ namespace LanreVex.WebApiDomain.Managers
             }
 
             var query = queryCustomers.Concat(querySuppliers);
-            var items = query.Filter((PagedRequest)search)
+            var filtered = query.Filter((PagedRequest)search)
                 .Filter(new List<string>
                 {
                     nameof(OutstandingItem.Key),
@@ -68,16 +68,16 @@ namespace LanreVex.WebApiDomain.Managers
                     nameof(OutstandingItem.SubjectId),
                     nameof(OutstandingItem.Doc),
                     nameof(OutstandingItem.LinkDoc),
-                }, sortString)
+                }, sortString);
+            var items = filtered
                 .Sort(search)
                 .Paginate((PagedRequest)search)
                 .ToList();
 
-            // TotalItems counts the unpaged concatenation, before the keyword column filter, so it
-            // can exceed the filtered rows.
+            // TotalItems counts the filtered rows before paging.
             return new PagedResult<OutstandingItem>
             {
-                TotalItems = query.Count(),
+                TotalItems = filtered.Count(),
                 Items = items
             };
         }
