@@ -58,9 +58,9 @@ namespace  LanreVex.WebApiDomain.Managers
                 // Date range filters
                 if (filter.DateFrom.HasValue)
                 {
-                    // A row passes if either its start or its end is on or after DateFrom. A null
-                    // date compares as false in SQL.
-                    query = query.Where(l => l.AdDateFrom >= filter.DateFrom.Value || l.AdDateTo >= filter.DateFrom.Value);
+                    // A row passes if either its start or its end is on or after DateFrom, or if it
+                    // has no end date. A null date compares as false in SQL.
+                    query = query.Where(l => l.AdDateFrom >= filter.DateFrom.Value || l.AdDateTo >= filter.DateFrom.Value || l.AdDateTo == null);
                 }
                 if (filter.DateTo.HasValue)
                 {
@@ -280,7 +280,16 @@ namespace  LanreVex.WebApiDomain.Managers
                         if (command.Connection.State != System.Data.ConnectionState.Open)
                             command.Connection.Open();
                         
-                        command.ExecuteNonQuery();
+                        try
+                        {
+                            command.ExecuteNonQuery();
+                        }
+                        catch
+                        {
+                            Context.THrSetGeofences.Remove(geofenceEntity);
+                            Context.SaveChanges();
+                            throw;
+                        }
                     }
                 }
 
@@ -524,6 +533,7 @@ namespace  LanreVex.WebApiDomain.Managers
                     AdDateFrom = sourceLocation.AdDateFrom,
                     AdDateTo = sourceLocation.AdDateTo,
                     AcNote = sourceLocation.AcNote,
+                    AcWorkFromHome = sourceLocation.AcWorkFromHome,
                     AdTimeIns = DateTime.Now,
                     AnUserIns = userId
                 };
@@ -600,9 +610,15 @@ namespace  LanreVex.WebApiDomain.Managers
             // Ensure the code doesn't exceed 10 characters
             if (newCode.Length > 10)
             {
-                // The result is cut to at most 10 characters. The cut happens after the existence
-                // checks above, so the shortened code itself is not compared with existingCodes.
-                newCode = newCode.Substring(0, 10);
+                // The base is shortened so that a "-n" suffix fits in 10 characters, and each
+                // shortened code is compared with the stored codes until a free one is found.
+                counter = 1;
+                do
+                {
+                    var suffix = $"-{counter++}";
+                    newCode = baseCode.Substring(0, Math.Min(baseCode.Length, 10 - suffix.Length)) + suffix;
+                }
+                while (Context.VHrSetGeofence.Any(l => l.AcLocation == newCode));
             }
 
             return newCode;
