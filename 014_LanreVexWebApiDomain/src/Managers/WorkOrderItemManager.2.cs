@@ -55,7 +55,7 @@ namespace LanreVex.WebApiDomain.Managers
             // Completed work comes from two sources: work booked directly on the item, and work on
             // move items linked to it. Each source is grouped by item, ident and resource. Because
             // AcIdent is part of the grouping key but not projected, one item and resource pair
-            // can yield several rows, which the projection below sums. Union also drops rows that
+            // can yield several rows, which the projection below sums. Concat also keeps rows that
             // match in all four projected fields.
             var done = Context.THfWoexItemWorks
                 .Where(s => workOrderItems.Any(x => s.AnWoexItemQid == x.AnQid))
@@ -72,7 +72,7 @@ namespace LanreVex.WebApiDomain.Managers
                         DonePcs = g.Sum(x => x.AnQty),
                         DoneTime = g.Sum(x => x.AnTime)
                     })
-                .Union(Context.THeMoveItemWorks.Join(Context.THfLinkMoveItemWoexItems, r => r.AnMoveItemQid, s => s.AnMoveItemQid, (r, s) => new { r, s })
+                .Concat(Context.THeMoveItemWorks.Join(Context.THfLinkMoveItemWoexItems, r => r.AnMoveItemQid, s => s.AnMoveItemQid, (r, s) => new { r, s })
                     .Where(x => workOrderItems.Any(s => s.AnQid == x.s.AnWoexItemQid))
                     .GroupBy(x => new
                     {
