@@ -77,9 +77,8 @@ namespace LanreVex.WebApiDomain.Managers
                     AnTime = g.Sum(x => x.r.AnTime)
                 });
 
-            // Union is a set union, so a row from the second source equal in all four fields to a
-            // row from the first appears only once.
-            var done = firstExx.Union(secondExx);
+            // Concat keeps every row from both sources, including rows equal in all four fields.
+            var done = firstExx.Concat(secondExx);
 
             // Produces one row per assigned resource, so an operation with no resources yields no
             // rows. The registration count applies only to this resource. Done figures come from
