@@ -77,7 +77,7 @@ namespace LanreVex.WebApiDomain.Managers
             // Combines booked time from the work order item work rows and from the move item work
             // rows linked to the same item. Each row covers one item, ident and worker, so the
             // totals below add them up per item.
-            var done = ilosciWeWoExItemWork.Union(join);
+            var done = ilosciWeWoExItemWork.Concat(join);
 
             // Nullable plan columns are read with .Value. WoExOperRegCount also counts open
             // registrations only for this item's resource.
@@ -114,9 +114,9 @@ namespace LanreVex.WebApiDomain.Managers
                 WOExQId = x.AnWoexQid.Value,
                 Finished = x.AcFinished,
                 PlanTime = (decimal)x.AnPlanTime,
-                DoneTime = done.Where(p => p.AnWoexItemQid == x.AnWoexItemQid).Sum(p => p.AnNonBillable).Value,
+                DoneTime = done.Where(p => p.AnWoexItemQid == x.AnWoexItemQid).Sum(p => p.AnNonBillable) ?? 0,
                 PlanPcs = (decimal)x.AnPlanTime,
-                DonePcs = done.Where(p => p.AnWoexItemQid == x.AnWoexItemQid).Sum(p => p.AnBillable).Value,
+                DonePcs = done.Where(p => p.AnWoexItemQid == x.AnWoexItemQid).Sum(p => p.AnBillable) ?? 0,
                 Superior = x.AcSuperior,
                 Status = x.AnStatus,
                 StatusName = x.AcStatusName
