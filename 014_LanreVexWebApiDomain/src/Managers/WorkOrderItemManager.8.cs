@@ -134,12 +134,13 @@ namespace LanreVex.WebApiDomain.Managers
                 .GroupBy(x => new
                 {
                     x.ww.rr.r.AnMoveItemQid,
+                    x.ww.rr.s.AnWoexItemQid,
                     x.ww.rr.r.AcIdent,
                     x.ww.rr.r.AcWorker,
                 })
                 .Select(x => new THfWoexItemWork
                 {
-                    AnWoexItemQid = x.Key.AnMoveItemQid,
+                    AnWoexItemQid = x.Key.AnWoexItemQid,
                     AnSubNo = 0,
                     AcIdent = x.Key.AcIdent,
                     AcWorkTimeType = x.Min(x => x.ww.rr.s.AcType),
