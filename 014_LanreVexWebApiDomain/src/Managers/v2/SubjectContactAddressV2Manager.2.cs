@@ -42,7 +42,8 @@ namespace LanreVex.WebApiDomain.Managers.v2
             {
                 item.AcSubject = subjContact?.AcSubject;
                 item.AnNo = subjContact.AnNo;
-                var entity = DbEntitySet.Where(s => s.AnQid == item.AnQid).FirstOrDefault();
+                var entity = DbEntitySet.Where(s => s.AnQid == item.AnQid && s.AcSubject == subjContact.AcSubject
+                                                                          && s.AnNo == subjContact.AnNo).FirstOrDefault();
                 if (entity != null)
                 {
                     entity.AdTimeChg = DateTime.UtcNow;
