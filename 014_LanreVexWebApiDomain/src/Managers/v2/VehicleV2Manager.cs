@@ -58,15 +58,15 @@ public class VehicleV2Manager : BaseManager<THeFa>, IVehicleV2Manager
     }
     
     /// <summary>
-    /// Trims InventNum and CarRegNo in place on the passed model; CarRegNo is dereferenced without
-    /// a null check, so a null CarRegNo throws here before Required runs.
+    /// Trims InventNum and CarRegNo in place on the passed model; a null CarRegNo is left null
+    /// so that Required reports it.
     /// </summary>
     public IEnumerable<ValidationMessage> ValidateModel(VehicleV2 vehicle)
     {
         var validator = new ModelValidator(vehicle);
 
         vehicle.InventNum = vehicle.InventNum?.Trim();
-        vehicle.CarRegNo = vehicle.CarRegNo.Trim();
+        vehicle.CarRegNo = vehicle.CarRegNo?.Trim();
         
         validator.Required(nameof(vehicle.CarRegNo));
         validator.MinLength(nameof(vehicle.Name), 5);
