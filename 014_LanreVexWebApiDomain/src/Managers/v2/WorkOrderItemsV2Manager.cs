@@ -462,7 +462,7 @@ public class WorkOrderItemsV2Manager : BaseManager<THfWoexItem>, IWorkOrderItems
                 AnWoExItem = itemAdded,
                 AnQty1 = (double)request.Qty1,
                 AnQty2 = (double)request.Qty3,
-                AnPlanQty = (double)(request.Qty1 + request.Qty3 / planQty).Value,
+                AnPlanQty = (planQty != null && planQty > 0) ? (double)(request.Qty1 + request.Qty3 / planQty).Value : (double)request.Qty1,
                 AnExecutionPerc = executionPerc
             };
             Context.THfWoexItemResources.Add(dataRes);
