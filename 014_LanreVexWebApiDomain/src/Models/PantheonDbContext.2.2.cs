@@ -41,10 +41,10 @@ public partial class PantheonDbContext : DbContext
         {
             entity.ToTable("vHE_GLOutstandingItems");
             entity.HasKey(e => e.AcKey);
-            // EF Core keeps only the last HasKey call on an entity, so AnNo alone is the key that
-            // identifies and tracks rows of this view. Rows sharing an AnNo are treated as the
-            // same entity.
-            entity.HasKey(e => e.AnNo);
+            // EF Core keeps only the last HasKey call on an entity, so AcKey together with AnNo is
+            // the key that identifies and tracks rows of this view. Rows sharing both values are
+            // treated as the same entity.
+            entity.HasKey(e => new { e.AcKey, e.AnNo });
         });
 
         // AcSubject serves as the key. Each subject should appear once per result, or tracked
