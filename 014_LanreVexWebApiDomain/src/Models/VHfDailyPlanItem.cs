@@ -134,7 +134,7 @@ namespace LanreVex.WebApiDomain.Models
         /// The ForeignKey string names the key this navigation joins on; renaming either side
         /// breaks the mapping.
         /// </summary>
-        [ForeignKey("AnWOExItemQId")]
+        [ForeignKey("AnWoexItemQid")]
         public virtual THfWoexItem THfWoexItem { get; set; }
         /// <summary>
         /// Both this navigation and the next join through AcWokey, so they resolve from the same
