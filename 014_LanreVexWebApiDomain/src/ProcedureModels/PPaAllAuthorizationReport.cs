@@ -1,17 +1,17 @@
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
+using Microsoft.EntityFrameworkCore;
 
 namespace LanreVex.WebApiDomain.ProcedureModels
 {
+    [Keyless]
     public class PPaAllAuthorizationReport
     {
         /// <summary>
-        /// With tracking queries, EF Core returns rows that share an acFunction as a single
-        /// instance. A result with repeated functions at different levels would therefore collapse
-        /// to one object.
+        /// The type is keyless, so EF Core does not track its rows. A result with repeated
+        /// functions at different levels keeps one object per row.
         /// </summary>
-        [Key]
         [Column("acFunction")]
         public string AcFunction { get; set; }
 
