@@ -575,7 +575,7 @@ namespace FiscalizationLibrary.Helpers
             }
             catch (Exception exc)
             {
-                return exc.Message;
+                throw;
             }
         }
 
