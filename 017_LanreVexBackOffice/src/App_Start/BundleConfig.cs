@@ -112,12 +112,12 @@ namespace LanreVex.BackOffice.App_Start
             .Include("~/Scripts/jquery.bootgrid.js",
             "~/Scripts/Custom/bootgridConverters/bootgridConverters.js"));
 
-            bundles.Add(new Bundle("~/font-awesome/css", scriptTransformer)
+            bundles.Add(new Bundle("~/font-awesome/css", styleTransformer)
             .Include(
                 "~/Content/plugins/font-awesome/css/font-awesome.min.css"
             ));
 
-            bundles.Add(new Bundle("~/Content/plugins/dropzone/dropZoneStyles", scriptTransformer)
+            bundles.Add(new Bundle("~/Content/plugins/dropzone/dropZoneStyles", styleTransformer)
             .Include(
                 "~/Content/plugins/dropzone/basic.css",
                 "~/Content/plugins/dropzone/dropzone.css"
