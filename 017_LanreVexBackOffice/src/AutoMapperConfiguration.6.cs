@@ -21,7 +21,7 @@ namespace LanreVex.BackOffice
             {
                 // AdvancePaymentValue takes the first "B" link from the move's own links, then
                 // from the linked-move links, and is 0 when neither has one. IssuerLocation is
-                // empty when ThirdParty is null; otherwise each part is trimmed, or "/" when
+                // empty when Issuer is null; otherwise each part is trimmed, or "/" when
                 // empty, and joined with ", ". For example, address " Main 1 ", zip "2000" and no
                 // VAT give "Main 1, 2000, /". DiscountPercent is 0 when there is no issuer or no
                 // rebate.
@@ -32,7 +32,7 @@ namespace LanreVex.BackOffice
                     .ForMember(x => x.IssuerName, opt => opt.MapFrom(x => x.Issuer == null ? string.Empty : x.Issuer.Name))
                     .ForMember(x => x.DateVAT, opt => opt.MapFrom(x => x.DateVAT))
                     .ForMember(x => x.DiscountPercent, opt => opt.MapFrom(x => x.Issuer == null || !x.Issuer.Rabate.HasValue ? 0 : x.Issuer.Rabate.Value))
-                    .ForMember(x => x.IssuerLocation, opt => opt.MapFrom(x => x.ThirdParty != null ?
+                    .ForMember(x => x.IssuerLocation, opt => opt.MapFrom(x => x.Issuer != null ?
                         (!string.IsNullOrEmpty(x.Issuer.Address) ? x.Issuer.Address.Trim() : "/") + ", " +
                         (!string.IsNullOrEmpty(x.Issuer.ZipCode) ? x.Issuer.ZipCode.Trim() : "/") + ", " +
                         (!string.IsNullOrEmpty(x.Issuer.VAT) ? x.Issuer.VAT.Trim() : "/") : string.Empty))
