@@ -5,6 +5,7 @@ using System.Configuration;
 using System.Linq;
 using System.Security.Claims;
 using System.Security.Principal;
+using System.Threading.Tasks;
 using System.Web;
 using Microsoft.Owin.Security;
 
@@ -32,7 +33,7 @@ namespace LanreVex.BackOffice
         /// Logs in again with the new password and replaces the stored API token; if the login
         /// fails, the old token is left in place.
         /// </summary>
-        public static async void UpdatePasswordClaim(this HttpContextBase httpContext, IPrincipal user, IPantheonApiUserClient pantheonApiUserClient, string newPassword)
+        public static void UpdatePasswordClaim(this HttpContextBase httpContext, IPrincipal user, IPantheonApiUserClient pantheonApiUserClient, string newPassword)
         {
             AuthenticationRequest request = new AuthenticationRequest
             {
@@ -41,7 +42,7 @@ namespace LanreVex.BackOffice
                 Password = newPassword
             };
 
-            AuthenticationResult result = await pantheonApiUserClient.AuthenticateAsync(request);
+            AuthenticationResult result = Task.Run(() => pantheonApiUserClient.AuthenticateAsync(request)).GetAwaiter().GetResult();
 
             if (result.Success)
             {
