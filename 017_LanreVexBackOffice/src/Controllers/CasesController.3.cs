@@ -105,6 +105,7 @@ namespace LanreVex.BackOffice.Controllers
             return View("CreateDocument", model);
         }
 
+        [HttpPost]
         public async Task<JsonResult> DeleteDocument(int id)
         {
             var doc = await _pantheonApiCaseDocumentsClient.GetDocumentByQIdAsync(CurrentUser.PantheonWebApiToken, id);
@@ -133,7 +134,11 @@ namespace LanreVex.BackOffice.Controllers
         {
             if (!deleteParam)
             {
-                await _pantheonApiCaseDocumentsClient.DeleteParams(CurrentUser.PantheonWebApiToken, new DeleteDocumentsParam { Ids = ids, IsDeleted = true });
+                var softDeleted = await _pantheonApiCaseDocumentsClient.DeleteParams(CurrentUser.PantheonWebApiToken, new DeleteDocumentsParam { Ids = ids, IsDeleted = true });
+                if (!softDeleted)
+                {
+                    return Json(ids.Select(i => i + " - " + Localizer.Loc.DeleteDocumentPermissionMissing).ToList(), JsonRequestBehavior.DenyGet);
+                }
                 return Json(new List<string>(), JsonRequestBehavior.DenyGet);
             }
 

@@ -664,7 +664,11 @@ namespace LanreVex.BackOffice.Controllers
             {
                 if (_authInfo.CanDelete("SIFMNEMODOCS"))
                 {
-                    await _pantheonApiDocumentClient.DeleteParams(CurrentUser.PantheonWebApiToken, new DeleteDocumentsParam { Ids = ids, IsDeleted = true });
+                    var softDeleted = await _pantheonApiDocumentClient.DeleteParams(CurrentUser.PantheonWebApiToken, new DeleteDocumentsParam { Ids = ids, IsDeleted = true });
+                    if (!softDeleted)
+                    {
+                        return Json(ids.Select(i => i + " - " + Localizer.Loc.DeleteDocumentPermissionMissing).ToList());
+                    }
                     // An empty list means no failures. A caller without the right also gets an
                     // empty list.
                     return Json(new List<string>());
@@ -718,6 +722,7 @@ namespace LanreVex.BackOffice.Controllers
         /// Deletes one document by qId. Whether it is already in the trash decides both the right
         /// needed and the operation: move to trash, or remove permanently.
         /// </summary>
+        [HttpPost]
         public async Task<JsonResult> DeleteDocument(int id)
         {
             var doc = await _pantheonApiDocumentClient.GetDocumentByQIdAsync(CurrentUser.PantheonWebApiToken, id);
