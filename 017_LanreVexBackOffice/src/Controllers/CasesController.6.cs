@@ -212,7 +212,7 @@ namespace LanreVex.BackOffice.Controllers
                 CaseNumber = selectedTask?.CaseNumber
             };
 
-            var pantheonReceivers = await _pantheonApiSubjectClient.GetBuyersAsync(CurrentUser.PantheonWebApiToken, selectedTask.ReceiverName);
+            var pantheonReceivers = selectedTask != null ? await _pantheonApiSubjectClient.GetBuyersAsync(CurrentUser.PantheonWebApiToken, selectedTask.ReceiverName) : null;
             var receivers = Mapper.Map<List<SubjectTypeaheadViewModel>>(pantheonReceivers);
 
             // The discount is parsed with the invariant culture, so "12.5" reads as 12.5 whatever
@@ -246,9 +246,12 @@ namespace LanreVex.BackOffice.Controllers
                     {
                         var receiversFromPantheon = await _pantheonApiSubjectClient.GetSubjectsAsync(CurrentUser.PantheonWebApiToken, paCostDrvTmSubject.Subject);
                         var paSubject = receiversFromPantheon?.FirstOrDefault();
-                        paSubject.IsBuyer = "T";
+                        if (paSubject != null)
+                        {
+                            paSubject.IsBuyer = "T";
 
-                        await _pantheonApiSubjectClient.Update(CurrentUser.PantheonWebApiToken, paSubject);
+                            await _pantheonApiSubjectClient.Update(CurrentUser.PantheonWebApiToken, paSubject);
+                        }
 
                         // This repeats the search from above with the same receiver name, so the
                         // list is the same kind as before and now includes the subject that was
