@@ -63,10 +63,10 @@ namespace LanreVex.BackOffice.Controllers
                 }
                 else
                 {
-                    // devices is the same list object as allDevices, so this Add also extends
-                    // allDevices. The foreign register then passes the membership check below and
-                    // stays as docType.
-                    var devices = allDevices;
+                    // devices is a copy of allDevices, so this Add does not extend allDevices.
+                    // The foreign register then fails the membership check below and is dropped
+                    // as docType.
+                    var devices = new List<CashRegisterDevice>(allDevices);
                     var device = await _documentTypeClient.GetCashRegisterDeviceById(CurrentUser.PantheonWebApiToken, docType);
                     devices.Add(device);
 
@@ -271,7 +271,7 @@ namespace LanreVex.BackOffice.Controllers
                 CanceledLinkAcKeyLnk = (invoice != null && invoice.PaLinkAcKeyLnkMove != null && invoice.PaLinkAcKeyLnkMove.Any(a => a.Type == "MS") ?
                     Mapper.Map<List<LinkMoveMoveViewModel>>(invoice.PaLinkAcKeyLnkMove
                         .Where(a => a.Type == "MS")) : null),
-                CanceledLinkForPay = (invoice != null && invoice.PaLinkAcKeyMove != null && invoice.PaLinkAcKeyMove.Any(a => a.Type == "MS") ? invoice.PaLinkAcKeyMove.First().Value : invoice != null && invoice.PaLinkAcKeyLnkMove != null && invoice.PaLinkAcKeyLnkMove.Any(a => a.Type == "MS") ? invoice.PaLinkAcKeyLnkMove.First().Value : decimal.Zero),
+                CanceledLinkForPay = (invoice != null && invoice.PaLinkAcKeyMove != null && invoice.PaLinkAcKeyMove.Any(a => a.Type == "MS") ? invoice.PaLinkAcKeyMove.First(a => a.Type == "MS").Value : invoice != null && invoice.PaLinkAcKeyLnkMove != null && invoice.PaLinkAcKeyLnkMove.Any(a => a.Type == "MS") ? invoice.PaLinkAcKeyLnkMove.First(a => a.Type == "MS").Value : decimal.Zero),
                 MoveAdvancePayment = (invoice != null && invoice.MoveAdvancePayment != null ? Mapper.Map<List<LinkMoveMoveViewModel>>(invoice.MoveAdvancePayment) : null),
                 OrderConnections = (invoice != null && invoice.OrderConnections != null ? Mapper.Map<List<ConnectionViewModel>>(invoice.OrderConnections) : null),
                 DocMoveConnections = (invoice != null && invoice.DocMoveConnections != null ? Mapper.Map<List<ConnectionViewModel>>(invoice.DocMoveConnections) : null),
@@ -347,6 +347,7 @@ namespace LanreVex.BackOffice.Controllers
                 : null,
                 PreviewImage = invoice != null && invoice.LinkedDocuments != null
                     && invoice.LinkedDocuments.Any(a => a.Files != null && a.Files.Count > 0)
+                    && invoice.LinkedDocuments[0].Files != null
                     && invoice.LinkedDocuments[0].Files.Count() > 0
                     && invoice.LinkedDocuments[0].Files[0].ByteArray != null 
                     ? Convert.ToBase64String(invoice.LinkedDocuments[0].Files[0].ByteArray)
