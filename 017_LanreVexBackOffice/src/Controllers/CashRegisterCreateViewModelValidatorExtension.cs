@@ -84,11 +84,11 @@ namespace LanreVex.BackOffice.Controllers
                 }
                 else if (CurrentUser.Localization == Code.Intl)
                 {
-                    // The document number is checked, but the error is attached to the set-number
-                    // field.
+                    // The document number is checked, and the error is attached to the
+                    // document-number field.
                     if (string.IsNullOrWhiteSpace(viewModel.FiscSalesBookDocNo) || viewModel.FiscSalesBookDocNo.Length > 100)
                     {
-                        controller.ModelState.AddModelError(nameof(viewModel.FiscSalesBookSetNo), Localizer.Loc.FiscalSalesBookSetNumber + ": " + string.Format(Localizer.Loc.MaxLength, 100));
+                        controller.ModelState.AddModelError(nameof(viewModel.FiscSalesBookDocNo), Localizer.Loc.FiscalSalesBookDocumentNumber + ": " + string.Format(Localizer.Loc.MaxLength, 100));
                     }
                 }
             }
