@@ -58,13 +58,16 @@ namespace LanreVex.BackOffice.Controllers
 
 			companySettings.CertificateInfo = Mapper.Map<FiscalCertificateInfo>(await _pantheonApiCompanyDataClient.GetCertificateInfoAsync(CurrentUser.PantheonWebApiToken));
 
-            companySettings.FiscalGtin = company.FiscalGtin;
+            companySettings.FiscalGtin = company?.FiscalGtin;
 
 			companySettings.PasswordFields = await _pantheonApiCompanyDataClient.PasswordSysParamFields(CurrentUser.PantheonWebApiToken);
 
 			companySettings.MFAFields = await _pantheonApiCompanyDataClient.MFASysParamSysFields(CurrentUser.PantheonWebApiToken);
 
-            companySettings.MaxCashPayment = setParam2.AnMaxCashPayment;
+            if (setParam2 != null)
+            {
+                companySettings.MaxCashPayment = setParam2.AnMaxCashPayment;
+            }
 
 			companySettings.FiscStartCounter = sysParam.FiscStartCounter;
 			companySettings.FiscalMark1 = sysParam.FiscalMark1;
@@ -224,7 +227,7 @@ namespace LanreVex.BackOffice.Controllers
 						SenderName = companySettings.OutServerSenderName,
 						Server = companySettings.OutServer,
 						Service = companySettings.OutServerService,
-						Timeout = companySettings.OutServerTimeout,
+						Timeout = companySettings.OutServerTimeout * 1000,
 						UseEHLO = companySettings.OutServerUseEHLO,
 						UsePOP3Login = companySettings.OutServerUsePOP3Login,
 						UseSASL = companySettings.OutServerUseSASL,
