@@ -140,7 +140,7 @@ namespace LanreVex.BackOffice.Controllers
             if (ModelState.IsValid)
             {
                 var result = await _pantheonApiCustTariffClient.UpdateAsync(CurrentUser.PantheonWebApiToken, Mapper.Map<PaCustTariff>(data));
-                if (!string.IsNullOrEmpty(result.Accusttariff))
+                if (result != null && !string.IsNullOrEmpty(result.Accusttariff))
                 {
                     return Json(new { success = true, model = Mapper.Map<CustTariffViewModel>(result) });
                 }
