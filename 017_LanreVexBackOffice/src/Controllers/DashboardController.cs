@@ -33,13 +33,15 @@ namespace LanreVex.BackOffice.Controllers
         [SiteHelp(HelpId = "1000003840")]
         public async Task<ActionResult> Apolon(string acKey, int repetition = 0, int dashId = 0)
         {
-            var apolon = await dashboardService.GetApolonScenarioAsync(acKey);
+            // A key that matches no scenario gets an empty one, so the page shows an empty
+            // dashboard.
+            var apolon = await dashboardService.GetApolonScenarioAsync(acKey) ?? new ApolonScenario { Items = Enumerable.Empty<ApolonScenarioItem>() };
 
             // Repetition is set before the dashboard so that both use the same requested dashId.
             ApolonScenarioHelper.SetRepetition(apolon, dashId, repetition);
             ApolonScenarioHelper.SetDashboard(apolon, dashId);
 
-            // A null scenario yields id 0 here, but the next statement still assigns to it.
+            // An empty scenario yields id 0 here.
             int apolonDashId = apolon?.CurrentDash.Id ?? 0;
 
             // Without a resolved dashboard id the view gets an empty dashboard instead of loading
@@ -61,14 +63,14 @@ namespace LanreVex.BackOffice.Controllers
             var select2Dashboards =
                 Select2Helper.ToSelect2DropdownItems(dashboards, searchTerm, false);
 
-            return Json(select2Dashboards, JsonRequestBehavior.DenyGet);
+            return Json(select2Dashboards, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet]
         public async Task<JsonResult> PrepareData(string panelAcKey)
         {
             var response = await dashboardService.PrepareDataAsync(panelAcKey);
-            return Json(response, JsonRequestBehavior.DenyGet);
+            return Json(response, JsonRequestBehavior.AllowGet);
         }
 
         private async Task<ZDashboard> GetDashboardAsync(int dashId)

@@ -203,7 +203,7 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<JsonResult> CheckForTaxSetting(string type, string wayOfSale)
         {
             var isValid = await _taxClient.CheckForTaxSetting(CurrentUser.PantheonWebApiToken, type, wayOfSale);
-            return Json(isValid, JsonRequestBehavior.DenyGet);
+            return Json(isValid, JsonRequestBehavior.AllowGet);
         }
 
         /// <summary>

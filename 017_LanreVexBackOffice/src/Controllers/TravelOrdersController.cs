@@ -147,7 +147,7 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<JsonResult> GetDeleteStatus(string acKey)
         {
             TravelOrderDeleteResponse data = await GetDeleteStatusMessages(acKey);
-            return Json(data, JsonRequestBehavior.DenyGet);
+            return Json(data, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet]
@@ -164,7 +164,7 @@ namespace LanreVex.BackOffice.Controllers
                 statuses.Add(data);
             }
 
-            return Json(statuses, JsonRequestBehavior.DenyGet);
+            return Json(statuses, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet]
@@ -181,7 +181,7 @@ namespace LanreVex.BackOffice.Controllers
                 statuses.Add(data);
             }
 
-            return Json(statuses, JsonRequestBehavior.DenyGet);
+            return Json(statuses, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]

@@ -330,8 +330,7 @@ namespace LanreVex.BackOffice.Controllers
         {
             var result = await _pantheonApiUsersClient.GetMailData(CurrentUser.PantheonWebApiToken, service, forCompany);
 
-            // DenyGet on a GET action makes MVC refuse to return this JSON to GET requests.
-            return Json(result, JsonRequestBehavior.DenyGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost, OverrideAuthorization, Authorize]
@@ -347,7 +346,7 @@ namespace LanreVex.BackOffice.Controllers
         {
             var result = await _pantheonApiUsersClient.TestConnection(CurrentUser.PantheonWebApiToken, service, forCompany);
 
-            return Json(result, JsonRequestBehavior.DenyGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
         #endregion
 
