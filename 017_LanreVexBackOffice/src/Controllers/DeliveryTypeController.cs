@@ -12,6 +12,7 @@ namespace LanreVex.BackOffice.Controllers
     /// <summary>
     /// Controller class for DeliveryType operations.
     /// </summary>
+    [Authorize]
     [SiteHelp(HelpId = "1000004545")]
     public class DeliveryTypeController : Controller
     {
