@@ -94,9 +94,9 @@ namespace LanreVex.BackOffice.Controllers
             var request = DataTablesHelper.SetFilteringData(new PaMoveListRequest { DocType = device.DocType, Length = 10 }, Request);
             var moves = await _pantheonApiTheMoveClient.GetAsync(CurrentUser.PantheonWebApiToken, request);
 
-            // Any non-null move list for the device's document type adds a model error on the
+            // Any existing move for the device's document type adds a model error on the
             // company unit field, so ModelState becomes invalid and the unit change is not sent.
-            if (moves != null)
+            if (moves != null && moves.Items != null && moves.Items.Any())
             {
                 ModelState.AddModelError("DeviceCreateData.SelectedCompanyUnitId", Localizer.Loc.CompanyUnitCannotBeChanged);
             }
