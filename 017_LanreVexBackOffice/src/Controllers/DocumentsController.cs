@@ -231,7 +231,7 @@ namespace LanreVex.BackOffice.Controllers
                     {
                         // When a task was created the user goes straight to the edit page.
                         // Attachment errors and move links are not handled on this path.
-                        return RedirectToAction("Edit", "Documents", new { id = createResult.Id });
+                        return RedirectToAction("Edit", "Documents", new { qId = createResult.Id });
                     }
                     else 
                     {
@@ -257,7 +257,7 @@ namespace LanreVex.BackOffice.Controllers
                         }
                         else
                         {
-                            return RedirectToAction("Edit", new { id = createResult.Id });
+                            return RedirectToAction("Edit", new { qId = createResult.Id });
                         }
                     }
                 }
@@ -385,7 +385,7 @@ namespace LanreVex.BackOffice.Controllers
                         }
                         else
                         {
-                            return RedirectToAction("Edit", new { id = model.Id });
+                            return RedirectToAction("Edit", new { qId = model.Id });
                         }
                     }
                     else if (!result.IsSuccessStatusCode)
