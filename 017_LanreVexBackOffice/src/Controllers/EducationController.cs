@@ -270,9 +270,9 @@ namespace LanreVex.BackOffice.Controllers
             EducationData result = await _educationService.GetEducationAsync(qId);
             if (_authInfo.EducationDeleteOwnData(result.Education.Worker) || _authInfo.EducationDeleteOtherData(result.Education.Worker))
             {
-                return new { qId = qId, disableAction = false, showMsg = true };
+                return new { qId = qId, disableAction = false, showMsg = false };
             }
-            return new { qId = qId, msg = string.Format(Localizer.Loc.YouAreNotAllowedToDeleteEducation, result.Education.Type, result.Education.FuncKnow), showMsg = true, disableAction = false };
+            return new { qId = qId, msg = string.Format(Localizer.Loc.YouAreNotAllowedToDeleteEducation, result.Education.Type, result.Education.FuncKnow), showMsg = true, disableAction = true };
         }
 
         private async Task<object> GetCopyStatusMessages(int qId)
@@ -280,9 +280,9 @@ namespace LanreVex.BackOffice.Controllers
             EducationData result = await _educationService.GetEducationAsync(qId);
             if (_authInfo.EducationUpdateOwnData(result.Education.Worker) || _authInfo.EducationUpdateOtherData(result.Education.Worker))
             {
-                return new { qId = qId, disableAction = false, showMsg = true };
+                return new { qId = qId, disableAction = false, showMsg = false };
             }
-            return new { qId = qId, msg = string.Format(Localizer.Loc.YouAreNotAllowedToCopyEducation, result.Education.Type, result.Education.FuncKnow), showMsg = true, disableAction = false };
+            return new { qId = qId, msg = string.Format(Localizer.Loc.YouAreNotAllowedToCopyEducation, result.Education.Type, result.Education.FuncKnow), showMsg = true, disableAction = true };
         }
     }
 }
