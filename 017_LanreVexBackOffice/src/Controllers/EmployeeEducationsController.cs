@@ -92,11 +92,10 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPut]
         public async Task<ActionResult> EditEducationHistory(List<EmployeeEducation> educations)
         {
-            // Permission is checked only for the worker on the first entry, which assumes the
-            // whole list belongs to one employee. An empty list skips the check and goes straight
-            // to the service.
-            if (educations.FirstOrDefault() != null &&
-                !_authInfo.CanUpdateEducationAttainment(educations.FirstOrDefault().Worker))
+            // Permission is checked for the worker on every entry in the list. An empty list skips
+            // the check and goes straight to the service.
+            if (educations.Any(e => e != null &&
+                !_authInfo.CanUpdateEducationAttainment(e.Worker)))
             {
                 HttpContext.Response.StatusCode = (int)HttpStatusCode.Forbidden;
                 return new EmptyResult();
