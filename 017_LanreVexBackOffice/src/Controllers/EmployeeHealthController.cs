@@ -89,7 +89,9 @@ namespace LanreVex.BackOffice.Controllers
             // The worker comes from the first health entry, or else the first disability entry. If
             // both lists are empty, an empty worker code is checked.
             var emplId = model.EmployeeHealth.Count > 0 ? model.EmployeeHealth.FirstOrDefault().Worker : (model.EmployeeDisability.Count > 0 ? model.EmployeeDisability.FirstOrDefault().Worker : "");
-            if (!_authInfo.CanUpdateEmployeeHealthStatusDisability(emplId))
+            if (!_authInfo.CanUpdateEmployeeHealthStatusDisability(emplId)
+                || model.EmployeeHealth.Any(h => !_authInfo.CanUpdateEmployeeHealthStatusDisability(h.Worker))
+                || model.EmployeeDisability.Any(d => !_authInfo.CanUpdateEmployeeHealthStatusDisability(d.Worker)))
             {
                 // Permission failures come back as a normal JSON response with Status false and
                 // the PERMISSIONS marker, and the client must look for that marker.
