@@ -219,6 +219,13 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPost]
         public async Task<ActionResult> Edit(EmployeeCreateViewModel model, bool redirectToCreate = false)
         {
+            var permissionResult = CheckPermissions(model.Worker);
+
+            if (permissionResult != null)
+            {
+                return permissionResult;
+            }
+
             ViewBag.editMode = true;
 
             if(CurrentUser.LicenseType() == LicenseTypes.LicenseType.CM)
