@@ -29,7 +29,7 @@ namespace LanreVex.BackOffice.Controllers
 
         public async Task<ActionResult> Index(string id)
         {
-            if (string.IsNullOrEmpty(id))
+            if (string.IsNullOrEmpty(id) || IsOnlyOwnDataAccess())
                 id = _authInfo.WorkerCode();
 
             var evaluations = await _evaluationService.Get(id, "", "");
@@ -43,6 +43,9 @@ namespace LanreVex.BackOffice.Controllers
 
         public async Task<PartialViewResult> Evaluations(string worker = "", string dateFrom = "", string dateTo = "")
         {
+            if (IsOnlyOwnDataAccess())
+                worker = _authInfo.WorkerCode();
+
             var evaluations = await _evaluationService.Get(worker, dateFrom, dateTo);
             return PartialView("_Evaluations", evaluations);
         }
@@ -77,7 +80,7 @@ namespace LanreVex.BackOffice.Controllers
         }
 
         [HttpPost]
-        public async void Edit(PrsnEvaluation evalData)
+        public async Task Edit(PrsnEvaluation evalData)
         {
             await _evaluationService.Edit(evalData);
         }
