@@ -78,7 +78,7 @@ namespace LanreVex.BackOffice.Controllers
                 var result = await _pantheonApiTheFiscDeviceClient.UpdateAsync(CurrentUser.PantheonWebApiToken, Mapper.Map<PaFiscDevice>(model));
                 if (result != null)
                 {
-                    return Redirect("Index");
+                    return RedirectToAction("Index");
                 }
                 ModelState.AddModelError(string.Empty, Localizer.Loc.GeneralError);
             }
