@@ -132,6 +132,11 @@ namespace LanreVex.BackOffice.Controllers
                 validations.Add("Name", Localizer.Loc.FieldIsRequired);
             }
 
+            if (!string.IsNullOrWhiteSpace(fixedAsset.AmountAcqTxt) && !decimal.TryParse(fixedAsset.AmountAcqTxt, out _))
+            {
+                validations.Add("AmountAcqTxt", Localizer.Loc.InvalidValue);
+            }
+
             return validations;
         }
 
