@@ -428,7 +428,7 @@ namespace LanreVex.BackOffice.Controllers
             else
             {
                 // On failure the raw API response is returned so the client can read its message.
-                return Json(new { success = response.Status == "T", response = response });
+                return Json(new { success = response?.Status == "T", response = response });
             }
 
             
@@ -523,7 +523,7 @@ namespace LanreVex.BackOffice.Controllers
                 response.Error = Localizer.Loc.InventoryAlreadyConfirmed;
             }
             else if (move.DocTypeNavigation != null
-                && !string.IsNullOrEmpty(move.DocTypeNavigation.DocTypeRef != null ? move.DocTypeNavigation.DocTypeRef.Trim() : move.DocTypeNavigation.DocType)
+                && !string.IsNullOrEmpty(move.DocTypeNavigation.DocTypeRef != null ? move.DocTypeNavigation.DocTypeRef.Trim() : move.DocTypeNavigation.DocTypeRef)
                 && !string.IsNullOrEmpty(move.DocTypeNavigation.DocTypeWaste != null ? move.DocTypeNavigation.DocTypeWaste.Trim() : move.DocTypeNavigation.DocTypeWaste))
             {
                 // The API response replaces the empty one, so any error it carries is passed
@@ -548,6 +548,10 @@ namespace LanreVex.BackOffice.Controllers
         {
             // The id is the surplus or shortage document, not the stock count itself.
             var move = await _pantheonApiTheMoveClient.GetByIdAsync(CurrentUser.PantheonWebApiToken, id);
+            if (move == null)
+            {
+                return RedirectToAction("Index");
+            }
             
             var docTexts = await _pantheonApiDocTextClient.GetAsync(CurrentUser.PantheonWebApiToken);
             ViewBag.DocTexts = Mapper.Map<List<DocTextViewModel>>(docTexts);
@@ -607,8 +611,9 @@ namespace LanreVex.BackOffice.Controllers
                 model.DefaultDecimalPlacesQuantity = sysParam.DefaultDecimalPlacesQuantity;
                 model.IsVATObligee = sysParam.IsVATObligee;
                 
-                model.InventoryAcKey = inventory.AcKey;
-                model.InventoryAcKeyDisplay = InvoiceHelper.FormatAcKey(inventory.AcKey);
+                model.InventoryAcKey = inventory?.AcKey;
+                model.InventoryAcKeyDisplay = !string.IsNullOrEmpty(inventory?.AcKey) ?
+                    InvoiceHelper.FormatAcKey(inventory.AcKey) : string.Empty;
                 // Any type other than Excess is shown as Shortage, including a missing one.
                 model.InventoryType = inventoryType == InventoryType.Excess ? InventoryType.Excess : InventoryType.Shortage;
                 // The help page follows the requested type. An unknown type falls back to the
