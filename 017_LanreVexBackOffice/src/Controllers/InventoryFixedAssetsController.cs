@@ -173,7 +173,7 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<ActionResult> Status(int qid)
         {
             var status = await _inventoryFixedAssetsService.Status(qid);
-            return Json(new { status }, JsonRequestBehavior.DenyGet);
+            return Json(new { status }, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
