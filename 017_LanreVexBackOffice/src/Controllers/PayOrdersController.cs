@@ -251,7 +251,7 @@ namespace LanreVex.BackOffice.Controllers
             payOrder.TypeText = Localizer.Loc.PayOrderV;
             payOrder.IBANprefix = bankDatas?.FirstOrDefault()?.IbanPrefix;
             payOrder.SwiftCode = bankDatas?.FirstOrDefault()?.SwiftCode;
-            payOrder.SubjectSwiftCode = bankDatas?.LastOrDefault()?.SwiftCode;
+            payOrder.SubjectSwiftCode = subjectBank?.SwiftCode;
             payOrder.AcKeyView = !string.IsNullOrEmpty(payOrder.AcKey) ? InvoiceHelper.FormatAcKey(payOrder.AcKey) : payOrder.AcKey;
             payOrder.Debitor2 = $"{payOrder.Debitor2}, {payOrder.Debitor3}";
             payOrder.Creditor3 = $"{payOrder.Creditor2}, {payOrder.Creditor3}";
