@@ -165,10 +165,10 @@ namespace LanreVex.BackOffice.Controllers
                     CurrentUser.PantheonWebApiToken);
             ViewBag.MeasurementUnits = unitsForDropdown;
             
-            // Statuses are fetched for the first document type in the list, whichever type ends up
-            // preselected. A null or empty list passes a null type.
+            // Statuses are fetched for the selected document type, else for the first one in the
+            // list. A null or empty list passes a null type.
             List<PaDocTypeStatus> docStatus =
-                await _pantheonApiDocTypeStatusClient.GetAsync(CurrentUser.PantheonWebApiToken, docTypes?.FirstOrDefault()?.DocType); 
+                await _pantheonApiDocTypeStatusClient.GetAsync(CurrentUser.PantheonWebApiToken, !string.IsNullOrEmpty(selectedDocType) ? selectedDocType : docTypes?.FirstOrDefault()?.DocType); 
             List<PaDocTypeStatus> documentStatuses = Mapper.Map<List<PaDocTypeStatus>>(docStatus);
             ViewBag.DocumentStatuses = documentStatuses;
 

@@ -148,7 +148,7 @@ namespace LanreVex.BackOffice.Controllers
             ViewBag.MeasurementUnits = measurementUnits;
 
             var statuses = await _pantheonApiDocTypeStatusClient.GetAsync(CurrentUser.PantheonWebApiToken,
-                docTypes.FirstOrDefault()?.DocType);
+                !string.IsNullOrEmpty(selectedDocType) ? selectedDocType : docTypes.FirstOrDefault()?.DocType);
             var documentStatuses = Mapper.Map<List<PaDocTypeStatus>>(statuses);
             ViewBag.DocumentStatuses = documentStatuses;
 
