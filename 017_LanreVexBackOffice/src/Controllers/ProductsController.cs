@@ -570,7 +570,7 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<JsonResult> ProcessedProducts(string filePath)
         {
             string importDirectory = UserDirectoryHelper.ImportDirectory(CurrentUser.DatabaseLocalization.CodeToString(), CurrentUser.DomainName);
-            filePath = Path.Combine(importDirectory, filePath);
+            filePath = Path.Combine(importDirectory, Path.GetFileName(filePath));
             var processResponse = new ProductsExcelFileParseResponse();
             try
             {
@@ -605,6 +605,12 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPost]
         public async Task<JsonResult> ProcessProducts(List<ImportProduct> products)
         {
+            StatusResponse statusResponse = ValidateUpdatePermissions();
+            if (statusResponse != null)
+            {
+                return Json(statusResponse, JsonRequestBehavior.DenyGet);
+            }
+
             var processingResult = await _pantheonApiTheSetItemClient.ImportProducts(CurrentUser.PantheonWebApiToken, new ProductImportData { Products = products });
             if (processingResult.ProcessingSuccess)
             {
@@ -647,11 +653,11 @@ namespace LanreVex.BackOffice.Controllers
             StatusResponse statusResponse = ValidateDeletePermissions();
             if (statusResponse != null)
             {
-                return Json(statusResponse, JsonRequestBehavior.DenyGet);
+                return Json(statusResponse, JsonRequestBehavior.AllowGet);
             }
 
             var result = await _pantheonApiTheSetItemClient.DeleteCode(CurrentUser.PantheonWebApiToken, anQid);
-            return Json(result, JsonRequestBehavior.DenyGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
@@ -798,11 +804,11 @@ namespace LanreVex.BackOffice.Controllers
             StatusResponse statusResponse = ValidateDeletePermissions();
             if (statusResponse != null)
             {
-                return Json(statusResponse, JsonRequestBehavior.DenyGet);
+                return Json(statusResponse, JsonRequestBehavior.AllowGet);
             }
 
             StatusResponse result = await _productPriceItemsService.DeleteAsync(anQid, viewType);
-            return Json(result, JsonRequestBehavior.DenyGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
@@ -822,7 +828,7 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<JsonResult> GetSubjectIdentCode(string ident, string subjectId)
         {
             LookupItemResponse response = await _productPriceItemsService.GetSubjectIdentCodeAsync(ident, subjectId);
-            return Json(response, JsonRequestBehavior.DenyGet);
+            return Json(response, JsonRequestBehavior.AllowGet);
         }
 
         public async Task<JsonResult> GetFormulaList(string searchTerm = null)
@@ -897,7 +903,7 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<JsonResult> ProcessedProductContractPrices(string filePath)
         {
             string importDirectory = UserDirectoryHelper.ImportDirectory(CurrentUser.DatabaseLocalization.CodeToString(), CurrentUser.DomainName);
-            filePath = Path.Combine(importDirectory, filePath);
+            filePath = Path.Combine(importDirectory, Path.GetFileName(filePath));
             var processResponse = new ProductsContractPricesExcelFileParseResponse();
             try
             {
@@ -932,6 +938,12 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPost]
         public async Task<JsonResult> ProcessProductContractPrices(List<ImportProduct> products)
         {
+            StatusResponse statusResponse = ValidateUpdatePermissions();
+            if (statusResponse != null)
+            {
+                return Json(statusResponse, JsonRequestBehavior.DenyGet);
+            }
+
             var processingResult = await _pantheonApiTheSetItemClient.ImportProducts(CurrentUser.PantheonWebApiToken, new ProductImportData { Products = products });
             if (processingResult.ProcessingSuccess)
             {
@@ -1028,14 +1040,14 @@ namespace LanreVex.BackOffice.Controllers
         public async Task<JsonResult> SetItemHasStock(string ident)
         {
             var result = await _pantheonApiTheSetItemClient.HasStock(CurrentUser.PantheonWebApiToken, ident);
-            return Json(result, JsonRequestBehavior.DenyGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
 
         [HttpGet]
         public async Task<JsonResult> SerialNoStatusRecalc(string ident)
         {
             var result = await _pantheonApiTheSetItemClient.SerialNoStatusRecalc(CurrentUser.PantheonWebApiToken, ident);
-            return Json(result, JsonRequestBehavior.DenyGet);
+            return Json(result, JsonRequestBehavior.AllowGet);
         }
         #endregion
 
@@ -1045,11 +1057,11 @@ namespace LanreVex.BackOffice.Controllers
             StatusResponse statusResponse = ValidateDeletePermissions();
             if (statusResponse != null)
             {
-                return Json(statusResponse, JsonRequestBehavior.DenyGet);
+                return Json(statusResponse, JsonRequestBehavior.AllowGet);
             }
 
             var response = await _pantheonApiTheSetItemClient.DeleteSeparSaleCalc(CurrentUser.PantheonWebApiToken, anQid);
-            return Json(response, JsonRequestBehavior.DenyGet);
+            return Json(response, JsonRequestBehavior.AllowGet);
         }
 
         [HttpPost]
