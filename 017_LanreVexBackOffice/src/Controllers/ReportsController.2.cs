@@ -70,9 +70,10 @@ namespace LanreVex.BackOffice.Controllers
                 filter.Author == "PrometPre" ? Localizer.Loc.ReceivedBillsDetailed : Localizer.Loc.IssuedBillsDetailed, await _pantheonApiCompanyDataClient.GetCurrentCompanySettingsAsync(CurrentUser.PantheonWebApiToken));
             excel.AddCompanyData();
             excel.AddDateFromTo(filter.DateFrom, filter.DateTo);
-            // Column 3 is the Date column in both header layouts below. If columns are added
+            // The Date column is column 3 in the issued-bills layout below and column 2 in the
+            // received-bills one, whose empty first title is skipped. If columns are added
             // before it or reordered, this index has to move with it.
-            excel.AddCustomNumberFormat(3, Localizer.Loc.DateFormat);
+            excel.AddCustomNumberFormat(filter.Author == "PrometPre" ? 2 : 3, Localizer.Loc.DateFormat);
             excel.AddHeaders(new List<string> { filter.Author != "PrometPre" ? Localizer.Loc.FiscNumber : "", Localizer.Loc.Number, Localizer.Loc.Date, filter.Author != "PrometPre" ? Localizer.Loc.Buyer : Localizer.Loc.Supplier, Localizer.Loc.Ident,
                                             Localizer.Loc.Title, Localizer.Loc.Quantity, Localizer.Loc.MeasUnit, Localizer.Loc.ForPayment, Localizer.Loc.Discount,
                                             Localizer.Loc.RebatePercent, Localizer.Loc.VATPercent, Localizer.Loc.TotalTax });
@@ -266,10 +267,11 @@ namespace LanreVex.BackOffice.Controllers
 
         public async Task<FileResult> IssuedBillsByPaymentMethodExport(IssuedBillsByPaymentMethodFilterModel filter)
         {
-            // This export maps the whole filter through AutoMapper instead of building a request
-            // with TakeAll = true. Its row set therefore depends on the paging values the filter
-            // carries.
-            var bills = await _pantheonApiTheMoveClient.GetIssuedBillsByPaymentMethodAsync(CurrentUser.PantheonWebApiToken, AutoMapper.Mapper.Map<IssuedBillsByPaymentMethodRequest>(filter));
+            // This export maps the whole filter through AutoMapper and then sets TakeAll = true,
+            // so the paging values the filter carries do not limit the file.
+            var request = AutoMapper.Mapper.Map<IssuedBillsByPaymentMethodRequest>(filter);
+            request.TakeAll = true;
+            var bills = await _pantheonApiTheMoveClient.GetIssuedBillsByPaymentMethodAsync(CurrentUser.PantheonWebApiToken, request);
 
             var excel = new ExcelReport(_authInfo, Localizer.Loc.IssuedBillsByPaymentMethods, await _pantheonApiCompanyDataClient.GetCurrentCompanySettingsAsync(CurrentUser.PantheonWebApiToken));
             excel.AddCompanyData();
