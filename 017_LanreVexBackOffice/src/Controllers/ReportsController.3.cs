@@ -69,8 +69,8 @@ namespace LanreVex.BackOffice.Controllers
 
 		public async Task<JsonResult> IssuedBillsUnconfirmedGetAllIds(IssuedBillsFilterModel filter)
 		{
-			// Unlike the export, Author is not passed here, so the ids cover all authors in the
-			// date range.
+			// Like the export, Author is passed here, so the ids cover only the filtered author's
+			// bills in the date range.
 			var acKeys = await _pantheonApiTheMoveClient.GetFiscUnfiscalizedListAsync(CurrentUser.PantheonWebApiToken,
 					 new PaMoveListRequest
 					 {
@@ -79,7 +79,8 @@ namespace LanreVex.BackOffice.Controllers
 						 DateFrom = filter.DateFrom,
 						 DateTo = filter.DateTo,
 						 DocType = filter.DocType,
-						 TakeAll = true
+						 TakeAll = true,
+						 Author = filter.Author
 					 });
 			var ids = new List<string>();
 			// A null response or null item list gives an empty id array instead of an exception.

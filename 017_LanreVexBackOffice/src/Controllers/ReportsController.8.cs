@@ -201,8 +201,8 @@ namespace LanreVex.BackOffice.Controllers
                 DateFrom = filter.DateFrom,
                 DateTo = filter.DateTo,
                 DocType = filter.DocType,
-                TakeAll = true
-
+                TakeAll = true,
+                Author = filter.Author
             };
             var items = await _pantheonApiTheMoveClient.GetFiscalTipsOverview(CurrentUser.PantheonWebApiToken, filterModel);
             List<string> ids = new List<string>();
