@@ -126,7 +126,7 @@ namespace LanreVex.BackOffice.Controllers
                     }
                 }
 
-                return Json(Convert.ToBase64String(pdfBytes), JsonRequestBehavior.AllowGet);
+                return new JsonResult { Data = Convert.ToBase64String(pdfBytes), JsonRequestBehavior = JsonRequestBehavior.AllowGet, MaxJsonLength = int.MaxValue };
             }
 
             return Json(response, JsonRequestBehavior.AllowGet);
@@ -423,7 +423,7 @@ namespace LanreVex.BackOffice.Controllers
                 bytes.Add(Convert.FromBase64String(pdf));
             }
             var resultBytes = _travelOrdersReportService.GetMultiBytes(bytes);
-            return Json(Convert.ToBase64String(resultBytes), JsonRequestBehavior.DenyGet);
+            return new JsonResult { Data = Convert.ToBase64String(resultBytes), JsonRequestBehavior = JsonRequestBehavior.DenyGet, MaxJsonLength = int.MaxValue };
         }
 
         [HttpGet]

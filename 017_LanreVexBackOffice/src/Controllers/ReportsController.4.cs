@@ -180,7 +180,14 @@ namespace LanreVex.BackOffice.Controllers
                     Response.Headers.Add("Content-Disposition", $"inline; filename=StockCard_{DateTime.Now.ToString("dd_MM_yyyy")}.pdf");
                 }
 
-                return Json(Convert.ToBase64String(result.Stream), JsonRequestBehavior.AllowGet);
+                return new JsonResult()
+                {
+                    Data = Convert.ToBase64String(result.Stream),
+                    ContentType = "application/json",
+                    ContentEncoding = System.Text.Encoding.UTF8,
+                    JsonRequestBehavior = JsonRequestBehavior.AllowGet,
+                    MaxJsonLength = Int32.MaxValue
+                };
             }
 
             // When the service reports an error, the whole result object is returned, so the
