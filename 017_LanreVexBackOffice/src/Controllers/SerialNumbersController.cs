@@ -123,15 +123,14 @@ namespace LanreVex.BackOffice.Controllers
         }
 
         /// <summary>
-        /// This action deletes data yet is reached over GET, and its JSON result is allowed over
-        /// GET.
+        /// This action deletes data, so it is reached only over POST, like the other delete actions.
         /// </summary>
-        [HttpGet]
+        [HttpPost]
         public async Task<JsonResult> DeleteUnusedItemSerials(string acKey, int anNo, string type, string invoiceType)
         {
             var resut = await _pantheonApiSerialNoClient.DeleteUnusedItemSerials(CurrentUser.PantheonWebApiToken,acKey, anNo,type, invoiceType);
 
-            return Json(resut, JsonRequestBehavior.AllowGet);
+            return Json(resut);
         }
 
 
