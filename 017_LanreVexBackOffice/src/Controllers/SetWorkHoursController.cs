@@ -110,7 +110,7 @@ namespace LanreVex.BackOffice.Controllers
             TaHourWorkM result = await _setWorkHoursService.Save(model);
             return Json(result);
         }
-        [HttpGet]
+        [HttpPost]
         public async Task<JsonResult> DeleteWorkPlan(int anQid)
         {
             if (!_authInfo.CanDelete("HRSIFURADELOVNICAS"))
