@@ -105,7 +105,7 @@ public class PaymentMethodV2Controller:ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 
@@ -134,7 +134,7 @@ public class PaymentMethodV2Controller:ControllerBase
         }
         catch (Exception ex)
         {
-            return BadRequest(ex);
+            return BadRequest(ex.Message);
         }
     }
 
