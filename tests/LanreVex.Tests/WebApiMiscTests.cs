@@ -11,6 +11,7 @@ using LanreVex.WebApi.Contracts.v2.CompanySettingsV2;
 using LanreVex.WebApi.Contracts.v2.Email;
 using LanreVex.WebApi.Controllers;
 using LanreVex.WebApi.Controllers.Email;
+using LanreVex.WebApi.Controllers.v2;
 using LanreVex.WebApi.Controllers.v2.CompanySettingsV2;
 using LanreVex.WebApi.Controllers.v2.Documentation;
 using LanreVex.WebApi.Controllers.v2.InventoryFixedAssets;
@@ -155,6 +156,18 @@ namespace LanreVex.Tests
             };
 
             Assert.False(controller.Fill(1).Value.Success);
+        }
+
+        [Fact]
+        public void RemovingAnOrderThatTheCheckRefusesReportsNoSuccess()
+        {
+            var controller = new OrderV2Controller(Create<ITheOrderManager>((name, args) => null), null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null,
+                Create<IUnitOfWork>((name, args) => null), NullLogger<OrderV2Controller>.Instance, null, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.False(controller.Remove("O-1", null));
         }
     }
 }
