@@ -21,11 +21,13 @@ using LanreVex.WebApi.Services.v2.Implementations;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain;
 using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.Managers.v2;
 using LanreVex.WebApiDomain.Models;
 using LanreVex.WebApiDomain.Models.DocumentSystem;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.AspNetCore.Mvc.Infrastructure;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging.Abstractions;
@@ -168,6 +170,26 @@ namespace LanreVex.Tests
             };
 
             Assert.False(controller.Remove("O-1", null));
+        }
+
+        [Fact]
+        public void WorkOrderConfirmationsThatFailAnswerWithAnErrorStatus()
+        {
+            var down = new InvalidOperationException("down");
+            var receiving = new WorkOrdersV2Controller(Create<IWorkOrdersV2Manager>((name, args) => throw down), null, NullLogger<AuthenticationController>.Instance, Options.Create(new AppSettings()), null, null, null, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+            var items = new WorkOrderItemsV2Controller(Create<IWorkOrderItemsV2Manager>((name, args) => throw down), null, null, NullLogger<AuthenticationController>.Instance, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(receiving.ConfirmWOReceiving(new WoExReceivingConfirm()).Result).StatusCode);
+            Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOMaterialsIssue(new WoExMaterialsConfirm()).Result).StatusCode);
+            Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOOperationsWork(new WoExOperationsConfirm()).Result).StatusCode);
+            Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOOperationsWorkSE(new WoExOperationsConfirm()).Result).StatusCode);
+            Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOMaterialsIssuSE(new WoExMaterialsConfirm()).Result).StatusCode);
         }
     }
 }
