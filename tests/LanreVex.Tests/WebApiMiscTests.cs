@@ -191,5 +191,29 @@ namespace LanreVex.Tests
             Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOOperationsWorkSE(new WoExOperationsConfirm()).Result).StatusCode);
             Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOMaterialsIssuSE(new WoExMaterialsConfirm()).Result).StatusCode);
         }
+
+        [Fact]
+        public void UpdatingASubjectStopsWhenItIsUnknownAndWritesItsEMailOnce()
+        {
+            var emails = new List<THeSetSubjContactAddress>();
+            SubjectV2Controller Controller(bool known) => new SubjectV2Controller(null, NullLogger<AuthenticationController>.Instance, Create<ITHeSetSubjRemarkManager>((name, args) => null),
+                Create<ISubjectManager>((name, args) => known ? new VHeSetSubj() : null), Create<IUnitOfWork>((name, args) => null), Create<AutoMapper.IMapper>((name, args) => new THeSetSubj()),
+                Create<ITheSubjectManager>((name, args) => "S1"),
+                Create<ISubjectContactAddressManager>((name, args) => { if (name == "Create") emails.Add((THeSetSubjContactAddress)args[0]); return new THeSetSubjContactAddress[0].AsQueryable(); }),
+                Create<ISubjectContactManager>((name, args) => new THeSetSubjContact[0].AsQueryable()), Create<ITHeSetSubjBankManager>((name, args) => new THeSetSubjBank[0].AsQueryable()),
+                Create<ITHeSetSubjBcManager>((name, args) => new THeSetSubjBc[0].AsQueryable()), null, null, Options.Create(new AppSettings()), null, Create<IPostManager>((name, args) => null), null, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+            var subject = new Subject { Id = "S1", Email = "a@example.com" };
+
+            var unknown = Controller(false).Update(subject);
+            Assert.Equal((true, null), (unknown.ShowError, unknown.Saving));
+            Assert.Empty(emails);
+
+            var known = Controller(true).Update(subject);
+            Assert.Equal((false, "SLC"), (known.ShowError, known.Saving));
+            Assert.Single(emails);
+        }
     }
 }
