@@ -1,0 +1,37 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using LanreVex.WebApi;
+using LanreVex.WebApi.Services.Implementations;
+using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApiDomain.MasterManagers.Interfaces;
+using LanreVex.WebApiDomain.Models;
+using Microsoft.Extensions.Options;
+using Xunit;
+
+namespace LanreVex.Tests
+{
+    public class WebApiServicesTests
+    {
+        private static T Create<T>(Func<string, object[], object> answer)
+        {
+            var fake = DispatchProxy.Create<T, WebApiMiscTests.Fake>();
+            ((WebApiMiscTests.Fake)(object)fake).Answer = answer;
+            return fake;
+        }
+
+        [Fact]
+        public void AnActiveUserWithoutAContactRecordGetsTheNoContactDataAnswer()
+        {
+            var users = Create<ISysUserManager>((name, args) => new[] { new VPaSysUsersSelect { AcUserId = "ana", AnUserId = 7, AcActive = "T" } }.AsQueryable());
+            var service = new MFAService(Options.Create(new AppSettings()), users, null, Create<ITHeSetSubjContactManager>((name, args) => null), null, null);
+
+            var data = service.GetMfaUserData(7);
+
+            Assert.Equal((false, "NO_MFA_CONTACT_DATA"), (data.IsSuccess, data.Message));
+        }
+    }
+}
