@@ -33,5 +33,19 @@ namespace LanreVex.Tests
 
             Assert.Equal((false, "NO_MFA_CONTACT_DATA"), (data.IsSuccess, data.Message));
         }
+
+        [Fact]
+        public void AnEntryWithoutACalendarKeepsItsOwnItemWhenItsIdIsAnotherEntrysCalendarId()
+        {
+            var service = new CostSheetService(null,
+                Create<ISetItemManager>((name, args) => new[] { new THeSetItem { AnQid = 2, AcIdent = "SRV", AcName = "Service" } }.AsQueryable()),
+                Create<ICalendarLinkManager>((name, args) => new Dictionary<int, CalendarLinkedItemInfo> { [5] = new CalendarLinkedItemInfo { ItemQId = 1, ItemIdent = "CAL", ItemName = "Calendar" } }),
+                null, null, null, null);
+            var entries = new List<THeChronos> { new THeChronos { AnId = 1, AnCalendarQId = 5 }, new THeChronos { AnId = 5, AcDescr = "SRV" } };
+
+            var linked = service.GetLinkedItemsForEntries(entries);
+
+            Assert.Equal(new[] { "CAL", "SRV" }, entries.Select(e => linked[service.GetLinkedItemKey(e)].ItemIdent));
+        }
     }
 }
