@@ -47,5 +47,34 @@ namespace LanreVex.Tests
 
             Assert.Equal(new[] { "CAL", "SRV" }, entries.Select(e => linked[service.GetLinkedItemKey(e)].ItemIdent));
         }
+
+        [Fact]
+        public void AnImportedPriceWithADecimalCommaIsNotReadAsThousands()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(path)))
+            {
+                var sheet = package.Workbook.Worksheets.Add("Sheet1");
+                sheet.Cells["A1"].Value = "Ident";
+                sheet.Cells["A2"].Value = "P1";
+                sheet.Cells["H2"].Value = "1,5";
+                package.Save();
+            }
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+            try
+            {
+                var read = typeof(AppSettings).Assembly.GetType("LanreVex.WebApi.Helpers.ExcelProductsHelper")
+                    .GetMethod("GetImportProductsDataFromExcelFile").Invoke(null, new object[] { path });
+                var product = Assert.Single(((System.Collections.IEnumerable)read).Cast<object>());
+
+                Assert.Equal(1.5, (double)product.GetType().GetProperty("AnRtprice").GetValue(product));
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
+                File.Delete(path);
+            }
+        }
     }
 }
