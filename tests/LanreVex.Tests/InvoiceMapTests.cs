@@ -25,5 +25,15 @@ namespace LanreVex.Tests
             Assert.Equal((7, "P", "12,15", "Main", 12.5m, "O-1"), (invoice.Qid, invoice.Status, invoice.StatementId, invoice.Warehouse, invoice.TotalAmountWithTax, invoice.OrderNumber));
             Assert.Equal("2600000000001", Assert.Single(invoice.PaLinkAcKeyMove).AcLinkKey);
         }
+
+        [Fact]
+        public void TheStoredRtfNoteOfAnOrderMapsToItsText()
+        {
+            var mapper = new MapperConfiguration(c => c.AddProfile(new AutoMapperConfiguration())).CreateMapper();
+
+            var order = mapper.Map<PaOrder>(new VHeOrder { AcKey = "2600000000002", AcNote = @"{\rtf1\ansi Deliver before noon.}" });
+
+            Assert.Equal("Deliver before noon.", order.Note);
+        }
     }
 }
