@@ -1,0 +1,55 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using LanreVex.WebApi.Contracts;
+using LanreVex.WebApi.Services.Implementations.v2;
+using LanreVex.WebApi.Services.v2.Implementations;
+using LanreVex.WebApiDomain.Managers.Interfaces;
+using LanreVex.WebApiDomain.Models;
+using Xunit;
+
+namespace LanreVex.Tests
+{
+    public class EmployeeServicesTests
+    {
+        private static object Of(Type type, Dictionary<string, Func<object[], object>> answers = null)
+        {
+            // WebApiMiscTests' fake, answering a call by its method's name.
+            var fake = typeof(DispatchProxy).GetMethods().Single(m => m.Name == "Create" && m.IsGenericMethod).MakeGenericMethod(type, typeof(WebApiMiscTests.Fake)).Invoke(null, null);
+            ((WebApiMiscTests.Fake)fake).Answer = (name, args) => answers != null && answers.TryGetValue(name, out var answer) ? answer(args) : null;
+            return fake;
+        }
+
+        // The service takes the fakes given for its parameters' types and a fake of every other interface.
+        private static T Service<T>(params object[] given)
+        {
+            var constructor = typeof(T).GetConstructors().Single();
+            return (T)constructor.Invoke(constructor.GetParameters().Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType) ?? Of(p.ParameterType)).ToArray());
+        }
+
+        [Fact]
+        public void EditingAManualRecordOfAnotherDayDeletesOnlyTheRecordsItOverlaps()
+        {
+            var stored = new[]
+            {
+                new FHrCalendarOverlapCheck202 { AnQId = 1, AdDateStart = DateTime.Today, AdDateEnd = DateTime.Today.AddDays(1).AddSeconds(-1) },
+                new FHrCalendarOverlapCheck202 { AnQId = 2, AdDateStart = DateTime.Today.AddDays(-3).AddHours(9), AdDateEnd = DateTime.Today.AddDays(-3).AddHours(12) }
+            };
+            var deleted = new List<int>();
+            var calendar = (ITPACalendarManager)Of(typeof(ITPACalendarManager), new Dictionary<string, Func<object[], object>>
+            {
+                ["GetCalendarOverlapCheck"] = a => stored.Where(r => r.AdDateStart <= (DateTime?)a[3] && r.AdDateEnd >= (DateTime?)a[2]).AsQueryable(),
+                ["Delete"] = a => { deleted.Add((int)a[0]); return null; }
+            });
+            var persons = (IThrPrsnManager)Of(typeof(IThrPrsnManager), new Dictionary<string, Func<object[], object>> { ["GetWorkerCodeByUserId"] = a => "W1" });
+
+            Service<TimeRecordsV2Service>(calendar, persons).EditRecord(new TimeRecord
+            {
+                AnQId = 5, SaveManualRecord = true, DateStart = DateTime.Today.AddDays(-3).AddHours(8), DateEnd = DateTime.Today.AddDays(-3).AddHours(10)
+            }, 7);
+
+            Assert.Equal(new[] { 2 }, deleted);
+        }
+    }
+}
