@@ -51,5 +51,32 @@ namespace LanreVex.Tests
 
             Assert.Equal(new[] { 2 }, deleted);
         }
+
+        [Fact]
+        public void AnAutomaticVacationCalculationWithoutChosenEmployeesKeepsToTheChosenDepartments()
+        {
+            var calculated = new List<string[]>();
+            var service = Service<CalculateVacationV2Service>(
+                Of(typeof(IvhrPrsnCalendarAuthoManager), new Dictionary<string, Func<object[], object>>
+                {
+                    ["GetWorkersForVacation"] = a => new[] { new VHrPrsnCalendarAutho { AcWorker = "W1", AcDept = "D1" }, new VHrPrsnCalendarAutho { AcWorker = "W2", AcDept = "D2" } }
+                }),
+                Of(typeof(ITPaSysParamSysManager), new Dictionary<string, Func<object[], object>> { ["Get"] = a => new[] { new TPaSysParamSys { AcLocalization = "SI" } }.AsQueryable() }),
+                Of(typeof(IThrPrsnManager), new Dictionary<string, Func<object[], object>> { ["GetById"] = a => new[] { new THrPrsn { AcWorker = (string)a[0] } }.AsQueryable() }),
+                Of(typeof(ITHrPrsnVacationManager), new Dictionary<string, Func<object[], object>>
+                {
+                    ["CalculateAutomatic"] = a => { calculated.Add(((IEnumerable<string>)a[0]).ToArray()); return new List<string>(); }
+                }));
+
+            foreach (var employees in new[] { new List<string>(), new List<string> { "" } })
+            {
+                service.CalculateVacation(new VacationCreateRequest
+                {
+                    VacationInfo = new VacationInfo { CalculationType = "A", Employees = employees, Departments = new List<string> { "D1" }, CanUpdateOthers = true }
+                }, 7);
+            }
+
+            Assert.Equal(new[] { new[] { "W1" }, new[] { "W1" } }, calculated);
+        }
     }
 }
