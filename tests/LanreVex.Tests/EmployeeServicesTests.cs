@@ -78,5 +78,22 @@ namespace LanreVex.Tests
 
             Assert.Equal(new[] { new[] { "W1" }, new[] { "W1" } }, calculated);
         }
+
+        [Fact]
+        public void SavingAWorkersExperiencesCalculatesTheirLengthOfService()
+        {
+            var calculatedFor = new List<string>();
+            var records = (ITHrPrsnEmplRecManager)Of(typeof(ITHrPrsnEmplRecManager), new Dictionary<string, Func<object[], object>>
+            {
+                ["GetAllByWorker"] = a => new THrPrsnEmplRec[0].AsQueryable(),
+                ["GetByWorkerAndId"] = a => new THrPrsnEmplRec[0].AsQueryable(),
+                ["Add"] = a => new THrPrsnEmplRec { AcWorker = "W1", AnId = 1 },
+                ["LOSCalculations"] = a => { calculatedFor.Add(((THrPrsnEmplRec)a[0]).AcWorker); return null; }
+            });
+
+            Service<WorkBookV2Service>(records).SaveWorkerExperiences(new List<EmployeeWorkExperience> { new EmployeeWorkExperience { Worker = "W1", Begin = new DateTime(2020, 1, 1) } });
+
+            Assert.Equal(new[] { "W1" }, calculatedFor);
+        }
     }
 }
