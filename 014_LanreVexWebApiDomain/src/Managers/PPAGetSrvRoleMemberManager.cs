@@ -55,7 +55,7 @@ namespace LanreVex.WebApiDomain.Managers
                     }
                     command.ExecuteNonQuery();
                     // Only "T" counts as membership; any other value or DBNull yields false.
-                    if ((string)returnValue.Value == "T")
+                    if ((returnValue.Value as string) == "T")
                     {
                         return true;
                     }
