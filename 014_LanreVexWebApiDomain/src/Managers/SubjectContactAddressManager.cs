@@ -184,9 +184,9 @@ namespace LanreVex.WebApiDomain.Managers
                 item.AcSubject = subjContact?.AcSubject;
                 item.AnNo = subjContact.AnNo;
 
-                // Items with a nonzero AnQid that has no stored row are neither updated nor
-                // created.
-                var existingContact = DbEntitySet.Where(s => s.AnQid == item.AnQid).FirstOrDefault();
+                // Items with a nonzero AnQid that has no stored row of this subject and user are
+                // neither updated nor created.
+                var existingContact = DbEntitySet.Where(s => s.AnQid == item.AnQid && s.AcSubject == subjContact.AcSubject && s.AnNo == subjContact.AnNo).FirstOrDefault();
 
                 if (existingContact != null)
                 {

@@ -112,7 +112,7 @@ namespace LanreVex.WebApiDomain.Managers
                 // carried.
                 item.AcSubject = subjContact?.AcSubject;
                 item.AnNo = subjContact.AnNo;
-                var cwi = DbEntitySet.Where(s => s.AnQid == item.AnQid).FirstOrDefault();
+                var cwi = DbEntitySet.Where(s => s.AnQid == item.AnQid && s.AcSubject == subjContact.AcSubject && s.AnNo == subjContact.AnNo).FirstOrDefault();
                 if (cwi != null)
                 {
                     cwi.AdTimeChg = DateTime.UtcNow;

@@ -55,9 +55,9 @@ namespace LanreVex.WebApiDomain.Managers.v2
                 item.AcSubject = subjContact?.AcSubject;
                 item.AnNo = subjContact.AnNo;
 
-                // Incoming items that match a stored row copy their type, phone and note onto that
-                // row.
-                var current = DbEntitySet.Where(s => s.AnQid == item.AnQid).FirstOrDefault();
+                // Incoming items that match a stored row of this subject and number copy their
+                // type, phone and note onto that row.
+                var current = DbEntitySet.Where(s => s.AnQid == item.AnQid && s.AcSubject == subjContact.AcSubject && s.AnNo == subjContact.AnNo).FirstOrDefault();
                 if (current != null)
                 {
                     current.AdTimeChg = DateTime.UtcNow;
