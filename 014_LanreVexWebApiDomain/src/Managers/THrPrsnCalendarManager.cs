@@ -164,7 +164,7 @@ namespace LanreVex.WebApiDomain.Managers
 
                 if (model.TimeEnd > model.TimeStart)
                 {
-                    var endNow = (model.DateStart ?? date).Date;
+                    var endNow = date;
 
                     entity.ADDATEEND = new DateTime(endNow.Year, endNow.Month, endNow.Day,
                         model.TimeEnd.Hours, model.TimeEnd.Minutes, model.TimeEnd.Seconds);

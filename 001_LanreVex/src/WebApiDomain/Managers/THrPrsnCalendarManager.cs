@@ -113,7 +113,7 @@ namespace LanreVex.WebApiDomain.Managers
                 var start = entity.ADDATESTART.Value;
                 entity.ADDATESTART = new DateTime(start.Year, start.Month, start.Day, model.TimeStart.Hours, model.TimeStart.Minutes, model.TimeStart.Seconds);
                 if (model.TimeEnd > model.TimeStart)
-                    entity.ADDATEEND = new DateTime((model.DateStart ?? start).Year, (model.DateStart ?? start).Month, (model.DateStart ?? start).Day, model.TimeEnd.Hours, model.TimeEnd.Minutes, model.TimeEnd.Seconds);
+                    entity.ADDATEEND = new DateTime(start.Year, start.Month, start.Day, model.TimeEnd.Hours, model.TimeEnd.Minutes, model.TimeEnd.Seconds);
                 entity.ACTYPE2 = model.Type;
                 entity.ACDEPT = model.Department;
                 entity.acNote = model.Note;
