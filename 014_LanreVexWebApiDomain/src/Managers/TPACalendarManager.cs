@@ -54,9 +54,9 @@ namespace LanreVex.WebApiDomain.Managers
             return items
                 .PlannedTimeRecords
                 .Where(q => (string.IsNullOrEmpty(request.Keywords)
-                    || q.AcCalendarDept.StartsWith(request.Keywords)
+                    || (q.AcWorkerDept != null && q.AcWorkerDept.StartsWith(request.Keywords))
                     || q.AcTypeName.Contains(request.Keywords))
-                    && (request.Departments == null || request.Departments.Count() == 0 || request.Departments.Contains(q.AcCalendarDept))
+                    && (request.Departments == null || request.Departments.Count() == 0 || request.Departments.Contains(q.AcWorkerDept))
                     && (request.CostDrivers == null || request.CostDrivers.Count() == 0 || request.CostDrivers.Contains(q.AcCostDrv))
                     && (request.WorkObligations == null || request.WorkObligations.Count() == 0 || request.WorkObligations.Contains(q.AcTypeCode)))
                 .OrderByDescending(s => s.AdDateStart)
