@@ -1,5 +1,7 @@
 using System;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Helpers.MetaDataCriteriaHelper;
+using LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
 using Xunit;
@@ -42,6 +44,19 @@ namespace LanreVex.Tests
             Assert.Equal(new DateTime(1985, 6, 15), manager.GetUinInfo("1506985500007").Birthday);
             Assert.True(manager.GetUinInfo("1506985500040").IsValidUin);
             Assert.False(manager.GetUinInfo("3102985500019").IsValidUin);
+        }
+
+        [Fact]
+        public void ANullCheckCriterionHasNoParameterAndALikeStartCriterionUsesLike()
+        {
+            var parser = new CriteriaParser("SELECT A, B FROM T").Parse();
+            parser.Expression.Where(new CriteriaParam("A", CriteriaOperator.IS_NULL, null));
+            parser.Expression.Where(new CriteriaParam("B", CriteriaOperator.LIKE_START, "x"));
+
+            var sql = parser.RebuildSql();
+            Assert.DoesNotContain("@A", sql);
+            Assert.Contains("A IS NULL", sql);
+            Assert.Contains("B LIKE @B", sql);
         }
     }
 }
