@@ -1,5 +1,7 @@
 using System;
+using System.Linq;
 using LanreVex.WebApi.Contracts;
+using LanreVex.WebApiDomain.Extensions.Entities;
 using LanreVex.WebApiDomain.Helpers.MetaDataCriteriaHelper;
 using LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper;
 using LanreVex.WebApiDomain.Managers;
@@ -57,6 +59,15 @@ namespace LanreVex.Tests
             Assert.DoesNotContain("@A", sql);
             Assert.Contains("A IS NULL", sql);
             Assert.Contains("B LIKE @B", sql);
+        }
+
+        [Fact]
+        public void ActualAndPlannedTimeRecordsShowTheEntryTypeColourAlike()
+        {
+            var rows = new[] { new TimeRecordQuery { anColorBack = 0x00996633 } };
+
+            Assert.Equal("#336699", rows.ToResponseModels().Single().BackgroundColor);
+            Assert.Equal("#336699", rows.ToPlannedResponseModels().Single().BackgroundColor);
         }
     }
 }
