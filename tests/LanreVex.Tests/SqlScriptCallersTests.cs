@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
@@ -64,6 +65,15 @@ namespace LanreVex.Tests
             var record = new LanreVex.WebApi.Contracts.TimeRecord { Worker = "0001", Type = "BOL", AnQId = 5 };
 
             Assert.Throws<SqlException>(() => new TPACalendarManager(context).UpdateAbsence(record));
+        }
+
+        [Fact]
+        public void AFixedAssetImportThatCannotRunReportsAnError()
+        {
+            using var context = Context();
+            var count = new THeFacount { AcKey = "K", AcType = "O" };
+
+            Assert.NotNull(new THeFacountManager(context).BasicImport(count, new List<string>(), new List<string>(), new List<string>()));
         }
     }
 }
