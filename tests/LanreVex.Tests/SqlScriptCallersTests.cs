@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
@@ -74,6 +75,13 @@ namespace LanreVex.Tests
             var count = new THeFacount { AcKey = "K", AcType = "O" };
 
             Assert.NotNull(new THeFacountManager(context).BasicImport(count, new List<string>(), new List<string>(), new List<string>()));
+        }
+
+        [Fact]
+        public void AClassificationLookupWithoutASearchGetsAsFarAsTheConnection()
+        {
+            using var context = Context();
+            Assert.Throws<SqlException>(() => new ClassificationManager(context).Lookup(null).ToList());
         }
     }
 }
