@@ -56,12 +56,13 @@ namespace LanreVex.WebApiDomain.Managers
                 && (data.WorkingStatuses == null || data.WorkingStatuses.Contains(x.AcActive))
                 );
 
-            // TotalItems is counted before Filter, Sort and Paginate are applied, so it reflects
-            // the keyword and list filters only.
+            // TotalItems is counted after Filter and before Sort and Paginate are applied, so it
+            // reflects every filter.
+            var filtered = q.Filter(data);
             return new PagedResult<THrPrsn>
             {
-                TotalItems = q.Count(),
-                Items = q.Filter(data).Sort(data).Paginate(data)
+                TotalItems = filtered.Count(),
+                Items = filtered.Sort(data).Paginate(data)
             };
         }
 
@@ -596,7 +597,7 @@ namespace LanreVex.WebApiDomain.Managers
             }
 
             // The birth date GetBirthday reads from the number must exist.
-            if (!DateTime.TryParseExact(uin.Substring(0, 4) + (1000 + int.Parse(uin.Substring(4, 3))), "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
+            if (!DateTime.TryParseExact(uin.Substring(0, 4) + ((uin[4] == '0' ? 2000 : 1000) + int.Parse(uin.Substring(4, 3))), "ddMMyyyy", CultureInfo.InvariantCulture, DateTimeStyles.None, out _))
             {
                 return false;
             }
@@ -621,10 +622,10 @@ namespace LanreVex.WebApiDomain.Managers
         {
             int day = int.Parse(uin.Substring(0, 2));
             int month = int.Parse(uin.Substring(2, 2));
-            // Only three year digits are stored, and the thousands digit is fixed at 1, so
-            // "1234567..." gives day 12, month 34 and year 1567. Month or day values out of range
-            // are rejected earlier by IsValidUin.
-            int year = 1000 + int.Parse(uin.Substring(4, 3));
+            // Only three year digits are stored; a leading 0 means the 2000s and any other digit
+            // the 1000s, so "1234567..." gives day 12, month 34 and year 1567. Month or day values
+            // out of range are rejected earlier by IsValidUin.
+            int year = (uin[4] == '0' ? 2000 : 1000) + int.Parse(uin.Substring(4, 3));
 
             return new DateTime(year, month, day);
         }

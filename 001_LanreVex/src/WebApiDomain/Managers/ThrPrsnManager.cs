@@ -64,11 +64,12 @@ namespace LanreVex.WebApiDomain.Managers
                     (data.Departments == null || data.Departments.Contains(x.AcDept)) &&
                     (data.WorkingStatuses == null || data.WorkingStatuses.Contains(x.AcActive)));
 
-            // TotalItems counts the filtered set before Filter, Sort and Paginate are applied.
+            // TotalItems counts the filtered set after Filter and before Sort and Paginate are applied.
+            var filtered = items.Filter(data);
             return new PagedResult<THrPrsn>()
             {
-                TotalItems = items.Count(),
-                Items = items.Filter(data).Sort(data).Paginate(data)
+                TotalItems = filtered.Count(),
+                Items = filtered.Sort(data).Paginate(data)
             };
         }
 
