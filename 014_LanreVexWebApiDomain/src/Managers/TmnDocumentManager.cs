@@ -110,7 +110,7 @@ namespace LanreVex.WebApiDomain.Managers
 
             return Context
                 .TMnDocument
-                .Where(x => documentsFromMetaData.Contains(x.AnQid) || x.LinkMnemoAny.Any(c => (c.AnDocumentQid == x.AnQid && c.AcClassName == "TSifStrN" && (data.CaseNumber == null || c.AcKey == data.CaseNumber)))
+                .Where(x => (documentsFromMetaData.Contains(x.AnQid) || x.LinkMnemoAny.Any(c => (c.AnDocumentQid == x.AnQid && c.AcClassName == "TSifStrN" && (data.CaseNumber == null || c.AcKey == data.CaseNumber))))
                     && x.AcDeleted == "F"
                     && (data.SubjectId == null || data.SubjectId.Contains(x.AcSubjectNavigation.AcName2))
                     && (data.Users == null || data.Users.Contains(x.AnClerkUser.AnUserId.ToString()))
