@@ -58,4 +58,25 @@ public class BackOfficeTests
 
         Assert.Equal("3000|Invoice|MP|True", output.Trim());
     }
+
+    // The Moldovan invoice print shows where the issuer is: from the issuer's own fields, whether
+    // or not the move has a third party, and empty when there is no issuer.
+    [Fact]
+    public void TheBackOfficesMapper_TakesTheIssuerLocationFromTheIssuer()
+    {
+        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
+        var script = Path.GetTempFileName();
+        File.WriteAllText(script, @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
+            var links = new System.Collections.Generic.List<LanreVex.WebApi.Contracts.PaLinkMoveMove>();
+            var issuerOnly = new LanreVex.WebApi.Contracts.PaMove { Issuer = new LanreVex.WebApi.Contracts.PaSubject { Address = "" Main 1 "", ZipCode = ""2000"" }, PaLinkAcKeyMove = links, PaLinkAcKeyLnkMove = links };
+            var thirdPartyOnly = new LanreVex.WebApi.Contracts.PaMove { ThirdParty = new LanreVex.WebApi.Contracts.PaSubject { Address = ""Elsewhere 2"" }, PaLinkAcKeyMove = links, PaLinkAcKeyLnkMove = links };
+            System.Console.WriteLine(AutoMapper.Mapper.Map<LanreVex.BackOffice.Models.PaMoveMoldova>(issuerOnly).IssuerLocation + ""|"" + AutoMapper.Mapper.Map<LanreVex.BackOffice.Models.PaMoveMoldova>(thirdPartyOnly).IssuerLocation);");
+        var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
+        shell.Environment["MONO_PATH"] = bin;
+        using var run = Process.Start(shell);
+        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
+        run.WaitForExit();
+
+        Assert.Equal("Main 1, 2000, /|", output.Trim());
+    }
 }
