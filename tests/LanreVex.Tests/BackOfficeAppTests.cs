@@ -233,4 +233,21 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         foreach (var list in new[] { "CostSheet/GetServiceItems", "Country/Get", "Currency", "PaymentMethod/GetFiltered/", "v1/Employees/get-all-paEmployees", "Users/GetTPaUsers" })
             Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/" + list));
     }
+
+    // The fixed-asset count's status answers GET, the only verb the action takes: the WebApi's
+    // reply (here the empty body of its failure) comes back as JSON instead of a server error.
+    [Fact]
+    public async Task TheFixedAssetCountStatus_IsReturnedToAGet()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+        backOffice.Received.Clear();
+
+        var status = await http.GetAsync("InventoryFixedAssets/Status?qid=5");
+        var body = await status.Content.ReadAsStringAsync();
+
+        Assert.True(status.StatusCode == HttpStatusCode.OK, body);
+        Assert.Equal("{\"status\":\"\"}", body);
+        Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/v1/inventory-fixed-assets/status?qid=5 "));
+    }
 }
