@@ -84,6 +84,7 @@ namespace LanreVex.WebApiDomain.Managers.v2
             // new main item is added as inactive. The order of the submitted items decides which
             // one stays active.
             List<bool> isMainResidenceActive = new List<bool>();
+            var nextAnNo = model.Residences.Where(s => s.AnQid != 0).Select(x => x.AnNo).DefaultIfEmpty(0).Max() + 1;
             foreach (var item in model.Residences)
             {
                 var referenceResidence = DbEntitySet.Where(s => s.anQId == item.AnQid && s.acWorker == model.WorkerCodeId).FirstOrDefault();
@@ -103,9 +104,9 @@ namespace LanreVex.WebApiDomain.Managers.v2
                 if (item.AnQid == 0)
                 {
                     // New numbers continue from the highest anId among submitted existing items.
-                    // Several new items in one call all get the same number, e.g. existing 1 and 3
-                    // give 4 to each.
-                    var anNo = model.Residences.Where(s => s.AnQid != 0).Select(x => x.AnNo).DefaultIfEmpty(0).Max() + 1;
+                    // Several new items in one call get consecutive numbers, e.g. existing 1 and 3
+                    // give 4, 5 and so on.
+                    var anNo = nextAnNo++;
 
                             if (item.ResidenceType == ResidenceType.Permanent)
                             {
