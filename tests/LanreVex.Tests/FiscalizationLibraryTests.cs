@@ -1,6 +1,10 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
 using FiscalizationLibrary.Contracts.SLO;
+using FiscalizationLibrary.Helpers;
 using Xunit;
 
 public class FiscalizationLibraryTests
@@ -35,5 +39,15 @@ public class FiscalizationLibraryTests
 
         Assert.Equal(new[] { "Invalid company tax number. Length must be 8 characters.", "Missing taxes per seller." },
             bill.Validate().ErrorMessages);
+    }
+
+    [Fact]
+    public void A_certificate_without_its_private_key_gives_no_protective_code()
+    {
+        var withKey = new CertificateRequest("CN=Shop", RSA.Create(2048), HashAlgorithmName.SHA256, RSASignaturePadding.Pkcs1)
+            .CreateSelfSigned(DateTimeOffset.Now.AddDays(-1), DateTimeOffset.Now.AddDays(1));
+        var publicOnly = X509CertificateLoader.LoadCertificate(withKey.Export(X509ContentType.Cert));
+
+        Assert.ThrowsAny<Exception>(() => ZoiCalculator.Calculate("12345678", new DateTime(2024, 5, 1, 10, 0, 0), "7", "PP1", "BL1", "12.20", publicOnly));
     }
 }
