@@ -1,26 +1,18 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Services.Implementations.v2;
 using LanreVex.WebApi.Services.v2.Implementations;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using Xunit;
+using static LanreVex.Tests.MoveTests;
 
 namespace LanreVex.Tests
 {
     public class EmployeeServicesTests
     {
-        private static object Of(Type type, Dictionary<string, Func<object[], object>> answers = null)
-        {
-            // WebApiMiscTests' fake, answering a call by its method's name.
-            var fake = typeof(DispatchProxy).GetMethods().Single(m => m.Name == "Create" && m.IsGenericMethod).MakeGenericMethod(type, typeof(WebApiMiscTests.Fake)).Invoke(null, null);
-            ((WebApiMiscTests.Fake)fake).Answer = (name, args) => answers != null && answers.TryGetValue(name, out var answer) ? answer(args) : null;
-            return fake;
-        }
-
         // The service takes the fakes given for its parameters' types and a fake of every other interface.
         private static T Service<T>(params object[] given)
         {

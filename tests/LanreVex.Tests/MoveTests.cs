@@ -20,7 +20,7 @@ namespace LanreVex.Tests
 {
     public class MoveTests
     {
-        private static object Of(Type type, Dictionary<string, Func<object[], object>> answers = null)
+        internal static object Of(Type type, Dictionary<string, Func<object[], object>> answers = null)
         {
             // WebApiMiscTests' fake, answering a call by its method's name.
             var fake = typeof(DispatchProxy).GetMethods().Single(m => m.Name == "Create" && m.IsGenericMethod).MakeGenericMethod(type, typeof(WebApiMiscTests.Fake)).Invoke(null, null);

@@ -49,7 +49,7 @@ namespace LanreVex.Tests
                     : targetMethod.ReturnType.IsValueType && targetMethod.ReturnType != typeof(void) ? Activator.CreateInstance(targetMethod.ReturnType) : null;
         }
 
-        private static T Create<T>(Func<string, object[], object> answer)
+        internal static T Create<T>(Func<string, object[], object> answer)
         {
             var fake = DispatchProxy.Create<T, Fake>();
             ((Fake)(object)fake).Answer = answer;

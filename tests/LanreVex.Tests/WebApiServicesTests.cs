@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Services.Implementations;
 using LanreVex.WebApiDomain.Managers.Interfaces;
@@ -11,18 +10,12 @@ using LanreVex.WebApiDomain.MasterManagers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.Extensions.Options;
 using Xunit;
+using static LanreVex.Tests.WebApiMiscTests;
 
 namespace LanreVex.Tests
 {
     public class WebApiServicesTests
     {
-        private static T Create<T>(Func<string, object[], object> answer)
-        {
-            var fake = DispatchProxy.Create<T, WebApiMiscTests.Fake>();
-            ((WebApiMiscTests.Fake)(object)fake).Answer = answer;
-            return fake;
-        }
-
         [Fact]
         public void AnActiveUserWithoutAContactRecordGetsTheNoContactDataAnswer()
         {
