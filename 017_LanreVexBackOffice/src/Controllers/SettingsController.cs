@@ -79,8 +79,9 @@ namespace LanreVex.BackOffice.Controllers
         }
 
         /// <summary>
-        /// This action carries no HttpPost attribute, so it answers any HTTP verb.
+        /// This action answers POST requests only.
         /// </summary>
+        [HttpPost]
         public async Task<JsonResult> SaveParallelPaymentType(string paymentMethod)
         {
             await _pantheonApiTpxSettingsClient.UpdateParallelPaymentMethod(CurrentUser.PantheonWebApiToken,
