@@ -71,7 +71,7 @@ namespace LanreVex.BackOffice.Controllers
 
          await _travelOrdersDailyAllowsService.CreateNewDailyAllow(dailyAllow);
 
-         return RedirectToAction("Create", new { acKey = travelOrderDailyAllow.AcKey });
+         return RedirectToAction("Create", new { anNo = travelOrderDailyAllow.AnNo, acKey = travelOrderDailyAllow.AcKey });
       }
 
       [HttpPost]
@@ -79,7 +79,7 @@ namespace LanreVex.BackOffice.Controllers
       {
          var test = await _travelOrdersDailyAllowsService.UpdateDailyAllow(travelOrderDailyAllow);
 
-         return RedirectToAction("Create", new { acKey = travelOrderDailyAllow.AcKey });
+         return RedirectToAction("Create", new { anNo = travelOrderDailyAllow.AnNo, acKey = travelOrderDailyAllow.AcKey });
       }
 
       [HttpPost]
