@@ -124,7 +124,7 @@ namespace LanreVex.BackOffice.Controllers
             distance.Node = node;
             var vehicle = (await _travelOrderDistancesService.GetTravelOrderAsync(distance.AcKey)).Vehicle;
             var companyVehicle = await _vehicleClient.GetVehicleByCarRegAsync(CurrentUser.PantheonWebApiToken, vehicle);
-            if (companyVehicle != null && !companyVehicle.IsCompanyCar)
+            if (companyVehicle != null && companyVehicle.IsCompanyCar)
             {
                 distance.PriceKm = (await _travelOrderDistancesService.GetDistancePriceKm(distance.AcKey,distance.OrdinalNumber.Value)).anPriceKM;
                 distance.Mileage = distance.PriceKm * distance.Km;
