@@ -130,6 +130,7 @@ namespace LanreVex.BackOffice.Controllers
             }            
         }
 
+        [HttpPost]
         public async Task<ActionResult> DeleteOne(string acKey)
         {
             var result = await _travelOrdersService.DeleteTravelOrderAsync(acKey);

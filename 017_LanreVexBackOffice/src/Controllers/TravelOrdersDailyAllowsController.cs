@@ -148,6 +148,7 @@ namespace LanreVex.BackOffice.Controllers
          return Json(updatedValue, JsonRequestBehavior.AllowGet);
       }
 
+      [HttpPost]
       public async Task<JsonResult> DeleteDailyAllow(int qId)
       {
          var result = await _travelOrdersDailyAllowsService.DeleteDailyAllow(qId);

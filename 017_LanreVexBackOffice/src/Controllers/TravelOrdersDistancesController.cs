@@ -208,6 +208,7 @@ namespace LanreVex.BackOffice.Controllers
             return Json(subjectViewModel, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public async Task<ActionResult> DeleteDistance(string acKey, int distanceId)
         {
             var message = await _travelOrderDistancesService.DeleteDistance(acKey, distanceId);

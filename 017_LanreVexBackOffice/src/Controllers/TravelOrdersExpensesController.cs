@@ -132,6 +132,7 @@ namespace LanreVex.BackOffice.Controllers
             return Json(result, JsonRequestBehavior.AllowGet);
         }
 
+        [HttpPost]
         public async Task<ActionResult> DeleteExpense(int qId)
         {
             var deleted = await _travelOrdersExpensesService.DeleteExpense(qId);
