@@ -109,9 +109,22 @@ namespace LanreVex.BackOffice.Controllers
             // number yet.
             bool exists = await _vehicleService.CheckIfVehicleExists(vehicle.CarRegNo, vehicle.InventNum);
 
-            if (exists)
+            if (String.IsNullOrEmpty(vehicle.CarRegNo))
+            {
+                ModelState.AddModelError("CarRegNo", Localizer.Loc.RequiredInput);
+            }
+            else if (exists)
             {
                 ModelState.AddModelError("CarRegNo", $"{Localizer.Loc.CarRegNo} {Localizer.Loc.AlreadyExists}");
+            }
+
+            if (String.IsNullOrEmpty(vehicle.Name) || vehicle.Name.Length < 5)
+            {
+                ModelState.AddModelError("Name", String.Format(Localizer.Loc.MinLength, 5));
+            }
+
+            if (!ModelState.IsValid)
+            {
                 return View("Create", vehicle);
             }
 
