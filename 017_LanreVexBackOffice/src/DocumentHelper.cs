@@ -44,6 +44,10 @@ namespace LanreVex.BackOffice
                     // shown unchanged.
                     note = document.Note;
                 }
+                finally
+                {
+                    box.Dispose();
+                }
             }
 
             List<FileData> fileData = new List<FileData>();
