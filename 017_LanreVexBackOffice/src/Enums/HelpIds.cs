@@ -375,7 +375,7 @@ namespace LanreVex.BackOffice.Enums
         /// <summary>
         /// Compare this value exactly as written, character for character.
         /// </summary>
-        public const string SignatureWizard = "1000001735 ";
+        public const string SignatureWizard = "1000001735";
 
         public const string LpfrCommunicationError = "1000002126";
 
