@@ -33,6 +33,10 @@ namespace LanreVex.BackOffice.Helpers
 
                     // Parent key is "0" when AnTopId is null, so such nodes attach to the root.
                     lookup.TryGetValue(classifications[i].AnTopId == null ? "0" : classifications[i].AnTopId.ToString(), out model);
+                    if (model == null && !classifications.Any(x => x.AnQid == node.TopId))
+                    {
+                        model = treeModel;
+                    }
                     // Parent not yet seen because it comes later in the list, so its ancestors are
                     // added first.
                     if (model == null)
@@ -40,12 +44,21 @@ namespace LanreVex.BackOffice.Helpers
                         WebApi.Contracts.Classification item = new WebApi.Contracts.Classification();
                         while (model == null)
                         {
-                            // FirstOrDefault yields null when no item has the parent id, and the
-                            // next line then throws.
+                            // The highest ancestor whose own parent is already in the lookup is added
+                            // first; one whose parent is missing from the list goes to the root.
                             item = classifications.FirstOrDefault(x => x.AnQid == node.TopId);
                             // An ancestor whose AnTopId is not lower than the current one is
                             // attached to the root.
-                            lookup.TryGetValue(item.AnTopId != null && item.AnTopId < classifications[i].AnTopId ? item.AnTopId.ToString() : "0", out model);
+                            while (!lookup.TryGetValue(item.AnTopId != null && item.AnTopId < classifications[i].AnTopId ? item.AnTopId.ToString() : "0", out model))
+                            {
+                                WebApi.Contracts.Classification next = classifications.FirstOrDefault(x => x.AnQid == item.AnTopId);
+                                if (next == null)
+                                {
+                                    model = treeModel;
+                                    break;
+                                }
+                                item = next;
+                            }
 
                             // The ancestor is added under its own QId, so when it comes up later
                             // in the list it is skipped.
@@ -63,6 +76,8 @@ namespace LanreVex.BackOffice.Helpers
                             {
                                 model.Classifications.Add(parent);
                             }
+
+                            lookup.TryGetValue(node.TopId.ToString(), out model);
                         }
 
                         // The parent lookup is repeated now that the ancestors are in place.
