@@ -27,11 +27,16 @@ namespace LanreVex.BackOffice.Helpers
                     conn.Open();
                     using (excelSheets = conn.GetSchema("Tables"))
                     {
-                        // Unlike the product import, no '$' check is made here, so whatever table
-                        // the schema lists first is used.
-                        if (excelSheets.Rows.Count > 0)
+                        // As in the product import, only worksheet tables (names ending in '$') are
+                        // taken, and the first one the schema lists is used.
+                        foreach (DataRow sheetRow in excelSheets.Rows)
                         {
-                            sheetName = excelSheets.Rows[0]["TABLE_NAME"].ToString();
+                            string tableName = sheetRow["TABLE_NAME"].ToString();
+                            if (tableName.EndsWith("$") || tableName.EndsWith("$'"))
+                            {
+                                sheetName = tableName;
+                                break;
+                            }
                         }
 
                         excelSheets.Clear();
