@@ -152,6 +152,7 @@ namespace LanreVex.BackOffice.Helpers
 
                 MemoryStream initialStream = new MemoryStream();
                 initialStream.Write(byteArray, 0, byteArray.Length);
+                initialStream.Position = 0;
 
                 var originalImage = Image.FromStream(initialStream);
 
