@@ -64,7 +64,7 @@ namespace LanreVex.BackOffice.Helpers
             // The employee list never shows with a work-roster granule; there the user's own
             // employee page takes its place.
             bool employeesIndexIsGranted = !TreeDef.HasWorkRosterGranule && (
-                (TreeDef.HasAnyGranule && TreeDef.AuthInfo.CanAccess("HRKEDELAVCI")) ||
+                (!TreeDef.HasAnyGranule && TreeDef.AuthInfo.CanAccess("HRKEDELAVCI")) ||
                 TreeDef.AuthInfo.CanAccess("HRKEDELAVCISS"));
 
             // With a work-roster granule only the own-record right counts, so a roster user sees
@@ -125,6 +125,10 @@ namespace LanreVex.BackOffice.Helpers
                 else if (TreeDef.HasTravelOrdersGranule && ras)
                 {
                     defaulEmployeesAction = new MainNavigationControllerAction("TravelOrderAllData", Actions.TravelOrderAllData.CREATE, null);
+                }
+                else if (TreeDef.HasTravelOrdersGranule && travelOrdersIndexIsGranted)
+                {
+                    defaulEmployeesAction = new MainNavigationControllerAction("TravelOrders", Actions.TravelOrders.INDEX, null);
                 }
             }
             else
