@@ -30,9 +30,11 @@ namespace LanreVex.BackOffice.Helpers
             try
             {
                 // RichTextBox is a Windows Forms control, used here only for its RTF parser.
-                var rtb = new RichTextBox();
-                rtb.Rtf = note;
-                noteText = rtb.Text;
+                using (var rtb = new RichTextBox())
+                {
+                    rtb.Rtf = note;
+                    noteText = rtb.Text;
+                }
             }
             catch
             {
