@@ -142,8 +142,8 @@ namespace LanreVex.BackOffice.Helpers.Print
             var table = new PdfPTable(new[] { columLineWidth, 10 - columLineWidth }) { WidthPercentage = 100 };
             
             // Without a module name nothing but the notes cell goes into the two-column table, so
-            // the notes take the first column and the row is completed by iText's default cell
-            // handling.
+            // the notes take the first column and CompleteRow fills the second with a borderless
+            // cell.
             if (!_data.Descriptor.ShowModuleName)
             {
                 AddTitleWithLine(_data.Descriptor?.DocumentName);
@@ -155,6 +155,8 @@ namespace LanreVex.BackOffice.Helpers.Print
             }
 
             SetDocumentNotes(table, _data.Notes);
+            table.DefaultCell.Border = 0;
+            table.CompleteRow();
 
             Document.Add(table);
         }
@@ -732,11 +734,10 @@ namespace LanreVex.BackOffice.Helpers.Print
             
             table.AddCell(GetBodyCell(_data.Signatures.Count() > 2 ? _data.Signatures.ElementAt(0) : string.Empty));
             table.AddCell(GetBodyCell(string.Empty));
-            // With exactly one name ElementAt(1) below has no element to read, so at least two
-            // names are expected here.
+            // With exactly one name the last slot stays empty.
             table.AddCell(GetBodyCell(_data.Signatures.Count() > 2 ? _data.Signatures.ElementAt(1) : _data.Signatures.ElementAt(0)));
             table.AddCell(GetBodyCell(string.Empty));
-            table.AddCell(GetBodyCell(_data.Signatures.Count() > 2 ? _data.Signatures.ElementAt(2) : _data.Signatures.ElementAt(1)));
+            table.AddCell(GetBodyCell(_data.Signatures.Count() > 2 ? _data.Signatures.ElementAt(2) : _data.Signatures.Count() > 1 ? _data.Signatures.ElementAt(1) : string.Empty));
 
             if (_data.SignatureTopLine)
             {
