@@ -18,7 +18,8 @@ namespace LanreVex.BackOffice.Helpers
             {
                 filterContext.Result = new RedirectToRouteResult(
                                               new RouteValueDictionary { 
-                                                { "SynchronizationPassword", nameof(BossController.Password)} 
+                                                { "controller", "Boss" },
+                                                { "action", nameof(BossController.Password)} 
                                               });
                 // The redirect is executed immediately, and the result stays set so that the
                 // action is not run.
