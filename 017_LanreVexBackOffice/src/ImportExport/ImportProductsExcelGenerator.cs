@@ -164,9 +164,9 @@ namespace LanreVex.BackOffice.ImportExport
             // The name is tied to the column index, so each column may be given a list only once,
             // or two names would clash.
             nameRange.NameName = "hidden" + columnFrom.ToString();
-            // The range covers rows 1 to the value count. With an empty list it becomes
-            // "$C$1:$C$0", which is not a usable range.
-            nameRange.RefersToFormula = "hidden!$" + listDropLetter + "$1:$" + listDropLetter + "$" + values.Count().ToString();
+            // The range covers rows 1 to the value count. With an empty list it covers row 1
+            // alone, which stays empty.
+            nameRange.RefersToFormula = "hidden!$" + listDropLetter + "$1:$" + listDropLetter + "$" + System.Math.Max(1, values.Count()).ToString();
             return (XSSFDataValidationConstraint)dataValidationHelper.CreateFormulaListConstraint("hidden" + columnFrom.ToString());
         }
 
