@@ -16,8 +16,8 @@ namespace LanreVex.BackOffice
     {
         protected void Application_Start()
         {
-            // Any startup failure is swallowed, so the app keeps running with whatever
-            // registrations finished before the failing step.
+            // Any startup failure is rethrown, so the app does not keep running with only the
+            // registrations that finished before the failing step.
             try
             {
                 AreaRegistration.RegisterAllAreas();
@@ -37,6 +37,7 @@ namespace LanreVex.BackOffice
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
