@@ -865,9 +865,9 @@ namespace LanreVex.BackOffice.PdfReports
                     Element.ALIGN_CENTER, false));
                 table.AddCell(GenerateBodyCell(string.Format("{0:n2}", Math.Abs(payment.Amount)), 
                     Element.ALIGN_RIGHT, false));
-                // The table cells show absolute values, but this sum uses the signed Amount. A
-                // stored value of -50 therefore raises Left To Pay by 50 instead of lowering it.
-                prePaidSum += payment.Amount;
+                // The table cells show absolute values, and this sum uses the absolute Amount as
+                // well, so a stored value of -50 lowers Left To Pay by 50.
+                prePaidSum += Math.Abs(payment.Amount);
             }
 
             decimal vatSum = model.Taxes.Sum(s => s.TaxAmount);

@@ -602,13 +602,13 @@ namespace LanreVex.BackOffice.PdfReports
             foreach (var item in advanceOnly)
             {
                 table.AddCell(GenerateBodyCell(string.Format(Localizer.Loc.AdvancePaymentNumDate, item.AcLinkKey, item.DateTimeIns?.ToString(Localizer.Loc.DateFormat))));
-                // The amount is printed as an absolute value, but advanceSum below adds the signed
-                // amounts. The left-to-pay figure therefore depends on the sign stored in the
-                // data.
+                // The amount is printed as an absolute value, and advanceSum below adds the
+                // absolute amounts as well, so a stored value of -50 lowers the left-to-pay figure
+                // by 50.
                 table.AddCell(GenerateBodyCell(string.Format("{0:n2}", Math.Abs(item.Amount)), Element.ALIGN_RIGHT, false, _textMediumFont));
 
                 index++;
-                advanceSum += item.Amount;
+                advanceSum += Math.Abs(item.Amount);
             }
 
             if (advanceOnly.Count() > 0)
