@@ -18,25 +18,25 @@ namespace LanreVex.BackOffice.PdfReports
 {
     /// <summary>
     /// Renders one fiscal receipt PDF. All state is static: the fonts and the last advance payments
-    /// are set at the start of Generate and read by the helpers. Two Generate calls at the same
-    /// time would overwrite each other's values.
+    /// are set at the start of Generate and read by the helpers. These values are kept per thread,
+    /// so Generate calls on different threads do not share them.
     /// </summary>
     public class CashRegisterInvoiceBA
     {
         #region Form
 
         #region Styling
-        private static iTextSharp.text.Font _textFont;
-        private static iTextSharp.text.Font _textFontBold;
-        private static iTextSharp.text.Font _textFontSmall;
-        private static iTextSharp.text.Font _largeFont;
-        private static iTextSharp.text.Font _largeFontBold;
+        [ThreadStatic] private static iTextSharp.text.Font _textFont;
+        [ThreadStatic] private static iTextSharp.text.Font _textFontBold;
+        [ThreadStatic] private static iTextSharp.text.Font _textFontSmall;
+        [ThreadStatic] private static iTextSharp.text.Font _largeFont;
+        [ThreadStatic] private static iTextSharp.text.Font _largeFontBold;
 
         private static BaseColor LIGHT_SHADE = new BaseColor(240, 240, 240);
         private static float _textLeading = 1.3f;
         private static float _textLeadingSmall = 1f;
-        private static InvoiceAdvancePaymentMethodDataViewModel _lastPositiveAdvPay;
-        private static InvoiceAdvancePaymentMethodDataViewModel _lastNegativeAdvPay;
+        [ThreadStatic] private static InvoiceAdvancePaymentMethodDataViewModel _lastPositiveAdvPay;
+        [ThreadStatic] private static InvoiceAdvancePaymentMethodDataViewModel _lastNegativeAdvPay;
         #endregion Styling
 
         /// <summary>
