@@ -21,8 +21,7 @@ namespace LanreVex.BackOffice.PdfReports
 {
     /// <summary>
     /// Builds the receipt as one tall page holding a single-cell table; all layout state sits in
-    /// static fields, so concurrent calls share fonts, paper size, invoice type and advance
-    /// payments.
+    /// static fields, so concurrent calls to Generate are serialized by a lock.
     /// </summary>
     public class CashRegisterInvoiceBASmall
     {
@@ -51,6 +50,7 @@ namespace LanreVex.BackOffice.PdfReports
         /// </summary>
         private static InvoiceAdvancePaymentMethodDataViewModel _lastPositiveAdvPay;
         private static InvoiceAdvancePaymentMethodDataViewModel _lastNegativeAdvPay;
+        private static readonly object _generateLock = new object();
 
         /// <summary>
         /// Returns null for a null model, otherwise the finished PDF bytes; isVATObligee is not
@@ -63,6 +63,7 @@ namespace LanreVex.BackOffice.PdfReports
                 return null;
             };
 
+            lock (_generateLock)
             using (System.IO.MemoryStream memoryStream = new System.IO.MemoryStream())
             {
                 // The sizes are in millimetres for the page width and in points for fonts and
