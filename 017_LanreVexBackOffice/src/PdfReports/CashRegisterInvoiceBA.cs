@@ -387,9 +387,9 @@ namespace LanreVex.BackOffice.PdfReports
             foreach (var item in model.Items)
             {
                 // Gtin chooses the first column. A value of 2 shows the trimmed ident, 3 shows the
-                // barcode, and any other value or null shows nothing. item.Ident is trimmed
-                // without a null check here.
-                table.AddCell(GenerateInvoiceBodyCell(model.Gtin.GetValueOrDefault() == 1 ? string.Empty : model.Gtin.GetValueOrDefault() == 2 ? item.Ident.Trim() : model.Gtin.GetValueOrDefault() == 3 ? item.Barcode : string.Empty, 0, true, _textFont));
+                // barcode, and any other value or null shows nothing. A null item.Ident shows
+                // nothing as well.
+                table.AddCell(GenerateInvoiceBodyCell(model.Gtin.GetValueOrDefault() == 1 ? string.Empty : model.Gtin.GetValueOrDefault() == 2 ? item.Ident?.Trim() ?? string.Empty : model.Gtin.GetValueOrDefault() == 3 ? item.Barcode : string.Empty, 0, true, _textFont));
                 // With SpecPayment "V" the name is cut to 24 characters. Otherwise the text is
                 // "ident-name", with the "00: " prefix when SpecPayment is "N". The unit and, if
                 // present, its fiscal code in parentheses are always appended.

@@ -22,18 +22,24 @@ namespace LanreVex.BackOffice.PdfReports
         private static float _textLeading = 1.3f;
         private static float _textLeadingSmall = 1f;
 
+        [ThreadStatic]
         private static Font _textFont;
+        [ThreadStatic]
         private static Font _textFontBold;
+        [ThreadStatic]
         private static Font _textFontSmall;
+        [ThreadStatic]
         private static Font _largeFont;
+        [ThreadStatic]
         private static Font _largeFontBold;
 
         /// <summary>
-        /// Static state shared by all calls and set at the start of Generate. Two receipts built at
-        /// the same time on different threads can read each other's advance payments, and the fonts
-        /// below have the same exposure.
+        /// Per-thread state set at the start of Generate. Each thread keeps its own advance
+        /// payments, and the fonts above are kept per thread as well.
         /// </summary>
+        [ThreadStatic]
         private static InvoiceAdvancePaymentMethodDataViewModel _lastPositiveAdvPay = null;
+        [ThreadStatic]
         private static InvoiceAdvancePaymentMethodDataViewModel _lastNegativeAdvPay = null;
 
         public static byte[] Generate(InvoiceReportViewModel model, bool isVATObligee, bool isPreview)
@@ -295,15 +301,15 @@ namespace LanreVex.BackOffice.PdfReports
             {
                 string code = string.Empty;
                 // Gtin selects the first column: 1 leaves it blank, 2 uses the ident, 3 uses the
-                // barcode. Any other value also leaves it blank. For Gtin 2, a null Ident throws
-                // at Trim.
+                // barcode. Any other value also leaves it blank. For Gtin 2, a null Ident leaves
+                // it blank.
                 if (model.Gtin == 1)
                 {
                     code = string.Empty;
                 }
                 else if (model.Gtin == 2)
                 {
-                    code = item.Ident.Trim();
+                    code = item.Ident?.Trim() ?? string.Empty;
                 }
                 else if (model.Gtin == 3)
                 {
