@@ -22,23 +22,31 @@ namespace LanreVex.BackOffice.PdfReports
         private static float _textLeading = 1.3f;
         private static float _textLeadingSmall = 1f;
 
+        [ThreadStatic]
         private static Font _textFont;
+        [ThreadStatic]
         private static Font _textFontBold;
 
+        [ThreadStatic]
         private static Font _textFontSmall;
 
+        [ThreadStatic]
         private static Font _textMediumFont;
+        [ThreadStatic]
         private static Font _textMediumFontBold;
 
        
+        [ThreadStatic]
         private static Font _largeFont;
+        [ThreadStatic]
         private static Font _largeFontBold;
         private static string _invoiceType;
 
         /// <summary>
-        /// Static state shared by every call and read later by GetQRImage, so concurrent calls with
-        /// different paper sizes can interfere.
+        /// Per-thread state set by each call and read later by GetQRImage, so concurrent calls with
+        /// different paper sizes on different threads do not interfere.
         /// </summary>
+        [ThreadStatic]
         private static string _paperSize;
         /// <summary>
         /// Returns null when the model is null. Any paperSize other than "printer_80" falls back to

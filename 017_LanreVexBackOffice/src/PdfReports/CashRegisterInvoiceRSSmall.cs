@@ -20,15 +20,15 @@ namespace LanreVex.BackOffice.PdfReports
     public class CashRegisterInvoiceRSSmall
     {
         #region Font section
-        private static iTextSharp.text.Font _textFont;
-        private static iTextSharp.text.Font _textFontBold;
-        private static iTextSharp.text.Font _textFontSmall;
+        [System.ThreadStatic] private static iTextSharp.text.Font _textFont;
+        [System.ThreadStatic] private static iTextSharp.text.Font _textFontBold;
+        [System.ThreadStatic] private static iTextSharp.text.Font _textFontSmall;
 
-        private static iTextSharp.text.Font _textMediumFont;
-        private static iTextSharp.text.Font _textMediumFontBold;
+        [System.ThreadStatic] private static iTextSharp.text.Font _textMediumFont;
+        [System.ThreadStatic] private static iTextSharp.text.Font _textMediumFontBold;
 
-        private static iTextSharp.text.Font _largeFont;
-        private static iTextSharp.text.Font _largeFontBold;
+        [System.ThreadStatic] private static iTextSharp.text.Font _largeFont;
+        [System.ThreadStatic] private static iTextSharp.text.Font _largeFontBold;
         #endregion
 
         #region Colors
@@ -97,9 +97,9 @@ namespace LanreVex.BackOffice.PdfReports
                 _textMediumFont = FontHelper.GetUnicodeFont(mediumFontSize);
                 _textMediumFontBold = FontHelper.GetUnicodeFont(mediumFontSize, 1);
 
-                // Fonts live in static fields shared by every call, so each call resets them for
-                // its paper size before any table is built; concurrent calls for different paper
-                // sizes can overwrite each other's sizes.
+                // Fonts live in per-thread static fields, so each call resets them for its paper
+                // size before any table is built; concurrent calls on other threads keep their own
+                // sizes.
                 _largeFont = FontHelper.GetUnicodeFont(largeFontSize);
                 _largeFontBold = FontHelper.GetUnicodeFont(largeFontSize, 1);
                 #endregion

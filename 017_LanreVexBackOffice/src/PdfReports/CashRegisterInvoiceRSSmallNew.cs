@@ -32,40 +32,51 @@ namespace LanreVex.BackOffice.PdfReports
         /// <summary>
         /// Шрифт за нормален текст
         /// </summary>
+        [ThreadStatic]
         private static Font _textFont;
         /// <summary>
         /// Шрифт за нормален удебелен текст
         /// </summary>
+        [ThreadStatic]
         private static Font _textFontBold;
         /// <summary>
         /// Шрифт за малък текст
         /// </summary>
+        [ThreadStatic]
         private static Font _textFontSmall;
         /// <summary>
         /// Шрифт за среден текст
         /// </summary>
+        [ThreadStatic]
         private static Font _textMediumFont;
         /// <summary>
         /// Шрифт за среден удебелен текст
         /// </summary>
+        [ThreadStatic]
         private static Font _textMediumFontBold;
         /// <summary>
         /// Шрифт за голям текст
         /// </summary>
+        [ThreadStatic]
         private static Font _largeFont;
         /// <summary>
         /// Шрифт за голям удебелен текст
         /// </summary>
+        [ThreadStatic]
         private static Font _largeFontBold;
 
         /// <summary>
         /// All of these static fields are set per call by Generate and then read by the helpers.
-        /// Two receipts generated at the same time share them, so one call can pick up another
-        /// call's paper size, fonts or advance payments.
+        /// They are kept per thread, so receipts generated at the same time on different threads
+        /// do not share paper size, fonts or advance payments.
         /// </summary>
+        [ThreadStatic]
         private static string _invoiceType;
+        [ThreadStatic]
         private static string _paperSize;
+        [ThreadStatic]
         private static InvoiceAdvancePaymentMethodDataViewModel _lastPositiveAdvPay;
+        [ThreadStatic]
         private static InvoiceAdvancePaymentMethodDataViewModel _lastNegativeAdvPay;
 
         /// <summary>

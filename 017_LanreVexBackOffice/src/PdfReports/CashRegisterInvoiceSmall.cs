@@ -20,13 +20,13 @@ namespace LanreVex.BackOffice.PdfReports
 {
     public class CashRegisterInvoiceSmall
     {
-        private static iTextSharp.text.Font _textFont;
-        private static iTextSharp.text.Font _textFontBold;
-        private static iTextSharp.text.Font _textFontSmall;
-        private static iTextSharp.text.Font _textMediumFont;
-        private static iTextSharp.text.Font _textMediumFontBold;
-        private static iTextSharp.text.Font _largeFont;
-        private static iTextSharp.text.Font _largeFontBold;
+        [ThreadStatic] private static iTextSharp.text.Font _textFont;
+        [ThreadStatic] private static iTextSharp.text.Font _textFontBold;
+        [ThreadStatic] private static iTextSharp.text.Font _textFontSmall;
+        [ThreadStatic] private static iTextSharp.text.Font _textMediumFont;
+        [ThreadStatic] private static iTextSharp.text.Font _textMediumFontBold;
+        [ThreadStatic] private static iTextSharp.text.Font _largeFont;
+        [ThreadStatic] private static iTextSharp.text.Font _largeFontBold;
         private static iTextSharp.text.BaseColor LIGHT_SHADE = new iTextSharp.text.BaseColor(240, 240, 240);
         private static float _textLeading = 1.3f;
         private static float _textLeadingSmall = 1f;
@@ -88,9 +88,9 @@ namespace LanreVex.BackOffice.PdfReports
                 var writer = PdfWriter.GetInstance(doc, memStream);
                 writer.PageEvent = new InvoiceWiterEvents();
 
-                // These fonts are static fields shared by every helper in this class. They must be
-                // assigned before any Generate* helper runs, because each helper reads them at
-                // call time and a null font would fall back to the iTextSharp default.
+                // These fonts are per-thread static fields shared by every helper in this class.
+                // They must be assigned before any Generate* helper runs, because each helper reads
+                // them at call time and a null font would fall back to the iTextSharp default.
                 _textFont = FontHelper.GetUnicodeFont(textFontSize);
                 _textFontSmall = FontHelper.GetUnicodeFont(6.5f);
                 _textFontBold = FontHelper.GetUnicodeFont(textFontSize, 1);
