@@ -651,8 +651,8 @@ namespace LanreVex.BackOffice.PdfReports
       GeneratePayrollBodyRow(tbl, new List<PdfPCell>
       {
         GeneratePayrollBodyCell(Localizer.Loc.BasisForIncomeTax, colSpans[0], false, _textFontBold),
-        GeneratePayrollBodyCell($"{model.Contributions:n2}", colSpans[1], false),
-        GeneratePayrollBodyCell($"{model.BasisForIncomeTax:n2}", colSpans[2], false),
+        GeneratePayrollBodyCell($"{model.BasisForIncomeTax:n2}", colSpans[1], false),
+        GeneratePayrollBodyCell("", 0, false),
         GeneratePayrollBodyCell("", 0, false),
         GeneratePayrollBodyCell("", 0, false),
         GeneratePayrollBodyCell(Localizer.Loc.ForPaymentOut, colSpans[0], false, _textFontBold),
