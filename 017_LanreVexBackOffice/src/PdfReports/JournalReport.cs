@@ -183,10 +183,9 @@ namespace LanreVex.BackOffice.PdfReports
             content.Add(PdfHelper.GetParagraph(Loc.InvoiceNumber + " " + Loc.From.ToLower() + ": ", model.InvoiceFrom, _textLeading, _textFontBold, _textFont));
             content.Add(PdfHelper.GetParagraph(Loc.InvoiceNumber + " " + Loc.To.ToLower() + ": ", model.InvoiceTo, _textLeading, _textFontBold, _textFont));
             content.Add(PdfHelper.GetParagraph(Loc.InvoiceAmount + ": ", string.Format("{0:n2}", model.CashReg.Value), _textLeading, _textFontBold, _textFont));
-            // Uses model.PaymentTypes directly, without the null check made for its own table, so
-            // the header expects PaymentTypes to be set. Only payment types whose SetOf equals "G"
-            // count toward the cash in register.
-            content.Add(PdfHelper.GetParagraph(Loc.CashInRegister + ": ", string.Format("{0:n2}", model.PaymentTypes.Where(x => x.SetOf == "G").Sum(x => x.Price)), _textLeading, _textFontBold, _textFont));
+            // A null PaymentTypes list counts as zero cash in register. Only payment types whose
+            // SetOf equals "G" count toward the cash in register.
+            content.Add(PdfHelper.GetParagraph(Loc.CashInRegister + ": ", string.Format("{0:n2}", model.PaymentTypes?.Where(x => x.SetOf == "G").Sum(x => x.Price) ?? 0), _textLeading, _textFontBold, _textFont));
 
             leftCell.AddElement(content);
 
