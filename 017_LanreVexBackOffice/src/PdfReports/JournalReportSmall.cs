@@ -201,10 +201,10 @@ namespace LanreVex.BackOffice.PdfReports
             totalTable.AddCell(new PdfPCell(new Phrase(Loc.InvoiceAmount + ": ", _textFontBold)) { Border = 0, Padding = 0 });
             totalTable.AddCell(new PdfPCell(new Phrase(string.Format("{0:n2}", model.CashReg.Value), _textFont)) { Border = 0, HorizontalAlignment = Element.ALIGN_RIGHT });
             totalTable.AddCell(new PdfPCell(new Phrase(Loc.CashInRegister + ": ", _textFontBold)) { Border = 0, Padding = 0 });
-            // Cash in register sums only the payment types whose SetOf is "G". Unlike the payment
-            // table, this reads PaymentTypes with no null check. model.CashReg is also
+            // Cash in register sums only the payment types whose SetOf is "G". A null
+            // PaymentTypes list counts as zero. model.CashReg is also
             // dereferenced here and on the "To" date line.
-            totalTable.AddCell(new PdfPCell(new Phrase(string.Format("{0:n2}", model.PaymentTypes.Where(x=>x.SetOf == "G").Sum(x => x.Price)), _textFont)) { Border = 0, HorizontalAlignment = Element.ALIGN_RIGHT });
+            totalTable.AddCell(new PdfPCell(new Phrase(string.Format("{0:n2}", model.PaymentTypes?.Where(x=>x.SetOf == "G").Sum(x => x.Price) ?? 0), _textFont)) { Border = 0, HorizontalAlignment = Element.ALIGN_RIGHT });
             titleAndRef.AddElement(totalTable);
 
             headerTable.AddCell(titleAndRef);
