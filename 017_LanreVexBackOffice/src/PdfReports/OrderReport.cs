@@ -154,7 +154,7 @@ namespace LanreVex.BackOffice.PdfReports
             rightCaption.AddElement(new Paragraph(model.Receiver != null ? Localizer.Loc.Driver : " ", _textFontSmall));
             table.AddCell(rightCaption);
 
-            // A data cell is added only for a party that is present.
+            // A data cell is filled only for a party that is present; a missing party gets an empty cell.
             if (model.Consignee != null)
             {
                 var leftData = new PdfPCell()
@@ -164,6 +164,10 @@ namespace LanreVex.BackOffice.PdfReports
                 };
                 leftData.AddElement(new Paragraph(model.ConsigneeInfo, _textFont) { MultipliedLeading = _textLeading });
                 table.AddCell(leftData);
+            }
+            else
+            {
+                table.AddCell(new PdfPCell { Border = 0 });
             }
 
             if (model.Receiver != null)
@@ -176,6 +180,10 @@ namespace LanreVex.BackOffice.PdfReports
                 };
                 rightData.AddElement(new Paragraph(model.ReceiverInfo, _textFont) { MultipliedLeading = _textLeading });
                 table.AddCell(rightData);
+            }
+            else
+            {
+                table.AddCell(new PdfPCell { Border = 0 });
             }
 
             return table;
@@ -464,7 +472,7 @@ namespace LanreVex.BackOffice.PdfReports
             }
             table.AddCell(GenerateTotalsTableCell());
             table.AddCell(GenerateTotalsTableCell(Localizer.Loc.VAT, 0, false, true));
-            table.AddCell(GenerateTotalsTableCell($"{(model.OrderGetOutSumResponse != null ? model.OrderGetOutSumResponse.Tax : model.Taxes.Sum(x => x.TaxAmount)):n2}", 2));
+            table.AddCell(GenerateTotalsTableCell($"{(model.OrderGetOutSumResponse != null ? model.OrderGetOutSumResponse.Tax : model.Taxes?.Sum(x => x.TaxAmount) ?? 0):n2}", 2));
             table.AddCell(GenerateTotalsTableCell());
             // The final row is framed top and bottom. Its label switches to the 76a wording under
             // the same condition as the basis row above.
