@@ -150,6 +150,10 @@ namespace LanreVex.BackOffice.PdfReports
                 cellInfo.AddElement(new Paragraph(model.IssuerInfo, _textFont) { MultipliedLeading = _textLeading });
                 tableAuth.AddCell(cellInfo);
             }
+            else
+            {
+                tableAuth.AddCell(new PdfPCell() { Border = 0 });
+            }
 
             PdfPCell cellData = new PdfPCell()
             {
