@@ -47,9 +47,9 @@ namespace LanreVex.BackOffice.Services.Implementation
                 // with no match the distance is null.
                 var distance = distances.Where(x => x.OrdinalNumber == dailyAllows[i].AnNo).FirstOrDefault();
 
-                // Every row is replaced by a copy refreshed from its leg, so dates, numbers and
-                // country come from the legs rather than stored values.
-                dailyAllows[i] = await CreateWithDistance(distance, dailyAllows[i]);
+                // Every row with a matching leg is replaced by a copy refreshed from its leg, so dates,
+                // numbers and country come from the legs rather than stored values.
+                if (distance != null) dailyAllows[i] = await CreateWithDistance(distance, dailyAllows[i]);
             }
 
             return dailyAllows;
@@ -88,10 +88,8 @@ namespace LanreVex.BackOffice.Services.Implementation
             travelOrderDailyAllow.DailyAllowNo = (double?)travelOrderDistance.OrdinalNumber;
             travelOrderDailyAllow.DateHourFrom = travelOrderDistance.DateHourFrom;
             travelOrderDailyAllow.DateHourTo = travelOrderDistance.DateHourTo;
-            // Takes only the Hours part of the interval, not the total hours, and divides it as an
-            // integer by 60, so any span gives "0"; for example 5 hours 30 minutes gives 5 / 60 =
-            // 0.
-            travelOrderDailyAllow.TotalHours = ((travelOrderDistance.DateHourFrom.Value - travelOrderDistance.DateHourTo).Value.Hours / 60).ToString();
+            // Takes the total hours of the interval from the start to the end of the leg.
+            travelOrderDailyAllow.TotalHours = ((travelOrderDistance.DateHourTo - travelOrderDistance.DateHourFrom.Value).Value.TotalHours).ToString();
             travelOrderDailyAllow.lIsInstallGE = "F";
             travelOrderDailyAllow.AnNo = travelOrderDistance.OrdinalNumber;
             // The legislation country is always the company's country from the system parameters,
