@@ -162,7 +162,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 
         private IEnumerable<string> GetTableTotals(IEnumerable<AccountCard> items)
         {
-            return GetTotals(items, Localizer.Loc.TotalAll);
+            return GetTotals(items, Localizer.Loc.TotalAll, false);
         }
 
         private IEnumerable<string> GetTotals(IEnumerable<AccountCard> items, string labelName, bool addFirstEmptyColumn = true)
@@ -177,8 +177,8 @@ namespace LanreVex.BackOffice.Services.Implementations
             // Example: debits 10.00 and 5.50 print as "15.50".
             List<string> totals = new List<string> { string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, labelName, $"{debitTotal:n2}", $"{creditTotal:n2}" };
 
-            // Only the grand total takes this default, giving ten cells, one more than the nine
-            // headers. Subtable totals pass false to stay at nine.
+            // This default gives ten cells, one more than the nine headers. The grand and
+            // subtable totals pass false to stay at nine.
             if (addFirstEmptyColumn)
                 totals.Insert(0, string.Empty);
 
