@@ -4,6 +4,7 @@ using LanreVex.WebApi.Contracts.Common;
 using LanreVex.WebClient.PantheonApi.Interfaces;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
 using System.Threading.Tasks;
 
 namespace LanreVex.BackOffice.Services.Implementations
@@ -111,14 +112,14 @@ namespace LanreVex.BackOffice.Services.Implementations
         public async Task<IEnumerable<Select2Response>> CalendarIconTypesDropdownValues(string filterBy, string searchTerm)
         {
             var calendarEntryTypes = await _apiHelper.GetAsync<IEnumerable<CalendarEntryType>>(CurrentUser.PantheonWebApiToken, "/v1/calendar-entry-types/icon-types", new { filterBy, searchTerm });
-            // When the type has an icon, the label is HTML with the icon class and background
-            // colour put in unencoded, so the dropdown has to render it as markup. Without an icon
+            // When the type has an icon, the label is HTML with the icon class, background
+            // colour and name HTML-encoded, so the dropdown has to render it as markup. Without an icon
             // the label is just the name.
             return calendarEntryTypes.Select(x =>
             {
                 var response = new Select2Response();
                 response.Key = x.SetOf;
-                response.Value = !string.IsNullOrEmpty(x.Icon) ? $"<i class='fa {x.Icon} m-r-sm' style='color:{x.BackgroundColor}'></i> {x.Name}" : x.Name;
+                response.Value = !string.IsNullOrEmpty(x.Icon) ? $"<i class='fa {WebUtility.HtmlEncode(x.Icon)} m-r-sm' style='color:{WebUtility.HtmlEncode(x.BackgroundColor)}'></i> {WebUtility.HtmlEncode(x.Name)}" : x.Name;
                 return response;
             });
         }
