@@ -57,8 +57,9 @@ namespace LanreVex.BackOffice.Services.Implementations
         public async Task Edit(PrsnEvaluation prsnEvaluationData)
         {
             SetToken(CurrentUser.PantheonWebApiToken);
-            // The response is neither checked nor read, so a rejected edit goes unnoticed here.
+            // The response body is not read; an error status is raised to the caller.
             var response = await PutAsJsonAsync(ApiUrl + "/v1/evaluation/edit-evaluation", prsnEvaluationData);
+            response.EnsureSuccessStatusCode();
         }
 
         public async Task<IEnumerable<Select2Response>> GetGradeDropdownValues(string searchTerm)
