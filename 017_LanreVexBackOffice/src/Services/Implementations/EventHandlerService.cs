@@ -1,3 +1,4 @@
+using System;
 using System.Threading.Tasks;
 using LanreVex.BackOffice.Services.Interfaces;
 using LanreVex.WebClient.PantheonApi.Interfaces;
@@ -17,12 +18,12 @@ namespace LanreVex.BackOffice.Services.Implementations
         }
 
         /// <summary>
-        /// The error flag does not change what is sent. The message is placed in the URL path as
-        /// given, so characters like slashes or question marks change the route.
+        /// The error flag does not change what is sent. The message is escaped before it is placed
+        /// in the URL path.
         /// </summary>
         public async Task<object> HandleEvent(string token, string message, bool error = false)
         {
-            var result = await _pantheonApiHelper.GetAsync<object>(token, $"/Events/Add/{message}");
+            var result = await _pantheonApiHelper.GetAsync<object>(token, $"/Events/Add/{Uri.EscapeDataString(message)}");
             return result;
         }
     }
