@@ -111,9 +111,9 @@ namespace LanreVex.BackOffice.Services.Implementations
 
             // Initialize PAAS info retrieval in a separate task to run concurrently
             PaasVersionModel paasInfo = null;
-            // Runs concurrently with the calls below and is never awaited; SetPaasClaims may read
-            // paasInfo while it is still null, which gives empty PAAS claims.
-            var paasTaskInitializer = Task.Run(async () => { paasInfo = await _pantheonApiCompanyDataClient.GetPaasInfo(apiUserResponse.Token); }).ConfigureAwait(false);
+            // Runs concurrently with the calls below and is awaited before SetPaasClaims reads
+            // paasInfo.
+            var paasTaskInitializer = Task.Run(async () => { paasInfo = await _pantheonApiCompanyDataClient.GetPaasInfo(apiUserResponse.Token); });
 
             // Get the authenticated user's full information and system parameters
             var paUser = await GetUser(loginModel, apiUserResponse.Token);
@@ -172,8 +172,8 @@ namespace LanreVex.BackOffice.Services.Implementations
 
             await SetCompanyClaims(claims, loginModel, apiUserResponse.Token);
 
-            // paasInfo may still be unset here, because the PAAS task started above is never
-            // awaited.
+            // Waits for the PAAS task started above so paasInfo is set before it is read.
+            await paasTaskInitializer;
             SetPaasClaims(claims, paasInfo);
 
             // Handle and set user granules
