@@ -203,9 +203,9 @@ namespace LanreVex.BackOffice.Services.Implementations
 
         private IEnumerable<PrintDocumentSubtablePart> Get08pSubtableParts(string subjectId, IEnumerable<OutstandingItem> items)
         {
-            // Linked documents are taken only from this partner's entries, but the rows and totals
-            // below filter the full item list by document alone, so a document shared by two
-            // partners shows every partner's entries under each of them.
+            // Linked documents are taken only from this partner's entries, and the rows and totals
+            // below receive only this partner's entries, so a document shared by two partners
+            // shows each partner's own entries under each of them.
             var docs = items
                 .Where(q => q.SubjectId == subjectId)
                 .Select(q => q.LinkDoc)
@@ -214,15 +214,15 @@ namespace LanreVex.BackOffice.Services.Implementations
             return docs.Select(docId => new PrintDocumentSubtablePart
             {
                 Title = docId,
-                Data = Get08pSubtablePartData(docId, items),
-                Totals = Get08pSubtablePartDataTotals(docId, items)
+                Data = Get08pSubtablePartData(docId, items.Where(q => q.SubjectId == subjectId)),
+                Totals = Get08pSubtablePartDataTotals(docId, items.Where(q => q.SubjectId == subjectId))
             });
         }
 
         private IEnumerable<IEnumerable<string>> Get08pSubtablePartData(string docId, IEnumerable<OutstandingItem> items)
         {
-            // Filters on LinkDoc only, not on the partner; see the note on the linked documents
-            // above.
+            // Filters on LinkDoc only; the caller passes only the partner's entries, see the note
+            // on the linked documents above.
             var itemsOfDoc = items.Where(q => q.LinkDoc == docId);
 
             var rows = new List<List<string>>();
@@ -408,6 +408,7 @@ namespace LanreVex.BackOffice.Services.Implementations
 
         private IEnumerable<IEnumerable<string>> Get32qSubtablePartData(string subjectId, IEnumerable<OutstandingItem> items)
         {
+            items = items.Where(q => q.SubjectId == subjectId);
             var docs = items
                 .Where(q => q.SubjectId == subjectId)
                 .Select(q => q.LinkDoc)
@@ -417,14 +418,13 @@ namespace LanreVex.BackOffice.Services.Implementations
 
             foreach (var docId in docs)
             {
-                // Date, due date and currency come from the first entry of the document anywhere
-                // in items, not only from this partner's entries, and the lookup is not restricted
-                // to the partner. The document id came from items, so FirstOrDefault always finds
-                // a match here.
+                // Date, due date and currency come from the first entry of the document among this
+                // partner's entries. The document id came from these items, so FirstOrDefault
+                // always finds a match here.
                 var docDate = items.FirstOrDefault(q => q.LinkDoc == docId).Date;
                 var docDueDate = items.FirstOrDefault(q => q.LinkDoc == docId).DateDue;
-                // Debit, credit and balance are summed across all entries with this linked
-                // document, whichever partner they belong to.
+                // Debit, credit and balance are summed across this partner's entries with this
+                // linked document.
                 var debit = items.Where(q => q.LinkDoc == docId).Sum(q => q.Debit);
                 var credit = items.Where(q => q.LinkDoc == docId).Sum(q => q.Credit);
                 var balance = items.Where(q => q.LinkDoc == docId).Sum(q => q.Balance);
