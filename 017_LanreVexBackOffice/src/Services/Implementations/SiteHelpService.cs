@@ -143,13 +143,13 @@ namespace LanreVex.BackOffice.Services.Implementations
             }
             //Order granula by elements in GranuleLicPriority
             var ordered = new List<string>(granules);
-            // IndexOf gives -1 for a code not in GranuleLicPriority, so such codes sort ahead of
+            // IndexOf gives -1 for a code not in GranuleLicPriority, so such codes are ranked after
             // every listed one. List.Sort is unstable, so equal indices keep no fixed order.
             ordered.Sort((a, b) =>
             {
                 var valueA = GranuleLicPriority.IndexOf(a);
                 var valueB = GranuleLicPriority.IndexOf(b);
-                return valueA.CompareTo(valueB);
+                return (valueA < 0 ? int.MaxValue : valueA).CompareTo(valueB < 0 ? int.MaxValue : valueB);
             });
             var firstGrOrd = ordered[0];
             // Only the top-ranked granule is tried; if it is unmapped, the result is null and
@@ -190,7 +190,7 @@ namespace LanreVex.BackOffice.Services.Implementations
             {
                 var valueA = GranuleLicPriority.IndexOf(a);
                 var valueB = GranuleLicPriority.IndexOf(b);
-                return valueA.CompareTo(valueB);
+                return (valueA < 0 ? int.MaxValue : valueA).CompareTo(valueB < 0 ? int.MaxValue : valueB);
             });
             var firstGrOrd = ordered[0];
             if (!DefaultHelpIds.DefaultGranuleHelpIds.ContainsKey(firstGrOrd))
