@@ -358,12 +358,11 @@ namespace LanreVex.BackOffice.Services.Implementations
                         hours += distance.DateHourTo.Value.Subtract(distance.DateHourFrom.Value).Hours;
                         minutes += distance.DateHourTo.Value.Subtract(distance.DateHourFrom.Value).Minutes;
 
-                        // The carry runs after every leg, not once at the end. Hours carry into
-                        // days before minutes carry into hours, so the hour added by a minute
-                        // overflow is only folded into days on a later leg. Continuing the
-                        // example: days = 1 + 25/24 = 2, hours = (25 + 80/60) % 24 = 2, minutes =
-                        // 80 % 60 = 20.
-                        days = (days + hours / 24);
+                        // The carry runs after every leg, not once at the end. The hour added by a
+                        // minute overflow is folded into days together with the other hours.
+                        // Continuing the example: days = 1 + (25 + 80/60)/24 = 2, hours = (25 +
+                        // 80/60) % 24 = 2, minutes = 80 % 60 = 20.
+                        days = (days + (hours + minutes / 60) / 24);
                         hours = (hours + minutes / 60) % 24;
                         minutes = (minutes % 60);
                     }
