@@ -1171,7 +1171,7 @@ namespace LanreVex.WebApi.Controllers.v2
                     hours += duration.Value.Hours;
                     minutes += duration.Value.Minutes;
 
-                    days += hours / 24;
+                    days += (hours + minutes / 60) / 24;
                     hours = (hours + minutes / 60) % 24;
                     minutes = minutes % 60;
                 }

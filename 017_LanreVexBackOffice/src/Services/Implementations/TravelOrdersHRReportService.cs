@@ -157,10 +157,9 @@ namespace LanreVex.BackOffice.Services.Implementations
         private void GetTransportCalculationTable(TravelOrderAllDataResponse travelOrder, PaSubject subject)
         {
             var widths = new float[] { 1.75f, 1.75f, 1.75f, 1.75f, 1.75f, 1.25f };
-            // This rowspan is for the blank right-hand column: the two heading rows, one row per
-            // non-zero-ordinal leg, and the totals row. The loop below prints every leg, including
-            // ordinal 0. So with a zero-ordinal leg present, the printed rows outnumber the span.
-            var countItems = travelOrder.Distances.Where(s => s.OrdinalNumber != 0).Count() + 3;
+            // This rowspan is for the blank right-hand column: the title row, the two heading rows
+            // and one row per leg. The loop below prints every leg, including ordinal 0.
+            var countItems = travelOrder.Distances.Count() + 3;
 
             var headerData = new List<MultipleHeader>
             {
@@ -218,13 +217,14 @@ namespace LanreVex.BackOffice.Services.Implementations
             foreach (var item in travelOrder.Expenses)
             {
                 // A zero FxRate is treated as 1, so the currency price is printed unconverted. The
-                // amount still carries the expense's own currency code, not the system currency.
+                // amount keeps the expense's own currency code; a converted amount carries the
+                // system currency.
                 var value = item.PriceCurrency * (item.FxRate == decimal.Zero ? 1 : item.FxRate);
                 // Note, when present, takes precedence over Name as the expense description.
                 var name = string.IsNullOrEmpty(item.Note) ? item.Name : item.Note;
                 headerData.Add(AddMultipleHeader(name, 1, 1, false, false, true, 5, 20, 0));
                 var amount = string.Format(moneyFormat, value);
-                headerData.Add(AddMultipleHeader(($"{amount} {item.Currency}")));
+                headerData.Add(AddMultipleHeader(($"{amount} {(item.FxRate == decimal.Zero ? item.Currency : _sysParams.Currency)}")));
             }
             _printHelper.AddTableWithMultipleHeaders(widths, headerData);
 
@@ -366,14 +366,14 @@ namespace LanreVex.BackOffice.Services.Implementations
             if (travelOrder.Distances.Count() > 0)
             {
                 var distances = travelOrder.Distances.OrderBy(s => s.OrdinalNumber);
-                // First throws when every leg has OrdinalNumber 0. The departure date and time
-                // then come from the first leg with a non-zero ordinal. The header date is used
-                // only when there are no legs at all.
-                var first = distances.Where(s => s.OrdinalNumber != 0).First();
+                // The departure date and time come from the first leg with a non-zero ordinal, and
+                // are empty when every leg has OrdinalNumber 0. The header date is used only when
+                // there are no legs at all.
+                var first = distances.Where(s => s.OrdinalNumber != 0).FirstOrDefault();
                 dateFrom = first?.DateHourFrom?.ToString(Localizer.Loc.DateFormat);
                 timeFrom = first?.DateHourFrom?.ToShortTimeString();
-                nodeTo = first.Node;
-                cityTo = first.City;
+                nodeTo = first?.Node;
+                cityTo = first?.City;
                 // The return date and time come from the leg with the highest ordinal. They stay
                 // empty when that leg has no DateHourTo.
                 dateTo = distances.Last()?.DateHourTo?.ToString(Localizer.Loc.DateFormat) ?? string.Empty;
@@ -389,14 +389,13 @@ namespace LanreVex.BackOffice.Services.Implementations
                         numberOfDays += dist.DateHourTo.Value.Subtract(dist.DateHourFrom.Value).Days;
                         numberOfHours += dist.DateHourTo.Value.Subtract(dist.DateHourFrom.Value).Hours;
                         numberOfMinutes += dist.DateHourTo.Value.Subtract(dist.DateHourFrom.Value).Minutes;
-                        // Carry order matters: whole days are taken from hours before minutes are
-                        // folded into hours. Example: a running total of 20 h 50 min plus a leg of
-                        // 5 h 20 min gives 25 h 70 min. Days gain 25/24 = 1, hours become (25 +
+                        // Carry order matters: minutes are folded into hours before whole days are
+                        // taken from hours. Example: a running total of 20 h 50 min plus a leg of
+                        // 5 h 20 min gives 25 h 70 min. Days gain (25 + 70/60)/24 = 1, hours become (25 +
                         // 70/60) % 24 = 2, and minutes become 70 % 60 = 10.
-                        numberOfDays += numberOfHours / 24;
-                        // The minutes carry (numberOfMinutes / 60) is added after the day carry
-                        // and reduced by % 24. An hour total that reaches 24 only through this
-                        // carry therefore leaves no extra day.
+                        numberOfDays += (numberOfHours + numberOfMinutes / 60) / 24;
+                        // The minutes carry (numberOfMinutes / 60) is counted in the day carry
+                        // above and in the hour total, which is reduced by % 24.
                         numberOfHours = (numberOfHours + numberOfMinutes / 60) % 24;
                         numberOfMinutes = (numberOfMinutes) % 60;
                     }

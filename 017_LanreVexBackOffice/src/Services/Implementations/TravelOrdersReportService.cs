@@ -231,11 +231,10 @@ namespace LanreVex.BackOffice.Services.Implementations
             var orderedDistances = travelOrder.Distances.OrderBy(s => s.OrdinalNumber);
             string startingPoint, finishPoint;
             // With more than one leg, departure is taken from the first leg whose OrdinalNumber is
-            // not 0. First throws if every leg has OrdinalNumber 0. The order date is used when
-            // that leg has no start time.
+            // not 0. The order date is used when there is no such leg or it has no start time.
             if (orderedDistances.Count() > 1)
             {
-                var firstNode = orderedDistances.First(s => s.OrdinalNumber != 0);
+                var firstNode = orderedDistances.FirstOrDefault(s => s.OrdinalNumber != 0);
                 string startTimeTitle = firstNode?.DateHourFrom?.ToString(Loc.DateTime24Format) ?? travelOrder.Header.Date.ToString(Loc.DateTime24Format);
                 startingPoint = startTimeTitle;
                 // Arrival always comes from the last leg by OrdinalNumber, even one numbered 0,
