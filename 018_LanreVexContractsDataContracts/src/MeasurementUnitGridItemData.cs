@@ -22,10 +22,10 @@ namespace LanreVex.Contracts.DataContracts
         [DataMember]
         public DateTime LastChange { get; set; }
         /// <summary>
-        /// Read-only text derived from LastChange with the current culture; it has no setter, so
+        /// Read-only text derived from LastChange with the current culture; its setter is empty, so
         /// incoming values are not applied.
         /// </summary>
         [DataMember]
-        public String LastChangeTime { get { return LastChange.ToString(); } }
+        public String LastChangeTime { get { return LastChange.ToString(); } private set { } }
     }
 }
