@@ -30,7 +30,7 @@ namespace LanreVex.Contracts.DataContracts
         /// Formatted with the current culture, so the text differs between machines.
         /// </summary>
         [DataMember()]
-        public string LastChangeTime => LastChange.ToString();
+        public string LastChangeTime { get => LastChange.ToString(); private set { } }
 
     }
 }
