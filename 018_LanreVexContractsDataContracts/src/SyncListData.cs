@@ -16,9 +16,9 @@ namespace LanreVex.Contracts.DataContracts
         public DateTime created { get; set; }
         public bool? is_enabled { get; set; }
         /// <summary>
-        /// Uses the 12-hour "hh" format without AM/PM, so afternoon times look like morning ones.
+        /// Uses the 24-hour "HH" format, so afternoon times are distinct from morning ones.
         /// </summary>
-        public string created_formatted => created.ToString("dd.MM.yyyy. hh:mm:ss");
+        public string created_formatted => created.ToString("dd.MM.yyyy. HH:mm:ss");
         public string domain_name { get; set; }
         public string database_name { get; set; }
     }
