@@ -92,9 +92,9 @@ namespace LanreVex.Contracts.DataContracts
         public DateTime? Created { get; set; }
 
         /// <summary>
-        /// "hh" is the 12-hour clock with no AM/PM marker, so 14:05 shows as 02:05.
+        /// "HH" is the 24-hour clock, so 14:05 shows as 14:05.
         /// </summary>
-        public string CreatedDisplayValue => Created.HasValue ? Created.Value.ToString("dd.MM.yyyy. hh:mm:ss") : "-";
+        public string CreatedDisplayValue => Created.HasValue ? Created.Value.ToString("dd.MM.yyyy. HH:mm:ss") : "-";
 
     }
 }
