@@ -27,10 +27,14 @@ namespace LanreVex.Contracts.DataContracts
         public DateTime LastChange { get; set; }
 
         /// <summary>
-        /// ToString uses the current culture, so the text varies by server locale; the getter-only
-        /// member has no setter for deserialization to fill.
+        /// ToString uses the current culture, so the text varies by server locale; the private
+        /// setter ignores the deserialized text, as the value is always derived from LastChange.
         /// </summary>
         [System.Runtime.Serialization.DataMember]
-        public string LastChangeTime => LastChange.ToString();
+        public string LastChangeTime
+        {
+            get => LastChange.ToString();
+            private set { }
+        }
     }
 }
