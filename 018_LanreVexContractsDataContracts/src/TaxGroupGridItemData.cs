@@ -24,7 +24,7 @@ namespace LanreVex.Contracts.DataContracts
         /// Culture-dependent text built from LastChange on each read.
         /// </summary>
         [System.Runtime.Serialization.DataMember]
-        public string LastChangeTime => LastChange.ToString();
+        public string LastChangeTime { get => LastChange.ToString(); private set { } }
 
         /// <summary>
         /// Active state is held as a string, not a bool.
