@@ -76,7 +76,7 @@ namespace LanreVex.BackOffice.Controllers
 
             if (_authInfo.HasGranule(Granules.TravelOrderGranule) && !(_authInfo.CanAccess("DENARPOTNALPOTNAL")))
             {
-                filterDropdownData.Employees = new List<EmployeeFilterData>() { filterDropdownData.Employees.FirstOrDefault(x => x.WorkerCode == _authInfo.WorkerCode()) };
+                filterDropdownData.Employees = filterDropdownData.Employees.Where(x => x.WorkerCode == _authInfo.WorkerCode()).Take(1).ToList();
             }
             // data limitations
             filterDropdownData.Employees = filterDropdownData.Employees.Where(e => (_authInfo.WorkerCode() == e.WorkerCode && _authInfo.CanSelect(DENARPNSS)) || (_authInfo.WorkerCode() != e.WorkerCode && _authInfo.CanSelect(DENARPOTNAL))).ToList();
@@ -318,7 +318,7 @@ namespace LanreVex.BackOffice.Controllers
             // data limitations
             if (!(_authInfo.CanAccess("DENARPOTNALIZPISI")) && _authInfo.CanAccess("DENARPNSSIZPISI"))
             {
-                filterData.Employees = new List<EmployeeFilterData>() { filterData.Employees.FirstOrDefault(x => x.WorkerCode == _authInfo.WorkerCode()) };
+                filterData.Employees = filterData.Employees.Where(x => x.WorkerCode == _authInfo.WorkerCode()).Take(1).ToList();
             }
 
             string lastPrint = await _pantheonApiTPaReportsClient.GetLastReportPrintForUserAsync(CurrentUser.PantheonWebApiToken, "PotNalIzpisKriterij_fVrsta");
