@@ -63,12 +63,12 @@ namespace SELTATIX.Exports.Services
                     .Select(s => s.FirstOrDefault().PlannedForDayTimeMin)
                     .Sum(s => s);
 
-                // Adds the planned minutes for dates on which items holds no entry, so days
+                // Adds the planned minutes for dates on which the entries counted above hold none, so days
                 // without any entries still count toward the plan.
                 plannedTime += request.PlannedTimeRecords
                     .Where(s => s.Worker == worker
                         && s.DateStart.HasValue
-                        && !items.Where(x => x.Worker == worker && x.DateStart.HasValue && x.DateStart.Value.Date == s.DateStart.Value.Date).Any())
+                        && !request.TimeAttendances.Where(x => x.Worker == worker && x.DateStart.HasValue && x.DateStart.Value.Date == s.DateStart.Value.Date).Any())
                     .GroupBy(s => s.DateStart.Value.Date)
                     .Select(s => s.FirstOrDefault().PlannedForDayTimeMin)
                     .Sum(s => s);

@@ -55,8 +55,8 @@ namespace LanreVex.BackOffice.Services.Implementations
                     // of each day, because every record of a day carries the same daily plan.
                     int plannedTime = timeRecordsVM.TimeAttendances.Where(s => s.Worker == item && s.DateStart.HasValue).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
                     // Adds the plan for days that only appear in the planned list; a day is
-                    // skipped if a listed record of this worker falls on it.
-                    plannedTime += timeRecordsVM.PlannedTimeRecords.Where(s => s.Worker == item && s.DateStart.HasValue && !items.Where(x => x.Worker == item && x.DateStart.HasValue && x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
+                    // skipped if a record of this worker already counted above falls on it.
+                    plannedTime += timeRecordsVM.PlannedTimeRecords.Where(s => s.Worker == item && s.DateStart.HasValue && !timeRecordsVM.TimeAttendances.Where(x => x.Worker == item && x.DateStart.HasValue && x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
 
                     // Records with no worker are appended to every worker's block, and sorting by
                     // start date mixes them in by time.
