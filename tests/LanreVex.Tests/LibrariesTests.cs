@@ -146,6 +146,23 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void WorkHoursExcelExportPlansADayOfOnlyPlanCalendarRecordsOnce()
+        {
+            Localizer.Loc.SetLanguage(Lang.Code.EN);
+            var bytes = new WorkHoursExcelExportService().GenerateExcel(new WorkHoursExcelExportRequest
+            {
+                FilterRequest = new ExportFilterRequest { Workers = new List<string> { "0001" }, DateStart = new DateTime(2026, 12, 1), DateEnd = new DateTime(2026, 12, 31) },
+                TimeAttendances = new[] { new ExportTimeRecordResponse { Worker = "0001", CalendarId = "200", DateStart = new DateTime(2026, 12, 1, 8, 0, 0), PlannedForDayTimeMin = 480 } },
+                PlannedTimeRecords = new[] { new ExportTimeRecordResponse { Worker = "0001", DateStart = new DateTime(2026, 12, 1), PlannedForDayTimeMin = 480 } },
+                CompanyInfo = "ACME d.o.o."
+            });
+
+            using var package = new OfficeOpenXml.ExcelPackage(new MemoryStream(bytes));
+            var sheet = package.Workbook.Worksheets["Sheet1"];
+            Assert.Contains(sheet.Cells[sheet.Dimension.Address], c => c.Text == Localizer.Loc.Planned + " 08:00");
+        }
+
+        [Fact]
         public void LanguageAndLocalizationCodesParseFromTheirTexts()
         {
             Assert.Equal(Lang.Code.SL, Lang.Parse(" si "));
