@@ -250,4 +250,38 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         Assert.Equal("{\"status\":\"\"}", body);
         Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/v1/inventory-fixed-assets/status?qid=5 "));
     }
+
+    // A user who holds the given functions and granules; every other rule answers false.
+    public class GranuleAuth : DispatchProxy
+    {
+        public HashSet<string> Functions, Granules;
+        protected override object Invoke(MethodInfo targetMethod, object[] args) =>
+            targetMethod.Name == "CanAccess" ? Functions.Contains((string)args[0]) :
+            targetMethod.Name == "HasGranule" ? Granules.Contains((string)args[0]) :
+            targetMethod.ReturnType == typeof(bool) ? (object)false : null;
+    }
+
+    // Without granules the general employee right shows the employee list; with the travel-orders
+    // granule and only the DENARPOTNAL travel right the section opens on the travel-orders list.
+    [Fact]
+    public void HumanResourcesMenu_ShowsTheEmployeeListAndLandsOnAGrantedPage()
+    {
+        Thread.CurrentPrincipal = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("BoClaim/LicenseType", "SELTATIX") }));
+        LanreVex.BackOffice.Models.MainNavigationItemModel HumanResources(string[] functions, string[] granules)
+        {
+            var auth = DispatchProxy.Create<IAuthInfo, GranuleAuth>();
+            ((GranuleAuth)(object)auth).Functions = new HashSet<string>(functions);
+            ((GranuleAuth)(object)auth).Granules = new HashSet<string>(granules);
+            return new MainNavigationTreeDef(auth).Define().Item.Child(MainNavigationItemId.HumanResources);
+        }
+
+        var employees = HumanResources(new[] { "HRKE", "HRKEDELAVCI" }, new string[0]);
+        Assert.True(employees.ChildGranted(MainNavigationItemId.EmployeesIndex));
+        Assert.Equal(("Employees", "Index"), (employees.Controller, employees.ControllerAction));
+
+        var travelOrders = HumanResources(new[] { "DENARPOTNAL" }, new[] { "GR_TO" });
+        Assert.True(travelOrders.IsGranted);
+        Assert.Equal(("TravelOrders", "Index"), (travelOrders.Controller, travelOrders.ControllerAction));
+    }
+
 }
