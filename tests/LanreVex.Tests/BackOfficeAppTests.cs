@@ -284,4 +284,19 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         Assert.Equal(("TravelOrders", "Index"), (travelOrders.Controller, travelOrders.ControllerAction));
     }
 
+    // Saving a daily allowance returns to its list, the Create page of the leg's ordinal number.
+    [Fact]
+    public async Task UpdatingADailyAllowance_ReturnsToItsList()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+
+        var saved = await http.PostAsync("TravelOrdersDailyAllows/UpdateDailyAllow", new FormUrlEncodedContent(new Dictionary<string, string> { ["AnNo"] = "2" }));
+        Assert.Equal(HttpStatusCode.Found, saved.StatusCode);
+        var list = await http.GetAsync(saved.Headers.Location);
+        var page = await list.Content.ReadAsStringAsync();
+
+        Assert.True(list.StatusCode == HttpStatusCode.OK, page);
+        Assert.Contains("<form action=\"/TravelOrdersDailyAllows/CreateDailyAllow\" method=\"post\">", page);
+    }
 }
