@@ -79,4 +79,64 @@ public class BackOfficeTests
 
         Assert.Equal("Main 1, 2000, /|", output.Trim());
     }
+
+    // Runs a script in Mono's C# shell on the back office's PDF reports, with an empty English
+    // translation (every text is its key) and no font files, so the fonts fall back to Helvetica.
+    static string RunReportScript(string body)
+    {
+        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
+        var script = Path.GetTempFileName();
+        File.WriteAllText(script, @"System.AppDomain.CurrentDomain.SetData("".appPath"", ""/tmp/"");
+            var tr = typeof(LanreVex_Data.Localizations.Localizer.Loc).GetField(""_translations"", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            ((System.Collections.IDictionary)tr).Add(System.Enum.Parse(tr.GetType().GetGenericArguments()[0], ""EN""), new System.Collections.Generic.Dictionary<string, string>());
+            " + body);
+        var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:System.Web -r:iTextSharp.LGPLv2.Core.dll -r:LanreVex_Data.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
+        shell.Environment["MONO_PATH"] = bin;
+        using var run = Process.Start(shell);
+        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
+        run.WaitForExit();
+        return output.Trim();
+    }
+
+    // An advance payment stored as -50 on a 120.00 receipt leaves 70.00 to pay, not 170.00.
+    [Fact]
+    public void CashRegisterInvoice_SubtractsANegativeStoredAdvanceFromLeftToPay()
+    {
+        var output = RunReportScript(@"var model = new LanreVex.BackOffice.Models.InvoiceReportViewModel { IsInVAT = true, TotalAmountWithTax = 120,
+                Taxes = new System.Collections.Generic.List<LanreVex.BackOffice.Models.InvoiceTaxDataViewModel>(), Items = new System.Collections.Generic.List<LanreVex.BackOffice.Models.InvoiceItemDataViewModel>(),
+                Statements = new System.Collections.Generic.List<string>(), PaymentMethods = new System.Collections.Generic.List<LanreVex.BackOffice.Models.InvoicePaymentMethodDataViewModel>(),
+                MoveAdvancePayment = new System.Collections.Generic.List<LanreVex.BackOffice.Models.InvoiceAdvancePaymentMethodDataViewModel> { new LanreVex.BackOffice.Models.InvoiceAdvancePaymentMethodDataViewModel { Type = ""A"", Amount = -50 } } };
+            var pdf = LanreVex.BackOffice.PdfReports.CashRegisterInvoice.Generate(model, true, false, new System.Collections.Generic.List<LanreVex.WebApi.Contracts.PaMoveInstPay>());
+            var text = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+            System.Console.WriteLine(text.Contains(""(70.00)"") + ""|"" + text.Contains(""170.00""));");
+
+        Assert.Equal("True|False", output);
+    }
+
+    // A journal without payment types prints, in both layouts, with the payment table off.
+    [Fact]
+    public void JournalReports_PrintAJournalWithoutPaymentTypes()
+    {
+        var output = RunReportScript(@"var journal = new LanreVex.BackOffice.Models.Reports.JournalPrintData { CashReg = new LanreVex.WebApi.Contracts.PaCashReg(), JournalNumber = ""J1"" };
+            System.Console.WriteLine(LanreVex.BackOffice.PdfReports.JournalReport.Generate(journal, false, false, false, false, false, false).Length > 0);
+            System.Console.WriteLine(LanreVex.BackOffice.PdfReports.JournalReportSmall.Generate(journal, false, false, false, false, false, false).Length > 0);");
+
+        Assert.Equal("True\nTrue", output.Replace("\r", ""));
+    }
+
+    // A printed document without a module name shows its notes, and one signature name is printed.
+    [Fact]
+    public void PrintHelper_PrintsTheNotesWithoutAModuleNameAndASingleSignature()
+    {
+        var output = RunReportScript(@"var data = new LanreVex.BackOffice.Helpers.Print.PrintDocumentData {
+                Descriptor = new LanreVex.BackOffice.Helpers.Print.PrintDocumentDescriptor { ShowModuleName = false, DocumentName = ""Receipt"" },
+                Notes = new[] { new LanreVex.BackOffice.Helpers.Print.PrintDocumentNote { Name = ""NoteTitle"", Description = ""NoteText"" } },
+                Table = new LanreVex.BackOffice.Helpers.Print.PrintDocumentTable { Headers = new[] { new LanreVex.BackOffice.Helpers.Print.PrintDocumentTableHeader { Name = ""Item"", Width = 1 } }, Subtables = new LanreVex.BackOffice.Helpers.Print.PrintDocumentSubtable[0] },
+                Signatures = new[] { ""Cashier"" } };
+            var pdf = LanreVex.BackOffice.Helpers.Print.PrintHelper.GetPrintedData(data);
+            var text = System.Text.Encoding.GetEncoding(1252).GetString(new iTextSharp.text.pdf.PdfReader(pdf).GetPageContent(1));
+            System.Console.WriteLine(text.Contains(""NoteText"") + ""|"" + text.Contains(""Cashier""));");
+
+        Assert.Equal("True|True", output);
+    }
 }
