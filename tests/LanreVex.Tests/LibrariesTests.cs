@@ -195,4 +195,29 @@ namespace LanreVex.Tests
             await Assert.ThrowsAsync<System.Net.Http.HttpRequestException>(() => new SELTATIX.MFA.TelbeViaMFAClient("http://127.0.0.1:9/").RequestCode(new SELTATIX.MFA.Contracts.MFAApiCodeRequest()));
         }
     }
+
+    public class BackOfficeHelpersTests
+    {
+        private static string Tree(LanreVex.BackOffice.Models.ClassificationPlanTreeModel node) =>
+            node.QId + (node.Classifications.Count == 0 ? "" : "[" + string.Join(",", node.Classifications.Select(Tree)) + "]");
+
+        // The settings page orders the classifications by AnTopId; one whose parent is not in the
+        // list goes to the root, one whose parent comes later goes under it.
+        [Fact]
+        public void ClassificationPlanTreeTakesAClassificationWhoseParentIsMissing()
+        {
+            var classifications = new List<LanreVex.WebApi.Contracts.Classification>
+            {
+                new LanreVex.WebApi.Contracts.Classification { AnQid = 1 },
+                new LanreVex.WebApi.Contracts.Classification { AnQid = 2, AnTopId = 1 },
+                new LanreVex.WebApi.Contracts.Classification { AnQid = 3, AnTopId = 4 },
+                new LanreVex.WebApi.Contracts.Classification { AnQid = 4, AnTopId = 6 },
+                new LanreVex.WebApi.Contracts.Classification { AnQid = 5, AnTopId = 9 },
+            };
+
+            var tree = LanreVex.BackOffice.Helpers.ClassificationPlanHelper.FormatClassificationPlanTree(classifications.OrderBy(o => o.AnTopId).ToList());
+
+            Assert.Equal("0[1[2],4[3],5]", Tree(tree));
+        }
+    }
 }
