@@ -48,7 +48,7 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
             // name is escaped, so characters such as '/' or '?' stay within the path segment.
-            var response = await base.GetAsync($"{ApiUrl}/SetItemCategory/CheckIfCategoryExists/{Uri.EscapeDataString(name)}");
+            var response = await base.GetAsync($"{ApiUrl}/SetItemCategory/CheckIfCategoryExists/{Uri.EscapeDataString(name ?? string.Empty)}");
 
             return await response.Content.ReadAsAsync<bool>();
         }
