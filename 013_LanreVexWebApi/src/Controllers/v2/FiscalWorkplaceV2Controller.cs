@@ -252,15 +252,18 @@ namespace LanreVex.WebApi.Controllers.v2
                 FiscWorkplaceId = workPlace.AnQid
             };
 
+            RegisterWorkplaceResponse result = null;
             try
             {
-                var result = await _printingClient.RegisterWorkplace(
+                result = await _printingClient.RegisterWorkplace(
                         UserClaimsHelper.WFApiData(User, _sessionCache),
                         request
                     );
-
-                // A null or negative result reverts the close: the date is cleared and the type
-                // becomes "F", not the value it had before the close.
+            }
+            finally
+            {
+                // A null or negative result, or a call that throws, reverts the close: the date is
+                // cleared and the type becomes "F", not the value it had before the close.
                 if (result is null || !result.Result)
                 {
                     workPlace.AdCloseDate = null;
@@ -268,23 +271,15 @@ namespace LanreVex.WebApi.Controllers.v2
                     _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
                     _unitOfWork.Save();
                 }
+            }
 
-                // When the service gives no error text, the generic failure key is returned, even
-                // alongside a success flag.
-                return new WorkPlaceRegistrationResponse()
-                {
-                    IsSuccessful = result?.Result ?? false,
-                    Errors = result?.Error ?? nameof(Res.WorkplaceRegistrationFailed)
-                };
-            }
-            catch
+            // When the service gives no error text, the generic failure key is returned, even
+            // alongside a success flag.
+            return new WorkPlaceRegistrationResponse()
             {
-                workPlace.AdCloseDate = null;
-                workPlace.AcCloseType = "F";
-                _fiscalWorkPlaceManager.Update(workPlace, UserClaimsHelper.Id(User));
-                _unitOfWork.Save();
-                throw;
-            }
+                IsSuccessful = result?.Result ?? false,
+                Errors = result?.Error ?? nameof(Res.WorkplaceRegistrationFailed)
+            };
         }
 
         /// <summary>
