@@ -345,7 +345,8 @@ namespace LanreVex.WebApi.Services.v2.Implementations
 
             var workers = new List<VHrPrsnCalendarAutho>();
             
-            if (request.Employees == null || !request.Employees.Any() || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault())))
+            bool noEmployeesSelected = request.Employees == null || !request.Employees.Any() || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault()));
+            if (noEmployeesSelected)
             {
                 var currentWorkerCode = GetWorkerCode(userId);
                 
@@ -360,7 +361,7 @@ namespace LanreVex.WebApi.Services.v2.Implementations
                     .ToList();
             }
             
-            if (request.Employees == null || !request.Employees.Any() || (request.Employees.Count() == 1 && string.IsNullOrEmpty(request.Employees.FirstOrDefault())))
+            if (noEmployeesSelected)
             {
                 if ((request.Departments != null && request.Departments.Any()) 
                     || (request.WorkingPlaces != null && request.WorkingPlaces.Any()) 
