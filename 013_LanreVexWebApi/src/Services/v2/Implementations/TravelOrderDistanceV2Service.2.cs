@@ -139,8 +139,8 @@ namespace LanreVex.WebApi.Services.v2.Implementations
             var workerCode  = _travelOrderManager.Get(distance.AcKey).AcWorker;
             var dr = _distanceManager.Add(distance,userId, docType, workerCode, false, insertPosition);
 
-            var distanceResult = _distanceManager.Get(distance.AcKey).Where(x => x.AnNo == insertPosition);
-            return _mapper.ProjectTo<TravelOrderDistance>(distanceResult).FirstOrDefault();
+            var distanceResult = _distanceManager.Get(distance.AcKey, insertPosition);
+            return _mapper.Map<TravelOrderDistance>(distanceResult);
         }
 
         private Contracts.TravelOrderDistance PrepareDistance(
