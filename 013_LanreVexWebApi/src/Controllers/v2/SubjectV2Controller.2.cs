@@ -321,7 +321,7 @@ public class SubjectV2Controller(ISubjectV2Service subjectService,
         }
         catch (Exception error)
         {
-            LogError("SubjectBankAccounts", error.Message);
+            LogError("SubjectV2.SubjectBankAccounts", error.Message);
             return false;
         }
     }
