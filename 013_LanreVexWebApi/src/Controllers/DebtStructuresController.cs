@@ -98,8 +98,8 @@ public class DebtStructuresController : PantheonController
         // When neither flag is set, both sequences stay empty and the result has zero items.
         var debtStructuresTotal = debtStructures1.Concat(debtStructures2);
         var debtStructuresFiltered = debtStructuresTotal.AsQueryable().OrderBy(o => o.SubjectName)
-                                                     .Filter(debtRequest)
-                                                     .Filter(new List<string> { nameof(DebtStructureResponse.SubjectId), nameof(DebtStructureResponse.SubjectName) }, keyWords);
+                                                                      .Filter(debtRequest)
+                                                                      .Filter(new List<string> { nameof(DebtStructureResponse.SubjectId), nameof(DebtStructureResponse.SubjectName) }, keyWords);
         PagedResult<DebtStructureResponse> result = new PagedResult<DebtStructureResponse>
         {
             TotalItems = debtStructuresFiltered.Count(),
