@@ -77,21 +77,7 @@ namespace LanreVex.WebApi.Services.Implementations
                     {
                         // The removal and the insert are taken back out of the change tracker so
                         // later saves do not repeat them.
-                        var context = ex.Entries.FirstOrDefault()?.Context;
-                        if (context != null)
-                        {
-                            foreach (var entry in context.ChangeTracker.Entries<THeSetSubjBank>().ToList())
-                            {
-                                if (entry.State == EntityState.Added)
-                                {
-                                    entry.State = EntityState.Detached;
-                                }
-                                else if (entry.State == EntityState.Deleted)
-                                {
-                                    entry.State = EntityState.Unchanged;
-                                }
-                            }
-                        }
+                        _unitOfWork.DetachAllEntities();
 
                         var inUseModel = _mapper.Map<EmployeeBankAccount>(entity);
                         inUseModel.InUse = true;
