@@ -612,11 +612,11 @@ namespace LanreVex.WebApi.Controllers
         [HttpGet("GetEmployeesSideContent")]
         public ActionResult<PagedResult<PaEmployee>> GetEmployeesSideContent([FromQuery] EmployeePagedRequest data)
         {
-            var data1 = _vhrPrsnManager.GetEmployeesSideContent(data);
+            var data1 = _vhrPrsnManager.GetEmployeesSideContent(data).Filter(data);
             var result = new PagedResult<PaEmployee>
             {
-                TotalItems = data1.Filter(data).Count(),
-                Items = _mapper.ProjectTo<PaEmployee>(data1.Filter(data).Sort(data).Paginate(data))
+                TotalItems = data1.Count(),
+                Items = _mapper.ProjectTo<PaEmployee>(data1.Sort(data).Paginate(data))
             };
             return result;
         }
