@@ -160,6 +160,7 @@ namespace LanreVex.WebApiDomain.Managers
         public List<CurrencyChangePrintCalcResponse> GetCurrencyChangePrintCalc(string currency, decimal toPay, DateTime date)
         {
             DbConnection connection = Context.Database.GetDbConnection();
+            {
                 using (var cmd = connection.CreateCommand())
                 {
                     // The 'T' literal is a fixed flag passed to the function on every call.
@@ -196,6 +197,7 @@ namespace LanreVex.WebApiDomain.Managers
 
                     return returnedData;
                 }
+            }
         }
         #endregion
     }
