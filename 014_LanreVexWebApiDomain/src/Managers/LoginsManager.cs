@@ -42,9 +42,7 @@ namespace LanreVex.WebApiDomain.Managers
         public void Delete(int anQid)
         {
             // Throws if more than one row shares the id; nothing is removed if no row has it.
-            var login = DbEntitySet.SingleOrDefault(x => x.AnQid == anQid);
-            if (login != null)
-                DbEntitySet.Remove(login);
+            Remove(DbEntitySet.SingleOrDefault(x => x.AnQid == anQid));
         }
 
         public Task<TPaLogins> GetNeighbourAsync(int anQid, bool isPrevious)
