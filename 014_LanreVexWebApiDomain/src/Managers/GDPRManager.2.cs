@@ -91,8 +91,8 @@ namespace LanreVex.WebApiDomain.Managers
 
         public void RecordEvent(string parameters, string values)
         {
-            // Unlike Get, the parameter and value texts are cut to the first 1000 characters; the
-            // other fields are cut as in Get.
+            // Every field is cut as in Get, the parameter and value texts to the first 1000
+            // characters.
             _context.TPAsysLogEvent.Add(new TPAsysLogEvent()
             {
                 anUserId = _context.GetUserAuthId(),

@@ -72,8 +72,7 @@ namespace LanreVex.WebApiDomain.Managers
         }
         public void RecordEvent(string parameters, string values)
         {
-            // Params and values are cut at 1000 chars rather than Trunc's 999; the other fields
-            // are cut as in Get.
+            // Every field is cut as in Get, params and values at 1000 chars.
             _context.TPAsysLogEvent.Add(new TPAsysLogEvent
             {
                 anUserId = _context.GetUserAuthId(),
