@@ -285,14 +285,10 @@ namespace SELTATIX.Exports.Services
             {
                 widths = new float[] { 1, 9 };
             }
-            // Each entry takes 15% of the width, capped at 100%, e.g. 4 entries → 60%, and the inner table is
-            // right-aligned so the totals end under the last columns. Above 10 entries it spans
-            // the full width and the empty left column shrinks from 4/10 to 1/10.
+            // Each entry takes 15% of the width, capped at 100%, e.g. 4 entries → 60%, and the
+            // inner table is right-aligned so the totals end under the last columns. Above 10
+            // entries the empty left column shrinks from 4/10 to 1/10.
             var percentTotal = Math.Min(15 * count, 100);
-            if (count > 10)
-            {
-                percentTotal = 100;
-            }
             var table = new PdfPTable(widths) { WidthPercentage = 100, SpacingBefore = 0, SpacingAfter = 0 };
             // Empty grey cell filling the left part of the totals row.
             table.AddCell(new PdfPCell { Border = Rectangle.TOP_BORDER, BorderColor = silverGray, BackgroundColor = lightGray });
