@@ -85,9 +85,9 @@ namespace SELTATIX.Exports.Services
                             // This reads request.TimeAttendances, so plan-calendar rows count here
                             // too.
                             int plannedTime = request.TimeAttendances.Where(s => s.Worker == worker && s.DateStart != null).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault()?.PlannedForDayTimeMin ?? 0).Sum(s => s);
-                            // Adds the planned minutes of days on which the entries counted above hold no
-                            // entry, again once per day. Both PlannedTimeRecords and the day check
-                            // are limited to this worker.
+                            // Adds the planned minutes of days on which the entries counted above
+                            // hold no entry, again once per day. Both PlannedTimeRecords and the
+                            // day check are limited to this worker.
                             plannedTime += request.PlannedTimeRecords.Where(s => s.Worker == worker && s.DateStart != null && !request.TimeAttendances.Where(x => x.Worker == worker && x.DateStart != null && x.DateStart.Value.Date == s.DateStart.Value.Date).Any()).GroupBy(s => s.DateStart.Value.Date).Select(s => s.FirstOrDefault().PlannedForDayTimeMin).Sum(s => s);
 
                             // Entries without a worker are appended to every worker's table.

@@ -63,8 +63,8 @@ namespace SELTATIX.Exports.Services
                     .Select(s => s.FirstOrDefault().PlannedForDayTimeMin)
                     .Sum(s => s);
 
-                // Adds the planned minutes for dates on which the entries counted above hold none, so days
-                // without any entries still count toward the plan.
+                // Adds the planned minutes for dates on which the entries counted above hold none,
+                // so days without any entries still count toward the plan.
                 plannedTime += request.PlannedTimeRecords
                     .Where(s => s.Worker == worker
                         && s.DateStart.HasValue

@@ -261,7 +261,8 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Reads the highest stored or staged AnId and adds one, e.g. 41 gives 42; an empty table gives 1.
+        /// Reads the highest stored or staged AnId and adds one, e.g. 41 gives 42; an empty table
+        /// gives 1.
         /// </summary>
         public int GetLastId() 
             => Math.Max(DbEntitySet.OrderByDescending(x => x.AnId).FirstOrDefault() is THeChronos item ? item.AnId : 0,

@@ -93,7 +93,7 @@ namespace LanreVex.WebApiDomain.Managers
                 result.Close();
             }
 
-            // Closes the shared connection, when it was opened here, once the command has been disposed.
+            // Closes the shared connection, if opened here, once the command has been disposed.
             if (openedHere)
             {
                 conn.Close();

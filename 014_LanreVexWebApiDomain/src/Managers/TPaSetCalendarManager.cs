@@ -83,9 +83,9 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Returns null when another row already uses the trimmed code, or when a positive id matches
-        /// no existing row. On success, returns the
-        /// tracked entity, which is not saved until the context is saved.
+        /// Returns null when another row already uses the trimmed code, or when a positive id
+        /// matches no existing row. On success, returns the tracked entity, which is not saved
+        /// until the context is saved.
         /// </summary>
         public TPaSetCalendar Save(SetWorkHourItem model, int userId)
         {

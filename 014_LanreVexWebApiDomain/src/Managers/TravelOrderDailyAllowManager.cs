@@ -212,9 +212,9 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Only entries with QId 0 not marked Deleted are inserted, each through AddManual or Add depending on its
-        /// AddManual flag. Entries with any other QId are left unchanged. Null input, an empty list
-        /// or an empty key on the first entry returns SpExecResult.Empty.
+        /// Only entries with QId 0 not marked Deleted are inserted, each through AddManual or Add
+        /// depending on its AddManual flag. Entries with any other QId are left unchanged. Null
+        /// input, an empty list or an empty key on the first entry returns SpExecResult.Empty.
         /// </summary>
         public SpExecResult Update(IEnumerable<TravelOrderDailyAllow> dailyAllows, int currentUserId)
         {
