@@ -573,7 +573,7 @@ namespace FiscalizationLibrary.Helpers
                     }
                 }
             }
-            catch (Exception exc)
+            catch (Exception)
             {
                 throw;
             }
