@@ -206,16 +206,16 @@ namespace LanreVex.BackOffice.Services.Implementations
             // Linked documents are taken only from this partner's entries, and the rows and totals
             // below receive only this partner's entries, so a document shared by two partners
             // shows each partner's own entries under each of them.
+            items = items.Where(q => q.SubjectId == subjectId);
             var docs = items
-                .Where(q => q.SubjectId == subjectId)
                 .Select(q => q.LinkDoc)
                 .Distinct();
 
             return docs.Select(docId => new PrintDocumentSubtablePart
             {
                 Title = docId,
-                Data = Get08pSubtablePartData(docId, items.Where(q => q.SubjectId == subjectId)),
-                Totals = Get08pSubtablePartDataTotals(docId, items.Where(q => q.SubjectId == subjectId))
+                Data = Get08pSubtablePartData(docId, items),
+                Totals = Get08pSubtablePartDataTotals(docId, items)
             });
         }
 
@@ -410,7 +410,6 @@ namespace LanreVex.BackOffice.Services.Implementations
         {
             items = items.Where(q => q.SubjectId == subjectId);
             var docs = items
-                .Where(q => q.SubjectId == subjectId)
                 .Select(q => q.LinkDoc)
                 .Distinct();
 
