@@ -33,7 +33,7 @@ namespace LanreVex.BackOffice
         /// Logs in again with the new password and replaces the stored API token; if the login
         /// fails, the old token is left in place.
         /// </summary>
-        public static void UpdatePasswordClaim(this HttpContextBase httpContext, IPrincipal user, IPantheonApiUserClient pantheonApiUserClient, string newPassword)
+        public static async Task UpdatePasswordClaim(this HttpContextBase httpContext, IPrincipal user, IPantheonApiUserClient pantheonApiUserClient, string newPassword)
         {
             AuthenticationRequest request = new AuthenticationRequest
             {
@@ -42,7 +42,7 @@ namespace LanreVex.BackOffice
                 Password = newPassword
             };
 
-            AuthenticationResult result = Task.Run(() => pantheonApiUserClient.AuthenticateAsync(request)).GetAwaiter().GetResult();
+            AuthenticationResult result = await pantheonApiUserClient.AuthenticateAsync(request);
 
             if (result.Success)
             {

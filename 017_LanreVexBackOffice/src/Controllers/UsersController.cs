@@ -245,7 +245,7 @@ namespace LanreVex.BackOffice.Controllers
                 {
                     // Only the signed-in user's own claim is refreshed; changing another user's
                     // password leaves the current session untouched.
-                    HttpContext.UpdatePasswordClaim(User, _pantheonApiUserClient, editUserViewModel.Password);
+                    await HttpContext.UpdatePasswordClaim(User, _pantheonApiUserClient, editUserViewModel.Password);
                 }
 
                 if (result != null)
