@@ -16,7 +16,7 @@ namespace LanreVex.BackOffice.Helpers
         /// These entries are evaluated on each access, with the Localization of
         /// the CurrentUser at that moment.
         /// </summary>
-        public static List<string> FiscalizeForms { get { return new List<string>
+        public static List<string> FiscalizeForms => new List<string>
         {
             "PrometIzdDobIzpisDoc",
             "PrometIzdDobIzpisDocDC",
@@ -25,7 +25,7 @@ namespace LanreVex.BackOffice.Helpers
             "PrometIzdDobIzpisRac",
             CurrentUser.Localization == Localization.Code.LV ?  "NarocIzpis" : "",
             CurrentUser.Localization == Localization.Code.LV ? "PrometAvansIzpisRac" : "",
-        }; } }
+        };
         #endregion
 
         #region Internal Forms
