@@ -533,7 +533,7 @@ namespace LanreVex.BackOffice.Services.Implementations
             multipleHeaderList.Add(AddMultipleHeader(string.Empty, 1, 2));
             multipleHeaderList.Add(AddMultipleHeader(Loc.InTheDay, 2, 2, 0, Element.ALIGN_BOTTOM));
             multipleHeaderList.Add(AddMultipleHeader(Loc.RemainsForPaymentPayment, 4, 1, 2, Element.ALIGN_MIDDLE, true));
-            multipleHeaderList.Add(AddMultipleHeader($"{string.Format(amountFormat, Convert.ToDecimal(totals?.Total ?? 0) - Convert.ToDecimal(advancePayment?.anAdvancePayment ?? 0))}", 1, 1, 2, Element.ALIGN_MIDDLE, true));
+            multipleHeaderList.Add(AddMultipleHeader($"{string.Format(amountFormat, (totals?.Total ?? 0) - (advancePayment?.anAdvancePayment ?? 0))}", 1, 1, 2, Element.ALIGN_MIDDLE, true));
             multipleHeaderList.Add(AddMultipleHeader(string.Empty, 4));
             multipleHeaderList.Add(AddMultipleHeader(string.Empty, 1, 1));
 
