@@ -31,10 +31,6 @@ namespace LanreVex.Contracts.DataContracts
         /// setter ignores the deserialized text, as the value is always derived from LastChange.
         /// </summary>
         [System.Runtime.Serialization.DataMember]
-        public string LastChangeTime
-        {
-            get => LastChange.ToString();
-            private set { }
-        }
+        public string LastChangeTime { get => LastChange.ToString(); private set { } }
     }
 }
