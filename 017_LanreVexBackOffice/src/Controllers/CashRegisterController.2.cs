@@ -76,8 +76,8 @@ namespace LanreVex.BackOffice.Controllers
 
             if (!IsNullOrEmpty(docType))
             {
-                // A register id that is neither in the list nor added above is dropped here, so
-                // the first available register is used instead.
+                // A register id that is not in the list is dropped here, so the first available
+                // register is used instead.
                 if (allDevices == null || !allDevices.Any(a => a.AcDocType == docType))
                     docType = null;
             }

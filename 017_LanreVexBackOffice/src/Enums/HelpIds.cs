@@ -372,9 +372,6 @@ namespace LanreVex.BackOffice.Enums
 
         public const string DocTypeSettingsError = "1000001660";
 
-        /// <summary>
-        /// Compare this value exactly as written, character for character.
-        /// </summary>
         public const string SignatureWizard = "1000001735";
 
         public const string LpfrCommunicationError = "1000002126";

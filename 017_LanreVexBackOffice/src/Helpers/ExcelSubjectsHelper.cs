@@ -27,8 +27,8 @@ namespace LanreVex.BackOffice.Helpers
                     conn.Open();
                     using (excelSheets = conn.GetSchema("Tables"))
                     {
-                        // As in the product import, only worksheet tables (names ending in '$') are
-                        // taken, and the first one the schema lists is used.
+                        // Only worksheet tables (names ending in '$') are taken, and the first one
+                        // the schema lists is used.
                         foreach (DataRow sheetRow in excelSheets.Rows)
                         {
                             string tableName = sheetRow["TABLE_NAME"].ToString();

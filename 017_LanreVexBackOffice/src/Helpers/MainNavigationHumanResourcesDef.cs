@@ -113,7 +113,7 @@ namespace LanreVex.BackOffice.Helpers
             if (TreeDef.HasAnyGranule)
             {
                 // Branch order sets priority: own employee page first, then time records, then
-                // travel-order creation.
+                // travel-order creation, then the travel-order list.
                 if (TreeDef.HasWorkRosterGranule && employeeIsGranted && employeesIndexIsGranted == false)
                 {
                     defaulEmployeesAction = new MainNavigationControllerAction("Employees", Actions.Employees.EDIT, new { id = TreeDef.AuthInfo.WorkerCode() });
