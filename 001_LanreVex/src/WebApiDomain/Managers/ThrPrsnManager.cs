@@ -160,9 +160,7 @@ namespace LanreVex.WebApiDomain.Managers
                     command.Connection.Open();
                 }
 
-                var reader = command.ExecuteReader();
-                try
-                {
+                using var reader = command.ExecuteReader();
 
                 // With no employee rows, the earnings, contributions and account result sets are
                 // never read, and the custom data is not fetched.
@@ -369,11 +367,6 @@ namespace LanreVex.WebApiDomain.Managers
                     // command on the same connection.
                     reader.Close();
                     empData.EmployeeCustomData = GetSalaryReportCustomData(data);
-                }
-                }
-                finally
-                {
-                    reader.Close();
                 }
             }
 
