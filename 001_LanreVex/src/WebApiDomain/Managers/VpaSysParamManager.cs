@@ -58,7 +58,7 @@ namespace LanreVex.WebApiDomain.Managers
 
         THeFiskSettingsRs IVpaSysParamManager.GetRsParamsByDocType(string docType)
         {
-            // With several rows for one document type, the last one matched wins.
+            // With several rows for one document type, the one with the highest AnQId wins.
             return Context.THeFiskSettingsRs.OrderByDescending(x => x.AnQId).FirstOrDefault(x => x.AcDocType == docType);
         }
 
