@@ -129,8 +129,8 @@ namespace LanreVex.WebApiDomain.Managers
 
             // A null ordinal number marks a leg not yet stored, so it is inserted through Add.
             var placeholders = distances.Where(x => x.OrdinalNumber == null);
-            // Deleted legs with a null ordinal number also fall into the placeholder set; since
-            // deletes run first, such a leg is still inserted afterwards.
+            // Deleted legs with a null ordinal number also fall into the placeholder set, but not
+            // into the delete set, so such a leg is still inserted.
             var deleted = distances.Where(x => x.Deleted == true && x.OrdinalNumber != null && x.OrdinalNumber != 0);
             // Ordinal number 0 is left out of both the delete and update sets, so such a leg is
             // never sent to either procedure.
