@@ -21,12 +21,13 @@ using Xunit;
 
 public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
 {
-    // A user who holds the given functions and no granule; every other rule answers false.
+    // A user who holds the given functions and granules (none unless given); every other rule answers false.
     public class Auth : DispatchProxy
     {
-        public HashSet<string> Functions;
+        public HashSet<string> Functions, Granules = new HashSet<string>();
         protected override object Invoke(MethodInfo targetMethod, object[] args) =>
             targetMethod.Name == "CanAccess" ? Functions.Contains((string)args[0]) :
+            targetMethod.Name == "HasGranule" ? Granules.Contains((string)args[0]) :
             targetMethod.ReturnType == typeof(bool) ? (object)false : null;
     }
 
@@ -251,16 +252,6 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/v1/inventory-fixed-assets/status?qid=5 "));
     }
 
-    // A user who holds the given functions and granules; every other rule answers false.
-    public class GranuleAuth : DispatchProxy
-    {
-        public HashSet<string> Functions, Granules;
-        protected override object Invoke(MethodInfo targetMethod, object[] args) =>
-            targetMethod.Name == "CanAccess" ? Functions.Contains((string)args[0]) :
-            targetMethod.Name == "HasGranule" ? Granules.Contains((string)args[0]) :
-            targetMethod.ReturnType == typeof(bool) ? (object)false : null;
-    }
-
     // Without granules the general employee right shows the employee list; with the travel-orders
     // granule and only the DENARPOTNAL travel right the section opens on the travel-orders list.
     [Fact]
@@ -269,9 +260,9 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         Thread.CurrentPrincipal = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("BoClaim/LicenseType", "SELTATIX") }));
         LanreVex.BackOffice.Models.MainNavigationItemModel HumanResources(string[] functions, string[] granules)
         {
-            var auth = DispatchProxy.Create<IAuthInfo, GranuleAuth>();
-            ((GranuleAuth)(object)auth).Functions = new HashSet<string>(functions);
-            ((GranuleAuth)(object)auth).Granules = new HashSet<string>(granules);
+            var auth = DispatchProxy.Create<IAuthInfo, Auth>();
+            ((Auth)(object)auth).Functions = new HashSet<string>(functions);
+            ((Auth)(object)auth).Granules = new HashSet<string>(granules);
             return new MainNavigationTreeDef(auth).Define().Item.Child(MainNavigationItemId.HumanResources);
         }
 
