@@ -12,14 +12,10 @@ namespace LanreVex.Tests
     [Collection("Port 1433")]
     public class PantheonModelTests
     {
-        static PantheonDbContext LocalContext() => new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()
-            .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
-            .Options);
-
         [Fact]
         public void AQueryBuildsTheModelAndFailsAtTheConnectionToTheLocalServer()
         {
-            using var context = LocalContext();
+            using var context = SqlScriptCallersTests.Context();
             IVMnLinkMnemoOrderManager manager = new VMnLinkMnemoOrderManager(context);
 
             Assert.NotNull(context.Model.FindEntityType(typeof(THeMove)));
@@ -29,7 +25,7 @@ namespace LanreVex.Tests
         [Fact]
         public void TheTravelOrderWorkersFunctionAndTheEmploymentRecordsReachTheConnection()
         {
-            using var context = LocalContext();
+            using var context = SqlScriptCallersTests.Context();
 
             Assert.Throws<SqlException>(() => new VhrPrsnManager(context).GetTrvlAutho().ToList());
             Assert.Throws<SqlException>(() => new THrPrsnEmplRecManager(context).Get("0001"));
@@ -38,7 +34,7 @@ namespace LanreVex.Tests
         [Fact]
         public void TravelOrderItemsAndOutstandingItemsAreKeyedByDocumentAndNumber()
         {
-            using var context = LocalContext();
+            using var context = SqlScriptCallersTests.Context();
             string[] Key<T>() => context.Model.FindEntityType(typeof(T)).FindPrimaryKey().Properties.Select(p => p.Name).ToArray();
 
             Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VRwTrvlItem>());
@@ -48,7 +44,7 @@ namespace LanreVex.Tests
         [Fact]
         public void ADocumentNeighbourLeavesTheContextConnectionUsable()
         {
-            using var context = LocalContext();
+            using var context = SqlScriptCallersTests.Context();
             var manager = new TmnDocumentManager(context);
 
             Assert.Throws<SqlException>(() => manager.GetNeighbour("2613000000001", "1300", false));

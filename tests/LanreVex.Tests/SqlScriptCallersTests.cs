@@ -14,7 +14,7 @@ namespace LanreVex.Tests
     [Collection("Port 1433")]
     public class SqlScriptCallersTests
     {
-        private static PantheonDbContext Context() => new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()
+        internal static PantheonDbContext Context() => new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()
             .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;User Id=sa;Password=x;Connect Timeout=1;ConnectRetryCount=0;TrustServerCertificate=True")
             .Options);
 
