@@ -39,24 +39,32 @@ public class BackOfficeTests
         Assert.True(authInfo.TimeRecordsAccessOthers());
     }
 
+    // Runs a script in Mono's C# shell in the back office's output, with the given references
+    // besides netstandard, and gives what it wrote.
+    static string RunScript(string references, string script)
+    {
+        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
+        var file = Path.GetTempFileName();
+        File.WriteAllText(file, script);
+        var shell = new ProcessStartInfo("csharp", $"-r:netstandard {references} {file}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
+        shell.Environment["MONO_PATH"] = bin;
+        using var run = Process.Start(shell);
+        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
+        run.WaitForExit();
+        return output.Trim();
+    }
+
     // The back office's AutoMapper 8 needs .NET Framework: Mono's C# shell configures the static
     // Mapper as Application_Start does and maps document types onto the lists' view model.
     [Fact]
     public void TheBackOfficesMapper_MapsDocumentTypesWithTheirCodeAsId()
     {
-        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
-        var script = Path.GetTempFileName();
-        File.WriteAllText(script, @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
+        var output = RunScript("-r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll", @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
             var docTypes = new[] { new LanreVex.WebApi.Contracts.DocumentType { DocType = ""3000"", Name = ""Invoice"", Warehouse = ""MP"", CanFiscalize = true } };
             foreach (var d in AutoMapper.Mapper.Map<System.Collections.Generic.List<LanreVex.BackOffice.Models.DocTypeViewModel>>(docTypes))
                 System.Console.WriteLine(d.Id + ""|"" + d.Name + ""|"" + d.Warehouse + ""|"" + d.CanFiscalize);");
-        var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
-        shell.Environment["MONO_PATH"] = bin;
-        using var run = Process.Start(shell);
-        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
-        run.WaitForExit();
 
-        Assert.Equal("3000|Invoice|MP|True", output.Trim());
+        Assert.Equal("3000|Invoice|MP|True", output);
     }
 
     // The Moldovan invoice print shows where the issuer is: from the issuer's own fields, whether
@@ -64,39 +72,22 @@ public class BackOfficeTests
     [Fact]
     public void TheBackOfficesMapper_TakesTheIssuerLocationFromTheIssuer()
     {
-        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
-        var script = Path.GetTempFileName();
-        File.WriteAllText(script, @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
+        var output = RunScript("-r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll", @"LanreVex.BackOffice.AutoMapperConfiguration.RegisterMappings();
             var links = new System.Collections.Generic.List<LanreVex.WebApi.Contracts.PaLinkMoveMove>();
             var issuerOnly = new LanreVex.WebApi.Contracts.PaMove { Issuer = new LanreVex.WebApi.Contracts.PaSubject { Address = "" Main 1 "", ZipCode = ""2000"" }, PaLinkAcKeyMove = links, PaLinkAcKeyLnkMove = links };
             var thirdPartyOnly = new LanreVex.WebApi.Contracts.PaMove { ThirdParty = new LanreVex.WebApi.Contracts.PaSubject { Address = ""Elsewhere 2"" }, PaLinkAcKeyMove = links, PaLinkAcKeyLnkMove = links };
             System.Console.WriteLine(AutoMapper.Mapper.Map<LanreVex.BackOffice.Models.PaMoveMoldova>(issuerOnly).IssuerLocation + ""|"" + AutoMapper.Mapper.Map<LanreVex.BackOffice.Models.PaMoveMoldova>(thirdPartyOnly).IssuerLocation);");
-        var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:AutoMapper.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
-        shell.Environment["MONO_PATH"] = bin;
-        using var run = Process.Start(shell);
-        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
-        run.WaitForExit();
 
-        Assert.Equal("Main 1, 2000, /|", output.Trim());
+        Assert.Equal("Main 1, 2000, /|", output);
     }
 
     // Runs a script in Mono's C# shell on the back office's PDF reports, with an empty English
     // translation (every text is its key) and no font files, so the fonts fall back to Helvetica.
-    static string RunReportScript(string body)
-    {
-        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
-        var script = Path.GetTempFileName();
-        File.WriteAllText(script, @"System.AppDomain.CurrentDomain.SetData("".appPath"", ""/tmp/"");
+    static string RunReportScript(string body) =>
+        RunScript("-r:System.Web -r:iTextSharp.LGPLv2.Core.dll -r:LanreVex_Data.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll", @"System.AppDomain.CurrentDomain.SetData("".appPath"", ""/tmp/"");
             var tr = typeof(LanreVex_Data.Localizations.Localizer.Loc).GetField(""_translations"", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
             ((System.Collections.IDictionary)tr).Add(System.Enum.Parse(tr.GetType().GetGenericArguments()[0], ""EN""), new System.Collections.Generic.Dictionary<string, string>());
             " + body);
-        var shell = new ProcessStartInfo("csharp", $"-r:netstandard -r:System.Web -r:iTextSharp.LGPLv2.Core.dll -r:LanreVex_Data.dll -r:LanreVex.BackOffice.dll -r:LanreVex.WebApi.Contracts.dll {script}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };
-        shell.Environment["MONO_PATH"] = bin;
-        using var run = Process.Start(shell);
-        var output = run.StandardOutput.ReadToEnd() + run.StandardError.ReadToEnd();
-        run.WaitForExit();
-        return output.Trim();
-    }
 
     // An advance payment stored as -50 on a 120.00 receipt leaves 70.00 to pay, not 170.00.
     [Fact]
