@@ -17,19 +17,8 @@ using Xunit;
 [Collection("Translations")]
 public class TravelOrderReportsTests
 {
-    // Answers each call of the interface with the task stored under the method's name.
-    public class Answers : DispatchProxy
-    {
-        public Dictionary<string, object> Results = new Dictionary<string, object>();
-        protected override object Invoke(MethodInfo targetMethod, object[] args) => Results[targetMethod.Name];
-    }
-
-    private static T Stub<T>(string method, object result)
-    {
-        var stub = DispatchProxy.Create<T, Answers>();
-        ((Answers)(object)stub).Results[method] = result;
-        return stub;
-    }
+    // WebApiMiscTests' fake, answering the given method with the task given.
+    private static T Stub<T>(string method, object result) => LanreVex.Tests.WebApiMiscTests.Create<T>((name, args) => name == method ? result : null);
 
     // The report's table as its private builder makes it for the given rows.
     private static PrintDocumentTable Table(object service, string builder, object items) =>
