@@ -13,13 +13,6 @@ namespace LanreVex.Tests
 {
     public class EmployeeServicesTests
     {
-        // The service takes the fakes given for its parameters' types and a fake of every other interface.
-        private static T Service<T>(params object[] given)
-        {
-            var constructor = typeof(T).GetConstructors().Single();
-            return (T)constructor.Invoke(constructor.GetParameters().Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType) ?? Of(p.ParameterType)).ToArray());
-        }
-
         [Fact]
         public void EditingAManualRecordOfAnotherDayDeletesOnlyTheRecordsItOverlaps()
         {
@@ -36,7 +29,7 @@ namespace LanreVex.Tests
             });
             var persons = (IThrPrsnManager)Of(typeof(IThrPrsnManager), new Dictionary<string, Func<object[], object>> { ["GetWorkerCodeByUserId"] = a => "W1" });
 
-            Service<TimeRecordsV2Service>(calendar, persons).EditRecord(new TimeRecord
+            Construct<TimeRecordsV2Service>(calendar, persons).EditRecord(new TimeRecord
             {
                 AnQId = 5, SaveManualRecord = true, DateStart = DateTime.Today.AddDays(-3).AddHours(8), DateEnd = DateTime.Today.AddDays(-3).AddHours(10)
             }, 7);
@@ -48,7 +41,7 @@ namespace LanreVex.Tests
         public void AnAutomaticVacationCalculationWithoutChosenEmployeesKeepsToTheChosenDepartments()
         {
             var calculated = new List<string[]>();
-            var service = Service<CalculateVacationV2Service>(
+            var service = Construct<CalculateVacationV2Service>(
                 Of(typeof(IvhrPrsnCalendarAuthoManager), new Dictionary<string, Func<object[], object>>
                 {
                     ["GetWorkersForVacation"] = a => new[] { new VHrPrsnCalendarAutho { AcWorker = "W1", AcDept = "D1" }, new VHrPrsnCalendarAutho { AcWorker = "W2", AcDept = "D2" } }
@@ -83,7 +76,7 @@ namespace LanreVex.Tests
                 ["LOSCalculations"] = a => { calculatedFor.Add(((THrPrsnEmplRec)a[0]).AcWorker); return null; }
             });
 
-            Service<WorkBookV2Service>(records).SaveWorkerExperiences(new List<EmployeeWorkExperience> { new EmployeeWorkExperience { Worker = "W1", Begin = new DateTime(2020, 1, 1) } });
+            Construct<WorkBookV2Service>(records).SaveWorkerExperiences(new List<EmployeeWorkExperience> { new EmployeeWorkExperience { Worker = "W1", Begin = new DateTime(2020, 1, 1) } });
 
             Assert.Equal(new[] { "W1" }, calculatedFor);
         }

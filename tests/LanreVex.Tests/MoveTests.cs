@@ -30,12 +30,18 @@ namespace LanreVex.Tests
 
         private static T Of<T>(Dictionary<string, Func<object[], object>> answers = null) => (T)Of(typeof(T), answers);
 
-        // The controller takes the fakes given for its parameters' types, a fake of every other interface and null else.
-        private static T Controller<T>(params object[] given) where T : ControllerBase
+        // The instance takes the fakes given for its parameters' types, a fake of every other interface and null else.
+        internal static T Construct<T>(params object[] given)
         {
             var constructor = typeof(T).GetConstructors().Single();
-            var controller = (T)constructor.Invoke(constructor.GetParameters().Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType)
+            return (T)constructor.Invoke(constructor.GetParameters().Select(p => given.FirstOrDefault(p.ParameterType.IsInstanceOfType)
                 ?? (p.ParameterType == typeof(IOptions<AppSettings>) ? Options.Create(new AppSettings()) : p.ParameterType.IsInterface ? Of(p.ParameterType) : null)).ToArray());
+        }
+
+        // The controller as Construct gives it, with a request of an SI user.
+        private static T Controller<T>(params object[] given) where T : ControllerBase
+        {
+            var controller = Construct<T>(given);
             controller.ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("PantheonWebApiClaim/Localization", "SI") })) } };
             return controller;
         }
