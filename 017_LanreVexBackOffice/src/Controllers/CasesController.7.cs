@@ -1,6 +1,0 @@
-namespace LanreVex.BackOffice.Controllers
-{
-    public partial class CasesController : SeltatixController
-    {
-    }
-}
