@@ -86,7 +86,7 @@ namespace LanreVex.BackOffice.Controllers
             _pantheonApiDocumentClient = pantheonApiDocumentClient;
           }
 
-#if CASHREGISTER_POPUP // a repeat of the Index action of CashRegisterController.2.cs, whose names stand nowhere: kept out of the build
+#if CASHREGISTER_POPUP // a repeat of the Index action of CashRegisterController.RegisterScreen.cs, whose names stand nowhere: kept out of the build
         [RedirectAuthorize(Roles = "PROMETIZDPOS")]
         public async Task<ActionResult> Index(string acKey = null, bool  addedNewDocument = false)
         {
