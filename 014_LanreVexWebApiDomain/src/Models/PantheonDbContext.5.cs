@@ -1,9 +1,0 @@
-using Microsoft.EntityFrameworkCore;
-
-
-namespace LanreVex.WebApiDomain.Models
-{
-    public partial class PantheonDbContext : DbContext
-    {
-    }
-}
