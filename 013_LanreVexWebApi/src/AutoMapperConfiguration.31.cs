@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        partial void Maps31()
+        partial void MapItemPricesAndCodebooks()
         {
             CreateMap<VCMeasureKindItem, CMeasureKindItem>().ReverseMap();
             // The contract price members take their values from the source members ending in P.

@@ -12,7 +12,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperConfiguration : Profile
     {
-        partial void Maps32() 
+        partial void MapMoveItemsAndInventoryLinks() 
         {
             // Kind comes from AcTransfer and KindDescription from AcIdentType. OrderIdent takes
             // the numeric AnIdent, and OrderKey takes AcMkey.

@@ -20,7 +20,7 @@ namespace LanreVex.WebApi
         /// the same contract, for example both buyer lookup views feeding BuyerTypeLookup, and that
         /// is allowed.
         /// </summary>
-        partial void Maps41()
+        partial void MapInstitutionsAbsencesAndApprovals()
         {
             CreateMap<TPa_RefCategory, Category>()
                 .ForMember(opt => opt.AnRefCategory, s => s.MapFrom(s => s.AnId));

@@ -18,7 +18,7 @@ namespace LanreVex.WebApi
         /// Maps back-office records to the service's contract types; member names differ, so each
         /// is paired explicitly.
         /// </summary>
-        partial void MapsCs()
+        partial void MapTasksAndWorkDocuments()
         {
             // ReverseMap builds the PaTask to TPaTask direction too. A computed source such as
             // AnTaskComplete > 0 or FlagToBoolean cannot be inverted, so those fields are left
