@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
         /// it builds the mapper configuration. Maps added anywhere else in this class would not be
         /// seen.
         /// </summary>
-        partial void Maps7()
+        partial void MapSubjectToEmployee()
         {
             // Only the entity-to-contract direction is configured. There is no ReverseMap, so
             // mapping an Employee back to THeSetSubj would need its own CreateMap. Employee.ID is

@@ -11,7 +11,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperEmployeesConfiguration : Profile
 {
-    partial void Maps10(); partial void Maps11(); partial void Maps12(); partial void Maps13(); partial void Maps14(); partial void Maps15(); partial void Maps2_2(); partial void Maps2(); partial void Maps4(); partial void Maps6(); partial void Maps7(); partial void Maps9();
+    partial void MapJobViewPlaceholder(); partial void MapJobViewAndRecordPlaceholder(); partial void MapJobAndHealthPlaceholder(); partial void MapMedicalExaminations(); partial void MapDisabilitiesAndBooklets(); partial void MapBookletToRecord(); partial void MapJobsAndHealth(); partial void MapFamilyMembersBookletsAndExperience(); partial void MapEducationAndEmployees(); partial void MapAuthorizedEmployees(); partial void MapSubjectToEmployee(); partial void MapJobViews();
     /// <summary>
     /// Two outgoing maps fill Foreigner: one from THrPrsnForeign, one from THrPrsn. Only the
     /// THrPrsn map sets CountryResidency and VisaUnLtd and blanks a whitespace
@@ -20,7 +20,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
     /// </summary>
     public AutoMapperEmployeesConfiguration()
     {
-        Maps10(); Maps11(); Maps12(); Maps13(); Maps14(); Maps15(); Maps2_2(); Maps2(); Maps4(); Maps6(); Maps7(); Maps9();
+        MapJobViewPlaceholder(); MapJobViewAndRecordPlaceholder(); MapJobAndHealthPlaceholder(); MapMedicalExaminations(); MapDisabilitiesAndBooklets(); MapBookletToRecord(); MapJobsAndHealth(); MapFamilyMembersBookletsAndExperience(); MapEducationAndEmployees(); MapAuthorizedEmployees(); MapSubjectToEmployee(); MapJobViews();
 
         // Map THrPrsnForeign model to Foreigner contract
         CreateMap<Models.THrPrsnForeign, Contracts.Foreigner>()

@@ -11,7 +11,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperEmployeesConfiguration : Profile
 {
-    partial void Maps13()
+    partial void MapMedicalExaminations()
     {
         // Reads rows of the VHrPrsnMedExam view into the contract. Passed and decree arrive as
         // yes/no flags and become booleans. Its ReverseMap cannot invert those FlagToBoolean

@@ -8,7 +8,7 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        partial void Maps15()
+        partial void MapBookletToRecord()
         {
 
             // Dates are stored without a time part, so a time is cut to midnight, while null stays

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// Registers the employee-record maps when AutoMapper loads this profile.
         /// </summary>
-        partial void Maps14()
+        partial void MapDisabilitiesAndBooklets()
         {
 
             // The yes/no quota column goes through FlagToBoolean; keep the reverse map below in

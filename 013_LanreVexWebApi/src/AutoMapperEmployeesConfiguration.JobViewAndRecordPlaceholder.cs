@@ -14,7 +14,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
     /// Registers the job view to v2 job map for responses and the v2 job to table record map for
     /// saving. Both maps are one-way, so each direction must be edited separately.
     /// </summary>
-    partial void Maps11()
+    partial void MapJobViewAndRecordPlaceholder()
     {
 
         #region VHrPrsnjobView -> v2.EmployeeJob

@@ -14,7 +14,7 @@ namespace LanreVex.WebApi
         /// the same AutoMapper profile, so a member left unconfigured here falls back to
         /// AutoMapper's same-name matching.
         /// </summary>
-        partial void Maps6()
+        partial void MapAuthorizedEmployees()
         {
             // Employee v2
             CreateMap<VHrPrsnAutho, Employee>()

@@ -19,7 +19,7 @@ namespace LanreVex.WebApi
 		/// are registered.
 		/// </summary>
 		[Obsolete("Obsolete")]
-        partial void Maps9()
+        partial void MapJobViews()
         {
 
             #region Данные отобразить из VHrPrsnjob в EmployeeJob

@@ -17,7 +17,7 @@ public partial class AutoMapperEmployeesConfiguration : Profile
     /// All maps are registered when the profile is built. A destination member not named here is
     /// left to AutoMapper's own name matching.
     /// </summary>
-    partial void Maps12()
+    partial void MapJobAndHealthPlaceholder()
     {
 
 

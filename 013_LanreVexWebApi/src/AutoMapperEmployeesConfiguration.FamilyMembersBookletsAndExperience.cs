@@ -12,7 +12,7 @@ namespace LanreVex.WebApi;
 /// </summary>
 public partial class AutoMapperEmployeesConfiguration : Profile
 {
-    partial void Maps2()
+    partial void MapFamilyMembersBookletsAndExperience()
     {
         // AcUpheld exists on both sides with different types, so it needs FlagToBoolean instead of
         // a plain copy.

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        partial void Maps2_2()
+        partial void MapJobsAndHealth()
         {
             // Every job row written here is stored with acActive "T", whatever the input holds.
             // The constant ignores the source, so no caller can set that column through this map.

@@ -10,7 +10,7 @@ namespace LanreVex.WebApi
     /// </summary>
     public partial class AutoMapperEmployeesConfiguration : Profile
     {
-        partial void Maps4()
+        partial void MapEducationAndEmployees()
         {
             // Only the text codes are blanked when null. SchoolEducation, ProfQual, Note,
             // DateFinished and Qid keep null as given.

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
         /// Maps are registered in the constructor, which AutoMapper runs once when the profile is
         /// added to its configuration.
         /// </summary>
-        partial void Maps10()
+        partial void MapJobViewPlaceholder()
         {
         }
     }
