@@ -13,12 +13,12 @@ namespace LanreVex.WebApi
     public partial class AutoMapperManufacturingConfiguration : Profile
     {
 
-        partial void Maps2();
+        partial void MapWorkOrderOperations();
         public AutoMapperManufacturingConfiguration()
         {
             // The entity columns carry the Ac/An/Ad prefixes that the contract members are named without.
             RecognizePrefixes("Ac", "An", "Ad");
-            Maps2();
+            MapWorkOrderOperations();
 
             // Counts only operation registrations whose AcFinished flag is "F". Example: flags F,
             // T, F give 2.

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
         /// Registers every map when the profile is built. An unmapped destination member fails
         /// configuration validation only if it is run.
         /// </summary>
-        partial void Maps4()
+        partial void MapActs()
         {
 
             #region ReceivedBill

@@ -19,10 +19,10 @@ namespace LanreVex.WebApi
   /// </summary>
   public partial class AutoMapperPOCConfiguration : Profile
   {
-    partial void Maps2(); partial void Maps4(); partial void Maps5(); partial void Maps6(); partial void Maps7();
+    partial void MapReceivedBillListsAndLookups(); partial void MapActs(); partial void MapDocumentTypesAndClerks(); partial void MapLookupsAndLinkedDocuments(); partial void MapConnectionsAndPaymentMethods();
     public AutoMapperPOCConfiguration()
     {
-      Maps2(); Maps4(); Maps5(); Maps6(); Maps7();
+      MapReceivedBillListsAndLookups(); MapActs(); MapDocumentTypesAndClerks(); MapLookupsAndLinkedDocuments(); MapConnectionsAndPaymentMethods();
 
       // Value carries the raw type code, FormattedValue its display form, and Label the name.
       this.CreateMap<VPaSetDocType, ValueLabelDto<string>>()

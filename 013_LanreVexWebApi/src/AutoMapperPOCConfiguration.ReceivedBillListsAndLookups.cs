@@ -20,7 +20,7 @@ namespace LanreVex.WebApi
         /// All maps are registered in the constructor. Keep one map per source and destination
         /// pair.
         /// </summary>
-        partial void Maps2()
+        partial void MapReceivedBillListsAndLookups()
         {
             CreateMap<THeMove, ReceivedBillListItemDto>()
                 .ForMember(m => m.AcKeyDisplay, MemberMaps.Instance.MapListKey)

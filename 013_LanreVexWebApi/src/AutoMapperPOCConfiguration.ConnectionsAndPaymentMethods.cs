@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
         /// All maps are registered in the constructor, the usual place for a Profile to set them
         /// up.
         /// </summary>
-        partial void Maps7()
+        partial void MapConnectionsAndPaymentMethods()
         {
 
             // AclnkkeyView and AckeyView are each configured twice; AutoMapper keeps the later ForMember

@@ -16,7 +16,7 @@ namespace LanreVex.WebApi
         /// and is 0 when the item or its works are null. AcWorkers keeps plan items whose AcWokey
         /// matches the item key.
         /// </summary>
-        partial void Maps2()
+        partial void MapWorkOrderOperations()
         {
                         
             // Registrazione lavorazioni

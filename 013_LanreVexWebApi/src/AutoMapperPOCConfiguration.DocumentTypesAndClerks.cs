@@ -15,7 +15,7 @@ namespace LanreVex.WebApi
         /// <summary>
         /// AutoMapperConfiguration
         /// </summary>
-        partial void Maps5()
+        partial void MapDocumentTypesAndClerks()
         {
             #region Documents
 

@@ -13,7 +13,7 @@ namespace LanreVex.WebApi
 {
     public partial class AutoMapperPOCConfiguration : Profile
     {
-        partial void Maps6()
+        partial void MapLookupsAndLinkedDocuments()
         {
             // For subjects looked up by department, a missing AcName2 gives an empty label,
             // whereas the map below falls back to the subject code itself.
