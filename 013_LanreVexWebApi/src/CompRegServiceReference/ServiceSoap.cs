@@ -1,4 +1,7 @@
 namespace CompRegServiceReference {
+    using System;
+    
+    
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "2.2.0-preview1.23462.5")]
     [System.ServiceModel.ServiceContractAttribute(ConfigurationName="CompRegServiceReference.ServiceSoap")]
     public interface ServiceSoap {

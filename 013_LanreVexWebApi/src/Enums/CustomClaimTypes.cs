@@ -16,4 +16,5 @@ namespace LanreVex.WebApi.Enums
         public const string IsInServerFiscalization = "PantheonWebApiClaim/IsInServerFiscalization";
         public const string DbModeCheck = "PantheonWebApiClaim/DbModeCheck";
     }
+
 }

@@ -13,5 +13,6 @@ namespace LanreVex.WebApi.Enums
         public const string ReadOnly = "ReadOnly";
         public const string Visibility = "Visible";
         public const string Value = "Value";
+
     }
 }

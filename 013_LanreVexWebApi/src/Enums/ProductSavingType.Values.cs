@@ -1,8 +1,0 @@
-namespace LanreVex.WebApi.Enums
-{
-    public class ProductSavingType
-    {
-		public const string Insert = "I";
-		public const string Update = "U";
-    }
-}
