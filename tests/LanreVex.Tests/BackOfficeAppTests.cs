@@ -65,7 +65,7 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
 
         public BackOffice()
         {
-            var app = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice"));
+            var app = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../LanreVex.BackOffice"));
             var apiUrl = XDocument.Load(Path.Combine(app, "src/Web.config")).Descendants("add")
                 .Single(a => (string)a.Attribute("key") == "PantheonWebApiUrl").Attribute("value").Value;
             api.Prefixes.Add(new Uri(new Uri(apiUrl), "/").ToString());

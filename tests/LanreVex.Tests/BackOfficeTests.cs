@@ -43,7 +43,7 @@ public class BackOfficeTests
     // besides netstandard, and gives what it wrote.
     static string RunScript(string references, string script)
     {
-        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../017_LanreVexBackOffice/bin/LanreVex.BackOffice/Debug/net48"));
+        var bin = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../LanreVex.BackOffice/bin/LanreVex.BackOffice/Debug/net48"));
         var file = Path.GetTempFileName();
         File.WriteAllText(file, script);
         var shell = new ProcessStartInfo("csharp", $"-r:netstandard {references} {file}") { WorkingDirectory = bin, RedirectStandardOutput = true, RedirectStandardError = true };

@@ -11,7 +11,7 @@ using Xunit;
 public class BackOfficeViewsTests
 {
     static readonly string Root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../.."));
-    static readonly string App = Path.Combine(Root, "017_LanreVexBackOffice/src");
+    static readonly string App = Path.Combine(Root, "LanreVex.BackOffice/src");
 
     // tests/ViewCompiler under Mono: the views compiled as the application's Razor host does.
     [Fact]

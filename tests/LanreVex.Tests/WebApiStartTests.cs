@@ -32,7 +32,7 @@ namespace LanreVex.Tests
     {
         internal static IWebHost BuildHost(params string[] args)
         {
-            var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
+            var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../LanreVex.WebApi"));
             return Program.CreateWebHostBuilder(args).UseContentRoot(root)
                 .ConfigureAppConfiguration((context, config) => config.AddJsonFile("Pantheon.json", optional: false, reloadOnChange: false))
                 .Build();
@@ -144,7 +144,7 @@ namespace LanreVex.Tests
             listener.Start();
             var port = ((IPEndPoint)listener.LocalEndpoint).Port;
             listener.Stop();
-            var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../013_LanreVexWebApi"));
+            var root = Path.GetFullPath(Path.Combine(AppContext.BaseDirectory, "../../../../../../LanreVex.WebApi"));
             using var program = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("dotnet", $"bin/LanreVex.WebApi/Debug/net10.0/LanreVex.WebApi.dll --urls http://127.0.0.1:{port}") { WorkingDirectory = root, RedirectStandardOutput = true });
             using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}/") };
             try

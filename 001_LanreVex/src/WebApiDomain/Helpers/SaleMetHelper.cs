@@ -1,37 +1,25 @@
-using SELTATIX.Contracts.Enums;
+using SELTATIX.Contracts.Enums.Localization;
 
 namespace LanreVex.WebApiDomain.Helpers
 {
     public static class SaleMetHelper
     {
-        public static string GetSaleMet(bool isVATObligee, Localization.Code localization)
+        public static string GetSaleMet(bool isVATObligee, Code localization)
         {
-            // HR uses "1" for VAT obligees. Other localizations use "D", and non-obligees use "K"
-            // everywhere.
-            if (localization == Localization.Code.HR)
+            return localization switch
             {
-                return !isVATObligee ? "K" : "1";
-            }
-            else
-            {
-                return !isVATObligee ? "K" : "D";
-            }
+                Code.SR => isVATObligee ? "1" : "K",
+                _ => isVATObligee ? "D" : "K"
+            };
         }
 
-        /// <summary>
-        /// This is the inverse of GetSaleMet. Any code that is not recognised counts as not an
-        /// obligee.
-        /// </summary>
-        public static bool IsVATObligee(string saleMet, Localization.Code localization)
+        public static bool IsVATObligee(string saleMet, Code localization)
         {
-            if (localization == Localization.Code.HR)
+            return localization switch
             {
-                return saleMet == "1";
-            }
-            else
-            {
-                return saleMet == "D";
-            }
+                Code.SR => saleMet == "1",
+                _ => saleMet == "D"
+            };
         }
     }
 }

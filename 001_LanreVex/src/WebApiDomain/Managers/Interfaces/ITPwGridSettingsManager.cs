@@ -4,17 +4,15 @@ using LanreVex.WebApiDomain.Models;
 namespace LanreVex.WebApiDomain.Managers.Interfaces
 {
     /// <summary>
-    /// Saved grid layouts of users, stored with an XML form of the table.
+    /// Per-user grid layout storage.
     /// </summary>
     public interface ITPwGridSettingsManager
     {
         /// <summary>
-        /// Saves the table data with its XML form for the user.
+        /// Receives both the structured table and its XML form; both describe the same grid.
         /// </summary>
         void SaveTable(TableData tableData, string xmlTableData, int userId);
-        /// <summary>
-        /// Gives the saved layout of the named table for the user.
-        /// </summary>
-        TPwGridSettings GetTable(string tableName, int userId);
+
+        TPwGridSetting GetTable(string tableName, int userId);
     }
 }
