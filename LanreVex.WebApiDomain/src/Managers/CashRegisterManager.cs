@@ -2240,7 +2240,7 @@ namespace LanreVex.WebApiDomain.Managers
                     // Both parameters are InputOutput. The procedure can change the amount, and
                     // the response reports the returned amount. The key starts empty and is read
                     // back after the call.
-                    var zaPlaciloParam = new Microsoft.Data.SqlClient.SqlParameter("@p_nZaPlacilo", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = (double)(double)amountToPay };
+                    var zaPlaciloParam = new Microsoft.Data.SqlClient.SqlParameter("@p_nZaPlacilo", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = (double)amountToPay };
                     ppoCmd.Parameters.Add(zaPlaciloParam);
                     var keyPayOrderParam = new Microsoft.Data.SqlClient.SqlParameter("@p_acKeyPayOrder", SqlDbType.NVarChar, 13) { Direction = ParameterDirection.InputOutput, Value = string.Empty };
                     ppoCmd.Parameters.Add(keyPayOrderParam);
@@ -2418,7 +2418,7 @@ namespace LanreVex.WebApiDomain.Managers
                     // "VI" here versus "VA" in CreatePaymentOrder. This is the only difference in
                     // the procedure call between the two methods.
                     ppoCmd.Parameters.Add(new Microsoft.Data.SqlClient.SqlParameter("@p_cLinkType", "VI"));
-                    var zaPlaciloParam = new Microsoft.Data.SqlClient.SqlParameter("@p_nZaPlacilo", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = (double)(double)amountToPay };
+                    var zaPlaciloParam = new Microsoft.Data.SqlClient.SqlParameter("@p_nZaPlacilo", SqlDbType.Float) { Direction = ParameterDirection.InputOutput, Value = (double)amountToPay };
                     ppoCmd.Parameters.Add(zaPlaciloParam);
                     var keyPayOrderParam = new Microsoft.Data.SqlClient.SqlParameter("@p_acKeyPayOrder", SqlDbType.NVarChar, 13) { Direction = ParameterDirection.InputOutput, Value = string.Empty };
                     ppoCmd.Parameters.Add(keyPayOrderParam);
