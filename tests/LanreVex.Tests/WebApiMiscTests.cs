@@ -215,5 +215,27 @@ namespace LanreVex.Tests
             Assert.Equal((false, "SLC"), (known.ShowError, known.Saving));
             Assert.Single(emails);
         }
+
+        // The delete right asked for is the one for the item's worker, here another worker's.
+        [Fact]
+        public void AFunctionalKnowledgeItemIsDeletedOnlyWithTheDeleteRightForItsWorker()
+        {
+            var deleted = new List<int>();
+            var education = Create<IEmployeeEducationV2Service>((name, args) =>
+            {
+                if (name == "DeleteFunctionalKnowledgeItem") deleted.Add((int)args[0]);
+                return name == "GetFunctionalKnowledgeWorker" ? "W2" : null;
+            });
+            EmployeeEducationV2Controller Controller(string right) => new EmployeeEducationV2Controller(education, null, NullLogger<AuthenticationController>.Instance,
+                Create<IUserAuthV2Service>((name, args) => name == "CanDelete" ? (string)args[0] == right : null))
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.IsType<ForbidResult>(Controller("HRKEDLVCIZOBRAZBA").DeleteFunctionalKnowledgeItem(7));
+            Assert.Empty(deleted);
+            Assert.IsType<NoContentResult>(Controller("HRKEDELAVCIIZOBRAZBA").DeleteFunctionalKnowledgeItem(7));
+            Assert.Equal(new[] { 7 }, deleted);
+        }
     }
 }

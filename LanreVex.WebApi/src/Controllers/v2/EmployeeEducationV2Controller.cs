@@ -143,6 +143,9 @@ namespace LanreVex.WebApi.Controllers.v2
         {
             try
             {
+                if (!CanDelete(_employeeEducationV2Service.GetFunctionalKnowledgeWorker(qId)))
+                    return Forbid();
+
                 _employeeEducationV2Service.DeleteFunctionalKnowledgeItem(qId);
                 return NoContent();
             }

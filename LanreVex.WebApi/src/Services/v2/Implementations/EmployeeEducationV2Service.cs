@@ -279,6 +279,12 @@ public class EmployeeEducationV2Service : IEmployeeEducationV2Service
     _tHrPrsnFuncKnowManager.Delete(qId);
   }
 
+  public string GetFunctionalKnowledgeWorker(int qId)
+  {
+    // The worker the item belongs to, for the rights check; null when the key is not found.
+    return _tHrPrsnFuncKnowV2Manager.GetByQId(qId)?.AcWorker;
+  }
+
   private void SaveFunctionalKnowledge(string worker, IEnumerable<FunctionalKnowledge>? functionalKnowledgeList)
   {
     // A null or empty list returns before any Save, so nothing is committed here.

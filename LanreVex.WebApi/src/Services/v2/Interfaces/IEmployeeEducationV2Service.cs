@@ -44,5 +44,7 @@ namespace LanreVex.WebApi.Services.v2.Interfaces
         public FunctionalKnowledge EditFunctionalKnowledgeItem(FunctionalKnowledge functionalKnowledge);
 
         public void DeleteFunctionalKnowledgeItem(int qId);
+
+        public string GetFunctionalKnowledgeWorker(int qId);
     }
 }
