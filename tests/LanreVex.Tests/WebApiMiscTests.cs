@@ -237,5 +237,19 @@ namespace LanreVex.Tests
             Assert.IsType<NoContentResult>(Controller("HRKEDELAVCIIZOBRAZBA").DeleteFunctionalKnowledgeItem(7));
             Assert.Equal(new[] { 7 }, deleted);
         }
+
+        [Fact]
+        public void TheMailboxLookupNeedsTheMailboxReadRight()
+        {
+            var looked = 0;
+            var mailboxes = Create<IMailboxManager>((name, args) => { if (name == "GetFiltered") looked++; return null; });
+            MailboxV2Controller Controller(bool canRead) => new MailboxV2Controller(null, null, mailboxes, null, null, null, null,
+                Create<IUserAuthV2Service>((name, args) => name == "CanRead" ? canRead : null));
+
+            Assert.IsType<ForbidResult>(Controller(false).MailboxLookup("In").Result);
+            Assert.Equal(0, looked);
+            Assert.IsType<NotFoundResult>(Controller(true).MailboxLookup("In").Result);
+            Assert.Equal(1, looked);
+        }
     }
 }

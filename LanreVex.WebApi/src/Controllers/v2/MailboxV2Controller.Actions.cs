@@ -284,6 +284,11 @@ namespace LanreVex.WebApi.Controllers.v2
         [HttpGet("mailbox-lookup/{filter?}")]
         public ActionResult<IEnumerable<PaMailbox>> MailboxLookup(string filter)
         {
+            if (!CanAccess())
+            {
+                return Forbid();
+            }
+
             var mailboxes = _mailboxManager.GetFiltered(filter);
 
             if (mailboxes != null)
