@@ -15,6 +15,7 @@ using LanreVex.WebApi.Controllers.v2;
 using LanreVex.WebApi.Controllers.v2.CompanySettingsV2;
 using LanreVex.WebApi.Controllers.v2.Documentation;
 using LanreVex.WebApi.Controllers.v2.InventoryFixedAssets;
+using LanreVex.WebApi.Controllers.v2.TravelOrders;
 using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Implementations;
@@ -250,6 +251,20 @@ namespace LanreVex.Tests
             Assert.Equal(0, looked);
             Assert.IsType<NotFoundResult>(Controller(true).MailboxLookup("In").Result);
             Assert.Equal(1, looked);
+        }
+
+        // The user "ME" may read his own travel orders only.
+        [Fact]
+        public void TravelOrderBankAccountsAreReadWithTheTravelOrderReadRightForTheirWorker()
+        {
+            var controller = new TravelOrderLookupsV2Controller(Create<ITravelOrderLookupsV2Service>((name, args) => null), null, null,
+                Create<IUserAuthV2Service>((name, args) => name == "IsIdentityWorker" ? (string)args[0] == "ME" : name == "CanRead" ? (string)args[0] == "DENARPNSS" : null),
+                Create<ITravelOrderManager>((name, args) => (string)args[0] == "T-1" ? new VRwTrvl { AcWorker = "OTHER" } : null));
+
+            Assert.IsType<ForbidResult>(controller.GetBankAccounts("OTHER").Result);
+            Assert.IsType<OkObjectResult>(controller.GetBankAccounts("ME").Result);
+            Assert.IsType<ForbidResult>(controller.GetDefaultBankAccountForTravelOrder("T-1").Result);
+            Assert.IsType<NotFoundObjectResult>(controller.GetDefaultBankAccountForTravelOrder("T-2").Result);
         }
     }
 }

@@ -4,6 +4,7 @@ using Microsoft.Extensions.Logging;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApi.Contracts.TravelOrders.v2.Lookups;
 using LanreVex.WebApi.Helpers;
+using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Interfaces;
 using LanreVex.WebApiDomain.Managers.Interfaces;
 using System;
@@ -20,15 +21,21 @@ namespace LanreVex.WebApi.Controllers.v2.TravelOrders
         private readonly ITravelOrderLookupsV2Service _lookupsService;
         private readonly IVpaSysParamManager _vpaSysParamManager;
         private readonly ILogger<TravelOrderLookupsV2Controller> _logger;
+        private readonly IUserAuthV2Service _userAuthService;
+        private readonly ITravelOrderManager _travelOrderManager;
 
         public TravelOrderLookupsV2Controller(
             ITravelOrderLookupsV2Service lookupsService,
             IVpaSysParamManager vpaSysParamManager,
-            ILogger<TravelOrderLookupsV2Controller> logger)
+            ILogger<TravelOrderLookupsV2Controller> logger,
+            IUserAuthV2Service userAuthService,
+            ITravelOrderManager travelOrderManager)
         {
             _lookupsService = lookupsService;
             _vpaSysParamManager = vpaSysParamManager;
             _logger = logger;
+            _userAuthService = userAuthService;
+            _travelOrderManager = travelOrderManager;
         }
 
         [HttpGet("upn-purpose-codes")]
@@ -103,6 +110,8 @@ namespace LanreVex.WebApi.Controllers.v2.TravelOrders
                 if (string.IsNullOrEmpty(worker))
                     return BadRequest("worker parameter is required");
 
+                if (!CanRead(worker)) return Forbid();
+
                 var items = _lookupsService.GetBankAccounts(worker, acType, anNo, travelOrderAcKey);
 
                 return Ok(items);
@@ -123,6 +132,10 @@ namespace LanreVex.WebApi.Controllers.v2.TravelOrders
             {
                 if (string.IsNullOrEmpty(travelOrderAcKey))
                     return BadRequest("travelOrderAcKey parameter is required");
+
+                // An unknown travel order has no worker; the service then finds no account, answered with NotFound.
+                var worker = GetWorkerFromTravelOrder(travelOrderAcKey);
+                if (worker != null && !CanRead(worker)) return Forbid();
 
                 var item = _lookupsService.GetDefaultBankAccountForTravelOrder(travelOrderAcKey, acType);
 
@@ -152,6 +165,26 @@ namespace LanreVex.WebApi.Controllers.v2.TravelOrders
                 Status = 0,
                 UserName = UserClaimsHelper.Username(User)
             });
+        }
+
+        #endregion
+
+        #region Permissions
+
+        private string GetWorkerFromTravelOrder(string travelOrderAcKey)
+        {
+            var travelOrder = _travelOrderManager.Get(travelOrderAcKey);
+            return travelOrder?.AcWorker;
+        }
+
+        /// <summary>
+        /// The travel orders' read right for the worker's kind: own travel orders for the identity
+        /// worker, all travel orders for any other.
+        /// </summary>
+        private bool CanRead(string worker)
+        {
+            bool isIdentity = _userAuthService.IsIdentityWorker(worker);
+            return isIdentity ? _userAuthService.CanRead("DENARPNSS") : _userAuthService.CanRead("DENARPOTNAL");
         }
 
         #endregion
