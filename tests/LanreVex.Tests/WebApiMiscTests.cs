@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Security.Claims;
 using System.Threading;
 using System.Threading.Tasks;
 using LanreVex.WebApi;
@@ -16,6 +17,7 @@ using LanreVex.WebApi.Controllers.v2.CompanySettingsV2;
 using LanreVex.WebApi.Controllers.v2.Documentation;
 using LanreVex.WebApi.Controllers.v2.InventoryFixedAssets;
 using LanreVex.WebApi.Controllers.v2.TravelOrders;
+using LanreVex.WebApi.Enums;
 using LanreVex.WebApi.Services.Interfaces;
 using LanreVex.WebApi.Services.Interfaces.v2;
 using LanreVex.WebApi.Services.v2.Implementations;
@@ -265,6 +267,20 @@ namespace LanreVex.Tests
             Assert.IsType<OkObjectResult>(controller.GetBankAccounts("ME").Result);
             Assert.IsType<ForbidResult>(controller.GetDefaultBankAccountForTravelOrder("T-1").Result);
             Assert.IsType<NotFoundObjectResult>(controller.GetDefaultBankAccountForTravelOrder("T-2").Result);
+        }
+
+        [Fact]
+        public void SettingsAreReadForTheEmptyUserOrTheCallerButNotForAnotherUser()
+        {
+            var settings = Create<ITPaUserSettingManager>((name, args) => new TPaUserSetting { AxData = "<Items><Item Id=\"Mode\">T</Item></Items>" });
+            var controller = new UserController(null, null, settings, null, null, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(CustomClaimTypes.DatabaseUsername, "ana") })) } }
+            };
+
+            Assert.Equal("T", controller.GetSettingsForUser("Program", "Mode").Value);
+            Assert.Equal("T", controller.GetSettingsForUser("Program", "Mode", "ana").Value);
+            Assert.IsType<ForbidResult>(controller.GetSettingsForUser("Program", "Mode", "ivo").Result);
         }
     }
 }

@@ -224,6 +224,13 @@ namespace LanreVex.WebApi.Controllers
 		[Route("GetSettingsForUser/{acKey}/{id}/{userId?}")]
 		public ActionResult<string> GetSettingsForUser(string acKey, string id, string userId = "")
 		{
+			// An omitted userId reads the settings kept under the empty user, as the back office does
+			// for its "Program" ones; a given one must be the caller's own.
+			if (!string.IsNullOrEmpty(userId) && !string.Equals(userId, UserClaimsHelper.Username(User), StringComparison.OrdinalIgnoreCase))
+			{
+				return Forbid();
+			}
+
 			var data = _tPaUserSettingManager.GetSettingsByUserIdAndAcKey(userId, acKey);
 
 			if (data != null)
