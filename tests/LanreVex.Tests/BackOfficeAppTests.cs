@@ -53,8 +53,10 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
     // the tests of this class, with a listener on the WebApi address of its Web.config. The
     // listener answers as the WebApi (its contracts, System.Text.Json in camel case) for the user
     // "ivo" of DEMO: the login, the user, the system and password parameters, the permissions
-    // (SIFDASH for the dashboard, PROMETZAL for the stock report), no granules and one dashboard;
-    // every other request, and the login of anyone else, fails as the WebApi with no database.
+    // (SIFDASH for the dashboard, PROMETZAL for the stock report, HRKEDELAVCISS for the own
+    // employee data, PROMETSPRCENE for price changes, SIFPROG for fiscal devices), no worker, no
+    // granules and one dashboard; every other request, and the login of anyone else, fails as the
+    // WebApi with no database.
     public sealed class BackOffice : IDisposable
     {
         public readonly ConcurrentQueue<string> Received = new ConcurrentQueue<string>();
@@ -121,7 +123,7 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
                 "GET /api/Authentication/GetUser" => new PaUser { UserId = 7, UserAnQId = 7, Username = "ivo", DisplayName = "Ivo", DomainName = "DEMO", Language = "EN" },
                 "GET /api/SysParam" => new PaSysParams { CompanyCountryCode = "SI" },
                 "GET /api/Company/PasswordSysParamFields/" => new PasswordSysParamFields { MinLength = 6 },
-                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL" }.Select(f => new PaUserAuthentication { Function = f, CanSelect = true }),
+                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL", "HRKEDELAVCISS", "PROMETSPRCENE", "SIFPROG" }.Select(f => new PaUserAuthentication { Function = f, CanSelect = true }),
                 "GET /api/Granules/7" => new PaGranule[0],
                 "GET /api/Granules/Update/False" => true,
                 "GET /api/dashboard?localization=EU" => new[] { new LookupItemResponse(3, "Sales") },
@@ -289,5 +291,43 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
 
         Assert.True(list.StatusCode == HttpStatusCode.OK, page);
         Assert.Contains("<form action=\"/TravelOrdersDailyAllows/CreateDailyAllow\" method=\"post\">", page);
+    }
+
+    // A user with the right to their own employee data alone saves no note on another worker's
+    // foreigner history and edits no other worker's evaluation.
+    [Fact]
+    public async Task AnOwnDataUser_ChangesNoOtherWorkersForeignerNoteOrEvaluation()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+        backOffice.Received.Clear();
+
+        var note = await http.PostAsync("Foreigners/SaveForeignerHistoryNote", new FormUrlEncodedContent(new Dictionary<string, string> { ["qId"] = "4", ["note"] = "Visa renewed", ["worker"] = "W2" }));
+        var noteBody = await note.Content.ReadAsStringAsync();
+        Assert.True(note.StatusCode == HttpStatusCode.OK, noteBody);
+        Assert.Contains("\"Message\":\"PERMISSIONS\"", noteBody);
+
+        await http.PostAsync("Evaluation/Edit", new FormUrlEncodedContent(new Dictionary<string, string> { ["AnQId"] = "4", ["Worker"] = "W2", ["Description"] = "Good" }));
+
+        Assert.DoesNotContain(backOffice.Received, r => r.Contains("history-note") || r.Contains("edit-evaluation"));
+    }
+
+    // Removing a price change or deleting a fiscal device takes a POST; a GET (a link or an image
+    // on another site) finds no action, the 404 page, and so does not reach the WebApi.
+    [Fact]
+    public async Task RemovingAPriceChangeOrAFiscalDevice_TakesAPostNotAGet()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+        backOffice.Received.Clear();
+
+        foreach (var get in new[] { "PriceChange/Remove?acKey=K1", "FiscalDevice/Delete?id=5" })
+            Assert.StartsWith("/Error/Error404", (await http.GetAsync(get)).Headers.Location?.OriginalString);
+        Assert.Empty(backOffice.Received);
+
+        await http.PostAsync("PriceChange/Remove", new FormUrlEncodedContent(new Dictionary<string, string> { ["acKey"] = "K1" }));
+        await http.PostAsync("FiscalDevice/Delete", new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = "5" }));
+        Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/Move/RemoveInvoice/K1 "));
+        Assert.Contains(backOffice.Received, r => r.StartsWith("DELETE /api/FiscalDevice/5 "));
     }
 }

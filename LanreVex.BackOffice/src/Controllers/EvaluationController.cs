@@ -82,6 +82,9 @@ namespace LanreVex.BackOffice.Controllers
         [HttpPost]
         public async Task Edit(PrsnEvaluation evalData)
         {
+            if (IsOnlyOwnDataAccess() && evalData.Worker != _authInfo.WorkerCode())
+                return;
+
             await _evaluationService.Edit(evalData);
         }
 

@@ -86,7 +86,7 @@ namespace LanreVex.BackOffice.Controllers
             return View("Create", model);
         }
 
-        [HttpGet]
+        [HttpPost]
         public async Task<ActionResult> Delete(int id)
         {
             if (await _pantheonApiTheFiscDeviceClient.DeleteAsync(CurrentUser.PantheonWebApiToken, id))

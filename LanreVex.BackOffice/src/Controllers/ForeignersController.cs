@@ -98,8 +98,14 @@ public class ForeignersController : BaseEmlpoyeesController
     }
 
     [HttpPost]
-    public async Task<ActionResult> SaveForeignerHistoryNote(int qId, string note)
+    public async Task<ActionResult> SaveForeignerHistoryNote(int qId, string note, string worker)
     {
+        if (!_authInfo.CanUpdateForeigners(worker))
+        {
+            // You don’t have permissions to perform this action!
+            return Json(new StatusResponse() { Status = false, Message = "PERMISSIONS" });
+        }
+
         var response = await _foreignersService.SaveForeignerHistoryNote(qId, note);
 
         return Json(new { status = response });

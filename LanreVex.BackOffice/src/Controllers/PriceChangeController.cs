@@ -434,7 +434,7 @@ namespace LanreVex.BackOffice.Controllers
             return Json(new {success = result});
         }
 
-        [HttpGet]
+        [HttpPost]
         public async Task<ActionResult> Remove(string acKey)
         {
             await _pantheonApiTheMoveClient.RemoveInvoiceAsync(CurrentUser.PantheonWebApiToken, acKey);
