@@ -1,15 +1,16 @@
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.ChangeTracking;
+using System.Threading.Tasks;
 
 namespace LanreVex.WebApiDomain
 {
     public interface IUnitOfWork
     {
         /// <summary>
-        /// SaveAsync returns void, so callers cannot await its completion or see its errors.
+        /// SaveAsync returns the save's task, so callers await its completion and see its errors.
         /// </summary>
         void Save();
-        void SaveAsync();
+        Task SaveAsync();
 
         void DetachAllEntities();
     }

@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Threading.Tasks;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.EntityFrameworkCore;
 
@@ -18,7 +19,7 @@ namespace LanreVex.WebApiDomain
 
         public void Save() => _context.SaveChanges();
 
-        public void SaveAsync() => _context.SaveChangesAsync();
+        public Task SaveAsync() => _context.SaveChangesAsync();
 
         public void DetachAllEntities()
         {

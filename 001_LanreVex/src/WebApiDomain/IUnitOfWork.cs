@@ -1,12 +1,14 @@
+using System.Threading.Tasks;
+
 namespace LanreVex.WebApiDomain
 {
     /// <summary>
-    /// SaveAsync returns void, so callers cannot await it or see its failures.
+    /// SaveAsync returns the save's task, so callers await it and see its failures.
     /// </summary>
     public interface IUnitOfWork
     {
         void Save();
-        void SaveAsync();
+        Task SaveAsync();
         void DetachAllEntities();
     }
 }
