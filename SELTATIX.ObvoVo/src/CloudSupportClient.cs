@@ -33,7 +33,7 @@ namespace SELTATIX.ObvoVo
         {
             // The request is sent as JSON and the reply is deserialized into the response type; a
             // JSON null body yields null.
-            return await (await _client.PostAsJsonAsync(_apiUrl + "/ActiveSupport", req)).Content.ReadFromJsonAsync<ActivateSupportResponse>();
+            return await (await _client.PostAsJsonAsync(_apiUrl + "/ActivateSupport", req)).Content.ReadFromJsonAsync<ActivateSupportResponse>();
         }
 
         public async Task<HostSupportResponse> HostSupport(HostSupportRequest req)

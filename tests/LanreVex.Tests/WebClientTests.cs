@@ -21,7 +21,10 @@ public class WebClientTests
 
     // Runs the call against a server on this machine that answers one request with the status
     // and JSON given, and hands back what the server received.
-    static async Task<(T Result, HttpListenerRequest Request, string Body)> Call<T>(int status, string json, Func<PantheonApiVehiclesClient, Task<T>> call)
+    static Task<(T Result, HttpListenerRequest Request, string Body)> Call<T>(int status, string json, Func<PantheonApiVehiclesClient, Task<T>> call)
+        => Call(status, json, url => new PantheonApiVehiclesClient(new UrlProvider { Url = url + "api" }), call);
+
+    static async Task<(T Result, HttpListenerRequest Request, string Body)> Call<C, T>(int status, string json, Func<string, C> create, Func<C, Task<T>> call)
     {
         var tcp = new TcpListener(IPAddress.Loopback, 0);
         tcp.Start();
@@ -30,8 +33,7 @@ public class WebClientTests
         using var listener = new HttpListener();
         listener.Prefixes.Add($"http://127.0.0.1:{port}/");
         listener.Start();
-        var client = new PantheonApiVehiclesClient(new UrlProvider { Url = $"http://127.0.0.1:{port}/api" });
-        var result = call(client);
+        var result = call(create($"http://127.0.0.1:{port}/"));
         var context = await listener.GetContextAsync();
         var body = new StreamReader(context.Request.InputStream).ReadToEnd();
         context.Response.StatusCode = status;
@@ -70,5 +72,51 @@ public class WebClientTests
         await Assert.ThrowsAsync<AuthenticationException>(() => Call(401, "{}", c => c.GetVehicleAsync("tok", "V1")));
         await Assert.ThrowsAsync<UnauthorizedAccessException>(() => Call(403, "{}", c => c.GetVehicleAsync("tok", "V1")));
         await Assert.ThrowsAsync<AuthenticationException>(() => Call(401, "{}", c => c.AddVehicleAsync("tok", new Vehicle())));
+    }
+
+    static PantheonApiDocumentClient Documents(string url) => new PantheonApiDocumentClient(new UrlProvider { Url = url + "api" });
+
+    [Fact]
+    public async Task A_cost_driver_lookup_sends_its_search()
+    {
+        var (_, request, _) = await Call(200, "[]", url => new PantheonApiCostDrvClient(new UrlProvider { Url = url + "api" }),
+            c => c.Lookup("tok", "Case 7&8"));
+
+        Assert.Equal("/api/CostDrv/lookup", request.Url.AbsolutePath);
+        Assert.Equal("Case 7&8", request.QueryString["searchTerm"]);
+    }
+
+    [Fact]
+    public async Task A_user_template_goes_whole_in_one_segment_of_its_route()
+    {
+        var xml = "<grid><col name=\"a/b\" /></grid>";
+        var (_, request, _) = await Call(200, "{}", url => new PantheonApiUserTemplateClient(new UrlProvider { Url = url + "api" }),
+            c => c.Create("tok", xml));
+
+        var segments = request.RawUrl.Split('/');
+        Assert.Equal("/api/UserTemplate/Create", string.Join("/", segments.Take(4)));
+        Assert.Equal(xml, Uri.UnescapeDataString(segments.Skip(4).Single()));
+    }
+
+    [Fact]
+    public async Task Confirming_documents_is_awaited_and_its_refusal_reaches_the_caller()
+    {
+        var (_, request, body) = await Call(200, "{}", Documents,
+            async c => { await c.ConfirmDocuments("tok", new DocumentsConfirmRequest { Ids = new() { "D1" } }); return 0; });
+        Assert.Equal("POST /api/Document/ConfirmDocuments", request.HttpMethod + " " + request.Url.AbsolutePath);
+        Assert.Contains("\"D1\"", body);
+
+        await Assert.ThrowsAsync<AuthenticationException>(() => Call(401, "{}", Documents,
+            async c => { await c.ConfirmDocuments("tok", new DocumentsConfirmRequest()); return 0; }));
+    }
+
+    [Fact]
+    public async Task Support_is_activated_at_the_ActivateSupport_endpoint()
+    {
+        var (result, request, _) = await Call(200, "{\"Error\":\"none\"}", url => new SELTATIX.ObvoVo.CloudSupportClient(url + "api"),
+            c => c.ActivateSupport(new SELTATIX.ObvoVo.Contracts.ActivateSupportRequest()));
+
+        Assert.Equal("POST /api/ActivateSupport", request.HttpMethod + " " + request.Url.AbsolutePath);
+        Assert.Equal("none", result.Error);
     }
 }

@@ -646,9 +646,9 @@ namespace LanreVex.BackOffice.Controllers
         }
 
         [HttpPost]
-        public ActionResult ConfirmDocuments(List<string> ids)
+        public async Task<ActionResult> ConfirmDocuments(List<string> ids)
         {
-            _pantheonApiDocumentClient.ConfirmDocuments(CurrentUser.PantheonWebApiToken, new DocumentsConfirmRequest() { Ids = ids });
+            await _pantheonApiDocumentClient.ConfirmDocuments(CurrentUser.PantheonWebApiToken, new DocumentsConfirmRequest() { Ids = ids });
             return View(new BaseGridFilterModel());
         }
 

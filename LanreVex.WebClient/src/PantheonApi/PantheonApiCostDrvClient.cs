@@ -35,9 +35,8 @@ namespace LanreVex.WebClient.PantheonApi
         public async Task<List<CostDrvLookupItem>> Lookup(string token, string search)
         {
             SetToken(token);
-            // The search argument is not part of this request, so the result does not depend on
-            // it.
-            var results = await GetAsync($"{ApiUrl}/CostDrv/lookup");
+            // The search goes as the route's searchTerm.
+            var results = await GetAsync($"{ApiUrl}/CostDrv/lookup?searchTerm={System.Uri.EscapeDataString(search ?? string.Empty)}");
             return await results.Content.ReadAsAsync<List<CostDrvLookupItem>>();
         }
     }

@@ -70,7 +70,7 @@ namespace LanreVex.WebClient.PantheonApi
 			return attachments;
 		}
 
-		public async void ConfirmDocuments(string token, DocumentsConfirmRequest ids)
+		public async Task ConfirmDocuments(string token, DocumentsConfirmRequest ids)
 		{
 			SetToken(token);
 			await this.PostAsJsonAsync(ApiUrl + "/Document/ConfirmDocuments", ids);

@@ -39,9 +39,9 @@ namespace LanreVex.WebClient.PantheonApi
         {
             SetToken(token);
 
-            // The whole XML text goes into the path of a GET; angle brackets, slashes and the
-            // length of the text all affect whether the address can be built and is accepted.
-            var response = await GetAsync($"{ApiUrl}/UserTemplate/Create/{xml}");
+            // The whole XML text goes, escaped, into one segment of the path of a GET; its length
+            // still decides whether the address is accepted.
+            var response = await GetAsync($"{ApiUrl}/UserTemplate/Create/{System.Uri.EscapeDataString(xml ?? string.Empty)}");
             return await response.Content.ReadAsAsync<UserTemplateData>();
         }
     }

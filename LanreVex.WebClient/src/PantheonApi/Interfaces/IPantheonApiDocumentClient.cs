@@ -13,10 +13,7 @@ namespace LanreVex.WebClient.PantheonApi.Interfaces
         Task<PagedResult<PaDocument>> GetDocumentsAsync(string token, DocumentsListRequest data);
         Task<PaDocument> GetDocumentByIdAsync(string token, string acKey);
         Task<List<PaFile>> GetAttachmentsForDocumentAsync(string token, int qid);
-        /// <summary>
-        /// Returns void, not a Task, so callers get no completion or error back from it.
-        /// </summary>
-        void ConfirmDocuments(string token, DocumentsConfirmRequest ids);
+        Task ConfirmDocuments(string token, DocumentsConfirmRequest ids);
         /// <summary>
         /// Returns the raw HTTP response, leaving status checks and reading the body to the caller.
         /// </summary>
