@@ -211,7 +211,9 @@ namespace LanreVex.WebApi
                 .ForMember(d => d.Deleted, o => o.Ignore())
                 .ForMember(d => d.AcctDB, o => o.Ignore())
                 .ForMember(d => d.Irek, o => o.Ignore())
-                .ReverseMap();
+                .ReverseMap()
+                .ForMember(d => d.AcNotInCurrency, o => o.MapFrom(s => SqlDataConverter.ToString(s.NotInCurrency)))
+                .ForMember(d => d.AcNotForPayment, o => o.MapFrom(s => SqlDataConverter.ToString(s.NotForPayment)));
 
             // Distances map both ways. The view holds no currency, so Currency and NotInCurrency
             // are not mapped.

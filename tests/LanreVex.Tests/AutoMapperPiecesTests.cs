@@ -22,6 +22,15 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void ATravelExpenseMappedBackToItsViewKeepsItsTwoFlags()
+        {
+            var travelMapper = new MapperConfiguration(cfg => cfg.AddProfile<AutoMapperTravelOrdersConfiguration>()).CreateMapper();
+
+            var row = travelMapper.Map<VRwTrvlItemExp>(new TravelOrderExpense { AcKey = "K1", NotInCurrency = true, NotForPayment = false });
+            Assert.Equal(("K1", "T", "F"), (row.AcKey, row.AcNotInCurrency, row.AcNotForPayment));
+        }
+
+        [Fact]
         public void ACostCentreCodeOfThirteenCharactersIsShownInFourGroups()
         {
             Assert.Equal("AB-1234-56789-01", Mapper.Map<PaCostDrv>(new THeCostDrv { AcCostDrv = "AB12345678901" }).CostDrvView);
