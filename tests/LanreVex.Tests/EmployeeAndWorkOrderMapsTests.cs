@@ -39,6 +39,15 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void AnAuthorisedEmployeeRowGivesItsEmailNotItsCitizenship()
+        {
+            using var host = WebApiStartTests.BuildHost();
+            var employee = host.Services.GetRequiredService<IMapper>().Map<LanreVex.WebApi.Contracts.v2.Employee>(new VHrPrsnAutho { AcEmail = "ana@example.com", AcCountryCitizenship = "SI" });
+
+            Assert.Equal(("ana@example.com", "SI"), (employee.Email, employee.Citizenship));
+        }
+
+        [Fact]
         public void AnEmployeeRecordKeepsItsBirthSurnameApartFromItsBirthPlace()
         {
             using var host = WebApiStartTests.BuildHost();

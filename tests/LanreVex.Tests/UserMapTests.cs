@@ -57,6 +57,13 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void ASubjectFlaggedAsMunicipalityButNotInstitutionIsStoredSo()
+        {
+            var record = Mapper.Map<THeSetSubj>(new LanreVex.WebApi.Contracts.v2.Subject { Id = "S1", IsMunicipality = "T", IsInstitution = "F" });
+            Assert.Equal(("T", "F"), (record.AcMunicipality, record.AcInstitution));
+        }
+
+        [Fact]
         public void AnOrderListsOnlyItsFullyTaxedLinesAndTakesTheFirstRefundWithItsTime()
         {
             THeSetTax Tax(string active) => new() { AcVatcode = "S", AcIsVatcalc = "T", AcIsVatcount = "T", AcVatcalcReceiver = "T", AcActive = active };
