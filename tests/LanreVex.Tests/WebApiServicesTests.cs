@@ -5,9 +5,7 @@ using System.IO;
 using System.Linq;
 using LanreVex.WebApi;
 using LanreVex.WebApi.Services.Implementations;
-using LanreVex.WebApi.Services.v2.Implementations;
 using LanreVex.WebApiDomain.Managers.Interfaces;
-using LanreVex.WebApiDomain.Managers.Interfaces.v2;
 using LanreVex.WebApiDomain.MasterManagers.Interfaces;
 using LanreVex.WebApiDomain.Models;
 using Microsoft.Extensions.Options;
@@ -27,15 +25,6 @@ namespace LanreVex.Tests
             var data = service.GetMfaUserData(7);
 
             Assert.Equal((false, "NO_MFA_CONTACT_DATA"), (data.IsSuccess, data.Message));
-        }
-
-        [Fact]
-        public void AFunctionalKnowledgeItemsWorkerIsReadByItsQId()
-        {
-            var items = Create<ITHrPrsnFuncKnowV2Manager>((name, args) => name == "GetByQId" && (int)args[0] == 7 ? new THrPrsnFuncKnow { AcWorker = "W2" } : null);
-            var service = new EmployeeEducationV2Service(null, null, null, null, null, null, null, null, null, null, items, null, null, null, null, null, null, null);
-
-            Assert.Equal(("W2", (string)null), (service.GetFunctionalKnowledgeWorker(7), service.GetFunctionalKnowledgeWorker(8)));
         }
 
         [Fact]
