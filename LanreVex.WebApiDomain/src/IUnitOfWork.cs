@@ -6,9 +6,6 @@ namespace LanreVex.WebApiDomain
 {
     public interface IUnitOfWork
     {
-        /// <summary>
-        /// SaveAsync returns the save's task, so callers await its completion and see its errors.
-        /// </summary>
         void Save();
         Task SaveAsync();
 
