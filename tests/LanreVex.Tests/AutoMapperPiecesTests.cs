@@ -31,6 +31,13 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void AWarehousePriceRowKeepsEachPriceWithItsOwnColumn()
+        {
+            var price = Mapper.Map<PaSetItemPriceForWrh>(new VHeSetItemPriceForWrh { AnWsprice2P = 12, AnRtpriceP = 24 });
+            Assert.Equal((0d, 12d, 24d), (price.Wsprice2, price.Wsprice2P, price.RtpriceP));
+        }
+
+        [Fact]
         public void ACostCentreCodeOfThirteenCharactersIsShownInFourGroups()
         {
             Assert.Equal("AB-1234-56789-01", Mapper.Map<PaCostDrv>(new THeCostDrv { AcCostDrv = "AB12345678901" }).CostDrvView);

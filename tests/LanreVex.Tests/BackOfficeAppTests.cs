@@ -54,9 +54,9 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
     // listener answers as the WebApi (its contracts, System.Text.Json in camel case) for the user
     // "ivo" of DEMO: the login, the user, the system and password parameters, the permissions
     // (SIFDASH for the dashboard, PROMETZAL for the stock report, HRKEDELAVCISS for the own
-    // employee data, PROMETSPRCENE for price changes, SIFPROG for fiscal devices), no worker, no
-    // granules and one dashboard; every other request, and the login of anyone else, fails as the
-    // WebApi with no database.
+    // employee data, PROMETSPRCENE for price changes, SIFPROG for fiscal devices, PROMET for
+    // received bills), no worker, no granules, one dashboard, a received bill K1 and one tax;
+    // every other request, and the login of anyone else, fails as the WebApi with no database.
     public sealed class BackOffice : IDisposable
     {
         public readonly ConcurrentQueue<string> Received = new ConcurrentQueue<string>();
@@ -123,7 +123,7 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
                 "GET /api/Authentication/GetUser" => new PaUser { UserId = 7, UserAnQId = 7, Username = "ivo", DisplayName = "Ivo", DomainName = "DEMO", Language = "EN" },
                 "GET /api/SysParam" => new PaSysParams { CompanyCountryCode = "SI" },
                 "GET /api/Company/PasswordSysParamFields/" => new PasswordSysParamFields { MinLength = 6 },
-                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL", "HRKEDELAVCISS", "PROMETSPRCENE", "SIFPROG" }.Select(f => new PaUserAuthentication { Function = f, CanSelect = true }),
+                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL", "HRKEDELAVCISS", "PROMETSPRCENE", "SIFPROG", "PROMET" }.Select(f => new PaUserAuthentication { Function = f, CanSelect = true }),
                 "GET /api/Granules/7" => new PaGranule[0],
                 "GET /api/Granules/Update/False" => true,
                 "GET /api/dashboard?localization=EU" => new[] { new LookupItemResponse(3, "Sales") },
@@ -134,6 +134,8 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
                             new ZRowCellData { Column = "Item", DataType = "varchar", Value = "Bread" }, new ZRowCellData { Column = "Amount", DataType = "decimal", Value = 1234m } } } } } } }
                 },
                 "GET /api/v1/product-price-items/prim-currency" => new LookupItemResponse("EUR", "Euro"),
+                "GET /api/Move/GetById/K1" => new PaMove { AcKey = "K1", DocType = "3000" },
+                "GET /api/Tax/Get" => new[] { new PaTax { VATCode = "S" } },
                 "GET /api/CostDrv/get-statuses" => new[] { new CostDrvStatus { Status = "O", Name = "Open", AcActive = "T" } },
                 _ => Lists.Any(request.StartsWith) ? new object[0] : null,
             };
@@ -329,5 +331,19 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
         await http.PostAsync("FiscalDevice/Delete", new FormUrlEncodedContent(new Dictionary<string, string> { ["id"] = "5" }));
         Assert.Contains(backOffice.Received, r => r.StartsWith("GET /api/Move/RemoveInvoice/K1 "));
         Assert.Contains(backOffice.Received, r => r.StartsWith("DELETE /api/FiscalDevice/5 "));
+    }
+
+    // The received bill's form meta data carries the option lists it loads from the WebApi.
+    [Fact]
+    public async Task TheReceivedBillFormMeta_CarriesItsLists()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+
+        var meta = await http.GetAsync("ReceivedBillPOC/GetFormViewMeta?id=K1");
+        var body = await meta.Content.ReadAsStringAsync();
+
+        Assert.True(meta.StatusCode == HttpStatusCode.OK, body);
+        Assert.Contains("\"Taxes\":[{\"VATCode\":\"S\"", body);
     }
 }

@@ -57,6 +57,15 @@ namespace LanreVex.Tests
         }
 
         [Fact]
+        public void AWorkRowWithABeginButNoTimeIsSentWithoutAnEnd()
+        {
+            using var host = WebApiStartTests.BuildHost();
+            var work = host.Services.GetRequiredService<IMapper>().Map<LanreVex.WebApi.Contracts.PaWoExItemWork>(new THfWoexItemWork { AdBeginTime = new DateTime(2026, 3, 2, 8, 0, 0) });
+
+            Assert.Contains("\"endTime\":null", System.Text.Json.JsonSerializer.Serialize(work, new System.Text.Json.JsonSerializerOptions(System.Text.Json.JsonSerializerDefaults.Web)));
+        }
+
+        [Fact]
         public void TheItemBookletVacationAndJobProjectionsBuild()
         {
             using var host = WebApiStartTests.BuildHost();

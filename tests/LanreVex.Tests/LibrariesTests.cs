@@ -25,7 +25,7 @@ namespace LanreVex.Tests
             var dir = Path.GetDirectoryName(typeof(Localizer.Loc).Assembly.Location);
             Directory.CreateDirectory(Path.Combine(dir, "Localizations"));
             File.WriteAllLines(Path.Combine(dir, "Localizations", "HR.ini"),
-                new[] { "code=Šifra", "department=Odjel", "add=dodaj=više", "confirm=Potvrdi \"da\"" });
+                new[] { "code=Šifra", "", "; comment", "department=Odjel", "add=dodaj=više", "confirm=Potvrdi \"da\"" });
             var config = Path.Combine(dir, "loc-test.config");
             File.WriteAllText(config, "<configuration><configSections><sectionGroup name=\"POSConfigurationGroup\">"
                 + "<section name=\"POSConfiguration\" type=\"LanreVex_Data.Configuration.POSConfigurationSection, LanreVex_Data\" />"
@@ -168,6 +168,7 @@ namespace LanreVex.Tests
             Assert.Equal(Lang.Code.SL, Lang.Parse(" si "));
             Assert.Equal("AL", Lang.ToPantheonLang(Lang.Code.SQ));
             Assert.Equal(Localization.Code.XK, Localization.Parse("KS"));
+            Assert.Contains("МК", Localization.GetLangVariants(Localization.Code.MK.CodeToString()));
             Assert.False(Lang.TryParse("SL", out _));
         }
 

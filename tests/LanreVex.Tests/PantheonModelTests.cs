@@ -39,6 +39,16 @@ namespace LanreVex.Tests
 
             Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VRwTrvlItem>());
             Assert.Equal(new[] { "AcKey", "AnNo" }, Key<VHeGLOutstandingItem>());
+            Assert.Equal(new[] { "AcCountry" }, Key<THeSetCountry>());
+        }
+
+        // A filter with a node that no visitor handles (here an array) is still logged.
+        [Fact]
+        public void ALoggedReadWithAnArrayInItsFilterGoesAsFarAsTheConnection()
+        {
+            using var context = SqlScriptCallersTests.Context();
+
+            Assert.Throws<SqlException>(() => new WorkOrderItemResourceManager(context, null).Get(out _, out _, r => new[] { "R1", "R2" }.Contains(r.AcResursId)));
         }
 
         [Fact]

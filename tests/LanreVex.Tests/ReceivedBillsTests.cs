@@ -56,5 +56,14 @@ namespace LanreVex.Tests
 
             Assert.Equal((DocTypeEnum.CashRegisterRetailBill, "EUR"), (request.TypeOfDocument, request.Currency));
         }
+
+        [Fact]
+        public async System.Threading.Tasks.Task AReceivedBillIdThatMatchesNoMoveGivesNoBill()
+        {
+            var moves = WebApiMiscTests.Create<LanreVex.WebApi.Controllers.Poc.Move.IPocMoveManager>((name, args) => new THeMove[0].AsQueryable());
+            var controller = new LanreVex.WebApi.Controllers.Poc.ReceivedBill.PocReceivedBillController(moves, null, Mapper(), null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            Assert.Null(await controller.Get("2600000000001"));
+        }
     }
 }

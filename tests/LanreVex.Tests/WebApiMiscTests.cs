@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Security.Claims;
@@ -193,6 +194,49 @@ namespace LanreVex.Tests
             Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOOperationsWork(new WoExOperationsConfirm()).Result).StatusCode);
             Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOOperationsWorkSE(new WoExOperationsConfirm()).Result).StatusCode);
             Assert.Equal(500, Assert.IsAssignableFrom<IStatusCodeActionResult>(items.ConfirmWOMaterialsIssuSE(new WoExMaterialsConfirm()).Result).StatusCode);
+        }
+
+        [Fact]
+        public void APositionWithoutResourcesGetsTheResourceGiven()
+        {
+            var item = new THfWoexItem { AcKey = "W1", AnNo = 1, AnQid = 9, THfWoexItemResources = new List<THfWoexItemResource>() };
+            var controller = new WorkOrderItemController(Create<IWorkOrderItemManager>((name, args) => name == "Get" ? new[] { item }.AsQueryable() : new UpdatePositionResponse { Success = true }),
+                Create<ISetItemManager>((name, args) => new[] { new THeSetItem { AcIdent = "P1", AcName = "Part" } }.AsQueryable()), null, null, null, Create<IUnitOfWork>((name, args) => null), null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.True(controller.UpdatePosition(new PaWoExItem { AcKey = "W1", AnNo = 1, Ident = "P1", Resurs = "R1" }).Value.Success);
+            var resource = Assert.Single(item.THfWoexItemResources);
+            Assert.Equal(("R1", 9), (resource.AcResursId, resource.AnWoexItemQid));
+        }
+
+        [Fact]
+        public async Task AClassificationImportThatFailsAnswersBadRequest()
+        {
+            var controller = new ClassificationController(null, Create<ITPaUserTemplateManager>((name, args) => throw new InvalidOperationException("down")), null, null, null, NullLogger<AuthenticationController>.Instance, null)
+            {
+                ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() }
+            };
+
+            Assert.IsType<BadRequestResult>((await controller.GetImportClassifications(new ClassificationImportRequest())).Result);
+        }
+
+        // The report program here never ends; a timeout of 1000 is one second.
+        [Fact]
+        public async Task APrintThatHangsIsKilledAfterItsTimeoutInMilliseconds()
+        {
+            var program = Path.Combine(AppContext.BaseDirectory, "Printing", "SI", "dlPrintReport.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(program));
+            File.WriteAllText(program, "#!/bin/sh\nsleep 120\n");
+            File.SetUnixFileMode(program, UnixFileMode.UserRead | UnixFileMode.UserWrite | UnixFileMode.UserExecute);
+            var user = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(CustomClaimTypes.Localization, "SI") }));
+            var service = new LanreVex.WebApi.Services.Implementations.v2.PrintServiceV2(Create<ISessionCache>((name, args) => new SessionInfo { ServerName = "127.0.0.1", DatabaseName = "Pantheon", UserName = "ivo", Password = "x" }),
+                NullLogger<LanreVex.WebApi.Services.Implementations.v2.PrintServiceV2>.Instance, new HttpContextAccessor { HttpContext = new DefaultHttpContext { User = user } });
+
+            var print = service.GeneratePdf("R1", new { }, 1000);
+            Assert.Same(print, await Task.WhenAny(print, Task.Delay(30000)));
+            Assert.Equal("Timeout", print.Result.Error);
         }
 
         [Fact]

@@ -304,8 +304,7 @@ namespace LanreVex.BackOffice.Controllers
                 return null;
             }
 
-            // The lists loaded below are never assigned to this model, so the response carries
-            // only its default values, and the calls add load time only.
+            // The lists loaded below are set on this model before it is returned.
             var model = new ReceivedBillPOCFormViewModel();
             
             //Doc Type's options
@@ -317,8 +316,7 @@ namespace LanreVex.BackOffice.Controllers
             var countries = await _pantheonApiCountryClient.GetAsync(CurrentUser.PantheonWebApiToken);
             var ourCountry = countries.FirstOrDefault(c =>
                 c.ISOCode != null && (c.ISOCode.StartsWith(Localization.CodeToString(CurrentUser.DatabaseLocalization)) || c.ISOCode.StartsWith(Cyrillic.Convert.Extensions.ToSerbianCyrilic(Localization.CodeToString(CurrentUser.DatabaseLocalization)))));
-            // OrderBy is deferred; the sort is never run because sortedCountryList is not
-            // enumerated.
+            // The form gets the countries sorted by ISO code.
             var sortedCountryList = countries.OrderBy(x => x.ISOCode);
 
             // get status types
@@ -353,7 +351,7 @@ namespace LanreVex.BackOffice.Controllers
             var customTariffs = Mapper.Map<List<DropdownModel>>(await _pantheonApiCustTariffClient.GetAllAsync(CurrentUser.PantheonWebApiToken));
 
             // Subject contact types and values
-            SubjectContactHelper.GetSubjectContactOptions();
+            model.SubjectContactOptions = SubjectContactHelper.GetSubjectContactOptions();
             //Delivery  types
             var deliveryTypes = await _pantheonApiDeliveryTypeClient.GetAsync(CurrentUser.PantheonWebApiToken);
             var currencies = await _pantheonApiCurrencyClient.GetAsync(CurrentUser.PantheonWebApiToken);
@@ -363,7 +361,25 @@ namespace LanreVex.BackOffice.Controllers
                 Value = s.Currency,
                 Text = s.Currency + " - " + s.Name
             });
-            // Serializes the empty model.
+            model.DocTypes = docTypes;
+            model.DocTexts = docTexts;
+            model.Countries = sortedCountryList.ToList();
+            model.OurCountry = ourCountry;
+            model.DocTypeStatuses = docTypeStatuses;
+            model.SupplierPaymentMethods = supplierPaymentMethods;
+            model.OurWarehouses = ourWarehouses;
+            model.OurDepartments = ourDepartments;
+            model.OurPersonResponsible = ourPersonResponsible;
+            model.OurPayRefTemplates = ourPayRefTemplates;
+            model.Taxes = taxes;
+            model.MeasurementUnits = measurementUnits;
+            model.SetItemChangeDocTypes = setItemChangeDocTypes;
+            model.TheSetItemTypes = theSetItemTypes;
+            model.IdentPrimary = identPrimary;
+            model.IdentSecondary = identSocendary;
+            model.CustomTariffs = customTariffs;
+            model.DeliveryTypes = deliveryTypes;
+            model.Currencies = dropdownCurrencies.ToList();
             return Json(model, JsonRequestBehavior.AllowGet);
         }
         #endregion

@@ -197,7 +197,7 @@ namespace LanreVex.WebApi.Controllers
                     UserName = UserClaimsHelper.Username(User)
                 });
 
-                return null;
+                return BadRequest();
             }
         }
 

@@ -240,13 +240,16 @@ namespace LanreVex.WebApi.Controllers
                 th.AcUm = setItem.AcUm;
                 // An empty Resurs leaves the resources untouched. A resource already on the
                 // position is kept as is. Otherwise only the first resource row is renamed, so a
-                // position with several resources changes just one of them.
+                // position with several resources changes just one of them, and a position with
+                // none gets the resource as its first.
                 if (!string.IsNullOrEmpty(request.Resurs))
                 {
                     var resursId = th.THfWoexItemResources.Select(x => x.AcResursId);
                     if (!resursId.Contains(request.Resurs))
                     {
                         var resurs = th.THfWoexItemResources.FirstOrDefault();
+                        if (resurs == null)
+                            th.THfWoexItemResources.Add(resurs = new THfWoexItemResource { AnWoexItemQid = th.AnQid, AnExecutionPerc = 100 });
                         resurs.AcResursId = request.Resurs;
                     }
                 }

@@ -265,9 +265,16 @@ namespace LanreVex.WebApi.Controllers
                     IEnumerable<string> existngResources = workOrderItem.THfWoexItemResources.Select(x => x.AcResursId);
 
                     // An item with several resources has only its first one overwritten, not
-                    // extended. Nothing changes when the requested resource is already among them.
+                    // extended; an item with none gets the resource as its first. Nothing changes
+                    // when the requested resource is already among them.
                     if (!existngResources.Contains(request.Resurs))
-                        workOrderItem.THfWoexItemResources.FirstOrDefault().AcResursId = request.Resurs;
+                    {
+                        var resource = workOrderItem.THfWoexItemResources.FirstOrDefault();
+                        if (resource == null)
+                            workOrderItem.THfWoexItemResources.Add(new THfWoexItemResource { AcResursId = request.Resurs, AnWoexItemQid = workOrderItem.AnQid, AnExecutionPerc = 100 });
+                        else
+                            resource.AcResursId = request.Resurs;
+                    }
                 }
 
                 var result = _workOrderItemManager.Update(workOrderItem, UserClaimsHelper.Id(User));

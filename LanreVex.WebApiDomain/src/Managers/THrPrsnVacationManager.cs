@@ -26,14 +26,13 @@ namespace LanreVex.WebApiDomain.Managers
 
         /// <summary>
         /// Runs the database calculation per worker on one shared connection and returns the
-        /// workers done; any failure returns an empty list, even if earlier workers were already
-        /// calculated.
+        /// workers done; a failure stops the run and returns the workers calculated before it.
         /// </summary>
         public IEnumerable<string> CalculateAutomatic(IEnumerable<string> workers, int year, bool isDateEnd, bool rewritePeriod, DateTime dateCalcLOS, List<VacationProportional> proportionalVacations)
         {
+            var calculatedWorkers = new List<string>();
             try
             {
-                var calculatedWorkers = new List<string>();
                 var conn = Context.Database.GetDbConnection();
 
                 foreach (var worker in workers)
@@ -48,7 +47,7 @@ namespace LanreVex.WebApiDomain.Managers
             }
             catch (Exception)
             {
-                return new List<string>();
+                return calculatedWorkers;
             }
         }
 

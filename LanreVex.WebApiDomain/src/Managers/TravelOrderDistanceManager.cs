@@ -143,9 +143,12 @@ namespace LanreVex.WebApiDomain.Managers
 
             foreach (var item in tmpList)
             {
-                // Results of each insert are ignored, so the returned status is "T" even if a
-                // single insert fails.
-                Add(item, currentUserId, docType, worker, isCopy);
+                // A failed insert stops the loop and its result is returned to the caller.
+                var insertResult = Add(item, currentUserId, docType, worker, isCopy);
+                if (insertResult != null && insertResult.Status != "T")
+                {
+                    return insertResult;
+                }
             }
 
             return new SpExecResult() { Status = "T" };

@@ -36,9 +36,20 @@ public abstract class VisitorExtensions
                 return new ConditionalVisitor((ConditionalExpression)node);
         }
 
-        // Unhandled node types return null, and the caller's Visit then throws.
+        // Unhandled node types add nothing to the string.
         Console.Error.WriteLine($"Node not processed yet: {node.NodeType}");
-        return null;
+        return new UnhandledVisitor(node);
+    }
+}
+public class UnhandledVisitor : VisitorExtensions
+{
+    public UnhandledVisitor(Expression node) : base(node)
+    {
+    }
+
+    public override string Visit()
+    {
+        return string.Empty;
     }
 }
 public class LambdaVisitor : VisitorExtensions

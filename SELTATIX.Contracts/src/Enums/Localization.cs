@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SELTATIX.Contracts.Enums
 {
@@ -184,13 +185,13 @@ namespace SELTATIX.Contracts.Enums
         public static string[] GetLangVariants(string lang)
         {
             string[] variants;
-            // Exact lookup with no trimming or case folding, so an alternate spelling such as "CG"
-            // returns null.
+            // Exact lookup with no trimming or case folding; an alternate spelling such as "CG", or
+            // the Latin "MK" that CodeToString gives, finds the group that holds it.
             if (LangVariants.TryGetValue(lang, out variants))
             {
                 return variants;
             }
-            return null;
+            return LangVariants.Values.FirstOrDefault(v => v.Contains(lang));
         }
 
 

@@ -36,13 +36,13 @@ namespace LanreVex.WebApiDomain.Managers
                 .Include(i => i.AnTemplateQidNavigation)
                 .Filter(data);
             // TotalItems counts the filtered set before paging, so it reflects all matches rather
-            // than the page size. Here paging is applied before sorting.
+            // than the page size. The page is cut from the sorted set.
             return new PagedResult<THeFiscDevice>
             {
                 TotalItems = query.Count(),
                 Items = query
-                    .Paginate(data)
                     .Sort(data)
+                    .Paginate(data)
             };
         }
 

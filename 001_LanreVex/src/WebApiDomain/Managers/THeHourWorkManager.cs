@@ -59,8 +59,8 @@ namespace LanreVex.WebApiDomain.Managers
         }
 
         /// <summary>
-        /// Updates only a row with the same id whose range still overlaps the new one; any other
-        /// case adds a new row.
+        /// Updates the row with the same id, code and delay day, whatever its stored range; any
+        /// other case adds a new row.
         /// </summary>
         public void Save(TaHourWorkSave model, string etType, int userId)
         {
@@ -68,8 +68,6 @@ namespace LanreVex.WebApiDomain.Managers
 
             bool isNew = false;
             THrSetHourWork workHour = DbEntitySet.FirstOrDefault(q => q.AcCode == model.AcCode && q.AnDelayDays == model.DelayDays 
-                                                                && q.AnEnd > model.Begin
-                                                                && q.AnBegin < model.End
                                                                 && q.AnQid == model.AnQid);
             if (workHour == null)
             {

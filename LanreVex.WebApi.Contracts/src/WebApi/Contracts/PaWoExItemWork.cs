@@ -26,13 +26,13 @@ namespace LanreVex.WebApi.Contracts
 
         /// <summary>
         /// These three members split Time, given in hours, into clock parts: 1.5 gives 1, 30 and 0.
-        /// Time must have a value, or reading them throws. Assigned values are discarded.
+        /// They are null when Time is. Assigned values are discarded.
         /// </summary>
-        public int? TimeHour { get { return GetDuration(Time).Hour; } set { } }
+        public int? TimeHour { get { return Time == null ? null : GetDuration(Time).Hour; } set { } }
 
-        public int? TimeMin { get { return GetDuration(Time).Minute; } set { } }
+        public int? TimeMin { get { return Time == null ? null : GetDuration(Time).Minute; } set { } }
 
-        public int? TimeSec { get { return GetDuration(Time).Second; } set { } }
+        public int? TimeSec { get { return Time == null ? null : GetDuration(Time).Second; } set { } }
 
         public DateTime? Date { get; set; }
 
@@ -53,10 +53,9 @@ namespace LanreVex.WebApi.Contracts
         public DateTime? BeginTime { get; set; }
 
         /// <summary>
-        /// This is BeginTime plus Time in hours, or null when BeginTime is null. Once BeginTime is
-        /// set, Time must have a value.
+        /// This is BeginTime plus Time in hours, or null when BeginTime or Time is null.
         /// </summary>
-        public DateTime? EndTime { get { return BeginTime == null ? BeginTime : ((DateTime)BeginTime).AddHours((double)Time.Value); } set { } }
+        public DateTime? EndTime { get { return BeginTime == null || Time == null ? null : ((DateTime)BeginTime).AddHours((double)Time.Value); } set { } }
 
         public string ET { get; set; }
 

@@ -126,6 +126,11 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
                 .FirstOrDefault(x => x.AcKey == id);
 
             var dto = _mapper.Map<ReceivedBillDto>(originalMove);
+            // An id that matches no move gives no bill.
+            if (dto == null)
+            {
+                return null;
+            }
             // The clerk is looked up again by the mapped ClerkId rather than taken from
             // AnClerkNavigation, so the returned clerk has the same ReceivedBillClerkDto shape as
             // for a new bill.

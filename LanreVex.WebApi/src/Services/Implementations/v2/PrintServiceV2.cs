@@ -92,7 +92,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
         {
             using Process process = Process.Start(startInfo);
 
-            using var cts = new CancellationTokenSource(TimeSpan.FromSeconds(timeout));
+            using var cts = new CancellationTokenSource(TimeSpan.FromMilliseconds(timeout));
 
             var outputTask = process.StandardOutput.ReadToEndAsync();
             try
@@ -103,7 +103,7 @@ namespace LanreVex.WebApi.Services.Implementations.v2
             {
                 process.Kill(entireProcessTree: true);
 
-                LogError("ExecutePrintProcess", $"Print process timeout ({timeout}s) error for {guid}");
+                LogError("ExecutePrintProcess", $"Print process timeout ({timeout}ms) error for {guid}");
 
                 return new ExeResult { Result = "Timeout", ResultCode = 1 };
             }

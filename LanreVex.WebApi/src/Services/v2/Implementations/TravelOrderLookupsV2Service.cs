@@ -165,9 +165,7 @@ public class TravelOrderLookupsV2Service : ITravelOrderLookupsV2Service
         // Filter by anNo if provided
         if (anNo.HasValue)
         {
-            // Keeps rows with AnNo equal to or above anNo, so anNo is a lower bound, not an exact
-            // match. With anNo = 3, rows 3, 4 and 7 stay and rows 1 and 2 are dropped.
-            query = query.Where(b => b.AnNo == anNo.Value || b.AnNo > anNo.Value);
+            query = query.Where(b => b.AnNo == anNo.Value);
         }
 
         // Get bank accounts ordered by number
@@ -189,8 +187,8 @@ public class TravelOrderLookupsV2Service : ITravelOrderLookupsV2Service
                 // If default not found on travel order, find bank marked as default
                 if (!defaultAnNo.HasValue)
                 {
-                    // The fallback search covers only the rows already fetched, so the anNo lower
-                    // bound also limits which account can become the default.
+                    // The fallback search covers only the rows already fetched, so an anNo filter
+                    // also limits which account can become the default.
                     var firstDefaultBank = activeBankAccounts
                         .Where(b => b.AcDefault != null && b.AcDefault != "F" && b.AcDefault.Trim() != "")
                         .OrderBy(b => b.AnNo)
