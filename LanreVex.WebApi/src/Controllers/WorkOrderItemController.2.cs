@@ -249,8 +249,9 @@ namespace LanreVex.WebApi.Controllers
                     {
                         var resurs = th.THfWoexItemResources.FirstOrDefault();
                         if (resurs == null)
-                            th.THfWoexItemResources.Add(resurs = new THfWoexItemResource { AnWoexItemQid = th.AnQid, AnExecutionPerc = 100 });
-                        resurs.AcResursId = request.Resurs;
+                            th.THfWoexItemResources.Add(new THfWoexItemResource { AcResursId = request.Resurs, AnWoexItemQid = th.AnQid, AnExecutionPerc = 100 });
+                        else
+                            resurs.AcResursId = request.Resurs;
                     }
                 }
                 var response = _workOrderItemManager.Update(th, UserClaimsHelper.Id(User));
