@@ -31,7 +31,7 @@ namespace LanreVex.WebApi
             .ForMember(opt => opt.AcName, s => s.MapFrom(s => s.Name ?? string.Empty))
             .ForMember(opt => opt.AcStreet, s => s.MapFrom(s => s.Address ?? string.Empty))
             .ForMember(opt => opt.AcPostNumb, s => s.MapFrom(s => s.ZipCode ?? string.Empty))
-            .ForMember(opt => opt.AcTown, s => s.MapFrom(s => s.Country ?? string.Empty))
+            .ForMember(opt => opt.AcTown, s => s.MapFrom(s => s.Town ?? string.Empty))
             .ForMember(opt => opt.AcCode, s => s.MapFrom(s => s.VATPrefix ?? string.Empty))
             .ForMember(opt => opt.AcActive, s => s.MapFrom(s => s.IsActive))
             .ForMember(opt => opt.AcBuyer, s => s.MapFrom(s => s.IsBuyer))

@@ -202,14 +202,17 @@ namespace LanreVex.WebApi
             var target = config.FindTargetByName("SQLTrace");
             if (target != null)
             {
-                (target as DatabaseTarget).ConnectionString = sqlStringBuilder.ToString();
+                // The target is shared by every request: each trace entry carries its own
+                // session's connection string (DbTraceInterceptor's scope), and the target reads it
+                // from there.
+                (target as DatabaseTarget).ConnectionString = "${scopeproperty:item=TraceConnectionString}";
 
                 NLog.LogManager.ReconfigExistingLoggers();
 
                 var traceKey = _sessionCache.Get(domainName, userName)?.TraceKey;
 
                 if (!string.IsNullOrEmpty(traceKey))
-                    optionsBuilder.AddInterceptors(new DbTraceInterceptor(traceKey, _traceLogger));
+                    optionsBuilder.AddInterceptors(new DbTraceInterceptor(traceKey, sqlStringBuilder.ToString(), _traceLogger));
             }
 
             base.OnConfiguring(optionsBuilder);

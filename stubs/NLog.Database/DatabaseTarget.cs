@@ -10,7 +10,7 @@ namespace NLog.Targets
     [Target("Database")]
     public class DatabaseTarget : Target
     {
-        public string ConnectionString { get; set; }
+        public Layout ConnectionString { get; set; }
 
         public Layout CommandText { get; set; }
 
@@ -19,7 +19,7 @@ namespace NLog.Targets
 
         protected override void Write(LogEventInfo logEvent)
         {
-            using var connection = new SqlConnection(ConnectionString);
+            using var connection = new SqlConnection(ConnectionString.Render(logEvent));
             using var command = new SqlCommand(CommandText.Render(logEvent), connection);
             foreach (var p in Parameters)
                 command.Parameters.AddWithValue(p.Name, p.Layout.Render(logEvent));

@@ -55,8 +55,10 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
     // "ivo" of DEMO: the login, the user, the system and password parameters, the permissions
     // (SIFDASH for the dashboard, PROMETZAL for the stock report, HRKEDELAVCISS for the own
     // employee data, PROMETSPRCENE for price changes, SIFPROG for fiscal devices, PROMET for
-    // received bills), no worker, no granules, one dashboard, a received bill K1 and one tax;
-    // every other request, and the login of anyone else, fails as the WebApi with no database.
+    // received bills, SIFMNEMODOCS for documents, HRSIFTRVLDNEVNICE with its delete right for
+    // daily wages), no worker, no granules, one dashboard, a received bill K1, one tax, a document
+    // type of set Y, its document 2600000000001 and the deletion of daily wage D1; every other
+    // request, and the login of anyone else, fails as the WebApi with no database.
     public sealed class BackOffice : IDisposable
     {
         public readonly ConcurrentQueue<string> Received = new ConcurrentQueue<string>();
@@ -123,7 +125,8 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
                 "GET /api/Authentication/GetUser" => new PaUser { UserId = 7, UserAnQId = 7, Username = "ivo", DisplayName = "Ivo", DomainName = "DEMO", Language = "EN" },
                 "GET /api/SysParam" => new PaSysParams { CompanyCountryCode = "SI" },
                 "GET /api/Company/PasswordSysParamFields/" => new PasswordSysParamFields { MinLength = 6 },
-                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL", "HRKEDELAVCISS", "PROMETSPRCENE", "SIFPROG", "PROMET" }.Select(f => new PaUserAuthentication { Function = f, CanSelect = true }),
+                "GET /api/Authentication/UserPermissions/7" => new[] { "SIFDASH", "PROMETZAL", "HRKEDELAVCISS", "PROMETSPRCENE", "SIFPROG", "PROMET", "SIFMNEMODOCS", "HRSIFTRVLDNEVNICE" }
+                    .Select(f => new PaUserAuthentication { Function = f, CanSelect = true, CanDelete = f == "HRSIFTRVLDNEVNICE" }),
                 "GET /api/Granules/7" => new PaGranule[0],
                 "GET /api/Granules/Update/False" => true,
                 "GET /api/dashboard?localization=EU" => new[] { new LookupItemResponse(3, "Sales") },
@@ -137,6 +140,9 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
                 "GET /api/Move/GetById/K1" => new PaMove { AcKey = "K1", DocType = "3000" },
                 "GET /api/Tax/Get" => new[] { new PaTax { VATCode = "S" } },
                 "GET /api/CostDrv/get-statuses" => new[] { new CostDrvStatus { Status = "O", Name = "Open", AcActive = "T" } },
+                "GET /api/DocumentType/GetDocumentTypeById?docType=0000" => new DocumentType { DocType = "0000", SetOf = "Y" },
+                "GET /api/Document/GetById/2600000000001" => new PaDocument { Id = 5, AcKey = "2600000000001" },
+                "DELETE /api/v1/daily-wages/delete-daily-wage/D1" => new DailyWage { DailyAllow = "D1", Name = "Domestic" },
                 _ => Lists.Any(request.StartsWith) ? new object[0] : null,
             };
         }
@@ -345,5 +351,32 @@ public class BackOfficeAppTests : IClassFixture<BackOfficeAppTests.BackOffice>
 
         Assert.True(meta.StatusCode == HttpStatusCode.OK, body);
         Assert.Contains("\"Taxes\":[{\"VATCode\":\"S\"", body);
+    }
+
+    // A document key of set Y opens the document editor on the document's qId (the system
+    // parameters here give the type's code no length, so the type is "0000").
+    [Fact]
+    public async Task ADocumentKeyOfSetY_OpensTheDocumentEditorOnItsQId()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+
+        var open = await http.GetAsync("Documents/OpenFormByAcKey?acKey=2600000000001");
+
+        Assert.Equal("/Documents/Edit?qId=5", open.Headers.Location?.OriginalString);
+    }
+
+    // Deleting a daily wage answers the WebApi's reply as JSON.
+    [Fact]
+    public async Task DeletingADailyWage_AnswersTheDeletedWageAsJson()
+    {
+        using var http = backOffice.Client();
+        await SignIn(http);
+
+        var deleted = await http.PostAsync("DailyWages/Delete", new FormUrlEncodedContent(new Dictionary<string, string> { ["dailyWageCode"] = "D1" }));
+        var body = await deleted.Content.ReadAsStringAsync();
+
+        Assert.True(deleted.StatusCode == HttpStatusCode.OK, body);
+        Assert.Contains("\"DailyAllow\":\"D1\"", body);
     }
 }

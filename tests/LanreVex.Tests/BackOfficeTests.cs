@@ -130,4 +130,19 @@ public class BackOfficeTests
 
         Assert.Equal("True|True", output);
     }
+
+    // A parent listed after its child goes under its own parent, though that parent's id is the higher.
+    [Fact]
+    public void AClassificationPlan_PutsAParentListedAfterItsChildUnderItsOwnParent()
+    {
+        var tree = LanreVex.BackOffice.Helpers.ClassificationPlanHelper.FormatClassificationPlanTree(new List<Classification>
+        {
+            new Classification { AnQid = 5, AcType = "G" },
+            new Classification { AnQid = 1, AnTopId = 2, AcType = "C" },
+            new Classification { AnQid = 2, AnTopId = 5, AcType = "P" },
+        });
+
+        var parent = Assert.Single(Assert.Single(tree.Classifications).Classifications);
+        Assert.Equal(("P", "C"), (parent.Id, Assert.Single(parent.Classifications).Id));
+    }
 }

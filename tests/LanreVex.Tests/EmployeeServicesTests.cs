@@ -80,5 +80,25 @@ namespace LanreVex.Tests
 
             Assert.Equal(new[] { "W1" }, calculatedFor);
         }
+
+        // A training entry moved to another worker is stored under a new QId before the old one
+        // is deleted.
+        [Fact]
+        public void ATrainingEntryMovedToAnotherWorkerIsStoredBeforeTheOldOneIsDeleted()
+        {
+            var calls = new List<string>();
+            var service = Construct<EducationV2Service>(
+                Of<IVHrPrsnFuncKnowAuthoManager>(new() { ["GetByQId"] = a => (int)a[0] == 9 ? new VHrPrsnFuncKnowAutho { AcWorker = "W1" } : null }),
+                Of<ITHrPrsnFuncKnowManager>(new()
+                {
+                    ["Add"] = a => { calls.Add("add " + ((THrPrsnFuncKnow)a[0]).AnQId); return a[0]; },
+                    ["Delete"] = a => { calls.Add("delete " + a[0]); return true; }
+                }),
+                new AutoMapper.MapperConfiguration(c => c.AddProfile(new LanreVex.WebApi.AutoMapperEducationConfiguration())).CreateMapper());
+
+            service.UpdateEducation(new LanreVex.WebApi.Contracts.v2.EducationDto { QId = 9, Worker = "W2" });
+
+            Assert.Equal(new[] { "add 0", "delete 9" }, calls);
+        }
     }
 }

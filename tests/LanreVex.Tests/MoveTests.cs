@@ -28,7 +28,7 @@ namespace LanreVex.Tests
             return fake;
         }
 
-        private static T Of<T>(Dictionary<string, Func<object[], object>> answers = null) => (T)Of(typeof(T), answers);
+        internal static T Of<T>(Dictionary<string, Func<object[], object>> answers = null) => (T)Of(typeof(T), answers);
 
         // The instance takes the fakes given for its parameters' types, a fake of every other interface and null else.
         internal static T Construct<T>(params object[] given)
@@ -39,7 +39,7 @@ namespace LanreVex.Tests
         }
 
         // The controller as Construct gives it, with a request of an SI user.
-        private static T Controller<T>(params object[] given) where T : ControllerBase
+        internal static T Controller<T>(params object[] given) where T : ControllerBase
         {
             var controller = Construct<T>(given);
             controller.ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim("PantheonWebApiClaim/Localization", "SI") })) } };

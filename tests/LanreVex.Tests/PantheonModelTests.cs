@@ -61,5 +61,25 @@ namespace LanreVex.Tests
             Assert.Throws<SqlException>(() => manager.GetNeighbourId("2613000000001", "1300", true));
             Assert.Throws<SqlException>(() => context.Set<TMnDocuments>().FirstOrDefault());
         }
+
+        // An empty status list filters no worker, as a missing one does.
+        [Fact]
+        public void AnEmptyEmploymentStatusListFiltersNoWorker()
+        {
+            using var context = SqlScriptCallersTests.Context();
+            var manager = new VhrPrsnManager(context);
+
+            Assert.Equal(manager.GetAll(new LanreVex.WebApi.Contracts.EmployeePagedRequest()).ToQueryString(),
+                manager.GetAll(new LanreVex.WebApi.Contracts.EmployeePagedRequest { EmploymentStatuses = new System.Collections.Generic.List<string>() }).ToQueryString());
+        }
+
+        [Fact]
+        public void AWorkCommitThatFailsIsPassedOnToTheCaller()
+        {
+            using var context = SqlScriptCallersTests.Context();
+            IThfWoExRegOperManager manager = new ThfWoExRegOperManager(context, null, null);
+
+            Assert.Throws<SqlException>(() => manager.GetWoExRegOperAct(new LanreVex.WebApi.Contracts.PaWoExRegOper(), 1));
+        }
     }
 }

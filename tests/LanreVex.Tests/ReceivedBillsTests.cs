@@ -65,5 +65,16 @@ namespace LanreVex.Tests
 
             Assert.Null(await controller.Get("2600000000001"));
         }
+
+        // A bill whose only link has no document has no linked document to list.
+        [Fact]
+        public async System.Threading.Tasks.Task ABillWhoseLinksHaveNoDocumentListsNoLinkedDocument()
+        {
+            var moves = WebApiMiscTests.Create<LanreVex.WebApi.Controllers.Poc.Move.IPocMoveManager>((name, args) =>
+                new[] { new THeMove { AcKey = "K1", LinkMnemoMove = new List<LanreVex.WebApiDomain.Models.DocumentSystem.TMnLinkMnemoMove> { new() } } }.AsQueryable());
+            var controller = new LanreVex.WebApi.Controllers.Poc.ReceivedBill.PocReceivedBillController(moves, null, Mapper(), null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null, null);
+
+            Assert.Empty(await controller.GetLinkedDocuments("K1"));
+        }
     }
 }

@@ -57,10 +57,10 @@ namespace LanreVex.Tests
         }
 
         [Fact]
-        public void ASubjectFlaggedAsMunicipalityButNotInstitutionIsStoredSo()
+        public void ASubjectFlaggedAsMunicipalityButNotInstitutionIsStoredSoInItsTown()
         {
-            var record = Mapper.Map<THeSetSubj>(new LanreVex.WebApi.Contracts.v2.Subject { Id = "S1", IsMunicipality = "T", IsInstitution = "F" });
-            Assert.Equal(("T", "F"), (record.AcMunicipality, record.AcInstitution));
+            var record = Mapper.Map<THeSetSubj>(new LanreVex.WebApi.Contracts.v2.Subject { Id = "S1", IsMunicipality = "T", IsInstitution = "F", Town = "Kranj", Country = "SI" });
+            Assert.Equal(("T", "F", "Kranj"), (record.AcMunicipality, record.AcInstitution, record.AcTown));
         }
 
         [Fact]

@@ -326,5 +326,116 @@ namespace LanreVex.Tests
             Assert.Equal("T", controller.GetSettingsForUser("Program", "Mode", "ana").Value);
             Assert.IsType<ForbidResult>(controller.GetSettingsForUser("Program", "Mode", "ivo").Result);
         }
+
+        [Fact]
+        public async Task ADebtStructurePrintThatFailsAnswersWithAnError()
+        {
+            var controller = MoveTests.Controller<DebtStructuresController>();
+
+            await Assert.ThrowsAnyAsync<Exception>(() => controller.DebtStructurePrintPAAS(new DebtStucturesPrintModel { ReportType = "A" }));
+        }
+
+        // A leg for a travel order that is not found moves no later legs.
+        [Fact]
+        public void ALegInsertedIntoAnUnknownTravelOrderMovesNoPositionsAndAnswersAnError()
+        {
+            var moved = new List<int>();
+            var controller = MoveTests.Controller<TravelOrderDistancesController>(Create<ITravelOrderDistanceManager>((name, args) => { if (name == "MovePositions") moved.Add((int)args[1]); return null; }));
+
+            Assert.Equal(500, Assert.IsType<StatusCodeResult>(controller.InsertDistance(2, new TravelOrderDistance { AcKey = "T-9" }).Result).StatusCode);
+            Assert.Empty(moved);
+        }
+
+        [Fact]
+        public void TheDocumentTextListCountsEveryTextAndGivesOnePage()
+        {
+            var texts = new[] { "A", "B", "C" }.Select(t => new THeSetDocText { Acstatement = t, Acname = t }).AsQueryable();
+            var controller = MoveTests.Controller<DocTextController>(Create<IDocTextManager>((name, args) => texts),
+                new AutoMapper.MapperConfiguration(c => c.AddProfile(new AutoMapperPOCConfiguration())).CreateMapper());
+
+            var list = controller.GetList(new PagedRequest { Start = 1, Length = 1 });
+
+            Assert.Equal(3, list.TotalItems);
+            Assert.Equal("B", Assert.Single(list.Items).Statement);
+        }
+
+        // Sorting for the preview only stages the closing of a superseded price; the import saves
+        // it before it sends the new prices.
+        [Fact]
+        public void SortingImportedContractPricesSavesNoClosedPriceUntilTheImport()
+        {
+            var calls = new List<string>();
+            var controller = MoveTests.Controller<ProductPriceItemsController>(
+                Create<IVHeSetSubjPriceItemExtTodayManager>((name, args) =>
+                {
+                    if (name != "ImportProductsContractPrices")
+                        return new[] { new VHeSetSubjPriceItemExtToday { AnQid = 3, AdDateStart = new DateTime(2026, 1, 1) } }.AsQueryable();
+                    calls.Add("import");
+                    return new PaProductsContractPricesImportResponse { Status = "T" };
+                }),
+                Create<ITHeSetSubjPriceItemManager>((name, args) => { calls.Add("close " + args[0]); return null; }),
+                Create<IUnitOfWork>((name, args) => { calls.Add(name); return null; }));
+            var prices = new ProductContractPriceImportData { Products = new List<ImportProductContractPrice> { new ImportProductContractPrice { AcIdent = "I", AcSubject = "S", AcInvoInOut = "P", AdValidityDateFrom = "2026-03-01" } } };
+
+            controller.SortImportedProductContractPrices(prices);
+            Assert.Equal(new[] { "close 3" }, calls);
+
+            calls.Clear();
+            Assert.Equal("T", controller.ImportProductsContractPrices(prices).Status);
+            Assert.Equal(new[] { "close 3", "Save", "import" }, calls);
+        }
+
+        // A scan action on a task with a linked workflow document gives the task instance of that
+        // document's last link.
+        [Fact]
+        public async Task RunningAScanActionGivesTheNewTaskInstance()
+        {
+            var controller = MoveTests.Controller<TaskV2Controller>(
+                Create<IUserAuthV2Service>((name, args) => name == "CanRead"),
+                Create<ITaskV2Service>((name, args) => Task.FromResult(new PaTask { Id = 1 })),
+                Create<ITaskManager>((name, args) => name == "CreateTaskInvoice" ? "2600000000001" : new TPaWorkflowTaskInstance { TMnLinkDocumentsWf = new List<TMnLinkDocumentsWf> { new TMnLinkDocumentsWf { AnDocumentQid = 4 } } }),
+                Create<ITmnDocumentManager>((name, args) => new TMnDocuments { LinkDocumentsWF = new List<TMnLinkDocumentsWf> { new TMnLinkDocumentsWf { AnTaskInstId = 12 } } }),
+                Create<LanreVex.WFClient.Interfaces.IWFApiTaskClient>((name, args) => Task.FromResult(new LanreVex.WFApi.Contracts.ChangeTaskStatusResponse { Task = 8 })),
+                Create<ISessionCache>((name, args) => new SessionInfo { Password = "x" }));
+
+            var response = await controller.RunTaskAction(new TaskActionRequest { TaskIds = new List<int> { 1 }, ScanData = new ScanTaskAction(), ActionName = "Approve" });
+
+            var result = Assert.IsType<RunTaskResponse>(Assert.IsType<OkObjectResult>(response.Result).Value);
+            Assert.Equal(("2600000000001", 12), (result.AcKey, result.NewTaskInstanceId));
+        }
+
+        // The second worker's calculation fails after the first one's was done and saved.
+        [Fact]
+        public void AManualVacationRunThatFailsReturnsTheWorkersCalculatedBeforeIt()
+        {
+            var controller = MoveTests.Controller<CalculateVacationController>(
+                Create<ITPaSysParamSysManager>((name, args) => new[] { new TPaSysParamSys { AcLocalization = "SI" } }.AsQueryable()),
+                Create<IvhrPrsnCalendarAuthoManager>((name, args) => new[] { new VHrPrsnCalendarAutho { AcWorker = "W1" }, new VHrPrsnCalendarAutho { AcWorker = "W2" } }),
+                Create<IVHrPrsnVacationManager>((name, args) => new int[0]),
+                Create<IThrPrsnManager>((name, args) => new[] { new THrPrsn() }.AsQueryable()),
+                Create<AutoMapper.IMapper>((name, args) => new THrPrsnVacation()),
+                Create<ITHrPrsnVacationManager>((name, args) => name != "CalculateManual" ? null : (string)args[0] == "W1" ? "W1 calculated" : throw new InvalidOperationException("down")));
+
+            var results = controller.CalculateVacation(new VacationCreateRequest { VacationInfo = new VacationInfo { CalculationType = "V", Year = 2026, Employees = new List<string> { "W1", "W2" } } });
+
+            Assert.Equal(new[] { "W1 calculated" }, results);
+        }
+
+        // The remote document is created, then its attachment fails.
+        [Fact]
+        public async Task ADocumentWhoseAttachmentFailsAnswersBadRequest()
+        {
+            var controller = MoveTests.Controller<DocumentV2Controller>(
+                Create<IUserAuthV2Service>((name, args) => name == "CanWrite"),
+                Create<IClassificationManager>((name, args) => new TMnSetClassification[0].AsQueryable()),
+                Create<IVMnStorageManager>((name, args) => new VMnStorage[0].AsQueryable()),
+                Create<AutoMapper.IMapper>((name, args) => args.Length == 1 ? new LanreVex.WFApi.Contracts.CreateDocumentRequest() : new TMnDocuments()),
+                Create<LanreVex.WFClient.Interfaces.IPAASApiDocumentClient>((name, args) => name == "CreateNewDocument" ? Task.FromResult(new LanreVex.WFApi.Contracts.CreateDocumentResponse { DocumentKey = 5 }) : throw new InvalidOperationException("attachment refused")),
+                Create<ISessionCache>((name, args) => new SessionInfo { Password = "x" }));
+
+            var result = await controller.Create(new DocumentDtoV2 { ClassificationId = 1, DocType = "D", Subject = "S", Files = new List<PaFile> { new PaFile { Name = "a.pdf" } } });
+
+            Assert.Equal("attachment refused", Assert.IsType<BadRequestObjectResult>(result.Result).Value);
+        }
     }
 }

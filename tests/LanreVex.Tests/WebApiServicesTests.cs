@@ -69,5 +69,34 @@ namespace LanreVex.Tests
                 File.Delete(path);
             }
         }
+
+        // A contract price that is no number leaves its row to the import's validation; the
+        // other rows are read.
+        [Fact]
+        public void AContractPriceThatIsNoNumberIsReadAsMissingAndTheOtherRowsAreKept()
+        {
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
+            using (var package = new OfficeOpenXml.ExcelPackage(new FileInfo(path)))
+            {
+                var sheet = package.Workbook.Worksheets.Add("Sheet1");
+                sheet.Cells["A1"].Value = "Ident";
+                sheet.Cells["A2"].Value = "I1";
+                sheet.Cells["D2"].Value = "ten";
+                sheet.Cells["A3"].Value = "I2";
+                sheet.Cells["D3"].Value = 10;
+                package.Save();
+            }
+            try
+            {
+                var read = (System.Collections.IEnumerable)typeof(AppSettings).Assembly.GetType("LanreVex.WebApi.Helpers.ExcelProductContractPricesHelper")
+                    .GetMethod("GetImportProductContractPricesDataFromExcelFile").Invoke(null, new object[] { path });
+
+                Assert.Equal(new decimal?[] { null, 10m }, read.Cast<object>().Select(row => (decimal?)row.GetType().GetProperty("AnContractPrice").GetValue(row)));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
     }
 }

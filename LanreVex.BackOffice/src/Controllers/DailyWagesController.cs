@@ -96,7 +96,7 @@ namespace LanreVex.BackOffice.Controllers
         }
 
         [HttpPost]
-        public async Task<DailyWage> Delete(string dailyWageCode)
+        public async Task<JsonResult> Delete(string dailyWageCode)
         {
             // Without delete permission this returns null rather than the JSON error object used
             // by the other actions, so the client gets an empty result, not "NO_PERMISSIONS".
@@ -104,7 +104,7 @@ namespace LanreVex.BackOffice.Controllers
                 return null;
 
             var result = await _dailyWagesService.DeleteDailyWage(dailyWageCode);
-            return result;
+            return Json(result);
         }
 
         [HttpPost]

@@ -1020,13 +1020,18 @@ namespace LanreVex.BackOffice.Controllers
                 return RedirectToAction("Edit", "TravelOrderAllData", new { acKey = acKey });
             }
 
-            // Labor Exam
+            // Labor Exam: the document editor takes the document's qId, found by its key
             if (docTypeCheck.SetOf == "Y")
             {
-                return RedirectToAction("Edit", "Documents", new { model = acKey });
+                var document = await _pantheonApiDocumentClient.GetDocumentByIdAsync(CurrentUser.PantheonWebApiToken, acKey);
+                if (document != null)
+                {
+                    return RedirectToAction("Edit", "Documents", new { qId = document.Id });
+                }
             }
 
-            // Known types that match no branch fall back to the document list.
+            // Known types that match no branch, and a set-Y key of no document, fall back to the
+            // document list.
             return RedirectToAction("Index", "Documents");
         }
 

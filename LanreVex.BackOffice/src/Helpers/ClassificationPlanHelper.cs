@@ -47,9 +47,8 @@ namespace LanreVex.BackOffice.Helpers
                             // The highest ancestor whose own parent is already in the lookup is added
                             // first; one whose parent is missing from the list goes to the root.
                             item = classifications.FirstOrDefault(x => x.AnQid == node.TopId);
-                            // An ancestor whose AnTopId is not lower than the current one is
-                            // attached to the root.
-                            while (!lookup.TryGetValue(item.AnTopId != null && item.AnTopId < classifications[i].AnTopId ? item.AnTopId.ToString() : "0", out model))
+                            // An ancestor without a parent is attached to the root.
+                            while (!lookup.TryGetValue(item.AnTopId != null ? item.AnTopId.ToString() : "0", out model))
                             {
                                 WebApi.Contracts.Classification next = classifications.FirstOrDefault(x => x.AnQid == item.AnTopId);
                                 if (next == null)
@@ -65,7 +64,7 @@ namespace LanreVex.BackOffice.Helpers
                             ClassificationPlanTreeModel parent = new ClassificationPlanTreeModel
                             {
                                 QId = item.AnQid,
-                                TopId = item.AnTopId < classifications[i].AnTopId ? item.AnTopId : null,
+                                TopId = item.AnTopId,
                                 Id = item.AcType,
                                 Text = item.AcDescription
                             };

@@ -375,10 +375,11 @@ namespace LanreVex.WebApi.Controllers
         #region Private functions
         private IEnumerable<string> CalculateVacationManual(VacationInfo request, List<VacationProportional> proportionalVacations)
         {
+            // A failure stops the run and returns the results of the workers calculated before it.
+            List<string> calculationResults = new List<string>();
             try
             {
                 List<LanreVex.WebApiDomain.Models.VHrPrsnCalendarAutho> calculationWorkers = GetWorkersForCalculation(request);
-                List<string> calculationResults = new List<string>();
 
                 foreach (var worker in calculationWorkers)
                 {
@@ -416,7 +417,7 @@ namespace LanreVex.WebApi.Controllers
             }
             catch (Exception)
             {
-                return new List<string>();
+                return calculationResults;
             }
         }
 

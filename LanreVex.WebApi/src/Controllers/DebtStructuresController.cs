@@ -177,9 +177,9 @@ public class DebtStructuresController : PantheonController
                 Status = (int)LogStatusType.Error,
                 UserName = UserClaimsHelper.Username(User)
             });
-            // Any failure, including in template building or saving, gives a null body instead of
-            // an error status.
-            return null;
+            // Any failure, including in template building or saving, is logged and rethrown, so
+            // the caller gets an error status.
+            throw;
         }
     }
 }

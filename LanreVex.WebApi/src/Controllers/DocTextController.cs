@@ -92,16 +92,17 @@ public class DocTextController : ControllerBase
     }
 
     /// <summary>
-    /// Unlike the delivery-type list, this sets no TotalItems and applies no paging to the
-    /// projected query.
+    /// As the delivery-type list, TotalItems counts the filtered texts and Items holds the page.
     /// </summary>
     [HttpPost]
     [Route("GetList")]
     public PagedResult<PaDocText> GetList(PagedRequest data)
     {
+        var docTexts = _docTextManager.GetList(data);
         var result = new PagedResult<PaDocText>
         {
-            Items = _mapper.ProjectTo<PaDocText>(_docTextManager.GetList(data))
+            TotalItems = docTexts.Count(),
+            Items = _mapper.ProjectTo<PaDocText>(docTexts.Paginate(data))
         };
 
         return result;

@@ -151,10 +151,9 @@ namespace LanreVex.WebApi.Controllers
                                 // starts, e.g. new start 2024-03-01 gives end 2024-02-29, so the
                                 // two periods do not overlap.
                                 _tHeSetSubjPriceItemManager.UpdateDateEnd(items.Last().AnQid, DateTime.Parse(priceItem.AdValidityDateFrom).AddDays(-1));
-                                // Each closed price is committed at once, inside the loop; if a
-                                // later row throws, earlier closures stay saved while the caller
-                                // gets ErrorMessage and no insert happens for them.
-                                _unitOfWork.Save();
+                                // The closing is only staged here, so sorting alone (its own
+                                // endpoint) writes nothing; the import saves it before it sends
+                                // the new prices.
                                 sortedData.ProductsToInsert.Add(priceItem);
                             }
                             else
@@ -220,9 +219,10 @@ namespace LanreVex.WebApi.Controllers
                 // Error stay at their defaults.
                 PaProductsContractPricesImportResponse response = new PaProductsContractPricesImportResponse();
 
-                // Sorting can already write to the database, because it closes superseded prices
-                // before any insert or update is sent.
+                // Sorting stages the closing of superseded prices, which is saved before any
+                // insert or update is sent.
                 var sortedProducts = SortImportedProductContractPrices(products);
+                _unitOfWork.Save();
 
                 // LOG: Sorting completed
                 _tPaLogManager.InsertLog(

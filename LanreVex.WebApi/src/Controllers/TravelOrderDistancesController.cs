@@ -115,9 +115,9 @@ namespace LanreVex.WebApi.Controllers
                     return null;
                 }
                 
-                _distanceManager.MovePositions(distance.AcKey, insertPosition);
                 var acDocType = _travelOrderManager.Get(distance.AcKey).AcDocType;
                 var acWorker = _travelOrderManager.Get(distance.AcKey).AcWorker;
+                _distanceManager.MovePositions(distance.AcKey, insertPosition);
 
                 _distanceManager.Add(distance, UserClaimsHelper.Id(User), acDocType, acWorker, false, insertPosition);
                 var result = _distanceManager.Get(distance.AcKey, insertPosition);
@@ -136,7 +136,7 @@ namespace LanreVex.WebApi.Controllers
                     Status = (int)LogStatusType.Error,
                     UserName = UserClaimsHelper.Username(User),
                 });
-                return null;
+                return StatusCode(500);
             }
         }
 

@@ -354,8 +354,8 @@ internal static class ExcelProductContractPricesHelper
             AcFormula = Get(7),
             AdValidityDateFrom = string.IsNullOrEmpty(dateFrom) ? string.Empty : ParseDateSafe(dateFrom)?.ToString("yyyy-MM-dd") ?? string.Empty,
             AdValidityDateTo = string.IsNullOrEmpty(dateTo) ? string.Empty : ParseDateSafe(dateTo)?.ToString("yyyy-MM-dd") ?? string.Empty,
-            AnPaymentPeriod = !string.IsNullOrEmpty(s10) ? Convert.ToInt32(s10) : 0,
-            AnDeliveryDate = !string.IsNullOrEmpty(s11) ? Convert.ToInt32(s11) : 0,
+            AnPaymentPeriod = string.IsNullOrEmpty(s10) ? 0 : int.TryParse(s10, out var paymentPeriod) ? paymentPeriod : null,
+            AnDeliveryDate = string.IsNullOrEmpty(s11) ? 0 : int.TryParse(s11, out var deliveryDate) ? deliveryDate : null,
             AcCurrency = Get(12)
         };
     }
@@ -428,9 +428,9 @@ internal static class ExcelProductContractPricesHelper
     /// <summary>
     /// Whichever separator appears last is taken as the decimal point. "1.234,5" gives 1234.5,
     /// "1,234.5" gives 1234.5, and "1,5" gives 1.5. Empty text gives 0, and text that still fails
-    /// to parse throws.
+    /// to parse gives null, which the import's validation reports for a contract price.
     /// </summary>
-    private static decimal ParseDecimalSafe(string? value)
+    private static decimal? ParseDecimalSafe(string? value)
     {
         if (string.IsNullOrEmpty(value)) return 0;
         int lastComma = value.LastIndexOf(',');
@@ -439,6 +439,6 @@ internal static class ExcelProductContractPricesHelper
         if (lastComma > lastDot) value = value.Replace(".", "").Replace(',', '.');
         else if (lastDot > lastComma) value = value.Replace(",", "");
 
-        return decimal.Parse(value, CultureInfo.InvariantCulture);
+        return decimal.TryParse(value, NumberStyles.Number, CultureInfo.InvariantCulture, out var result) ? result : null;
     }
 }

@@ -289,12 +289,13 @@ public class TaskManager:BaseManager<TPaTask>,ITaskManager
 			if (cmd.Connection.State != System.Data.ConnectionState.Open) cmd.Connection.Open();
 			var reader = cmd.ExecuteNonQuery();
 
-			// Status and error are read but only the key is returned to the caller.
+			// Status and error are read; a procedure that reports an error gives an empty key,
+			// which the callers answer as a failure.
 			var key = cmd.Parameters["@p_cKey"].Value.ToString();
 			var status = cmd.Parameters["@p_cStatus"].Value.ToString();
 			var error = cmd.Parameters["@p_cError"].Value.ToString();
 
-			return key;
+			return string.IsNullOrEmpty(error) ? key : string.Empty;
 		}
 	}
 

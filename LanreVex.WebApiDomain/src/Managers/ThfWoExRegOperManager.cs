@@ -327,13 +327,13 @@ namespace LanreVex.WebApiDomain.Managers
                      .WithSpName("pRW_WorkRegCommitWork")
                      .Execute<SpWorkRegCommitWork>();
 
-                // Returns null when the procedure produces no rows. An exception instead yields an
-                // empty result object.
+                // Returns null when the procedure produces no rows. An exception is passed on to
+                // the caller.
                 return response.FirstOrDefault();
             }
             catch
             {
-                return new SpWorkRegCommitWork();
+                throw;
             }
         }
 

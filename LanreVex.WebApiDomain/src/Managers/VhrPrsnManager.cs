@@ -222,7 +222,7 @@ namespace LanreVex.WebApiDomain.Managers
             }
             
             // Rows with a blank worker code are always excluded. Each list filter that is null is
-            // skipped.
+            // skipped, and so is an empty status list.
             return DbEntitySet
                 .Where(x => !string.IsNullOrWhiteSpace(x.AcWorker) &&
                             (string.IsNullOrWhiteSpace(data.Keywords) ||
@@ -237,7 +237,7 @@ namespace LanreVex.WebApiDomain.Managers
                              (x.AcPost.Contains(data.Keywords)) ||
                              (x.AcName + " " + x.AcSurname).Contains(data.Keywords) ||
                              (x.AcSurname + " " + x.AcName).Contains(data.Keywords)) &&
-                            ((!workersFromStatuses.Any() && data.EmploymentStatuses == null) || workersFromStatuses.Contains(x.AcWorker)) &&
+                            (data.EmploymentStatuses == null || !data.EmploymentStatuses.Any() || workersFromStatuses.Contains(x.AcWorker)) &&
                             (data.WorkingPlaces == null || data.WorkingPlaces.Contains(x.AcJob)) &&
                             (data.Departments == null || data.Departments.Contains(x.AcDept)) &&
                             (data.WorkingStatuses == null || data.WorkingStatuses.Contains(x.AcActive)))

@@ -30,8 +30,8 @@ namespace LanreVex.WebApiDomain.Managers
             {
                 TotalItems = query.Count(),
                 Items = query
-                    .Paginate(data)
                     .Sort(data)
+                    .Paginate(data)
             };
         }
 

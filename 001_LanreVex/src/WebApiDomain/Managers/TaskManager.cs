@@ -246,8 +246,8 @@ namespace LanreVex.WebApiDomain.Managers
                 command.Parameters.Add(new SqlParameter("@p_dDate", taskAction.ScanDate));
                 command.Parameters.Add(new SqlParameter("@p_cSubject", taskAction.SubjectId));
                 command.Parameters.Add(new SqlParameter("@p_cWarehouse", taskAction.WarehouseId ?? string.Empty));
-                // The key output is limited to 13 characters; status and error are read back but
-                // only the key is returned.
+                // The key output is limited to 13 characters; status and error are read back, and
+                // a reported error gives an empty key.
                 command.Parameters.Add(new SqlParameter("@p_cKey", SqlDbType.NVarChar, 13) { Direction = ParameterDirection.Output });
                 command.Parameters.Add(new SqlParameter("@p_cStatus", SqlDbType.NVarChar, -1) { Direction = ParameterDirection.Output });
                 command.Parameters.Add(new SqlParameter("@p_cError", SqlDbType.NVarChar, -1) { Direction = ParameterDirection.Output });
@@ -267,7 +267,7 @@ namespace LanreVex.WebApiDomain.Managers
                 var statusValue = command.Parameters["@p_cStatus"].Value.ToString();
                 var errorValue = command.Parameters["@p_cError"].Value.ToString();
 
-                return acKeyValue;
+                return string.IsNullOrEmpty(errorValue) ? acKeyValue : string.Empty;
             }
         }
 

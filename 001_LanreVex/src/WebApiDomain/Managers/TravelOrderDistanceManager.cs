@@ -136,21 +136,33 @@ namespace LanreVex.WebApiDomain.Managers
             // never sent to either procedure.
             var updated = distances.Where(x => x.Deleted == false && x.OrdinalNumber != null && x.OrdinalNumber != 0);
 
-            // Deletes run before inserts and updates; results of the individual procedure calls
-            // are discarded, and the batch always reports "T".
+            // Deletes run before inserts and updates; the first procedure result whose status is
+            // not "T" stops the batch and is returned.
             foreach (var delete in deleted)
             {
-                Delete(acKey, delete.OrdinalNumber.Value, currentUserId);
+                var result = Delete(acKey, delete.OrdinalNumber.Value, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (var placeholder in placeholders)
             {
-                Add(placeholder, currentUserId, docType, worker, isCopy);
+                var result = Add(placeholder, currentUserId, docType, worker, isCopy);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             foreach (var update in updated)
             {
-                Update(update, currentUserId);
+                var result = Update(update, currentUserId);
+                if (result != null && result.Status != "T")
+                {
+                    return result;
+                }
             }
 
             return new SpExecResult { Status = "T" };

@@ -125,7 +125,7 @@ namespace LanreVex.WebApiDomain.Managers
             var workersFromStatuses = new List<string>();
             // When a status list is given, only workers with one of those statuses pass; if no
             // worker matches, the list stays empty and the filter below rejects everyone, while a
-            // null status list applies no status filter at all.
+            // null or empty status list applies no status filter at all.
             if (data.EmploymentStatuses != null && data.EmploymentStatuses.Count() > 0)
                 workersFromStatuses = Context.ThrPrsnStatus.Where(x => data.EmploymentStatuses.Contains(x.acStatus))
                                  .Select(x => x.acWorker).ToList();
@@ -137,7 +137,7 @@ namespace LanreVex.WebApiDomain.Managers
              (string.IsNullOrEmpty(data.Keywords) || x.acWorker.Contains(data.Keywords) || x.acRegNo.Contains(data.Keywords)
              || x.acSurname.Contains(data.Keywords) || x.acName.Contains(data.Keywords) || x.acStreet.Contains(data.Keywords)
              || x.acTaxId.Contains(data.Keywords) || x.acDept.Contains(data.Keywords) || x.acJob.Contains(data.Keywords) || x.acPost.Contains(data.Keywords)) &&
-             ((workersFromStatuses.Count() == 0 && data.EmploymentStatuses == null) || workersFromStatuses.Contains(x.acWorker)) &&
+             (data.EmploymentStatuses == null || data.EmploymentStatuses.Count() == 0 || workersFromStatuses.Contains(x.acWorker)) &&
              (data.WorkingPlaces == null || data.WorkingPlaces.Contains(x.acJob)) &&
              (data.Departments == null || data.Departments.Contains(x.acDept)) &&
              (data.WorkingStatuses == null || data.WorkingStatuses.Contains(x.acActive)));

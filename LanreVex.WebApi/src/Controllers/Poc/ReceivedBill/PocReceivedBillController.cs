@@ -144,12 +144,12 @@ namespace LanreVex.WebApi.Controllers.Poc.ReceivedBill
         [Route("linked-documents")]
         public async Task<List<LinkedDocumentDto>> GetLinkedDocuments(string id)
         {
-            // Only moves that have at least one link are kept, so a bill without links, or an
-            // unknown key, gives an empty list. Each kept move gives only its first link that has
-            // a document.
+            // Only moves that have at least one link with a document are kept, so a bill without
+            // such links, or an unknown key, gives an empty list. Each kept move gives only its
+            // first link that has a document.
             var linkedDocuments = _moveManager.Get().Where(x => x.AcKey == id)
                 .Include(x => x.LinkMnemoMove).ThenInclude(th => th.AnDocument)
-                .Where(x => x.LinkMnemoMove != null && x.LinkMnemoMove.Any())
+                .Where(x => x.LinkMnemoMove != null && x.LinkMnemoMove.Any(m => m.AnDocument != null))
                 .Select(x => x.LinkMnemoMove.Where(m => m.AnDocument != null).Select(m => m.AnDocument)
                     .Select(m => new LinkedDocumentDto()
                     {

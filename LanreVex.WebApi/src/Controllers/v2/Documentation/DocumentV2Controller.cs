@@ -218,7 +218,7 @@ public class DocumentV2Controller : ControllerBase
         catch (Exception ex)
         {
             _logger.LogError(new LogModelOut { Action = "DocumentV2.Create", Area = 1, Domain = UserClaimsHelper.Domain(User), LogLevel = 4, Message = ex.Message, Request = Newtonsoft.Json.JsonConvert.SerializeObject(dto), Status = 0, UserName = UserClaimsHelper.Username(User) });
-            return null;
+            return BadRequest(ex.Message);
         }
     }
 

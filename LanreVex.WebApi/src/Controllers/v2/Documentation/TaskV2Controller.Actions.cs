@@ -171,7 +171,7 @@ public class TaskV2Controller(ITaskManager taskManager
                     if (result.Task != null && newQid != null)
                     {
                         var document = _documentManager.GetByQId(newQid.Value);
-                        var nexttaskid = document.LinkDocumentsWF?.Last()?.AnTaskInstId;
+                        taskResponse.NewTaskInstanceId = document.LinkDocumentsWF?.Last()?.AnTaskInstId;
                     }
                     // NextTaskId is set only when the next task in the workflow belongs to the
                     // calling user, so the client can go straight to it.

@@ -172,19 +172,22 @@ namespace LanreVex.WebApi.Services.v2.Implementations
                 return null;
             }
 
-            // A change of worker is handled as delete plus create, not as an update. AnId is
+            // A change of worker is handled as create plus delete, not as an update. AnId is
             // numbered per worker, so the moved entry takes the next AnId in the new worker's
-            // sequence and gets a new QId. If the delete fails, nothing is created and null is
-            // returned.
+            // sequence and gets a new QId. The old entry is deleted only once the new one is
+            // stored, so a failed create keeps it; if the delete fails, null is returned.
             if (!existing.AcWorker.Equals(education.Worker)) // worker has been changed
             {
-                bool deleted = _tHrPrsnFuncKnowManager.Delete(education.QId);
+                int qId = education.QId;
+                education.QId = 0;
+                EducationDto? created = CreateEducation(education);
+
+                bool deleted = _tHrPrsnFuncKnowManager.Delete(qId);
                 if (!deleted)
                 {
                     return null;
                 }
 
-                EducationDto? created = CreateEducation(education);
                 return created;
             }
 
