@@ -1,4 +1,6 @@
 using System;
+using System.Data;
+using System.Data.Common;
 using System.Linq;
 using LanreVex.WebApi.Contracts;
 using LanreVex.WebApiDomain.Extensions.Entities;
@@ -6,6 +8,9 @@ using LanreVex.WebApiDomain.Helpers.MetaDataCriteriaHelper;
 using LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper;
 using LanreVex.WebApiDomain.Managers;
 using LanreVex.WebApiDomain.Models;
+using LanreVex.WebApiDomain.Models.DocumentSystem;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore.Diagnostics;
 using Xunit;
 
 namespace LanreVex.Tests
@@ -59,6 +64,35 @@ namespace LanreVex.Tests
             Assert.DoesNotContain("@A", sql);
             Assert.Contains("A IS NULL", sql);
             Assert.Contains("B LIKE @B", sql);
+        }
+
+        [Fact]
+        public void ALowerAndAnUpperBoundOnOneFieldBindTwoParameters()
+        {
+            var parser = new CriteriaParser("SELECT A FROM T").Parse();
+            parser.Expression.Where(new CriteriaParam("A", CriteriaOperator.GTE, 1));
+            parser.Expression.Where(new CriteriaParam("A", CriteriaOperator.LTE, 9));
+
+            Assert.Contains("A >= @A_0 AND A <= @A_1", parser.RebuildSql());
+        }
+
+        [Fact]
+        public void TheFirstDocumentOfATypeGetsTheFirstNumberOfItsKey()
+        {
+            using var context = new PantheonDbContext(new DbContextOptionsBuilder<PantheonDbContext>()
+                .UseSqlServer("Server=127.0.0.1,1433;Database=Pantheon;Connect Timeout=1").AddInterceptors(new NoDocumentsYet()).Options);
+
+            var document = new TmnDocumentManager(context).Create(new TMnDocuments { AcDocType = "1300" }, 1);
+            Assert.Equal(DateTime.Now.ToString("yy") + "1300000001", document.AcKey);
+        }
+
+        /// <summary>Answers every query with no rows, without a server.</summary>
+        private class NoDocumentsYet : DbCommandInterceptor, IDbConnectionInterceptor
+        {
+            public InterceptionResult ConnectionOpening(DbConnection connection, ConnectionEventData eventData, InterceptionResult result) => InterceptionResult.Suppress();
+
+            public override InterceptionResult<DbDataReader> ReaderExecuting(DbCommand command, CommandEventData eventData, InterceptionResult<DbDataReader> result) =>
+                InterceptionResult<DbDataReader>.SuppressWithResult(new DataTable().CreateDataReader());
         }
 
         [Fact]

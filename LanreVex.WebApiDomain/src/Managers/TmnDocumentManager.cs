@@ -398,9 +398,7 @@ namespace LanreVex.WebApiDomain.Managers
                                         .OrderByDescending(o => o.AnQid)
                                         .FirstOrDefault(x => x.AcDocType == documentType);
 
-            if (lastTMnDoc == null) { return ""; }
-
-            string tmpKey = lastTMnDoc.AcKey;
+            string tmpKey = lastTMnDoc?.AcKey ?? "00000000";
 
             var currYear = DateTime.Now.ToString("yyyy");
             var docCount = Convert.ToInt32(tmpKey.Substring(tmpKey.Length - 8)) + 1;
@@ -858,7 +856,7 @@ namespace LanreVex.WebApiDomain.Managers
                         {
                             builder.Expression.Where(criteriaParam);
                             var toSearch = CriteriaParser.EvalCriteriaParamValue(criteriaParam);
-                            var param = new SqlParameter(criteriaParam.Field, toSearch);
+                            var param = new SqlParameter(criteriaParam.Field + "_" + command.Parameters.Count, toSearch);
                             command.Parameters.Add(param);
                         }
 

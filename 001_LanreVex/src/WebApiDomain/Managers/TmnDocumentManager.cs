@@ -203,9 +203,8 @@ namespace LanreVex.WebApiDomain.Managers
             // "Latest" means highest AnQid among keyed documents of the same type, not highest
             // key.
             var last = DbEntitySet.Where(x => !string.IsNullOrEmpty(x.AcKey) && x.AcDocType == documentType).OrderByDescending(o => o.AnQid).FirstOrDefault();
-            if (last == null)
-                return "";
-            var key = last.AcKey;
+            // The first key of a type counts on from 0.
+            var key = last?.AcKey ?? "00000000";
             var newYear = DateTime.Now.ToString("yyyy");
 
             // The key must be at least 8 characters and end in 8 digits, or this throws.

@@ -39,7 +39,7 @@ namespace LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper
                 var param = _criteriaParams[i];
                 string lop = _syntax.LOPSymbol(param.LOP);
                 string op = _syntax.OPSymbol(param.OP);
-                string pv = param.OP == CriteriaOperator.IS_NULL || param.OP == CriteriaOperator.NOT_NULL ? "" : _syntax.ParamValue(param);
+                string pv = param.OP == CriteriaOperator.IS_NULL || param.OP == CriteriaOperator.NOT_NULL ? "" : _syntax.ParamValue(param, i);
                 // IS_NULL and NOT_NULL get no "@Field" placeholder after the operator.
                 res += $"{(i > 0 && lop != null ? " " + lop + " " : "")}{param.Field} {op} {pv}";
             }
@@ -395,11 +395,12 @@ namespace LanreVex.WebApiDomain.Helpers.MetaDataSqlHelper
         }
         
         /// <summary>
-        /// Parameter name is "@" plus the field name, so two criteria on one field share a name.
+        /// Parameter name is "@" plus the field name and the criterion's index, so two criteria on
+        /// one field bind two values.
         /// </summary>
-        public string ParamValue(CriteriaParam param)
+        public string ParamValue(CriteriaParam param, int index)
         {
-            return "@"+param.Field;
+            return "@"+param.Field+"_"+index;
         }
         
         public bool IsStringLiteral(string c)
